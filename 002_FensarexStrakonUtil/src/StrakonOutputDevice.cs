@@ -1,0 +1,22 @@
+using Fensarex.NetUtil;
+
+namespace Fensarex.StrakonUtil
+{
+    /// <summary>
+    /// Numbers are explicit and sparse; keep them unchanged when adding devices.
+    /// </summary>
+    public enum StrakonOutputDevice
+    {
+        AdminPrint = 24,
+        EleDek = 50,
+        EleWel = 51,
+        HpglEle = 54,
+        HpglEleList = 55,
+        Viewer = 60,
+        PublishHpglMono = 63,
+        PublishHpglColor = 64,
+        PublishPaper = 65,
+        Calculation = 70
+    }
+
+}

@@ -1,0 +1,20 @@
+using System;
+using Fensarex.NetUtil;
+
+namespace Fensarex.StrakonUtil
+{
+    [Flags()]
+    public enum StrakonPackage : int
+    {
+        None = 0,
+        Light = 1,
+        Standard = 2,
+        Premium = 4,
+        Viewer = 8,
+
+        /// <summary>
+        /// All is the union of every flag (15); a new package flag must be added here too.
+        /// </summary>
+        All = Light | Standard | Premium | StrakonPackage.Viewer,
+    }
+}

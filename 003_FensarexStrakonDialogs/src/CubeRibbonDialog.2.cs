@@ -1,0 +1,6 @@
+namespace Fensarex.StrakonDialogs
+{
+    public partial class CubeRibbonDialog
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using Fensarex.Util.Drawing;
+using Fensarex.Util.Drawing.Controls;
+using Fensarex.DialogsBase.Dynabar;
+using Fensarex.StrakonInterfaces.Services;
+
+namespace Fensarex.StrakonDialogs;
+
+/// <summary>
+/// Holds no state and does nothing beyond construction.
+/// </summary>
+public class DynabarHandler
+{
+    public DynabarHandler()
+    {
+    }
+}

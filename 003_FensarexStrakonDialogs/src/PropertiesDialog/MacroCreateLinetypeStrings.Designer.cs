@@ -1,0 +1,96 @@
+namespace Fensarex.StrakonDialogs.PropertiesDialog {
+
+
+	/// <summary>
+	///	Strongly-typed and parameterized string resources.
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	internal class MacroCreateLinetypeStrings
+	{
+
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		private static global::System.Globalization.CultureInfo resourceCulture;
+
+		[global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+		internal MacroCreateLinetypeStrings()
+		{
+		}
+
+		/// <summary>
+		///	Returns the cached ResourceManager instance used by this class.
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if ((resourceMan == null))
+				{
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Fensarex.StrakonDialogs.PropertiesDialog.MacroCreateLinetypeStrings", typeof(MacroCreateLinetypeStrings).Assembly);
+					resourceMan = temp;
+				}
+				return resourceMan;
+			}
+		}
+
+		/// <summary>
+		///	Overrides the current thread's CurrentUICulture property for all
+		///	resource lookups using this strongly typed resource class.
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Globalization.CultureInfo Culture
+		{
+			get
+			{
+				return resourceCulture;
+			}
+			set
+			{
+				resourceCulture = value;
+			}
+		}
+
+		internal static string DefinitionAngleAndDimension
+		{
+			get
+			{
+				return ResourceManager.GetString("DefinitionAngleAndDimension", resourceCulture);
+			}
+		}
+
+		internal static string DefinitionComplete
+		{
+			get
+			{
+				return ResourceManager.GetString("DefinitionComplete", resourceCulture);
+			}
+		}
+
+		internal static string DefinitionFails
+		{
+			get
+			{
+				return ResourceManager.GetString("DefinitionFails", resourceCulture);
+			}
+		}
+
+		internal static string DefinitionWithLines
+		{
+			get
+			{
+				return ResourceManager.GetString("DefinitionWithLines", resourceCulture);
+			}
+		}
+
+		internal static string Title
+		{
+			get
+			{
+				return ResourceManager.GetString("Title", resourceCulture);
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.StrakonInterfaces.Services;
+
+namespace Fensarex.StrakonDialogs.PropertiesDialog
+{
+    /// <summary>
+    /// Number field whose favorites come from a space-separated profile entry.
+    /// </summary>
+    public class NumberWithDefaultValuesField : NumberWithFavoritesAndActionsField
+    {
+        public NumberWithDefaultValuesField(PropertiesCategory category, string label, string help, string chapter, string entryName) :
+            base(category, label, help, (ActionDescriptor)null)
+        {
+            InitFavorites(chapter, entryName);
+        }
+
+        private void InitFavorites(string chapter, string entryName)
+        {
+            string str = Services.Profile.GetValue(chapter, entryName, "");
+
+            // An empty or missing entry leaves the favorites untouched.
+            if (str != "")
+            {
+                // Splitting on single spaces means repeated spaces produce empty words, which
+                // double.Parse rejects.
+                string[] words = str.Split(' ');
+
+                ListFieldOptions<double> list = new ListFieldOptions<double>();
+
+                for (int i = 0; i < words.Length; i++)
+                {
+                    // This value is skipped and never offered as a favorite.
+                    if (words[i] != "-4711")
+                    {
+                        // Parsed with the current culture and throws on malformed text; the word
+                        // itself is used as the label.
+                        list.Add(words[i], null, double.Parse(words[i]));
+                    }
+                }
+
+                Favorites = list;
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using Fensarex.DialogsBase.PropertiesDialog;
+
+namespace Fensarex.StrakonDialogs.PropertiesDialog
+{
+	/// <summary>
+	/// Carries the reason for a model update to event handlers.
+	/// </summary>
+	public class UpdateModelEventArgs : EventArgs
+	{
+		public PropertiesUpdateReason UpdateReason { get; set; }
+	}
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using Fensarex.Base.DkPropApi;
+using Fensarex.Base.DkCoreApi;
+using System.Windows.Forms;
+using Fensarex.Controls;
+using Fensarex.Controls.SmartPropertyGrid;
+using Fensarex.Controls.SmartPropertyGrid.CollectionEditors;
+using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
+using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
+using DataGridViewComboBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewComboBoxColumn;
+using DataGridViewColumn = Fensarex.DialogsBase.Controls.DataGridViewColumn;
+using DataGridViewTextBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewTextBoxColumn;
+using DataGridViewFilter = Fensarex.DialogsBase.Controls.DataGridViewFilter;
+using GridFilter = Fensarex.DialogsBase.Controls.GridFilter;
+namespace Fensarex.StrakonDialogs
+{
+    public class UserPropertyDefinitionsDialog 
+    {
+        /// <summary>
+        /// Returns true only when the user confirms with OK; the controller handles the editing
+        /// against the registry.
+        /// </summary>
+        public static bool ShowDialog(string title, UserPropertyRegistry userPropertyRegistry)
+        {
+            if (UniversalDataSelectDialog.ActivateDialog(new UserPropertyDefinitionsController(title, userPropertyRegistry) { DialogId = "UserPropertyDefinitionsDialog" }).ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Fensarex.Imagery
+{
+    /// <summary>
+    /// Values come from position: Size20X20 = 0, Size32X32 = 1, Size16X16 = 2, Size12X12 = 3. They
+    /// are not ordered by pixel size, and the default value is Size20X20.
+    /// </summary>
+    public enum IconSize
+    {
+        Size20X20, 
+        Size32X32, 
+        Size16X16,
+        Size12X12
+    }
+}

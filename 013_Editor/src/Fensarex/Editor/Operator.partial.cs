@@ -1,0 +1,13 @@
+namespace Fensarex.Editor {
+    public enum Operator {
+        /// <summary>
+        /// OP_EQUALS is zero, so a default-initialised value means OP_EQUALS.
+        /// </summary>
+        OP_EQUALS = 0,
+        OP_CONTAINS = 1,
+        OP_GREATER = 2,
+        OP_LESS = 3,
+        OP_GREATER_EQUALS = 4,
+        OP_LESS_EQUALS = 5,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Fensarex.Editor {
+    public enum PropertyAccess {
+        /// <summary>
+        /// ReadOnly is zero, so a default-initialised value means ReadOnly.
+        /// </summary>
+        ReadOnly = 0,
+        ReadWrite = 1,
+        Computed = 2,
+    }
+}

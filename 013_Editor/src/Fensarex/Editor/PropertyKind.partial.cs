@@ -1,0 +1,9 @@
+namespace Fensarex.Editor {
+    public enum PropertyKind {
+        /// <summary>
+        /// User is zero, so a default-initialised value means User.
+        /// </summary>
+        User = 0,
+        System = 1,
+    }
+}

@@ -1,0 +1,154 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Windows.Forms.VisualStyles;
+using Fensarex.Imagery;
+
+namespace Fensarex.DialogsBase
+{
+    /// <summary>
+    /// The static fields are copied into each cell when it is constructed. Set Image and Enabled
+    /// before cells are created, because later changes do not reach existing cells.
+    /// </summary>
+    public class IconButtonColumn : DataGridViewColumn
+    {
+        /// <summary>
+        /// This is coded as static to reduce memory consumption. Only one icon can be used for a whole column!
+        /// </summary>
+        public static IconId12X12 _listIcon;
+        public static bool _enabled;
+
+        /// <summary>
+        /// IconButtonCell serves as the cell template for this column.
+        /// </summary>
+        public IconButtonColumn() : base(new IconButtonCell())
+        {
+        }
+
+        public IconId12X12 Image
+        {
+            get
+            {
+                return _listIcon;
+            }
+            set
+            {
+                _listIcon = value;
+            }
+        }
+
+        public bool Enabled
+        {
+            get
+            {
+                return _enabled;
+            }
+            set
+            {
+                _enabled = value;
+            }
+        }
+    }
+
+    public class IconButtonCell : DataGridViewButtonCell
+    {
+        PushButtonState ButtonState;
+
+        private IconId12X12 _img;
+
+        private bool _enabled;
+
+        public bool Enabled
+        {
+            get
+            {
+                return _enabled;
+            }
+            set
+            {
+                _enabled = value;
+            }
+        }
+
+        public IconButtonCell()
+            : base()
+        {
+            // Takes the column-wide icon and enabled state at the moment of construction.
+            _img = IconButtonColumn._listIcon;
+            _enabled = IconButtonColumn._enabled;
+        }
+        protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+        {
+            if ((paintParts & DataGridViewPaintParts.Background) == DataGridViewPaintParts.Background)
+            {
+                SolidBrush cellBackground = new SolidBrush(cellStyle.BackColor);
+                graphics.FillRectangle(cellBackground, cellBounds);
+                cellBackground.Dispose();
+            }
+            // The selection colour is painted whatever paintParts holds, and it covers the
+            // background.
+            if ((elementState & DataGridViewElementStates.Selected) > 0)
+            {
+                SolidBrush cellSelectionBackground = new SolidBrush(cellStyle.SelectionBackColor);
+                graphics.FillRectangle(cellSelectionBackground, cellBounds);
+                cellSelectionBackground.Dispose();
+            }
+
+            if ((paintParts & DataGridViewPaintParts.Border) == DataGridViewPaintParts.Border)
+            {
+                PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
+            }
+
+            Rectangle buttonRect = cellBounds;
+            Image img = Images.GetIcon(_img);
+            // The button is inset by the border widths so the cell border stays visible.
+            Rectangle border = BorderWidths(advancedBorderStyle);
+            // Half of the spare width is used as both the X and the Y offset. For example, a 24
+            // pixel cell with a 12 pixel icon gives an offset of 6.
+            int yPos = (cellBounds.Width - img.Width) / 2;
+            buttonRect.X += border.X;
+            buttonRect.Y += border.Y;
+            buttonRect.Height -= border.Height;
+            buttonRect.Width -= border.Width;
+
+            if (_enabled)
+            {
+                // ButtonState carries the hot, pressed or normal look set by the mouse handlers.
+                ButtonRenderer.DrawButton(graphics, buttonRect, ButtonState);
+                graphics.DrawImage(img, cellBounds.X + yPos, cellBounds.Y + yPos, img.Width, img.Height);
+            }
+            else
+            {
+                Color BackgroundColor = Color.Transparent;
+                // A disabled cell always draws the disabled look, whatever ButtonState holds.
+                ButtonRenderer.DrawButton(graphics, buttonRect, PushButtonState.Disabled);
+                ControlPaint.DrawImageDisabled(graphics, img, cellBounds.X + yPos, cellBounds.Y + yPos, BackgroundColor);
+            }
+        }
+
+
+        protected override void OnMouseEnter(int rowIndex)
+        {
+            // The repaint happens later, so it already sees the state set on the next line.
+            DataGridView.InvalidateCell(this);
+            ButtonState = PushButtonState.Hot;
+        }
+
+        protected override void OnMouseLeave(int rowIndex)
+        {
+            DataGridView.InvalidateCell(this);
+            ButtonState = PushButtonState.Normal;
+        }
+
+        protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
+        {
+            // There is no invalidation here, so the pressed look appears at the cell's next
+            // repaint.
+            ButtonState = PushButtonState.Pressed;
+        }
+
+        protected override void OnMouseUp(DataGridViewCellMouseEventArgs e)
+        {
+            ButtonState = PushButtonState.Normal;
+        }
+    }
+}
