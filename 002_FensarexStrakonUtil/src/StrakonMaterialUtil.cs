@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonUtil
 {

@@ -1,5 +1,5 @@
 using System;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util.Unit;
 
 namespace Fensarex.StrakonUtil

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Fensarex.StrakonUtil.Settings;
 using System.IO;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonUtil
 {

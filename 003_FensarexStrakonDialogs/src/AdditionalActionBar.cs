@@ -10,7 +10,7 @@ using Fensarex.Engine.Schema;
 using Fensarex.Grape.Interfaces;
 using Fensarex.Imagery;
 using Fensarex.Interconnect;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.Services.Impl;
 using Fensarex.UI;
 

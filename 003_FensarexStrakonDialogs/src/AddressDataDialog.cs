@@ -9,7 +9,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Fensarex.DialogsBase;
 using Fensarex.Util;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs {

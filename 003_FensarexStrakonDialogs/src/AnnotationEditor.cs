@@ -6,7 +6,7 @@ using Fensarex.DialogsBase;
 using Fensarex.Editor;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -4,7 +4,7 @@ using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using System;
 using System.Collections.Generic;

@@ -18,7 +18,7 @@ using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonDialogs.ShowPropertiesFormsverpart;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonDialogs.DockingTools;
 using Fensarex.StrakonBcf;

@@ -17,7 +17,7 @@ using Fensarex.Interoperability.COM.Native;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonDialogs.Shared;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings; using Strings = Fensarex.StrakonInterfaces.Services.Strakon2.Strings;
 

@@ -12,7 +12,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs

@@ -7,7 +7,7 @@ using System.Drawing;
 using SysDrawing = System.Drawing;
 
 using Fensarex.StrakonInterfaces.DxfImportSetting;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces;
 
 namespace Fensarex.StrakonDialogs

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Fensarex.Util.Drawing;
 using Fensarex.Util.Drawing.Controls;
 using Fensarex.DialogsBase.Dynabar;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs;
 

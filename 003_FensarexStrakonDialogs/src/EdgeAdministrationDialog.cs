@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using ColumnHeader = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader;
 

@@ -1,7 +1,7 @@
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

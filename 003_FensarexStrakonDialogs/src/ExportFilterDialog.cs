@@ -1,5 +1,5 @@
 using DkPropApi;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 

@@ -11,7 +11,7 @@ using Fensarex.Properties;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
 

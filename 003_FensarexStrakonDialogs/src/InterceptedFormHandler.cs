@@ -1,5 +1,5 @@
 using Fensarex.DialogsBase;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

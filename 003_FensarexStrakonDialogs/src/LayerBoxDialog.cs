@@ -7,7 +7,7 @@ using System.Resources;
 
 using Fensarex.Imagery;
 using Fensarex.Util;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonDialogs.Controls;
 

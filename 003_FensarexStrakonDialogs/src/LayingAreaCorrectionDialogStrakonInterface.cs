@@ -1,6 +1,6 @@
 namespace Fensarex.StrakonDialogs
 {
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     /// <summary>
     /// Forwards each dialog callback unchanged to the host through the Strakon service.
     /// </summary>

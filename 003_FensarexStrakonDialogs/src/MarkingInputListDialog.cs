@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using Fensarex.DialogsBase;

@@ -9,7 +9,7 @@ using System.Linq;
 
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using ColumnHeader = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader;
 

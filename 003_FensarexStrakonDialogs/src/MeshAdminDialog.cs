@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs

@@ -7,7 +7,7 @@ using Fensarex.DialogsBase.Validation;
 
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Grid.Dropdown;
 

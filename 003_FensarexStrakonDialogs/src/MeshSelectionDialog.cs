@@ -6,7 +6,7 @@ using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.MeshAdmin;
 using CodeBase = Fensarex.StrakonUtil;
 using System.Drawing;

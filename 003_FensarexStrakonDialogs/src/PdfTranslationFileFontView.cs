@@ -1,4 +1,4 @@
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using System.ComponentModel;
 

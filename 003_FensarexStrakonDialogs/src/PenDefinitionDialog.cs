@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Linq;
 using System.Drawing;
 

@@ -15,7 +15,7 @@ using Fensarex.Util;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Globalization;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

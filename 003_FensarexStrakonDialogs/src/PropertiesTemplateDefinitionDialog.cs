@@ -8,7 +8,7 @@ namespace Fensarex.StrakonDialogs
     using Fensarex.DialogsBase;
     using Fensarex.StrakonDialogs.Controls;
     using Fensarex.Editor;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.StrakonUtil;
 
     public partial class PropertiesTemplateDefinitionDialog : Dialog

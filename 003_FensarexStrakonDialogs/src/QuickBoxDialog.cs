@@ -8,7 +8,7 @@ using Fensarex.Util;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.Document;
 using Fensarex.StrakonInterfaces.Database;
 

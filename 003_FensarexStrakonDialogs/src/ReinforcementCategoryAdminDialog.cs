@@ -12,7 +12,7 @@ namespace Fensarex.StrakonDialogs {
     using Fensarex.StrakonInterfaces;
     using Fensarex.StrakonInterfaces.DialogConfiguration;
     using Fensarex.StrakonInterfaces.ReinforcementData;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.StrakonUtil;
 
     using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;

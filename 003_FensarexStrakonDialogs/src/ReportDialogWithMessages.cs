@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.Controls.DataEntry;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Button = Fensarex.DialogsBase.Controls.Button;
 using Fensarex.StrakonInterfaces;

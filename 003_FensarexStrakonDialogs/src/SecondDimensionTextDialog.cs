@@ -7,7 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Fensarex.Editor;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using DialogsBase = Fensarex.DialogsBase;
 using SDCGlueStrakon = Fensarex.StrakonInterfaces.DrawingData;
 

@@ -7,7 +7,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 using Fensarex.Controls.SmartGrid;
 
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 using Fensarex.StrakonUtil;
 

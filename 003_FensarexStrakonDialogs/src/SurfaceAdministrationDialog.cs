@@ -1,7 +1,7 @@
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.RoomData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;

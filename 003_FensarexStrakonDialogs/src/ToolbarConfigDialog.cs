@@ -7,7 +7,7 @@ using System.Data;
 using System.IO;
 using System;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.Commands;
 using Fensarex.StrakonUtil.Settings;
 using Fensarex.Util;

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Xml;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Commands;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.ComponentModel.Design.Serialization;
 using Fensarex.Base.DkPropApi;
 using Fensarex.DialogsBase;

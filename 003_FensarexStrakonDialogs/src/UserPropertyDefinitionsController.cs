@@ -9,7 +9,7 @@ using DkPropApi;
 using Fensarex.DialogsBase.Controls;
 using System.ComponentModel;
 using DkPropApi.QTProperties;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs
 {

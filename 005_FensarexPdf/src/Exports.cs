@@ -1,6 +1,6 @@
 using System;
 
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.PDF;
 using Fensarex.StrakonInterfaces.DrawingData;
 

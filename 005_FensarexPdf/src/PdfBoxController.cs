@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using Fensarex.Pdf.DataExchangeModels;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Pdf.PDFBox;
 using Fensarex.StrakonUtil;
 using System.Windows.Forms;

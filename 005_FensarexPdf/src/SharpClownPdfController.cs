@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Strakon = Fensarex.StrakonInterfaces.Services.Strakon;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces.DrawingData;

@@ -3,7 +3,7 @@
 	using System.Drawing;
 	using System.IO;
 	using System.Windows.Forms;
-      using Fensarex.StrakonInterfaces.Services;
+      using static Fensarex.StrakonInterfaces.Services;
 
 	namespace Fensarex.GrapeUI
 	{

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Fensarex.Strakon;
 using Fensarex.StrakonInterfaces;
 
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Drawing;
 using Fensarex.StrakonInterfaces.Geometry2D;
 using Fensarex.Util;

@@ -1,7 +1,7 @@
 using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using System;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 using System;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonUtil.Settings
 {

@@ -10,7 +10,7 @@ namespace Fensarex.StrakonDialogs.Admin {
 	using Fensarex.DialogsBase.PropertiesDialog;
 
 	using Fensarex.StrakonInterfaces.Data;
-	using Fensarex.StrakonInterfaces.Services;
+	using static Fensarex.StrakonInterfaces.Services;
 
 	using Fensarex.Util;
 

@@ -10,7 +10,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -11,7 +11,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.GrapeUi;
 using Fensarex.Editor;
 

@@ -18,7 +18,7 @@ using Fensarex.StrakonDialogs.Shared;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DatabaseView;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -5,7 +5,7 @@ using Fensarex.Editor;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;

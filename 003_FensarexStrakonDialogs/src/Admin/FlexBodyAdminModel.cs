@@ -4,7 +4,7 @@ using System.IO;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using System.Linq;
 using Fensarex.DialogsBase.PropertiesDialog;

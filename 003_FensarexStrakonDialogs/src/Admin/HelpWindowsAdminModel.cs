@@ -1,6 +1,6 @@
 using System;
 using Fensarex.Util;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using AppInterface;

@@ -6,7 +6,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces.BcfData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Drawing;
 using System.Collections.Generic;
 using Fensarex.StrakonDialogs.Controls;

@@ -8,7 +8,7 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonInterfaces.DataManagement;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

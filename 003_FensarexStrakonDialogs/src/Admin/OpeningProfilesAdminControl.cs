@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using Fensarex.Util;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Imagery;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonUtil;

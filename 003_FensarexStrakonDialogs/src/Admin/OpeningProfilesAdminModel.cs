@@ -2,7 +2,7 @@
 using System;
 using System.ComponentModel;
 using Fensarex.StrakonDialogs;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.Util;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

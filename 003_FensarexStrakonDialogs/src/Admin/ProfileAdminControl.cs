@@ -9,7 +9,7 @@ using Fensarex.GrapeUI;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces.ApplicationCore;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;

@@ -5,7 +5,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.GrapeUI;
 using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 
 namespace Fensarex.StrakonDialogs.Admin

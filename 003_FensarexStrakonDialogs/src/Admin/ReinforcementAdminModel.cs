@@ -8,7 +8,7 @@ using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 
 namespace Fensarex.StrakonDialogs.Admin

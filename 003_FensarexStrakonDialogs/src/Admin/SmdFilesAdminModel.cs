@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.ApplicationCore;

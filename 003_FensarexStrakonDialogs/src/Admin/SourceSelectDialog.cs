@@ -5,7 +5,7 @@ using Fensarex.Imagery;
 using Fensarex.DialogsBase;
 using Fensarex.Util;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonDialogs.Properties;
 using System.ComponentModel;

@@ -9,7 +9,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.Validation;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.Services.Database;
 using Fensarex.StrakonInterfaces.Services.GUI;
 using Fensarex.Util;

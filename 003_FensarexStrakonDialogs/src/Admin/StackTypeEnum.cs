@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 
 using Fensarex.DialogsBase.Controls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.Services.Database;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -6,7 +6,7 @@ namespace Fensarex.StrakonDialogs.Admin
     using Fensarex.Imagery;
     using Fensarex.StrakonDialogs;
     using Fensarex.StrakonInterfaces;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.Util;
     using System;
     using System.ComponentModel;

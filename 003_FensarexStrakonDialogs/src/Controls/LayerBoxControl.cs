@@ -6,7 +6,7 @@ using Skybound;
 using System.Windows.Forms;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.DialogsBase;

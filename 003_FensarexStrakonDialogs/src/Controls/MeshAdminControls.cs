@@ -12,7 +12,7 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.MeshAdmin;
 using Fensarex.StrakonInterfaces.Mesh;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.Math;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.Util;  
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase.Controls;
 
 namespace Fensarex.StrakonDialogs.Controls

@@ -8,7 +8,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.Commands;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 
 namespace Fensarex.StrakonDialogs.Controls {

@@ -10,7 +10,7 @@ using Fensarex.Geometry;
 using Fensarex.Imagery;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DrawingData;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -4,7 +4,7 @@ using Fensarex.Grape.View;
 using Fensarex.Grape.View.RibbonForms;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System;
 using System.Windows.Forms;
 

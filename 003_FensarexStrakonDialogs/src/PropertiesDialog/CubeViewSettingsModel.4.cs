@@ -4,7 +4,7 @@ using System.Drawing.Design;
 using System.IO;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.PropertiesDialog.CustomControls;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

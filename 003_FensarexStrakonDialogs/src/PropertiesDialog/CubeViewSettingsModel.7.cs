@@ -1,6 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

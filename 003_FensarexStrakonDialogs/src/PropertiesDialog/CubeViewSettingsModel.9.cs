@@ -2,7 +2,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;
 using System.IO;

@@ -6,7 +6,7 @@ using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.StrakonTypes;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Fensarex.StrakonInterfaces.Application;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Scripting;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.BoltTabelle;
 

@@ -5,7 +5,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.TableSelect;
 using System.Drawing;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -5,7 +5,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using ElementData = Fensarex.StrakonInterfaces.DialogConfiguration.ElementData;

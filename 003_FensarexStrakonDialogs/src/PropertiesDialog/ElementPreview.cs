@@ -1,6 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {

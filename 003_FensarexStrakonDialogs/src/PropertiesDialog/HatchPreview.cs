@@ -1,7 +1,7 @@
 using System;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Xml.Serialization;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

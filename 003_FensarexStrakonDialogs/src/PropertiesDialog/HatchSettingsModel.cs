@@ -10,7 +10,7 @@ using Fensarex.StrakonDialogs.Controller;
 using System.Windows.Forms;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Xml.Serialization;
 using System.IO;
 using System.Xml;

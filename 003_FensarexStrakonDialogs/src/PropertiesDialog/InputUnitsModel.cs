@@ -1,6 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using System.Collections.Generic;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

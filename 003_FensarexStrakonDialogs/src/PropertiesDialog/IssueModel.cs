@@ -10,7 +10,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     using Fensarex.Imagery;
     using Fensarex.StrakonUtil.Settings;
     using Fensarex.StrakonInterfaces;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using System.Windows.Forms;
 
     /// <summary>

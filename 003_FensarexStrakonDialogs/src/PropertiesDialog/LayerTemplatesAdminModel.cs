@@ -5,7 +5,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Admin;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using Fensarex.DialogsBase.PropertiesDialog;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using static Fensarex.StrakonDialogs.PropertiesDialog.PdfPlotSettingsModel;
 using static Fensarex.StrakonDialogs.PropertiesDialog.StrakonValueMapper;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Dgn.Strakon;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Dialogs;
 using Fensarex.Util;

@@ -1,7 +1,7 @@
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
     using Fensarex.DialogsBase.PropertiesDialog;
-	using Fensarex.StrakonInterfaces.Services;
+	using static Fensarex.StrakonInterfaces.Services;
 
     public partial class PrefabSettingsModel : StrakonPropertiesModel
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.WpfDialogs;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 

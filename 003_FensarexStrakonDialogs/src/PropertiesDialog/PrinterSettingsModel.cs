@@ -7,7 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;
 using Fensarex.DialogsBase;

@@ -7,7 +7,7 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Drawing = System.Drawing;
 using DialogsBase = Fensarex.DialogsBase;
 using UniFlex = Fensarex.Grape.ComponentWrapper.UniFlex;

@@ -4,7 +4,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     using System.IO;
 
     using Fensarex.DialogsBase.PropertiesDialog;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.StrakonUtil;
     using Fensarex.StrakonUtil.Settings;
 

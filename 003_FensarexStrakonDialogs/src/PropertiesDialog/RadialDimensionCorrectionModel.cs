@@ -2,7 +2,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Windows.Forms;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -2,7 +2,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using System;

@@ -1,6 +1,6 @@
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.Drawing;
 using Fensarex.StrakonInterfaces;
 using Fensarex.DialogsBase.PropertiesDialog;

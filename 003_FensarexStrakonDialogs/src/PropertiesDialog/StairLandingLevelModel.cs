@@ -1,6 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.Util;
 using System.Windows.Forms;

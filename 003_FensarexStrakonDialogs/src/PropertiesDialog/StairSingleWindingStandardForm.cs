@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using Fensarex.Imagery;
 

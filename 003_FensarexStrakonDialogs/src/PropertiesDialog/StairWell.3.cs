@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.Geometry2D;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Util;

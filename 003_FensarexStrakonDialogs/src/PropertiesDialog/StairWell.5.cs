@@ -3,7 +3,7 @@ using Fensarex.Imagery;
 using Fensarex.Imagery.Ribbon;
 using Fensarex.StrakonDialogs.DialogSupport;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using System;

@@ -9,7 +9,7 @@ using Fensarex.Util;
 using System.Windows.Forms;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Unit = Fensarex.Util.Unit;
 

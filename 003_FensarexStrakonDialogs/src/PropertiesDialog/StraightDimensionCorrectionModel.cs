@@ -4,7 +4,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Util;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

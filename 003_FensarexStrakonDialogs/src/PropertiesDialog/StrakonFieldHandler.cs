@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.DialogsBase;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using VisualHint.SmartPropertyGrid;

@@ -8,7 +8,7 @@ using Fensarex.Editor;
 using Fensarex.Editor.BaseTypes;
 using Fensarex.Util;
 using Fensarex.DialogsBase;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonUtil;

@@ -6,7 +6,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
 using Fensarex.Util;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.DialogsBase;
 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using Fensarex.Editor;
 using Fensarex.StrakonInterfaces.Geometry3D;

@@ -6,7 +6,7 @@ using Fensarex.Helpers;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.IO;
 
 #pragma warning disable 618

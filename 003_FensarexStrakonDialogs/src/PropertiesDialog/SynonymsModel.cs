@@ -2,7 +2,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
 	using System;
 	using Fensarex.DialogsBase.PropertiesDialog;
-	using Fensarex.StrakonInterfaces.Services;
+	using static Fensarex.StrakonInterfaces.Services;
 	using Fensarex.StrakonUtil;
 
 	internal class SynonymsModel : StrakonPropertiesModel

@@ -1,5 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
     public class TextCorrectionPreview : Preview {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.CodeDom.Compiler;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;

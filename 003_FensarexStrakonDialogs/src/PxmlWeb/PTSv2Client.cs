@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using fastJSON;
 using Fensarex.StrakonInterfaces.ReinforcementData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase;
 using System.Timers;
 

@@ -15,7 +15,7 @@ using System.Collections;
 using Fensarex.Pdf.DataExchangeModels;
 using System.Drawing.Drawing2D;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 using System.IO;
 using Fensarex.StrakonUtil;
 using org.apache.xmpbox.schema;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.Interfaces.Services;
-using Fensarex.StrakonInterfaces.Services;
+using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.DialogsBase.Controls
 {

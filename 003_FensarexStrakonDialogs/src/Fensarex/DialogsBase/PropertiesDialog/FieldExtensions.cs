@@ -64,7 +64,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
     using Fensarex.Imagery;
     using Fensarex.StrakonDialogs.PropertiesDialog;
     using Fensarex.StrakonInterfaces.HelperClasses;
-    using Fensarex.StrakonInterfaces.Services;
+    using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.StrakonUtil;
     using System;
     using System.IO;
