@@ -1,0 +1,181 @@
+// Stand-in for the CAD host program (the native main window is not part of this tree). It does the host's part and
+// no more: it installs the host services through the hosted code's own Exports.SetupDummyServices(), calls
+// Exports.Initialize() as the host does at start, then calls the entry points named on its command line
+// (Namespace.Exports.Method arg ...), or listed one call a line in a file given as the only argument, and prints the
+// return value and every ref/out value after each call.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace StrakonHost
+{
+    public static class HostProgram
+    {
+        private const string DialogsExports = "Fensarex.StrakonDialogs.Exports";
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length == 0)
+            {
+                Console.Error.WriteLine("usage: StrakonHost Namespace.Exports.Method arg ... [Namespace.Exports.Method arg ...]");
+                Console.Error.WriteLine("       StrakonHost calls.txt   (one call a line)");
+                return 1;
+            }
+            List<List<string>> calls = args.Length == 1 && File.Exists(args[0])
+                ? File.ReadAllLines(args[0]).Select(Tokenize).Where(t => t.Count > 0 && !t[0].StartsWith("#")).ToList()
+                : SplitCalls(args);
+
+            Type dialogs = FindType(DialogsExports);
+            if (dialogs == null)
+                Console.Error.WriteLine("host: " + DialogsExports + " not found, the host services stay empty");
+            else
+            {
+                Invoke(dialogs, "SetupDummyServices", new List<string>(), false);
+                Invoke(dialogs, "Initialize", new List<string>(), false);
+            }
+
+            int failed = 0;
+            foreach (List<string> call in calls)
+            {
+                string name = call[0];
+                int dot = name.LastIndexOf('.');
+                Type type = dot > 0 ? FindType(name.Substring(0, dot)) : null;
+                if (type == null)
+                {
+                    Console.WriteLine(name + ": no such type");
+                    failed++;
+                    continue;
+                }
+                if (!Invoke(type, name.Substring(dot + 1), call.Skip(1).ToList(), true))
+                    failed++;
+            }
+            return failed;
+        }
+
+        private static List<List<string>> SplitCalls(string[] args)
+        {
+            var calls = new List<List<string>>();
+            foreach (string arg in args)
+            {
+                if (calls.Count == 0 || arg.Contains(".Exports."))
+                    calls.Add(new List<string>());
+                calls[calls.Count - 1].Add(arg);
+            }
+            return calls;
+        }
+
+        private static List<string> Tokenize(string line)
+        {
+            var tokens = new List<string>();
+            var current = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char c in line)
+            {
+                if (c == '"') { quoted = !quoted; any = true; }
+                else if (char.IsWhiteSpace(c) && !quoted)
+                {
+                    if (any) tokens.Add(current.ToString());
+                    current.Clear();
+                    any = false;
+                }
+                else { current.Append(c); any = true; }
+            }
+            if (any) tokens.Add(current.ToString());
+            return tokens;
+        }
+
+        private static Type FindType(string fullName)
+        {
+            string folder = Path.GetDirectoryName(typeof(HostProgram).Assembly.Location);
+            foreach (string file in Directory.GetFiles(folder, "*.dll"))
+            {
+                Assembly assembly;
+                try { assembly = Assembly.LoadFrom(file); }
+                catch (BadImageFormatException) { continue; }
+                Type type = assembly.GetType(fullName, false);
+                if (type != null) return type;
+            }
+            return null;
+        }
+
+        private static bool Invoke(Type type, string methodName, List<string> args, bool print)
+        {
+            foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name == methodName))
+            {
+                ParameterInfo[] parameters = method.GetParameters();
+                if (parameters.Count(p => !p.IsOut) != args.Count)
+                    continue;
+                object[] values;
+                try { values = ConvertArguments(parameters, args); }
+                catch (FormatException) { continue; }
+                object result;
+                try { result = method.Invoke(null, values); }
+                catch (TargetInvocationException e)
+                {
+                    Console.WriteLine(methodName + " threw " + e.InnerException);
+                    return false;
+                }
+                if (print)
+                {
+                    Console.WriteLine(methodName + " returned " + (method.ReturnType == typeof(void) ? "(void)" : Show(result)));
+                    for (int i = 0; i < parameters.Length; i++)
+                        if (parameters[i].ParameterType.IsByRef)
+                            Console.WriteLine("  " + parameters[i].Name + " = " + Show(values[i]));
+                }
+                return true;
+            }
+            Console.WriteLine(type.FullName + "." + methodName + ": no overload takes " + args.Count + " argument(s) as given");
+            return false;
+        }
+
+        private static object[] ConvertArguments(ParameterInfo[] parameters, List<string> args)
+        {
+            var values = new object[parameters.Length];
+            int next = 0;
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                Type type = parameters[i].ParameterType;
+                if (type.IsByRef) type = type.GetElementType();
+                values[i] = parameters[i].IsOut ? Default(type) : ConvertArgument(args[next++], type);
+            }
+            return values;
+        }
+
+        private static object Default(Type type)
+        {
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
+        }
+
+        private static object ConvertArgument(string text, Type type)
+        {
+            if (type == typeof(string)) return text;
+            if (type == typeof(bool)) return bool.Parse(text);
+            if (type == typeof(IntPtr)) return new IntPtr(long.Parse(text));
+            if (type.IsEnum)
+                return long.TryParse(text, out long number) ? Enum.ToObject(type, number) : Enum.Parse(type, text, true);
+            if (type.IsArray)
+            {
+                string[] items = text.Length == 0 ? new string[0] : text.Split('|');
+                Array array = Array.CreateInstance(type.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++)
+                    array.SetValue(ConvertArgument(items[i], type.GetElementType()), i);
+                return array;
+            }
+            if (type.IsPrimitive || type == typeof(decimal))
+                return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+            return Activator.CreateInstance(type);
+        }
+
+        private static string Show(object value)
+        {
+            if (value == null) return "null";
+            if (value is string) return "\"" + value + "\"";
+            if (value is Array array) return "[" + string.Join("|", array.Cast<object>().Select(Show)) + "]";
+            return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}
