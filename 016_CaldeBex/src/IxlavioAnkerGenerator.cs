@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -8,7 +9,7 @@ namespace CaldeBex
     /// <summary>
     /// Klasse zur Generierung der Anker für Thermobasanker
     /// </summary>
-    public class IxlavioAnkerGenerator
+    public class SchoeckAnkerGenerator
     {
         /// <summary>
         /// minimaler Abstand zwischen 2 Pins 
@@ -211,7 +212,7 @@ namespace CaldeBex
             gesRec.Inflate(-minRandAbstandX, -minRandAbstandY);
             // The usable region already excludes both openings and the margin bands around edges
             // and openings.
-            Region r = gibRegion(schaleIn, schaleAus);
+            AnkerBereich r = gibRegion(schaleIn, schaleAus);
             PointF?[,] basPoints = genBasPoints(gesRec);
             // The grid is indexed [x, y]: the first dimension runs along X, the second along Y,
             // despite the names rows and cols.
@@ -429,7 +430,7 @@ namespace CaldeBex
             return points;
         }
 
-        private static PointFKreuz GibAchsialPoints(PointF p, RectangleF ber, Region r) {
+        private static PointFKreuz GibAchsialPoints(PointF p, RectangleF ber, AnkerBereich r) {
             PointFKreuz retVal = new PointFKreuz();
 
             // Each reach is the distance to the box edge plus one step, so the last step can land
@@ -636,62 +637,163 @@ namespace CaldeBex
         /// <param name="schaleIn"></param>
         /// <param name="schaleAus"></param>
         private static void setAreasandPnt(Schale schaleIn, Schale schaleAus) {
-            using (Matrix m = new Matrix()) {
+            // The scan rectangles cover the panel minus its openings without overlap, so their
+            // summed areas give the net area of the panel minus its openings.
+            RectangleF[] recs = gibScans(schaleIn);
+            SchInFlaeche = getRecArea(recs);
+            SchInCenter = getRecCenterGrav(recs);
 
-                Region r = new Region(schaleIn.gpSch);
-                r.Exclude(schaleIn.gpOffn);
-
-                // The scan rectangles cover the region without overlap, so their summed areas give
-                // the net area of the panel minus its openings.
-                RectangleF[] recs = r.GetRegionScans(m);
-                SchInFlaeche = getRecArea(recs);
-                SchInCenter = getRecCenterGrav(recs);
-
-                r = new Region(schaleAus.gpSch);
-                r.Exclude(schaleAus.gpOffn);
-                recs = r.GetRegionScans(m);
-                SchAusFlaeche = getRecArea(recs);
-                SchAusCenter = getRecCenterGrav(recs);
-            }
-
+            recs = gibScans(schaleAus);
+            SchAusFlaeche = getRecArea(recs);
+            SchAusCenter = getRecCenterGrav(recs);
         }
 
         /// <summary>
         /// Überschneidung zweier Styroporgangausschnitte
         /// </summary>
-        private static Region gibRegion(Schale schaleIn, Schale schaleAus) {
-            // Widening with width 2*margin - 1 forms a band reaching about margin - 0.5 to each
-            // side of the outline; the Y scale stretches that band so its Y reach follows the Y
-            // margin.
-            Pen pIn = new Pen(Color.Transparent, (minRandAbstandX * 2) - 1);
+        private static AnkerBereich gibRegion(Schale schaleIn, Schale schaleAus) {
+            // A band as wide as a pen of width 2*margin - 1 reaches margin - 0.5 to each side of
+            // the outline; Y distances are divided by the Y/X margin ratio so the band's Y reach
+            // follows the Y margin.
             // This divides by the X margin, so an X margin of zero gives an infinite or NaN scale.
             float sT = (float)minRandAbstandY / (float)minRandAbstandX;
-            pIn.ScaleTransform(1, sT);
+            float sTOeffn = (float)minOeffnRandAbstandY / (float)minOeffnRandAbstandX;
 
-            Pen pOut = new Pen(Color.Transparent, minOeffnRandAbstandX * 2 - 1);
-            sT = (float)minOeffnRandAbstandY / (float)minOeffnRandAbstandX;
-            pOut.ScaleTransform(1, sT);
+            return new AnkerBereich(schaleIn, schaleAus, minRandAbstandX - 0.5f, sT, minOeffnRandAbstandX - 0.5f, sTOeffn);
+        }
 
-            Region r = new Region(schaleIn.gpSch);
-            r.Intersect(schaleAus.gpSch);
-            r.Exclude(schaleIn.gpOffn);
-            r.Exclude(schaleAus.gpOffn);
+        /// <summary>
+        /// Schnittmenge beider Schalen ohne Öffnungen und ohne die Randstreifen, punktweise geprüft
+        /// (libgdiplus kennt kein GraphicsPath.Widen und scheitert an großen Pfadregionen)
+        /// </summary>
+        private class AnkerBereich {
+            private readonly List<PointF[]> schIn, offIn, schAus, offAus;
+            private readonly float hRand, sRand, hOeffn, sOeffn;
 
-            GraphicsPath gpSchIn = (GraphicsPath)schaleIn.gpSch.Clone();
-            GraphicsPath gpOffIn = (GraphicsPath)schaleIn.gpOffn.Clone();
-            GraphicsPath gpSchAus = (GraphicsPath)schaleAus.gpSch.Clone();
-            GraphicsPath gpOffAus = (GraphicsPath)schaleAus.gpOffn.Clone();
-            gpSchIn.Widen(pIn);
-            gpOffIn.Widen(pOut);
-            gpSchAus.Widen(pIn);
-            gpOffAus.Widen(pOut);
+            public AnkerBereich(Schale schaleIn, Schale schaleAus, float hRand, float sRand, float hOeffn, float sOeffn) {
+                schIn = gibFiguren(schaleIn.gpSch);
+                offIn = gibFiguren(schaleIn.gpOffn);
+                schAus = gibFiguren(schaleAus.gpSch);
+                offAus = gibFiguren(schaleAus.gpOffn);
+                this.hRand = hRand;
+                this.sRand = sRand;
+                this.hOeffn = hOeffn;
+                this.sOeffn = sOeffn;
+            }
 
-            r.Exclude(gpSchIn);
-            r.Exclude(gpOffIn);
-            r.Exclude(gpSchAus);
-            r.Exclude(gpOffAus);
+            public bool IsVisible(PointF p) {
+                return istInnen(schIn, p) && istInnen(schAus, p) && !istInnen(offIn, p) && !istInnen(offAus, p)
+                    && !istImStreifen(schIn, p, hRand, sRand) && !istImStreifen(schAus, p, hRand, sRand)
+                    && !istImStreifen(offIn, p, hOeffn, sOeffn) && !istImStreifen(offAus, p, hOeffn, sOeffn);
+            }
+        }
 
-            return r;
+        /// <summary>
+        /// Figuren des Pfades als geschlossene Polygonzüge (Kurven geglättet)
+        /// </summary>
+        private static List<PointF[]> gibFiguren(GraphicsPath gp) {
+            List<PointF[]> erg = new List<PointF[]>();
+            if (gp.PointCount == 0)
+                return erg;
+            using (GraphicsPath f = (GraphicsPath)gp.Clone()) {
+                f.Flatten();
+                PointF[] pts = f.PathPoints;
+                byte[] typ = f.PathTypes;
+                int start = 0;
+                for (int i = 1; i <= pts.Length; i++) {
+                    if (i == pts.Length || (typ[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start) {
+                        PointF[] fig = new PointF[i - start];
+                        Array.Copy(pts, start, fig, 0, fig.Length);
+                        erg.Add(fig);
+                        start = i;
+                    }
+                }
+            }
+            return erg;
+        }
+
+        /// <summary>
+        /// Punkt in den Figuren nach der Füllregel Alternate
+        /// </summary>
+        private static bool istInnen(IEnumerable<PointF[]> figuren, PointF p) {
+            bool innen = false;
+            foreach (PointF[] f in figuren) {
+                for (int i = 0, j = f.Length - 1; i < f.Length; j = i++) {
+                    if ((f[i].Y > p.Y) != (f[j].Y > p.Y) &&
+                        p.X < f[i].X + (f[j].X - f[i].X) * (p.Y - f[i].Y) / (f[j].Y - f[i].Y))
+                        innen = !innen;
+                }
+            }
+            return innen;
+        }
+
+        /// <summary>
+        /// Liegt p im Streifen der halben Breite h um die Umrisse, mit Gehrung an den Ecken wie bei
+        /// Widen mit dem Standardstift; Y-Abstände werden durch s geteilt
+        /// </summary>
+        private static bool istImStreifen(List<PointF[]> figuren, PointF p, float h, float s) {
+            PointF q = new PointF(p.X, p.Y / s);
+            foreach (PointF[] f in figuren) {
+                int n = f.Length;
+                for (int i = 0; i < n; i++) {
+                    PointF a = new PointF(f[i].X, f[i].Y / s);
+                    PointF b = new PointF(f[(i + 1) % n].X, f[(i + 1) % n].Y / s);
+                    PointF c = new PointF(f[(i + 2) % n].X, f[(i + 2) % n].Y / s);
+                    float dx = b.X - a.X, dy = b.Y - a.Y;
+                    float l2 = dx * dx + dy * dy;
+                    float t = l2 > 0 ? Math.Max(0f, Math.Min(1f, ((q.X - a.X) * dx + (q.Y - a.Y) * dy) / l2)) : 0f;
+                    if (gibAbstand(q, new PointF(a.X + t * dx, a.Y + t * dy)) <= h)
+                        return true;
+
+                    // Gehrung an der Ecke b auf der Außenseite der Drehung, bis zur Gehrungsgrenze 10
+                    float l1 = (float)Math.Sqrt(l2), lc = gibAbstand(b, c);
+                    float kr = dx * (c.Y - b.Y) - dy * (c.X - b.X);
+                    if (l1 == 0 || lc == 0 || kr == 0)
+                        continue;
+                    float z = kr > 0 ? 1f : -1f;
+                    PointF n1 = new PointF(z * dy / l1, -z * dx / l1);
+                    PointF n2 = new PointF(z * (c.Y - b.Y) / lc, -z * (c.X - b.X) / lc);
+                    float cos = n1.X * n2.X + n1.Y * n2.Y;
+                    if (2f / (1f + cos) > 100f)
+                        continue;
+                    float k = h / (1f + cos);
+                    PointF[] gehrung = {
+                        b,
+                        new PointF(b.X + h * n1.X, b.Y + h * n1.Y),
+                        new PointF(b.X + k * (n1.X + n2.X), b.Y + k * (n1.Y + n2.Y)),
+                        new PointF(b.X + h * n2.X, b.Y + h * n2.Y) };
+                    if (istInnen(new[] { gehrung }, q))
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Streifen der Höhe 1 über die Schale ohne ihre Öffnungen, wie Region.GetRegionScans
+        /// </summary>
+        private static RectangleF[] gibScans(Schale schale) {
+            List<PointF[]> sch = gibFiguren(schale.gpSch);
+            List<PointF[]> offn = gibFiguren(schale.gpOffn);
+            RectangleF b = schale.gpSch.GetBounds();
+            List<RectangleF> erg = new List<RectangleF>();
+            for (float y = (float)Math.Floor(b.Top); y < b.Bottom; y++) {
+                float ym = y + 0.5f;
+                List<float> xs = new List<float>();
+                foreach (PointF[] f in sch.Concat(offn)) {
+                    for (int i = 0, j = f.Length - 1; i < f.Length; j = i++) {
+                        if ((f[i].Y > ym) != (f[j].Y > ym))
+                            xs.Add(f[i].X + (f[j].X - f[i].X) * (ym - f[i].Y) / (f[j].Y - f[i].Y));
+                    }
+                }
+                xs.Sort();
+                for (int k = 1; k < xs.Count; k++) {
+                    PointF m = new PointF((xs[k - 1] + xs[k]) / 2f, ym);
+                    if (xs[k] > xs[k - 1] && istInnen(sch, m) && !istInnen(offn, m))
+                        erg.Add(new RectangleF(xs[k - 1], y, xs[k] - xs[k - 1], 1f));
+                }
+            }
+            return erg.ToArray();
         }
 
         /// <summary>
@@ -756,7 +858,7 @@ namespace CaldeBex
             return erg;
         }
 
-        public IxlavioAnkerGenerator() {
+        public SchoeckAnkerGenerator() {
         }
     }
 }
