@@ -132,10 +132,10 @@ namespace Fensarex.StrakonDialogs
 
                 // Name and date are shown read-only, but FromModelToObject still writes them back
                 // to the record.
-                builder.TextField(ref this.Name, Strings.Name, Strings.NameOfSupporter).WithEnabled(false);
+                builder.TextField(out this.Name, Strings.Name, Strings.NameOfSupporter).WithEnabled(false);
 
-                builder.ListField(ref this.SteelGrade, Strings.SteelGrade, Strings.MeshSteelgrade, this.GetSteelGradeOptions());
-                builder.TextField(ref this.Text, Strings.DescriptionText, Strings.MeshDescription);
+                builder.ListField(out this.SteelGrade, Strings.SteelGrade, Strings.MeshSteelgrade, this.GetSteelGradeOptions());
+                builder.TextField(out this.Text, Strings.DescriptionText, Strings.MeshDescription);
                 // Calculation is created only for special meshes and stays null otherwise. Every
                 // read and write of it uses the same mesh-type test.
                 if (meshType == MeshType.SpecialMesh)
@@ -143,7 +143,7 @@ namespace Fensarex.StrakonDialogs
                     builder.BoolField(out this.Calculation, Strings.Calculation, Strings.MeshCalculation);
                 }
 
-                builder.TextField(ref this.Date, Strings.Date, Strings.MeshCreationDate).WithEnabled(false);
+                builder.TextField(out this.Date, Strings.Date, Strings.MeshCreationDate).WithEnabled(false);
 
                 // The builder's model must be a MeshPropertyModel, otherwise this cast throws. The
                 // subscription makes the watcher react to every UpdateModel call of the owning
@@ -222,22 +222,22 @@ namespace Fensarex.StrakonDialogs
 
                 // Length and width are at least 1 cm, so a zero-sized mesh cannot be entered.
                 // Overhangs may be 0.
-                builder.NumberField(ref this.Length, Strings.Length, Strings.MeshLength)
+                builder.NumberField(out this.Length, Strings.Length, Strings.MeshLength)
                     .WithDecimalPlaces(decPlacesForUnit)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(meshAdminData.Unit)
                     .WithRange(1, 99999.9)
                     .WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Length);
-                builder.NumberField(ref this.Width, Strings.Width, Strings.MeshWidth)
+                builder.NumberField(out this.Width, Strings.Width, Strings.MeshWidth)
                     .WithDecimalPlaces(decPlacesForUnit)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(meshAdminData.Unit)
                     .WithRange(1, 99999.9)
                     .WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Width);
-                builder.NumberField(ref this.Overhang1Top, Strings.Overhang1Top, Strings.MeshOverhang1).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang1Top);
-                builder.NumberField(ref this.Overhang2Bottom, Strings.Overhang2Bottom, Strings.MeshOverhang2).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang2Bottom);
-                builder.NumberField(ref this.Overhang3Left, Strings.Overhang3Left, Strings.MeshOverhang3).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang3Left);
-                builder.NumberField(ref this.Overhang4Right, Strings.Overhang4Right, Strings.MeshOverhang4).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang4Right);
+                builder.NumberField(out this.Overhang1Top, Strings.Overhang1Top, Strings.MeshOverhang1).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang1Top);
+                builder.NumberField(out this.Overhang2Bottom, Strings.Overhang2Bottom, Strings.MeshOverhang2).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang2Bottom);
+                builder.NumberField(out this.Overhang3Left, Strings.Overhang3Left, Strings.MeshOverhang3).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang3Left);
+                builder.NumberField(out this.Overhang4Right, Strings.Overhang4Right, Strings.MeshOverhang4).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0, 999.9).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().Overhang4Right);
             }
 
             public void FromModelToObject(MeshData dataObject)
@@ -271,12 +271,12 @@ namespace Fensarex.StrakonDialogs
                 builder.SubCategory(Strings.CrossSections, Strings.CrossSections);
 
                 // The label is the part of the abbreviation string before the '|' separator.
-                builder.NumberField(ref this.CrossSectionLongitudinal, StringTool.GetPrefix(Strings.CrossSectionLongitudinalAbbrev, '|'), Strings.MeshAsl)
+                builder.NumberField(out this.CrossSectionLongitudinal, StringTool.GetPrefix(Strings.CrossSectionLongitudinalAbbrev, '|'), Strings.MeshAsl)
                     .WithDecimalPlaces(2)
                     .WithRange(0, 999.9)
                     .WithUnit(Unit.SquareCentimeterPerMeter);
 
-                builder.NumberField(ref this.CrossSectionTransverse, StringTool.GetPrefix(Strings.CrossSectionTransverseAbbrev, '|'), Strings.MeshAsq)
+                builder.NumberField(out this.CrossSectionTransverse, StringTool.GetPrefix(Strings.CrossSectionTransverseAbbrev, '|'), Strings.MeshAsq)
                     .WithDecimalPlaces(2)
                     .WithRange(0, 999.9)
                     .WithUnit(Unit.SquareCentimeterPerMeter);
@@ -304,8 +304,8 @@ namespace Fensarex.StrakonDialogs
             {
                 builder.SubCategory(Strings.Weights, Strings.Weights);
 
-                builder.NumberField(ref this.PerMesh, Strings.PerMesh, Strings.MeshWeight).WithDecimalPlaces(2).WithUnit(Unit.Kilogramm).WithRange(0, 9999.9);
-                builder.NumberField(ref this.PerSquareMeter, Strings.PerSquareMeter, Strings.MeshWeightm2).WithDecimalPlaces(2).WithUnit(Unit.KilogrammPerSquareMeter).WithRange(0, 9999.9);
+                builder.NumberField(out this.PerMesh, Strings.PerMesh, Strings.MeshWeight).WithDecimalPlaces(2).WithUnit(Unit.Kilogramm).WithRange(0, 9999.9);
+                builder.NumberField(out this.PerSquareMeter, Strings.PerSquareMeter, Strings.MeshWeightm2).WithDecimalPlaces(2).WithUnit(Unit.KilogrammPerSquareMeter).WithRange(0, 9999.9);
             }
 
             public void FromModelToObject(MeshData dataObject)
@@ -332,14 +332,14 @@ namespace Fensarex.StrakonDialogs
             public LapLengthsFields(StrakonPropertiesModelBuilder builder)
             {
                 builder.SubCategory(Strings.LapLengths, Strings.LapLengths);
-                builder.NumberField(ref this.LapLengthBearingDirection, Strings.LapLengthBearingDirection, Strings.MeshBearingLap)
+                builder.NumberField(out this.LapLengthBearingDirection, Strings.LapLengthBearingDirection, Strings.MeshBearingLap)
                     .WithUnit(Unit.Centimeter)
                     .WithRange(0, 999.9)
                     .WithDecimalPlaces(1);
                 // The joint lap lengths have no range or decimal-place limit set, unlike the
                 // bearing-direction lap.
-                builder.NumberField(ref this.LapLengthBearingJoint, Strings.LapLengthBearingJoint, Strings.MeshTransverseGreatLap).WithUnit(Unit.Centimeter);
-                builder.NumberField(ref this.LapLengthSpacerJoint, Strings.LapLengthSpacerJoint, Strings.MeshTransverseSmallLap).WithUnit(Unit.Centimeter);
+                builder.NumberField(out this.LapLengthBearingJoint, Strings.LapLengthBearingJoint, Strings.MeshTransverseGreatLap).WithUnit(Unit.Centimeter);
+                builder.NumberField(out this.LapLengthSpacerJoint, Strings.LapLengthSpacerJoint, Strings.MeshTransverseSmallLap).WithUnit(Unit.Centimeter);
             }
 
             public void FromModelToObject(MeshData dataObject)
@@ -378,20 +378,20 @@ namespace Fensarex.StrakonDialogs
 
                 builder.SubCategory(Strings.Wires, Strings.Wires);
                 // Inside wire diameters must be at least 3 mm.
-                builder.NumberField(ref this.DiameterBearingWireInside, Strings.DiameterBearingWireInside, Strings.MeshDiaLong).WithDecimalPlaces(2).WithUnit(Unit.Millimeter).WithRange(3, 999.9);
+                builder.NumberField(out this.DiameterBearingWireInside, Strings.DiameterBearingWireInside, Strings.MeshDiaLong).WithDecimalPlaces(2).WithUnit(Unit.Millimeter).WithRange(3, 999.9);
                 builder.BoolField(out this.DiameterBearingWireInsideDoubleWire, Strings.DiameterBearingWireInsideDoubleWire, Strings.MeshTwinBar);
-                builder.NumberField(ref this.WireSpacingLongitudinal, Strings.WireSpacingLongitudinal, Strings.MeshLongBarDistance)
+                builder.NumberField(out this.WireSpacingLongitudinal, Strings.WireSpacingLongitudinal, Strings.MeshLongBarDistance)
                     .WithDecimalPlaces(decPlacesForUnit)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(meshAdminData.Unit)
                     .WithRange(0, 999.9)
                     .WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().WireSpacingLongitudinal);
-                builder.NumberField(ref this.DiameterSpacerWireInside, Strings.DiameterSpacerWireInside, Strings.MeshDiaTransverse)
+                builder.NumberField(out this.DiameterSpacerWireInside, Strings.DiameterSpacerWireInside, Strings.MeshDiaTransverse)
                     .WithDecimalPlaces(2)
                     .WithUnit(Unit.Millimeter)
                     .WithRange(3, 999.9);
                 builder.BoolField(out this.DiameterSpacerWireInsideDoubleWire, Strings.DiameterSpacerWireInsideDoubleWire, Strings.MeshTransTwinBar);
-                builder.NumberField(ref this.WireSpacingTransverse, Strings.WireSpacingTransverse, Strings.MeshTransBarDistance)
+                builder.NumberField(out this.WireSpacingTransverse, Strings.WireSpacingTransverse, Strings.MeshTransBarDistance)
                     .WithDecimalPlaces(decPlacesForUnit)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(meshAdminData.Unit)
@@ -461,18 +461,18 @@ namespace Fensarex.StrakonDialogs
                 this._meshType = meshType;
 
                 builder.SubCategory(Strings.OutsideWires, Strings.OutsideWires);
-                builder.NumberField(ref this.CountBearingWireBorderLeft, Strings.CountBearingWireBorderLeft, Strings.MeshBarCountLongLeft).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountBearingWireBorderLeft);
-                builder.NumberField(ref this.CountBearingWireBorderRight, Strings.CountBearingWireBorderRight, Strings.MeshBarCountLongRight).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountBearingWireBorderRight);
-                builder.NumberField(ref this.DiameterBearingWireBorder, Strings.DiameterBearingWireBorder, Strings.MeshDiaLongBorder).WithRange(0, 999.9).WithDecimalPlaces(2).WithUnit(Unit.Millimeter);
+                builder.NumberField(out this.CountBearingWireBorderLeft, Strings.CountBearingWireBorderLeft, Strings.MeshBarCountLongLeft).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountBearingWireBorderLeft);
+                builder.NumberField(out this.CountBearingWireBorderRight, Strings.CountBearingWireBorderRight, Strings.MeshBarCountLongRight).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountBearingWireBorderRight);
+                builder.NumberField(out this.DiameterBearingWireBorder, Strings.DiameterBearingWireBorder, Strings.MeshDiaLongBorder).WithRange(0, 999.9).WithDecimalPlaces(2).WithUnit(Unit.Millimeter);
                 builder.BoolField(out this.DiameterBearingWireBorderDoubleWire, Strings.DiameterBearingWireBorderDoubleWire, Strings.MeshDiaLongBorderTwin);
 
                 // The spacer border fields exist only for special meshes, so they are null for
                 // designed meshes and guarded in every method.
                 if (this._meshType == MeshType.SpecialMesh)
                 {
-                    builder.NumberField(ref this.CountSpacerWireBorderLeft, Strings.CountSpacerWireBorderLeft, Strings.MeshBarCountTransStart).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountSpacerWireBorderLeft);
-                    builder.NumberField(ref this.CountSpacerWireBorderRight, Strings.CountSpacerWireBorderRight, Strings.MeshBarCountTransEnd).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountSpacerWireBorderRight);
-                    builder.NumberField(ref this.DiameterSpacerWireBorder, Strings.DiameterSpacerWireBorder, Strings.MeshDiaTransBorder).WithRange(0, 999.9).WithDecimalPlaces(2).WithUnit(Unit.Millimeter);
+                    builder.NumberField(out this.CountSpacerWireBorderLeft, Strings.CountSpacerWireBorderLeft, Strings.MeshBarCountTransStart).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountSpacerWireBorderLeft);
+                    builder.NumberField(out this.CountSpacerWireBorderRight, Strings.CountSpacerWireBorderRight, Strings.MeshBarCountTransEnd).WithRange(0, 999).WithDecimalPlaces(0).WithImageRef(BasicMeshPropertyModel.StandardAbbrevs.GetInstance().CountSpacerWireBorderRight);
+                    builder.NumberField(out this.DiameterSpacerWireBorder, Strings.DiameterSpacerWireBorder, Strings.MeshDiaTransBorder).WithRange(0, 999.9).WithDecimalPlaces(2).WithUnit(Unit.Millimeter);
                     builder.BoolField(out this.DiameterSpacerWireBorderDoubleWire, Strings.DiameterSpacerWireBorderDoubleWire, Strings.MeshDiaTransBorderTwin);
                 }
             }
@@ -550,8 +550,8 @@ namespace Fensarex.StrakonDialogs
             {
                 builder.SubCategory(Strings.AdditionalDefinitions, Strings.AdditionalDefinitions);
 
-                builder.NumberField(ref this.AdditionalReinforcementTopSpacing, Strings.AdditionalReinforcementTopSpacing, Strings.MeshShortBarStart).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithRange(0, 999.9);
-                builder.NumberField(ref this.AdditionalReinforcementLength, Strings.AdditionalReinforcementLength, Strings.MeshShortBarLength).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithRange(0, 999.9);
+                builder.NumberField(out this.AdditionalReinforcementTopSpacing, Strings.AdditionalReinforcementTopSpacing, Strings.MeshShortBarStart).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithRange(0, 999.9);
+                builder.NumberField(out this.AdditionalReinforcementLength, Strings.AdditionalReinforcementLength, Strings.MeshShortBarLength).WithDecimalPlaces(2).WithUnit(Unit.Centimeter).WithRange(0, 999.9);
             }
 
             public void FromModelToObject(MeshData dataObject)
@@ -578,9 +578,9 @@ namespace Fensarex.StrakonDialogs
             {
                 builder.SubCategory(Strings.Cost, Strings.Cost);
 
-                builder.NumberField(ref this.MeshCost, Strings.MeshCost, Strings.MeshCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerItem).WithRange(0, 100000);
-                builder.NumberField(ref this.MeshLayingCost, Strings.MeshLayingCost, Strings.MeshLayingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerKilogramm).WithRange(0, 100000);
-                builder.NumberField(ref this.MeshBendingCost, Strings.MeshBendingCost, Strings.MeshBendingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerBending).WithRange(0, 100000);
+                builder.NumberField(out this.MeshCost, Strings.MeshCost, Strings.MeshCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerItem).WithRange(0, 100000);
+                builder.NumberField(out this.MeshLayingCost, Strings.MeshLayingCost, Strings.MeshLayingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerKilogramm).WithRange(0, 100000);
+                builder.NumberField(out this.MeshBendingCost, Strings.MeshBendingCost, Strings.MeshBendingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerBending).WithRange(0, 100000);
             }
 
             public void FromModelToObject(MeshData dataObject)

@@ -88,10 +88,10 @@ namespace Fensarex.StrakonDialogs
 				builder.SubCategory(Strings.General, Strings.General);
 				// Name and Date are read-only here, but FromModelToObject still writes them back.
 				// They return the values FromObjectToModel loaded.
-				builder.TextField(ref Name, Strings.Name, Strings.NameOfSupporter).WithEnabled(false);
-				builder.ListField(ref SupporterGroup, Strings.Group, Strings.SupporterGroup, GetSupporterGroupOptions());
-				builder.TextField(ref Text, Strings.DescriptionText, Strings.SupporterDescription);
-				builder.TextField(ref Date, Strings.Date, Strings.SupporterCreationDate).WithEnabled(false);
+				builder.TextField(out Name, Strings.Name, Strings.NameOfSupporter).WithEnabled(false);
+				builder.ListField(out SupporterGroup, Strings.Group, Strings.SupporterGroup, GetSupporterGroupOptions());
+				builder.TextField(out Text, Strings.DescriptionText, Strings.SupporterDescription);
+				builder.TextField(out Date, Strings.Date, Strings.SupporterCreationDate).WithEnabled(false);
 			}
 			public void FromModelToObject(SupporterData dataObject)
 			{
@@ -137,8 +137,8 @@ namespace Fensarex.StrakonDialogs
 				builder.SubCategory(Strings.SupporterMeasurements, Strings.SupporterMeasurements);
 
 				// Stored in centimetres but shown in the mesh admin unit, with three decimals.
-				builder.NumberField(ref Length, Strings.Length, Strings.SupporterLength).WithDecimalPlaces(3).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0L, 999.9);
-				builder.NumberField(ref Height, Strings.Height, Strings.SupporterHeight).WithDecimalPlaces(3).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0L, 999.9);
+				builder.NumberField(out Length, Strings.Length, Strings.SupporterLength).WithDecimalPlaces(3).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0L, 999.9);
+				builder.NumberField(out Height, Strings.Height, Strings.SupporterHeight).WithDecimalPlaces(3).WithUnit(Unit.Centimeter).WithDisplayedUnit(meshAdminData.Unit).WithRange(0L, 999.9);
 			}
 			public void FromModelToObject(SupporterData dataObject)
 			{
@@ -160,7 +160,7 @@ namespace Fensarex.StrakonDialogs
 			{
 				builder.SubCategory(Strings.Weights, Strings.Weights);
 				// Kilograms with no displayed-unit conversion, unlike the measurements.
-				builder.NumberField(ref PerSupporter, Strings.PerSupporter, Strings.SupporterWeight).WithDecimalPlaces(3).WithUnit(Unit.Kilogramm).WithRange(0L, 999.9);
+				builder.NumberField(out PerSupporter, Strings.PerSupporter, Strings.SupporterWeight).WithDecimalPlaces(3).WithUnit(Unit.Kilogramm).WithRange(0L, 999.9);
 			}
 			public void FromModelToObject(SupporterData dataObject)
 			{
@@ -181,8 +181,8 @@ namespace Fensarex.StrakonDialogs
 			{
 				builder.SubCategory(Strings.Cost, Strings.Cost);
 				// Both costs use two decimals, allowed from 0 to 100000.
-				builder.NumberField(ref SupporterCost, Strings.SupporterCost, Strings.SupporterCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerItem).WithRange(0L, 100000.0);
-				builder.NumberField(ref SupporterLayingCost, Strings.SupporterLayingCost, Strings.SupporterLayingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerKilogramm).WithRange(0L, 100000.0);
+				builder.NumberField(out SupporterCost, Strings.SupporterCost, Strings.SupporterCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerItem).WithRange(0L, 100000.0);
+				builder.NumberField(out SupporterLayingCost, Strings.SupporterLayingCost, Strings.SupporterLayingCost).WithDecimalPlaces(2).WithUnit(Unit.EuroPerKilogramm).WithRange(0L, 100000.0);
 			}
 			public void FromModelToObject(SupporterData dataObject)
 			{

@@ -73,7 +73,7 @@ namespace Fensarex.StrakonDialogs {
 
             // _imageIndices is filled here, which is why a readonly field can be passed by ref. It
             // maps each IconId to its index in _imageList.
-            _imageList = Images.GetIcons (IconSize.Small, _model.GetIconIds (), ref _imageIndices);
+            _imageList = Images.GetIcons (IconSize.Small, _model.GetIconIds (), out _imageIndices);
             _loading = true;
             InitializeComponent ();
         }

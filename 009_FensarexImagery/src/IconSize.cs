@@ -9,6 +9,22 @@ namespace Fensarex.Imagery
         Size20X20, 
         Size32X32, 
         Size16X16,
-        Size12X12
+        Size12X12,
+        Size40X40,
+        Small,
+        Normal,
+        Large,
+        Standard,
+        Size24x24,
+        small,
+        medium,
+        xl,
+        Size24 = Size24x24,
+        Size16x16 = Size16X16,
+        Size16 = Size16X16,
+        Small16 = Size16X16,
+        large16 = Size16X16,
+        Large20 = Size20X20,
+        _12x12 = Size12X12
     }
 }

@@ -128,7 +128,8 @@ namespace Fensarex.Imagery
         if (bitmap == null && (size == IconSize.Size32X32 || size == IconSize.Size40X40))
           bitmap = IconIdResolver.GetBitmap(size, IconId.Placeholder);
 
-        bitmap = ConvertTransparencyToMagenta(bitmap);
+        if (bitmap != null)
+          bitmap = ConvertTransparencyToMagenta(bitmap);
 
         _convertedIconsCache[key] = bitmap;
       }

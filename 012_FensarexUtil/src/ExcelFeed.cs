@@ -30,6 +30,7 @@ using NonVisualDrawingProperties = DocumentFormat.OpenXml.Drawing.Spreadsheet.No
 using NonVisualPictureProperties = DocumentFormat.OpenXml.Drawing.Spreadsheet.NonVisualPictureProperties;
 using NonVisualPictureDrawingProperties = DocumentFormat.OpenXml.Drawing.Spreadsheet.NonVisualPictureDrawingProperties;
 using BlipFill = DocumentFormat.OpenXml.Drawing.Spreadsheet.BlipFill;
+using FromMarker = DocumentFormat.OpenXml.Drawing.Spreadsheet.FromMarker;
 
 namespace Fensarex.Util
 {

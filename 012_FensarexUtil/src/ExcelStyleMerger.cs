@@ -114,7 +114,7 @@ namespace Fensarex.Util
                     FillId = new UInt32Value((uint)(fillIndex < 0 ? 0 : fillIndex)),
                     BorderId = new UInt32Value((uint)(borderIndex < 0 ? 0 : borderIndex)),
                     NumberFormatId = new UInt32Value((uint)(numberingFormatIndex < 0 ? 0 : numberingFormatIndex)),
-                    FormatId = new UInt32Value(0),
+                    FormatId = new UInt32Value(0U),
 
                     Alignment = (Alignment)(cellFormat.Alignment==null? null : cellFormat.Alignment.CloneNode(true)),
                     ApplyAlignment = cellFormat.ApplyAlignment?? null,

@@ -18,11 +18,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			StrakonPropertiesModelBuilder builder = new StrakonPropertiesModelBuilder(this);
 
 			builder.RootCategory(AdminPrintModelStrings.General, AdminPrintModelStrings.GeneralHelp);
-			builder.ListField(ref Data.AdminType, AdminPrintModelStrings.AdminType, AdminPrintModelStrings.AdminTypeHelp, GetAdminTypes());
+			builder.ListField(out Data.AdminType, AdminPrintModelStrings.AdminType, AdminPrintModelStrings.AdminTypeHelp, GetAdminTypes());
 			// Only a local printer or a local file can be chosen as the output device.
 			builder.StrakonOutputDeviceField(out Data.Print, AdminPrintModelStrings.Print, AdminPrintModelStrings.PrintHelp,Fensarex.StrakonUtil.StrakonOutputDevice.LocalPrinter|Fensarex.StrakonUtil.StrakonOutputDevice.LocalFile);
-			builder.ListField(ref Data.PaperSize, AdminPrintModelStrings.PaperSize, AdminPrintModelStrings.PaperSizeHelp, GetPaperSize());
-			builder.NumberField(ref Data.Scale, AdminPrintModelStrings.Scale, AdminPrintModelStrings.ScaleHelp);
+			builder.ListField(out Data.PaperSize, AdminPrintModelStrings.PaperSize, AdminPrintModelStrings.PaperSizeHelp, GetPaperSize());
+			builder.NumberField(out Data.Scale, AdminPrintModelStrings.Scale, AdminPrintModelStrings.ScaleHelp);
 			builder.BoolField(out Data.Rotate, AdminPrintModelStrings.Rotate, AdminPrintModelStrings.RotateHelp);
 			builder.BoolField(out Data.Formula, AdminPrintModelStrings.Formula, AdminPrintModelStrings.FormulaHelp);
         }

@@ -52,7 +52,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 AnnotationAdminStrings.UseForAllPartTypes, AnnotationAdminStrings.UseForAllPartTypesHelp);
             builder.PartTypeField(out AnnotationFile.UseForPartType,
                 AnnotationAdminStrings.UseForPartType, AnnotationAdminStrings.UseForPartTypeHelp);
-            builder.TextField(ref AnnotationFile.FillChar,
+            builder.TextField(out AnnotationFile.FillChar,
                 AnnotationAdminStrings.FillChar, AnnotationAdminStrings.FillCharHelp);
 
             builder.

@@ -179,9 +179,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitInfoFields(StrakonPropertiesModelBuilder builder)
         {
             builder.RootCategory(ArcDimensionCorrectionStrings.DimensionInfo, null);
-            builder.TextField(ref Info.DimensionType, ArcDimensionCorrectionStrings.DimensionType, null).WithEnabled(false);
-            builder.NumberField(ref Info.DimensionNumber, ArcDimensionCorrectionStrings.DimensionNumber, null).WithEnabled(false);
-            builder.TextField(ref Info.Name, ArcDimensionCorrectionStrings.Name, null).WithEnabled(false);
+            builder.TextField(out Info.DimensionType, ArcDimensionCorrectionStrings.DimensionType, null).WithEnabled(false);
+            builder.NumberField(out Info.DimensionNumber, ArcDimensionCorrectionStrings.DimensionNumber, null).WithEnabled(false);
+            builder.TextField(out Info.Name, ArcDimensionCorrectionStrings.Name, null).WithEnabled(false);
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 			// Total length
 			unit = StrakonUnit.GetReinforcementUnit(0, out decimalPlaces);
-			builder.NumberField(ref MyFields.TotalLength, BendingShapesInputStrings.TotalLength)
+			builder.NumberField(out MyFields.TotalLength, BendingShapesInputStrings.TotalLength)
 				.WithUnit(Unit.Centimeter)
 				.WithDisplayedUnit(unit)
 				.WithDecimalPlaces(decimalPlaces)

@@ -23,9 +23,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Fields added after this call belong to the Properties category.
             _builder.RootCategory(ControlPropertiesStrings.Properties);
 
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
 
             General.Control.Value = _control;
         }

@@ -133,7 +133,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(BuiltInPartsSettingsStrings.General);
 
-            builder.ListField(ref General.MarkMode, BuiltInPartsSettingsStrings.MarkMode,
+            builder.ListField(out General.MarkMode, BuiltInPartsSettingsStrings.MarkMode,
                 BuiltInPartsSettingsStrings.MarkMode_Help, GetMarkModes());
             builder.BoolField(out General.ShowCount, BuiltInPartsSettingsStrings.ShowCount,
                 BuiltInPartsSettingsStrings.ShowCount_Help);
@@ -149,12 +149,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 BuiltInPartsSettingsStrings.Height, BuiltInPartsSettingsStrings.Height_Help,
                 Unit.Centimeter);
 
-            builder.NumberField(ref ItemNumber.Angle, BuiltInPartsSettingsStrings.Angle,
+            builder.NumberField(out ItemNumber.Angle, BuiltInPartsSettingsStrings.Angle,
                 BuiltInPartsSettingsStrings.Angle_Help)
                 .WithDecimalPlaces(0)
                 .WithUnit(Unit.Degree);
 
-            builder.ListField(ref ItemNumber.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
+            builder.ListField(out ItemNumber.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
                 BuiltInPartsSettingsStrings.ItemSymbol_Help, GetItemSymbols());
 
             builder.BoolField(out ItemNumber.MarkLine,
@@ -168,10 +168,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out Settings.DrawScheduleSubdivisions, BuiltInPartsSettingsStrings.DrawScheduleSubdivisions,
                 BuiltInPartsSettingsStrings.DrawScheduleSubdivisions_Help);
 
-            builder.ListField(ref Settings.HeadlinePosition, BuiltInPartsSettingsStrings.HeadlinePosition,
+            builder.ListField(out Settings.HeadlinePosition, BuiltInPartsSettingsStrings.HeadlinePosition,
                 BuiltInPartsSettingsStrings.HeadlinePosition_Help, GetHeadlinePositions());
 
-            builder.ListField(ref Settings.QuantityColumnPosition, BuiltInPartsSettingsStrings.QuantityColumnPosition,
+            builder.ListField(out Settings.QuantityColumnPosition, BuiltInPartsSettingsStrings.QuantityColumnPosition,
                 BuiltInPartsSettingsStrings.QuantityColumnPosition_Help, GetQuantityColumnPositions());
 
             // Element lists have no counting, model reference, drawing integration, two-line text,
@@ -218,30 +218,30 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(BuiltInPartsSettingsStrings.Representation);
 
-            builder.ListField(ref Representation.ReferencePoint, BuiltInPartsSettingsStrings.ReferencePoint,
+            builder.ListField(out Representation.ReferencePoint, BuiltInPartsSettingsStrings.ReferencePoint,
                 BuiltInPartsSettingsStrings.ReferencePoint_Help, GetReferencePoints());
 
             // Stored in centimetres and shown in millimetres with no decimals. An entry of 500 mm
             // is kept as 50 cm, and the range caps it at 99.99 cm.
-            builder.NumberField(ref Representation.ListWidth, BuiltInPartsSettingsStrings.ListWidth,
+            builder.NumberField(out Representation.ListWidth, BuiltInPartsSettingsStrings.ListWidth,
                 BuiltInPartsSettingsStrings.ListWidth_Help)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
                 .WithDecimalPlaces(0)
                 .WithRange(0, 99.99);
 
-            builder.NumberField(ref Representation.ListHeight, BuiltInPartsSettingsStrings.ListHeight,
+            builder.NumberField(out Representation.ListHeight, BuiltInPartsSettingsStrings.ListHeight,
                 BuiltInPartsSettingsStrings.ListHeight_Help)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
                 .WithDecimalPlaces(0)
                 .WithRange(0, 99.99);
 
-            builder.ListField(ref Representation.ListAngle, BuiltInPartsSettingsStrings.ListAngle,
+            builder.ListField(out Representation.ListAngle, BuiltInPartsSettingsStrings.ListAngle,
                 BuiltInPartsSettingsStrings.ListAngle_Help, GetListAngles());
 
             // Unlike width and height, the line height keeps two decimal places.
-            builder.NumberField(ref Representation.LineHeight, BuiltInPartsSettingsStrings.LineHeight,
+            builder.NumberField(out Representation.LineHeight, BuiltInPartsSettingsStrings.LineHeight,
                 BuiltInPartsSettingsStrings.LineHeight_Help)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
@@ -269,7 +269,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out BillableBuiltInParts.Consider, BuiltInPartsSettingsStrings.Consider,
                 BuiltInPartsSettingsStrings.BillableConsider_Help);
 
-            builder.ListField(ref BillableBuiltInParts.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
+            builder.ListField(out BillableBuiltInParts.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
                 BuiltInPartsSettingsStrings.BillableItemSymbol_Help, GetItemSymbols());
 
             builder.BoolField(out BillableBuiltInParts.BillingColumnInBuiltInPartsList, BuiltInPartsSettingsStrings.BillingColumnInBuiltInPartsList,
@@ -281,7 +281,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out AssemblyBuiltInParts.Consider, BuiltInPartsSettingsStrings.Consider,
                 BuiltInPartsSettingsStrings.AssemblyConsider_Help);
 
-            builder.ListField(ref AssemblyBuiltInParts.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
+            builder.ListField(out AssemblyBuiltInParts.ItemSymbol, BuiltInPartsSettingsStrings.ItemSymbol,
                 BuiltInPartsSettingsStrings.AssemblyItemSymbol_Help, GetItemSymbols());
         }
 

@@ -96,7 +96,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The array holds one null entry, because an array of reference types starts out null.
             // The version list supplies suggestions, but the field is free text, so a value
             // outside the list can be stored.
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(ref Data.Version, CadCamSettingsStrings.Version, CadCamSettingsStrings.VersionHelp, new ActionDescriptor[1], GetUnitechnikVersions());
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Data.Version, CadCamSettingsStrings.Version, CadCamSettingsStrings.VersionHelp, new ActionDescriptor[1], GetUnitechnikVersions());
             strakonPropertiesModelBuilder.BoolField(out Data.CheckExistingFile, CadCamSettingsStrings.CheckExistingFile, CadCamSettingsStrings.CheckExistingFileHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.CheckHostFile, CadCamSettingsStrings.CheckHostFile, CadCamSettingsStrings.CheckHostFileHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.HpglFiles, CadCamSettingsStrings.HpglFiles, CadCamSettingsStrings.HpglFilesHelp);
@@ -108,7 +108,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             strakonPropertiesModelBuilder.BoolField(out Data.CopyDocs, CadCamSettingsStrings.CopyDocs, CadCamSettingsStrings.CopyDocsHelp);
             strakonPropertiesModelBuilder.RootCategory(CadCamSettingsStrings.UniMan, CadCamSettingsStrings.UniMan);
             strakonPropertiesModelBuilder.SynonymField(out Data.LinkName, CadCamSettingsStrings.LinkName, CadCamSettingsStrings.LinkNameHelp, "unitech_man");
-            strakonPropertiesModelBuilder.TextField(ref Data.FileName, CadCamSettingsStrings.FileName, CadCamSettingsStrings.FileNameHelp);
+            strakonPropertiesModelBuilder.TextField(out Data.FileName, CadCamSettingsStrings.FileName, CadCamSettingsStrings.FileNameHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.NoCircle, CadCamSettingsStrings.NoCircle, CadCamSettingsStrings.NoCircleHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.MounpartLType3, CadCamSettingsStrings.MounpartLType3, CadCamSettingsStrings.MounpartLType3Help);
             strakonPropertiesModelBuilder.BoolField(out Data.CheckMounpart, CadCamSettingsStrings.CheckMounpart, CadCamSettingsStrings.CheckMounpartHelp);
@@ -117,15 +117,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The link and file-name captions and help are shared with the manual-export group;
             // only the synonym key and the file-name help differ.
             strakonPropertiesModelBuilder.SynonymField(out Data.FlexLinkName, CadCamSettingsStrings.LinkName, CadCamSettingsStrings.LinkNameHelp, "unitech_element3d");
-            strakonPropertiesModelBuilder.TextField(ref Data.FlexFileName, CadCamSettingsStrings.FileName, CadCamSettingsStrings.FlexFileNameHelp);
+            strakonPropertiesModelBuilder.TextField(out Data.FlexFileName, CadCamSettingsStrings.FileName, CadCamSettingsStrings.FlexFileNameHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.FlexBbox, CadCamSettingsStrings.FlexBbox, CadCamSettingsStrings.FlexBboxHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.FlexSlabdateGt999, CadCamSettingsStrings.FlexSlabdateGt999, CadCamSettingsStrings.FlexSlabdateGt999Help);
             strakonPropertiesModelBuilder.BoolField(out Data.FlexMounpart, CadCamSettingsStrings.FlexMounpart, CadCamSettingsStrings.FlexMounpartHelp);
             strakonPropertiesModelBuilder.BoolField(out Data.FlexClassify, CadCamSettingsStrings.FlexClassify, CadCamSettingsStrings.FlexClassifyHelp);
             // The order here is display order only; the stored value comes from the option value,
             // not the position.
-            strakonPropertiesModelBuilder.ListField(ref Data.FillIn, CadCamSettingsStrings.FillIn, CadCamSettingsStrings.FillInHelp, GetFillIn());
-            strakonPropertiesModelBuilder.ListField(ref Data.Rotation, CadCamSettingsStrings.Rotation, CadCamSettingsStrings.RotationHelp, GetRotation());
+            strakonPropertiesModelBuilder.ListField(out Data.FillIn, CadCamSettingsStrings.FillIn, CadCamSettingsStrings.FillInHelp, GetFillIn());
+            strakonPropertiesModelBuilder.ListField(out Data.Rotation, CadCamSettingsStrings.Rotation, CadCamSettingsStrings.RotationHelp, GetRotation());
             strakonPropertiesModelBuilder.RootCategory(CadCamSettingsStrings.LineAttribs, CadCamSettingsStrings.LineAttribsHelp);
             strakonPropertiesModelBuilder.StrakonPenField(out linePorperties.Pens[0], CadCamSettingsStrings.String1, CadCamSettingsStrings.String1Help);
             strakonPropertiesModelBuilder.StrakonPenField(out linePorperties.Pens[1], CadCamSettingsStrings.String2, CadCamSettingsStrings.String2Help);

@@ -23,19 +23,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             _builder.RootCategory(ControlPropertiesStrings.Properties);
 
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InquiryText, ControlPropertiesStrings.InquiryText);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-            _builder.TextField(ref Fields.DefaultName, ControlPropertiesStrings.DefaultName);
-            _builder.TextField(ref Fields.ListName, ControlPropertiesStrings.ListName);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InquiryText, ControlPropertiesStrings.InquiryText);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+            _builder.TextField(out Fields.DefaultName, ControlPropertiesStrings.DefaultName);
+            _builder.TextField(out Fields.ListName, ControlPropertiesStrings.ListName);
             // Zero decimal places because ListColumns is cast to int when written back; fractions
             // would be truncated, for example 2.9 becomes 2.
-            _builder.NumberField(ref Fields.ListColumns, ControlPropertiesStrings.ListColumns).WithDecimalPlaces(0);
+            _builder.NumberField(out Fields.ListColumns, ControlPropertiesStrings.ListColumns).WithDecimalPlaces(0);
             // The position choices come from GetButtonPositions and are stored as an int.
-            _builder.ListField(ref Fields.ButtonPosition, ControlPropertiesStrings.ButtonPosition, null, GetButtonPositions());
-            _builder.TextField(ref Fields.InText, ControlPropertiesStrings.InText);
-            _builder.TextField(ref Fields.OutText, ControlPropertiesStrings.OutText);
+            _builder.ListField(out Fields.ButtonPosition, ControlPropertiesStrings.ButtonPosition, null, GetButtonPositions());
+            _builder.TextField(out Fields.InText, ControlPropertiesStrings.InText);
+            _builder.TextField(out Fields.OutText, ControlPropertiesStrings.OutText);
 
             General.Control.Value = _control;
         }

@@ -387,9 +387,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             _builder = new StrakonPropertiesModelBuilder(this);
 
             _builder.RootCategory(ControlPropertiesStrings.General);
-            _builder.ListField<int>(ref General.Control, ControlPropertiesStrings.Object, null, GetControls());
-            _builder.NumberField(ref General.Row, ControlPropertiesStrings.Row, null);
-            _builder.NumberField(ref General.Column, ControlPropertiesStrings.Column, null);
+            _builder.ListField<int>(out General.Control, ControlPropertiesStrings.Object, null, GetControls());
+            _builder.NumberField(out General.Row, ControlPropertiesStrings.Row, null);
+            _builder.NumberField(out General.Column, ControlPropertiesStrings.Column, null);
             _builder.BoolField(out General.OnlyStrakon, ControlPropertiesStrings.OnlyStrakon, null);
         }
         #endregion Methoden

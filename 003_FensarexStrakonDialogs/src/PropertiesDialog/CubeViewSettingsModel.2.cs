@@ -34,16 +34,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 	    if (IsGeneralMode())
 	    {
 	      builder.RootCategory(CubeViewSettingsStrings.GeneralSettings);
-	      builder.ListField(ref General.FlexComponentsAutoSyncLibrary, CubeViewSettingsStrings.FlexComponentsAutoSyncLibrary, CubeViewSettingsStrings.FlexComponentsAutoSyncLibraryHelp, GetFlexComponentsAutoSyncOptions());
+	      builder.ListField(out General.FlexComponentsAutoSyncLibrary, CubeViewSettingsStrings.FlexComponentsAutoSyncLibrary, CubeViewSettingsStrings.FlexComponentsAutoSyncLibraryHelp, GetFlexComponentsAutoSyncOptions());
 	      builder.BoolField(out General.AutoDuplicateShopDrawing, CubeViewSettingsStrings.AutoDuplicateShopDrawing, CubeViewSettingsStrings.AutoDuplicateShopDrawingHelp);
 	      builder.BoolField(out General.CopyStandardBuiltInParts, CubeViewSettingsStrings.CopyStandardBuiltInParts, CubeViewSettingsStrings.CopyStandardBuiltInPartsHelp);
 	      builder.BoolField(out General.SaveReinforcementInModelRef, CubeViewSettingsStrings.SaveReinforcementInModelRef, CubeViewSettingsStrings.SaveReinforcementInModelRefHelp);
-	      builder.ListField(ref General.SectionDefinitionMode, CubeViewSettingsStrings.SectionDefinitionMode, CubeViewSettingsStrings.SectionDefinitionModeHelp, GetSectionDefinitionModeOptions());
+	      builder.ListField(out General.SectionDefinitionMode, CubeViewSettingsStrings.SectionDefinitionMode, CubeViewSettingsStrings.SectionDefinitionModeHelp, GetSectionDefinitionModeOptions());
 	      builder.BoolField(out General.NotifyOnModelChange, CubeViewSettingsStrings.NotifyOnModelChange, CubeViewSettingsStrings.NotifyOnModelChangeHelp);
 	      builder.BoolField(out General.NotifyOnPublishBeforeFreeSubModels, CubeViewSettingsStrings.NotifyOnPublishBeforeFreeSubModels, CubeViewSettingsStrings.NotifyOnPublishBeforeFreeSubModelsHelp);
 	      builder.BoolField(out General.UpdateViewsDialog, CubeViewSettingsStrings.UpdateViewsDialog, CubeViewSettingsStrings.UpdateViewsDialogHelp);
-	      builder.NumberField(ref General.AreaSurvey, CubeViewSettingsStrings.AreaSurvey, CubeViewSettingsStrings.AreaSurveyHelp).WithUnit(Unit.SquareMeter).WithDecimalPlaces(2);
-              builder.NumberField(ref General.VolumeSurvey, CubeViewSettingsStrings.VolumeSurvey, CubeViewSettingsStrings.VolumeSurveyHelp).WithUnit(Unit.CubicMeter).WithDecimalPlaces(2);
+	      builder.NumberField(out General.AreaSurvey, CubeViewSettingsStrings.AreaSurvey, CubeViewSettingsStrings.AreaSurveyHelp).WithUnit(Unit.SquareMeter).WithDecimalPlaces(2);
+              builder.NumberField(out General.VolumeSurvey, CubeViewSettingsStrings.VolumeSurvey, CubeViewSettingsStrings.VolumeSurveyHelp).WithUnit(Unit.CubicMeter).WithDecimalPlaces(2);
 
               builder.SubCategory(CubeViewSettingsStrings.PartTypeInCube);
               builder.PartTypeField(out General.StandardPartTypeStraightStairs, CubeViewSettingsStrings.StandardPartTypeStraightStairs, CubeViewSettingsStrings.StandardPartTypeStraightStairsHelp );
@@ -54,11 +54,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
               builder.CloseSubCategory();
 
               builder.RootCategory(CubeViewSettingsStrings.ScaleDependentRepresentation);
-              builder.NumberField(ref General.Scale1, CubeViewSettingsStrings.Scale1, CubeViewSettingsStrings.Scale1Help);
-              builder.NumberField(ref General.Scale2, CubeViewSettingsStrings.Scale2, CubeViewSettingsStrings.Scale2Help);
+              builder.NumberField(out General.Scale1, CubeViewSettingsStrings.Scale1, CubeViewSettingsStrings.Scale1Help);
+              builder.NumberField(out General.Scale2, CubeViewSettingsStrings.Scale2, CubeViewSettingsStrings.Scale2Help);
               // The third scale is shown but disabled, so the user can read it but not edit it
               // here.
-              builder.NumberField(ref General.Scale3, CubeViewSettingsStrings.Scale3, CubeViewSettingsStrings.Scale3Help).WithEnabled(false);
+              builder.NumberField(out General.Scale3, CubeViewSettingsStrings.Scale3, CubeViewSettingsStrings.Scale3Help).WithEnabled(false);
             }
             else if (!IsCorrectionMode())
             {
@@ -115,7 +115,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out General.IsReinforcementDrawing, CubeViewSettingsStrings.ReinforcementDrawing, CubeViewSettingsStrings.ReinforcementViewHelp);
                 builder.BoolField(out General.EngineersView, CubeViewSettingsStrings.EngineersView, CubeViewSettingsStrings.EngineersViewHelp);
                 builder.BoolField(out General.WithoutDepth, CubeViewSettingsStrings.WithoutDepth, CubeViewSettingsStrings.WithoutDepthHelp);
-                builder.NumberField(ref General.TextureDpi, CubeViewSettingsStrings.TextureDpi, CubeViewSettingsStrings.TextureDpiHelp);
+                builder.NumberField(out General.TextureDpi, CubeViewSettingsStrings.TextureDpi, CubeViewSettingsStrings.TextureDpiHelp);
 
                 builder.SubCategory(CubeViewSettingsStrings.OpeningSymbolics, CubeViewSettingsStrings.OpeningSymbolicsHelp);
                 builder.BoolField(out OpeningsSymbolics.ShowSymbolics, CubeViewSettingsStrings.ShowOpeningSymbolics, CubeViewSettingsStrings.ShowOpeningSymbolicsHelp);
@@ -133,7 +133,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The decimal places are chosen so the display can still resolve one millimetre.
                 // If the standard unit is metres, for example, a millimetre needs three decimals,
                 // so 5 cm is shown as 0.050.
-                builder.NumberField(ref ShadowWallopeningSymbolics.Distance, CubeViewSettingsStrings.ShadowWallopeningDistance, CubeViewSettingsStrings.ShadowWallopeningDistanceHelp).WithDisplayedUnit(displayedStandardLengthUnit).WithUnit(Unit.Centimeter).WithDecimalPlaces(displayedPrecision);
+                builder.NumberField(out ShadowWallopeningSymbolics.Distance, CubeViewSettingsStrings.ShadowWallopeningDistance, CubeViewSettingsStrings.ShadowWallopeningDistanceHelp).WithDisplayedUnit(displayedStandardLengthUnit).WithUnit(Unit.Centimeter).WithDecimalPlaces(displayedPrecision);
                 builder.StrakonLayerField(out ShadowWallopeningSymbolics.Layer, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLayer, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLayerHelp);
 
                 builder.SubCategory(CubeViewSettingsStrings.ArchitecturalObjectSymbolics, CubeViewSettingsStrings.ArchitecturalObjectSymbolics);
@@ -206,7 +206,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out General.PreventDuplicateCoordinates, CubeViewSettingsStrings.PreventDuplicateCoordinates, CubeViewSettingsStrings.PreventDuplicateCoordinatesHelp);
                 builder.BoolField(out General.EngineersView, CubeViewSettingsStrings.EngineersView, CubeViewSettingsStrings.EngineersViewHelp);
                 builder.BoolField(out General.WithoutDepth, CubeViewSettingsStrings.WithoutDepth, CubeViewSettingsStrings.WithoutDepthHelp);
-                builder.NumberField(ref General.TextureDpi, CubeViewSettingsStrings.TextureDpi, CubeViewSettingsStrings.TextureDpiHelp);
+                builder.NumberField(out General.TextureDpi, CubeViewSettingsStrings.TextureDpi, CubeViewSettingsStrings.TextureDpiHelp);
 
                 builder.SubCategory(CubeViewSettingsStrings.OpeningSymbolics, CubeViewSettingsStrings.OpeningSymbolicsHelp);
                 builder.BoolField(out OpeningsSymbolics.ShowSymbolics, CubeViewSettingsStrings.ShowOpeningSymbolics, CubeViewSettingsStrings.ShowOpeningSymbolicsHelp);
@@ -220,7 +220,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out ShadowWallopeningSymbolics.ShowShadow, CubeViewSettingsStrings.ShowShadowWallopeningSymbolics, CubeViewSettingsStrings.ShowShadowWallopeningSymbolicsHelp);
                 builder.StrakonPenField(out ShadowWallopeningSymbolics.Pen, CubeViewSettingsStrings.ShadowWallopeningSymbolicsPen, CubeViewSettingsStrings.ShadowWallopeningSymbolicsPenHelp);
                 builder.StrakonLineTypeField(out ShadowWallopeningSymbolics.LineType, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLineType, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLineTypeHelp);
-                builder.NumberField(ref ShadowWallopeningSymbolics.Distance, CubeViewSettingsStrings.ShadowWallopeningDistance, CubeViewSettingsStrings.ShadowWallopeningDistanceHelp).WithDisplayedUnit(displayedStandardLengthUnit).WithUnit(Unit.Centimeter).WithDecimalPlaces(displayedPrecision);
+                builder.NumberField(out ShadowWallopeningSymbolics.Distance, CubeViewSettingsStrings.ShadowWallopeningDistance, CubeViewSettingsStrings.ShadowWallopeningDistanceHelp).WithDisplayedUnit(displayedStandardLengthUnit).WithUnit(Unit.Centimeter).WithDecimalPlaces(displayedPrecision);
                 builder.StrakonLayerField(out ShadowWallopeningSymbolics.Layer, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLayer, CubeViewSettingsStrings.ShadowWallopeningSymbolicsLayerHelp);
 
                 builder.SubCategory(CubeViewSettingsStrings.ArchitecturalObjectSymbolics, CubeViewSettingsStrings.ArchitecturalObjectSymbolics);
@@ -252,11 +252,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public static void InitBuiltInPartsFields(StrakonPropertiesModelBuilder builder, CubeViewSettingsModel.BuiltInPartsFields instance)
         {
 
-          builder.ListField(ref instance.ObjectRepresentation, CubeViewSettingsStrings.GeneralRepresentation, CubeViewSettingsStrings.GeneralRepresentationHelp, GetObjectRepresentationOptions());
-          builder.ListField(ref instance.RepresentationSize, CubeViewSettingsStrings.RepresentationSize, CubeViewSettingsStrings.RepresentationSizeHelp, GetRepresentationSizeOptions());
+          builder.ListField(out instance.ObjectRepresentation, CubeViewSettingsStrings.GeneralRepresentation, CubeViewSettingsStrings.GeneralRepresentationHelp, GetObjectRepresentationOptions());
+          builder.ListField(out instance.RepresentationSize, CubeViewSettingsStrings.RepresentationSize, CubeViewSettingsStrings.RepresentationSizeHelp, GetRepresentationSizeOptions());
           // The symbol size is stored and shown in millimetres, with no unit conversion. It is
           // indented under the representation size choice.
-          builder.NumberField(ref instance.Size, CubeViewSettingsStrings.Size, CubeViewSettingsStrings.SizeHelp).WithIndentation(true).WithUnit(Unit.Millimeter).WithDisplayedUnit(Unit.Millimeter);
+          builder.NumberField(out instance.Size, CubeViewSettingsStrings.Size, CubeViewSettingsStrings.SizeHelp).WithIndentation(true).WithUnit(Unit.Millimeter).WithDisplayedUnit(Unit.Millimeter);
           // The circle, cross, square and rhombus flags are indented together as symbol shape
           // options that belong to the representation size settings.
           builder.BoolField(out instance.FitCircleToEnvelope, CubeViewSettingsStrings.Circle, CubeViewSettingsStrings.CircleHelp).WithIndentation(true);
@@ -271,7 +271,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
           builder.StrakonLayerField(out instance.AxisLayer, CubeViewSettingsStrings.AxisLayer, CubeViewSettingsStrings.AxisLayerHelp).WithIndentation(true);
           // Overlap is stored in centimetres but shown in millimetres, so a stored 1.5 is shown as
           // 15.
-          builder.NumberField(ref instance.AxisOverlap, CubeViewSettingsStrings.AxesOverlap, CubeViewSettingsStrings.AxesOverlapHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithIndentation(true);
+          builder.NumberField(out instance.AxisOverlap, CubeViewSettingsStrings.AxesOverlap, CubeViewSettingsStrings.AxesOverlapHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithIndentation(true);
         }
     }
 }

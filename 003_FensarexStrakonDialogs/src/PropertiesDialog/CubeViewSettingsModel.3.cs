@@ -189,21 +189,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// The annotation file is bound by ref with a list of options. The current value has to
 			// be read in, so the chosen entry can be preselected from GetAnnotationFileOptions.
 			// The border type at 166 follows the same pattern.
-			builder.ListField(ref Annotation.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
+			builder.ListField(out Annotation.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
 			builder.BoolField(out Annotation.IntegrateModelReference, CubeViewSettingsStrings.IntegrateModelReference, CubeViewSettingsStrings.AnnotationIntModelRefHelp);
 			builder.StrakonFontField(out Annotation.TextFont, Strings.Font, CubeViewSettingsStrings.AnnotationFontHelp);
 			builder.StrakonColorField(out Annotation.TextColor, CubeViewSettingsStrings.TextColor, CubeViewSettingsStrings.AnnotationTextColorHelp);
 			// The height must lie between 0 and Double.MaxValue, so negative entries are not
 			// accepted and 0 is allowed. Two decimal places are shown.
-			builder.NumberField(ref Annotation.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
-			builder.NumberField(ref Annotation.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
-			builder.ListField(ref Annotation.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
+			builder.NumberField(out Annotation.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
+			builder.NumberField(out Annotation.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
+			builder.ListField(out Annotation.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
 			builder.StrakonPenField(out Annotation.BorderPen, Strings.Pen, CubeViewSettingsStrings.AnnotationBorderPenHelp).WithIndentation();
 			builder.StrakonLineTypeField(out Annotation.BorderLineType, Strings.LineType, CubeViewSettingsStrings.AnnotationLineTypeHelp).WithIndentation();
 			// The distance is stored in centimetres but shown and typed in millimetres. A stored
 			// 0.15 cm appears as 1.50 mm. With two decimal places, the smallest visible step is
 			// 0.01 mm, which is 0.001 cm.
-			builder.NumberField(ref Annotation.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
+			builder.NumberField(out Annotation.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
 			builder.BoolField(out Annotation.MarkingLine, CubeViewSettingsStrings.AnnotationMarkingLine, CubeViewSettingsStrings.AnnotationMarkingLineHelp);
 			// AdditionalAllowed is set on every annotation layer and on the model-view sketch
 			// layers. It is not set on the reinforcement-drawing sketch layers at 130 and 135.
@@ -222,16 +222,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// AnnotationObjects. It shares the same labels and help texts, apart from the
 			// model-reference help. Changes meant for all annotation kinds have to be made in each
 			// of these blocks.
-			builder.ListField(ref AnnotationObjects.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
+			builder.ListField(out AnnotationObjects.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
 			builder.BoolField(out AnnotationObjects.IntegrateModelReference, CubeViewSettingsStrings.IntegrateModelReference, CubeViewSettingsStrings.AnnotationObjectsIntModelRefHelp);
 			builder.StrakonFontField(out AnnotationObjects.TextFont, Strings.Font, CubeViewSettingsStrings.AnnotationFontHelp);
 			builder.StrakonColorField(out AnnotationObjects.TextColor, CubeViewSettingsStrings.TextColor, CubeViewSettingsStrings.AnnotationTextColorHelp);
-			builder.NumberField(ref AnnotationObjects.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
-			builder.NumberField(ref AnnotationObjects.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
-			builder.ListField(ref AnnotationObjects.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
+			builder.NumberField(out AnnotationObjects.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationObjects.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
+			builder.ListField(out AnnotationObjects.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
 			builder.StrakonPenField(out AnnotationObjects.BorderPen, Strings.Pen, CubeViewSettingsStrings.AnnotationBorderPenHelp).WithIndentation();
 			builder.StrakonLineTypeField(out AnnotationObjects.BorderLineType, Strings.LineType, CubeViewSettingsStrings.AnnotationLineTypeHelp).WithIndentation();
-			builder.NumberField(ref AnnotationObjects.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationObjects.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
 			builder.BoolField(out AnnotationObjects.MarkingLine, CubeViewSettingsStrings.AnnotationMarkingLine, CubeViewSettingsStrings.AnnotationMarkingLineHelp);
 			builder.StrakonLayerField(out AnnotationObjects.Layer, Strings.Layer, CubeViewSettingsStrings.AnnotationLayerHelp).AdditionalAllowed();
 
@@ -245,16 +245,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			// The room annotation block mirrors the object block above. Only the bound settings
 			// object and the model-reference help text differ.
-			builder.ListField(ref AnnotationRooms.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
+			builder.ListField(out AnnotationRooms.AnnotationFile, CubeViewSettingsStrings.AnnotationFile, CubeViewSettingsStrings.AnnotationFileHelp, GetAnnotationFileOptions());
 			builder.BoolField(out AnnotationRooms.IntegrateModelReference, CubeViewSettingsStrings.IntegrateModelReference, CubeViewSettingsStrings.AnnotationRoomsIntModelRefHelp);
 			builder.StrakonFontField(out AnnotationRooms.TextFont, Strings.Font, CubeViewSettingsStrings.AnnotationFontHelp);
 			builder.StrakonColorField(out AnnotationRooms.TextColor, CubeViewSettingsStrings.TextColor, CubeViewSettingsStrings.AnnotationTextColorHelp);
-			builder.NumberField(ref AnnotationRooms.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
-			builder.NumberField(ref AnnotationRooms.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
-			builder.ListField(ref AnnotationRooms.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
+			builder.NumberField(out AnnotationRooms.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationRooms.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationAngleHelp).WithUnit(Unit.Degree);
+			builder.ListField(out AnnotationRooms.BorderType, CubeViewSettingsStrings.AnnotationBorderType, CubeViewSettingsStrings.AnnotationBorderTypeHelp, GetAnnotationBorderTypeOptions());
 			builder.StrakonPenField(out AnnotationRooms.BorderPen, Strings.Pen, CubeViewSettingsStrings.AnnotationBorderPenHelp).WithIndentation();
 			builder.StrakonLineTypeField(out AnnotationRooms.BorderLineType, Strings.LineType, CubeViewSettingsStrings.AnnotationLineTypeHelp).WithIndentation();
-			builder.NumberField(ref AnnotationRooms.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationRooms.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
 			builder.BoolField(out AnnotationRooms.MarkingLine, CubeViewSettingsStrings.AnnotationMarkingLine, CubeViewSettingsStrings.AnnotationMarkingLineHelp);
 			builder.StrakonLayerField(out AnnotationRooms.Layer, Strings.Layer, CubeViewSettingsStrings.AnnotationLayerHelp).AdditionalAllowed();
 
@@ -272,14 +272,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.BoolField(out AnnotationBuildInParts.IntegrateModelReference, CubeViewSettingsStrings.IntegrateModelReference, CubeViewSettingsStrings.AnnotationBuildInPartsIntModelRefHelp);
 			builder.StrakonFontField(out AnnotationBuildInParts.TextFont, Strings.Font, CubeViewSettingsStrings.AnnotationBuildInPartsFontHelp);
 			builder.StrakonColorField(out AnnotationBuildInParts.TextColor, CubeViewSettingsStrings.TextColor, CubeViewSettingsStrings.AnnotationBuildInPartsTextColorHelp);
-			builder.NumberField(ref AnnotationBuildInParts.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationBuildInPartsHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
-			builder.NumberField(ref AnnotationBuildInParts.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationBuildInPartsAngleHelp).WithUnit(Unit.Degree);
+			builder.NumberField(out AnnotationBuildInParts.TextHeight, CubeViewSettingsStrings.AnnotationHeight, CubeViewSettingsStrings.AnnotationBuildInPartsHeightHelp).WithRange(0, Double.MaxValue).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationBuildInParts.Angle, Strings.Angle, CubeViewSettingsStrings.AnnotationBuildInPartsAngleHelp).WithUnit(Unit.Degree);
 			// The position-symbol list takes its choices from GetAnnotationBorderTypeOptions, the
 			// same source as the border type of the other annotation blocks.
-			builder.ListField(ref AnnotationBuildInParts.PositionSymbol, CubeViewSettingsStrings.AnnotationPositionSymbol, CubeViewSettingsStrings.AnnotationBuildInPartsPositionSymbolHelp, GetAnnotationBorderTypeOptions());
+			builder.ListField(out AnnotationBuildInParts.PositionSymbol, CubeViewSettingsStrings.AnnotationPositionSymbol, CubeViewSettingsStrings.AnnotationBuildInPartsPositionSymbolHelp, GetAnnotationBorderTypeOptions());
 			builder.StrakonPenField(out AnnotationBuildInParts.BorderPen, Strings.Pen, CubeViewSettingsStrings.AnnotationBuildInPartsBorderPenHelp).WithIndentation();
 			builder.StrakonLineTypeField(out AnnotationBuildInParts.BorderLineType, Strings.LineType, CubeViewSettingsStrings.AnnotationBuildInPartsBorderLineTypeHelp).WithIndentation();
-			builder.NumberField(ref AnnotationBuildInParts.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
+			builder.NumberField(out AnnotationBuildInParts.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistance, CubeViewSettingsStrings.TextBorderDistanceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(2);
 			builder.BoolField(out AnnotationBuildInParts.MarkingLine, CubeViewSettingsStrings.AnnotationMarkingLine, CubeViewSettingsStrings.AnnotationBuildInPartsMarkingLineHelp);
 			builder.StrakonLayerField(out AnnotationBuildInParts.Layer, Strings.Layer, CubeViewSettingsStrings.AnnotationPartInLayerHelp).AdditionalAllowed();
 
@@ -297,8 +297,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				// The symbol size is a whole number of millimetres from 1 to 1000. The angle is a
 				// whole number of degrees from 0 to 360, so 0 and 360 are both accepted as the
 				// same orientation.
-				builder.NumberField(ref CentroidInScale2.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
-				builder.NumberField(ref CentroidInScale2.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale2.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale2.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
 				// The limit-line root is opened inside the correction branch so that the shared
 				// limit-line fields after the if/else fall under it. The non-correction path opens
 				// its own limit-line category further down.
@@ -313,20 +313,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				builder.StrakonPenField(out CentroidInScale1.Pen, Strings.Pen, CubeViewSettingsStrings.CentroidPenHelp);
 				builder.StrakonLineTypeField(out CentroidInScale1.LineType, Strings.LineType, CubeViewSettingsStrings.CentroidLineTypeHelp);
 				builder.StrakonLayerField(out CentroidInScale1.Layer, Strings.Layer);
-				builder.NumberField(ref CentroidInScale1.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
-				builder.NumberField(ref CentroidInScale1.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale1.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale1.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
 				builder.SubCategory(CubeViewSettingsStrings.CentroidInScale2);
 				builder.StrakonPenField(out CentroidInScale2.Pen, Strings.Pen, CubeViewSettingsStrings.CentroidPenHelp);
 				builder.StrakonLineTypeField(out CentroidInScale2.LineType, Strings.LineType, CubeViewSettingsStrings.CentroidLineTypeHelp);
 				builder.StrakonLayerField(out CentroidInScale2.Layer, Strings.Layer);
-				builder.NumberField(ref CentroidInScale2.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
-				builder.NumberField(ref CentroidInScale2.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale2.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale2.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
 				builder.SubCategory(CubeViewSettingsStrings.CentroidInScale3);
 				builder.StrakonPenField(out CentroidInScale3.Pen, Strings.Pen, CubeViewSettingsStrings.CentroidPenHelp);
 				builder.StrakonLineTypeField(out CentroidInScale3.LineType, Strings.LineType, CubeViewSettingsStrings.CentroidLineTypeHelp);
 				builder.StrakonLayerField(out CentroidInScale3.Layer, Strings.Layer);
-				builder.NumberField(ref CentroidInScale3.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
-				builder.NumberField(ref CentroidInScale3.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale3.Size, CubeViewSettingsStrings.CentroidSize, CubeViewSettingsStrings.CentroidSizeHelp).WithUnit(Unit.Millimeter).WithRange(1, 1000).WithDecimalPlaces(0);
+				builder.NumberField(out CentroidInScale3.Angle, CubeViewSettingsStrings.CentroidAngle, CubeViewSettingsStrings.CentroidAngleHelp).WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(0);
 			}
 
 
@@ -344,7 +344,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.StrakonLayerField(out LimitLines.Layer, Strings.Layer, CubeViewSettingsStrings.LimitLinesLayerHelp);
             // The overlap is stored and shown in millimetres, so no conversion takes place. Unlike
             // the centroid and annotation numbers, no range is set here.
-            builder.NumberField(ref LimitLines.LinesOverlap, CubeViewSettingsStrings.LinesOverlap, CubeViewSettingsStrings.LimitLinesOverlapHelp).WithUnit(Unit.Millimeter).WithDisplayedUnit(Unit.Millimeter);
+            builder.NumberField(out LimitLines.LinesOverlap, CubeViewSettingsStrings.LinesOverlap, CubeViewSettingsStrings.LimitLinesOverlapHelp).WithUnit(Unit.Millimeter).WithDisplayedUnit(Unit.Millimeter);
 
 
 		}

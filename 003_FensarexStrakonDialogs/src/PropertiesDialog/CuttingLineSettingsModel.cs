@@ -108,8 +108,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out CuttingLine.Interrupted, CuttingLineSettingsStrings.Interrupted, CuttingLineSettingsStrings.InterruptedHelp);
             // These four indented fields depend on Interrupted. UpdateModel enables them only
             // while it is checked.
-            builder.NumberField(ref CuttingLine.EndLength, CuttingLineSettingsStrings.StartEndLength, CuttingLineSettingsStrings.StartEndLengthHelp).WithIndentation().WithUnit(Util.Unit.Millimeter);
-            builder.NumberField(ref CuttingLine.ChangingDirectionLength, CuttingLineSettingsStrings.ChangingDirectionLength, CuttingLineSettingsStrings.ChangingDirectionLengthHelp).WithIndentation().WithUnit(Util.Unit.Millimeter);
+            builder.NumberField(out CuttingLine.EndLength, CuttingLineSettingsStrings.StartEndLength, CuttingLineSettingsStrings.StartEndLengthHelp).WithIndentation().WithUnit(Util.Unit.Millimeter);
+            builder.NumberField(out CuttingLine.ChangingDirectionLength, CuttingLineSettingsStrings.ChangingDirectionLength, CuttingLineSettingsStrings.ChangingDirectionLengthHelp).WithIndentation().WithUnit(Util.Unit.Millimeter);
             builder.StrakonPenField(out CuttingLine.ChangingDirectionPen, CuttingLineSettingsStrings.ChangingDirectionPen, CuttingLineSettingsStrings.ChangingDirectionPenHelp)
                 .WithIndentation();
             builder.StrakonLineTypeField(out CuttingLine.ChangingDirectionLinetype, CuttingLineSettingsStrings.ChangingDirectionLineType, CuttingLineSettingsStrings.ChangingDirectionLineTypeHelp)
@@ -120,13 +120,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.RootCategory(CuttingLineSettingsStrings.ViewRepresentation, CuttingLineSettingsStrings.ViewRepresentationHelp);
 
-            builder.ListField(ref ViewRepresentation.Typ, CuttingLineSettingsStrings.Typ, CuttingLineSettingsStrings.TypHelp, GetViewRepresentationTypOptions());
-            builder.NumberField(ref ViewRepresentation.TriangleBaseLength, CuttingLineSettingsStrings.TriangleBase, CuttingLineSettingsStrings.TriangleBaseHelp).WithUnit(Util.Unit.Millimeter);
-            builder.NumberField(ref ViewRepresentation.TriangleCuttingLineDistance, CuttingLineSettingsStrings.DistanceTriangleToBase, CuttingLineSettingsStrings.DistanceTriangleToBaseHelp).WithUnit(Util.Unit.Millimeter);
+            builder.ListField(out ViewRepresentation.Typ, CuttingLineSettingsStrings.Typ, CuttingLineSettingsStrings.TypHelp, GetViewRepresentationTypOptions());
+            builder.NumberField(out ViewRepresentation.TriangleBaseLength, CuttingLineSettingsStrings.TriangleBase, CuttingLineSettingsStrings.TriangleBaseHelp).WithUnit(Util.Unit.Millimeter);
+            builder.NumberField(out ViewRepresentation.TriangleCuttingLineDistance, CuttingLineSettingsStrings.DistanceTriangleToBase, CuttingLineSettingsStrings.DistanceTriangleToBaseHelp).WithUnit(Util.Unit.Millimeter);
             builder.BoolField(out ViewRepresentation.TriangleDrawHatch, CuttingLineSettingsStrings.TriangleHatch, CuttingLineSettingsStrings.TriangleHatchHelp);
             // This field is enabled only while TriangleDrawHatch is checked.
             builder.StrakonColorField(out ViewRepresentation.TriangleHatchColor, CuttingLineSettingsStrings.Color, CuttingLineSettingsStrings.ColorHelp).WithIndentation();
-            builder.NumberField(ref ViewRepresentation.StrokeLength, CuttingLineSettingsStrings.DashLength, CuttingLineSettingsStrings.DashLengthHelp).WithUnit(Util.Unit.Millimeter);
+            builder.NumberField(out ViewRepresentation.StrokeLength, CuttingLineSettingsStrings.DashLength, CuttingLineSettingsStrings.DashLengthHelp).WithUnit(Util.Unit.Millimeter);
 
             // The cutting depth fields are registered after this call so they appear under this
             // subcategory. Moving them above it would put them directly under view representation.
@@ -142,14 +142,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(CuttingLineSettingsStrings.Description, CuttingLineSettingsStrings.DescriptionHelp);
 
             //Label
-            builder.TextField(ref Description.Label, CuttingLineSettingsStrings.Label, CuttingLineSettingsStrings.LabelHelp);
+            builder.TextField(out Description.Label, CuttingLineSettingsStrings.Label, CuttingLineSettingsStrings.LabelHelp);
             //Font
             //Pen
             //LabelHeight
             builder.StrakonTextPenSet(out Description.TextPenSet, CuttingLineSettingsStrings.Font, CuttingLineSettingsStrings.FontHelp, CuttingLineSettingsStrings.Pen, CuttingLineSettingsStrings.TextPenHelp,
                 CuttingLineSettingsStrings.Height, CuttingLineSettingsStrings.HeightHelp,
                 Util.Unit.Centimeter);
-            builder.ListField(ref Description.Position, CuttingLineSettingsStrings.Position, CuttingLineSettingsStrings.PositionHelp, GetDescriptionPositionOptions());
+            builder.ListField(out Description.Position, CuttingLineSettingsStrings.Position, CuttingLineSettingsStrings.PositionHelp, GetDescriptionPositionOptions());
         }
 
         /// <summary>

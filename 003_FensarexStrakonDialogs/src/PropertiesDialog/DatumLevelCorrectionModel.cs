@@ -184,7 +184,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			Representation.Type.WithEnabled(enabled);
 			// The triangle field has no manual switch of its own; UpdateModel ties its enabled
 			// state to the type field, and the indentation shows that dependency.
-			builder.ListField(ref Representation.Triangle, DatumLevelCorrectionStrings.TriangleRepresentation, DatumLevelCorrectionStrings.TriangleRepresentationHelp, GetTriangleRepresentations()).
+			builder.ListField(out Representation.Triangle, DatumLevelCorrectionStrings.TriangleRepresentation, DatumLevelCorrectionStrings.TriangleRepresentationHelp, GetTriangleRepresentations()).
 			        WithEnabled(enabled).
 					WithIndentation(canBeDisabledManually);
 			builder.StrakonPenField(out Representation.TrianglePen, DatumLevelCorrectionStrings.TrianglePen, DatumLevelCorrectionStrings.TrianglePenHelp).
@@ -218,13 +218,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// but disabled.
 			bool enabled = _mode == Mode.Input;
 			builder.RootCategory(DatumLevelCorrectionStrings.ReferenceDatumLevels, null);
-			builder.NumberField(ref ReferenceDatumLevels.Reference1, DatumLevelCorrectionStrings.ReferenceDatumLevel1, DatumLevelCorrectionStrings.ReferenceDatumLevel1Help).
+			builder.NumberField(out ReferenceDatumLevels.Reference1, DatumLevelCorrectionStrings.ReferenceDatumLevel1, DatumLevelCorrectionStrings.ReferenceDatumLevel1Help).
 			        WithUnit(Unit.Centimeter).
 			        WithDisplayedUnit(standardLengthUnit).
 			        WithDecimalPlaces(decimalPlaces).
 			        WithEnabled(enabled);
 			builder.BoolField(out ReferenceDatumLevels.UseReference2, DatumLevelCorrectionStrings.UseReferenceDatumLevel2, DatumLevelCorrectionStrings.UseReferenceDatumLevel2Help);
-			builder.NumberField(ref ReferenceDatumLevels.Reference2, DatumLevelCorrectionStrings.ReferenceDatumLevel2, DatumLevelCorrectionStrings.ReferenceDatumLevel2Help).
+			builder.NumberField(out ReferenceDatumLevels.Reference2, DatumLevelCorrectionStrings.ReferenceDatumLevel2, DatumLevelCorrectionStrings.ReferenceDatumLevel2Help).
 			        WithUnit(Unit.Centimeter).
 			        WithDisplayedUnit(standardLengthUnit).
 			        WithDecimalPlaces(decimalPlaces).
@@ -236,7 +236,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.RootCategory(DatumLevelCorrectionStrings.Texts, null);
 			if (_mode == Mode.Input || _mode == Mode.InputWithReferenceLevels)
 			{
-				builder.ListField(ref Texts.DecimalSeparator , DatumLevelCorrectionStrings.DecimalSeparator, DatumLevelCorrectionStrings.DecimalSeparatorHelp, GetDecimalSeparators());
+				builder.ListField(out Texts.DecimalSeparator , DatumLevelCorrectionStrings.DecimalSeparator, DatumLevelCorrectionStrings.DecimalSeparatorHelp, GetDecimalSeparators());
 			}
 			builder.BoolField(out Texts.Overlain, DatumLevelCorrectionStrings.Overlain, DatumLevelCorrectionStrings.OverlainHelp).
 			        WithEnabled(enabled).
@@ -245,7 +245,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.StrakonTextPenSet(out Texts.TextPenSet, DatumLevelCorrectionStrings.Font, DatumLevelCorrectionStrings.FontHelp, DatumLevelCorrectionStrings.Pen, DatumLevelCorrectionStrings.PenHelp, DatumLevelCorrectionStrings.Height, DatumLevelCorrectionStrings.HeightHelp, Unit.Centimeter);
 			Texts.TextPenSet.SetCanBeDisabledManually(canBeDisabledManually, canBeDisabledManually, canBeDisabledManually);
 			Texts.TextPenSet.SetEnabled(enabled, enabled, enabled);
-			builder.ListField(ref Texts.TextPosition, DatumLevelCorrectionStrings.TextPosition, DatumLevelCorrectionStrings.TextPositionHelp, GetTextPositions()).
+			builder.ListField(out Texts.TextPosition, DatumLevelCorrectionStrings.TextPosition, DatumLevelCorrectionStrings.TextPositionHelp, GetTextPositions()).
 			        WithEnabled(enabled).
 			        WithCanBeDisabledManually(canBeDisabledManually);
 			// The additional texts are not created in LayerSelection, so all later accesses to
@@ -253,19 +253,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			if (_mode != Mode.LayerSelection)
 			{
 				builder.SubCategory(DatumLevelCorrectionStrings.AdditionalTexts, null);
-				builder.TextField(ref Texts.TextFront, DatumLevelCorrectionStrings.TextFront, DatumLevelCorrectionStrings.TextFrontHelp).
+				builder.TextField(out Texts.TextFront, DatumLevelCorrectionStrings.TextFront, DatumLevelCorrectionStrings.TextFrontHelp).
 						WithEnabled(enabled).
 						WithCanBeDisabledManually(canBeDisabledManually);
 				if (_mode == Mode.Input || _mode == Mode.InputWithReferenceLevels)
 					builder.BoolField(out Texts.InquiryTextFront, DatumLevelCorrectionStrings.InquiryTextFront, DatumLevelCorrectionStrings.InquiryTextFrontHelp);
 				// Center and back texts have no manual switch; UpdateModel copies the enabled
 				// state of the front text to them.
-				builder.TextField(ref Texts.TextCenter, DatumLevelCorrectionStrings.TextCenter, DatumLevelCorrectionStrings.TextCenterHelp).
+				builder.TextField(out Texts.TextCenter, DatumLevelCorrectionStrings.TextCenter, DatumLevelCorrectionStrings.TextCenterHelp).
 						WithEnabled(enabled).
 						WithIndentation(canBeDisabledManually);
 				if (_mode == Mode.Input || _mode == Mode.InputWithReferenceLevels)
 					builder.BoolField(out Texts.InquiryTextCenter, DatumLevelCorrectionStrings.InquiryTextCenter, DatumLevelCorrectionStrings.InquiryTextCenterHelp);
-				builder.TextField(ref Texts.TextBack, DatumLevelCorrectionStrings.TextBack, DatumLevelCorrectionStrings.TextBackHelp).
+				builder.TextField(out Texts.TextBack, DatumLevelCorrectionStrings.TextBack, DatumLevelCorrectionStrings.TextBackHelp).
 						WithEnabled(enabled).
 						WithIndentation(canBeDisabledManually);
 				if (_mode == Mode.Input || _mode == Mode.InputWithReferenceLevels)
@@ -276,16 +276,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		private void InitInfoFields(StrakonPropertiesModelBuilder builder)
 		{
 			builder.RootCategory(DatumLevelCorrectionStrings.DatumLevelInfo, null);
-			builder.NumberField(ref Info.Number, DatumLevelCorrectionStrings.DatumLevelNumber).
+			builder.NumberField(out Info.Number, DatumLevelCorrectionStrings.DatumLevelNumber).
 			        WithEnabled(false);
-			builder.NumberField(ref Info.Angle, DatumLevelCorrectionStrings.Angle).
+			builder.NumberField(out Info.Angle, DatumLevelCorrectionStrings.Angle).
 			        WithUnit(Unit.Degree).
 			        WithEnabled(false);
 			// Info fields are read only and are filled only in Correction and Show.
-			builder.NumberField(ref Info.ReferenceLevel1, DatumLevelCorrectionStrings.ReferenceLevel1).
+			builder.NumberField(out Info.ReferenceLevel1, DatumLevelCorrectionStrings.ReferenceLevel1).
 			        WithDecimalPlaces(3).
 			        WithEnabled(false);
-			builder.NumberField(ref Info.ReferenceLevel2, DatumLevelCorrectionStrings.ReferenceLevel2).
+			builder.NumberField(out Info.ReferenceLevel2, DatumLevelCorrectionStrings.ReferenceLevel2).
 			        WithDecimalPlaces(3).
 			        WithEnabled(false);
 		}

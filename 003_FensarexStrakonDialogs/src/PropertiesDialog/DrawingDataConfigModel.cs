@@ -44,7 +44,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The option values 0 and 1 are what is stored under "Plantyp". Keep them stable when
             // adding or reordering entries.
-            builder.ListField(ref GeneralSettings.DrawingType,
+            builder.ListField(out GeneralSettings.DrawingType,
                 DrawingDataConfigStrings.DrawingType,
                 DrawingDataConfigStrings.DrawingTypeHelp,
                 GetDrawingTyp());
@@ -64,7 +64,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ).Enabled = Fensarex.StrakonUtil.Config.StrakonPackage == StrakonPackage.EBComposite;
 
             builder.RootCategory(out PropertiesCategory segments, DrawingDataConfigStrings.Segments);
-            builder.ListField(ref GeneralSettings.PositionSegment1,
+            builder.ListField(out GeneralSettings.PositionSegment1,
                 DrawingDataConfigStrings.PositionSegment1,
                 DrawingDataConfigStrings.PositionSegment1Help,
                 GetPositionSegment1Options());

@@ -187,16 +187,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             // GeneralSettings
             builder.RootCategory(DwgExportSettingsStrings.GeneralSettings);
             if (_mode == Mode.Export) {
-                builder.TextField(ref GeneralSettings.Path, DwgExportSettingsStrings.Path, DwgExportSettingsStrings.PathHelp);
+                builder.TextField(out GeneralSettings.Path, DwgExportSettingsStrings.Path, DwgExportSettingsStrings.PathHelp);
                 GeneralSettings.Path.Enabled = false;
-                builder.TextField(ref GeneralSettings.FileName, DwgExportSettingsStrings.FileName, DwgExportSettingsStrings.FileNameHelp)
+                builder.TextField(out GeneralSettings.FileName, DwgExportSettingsStrings.FileName, DwgExportSettingsStrings.FileNameHelp)
                     .WithEnabled(!_publishMode);
                 GeneralSettings.FileName.Enabled = false;
             }
-            builder.ListField<int>(ref GeneralSettings.TargetFormat, DwgExportSettingsStrings.TargetFormat, DwgExportSettingsStrings.TargetFormatHelp,
+            builder.ListField<int>(out GeneralSettings.TargetFormat, DwgExportSettingsStrings.TargetFormat, DwgExportSettingsStrings.TargetFormatHelp,
                     GetTargetFormats())
                 .WithEnabled(!_publishMode);
-            builder.ListField<int>(ref GeneralSettings.TargetVersion, DwgExportSettingsStrings.TargetVersion, DwgExportSettingsStrings.TargetVersionHelp);
+            builder.ListField<int>(out GeneralSettings.TargetVersion, DwgExportSettingsStrings.TargetVersion, DwgExportSettingsStrings.TargetVersionHelp);
         }
 
         /// <summary>
@@ -224,11 +224,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         private void InitOutputFields(StrakonPropertiesModelBuilder builder) {
             // Output
             builder.RootCategory(DwgExportSettingsStrings.Output);
-            builder.ListField<int>(ref Output.TargetArea, DwgExportSettingsStrings.TargetArea, DwgExportSettingsStrings.TargetAreaHelp,
+            builder.ListField<int>(out Output.TargetArea, DwgExportSettingsStrings.TargetArea, DwgExportSettingsStrings.TargetAreaHelp,
                 GetTargetAreas());
-            builder.ListField<int>(ref Output.Unit, DwgExportSettingsStrings.Unit, DwgExportSettingsStrings.UnitHelp)
+            builder.ListField<int>(out Output.Unit, DwgExportSettingsStrings.Unit, DwgExportSettingsStrings.UnitHelp)
                 .WithIndentation(true);
-            builder.NumberField(ref Output.UnitAsFactor, DwgExportSettingsStrings.UnitAsFactor, DwgExportSettingsStrings.UnitAsFactorHelp)
+            builder.NumberField(out Output.UnitAsFactor, DwgExportSettingsStrings.UnitAsFactor, DwgExportSettingsStrings.UnitAsFactorHelp)
                 .WithDecimalPlaces(3)
                 .WithIndentation(true);
         }
@@ -240,43 +240,43 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             builder.RootCategory(DwgExportSettingsStrings.DrawingElements);
             // Reinforcement
             builder.SubCategory(DwgExportSettingsStrings.Reinforcement);
-            builder.ListField<int>(ref DrawingElements.Reinforcement, DwgExportSettingsStrings.Reinforcement, DwgExportSettingsStrings.ReinforcementHelp,
+            builder.ListField<int>(out DrawingElements.Reinforcement, DwgExportSettingsStrings.Reinforcement, DwgExportSettingsStrings.ReinforcementHelp,
                 GetDrawingElements(ElementsConversionKind.Deconstructed));
             // Dimensions
             builder.SubCategory(DwgExportSettingsStrings.Dimensions);
-            builder.ListField<int>(ref DrawingElements.LinearDimensions, DwgExportSettingsStrings.Linear, DwgExportSettingsStrings.LinearHelp,
+            builder.ListField<int>(out DrawingElements.LinearDimensions, DwgExportSettingsStrings.Linear, DwgExportSettingsStrings.LinearHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed | ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.RadiiDimensions, DwgExportSettingsStrings.Radii, DwgExportSettingsStrings.RadiiHelp,
+            builder.ListField<int>(out DrawingElements.RadiiDimensions, DwgExportSettingsStrings.Radii, DwgExportSettingsStrings.RadiiHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed | ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.DiameterDimensions, DwgExportSettingsStrings.Diameters, DwgExportSettingsStrings.DiametersHelp,
+            builder.ListField<int>(out DrawingElements.DiameterDimensions, DwgExportSettingsStrings.Diameters, DwgExportSettingsStrings.DiametersHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed | ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.AngleDimensions, DwgExportSettingsStrings.Angles, DwgExportSettingsStrings.AnglesHelp,
+            builder.ListField<int>(out DrawingElements.AngleDimensions, DwgExportSettingsStrings.Angles, DwgExportSettingsStrings.AnglesHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed | ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.ArcDimensions, DwgExportSettingsStrings.Arcs, DwgExportSettingsStrings.ArcsHelp,
+            builder.ListField<int>(out DrawingElements.ArcDimensions, DwgExportSettingsStrings.Arcs, DwgExportSettingsStrings.ArcsHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.DatumLevelDimensions, DwgExportSettingsStrings.DatumLevels, DwgExportSettingsStrings.DatumLevelsHelp,
+            builder.ListField<int>(out DrawingElements.DatumLevelDimensions, DwgExportSettingsStrings.DatumLevels, DwgExportSettingsStrings.DatumLevelsHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.SlopeDimension, DwgExportSettingsStrings.Slope, DwgExportSettingsStrings.SlopeHelp,
+            builder.ListField<int>(out DrawingElements.SlopeDimension, DwgExportSettingsStrings.Slope, DwgExportSettingsStrings.SlopeHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.IsometricDimension, DwgExportSettingsStrings.Isometric, DwgExportSettingsStrings.IsometricHelp,
+            builder.ListField<int>(out DrawingElements.IsometricDimension, DwgExportSettingsStrings.Isometric, DwgExportSettingsStrings.IsometricHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed))
                 .WithEnabled(!_femPreprocessor);
             // Hatches
             builder.SubCategory(DwgExportSettingsStrings.Hatchs);
-            builder.ListField<int>(ref DrawingElements.StandardHatch, DwgExportSettingsStrings.Standard, DwgExportSettingsStrings.StandardHelp,
+            builder.ListField<int>(out DrawingElements.StandardHatch, DwgExportSettingsStrings.Standard, DwgExportSettingsStrings.StandardHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed | ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.DesignHatch, DwgExportSettingsStrings.Design, DwgExportSettingsStrings.DesignHelp,
+            builder.ListField<int>(out DrawingElements.DesignHatch, DwgExportSettingsStrings.Design, DwgExportSettingsStrings.DesignHelp,
                     GetDrawingElements(ElementsConversionKind.Deconstructed))
                 .WithEnabled(!_femPreprocessor);
-            builder.ListField<int>(ref DrawingElements.ColorHatch, DwgExportSettingsStrings.Color, DwgExportSettingsStrings.ColorHelp,
+            builder.ListField<int>(out DrawingElements.ColorHatch, DwgExportSettingsStrings.Color, DwgExportSettingsStrings.ColorHelp,
                     GetDrawingElements(ElementsConversionKind.Object))
                 .WithEnabled(!_femPreprocessor);
         }
@@ -286,10 +286,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         /// </summary>
         private void InitElementAssignmentFields(StrakonPropertiesModelBuilder builder) {
             builder.RootCategory(DwgExportSettingsStrings.ElementAssignment);
-            builder.ListField<string>(ref ElementAssignment.AssignmentFile, DwgExportSettingsStrings.AssignmentFile, DwgExportSettingsStrings.AssignmentFileHelp,
+            builder.ListField<string>(out ElementAssignment.AssignmentFile, DwgExportSettingsStrings.AssignmentFile, DwgExportSettingsStrings.AssignmentFileHelp,
                 GetDteFiles());
             builder.BoolField(out ElementAssignment.AttributesWithoutAssignment, DwgExportSettingsStrings.AttributesWithoutAssignment, DwgExportSettingsStrings.AttributesWithoutAssignmentHelp);
-            builder.ListField<string>(ref ElementAssignment.PlotStyleSheet, DwgExportSettingsStrings.PlotStyleSheet, DwgExportSettingsStrings.PlotStyleSheetHelp,
+            builder.ListField<string>(out ElementAssignment.PlotStyleSheet, DwgExportSettingsStrings.PlotStyleSheet, DwgExportSettingsStrings.PlotStyleSheetHelp,
                 GetPlotStyleSheets());
         }
 

@@ -117,13 +117,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // The file name is shown read-only; it comes from the settings and is written back
                 // unchanged on OK.
-                builder.TextField(ref GeneralSettings.FileName, DwgImportSettingsStrings.FileName, DwgImportSettingsStrings.FileNameHelp)
+                builder.TextField(out GeneralSettings.FileName, DwgImportSettingsStrings.FileName, DwgImportSettingsStrings.FileNameHelp)
                     .WithEnabled(false);
             }
 
-            builder.ListField(ref GeneralSettings.AssignmentFile, DwgImportSettingsStrings.AssignmentFile, DwgImportSettingsStrings.AssignmentFileHelp);
+            builder.ListField(out GeneralSettings.AssignmentFile, DwgImportSettingsStrings.AssignmentFile, DwgImportSettingsStrings.AssignmentFileHelp);
 
-            builder.NumberField(ref GeneralSettings.ConversionFactor, DwgImportSettingsStrings.ConversionFactor, DwgImportSettingsStrings.ConversionFactorHelp)
+            builder.NumberField(out GeneralSettings.ConversionFactor, DwgImportSettingsStrings.ConversionFactor, DwgImportSettingsStrings.ConversionFactorHelp)
                 .WithDecimalPlaces(2);
         }
 
@@ -135,18 +135,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // top level  
             builder.BoolField(out Segment.NewSegment, DwgImportSettingsStrings.NewSegment, DwgImportSettingsStrings.NewSegmentHelp);
 
-            builder.NumberField(ref Segment.Scale, DwgImportSettingsStrings.Scale, DwgImportSettingsStrings.ScaleHelp)
+            builder.NumberField(out Segment.Scale, DwgImportSettingsStrings.Scale, DwgImportSettingsStrings.ScaleHelp)
                 .WithIndentation(true)
                 .WithDecimalPlaces(5);
         
-            builder.TextField(ref Segment.Name, DwgImportSettingsStrings.Name, DwgImportSettingsStrings.NameHelp)
+            builder.TextField(out Segment.Name, DwgImportSettingsStrings.Name, DwgImportSettingsStrings.NameHelp)
                 .WithIndentation(true);
 
             builder.BoolField(out Segment.UseWksInSegmentOrigin, DwgImportSettingsStrings.UseWksInSegmentOrigin, DwgImportSettingsStrings.UseWksInSegmentOriginHelp);
 
             // The segment to read into can only be chosen when a file is being imported; in
             // Settings mode it is shown disabled.
-            builder.ListField(ref Segment.ReadIn, DwgImportSettingsStrings.ReadIn, DwgImportSettingsStrings.ReadInHelp)
+            builder.ListField(out Segment.ReadIn, DwgImportSettingsStrings.ReadIn, DwgImportSettingsStrings.ReadInHelp)
                 .WithIndentation(true)
                 .WithEnabled(_mode == Mode.Import);
 
@@ -156,15 +156,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out Segment.SetWksCoords, DwgImportSettingsStrings.SetWksCoords, DwgImportSettingsStrings.SetWksCoordsHelp)
                 .WithIndentation(true);
 
-            builder.NumberField(ref Segment.WksCoordinateX, DwgImportSettingsStrings.WksCoordinateX, DwgImportSettingsStrings.WksCoordinateXHelp)
+            builder.NumberField(out Segment.WksCoordinateX, DwgImportSettingsStrings.WksCoordinateX, DwgImportSettingsStrings.WksCoordinateXHelp)
                 .WithIndentation(true)
                 .WithDecimalPlaces(6);
 
-            builder.NumberField(ref Segment.WksCoordinateY, DwgImportSettingsStrings.WksCoordinateY, DwgImportSettingsStrings.WksCoordinateYHelp)
+            builder.NumberField(out Segment.WksCoordinateY, DwgImportSettingsStrings.WksCoordinateY, DwgImportSettingsStrings.WksCoordinateYHelp)
                 .WithIndentation(true)
                 .WithDecimalPlaces(6);
 
-            builder.NumberField(ref Segment.WksAngle, DwgImportSettingsStrings.WksAngle, DwgImportSettingsStrings.WksAngleHelp)
+            builder.NumberField(out Segment.WksAngle, DwgImportSettingsStrings.WksAngle, DwgImportSettingsStrings.WksAngleHelp)
                 .WithIndentation(true)
                 .WithDecimalPlaces(6);
         }
@@ -175,7 +175,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.SubCategory(DwgImportSettingsStrings.Dimensions);
             builder.BoolField(out DrawingElements.ConvertDimensions, DwgImportSettingsStrings.ConvertDimensionsToStrakonDimensions, DwgImportSettingsStrings.ConvertDimensionsToStrakonDimensionsHelp);
-            builder.ListField(ref DrawingElements.DimensionLineTerminator, DwgImportSettingsStrings.DimensionLineTerminator, DwgImportSettingsStrings.DimensionLineTerminatorHelp, DimensionsSettingsModel.GetDimensionTerminatorTypes()).WithIndentation(true);
+            builder.ListField(out DrawingElements.DimensionLineTerminator, DwgImportSettingsStrings.DimensionLineTerminator, DwgImportSettingsStrings.DimensionLineTerminatorHelp, DimensionsSettingsModel.GetDimensionTerminatorTypes()).WithIndentation(true);
             builder.DecimalPlacesField(out DrawingElements.DecimalPlaces, DwgImportSettingsStrings.DecimalPlaces, DwgImportSettingsStrings.DecimalPlacesHelp).WithIndentation(true);
             builder.BoolField(out DrawingElements.DimensionTextWithDiameter, DwgImportSettingsStrings.DimensionTextWithDiameter, DwgImportSettingsStrings.DimensionTextWithDiameterHelp).WithIndentation(true);
             builder.DimensionTextPositionField(out DrawingElements.DimensionTextPosition, DwgImportSettingsStrings.DimensionTextPosition, DwgImportSettingsStrings.DimensionTextPositionHelp, DimensionsSettingsModel.DimensionType.Straight).WithIndentation(true);

@@ -252,12 +252,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(ElementDataCorrectionStrings.Mark);
 
             builder.BoolField(out Mark.Arrow, ElementDataCorrectionStrings.Arrow, ElementDataCorrectionStrings.UseArrowHelp);
-            builder.ListField<int>(ref Mark.Length, ElementDataCorrectionStrings.Length,
+            builder.ListField<int>(out Mark.Length, ElementDataCorrectionStrings.Length,
                                    ElementDataCorrectionStrings.LengthHelp, GetMarkOptions())
                    .WithIndentation(true);
             builder.BoolField(out Mark.Circle, ElementDataCorrectionStrings.Circle,
                               ElementDataCorrectionStrings.UseCircleHelp);
-            builder.ListField<int>(ref Mark.Diameter, ElementDataCorrectionStrings.Diameter,
+            builder.ListField<int>(out Mark.Diameter, ElementDataCorrectionStrings.Diameter,
                                    ElementDataCorrectionStrings.DiameterHelp, GetMarkOptions())
                    .WithIndentation(true);
 
@@ -277,28 +277,28 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubSubCategory(ElementDataCorrectionStrings.ArrowLength);
             // Sizes are stored in centimetres and shown in millimetres, so a stored 0.25 appears
             // as 2.50. The lower bound of 0 keeps sizes from going negative.
-            builder.NumberField(ref MarkSettings.SmallArrow, ElementDataCorrectionStrings.Small,
+            builder.NumberField(out MarkSettings.SmallArrow, ElementDataCorrectionStrings.Small,
                                 ElementDataCorrectionStrings.SmallArrowHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeArrow);
-            builder.NumberField(ref MarkSettings.MediumArrow, ElementDataCorrectionStrings.Medium,
+            builder.NumberField(out MarkSettings.MediumArrow, ElementDataCorrectionStrings.Medium,
                                 ElementDataCorrectionStrings.MediumArrowHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeArrow);
-            builder.NumberField(ref MarkSettings.LargeArrow, ElementDataCorrectionStrings.Large,
+            builder.NumberField(out MarkSettings.LargeArrow, ElementDataCorrectionStrings.Large,
                                 ElementDataCorrectionStrings.LargeArrowHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeArrow);
-            builder.NumberField(ref MarkSettings.ExtraLargeArrow, ElementDataCorrectionStrings.ExtraLarge,
+            builder.NumberField(out MarkSettings.ExtraLargeArrow, ElementDataCorrectionStrings.ExtraLarge,
                                 ElementDataCorrectionStrings.ExtraLargeArrowHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
@@ -307,28 +307,28 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeArrow);
 
             builder.SubSubCategory(ElementDataCorrectionStrings.CircleDiameter);
-            builder.NumberField(ref MarkSettings.SmallCircle, ElementDataCorrectionStrings.Small,
+            builder.NumberField(out MarkSettings.SmallCircle, ElementDataCorrectionStrings.Small,
                                 ElementDataCorrectionStrings.SmallCircleHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeCircle);
-            builder.NumberField(ref MarkSettings.MediumCircle, ElementDataCorrectionStrings.Medium,
+            builder.NumberField(out MarkSettings.MediumCircle, ElementDataCorrectionStrings.Medium,
                                 ElementDataCorrectionStrings.MediumCircleHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeCircle);
-            builder.NumberField(ref MarkSettings.LargeCircle, ElementDataCorrectionStrings.Large,
+            builder.NumberField(out MarkSettings.LargeCircle, ElementDataCorrectionStrings.Large,
                                 ElementDataCorrectionStrings.LargeCircleHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
                    .WithRange(0, double.MaxValue)
                    .WithDecimalPlaces(2)
                    .WithHelpImage(HelpImageId.CreationLinesMarksExtralargeCircle);
-            builder.NumberField(ref MarkSettings.ExtraLargeCircle, ElementDataCorrectionStrings.ExtraLarge,
+            builder.NumberField(out MarkSettings.ExtraLargeCircle, ElementDataCorrectionStrings.ExtraLarge,
                                 ElementDataCorrectionStrings.ExtraLargeCircleHelp)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(Unit.Millimeter)
@@ -351,76 +351,76 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 // Only lines carry a group, and only Line and Circle get a number field; the Group
                 // type never reaches this method.
-                builder.NumberField(ref ElementInfo.ElementNumber, ElementDataCorrectionStrings.LineNumber, null).WithEnabled(false);
-                builder.TextField(ref ElementInfo.ElementGroup, ElementDataCorrectionStrings.Group, null).WithEnabled(false);
+                builder.NumberField(out ElementInfo.ElementNumber, ElementDataCorrectionStrings.LineNumber, null).WithEnabled(false);
+                builder.TextField(out ElementInfo.ElementGroup, ElementDataCorrectionStrings.Group, null).WithEnabled(false);
             }
             else if (_elementType == ElementType.Circle)
             {
                 builder.SubCategory(ElementDataCorrectionStrings.CircleInfo);
 
-                builder.NumberField(ref ElementInfo.ElementNumber, ElementDataCorrectionStrings.CircleNumber, null).WithEnabled(false);
+                builder.NumberField(out ElementInfo.ElementNumber, ElementDataCorrectionStrings.CircleNumber, null).WithEnabled(false);
             }
 
-            builder.NumberField(ref ElementInfo.Length, ElementDataCorrectionStrings.Length, null)
+            builder.NumberField(out ElementInfo.Length, ElementDataCorrectionStrings.Length, null)
                    .WithUnit(Unit.Centimeter)
                    .WithDisplayedUnit(displayUnit)
                    .WithDecimalPlaces(7)
                    .WithReadOnly(true);
             if (_elementType == ElementType.Line)
             {
-                builder.NumberField(ref ElementInfo.Angle, ElementDataCorrectionStrings.Angle, null)
+                builder.NumberField(out ElementInfo.Angle, ElementDataCorrectionStrings.Angle, null)
                        .WithDecimalPlaces(7)
                        .WithReadOnly(true);
             }
 
             if (_elementType == ElementType.Circle)
             {
-                builder.NumberField(ref ElementInfo.Radius, ElementDataCorrectionStrings.Radius,
+                builder.NumberField(out ElementInfo.Radius, ElementDataCorrectionStrings.Radius,
                                     ElementDataCorrectionStrings.RadiusHelp)
                        .WithUnit(Unit.Centimeter)
                        .WithDisplayedUnit(displayUnit)
                        .WithDecimalPlaces(7)
                        .WithEnabled(false);
-                builder.NumberField(ref ElementInfo.Angle, ElementDataCorrectionStrings.StartAngle, null)
+                builder.NumberField(out ElementInfo.Angle, ElementDataCorrectionStrings.StartAngle, null)
                        .WithDecimalPlaces(7)
                        .WithReadOnly(true);
-                builder.NumberField(ref ElementInfo.AngleCircleEndPoint, ElementDataCorrectionStrings.EndAngle, null)
+                builder.NumberField(out ElementInfo.AngleCircleEndPoint, ElementDataCorrectionStrings.EndAngle, null)
                        .WithDecimalPlaces(7)
                        .WithReadOnly(true);
 
                 builder.SubSubCategory(ElementDataCorrectionStrings.MidPoint);
-                builder.NumberField(ref ElementInfo.MidPointX, ElementDataCorrectionStrings.CoordinateX, null)
+                builder.NumberField(out ElementInfo.MidPointX, ElementDataCorrectionStrings.CoordinateX, null)
                        .WithDecimalPlaces(7)
                        .WithEnabled(false);
-                builder.NumberField(ref ElementInfo.MidPointY, ElementDataCorrectionStrings.CoordinateY, null)
+                builder.NumberField(out ElementInfo.MidPointY, ElementDataCorrectionStrings.CoordinateY, null)
                        .WithDecimalPlaces(7)
                        .WithEnabled(false);
                 // Coordinate numbers are whole numbers, hence 0 decimal places; GetInfoFieldValues
                 // casts them back to int.
-                builder.NumberField(ref ElementInfo.MidPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
+                builder.NumberField(out ElementInfo.MidPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
                        .WithDecimalPlaces(0)
                        .WithEnabled(false);
             }
 
             builder.SubSubCategory(ElementDataCorrectionStrings.StartPoint);
-            builder.NumberField(ref ElementInfo.StartPointX, ElementDataCorrectionStrings.CoordinateX, null)
+            builder.NumberField(out ElementInfo.StartPointX, ElementDataCorrectionStrings.CoordinateX, null)
                    .WithDecimalPlaces(7)
                    .WithEnabled(false);
-            builder.NumberField(ref ElementInfo.StartPointY, ElementDataCorrectionStrings.CoordinateY, null)
+            builder.NumberField(out ElementInfo.StartPointY, ElementDataCorrectionStrings.CoordinateY, null)
                    .WithDecimalPlaces(7)
                    .WithEnabled(false);
-            builder.NumberField(ref ElementInfo.StartPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
+            builder.NumberField(out ElementInfo.StartPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
                    .WithDecimalPlaces(0)
                    .WithEnabled(false);
 
             builder.SubSubCategory(ElementDataCorrectionStrings.EndPoint);
-            builder.NumberField(ref ElementInfo.EndPointX, ElementDataCorrectionStrings.CoordinateX, null)
+            builder.NumberField(out ElementInfo.EndPointX, ElementDataCorrectionStrings.CoordinateX, null)
                    .WithDecimalPlaces(7)
                    .WithEnabled(false);
-            builder.NumberField(ref ElementInfo.EndPointY, ElementDataCorrectionStrings.CoordinateY, null)
+            builder.NumberField(out ElementInfo.EndPointY, ElementDataCorrectionStrings.CoordinateY, null)
                    .WithDecimalPlaces(7)
                    .WithEnabled(false);
-            builder.NumberField(ref ElementInfo.EndPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
+            builder.NumberField(out ElementInfo.EndPointCoordinateNumber, ElementDataCorrectionStrings.CoordinateNumber, null)
                    .WithDecimalPlaces(0)
                    .WithEnabled(false);
         }

@@ -531,14 +531,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var optionsTurnDirection = new ListFieldOptions<string>();
             optionsTurnDirection.Add(new ListFieldOption<string>(StairSettingsStrings.Left, null, "left"));
             optionsTurnDirection.Add(new ListFieldOption<string>(StairSettingsStrings.Right, null, "right"));
-            builder.ListField(ref TurnDirection, StairSettingsStrings.TurnDirection, StairSettingsStrings.TurnDirectionHelp, optionsTurnDirection);
+            builder.ListField(out TurnDirection, StairSettingsStrings.TurnDirection, StairSettingsStrings.TurnDirectionHelp, optionsTurnDirection);
             // Umlaufsteigung
             LengthLeg1 = CategoryGeometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg1, StairSettingsStrings.LengthLeg1Help);
             LengthLeg1.WithHelpImage(HelpImageId.linesLength);
-            builder.NumberField(ref Angle1, StairSettingsStrings.Angle1, StairSettingsStrings.Angle1Help).WithUnit(Unit.Degree).WithRange(CORNER_ANGLE_MINIMUM, CORNER_ANGLE_MAXIMUM).WithDecimalPlaces(6).WithHelpImage(HelpImageId.linesLength);
+            builder.NumberField(out Angle1, StairSettingsStrings.Angle1, StairSettingsStrings.Angle1Help).WithUnit(Unit.Degree).WithRange(CORNER_ANGLE_MINIMUM, CORNER_ANGLE_MAXIMUM).WithDecimalPlaces(6).WithHelpImage(HelpImageId.linesLength);
             LengthLeg2 = CategoryGeometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg2, StairSettingsStrings.LengthLeg2DoubleWinderHelp);
             LengthLeg2.WithHelpImage(HelpImageId.linesLength);
-            builder.NumberField(ref Angle2, StairSettingsStrings.Angle2, StairSettingsStrings.Angle2Help).WithUnit(Unit.Degree).WithRange(CORNER_ANGLE_MINIMUM, CORNER_ANGLE_MAXIMUM).WithDecimalPlaces(6).WithHelpImage(HelpImageId.linesLength);
+            builder.NumberField(out Angle2, StairSettingsStrings.Angle2, StairSettingsStrings.Angle2Help).WithUnit(Unit.Degree).WithRange(CORNER_ANGLE_MINIMUM, CORNER_ANGLE_MAXIMUM).WithDecimalPlaces(6).WithHelpImage(HelpImageId.linesLength);
             LengthLeg3 = CategoryGeometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg3, StairSettingsStrings.LengthLeg3Help);
             LengthLeg3.WithHelpImage(HelpImageId.linesLength);
             builder.BoolField(out EqualWidths, StairSettingsStrings.EqualWidths, StairSettingsStrings.EqualWidthsHelp);
@@ -553,7 +553,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                                                                                                                                                                                                                                  // Treads and risers
             FillAdditionalWindingFields(builder);
             builder.BoolField(out AmountRisersInput, StairSettingsStrings.AmountRisersInput, StairSettingsStrings.AmountRisersInputHelp).WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
-            builder.NumberField(ref AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp).WithRange(0, Int32.MaxValue).WithIncrement(1).WithIndentation(true).WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
+            builder.NumberField(out AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp).WithRange(0, Int32.MaxValue).WithIncrement(1).WithIndentation(true).WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
             Rise = CategoryGeometry.NumberFieldLength(StairSettingsStrings.Rise, StairSettingsStrings.RiseHelp).WithEnabled(false).WithHelpImage(HelpImageId.stairRise).WithIndentation(true);
             builder.BoolField(out TreadLengthInput, StairSettingsStrings.TreadLengthInput, StairSettingsStrings.TreadLengthInputHelp).WithEnabled(!ExternallyBlocked.TreadLengthBlocked);
             TreadLength = CategoryGeometry.MeasurementFieldLength(StairSettingsStrings.TreadLength, StairSettingsStrings.TreadLengthHelp).WithRange(0, Double.MaxValue).WithIndentation(true).WithHelpImage(HelpImageId.stairRise).WithEnabled(!ExternallyBlocked.TreadLengthBlocked);

@@ -171,7 +171,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             PropertiesCategory builtInCategory = builder.SubCategory(StairSettingsStrings.BuiltInPartsChapter, StairSettingsStrings.BuiltInPartsChapterHelp);
             builder.BoolField(out TransportAnchorsWanted, StairSettingsStrings.TransportAnchorWanted, StairSettingsStrings.TransportAnchorWantedHelp);
-            builder.ListField(ref TransportAnchorAmount, StairSettingsStrings.TransportAnchorCount, StairSettingsStrings.TransportAnchorCountHelp, TransportAnchorCountOptions()).WithIndentation(true);
+            builder.ListField(out TransportAnchorAmount, StairSettingsStrings.TransportAnchorCount, StairSettingsStrings.TransportAnchorCountHelp, TransportAnchorCountOptions()).WithIndentation(true);
             builder.StrakonFileTypeDialogField(out TransportAnchorSelectionField, StairSettingsStrings.TransportAnchor, StairSettingsStrings.TransportAnchorHelp, FileType.Anchor).WithEditable(false).WithIndentation(true);
             TransportAnchorCornerEdgeDistance = builtInCategory.MeasurementFieldLength(StairSettingsStrings.TransportAnchorCornerEdgeDistance, StairSettingsStrings.TransportAnchorCornerEdgeDistanceHelp);
             // The corner edge distance is only shown for winder stairs, but it is still read from
@@ -182,7 +182,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             TransportAnchorCornerEdgeDistance.WithRange(0.2, double.MaxValue);
             TransportAnchorCornerEdgeDistance.WithIndentation(true);
             builder.BoolField(out LiftingAnchorsWanted, StairSettingsStrings.LiftingAnchorWanted, StairSettingsStrings.LiftingAnchorWantedHelp);
-            builder.ListField(ref LiftingAnchorsLocation, StairSettingsStrings.LiftingAnchorLocation, StairSettingsStrings.LiftingAnchorLocationHelp, LiftingAnchorLocationOptions()).WithIndentation(true);
+            builder.ListField(out LiftingAnchorsLocation, StairSettingsStrings.LiftingAnchorLocation, StairSettingsStrings.LiftingAnchorLocationHelp, LiftingAnchorLocationOptions()).WithIndentation(true);
             builder.StrakonFileTypeDialogField(out LiftingAnchorSelectionField, StairSettingsStrings.LiftingAnchor, StairSettingsStrings.LiftingAnchorHelp, FileType.Anchor).WithEditable(false).WithIndentation(true);
             builder.StrakonAddElementsInCubeDialogField(out BuiltInPartsField, builtInCategory,
             StairSettingsStrings.BuiltInPartsField, StairSettingsStrings.BuiltInPartsFieldHelp, FileType.Anchor,

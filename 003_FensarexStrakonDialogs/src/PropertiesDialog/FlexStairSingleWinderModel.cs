@@ -511,10 +511,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             PropertiesCategory geometry = builder.SubSubCategory(StairSettingsStrings.Geometry, StairSettingsStrings.GeoemtryHelp);
             ListFieldOptions<string> turnDirOptions = new ListFieldOptions<string>()
                     { { StairSettingsStrings.Left,     "left"  }, { StairSettingsStrings.Right,    "right" } }; 
-            builder.ListField(ref TurnDirection, StairSettingsStrings.TurnDirection, StairSettingsStrings.TurnDirectionHelp, turnDirOptions);
+            builder.ListField(out TurnDirection, StairSettingsStrings.TurnDirection, StairSettingsStrings.TurnDirectionHelp, turnDirOptions);
             LengthLeg1 = geometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg1, StairSettingsStrings.LengthLeg1Help);
             LengthLeg1.WithHelpImage(HelpImageId.STEP_LEG1);
-            builder.NumberField(ref Angle, StairSettingsStrings.Angle, StairSettingsStrings.AngleHelp)
+            builder.NumberField(out Angle, StairSettingsStrings.Angle, StairSettingsStrings.AngleHelp)
                 .WithUnit(Unit.Degree).WithRange(CORNER_ANGLE_MINIMUM, CORNER_ANGLE_MAXIMUM).WithDecimalPlaces(6)
                 .WithHelpImage(HelpImageId.STEP_LEG1);
             LengthLeg2 = geometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg2, StairSettingsStrings.LengthLeg2Help);
@@ -535,7 +535,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.BoolField(out AmountRisersInput, StairSettingsStrings.AmountRisersInput,
 				StairSettingsStrings.AmountRisersInputHelp)
 				.WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
-			builder.NumberField(ref AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp)
+			builder.NumberField(out AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp)
                 .WithRange(0, int.MaxValue).WithIncrement(1).WithIndentation(true)
                 .WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
             Rise = geometry.NumberFieldLength(StairSettingsStrings.Rise, StairSettingsStrings.RiseHelp).WithEnabled(false)

@@ -464,7 +464,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
             // The riser count is an integer of at least 0. It is converted with Convert.ToInt32
             // when written back.
-            builder.NumberField(ref AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp).WithRange(0, int.MaxValue).WithIncrement(1).WithIndentation(true)
+            builder.NumberField(out AmountRisers, StairSettingsStrings.AmountRisers, StairSettingsStrings.AmountRisersHelp).WithRange(0, int.MaxValue).WithIncrement(1).WithIndentation(true)
                 .WithEnabled(!ExternallyBlocked.AmountRisersBlocked);
 
             Rise = geometryCategory.MeasurementFieldLength(StairSettingsStrings.Rise, StairSettingsStrings.RiseHelp).WithEnabled(false).

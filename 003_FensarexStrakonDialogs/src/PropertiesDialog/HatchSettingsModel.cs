@@ -204,7 +204,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			builder.SubCategory(HatchSettingsStrings.General);
 
-			builder.ListField(ref General.Type, HatchSettingsStrings.Type, HatchSettingsStrings.TypeHelp, GetHatchTypeOptions(_hatchData.AreaWellDefined, _mode))
+			builder.ListField(out General.Type, HatchSettingsStrings.Type, HatchSettingsStrings.TypeHelp, GetHatchTypeOptions(_hatchData.AreaWellDefined, _mode))
 				.WithEnabled(_mode != Mode.Show);
 			builder.BoolField(out General.BackgroundColored, HatchSettingsStrings.Colored, HatchSettingsStrings.ColoredHelp);
 			builder.StrakonColorField(out General.Color, HatchSettingsStrings.Color, HatchSettingsStrings.ColorHelp)
@@ -269,31 +269,31 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			
 			// The factor ranges from 0.001 to 10000. It is never zero, and the rescale in
 			// UpdateModel depends on that.
-			builder.NumberField(ref Design.SymbolFactor, HatchSettingsStrings.Factor, HatchSettingsStrings.FactorHelp)
+			builder.NumberField(out Design.SymbolFactor, HatchSettingsStrings.Factor, HatchSettingsStrings.FactorHelp)
 				.WithIncrement(1).WithRange(0.001, 10000).WithDecimalPlaces(4);
 			
-			builder.NumberField(ref Design.SymbolDistanceInX, HatchSettingsStrings.DistanceInX, HatchSettingsStrings.DistanceInXHelp)
+			builder.NumberField(out Design.SymbolDistanceInX, HatchSettingsStrings.DistanceInX, HatchSettingsStrings.DistanceInXHelp)
 				.WithDecimalPlaces(decimalPlaces).WithUnit(Unit.Centimeter).WithDisplayedUnit(systemUnit)
 				.WithRange(0.01, 10000)
 				.WithIndentation(true).WithHelpImage(HatchSettingsImages.PatternHatchSpacing);
 			
-			builder.NumberField(ref Design.SymbolDistanceInY, HatchSettingsStrings.DistanceInY, HatchSettingsStrings.DistanceInYHelp)
+			builder.NumberField(out Design.SymbolDistanceInY, HatchSettingsStrings.DistanceInY, HatchSettingsStrings.DistanceInYHelp)
 				.WithDecimalPlaces(decimalPlaces).WithUnit(Unit.Centimeter).WithDisplayedUnit(systemUnit)
 				.WithRange(0.01, 10000)
 				.WithIndentation(true).WithHelpImage(HatchSettingsImages.PatternHatchSpacing);
 			
 			// The offset is a fraction between 0 and 1, without a unit.
-			builder.NumberField(ref Design.Offset, HatchSettingsStrings.Offset, HatchSettingsStrings.OffsetHelp)
+			builder.NumberField(out Design.Offset, HatchSettingsStrings.Offset, HatchSettingsStrings.OffsetHelp)
 				.WithRange(0, 1).WithDecimalPlaces(4).WithHelpImage(HatchSettingsImages.PatternHatchOffset);
 			
 			// The reference corrections exist only in these two modes. They are editable only for
 			// referenced hatching.
 			if(_mode == Mode.Correction || _mode == Mode.DesignHatchWhilePainting)
 			{
-				builder.NumberField(ref Design.ReferenceCorrectionInX, HatchSettingsStrings.ReferenceCorrectionInX, HatchSettingsStrings.ReferenceCorrectionInXHelp)
+				builder.NumberField(out Design.ReferenceCorrectionInX, HatchSettingsStrings.ReferenceCorrectionInX, HatchSettingsStrings.ReferenceCorrectionInXHelp)
 					.WithUnit(Unit.Centimeter).WithDisplayedUnit(systemUnit).WithDecimalPlaces(decimalPlaces).WithEnabled(_hatchData.Referenced);
 
-				builder.NumberField(ref Design.ReferenceCorrectionInY, HatchSettingsStrings.ReferenceCorrectionInY, HatchSettingsStrings.ReferenceCorrectionInYHelp)
+				builder.NumberField(out Design.ReferenceCorrectionInY, HatchSettingsStrings.ReferenceCorrectionInY, HatchSettingsStrings.ReferenceCorrectionInYHelp)
 					.WithUnit(Unit.Centimeter).WithDisplayedUnit(systemUnit).WithDecimalPlaces(decimalPlaces).WithEnabled(_hatchData.Referenced);
 			}
 		}
@@ -303,11 +303,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.SubCategory(HatchSettingsStrings.HatchInfo);
 
 			// The area is stored in cm² and shown in m², so 10000 cm² appears as 1.000 m².
-			builder.NumberField(ref Infos.Area, HatchSettingsStrings.Area, null).WithUnit(Unit.SquareCentimeter)
+			builder.NumberField(out Infos.Area, HatchSettingsStrings.Area, null).WithUnit(Unit.SquareCentimeter)
 				.WithDisplayedUnit(Unit.SquareMeter).WithEnabled(_hatchData.AreaWellDefined).WithReadOnly(_hatchData.AreaWellDefined)
 				.WithDecimalPlaces(3);
 			
-			builder.NumberField(ref Infos.Number, HatchSettingsStrings.HatchNumber, null).WithEnabled(false).WithDecimalPlaces(0);
+			builder.NumberField(out Infos.Number, HatchSettingsStrings.HatchNumber, null).WithEnabled(false).WithDecimalPlaces(0);
 		}
 		
 		private static ListFieldOptions<HatchType> GetHatchTypeOptions(bool areaValid, Mode mode)

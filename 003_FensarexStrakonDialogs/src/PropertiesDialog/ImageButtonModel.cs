@@ -23,19 +23,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             _builder.RootCategory(ControlPropertiesStrings.Properties);
 
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
             // The control's row and column allow two decimals, while ButtonRow and ButtonColumn
             // below allow one; both are written back uncast.
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
             // The border choices come from GetBorders and are stored as an int.
-            _builder.ListField(ref Fields.Border, ControlPropertiesStrings.ButtonBorder, null, GetBorders());
+            _builder.ListField(out Fields.Border, ControlPropertiesStrings.ButtonBorder, null, GetBorders());
             // Toggle is the only BoolField here and is bound through an out parameter.
             _builder.BoolField(out Fields.Toggle, ControlPropertiesStrings.Toggle);
-            _builder.TextField(ref Fields.File, ControlPropertiesStrings.ButtonFile);
-            _builder.NumberField(ref Fields.ButtonRow, ControlPropertiesStrings.ButtonRow).WithDecimalPlaces(1);
-            _builder.NumberField(ref Fields.ButtonColumn, ControlPropertiesStrings.ButtonColumn).WithDecimalPlaces(1);
+            _builder.TextField(out Fields.File, ControlPropertiesStrings.ButtonFile);
+            _builder.NumberField(out Fields.ButtonRow, ControlPropertiesStrings.ButtonRow).WithDecimalPlaces(1);
+            _builder.NumberField(out Fields.ButtonColumn, ControlPropertiesStrings.ButtonColumn).WithDecimalPlaces(1);
 
             General.Control.Value = _control;
         }

@@ -49,7 +49,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(out category, PdfImportTranslationFileSettingsString.Changes, null);
             // Read-only display of the file name without directory or extension. For example,
             // "plan.xml" shows as "plan".
-            builder.TextField(ref AssignmentChanges.FileName, PdfImportTranslationFileSettingsString.FileName, null)
+            builder.TextField(out AssignmentChanges.FileName, PdfImportTranslationFileSettingsString.FileName, null)
                 .WithEnabled(false).Value = Path.GetFileNameWithoutExtension(_fileName);
 
             builder.BoolField(out AssignmentChanges.SaveChanges, PdfImportTranslationFileSettingsString.SaveChanges, PdfImportTranslationFileSettingsString.SaveChangesHelp);

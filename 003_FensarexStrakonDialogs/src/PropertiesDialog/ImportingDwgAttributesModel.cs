@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.RootCategory(out BoolCategory, ImportingDwgAttributesStrings.Attributes, ImportingDwgAttributesStrings.AttributesHelp);
 
-            builder.TextField(ref Attributes.Filename, ImportingDwgAttributesStrings.Filename, ImportingDwgAttributesStrings.FilenameHelp);
+            builder.TextField(out Attributes.Filename, ImportingDwgAttributesStrings.Filename, ImportingDwgAttributesStrings.FilenameHelp);
 
             builder.BoolField(out Attributes.Import, ImportingDwgAttributesStrings.Import, ImportingDwgAttributesStrings.ImportHelp);
 

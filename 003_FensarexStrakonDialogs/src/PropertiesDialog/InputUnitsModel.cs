@@ -97,28 +97,28 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder
                 .RootCategory(InputUnitsStrings.AdditionalPrograms)
-                    .ListField(ref AdditionalPrograms.GeometryValues           , InputUnitsStrings. AddGeometryValues, InputUnitsStrings. AddGeometryValuesHelp, SetOptions())
-                    .ListField(ref AdditionalPrograms.SpotElevations           , InputUnitsStrings.AddSpotElevations, InputUnitsStrings.AddSpotElevationsHelp, SetOptions());
+                    .ListField(out AdditionalPrograms.GeometryValues           , InputUnitsStrings. AddGeometryValues, InputUnitsStrings. AddGeometryValuesHelp, SetOptions())
+                    .ListField(out AdditionalPrograms.SpotElevations           , InputUnitsStrings.AddSpotElevations, InputUnitsStrings.AddSpotElevationsHelp, SetOptions());
 
             builder
                 .RootCategory(InputUnitsStrings.Macros) 
-                    .ListField(ref Macros.GeometryValues          , InputUnitsStrings.MGeometryValues     , InputUnitsStrings.MGeometryValuesHelp, SetOptions())
-                    .ListField(ref Macros.SpotElevations          , InputUnitsStrings.MSpotElevations     , InputUnitsStrings.MSpotElevationsHelp, SetOptions());
+                    .ListField(out Macros.GeometryValues          , InputUnitsStrings.MGeometryValues     , InputUnitsStrings.MGeometryValuesHelp, SetOptions())
+                    .ListField(out Macros.SpotElevations          , InputUnitsStrings.MSpotElevations     , InputUnitsStrings.MSpotElevationsHelp, SetOptions());
 
             builder
                 .RootCategory(InputUnitsStrings.BuiltInPartsFields) 
-                    .ListField(ref BuiltInParts.GeometryValues          , InputUnitsStrings.BGeometryValues    , InputUnitsStrings.BGeometryValuesHelp, SetOptions())
-                    .ListField(ref BuiltInParts.SpotElevations          , InputUnitsStrings.BSpotElevations    , InputUnitsStrings.BSpotElevationsHelp, SetOptions());
+                    .ListField(out BuiltInParts.GeometryValues          , InputUnitsStrings.BGeometryValues    , InputUnitsStrings.BGeometryValuesHelp, SetOptions())
+                    .ListField(out BuiltInParts.SpotElevations          , InputUnitsStrings.BSpotElevations    , InputUnitsStrings.BSpotElevationsHelp, SetOptions());
 
             builder
                 .RootCategory(InputUnitsStrings.ElementMesh)
-                    .ListField(ref ElementMesh.GeometryValues          , InputUnitsStrings.ElGeometryValues   , InputUnitsStrings.ElGeometryValuesHelp, SetOptions())
-                    .ListField(ref ElementMesh.SpotElevations          , InputUnitsStrings.ElSpotElevations   , InputUnitsStrings.ElSpotElevationsHelp, SetOptions());
+                    .ListField(out ElementMesh.GeometryValues          , InputUnitsStrings.ElGeometryValues   , InputUnitsStrings.ElGeometryValuesHelp, SetOptions())
+                    .ListField(out ElementMesh.SpotElevations          , InputUnitsStrings.ElSpotElevations   , InputUnitsStrings.ElSpotElevationsHelp, SetOptions());
 
             builder
                 .RootCategory(InputUnitsStrings.WallFittings)
-                    .ListField(ref WallFittings.GeometryValues         , InputUnitsStrings.WGeometryValues    , InputUnitsStrings.WGeometryValuesHelp, SetOptions())
-                    .ListField(ref WallFittings.SpotElevations         , InputUnitsStrings.WSpotElevations    , InputUnitsStrings.WSpotElevationsHelp, SetOptions());
+                    .ListField(out WallFittings.GeometryValues         , InputUnitsStrings.WGeometryValues    , InputUnitsStrings.WGeometryValuesHelp, SetOptions())
+                    .ListField(out WallFittings.SpotElevations         , InputUnitsStrings.WSpotElevations    , InputUnitsStrings.WSpotElevationsHelp, SetOptions());
         }
 
 

@@ -61,20 +61,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // |- Stage            Editable
             General.Category = pmb.RootCategory(Strings.General);
 
-            pmb.NumberField(ref General.Index, IssueModelStrings.Index, IssueModelStrings.IndexHelp).WithReadOnly(true);
-            pmb.TextField(ref General.Title, IssueModelStrings.Title, IssueModelStrings.TitleHelp);
+            pmb.NumberField(out General.Index, IssueModelStrings.Index, IssueModelStrings.IndexHelp).WithReadOnly(true);
+            pmb.TextField(out General.Title, IssueModelStrings.Title, IssueModelStrings.TitleHelp);
             pmb.TextWithFavoritesAndActionsField(out General.Type, IssueModelStrings.Type, IssueModelStrings.Type, lookupDescr, new ListFieldOptions<string> { { IssueModelStrings.TypeOption_NotDef, null, IssueModelStrings.TypeOption_NotDef }, { IssueModelStrings.TypeOption_Issue, null, IssueModelStrings.TypeOption_Issue }, { IssueModelStrings.TypeOption_Error, null, IssueModelStrings.TypeOption_Error }, { IssueModelStrings.TypeOption_Comment, null, IssueModelStrings.TypeOption_Comment }, { IssueModelStrings.TypeOption_Collision, null, IssueModelStrings.TypeOption_Collision } });
             pmb.TextWithFavoritesAndActionsField(out General.Priority, IssueModelStrings.Priority, IssueModelStrings.PriorityHelp, lookupDescr, new ListFieldOptions<string> { { IssueModelStrings.PriorityOption_Critical, null, IssueModelStrings.PriorityOption_Critical }, { IssueModelStrings.PriorityOption_Important, null, IssueModelStrings.PriorityOption_Important }, { IssueModelStrings.PriorityOption_Normal, null, IssueModelStrings.PriorityOption_Normal }, { IssueModelStrings.PriorityOption_Low, null, IssueModelStrings.PriorityOption_Low }, { IssueModelStrings.PriorityOption_InQueue, null, IssueModelStrings.PriorityOption_InQueue } });
             pmb.TextWithFavoritesAndActionsField(out General.Label, IssueModelStrings.Label, IssueModelStrings.LabelHelp, lookupDescr, new ListFieldOptions<string> { { IssueModelStrings.LabelOption_Architecture, null, IssueModelStrings.LabelOption_Architecture }, { IssueModelStrings.LabelOption_TWP, null, IssueModelStrings.LabelOption_TWP }, { IssueModelStrings.LabelOption_Electro, null, IssueModelStrings.LabelOption_Electro }, { IssueModelStrings.LabelOption_FireProtection, null, IssueModelStrings.LabelOption_FireProtection }, { IssueModelStrings.LabelOption_BuildingPhysics, null, IssueModelStrings.LabelOption_BuildingPhysics }, { IssueModelStrings.LabelOption_MachineTechnology, null, IssueModelStrings.LabelOption_MachineTechnology } });
             pmb.TextWithFavoritesAndActionsField(out General.State, IssueModelStrings.State, IssueModelStrings.StateHelp, lookupDescr, new ListFieldOptions<string> { { IssueModelStrings.StateOption_Active, null, IssueModelStrings.StateOption_Active }, { IssueModelStrings.StateOption_Done, null, IssueModelStrings.StateOption_Done }, { IssueModelStrings.StateOption_InProcessing, null, IssueModelStrings.StateOption_InProcessing }, { IssueModelStrings.StateOption_InQueue, null, IssueModelStrings.StateOption_InQueue } });
-            pmb.TextField(ref General.Author, IssueModelStrings.Author, IssueModelStrings.AuthorHelp);
+            pmb.TextField(out General.Author, IssueModelStrings.Author, IssueModelStrings.AuthorHelp);
             pmb.DateSelectionField(out General.Date, Strings.Date, Strings.Date);
             var lookupOpts = new ListFieldOptions<string>();
             // The assignee suggestions start empty and are filled from the settings file in
             // InitAndSyncAssignedTo.
             pmb.TextWithFavoritesAndActionsField(out General.AssignedTo, Strings.AssignedTo, Strings.AssignedTo, lookupDescr, lookupOpts);
             pmb.DateSelectionField(out General.DueDate, Strings.DueDate, Strings.DueDate);
-            pmb.TextField(ref General.Stage, IssueModelStrings.Stage, IssueModelStrings.StageHelp);
+            pmb.TextField(out General.Stage, IssueModelStrings.Stage, IssueModelStrings.StageHelp);
 
             pmb.TextWithTextManagerFieldNew(out General.Description, Strings.Description, Strings.Description);
 
@@ -83,11 +83,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             General.Comments.Category = pmb.SubCategory(IssueModelStrings.Comment, IssueModelStrings.Comment).WithActionDescriptors(new[] {
                 new CategoryActionDescriptor(IconId12X12.Text, CommentEditAction) { Enabled = true, HelpText = IssueModelStrings.CommentEdit }
             });
-            pmb.TextField(ref General.Comments.Text, Strings.Text, IssueModelStrings.TextHelp).WithReadOnly(true);
-            pmb.TextField(ref General.Comments.Author, IssueModelStrings.Author, IssueModelStrings.AuthorHelp).WithReadOnly(true);
-            pmb.TextField(ref General.Comments.Date, Strings.Date, IssueModelStrings.DateHelp).WithReadOnly(true);
+            pmb.TextField(out General.Comments.Text, Strings.Text, IssueModelStrings.TextHelp).WithReadOnly(true);
+            pmb.TextField(out General.Comments.Author, IssueModelStrings.Author, IssueModelStrings.AuthorHelp).WithReadOnly(true);
+            pmb.TextField(out General.Comments.Date, Strings.Date, IssueModelStrings.DateHelp).WithReadOnly(true);
             pmb.CloseSubCategory();
-            pmb.TextField(ref General.Snapshot, IssueModelStrings.Snapshot, IssueModelStrings.Snapshot);
+            pmb.TextField(out General.Snapshot, IssueModelStrings.Snapshot, IssueModelStrings.Snapshot);
         }
 
         private void CheckBcfPath()

@@ -73,16 +73,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Stored in centimetres but shown in the user's length unit; the range makes zero the
             // smallest allowed thickness, so negative input is refused while any positive value is
             // accepted.
-            builder.NumberField(ref General.Thickness ,SlabSettingsStrings.Thickness, SlabSettingsStrings.ThicknessHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0, Double.MaxValue);
+            builder.NumberField(out General.Thickness ,SlabSettingsStrings.Thickness, SlabSettingsStrings.ThicknessHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0, Double.MaxValue);
             // Height gets no range, so unlike thickness it may be zero or negative; only its label
             // and help text change with the mode.
             if (_mode == 0)
             {
-                builder.NumberField(ref General.Height, SlabSettingsStrings.Height, SlabSettingsStrings.HeightHelp).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithUnit(Unit.Centimeter);
+                builder.NumberField(out General.Height, SlabSettingsStrings.Height, SlabSettingsStrings.HeightHelp).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithUnit(Unit.Centimeter);
             }
             else
             {
-                builder.NumberField(ref General.Height, SlabSettingsStrings.Height3D, SlabSettingsStrings.HeightHelp3D).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithUnit(Unit.Centimeter);
+                builder.NumberField(out General.Height, SlabSettingsStrings.Height3D, SlabSettingsStrings.HeightHelp3D).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithUnit(Unit.Centimeter);
 
             }
         }

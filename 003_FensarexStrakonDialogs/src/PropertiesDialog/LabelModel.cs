@@ -33,21 +33,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // before them.
             _builder.RootCategory(ControlPropertiesStrings.Properties);
 
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.ListField(ref Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
-            _builder.TextField(ref Fields.InquiryText, ControlPropertiesStrings.InquiryText);
-            _builder.TextField(ref Fields.MinTextLength, ControlPropertiesStrings.MinValue);
-            _builder.TextField(ref Fields.MaxTextLength, ControlPropertiesStrings.MaxValue);
-            _builder.ListField(ref Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-            _builder.TextField(ref Fields.DefaultName, ControlPropertiesStrings.DefaultName);
-            _builder.TextField(ref Fields.ListName, ControlPropertiesStrings.ListName);
-            _builder.ListField(ref Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
-            _builder.TextField(ref Fields.MaskName, ControlPropertiesStrings.MaskName);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.ListField(out Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
+            _builder.TextField(out Fields.InquiryText, ControlPropertiesStrings.InquiryText);
+            _builder.TextField(out Fields.MinTextLength, ControlPropertiesStrings.MinValue);
+            _builder.TextField(out Fields.MaxTextLength, ControlPropertiesStrings.MaxValue);
+            _builder.ListField(out Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+            _builder.TextField(out Fields.DefaultName, ControlPropertiesStrings.DefaultName);
+            _builder.TextField(out Fields.ListName, ControlPropertiesStrings.ListName);
+            _builder.ListField(out Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
+            _builder.TextField(out Fields.MaskName, ControlPropertiesStrings.MaskName);
             // Zero decimal places because the value is cast to int on write; a fractional entry
             // would be truncated, for example 12.7 becomes 12.
-            _builder.NumberField(ref Fields.TextLength, ControlPropertiesStrings.TextLength).WithDecimalPlaces(0);
+            _builder.NumberField(out Fields.TextLength, ControlPropertiesStrings.TextLength).WithDecimalPlaces(0);
             // BoolField takes an out parameter, unlike the ref-based text, number and list fields.
             _builder.BoolField(out Fields.FileName, ControlPropertiesStrings.FileName);
 

@@ -193,10 +193,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             FileCategory = new FileFields();
             // The filter offers XML layouts first and all files second, so "*.xml" is the default
             // choice in the picker. _root is the initial directory.
-            f.OpenFileDialogField(ref FileCategory.DrawingIndex, ListTemplateSettingsStrings.DrawingIndex, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out FileCategory.DrawingIndex, ListTemplateSettingsStrings.DrawingIndex, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
             // The label is the DrawingIndex text with "2" appended, because there is no separate
             // string for the second drawing index.
-            f.OpenFileDialogField(ref FileCategory.DrawingIndex2, ListTemplateSettingsStrings.DrawingIndex + "2", null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out FileCategory.DrawingIndex2, ListTemplateSettingsStrings.DrawingIndex + "2", null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             // ---------------------------------
             // 2D-Konstruktionsteil
@@ -204,8 +204,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             f.RootCategory(ListTemplateSettingsStrings.Construction2D);
 
             Construction2DCategory = new Construction2D();
-            f.OpenFileDialogField(ref Construction2DCategory.LocationPlan, ListTemplateSettingsStrings.LocationPlan, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction2DCategory.PrefabItemNumbering, ListTemplateSettingsStrings.PrefabItemNumbering, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction2DCategory.LocationPlan, ListTemplateSettingsStrings.LocationPlan, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction2DCategory.PrefabItemNumbering, ListTemplateSettingsStrings.PrefabItemNumbering, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             // ---------------------------------
             // 3D-Konstruktionsteil
@@ -216,39 +216,39 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // mapping order in GetMappings.
             Construction3DCategory = new Construction3D();
             f.SubCategory(ListTemplateSettingsStrings.Object3D);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3D, ListTemplateSettingsStrings.Object3D, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DLabel, ListTemplateSettingsStrings.Object3DLabel, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DWithFlexBody, ListTemplateSettingsStrings.Object3DWithFlexBody, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DWithFlexBodyAnnotation, ListTemplateSettingsStrings.Object3DWithFlexBodyAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DPart, ListTemplateSettingsStrings.Object3DPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DWithFlexBodyPart, ListTemplateSettingsStrings.Object3DWithFlexBodyPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DProject, ListTemplateSettingsStrings.Object3DProject, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.Object3DWithFlexBodyProject, ListTemplateSettingsStrings.Object3DWithFlexBodyProject, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3D, ListTemplateSettingsStrings.Object3D, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DLabel, ListTemplateSettingsStrings.Object3DLabel, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DWithFlexBody, ListTemplateSettingsStrings.Object3DWithFlexBody, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DWithFlexBodyAnnotation, ListTemplateSettingsStrings.Object3DWithFlexBodyAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DPart, ListTemplateSettingsStrings.Object3DPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DWithFlexBodyPart, ListTemplateSettingsStrings.Object3DWithFlexBodyPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DProject, ListTemplateSettingsStrings.Object3DProject, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Object3DWithFlexBodyProject, ListTemplateSettingsStrings.Object3DWithFlexBodyProject, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             f.SubCategory(ListTemplateSettingsStrings.Rooms);
-            f.OpenFileDialogField(ref Construction3DCategory.Rooms, ListTemplateSettingsStrings.Rooms, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.RoomsAnnotation, ListTemplateSettingsStrings.RoomsAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Rooms, ListTemplateSettingsStrings.Rooms, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.RoomsAnnotation, ListTemplateSettingsStrings.RoomsAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             f.SubCategory(ListTemplateSettingsStrings.FlexBody);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyType, ListTemplateSettingsStrings.FlexBodyType, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyInstance, ListTemplateSettingsStrings.FlexBodyInstance, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyAnnotation, ListTemplateSettingsStrings.FlexBodyAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyAnnotationSum, ListTemplateSettingsStrings.FlexBodyAnnotationSum, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyAnnotationPartTypeSum, ListTemplateSettingsStrings.FlexBodyAnnotationPartTypeSum, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.FlexBodyPart, ListTemplateSettingsStrings.FlexBodyPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyType, ListTemplateSettingsStrings.FlexBodyType, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyInstance, ListTemplateSettingsStrings.FlexBodyInstance, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyAnnotation, ListTemplateSettingsStrings.FlexBodyAnnotation, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyAnnotationSum, ListTemplateSettingsStrings.FlexBodyAnnotationSum, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyAnnotationPartTypeSum, ListTemplateSettingsStrings.FlexBodyAnnotationPartTypeSum, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.FlexBodyPart, ListTemplateSettingsStrings.FlexBodyPart, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             // The Prefab fields here belong to the 3D category. They are different from the fields
             // in the Prefabrication root category further down, and each set maps to its own
             // entries.
             f.SubCategory(ListTemplateSettingsStrings.Prefab);
-            f.OpenFileDialogField(ref Construction3DCategory.PrefabCeiling, ListTemplateSettingsStrings.Ceiling, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref Construction3DCategory.PrefabWall, ListTemplateSettingsStrings.Wall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.PrefabCeiling, ListTemplateSettingsStrings.Ceiling, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.PrefabWall, ListTemplateSettingsStrings.Wall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             f.SubCategory(ListTemplateSettingsStrings.Points);
-            f.OpenFileDialogField(ref Construction3DCategory.Points, ListTemplateSettingsStrings.Points, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.Points, ListTemplateSettingsStrings.Points, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             f.SubCategory(ListTemplateSettingsStrings.Bridge);
-            f.OpenFileDialogField(ref Construction3DCategory.ElevationSpotBridgeSection, ListTemplateSettingsStrings.ElevationSpotBridgeSection, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out Construction3DCategory.ElevationSpotBridgeSection, ListTemplateSettingsStrings.ElevationSpotBridgeSection, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
             
             // ---------------------------------
             // Bewehrung
@@ -257,12 +257,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             ReinforcementCategory = new Reinforcement();
 
-            f.OpenFileDialogField(ref ReinforcementCategory.FlatSteel, ListTemplateSettingsStrings.FlatSteel, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref ReinforcementCategory.RebarIndividuall, ListTemplateSettingsStrings.RebarIndividuall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref ReinforcementCategory.MeshIndividuall, ListTemplateSettingsStrings.MeshIndividuall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref ReinforcementCategory.SpecialMesh, ListTemplateSettingsStrings.SpecialMesh, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref ReinforcementCategory.SpecialMeshPos, ListTemplateSettingsStrings.SpecialMeshPos, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref ReinforcementCategory.Girders, ListTemplateSettingsStrings.Girders, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.FlatSteel, ListTemplateSettingsStrings.FlatSteel, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.RebarIndividuall, ListTemplateSettingsStrings.RebarIndividuall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.MeshIndividuall, ListTemplateSettingsStrings.MeshIndividuall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.SpecialMesh, ListTemplateSettingsStrings.SpecialMesh, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.SpecialMeshPos, ListTemplateSettingsStrings.SpecialMeshPos, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out ReinforcementCategory.Girders, ListTemplateSettingsStrings.Girders, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             // ---------------------------------
             // Ausstattung
@@ -270,10 +270,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             f.RootCategory(ListTemplateSettingsStrings.Equipment);
 
             EquipmentCategory = new Equipment();
-            f.OpenFileDialogField(ref EquipmentCategory.BipPartsList, ListTemplateSettingsStrings.BipPartsList, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref EquipmentCategory.WorldCoordinateSystemGaussKruger, ListTemplateSettingsStrings.WorldCoordinateSystemGaussKruger, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref EquipmentCategory.WorldCoordinateSystemUTM, ListTemplateSettingsStrings.WorldCoordinateSystemUTM, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref EquipmentCategory.SteelConstruction, ListTemplateSettingsStrings.SteelConstruction, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out EquipmentCategory.BipPartsList, ListTemplateSettingsStrings.BipPartsList, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out EquipmentCategory.WorldCoordinateSystemGaussKruger, ListTemplateSettingsStrings.WorldCoordinateSystemGaussKruger, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out EquipmentCategory.WorldCoordinateSystemUTM, ListTemplateSettingsStrings.WorldCoordinateSystemUTM, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out EquipmentCategory.SteelConstruction, ListTemplateSettingsStrings.SteelConstruction, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
 
             // ---------------------------------
             // Vorfabrikation
@@ -281,11 +281,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             f.RootCategory(ListTemplateSettingsStrings.Prefabrication);
 
             PrefabricationCategory = new Prefabrication();
-            f.OpenFileDialogField(ref PrefabricationCategory.DoubleSolidWall, ListTemplateSettingsStrings.DoubleSolidWall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref PrefabricationCategory.SolidSlab, ListTemplateSettingsStrings.SolidSlab, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref PrefabricationCategory.PrefabSlab, ListTemplateSettingsStrings.PrefabSlab, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref PrefabricationCategory.JointReinforcement, ListTemplateSettingsStrings.JointReinforcement, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
-            f.OpenFileDialogField(ref PrefabricationCategory.JointReinforcementMesh, ListTemplateSettingsStrings.JointReinforcementMesh, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out PrefabricationCategory.DoubleSolidWall, ListTemplateSettingsStrings.DoubleSolidWall, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out PrefabricationCategory.SolidSlab, ListTemplateSettingsStrings.SolidSlab, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out PrefabricationCategory.PrefabSlab, ListTemplateSettingsStrings.PrefabSlab, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out PrefabricationCategory.JointReinforcement, ListTemplateSettingsStrings.JointReinforcement, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
+            f.OpenFileDialogField(out PrefabricationCategory.JointReinforcementMesh, ListTemplateSettingsStrings.JointReinforcementMesh, null, string.Format("{0} (*.xml)|*.xml|{1} (*.*)|*.*", ListTemplateSettingsStrings.XmlFiles, ListTemplateSettingsStrings.AllFiles), _root);
         }
         #endregion
 

@@ -137,16 +137,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             builder.RootCategory(LocationPlanInputStrings.PositonData);
             // Values are held in centimetres and only shown in the location plan unit, so width,
             // height and length are passed in and out in centimetres.
-            builder.NumberField(ref PositionData.Width, LocationPlanInputStrings.Width, LocationPlanInputStrings.WidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
-            builder.NumberField(ref PositionData.Height, LocationPlanInputStrings.Height, LocationPlanInputStrings.HeightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
-            builder.NumberField(ref PositionData.Length, LocationPlanInputStrings.Length, LocationPlanInputStrings.LengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
+            builder.NumberField(out PositionData.Width, LocationPlanInputStrings.Width, LocationPlanInputStrings.WidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
+            builder.NumberField(out PositionData.Height, LocationPlanInputStrings.Height, LocationPlanInputStrings.HeightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
+            builder.NumberField(out PositionData.Length, LocationPlanInputStrings.Length, LocationPlanInputStrings.LengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength);
             builder.StrakonMaterialField(out PositionData.Material, LocationPlanInputStrings.Material, LocationPlanInputStrings.MaterialHelp);
             builder.PartTypeField(out PositionData.PartType, LocationPlanInputStrings.PartType, LocationPlanInputStrings.PartTypeHelp);
-            builder.TextField(ref PositionData.Addition1, LocationPlanInputStrings.Addition1, LocationPlanInputStrings.AdditionHelp);
-            builder.TextField(ref PositionData.Addition2, LocationPlanInputStrings.Addition2, LocationPlanInputStrings.AdditionHelp);
-            builder.TextField(ref PositionData.Addition3, LocationPlanInputStrings.Addition3, LocationPlanInputStrings.AdditionHelp);
-            builder.TextField(ref PositionData.Addition4, LocationPlanInputStrings.Addition4, LocationPlanInputStrings.AdditionHelp);
-            builder.TextField(ref PositionData.Addition5, LocationPlanInputStrings.Addition5, LocationPlanInputStrings.AdditionHelp);
+            builder.TextField(out PositionData.Addition1, LocationPlanInputStrings.Addition1, LocationPlanInputStrings.AdditionHelp);
+            builder.TextField(out PositionData.Addition2, LocationPlanInputStrings.Addition2, LocationPlanInputStrings.AdditionHelp);
+            builder.TextField(out PositionData.Addition3, LocationPlanInputStrings.Addition3, LocationPlanInputStrings.AdditionHelp);
+            builder.TextField(out PositionData.Addition4, LocationPlanInputStrings.Addition4, LocationPlanInputStrings.AdditionHelp);
+            builder.TextField(out PositionData.Addition5, LocationPlanInputStrings.Addition5, LocationPlanInputStrings.AdditionHelp);
         }
         public void InitAdditionalTextFields(StrakonPropertiesModelBuilder builder) {
             builder.SubCategory(LocationPlanInputStrings.AdditionalText);
@@ -158,7 +158,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                     new ActionDescriptor(IconId12X12.ComboBoxFieldText, ShowTextManagerDialog),
                     new ActionDescriptor(IconId12X12.ComboBoxFieldText, ShowAdditionalElementTextDialog)
                 };
-                builder.TextWithFavoritesAndActionsField(ref showAdditionalTextFields.AdditionalText, string.Format(LocationPlanInputStrings.AdditionalTextNumber, i + 1), actions: actions).WithIndentation();
+                builder.TextWithFavoritesAndActionsField(out showAdditionalTextFields.AdditionalText, string.Format(LocationPlanInputStrings.AdditionalTextNumber, i + 1), actions: actions).WithIndentation();
                 // The actions are created before the builder assigns the text field through ref,
                 // so the Tag can only point at the field after that call.
                 foreach (var action in actions) {

@@ -231,19 +231,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.Input)
             {
                 builder.SubCategory(LocationPlanSettingsStrings.Layer);
-                builder.ListField(ref this.Representation.Layer, LocationPlanSettingsStrings.Layer, LocationPlanSettingsStrings.LayerHelp, GetLayerOptions());
+                builder.ListField(out this.Representation.Layer, LocationPlanSettingsStrings.Layer, LocationPlanSettingsStrings.LayerHelp, GetLayerOptions());
                 builder.StrakonLayerField(out this.Representation.LayerNumber, LocationPlanSettingsStrings.LayerNumber, LocationPlanSettingsStrings.LayerNumberHelp)
                     .WithIndentation();
             }
 
             builder.SubCategory(LocationPlanSettingsStrings.ItemSymbol);
-            builder.ListField(ref this.Representation.ItemSymbol, LocationPlanSettingsStrings.Symbol, LocationPlanSettingsStrings.SymbolHelp, GetItemSymbolOptions());
+            builder.ListField(out this.Representation.ItemSymbol, LocationPlanSettingsStrings.Symbol, LocationPlanSettingsStrings.SymbolHelp, GetItemSymbolOptions());
             builder.StrakonPenField(out this.Representation.SymbolPen, LocationPlanSettingsStrings.SymbolPen, LocationPlanSettingsStrings.SymbolPenHelp);
 
             if (_mode == Mode.Input)
             {
                 builder.BoolField(out this.Representation.AngleLikeDiagonal, LocationPlanSettingsStrings.AngleLikeDiagonal, LocationPlanSettingsStrings.AngleLikeDiagonalHelp);
-                builder.NumberField(ref this.Representation.Angle, LocationPlanSettingsStrings.Angle, LocationPlanSettingsStrings.AngleItemSymbolHelp)
+                builder.NumberField(out this.Representation.Angle, LocationPlanSettingsStrings.Angle, LocationPlanSettingsStrings.AngleItemSymbolHelp)
                     .WithUnit(Unit.Degree)
                     .WithDisplayedUnit(Unit.Degree)
                     .WithDecimalPlaces(2)
@@ -289,17 +289,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 builder.RootCategory(LocationPlanSettingsStrings.TensioningDirectionSymbol);
 
-                builder.NumberField(ref this.TensioningDirectionSymbol.SymbolLength, LocationPlanSettingsStrings.SymbolLength, LocationPlanSettingsStrings.SymbolLengthHelp)
+                builder.NumberField(out this.TensioningDirectionSymbol.SymbolLength, LocationPlanSettingsStrings.SymbolLength, LocationPlanSettingsStrings.SymbolLengthHelp)
                     .WithUnit(_lengthUnit)
                     .WithDecimalPlaces(_decimalPlacesForLength);
-                builder.NumberField(ref this.TensioningDirectionSymbol.EndHookLength, LocationPlanSettingsStrings.EndHookLength, LocationPlanSettingsStrings.EndHookLengthHelp)
+                builder.NumberField(out this.TensioningDirectionSymbol.EndHookLength, LocationPlanSettingsStrings.EndHookLength, LocationPlanSettingsStrings.EndHookLengthHelp)
                     .WithUnit(_lengthUnit)
                     .WithDecimalPlaces(_decimalPlacesForLength);
-                builder.NumberField(ref this.TensioningDirectionSymbol.EndHookAngle, LocationPlanSettingsStrings.EndHookAngle, LocationPlanSettingsStrings.EndHookAngleHelp)
+                builder.NumberField(out this.TensioningDirectionSymbol.EndHookAngle, LocationPlanSettingsStrings.EndHookAngle, LocationPlanSettingsStrings.EndHookAngleHelp)
                     .WithUnit(Unit.Degree)
                     .WithDisplayedUnit(Unit.Degree)
                     .WithDecimalPlaces(1);
-                builder.NumberField(ref this.TensioningDirectionSymbol.SymbolGrid, LocationPlanSettingsStrings.SymbolPattern, LocationPlanSettingsStrings.SymbolPatternHelp)
+                builder.NumberField(out this.TensioningDirectionSymbol.SymbolGrid, LocationPlanSettingsStrings.SymbolPattern, LocationPlanSettingsStrings.SymbolPatternHelp)
                     .WithUnit(Unit.Degree)
                     .WithDisplayedUnit(Unit.Degree)
                     .WithDecimalPlaces(1);
@@ -312,10 +312,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 builder.RootCategory(LocationPlanSettingsStrings.MarkLine);
                 builder.BoolField(out this.MarkLine.HasArrow, LocationPlanSettingsStrings.Arrow, LocationPlanSettingsStrings.MarkLineHasEndpointHelp);
-                builder.ListField(ref this.MarkLine.ArrowLength, LocationPlanSettingsStrings.Length, LocationPlanSettingsStrings.MarkLineArrowLengthHelp, GetSizeOptions())
+                builder.ListField(out this.MarkLine.ArrowLength, LocationPlanSettingsStrings.Length, LocationPlanSettingsStrings.MarkLineArrowLengthHelp, GetSizeOptions())
                     .WithIndentation();
                 builder.BoolField(out this.MarkLine.HasCircle, LocationPlanSettingsStrings.Circle, LocationPlanSettingsStrings.MarkLineHasEndpointHelp);
-                builder.ListField(ref this.MarkLine.CircleDiameter, LocationPlanSettingsStrings.Diameter, LocationPlanSettingsStrings.MarkLineCircleDiameterHelp, GetSizeOptions())
+                builder.ListField(out this.MarkLine.CircleDiameter, LocationPlanSettingsStrings.Diameter, LocationPlanSettingsStrings.MarkLineCircleDiameterHelp, GetSizeOptions())
                     .WithIndentation();
             }
         }
@@ -325,7 +325,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.Input)
             {
                 builder.RootCategory(LocationPlanSettingsStrings.PositionWithDiagonal);
-                builder.NumberField(ref this.PositionWithDiagonal.ItemSymbolDirectionToDiagonal, LocationPlanSettingsStrings.ItemSymbolDirectionToDiagonal, LocationPlanSettingsStrings.ItemSymbolDirectionToDiagonalHelp)
+                builder.NumberField(out this.PositionWithDiagonal.ItemSymbolDirectionToDiagonal, LocationPlanSettingsStrings.ItemSymbolDirectionToDiagonal, LocationPlanSettingsStrings.ItemSymbolDirectionToDiagonalHelp)
                     .WithDecimalPlaces(1);
             }
         }
@@ -346,11 +346,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out this.General.AllowItemNumberWith0AtEnd, LocationPlanSettingsStrings.AllowItemNumberWith0AtEnd);
                 builder.BoolField(out this.General.ReplaceDots, LocationPlanSettingsStrings.ReplaceDots, LocationPlanSettingsStrings.ReplaceDotsHelp);
                 builder.BoolField(out this.General.TakeDataFromItem, LocationPlanSettingsStrings.TakeDataFromItem);
-                builder.TextField(ref this.General.ItemNumberFormat, LocationPlanSettingsStrings.ItemNumberFormat, LocationPlanSettingsStrings.ItemNumberFormatHelp);
-                builder.NumberField(ref this.General.ItemNumberFrom, LocationPlanSettingsStrings.ItemNumberFrom, LocationPlanSettingsStrings.ItemNumberFromHelp)
+                builder.TextField(out this.General.ItemNumberFormat, LocationPlanSettingsStrings.ItemNumberFormat, LocationPlanSettingsStrings.ItemNumberFormatHelp);
+                builder.NumberField(out this.General.ItemNumberFrom, LocationPlanSettingsStrings.ItemNumberFrom, LocationPlanSettingsStrings.ItemNumberFromHelp)
                     .WithDecimalPlaces(0);
-                builder.TypedActionField(ref this.General.ExcelListTemplate, LocationPlanSettingsStrings.ExcelListTemplate, LocationPlanSettingsStrings.ExcelListTemplateHelp, this.ScheduleExportToExcelSettings);
-                builder.TypedActionField(ref this.General.DrawingListTemplate, LocationPlanSettingsStrings.DrawingListTemplate, LocationPlanSettingsStrings.DrawingListTemplateHelp, this.ListTemplateSettings);
+                builder.TypedActionField(out this.General.ExcelListTemplate, LocationPlanSettingsStrings.ExcelListTemplate, LocationPlanSettingsStrings.ExcelListTemplateHelp, this.ScheduleExportToExcelSettings);
+                builder.TypedActionField(out this.General.DrawingListTemplate, LocationPlanSettingsStrings.DrawingListTemplate, LocationPlanSettingsStrings.DrawingListTemplateHelp, this.ListTemplateSettings);
 
                 // These defaults are set when the fields are built and are not part of the mapper.
                 // The template names differ from the ones the action handlers set after their
@@ -367,7 +367,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out this.AdditionalText.PlaceManually, LocationPlanSettingsStrings.PlaceManually, LocationPlanSettingsStrings.PlaceManuallyHelp);
             builder.BoolField(out this.AdditionalText.PlaceInBlock, LocationPlanSettingsStrings.PlaceInBlock, LocationPlanSettingsStrings.PlaceInBlockHelp)
                 .WithIndentation();
-            builder.NumberField(ref this.AdditionalText.Angle, LocationPlanSettingsStrings.Angle, LocationPlanSettingsStrings.AngleAdditionalTextHelp)
+            builder.NumberField(out this.AdditionalText.Angle, LocationPlanSettingsStrings.Angle, LocationPlanSettingsStrings.AngleAdditionalTextHelp)
                 .WithUnit(Unit.Degree)
                 .WithDecimalPlaces(0);
 
@@ -383,7 +383,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     new ActionDescriptor(IconId12X12.Text, new EventHandler(this.ShowTextManagerDialog)),
                     new ActionDescriptor(IconId12X12.Text, new EventHandler(this.ShowAdditionalElementTextDialog))
                 };
-                builder.TextWithFavoritesAndActionsField(ref showAdditionalTextFields.AdditionalText, string.Format(LocationPlanSettingsStrings.AdditionalTextNumber, i + 1), null, actions, null)
+                builder.TextWithFavoritesAndActionsField(out showAdditionalTextFields.AdditionalText, string.Format(LocationPlanSettingsStrings.AdditionalTextNumber, i + 1), null, actions, null)
                     .WithIndentation();
                 // The actions are tagged with the text field they belong to, so each of the five
                 // rows edits its own text. The field only exists once the builder call above has

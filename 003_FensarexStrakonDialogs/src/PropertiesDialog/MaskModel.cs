@@ -23,15 +23,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             _builder.RootCategory(ControlPropertiesStrings.Properties);
 
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
             // Row and column keep two decimal places and are written back without a cast, so
             // fractional positions are preserved.
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
-            _builder.TextField(ref Fields.ImageFile, ControlPropertiesStrings.ImageFile);
-            _builder.TextField(ref Fields.NumericSuffix, ControlPropertiesStrings.NumericSuffix);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.TextField(out Fields.ImageFile, ControlPropertiesStrings.ImageFile);
+            _builder.TextField(out Fields.NumericSuffix, ControlPropertiesStrings.NumericSuffix);
 
             General.Control.Value = _control;
         }

@@ -128,9 +128,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 builder.SubCategory(Strings.Item);
                 builder.StrakonPenField(out ItemNumber.PenPosMark, Strings.PenItemRectangle, MeshSettingsStrings.PenItemRectangle_help);
                 // The position-mark size accepts 0 to 99.9 mm in steps of 0.1.
-                builder.NumberField(ref ItemNumber.HeightPosMark, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0, 99.9).WithUnit(Unit.Millimeter);
+                builder.NumberField(out ItemNumber.HeightPosMark, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0, 99.9).WithUnit(Unit.Millimeter);
                 builder.StrakonPenField(out ItemNumber.PenNumber, Strings.PenItemNumber, MeshSettingsStrings.PenItemNumber_help);
-                builder.NumberField(ref ItemNumber.HeightNumber, Strings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2);
+                builder.NumberField(out ItemNumber.HeightNumber, Strings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2);
             }
             if (HAattribs.Text != null) {
                 builder.SubCategory(Strings.ReinforcementText);
@@ -144,7 +144,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             // The kind list is always created, even when Repr is null. That is why InitCheckBoxes
             // and SetAttributes touch it without any null check.
-            builder.ListField(ref Representation.RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
+            builder.ListField(out Representation.RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
 
         }
 

@@ -36,7 +36,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			ItemTextStyleOptions.Add(MeshInputModeStrings.ItemTextStyleItemAndText, null, 1);
 			ItemTextStyleOptions.Add(MeshInputModeStrings.ItemTextStyleOnlyItem, null, 2);
       ItemTextStyleOptions.Add(MeshInputModeStrings.ItemTextStyleNone, null, 0);
-			builder.ListField(ref this.ItemTextStyle, MeshInputModeStrings.ItemTextStyle, MeshInputModeStrings.ItemTextStyleHelp, ItemTextStyleOptions);
+			builder.ListField(out this.ItemTextStyle, MeshInputModeStrings.ItemTextStyle, MeshInputModeStrings.ItemTextStyleHelp, ItemTextStyleOptions);
 			builder.BoolField(out this.SumOnlyInRepresentation, MeshInputModeStrings.SumOnlyInRepresentation, MeshInputModeStrings.SumOnlyInRepresentationHelp);
 			builder.BoolField(out this.ShowReinforcementReport, MeshInputModeStrings.ShowReinforcementReport, MeshInputModeStrings.ShowReinforcementReportHelp);
 			builder.BoolField(out this.ShowShapeMainViewOld, MeshInputModeStrings.ShowShapeMainViewOld, MeshInputModeStrings.ShowShapeMainViewOldHelp);

@@ -332,45 +332,45 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             BearingDirection bModel = new BearingDirection();
             builder.SubCategory(MeshLayingLayoutStrings.BearingDirection);
-            builder.ListField(ref bModel.GroupUntilRow, MeshLayingLayoutStrings.RowGroups, MeshLayingLayoutStrings.RowGroupsHelp, GetGroupOptions());
+            builder.ListField(out bModel.GroupUntilRow, MeshLayingLayoutStrings.RowGroups, MeshLayingLayoutStrings.RowGroupsHelp, GetGroupOptions());
             string s = MeshLayingLayoutStrings.StartMeshRow;
             int i = 1;
             s = s.Insert(s.Length, " " + i);
-            builder.ListField(ref bModel.StartLengthDimensionRow[0], s, MeshLayingLayoutStrings.StartMeshLength1Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[0], s, MeshLayingLayoutStrings.StartMeshLength1Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[1], s, MeshLayingLayoutStrings.StartMeshLength2Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[1], s, MeshLayingLayoutStrings.StartMeshLength2Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[2], s, MeshLayingLayoutStrings.StartMeshLength3Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[2], s, MeshLayingLayoutStrings.StartMeshLength3Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[3], s, MeshLayingLayoutStrings.StartMeshLength4Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[3], s, MeshLayingLayoutStrings.StartMeshLength4Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[4], s, MeshLayingLayoutStrings.StartMeshLength5Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[4], s, MeshLayingLayoutStrings.StartMeshLength5Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[5], s, MeshLayingLayoutStrings.StartMeshLength6Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[5], s, MeshLayingLayoutStrings.StartMeshLength6Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[6], s, MeshLayingLayoutStrings.StartMeshLength7Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[6], s, MeshLayingLayoutStrings.StartMeshLength7Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[7], s, MeshLayingLayoutStrings.StartMeshLength8Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[7], s, MeshLayingLayoutStrings.StartMeshLength8Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[8], s, MeshLayingLayoutStrings.StartMeshLength9Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[8], s, MeshLayingLayoutStrings.StartMeshLength9Help, GetMeshPiecesOptions(false));
             s = MeshLayingLayoutStrings.StartMeshRow;
             s = s.Insert(s.Length, " " + (i += 1));
-            builder.ListField(ref bModel.StartLengthDimensionRow[9], s, MeshLayingLayoutStrings.StartMeshLength10Help, GetMeshPiecesOptions(false));
-            builder.ListField(ref bModel.EndLengthDimensionRule, MeshLayingLayoutStrings.RestMesh, MeshLayingLayoutStrings.RestMeshBearingHelp, GetLastSizeOptions(false));
+            builder.ListField(out bModel.StartLengthDimensionRow[9], s, MeshLayingLayoutStrings.StartMeshLength10Help, GetMeshPiecesOptions(false));
+            builder.ListField(out bModel.EndLengthDimensionRule, MeshLayingLayoutStrings.RestMesh, MeshLayingLayoutStrings.RestMeshBearingHelp, GetLastSizeOptions(false));
             // The factor is limited to 0.05 through 1.0 with two decimals. This matches the
             // fractional sheet sizes, which never exceed a full sheet.
-            builder.NumberField(ref bModel.DistributionFactor, MeshLayingLayoutStrings.DistributeLengthFromFactor, MeshLayingLayoutStrings.DistributeLengthFromFactorHelp).WithDecimalPlaces(2).WithRange(0.05, 1.0).WithUnit(Unit.None);
-            builder.ListField(ref bModel.PatternRule, MeshLayingLayoutStrings.PatternSize, MeshLayingLayoutStrings.PatternSizeBearingHelp, GetMeshPiecesOptions(false));
+            builder.NumberField(out bModel.DistributionFactor, MeshLayingLayoutStrings.DistributeLengthFromFactor, MeshLayingLayoutStrings.DistributeLengthFromFactorHelp).WithDecimalPlaces(2).WithRange(0.05, 1.0).WithUnit(Unit.None);
+            builder.ListField(out bModel.PatternRule, MeshLayingLayoutStrings.PatternSize, MeshLayingLayoutStrings.PatternSizeBearingHelp, GetMeshPiecesOptions(false));
             // The lap change is entered in whole centimetres, from 0 to 10000.
-            builder.NumberField(ref bModel.LapChangeValue, MeshLayingLayoutStrings.MaxChangeLapLength, MeshLayingLayoutStrings.MaxChangeLapLengthBearingHelp).WithDecimalPlaces(0).WithRange(0.0, 10000.0).WithUnit(Unit.Centimeter);
+            builder.NumberField(out bModel.LapChangeValue, MeshLayingLayoutStrings.MaxChangeLapLength, MeshLayingLayoutStrings.MaxChangeLapLengthBearingHelp).WithDecimalPlaces(0).WithRange(0.0, 10000.0).WithUnit(Unit.Centimeter);
             return bModel;
         }
 
@@ -378,14 +378,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             CrossDirection cModel = new CrossDirection();
             builder.SubCategory(MeshLayingLayoutStrings.TransverseDirection);
-            builder.ListField(ref cModel.Lap, MeshLayingLayoutStrings.Lap, MeshLayingLayoutStrings.LapHelp, GetLapCrossOptions());
+            builder.ListField(out cModel.Lap, MeshLayingLayoutStrings.Lap, MeshLayingLayoutStrings.LapHelp, GetLapCrossOptions());
             // Passing true offers only full, three-quarter, half and quarter sheets. These are the
             // pieces GetMeshPiecesFromFactor can return for the cross direction.
-            builder.ListField(ref cModel.StartWidthDimension, MeshLayingLayoutStrings.StartMesh, MeshLayingLayoutStrings.StartMeshWidthHelp, GetMeshPiecesOptions(true));
-            builder.ListField(ref cModel.EndWidthDimensionRule, MeshLayingLayoutStrings.RestMesh, MeshLayingLayoutStrings.RestMeshCrossHelp, GetLastSizeOptions(true));
-            builder.NumberField(ref cModel.DistributionFactor, MeshLayingLayoutStrings.DistributeWidthFromFactor, MeshLayingLayoutStrings.DistributeWidthFromFactorHelp).WithDecimalPlaces(2).WithRange(0.05, 1.0).WithUnit(Unit.None);
-            builder.ListField(ref cModel.WidthPatternRule, MeshLayingLayoutStrings.PatternSize, MeshLayingLayoutStrings.PatternSizeCrossHelp, GetMeshPiecesOptions(true));
-            builder.NumberField(ref cModel.LapChangeValue, MeshLayingLayoutStrings.MaxChangeLapLength, MeshLayingLayoutStrings.MaxChangeLapLengthCrossHelp).WithDecimalPlaces(0).WithRange(0.0, 10000.0).WithUnit(Unit.Centimeter);
+            builder.ListField(out cModel.StartWidthDimension, MeshLayingLayoutStrings.StartMesh, MeshLayingLayoutStrings.StartMeshWidthHelp, GetMeshPiecesOptions(true));
+            builder.ListField(out cModel.EndWidthDimensionRule, MeshLayingLayoutStrings.RestMesh, MeshLayingLayoutStrings.RestMeshCrossHelp, GetLastSizeOptions(true));
+            builder.NumberField(out cModel.DistributionFactor, MeshLayingLayoutStrings.DistributeWidthFromFactor, MeshLayingLayoutStrings.DistributeWidthFromFactorHelp).WithDecimalPlaces(2).WithRange(0.05, 1.0).WithUnit(Unit.None);
+            builder.ListField(out cModel.WidthPatternRule, MeshLayingLayoutStrings.PatternSize, MeshLayingLayoutStrings.PatternSizeCrossHelp, GetMeshPiecesOptions(true));
+            builder.NumberField(out cModel.LapChangeValue, MeshLayingLayoutStrings.MaxChangeLapLength, MeshLayingLayoutStrings.MaxChangeLapLengthCrossHelp).WithDecimalPlaces(0).WithRange(0.0, 10000.0).WithUnit(Unit.Centimeter);
             return cModel;
         }
 
@@ -404,7 +404,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.RootCategory(s).WithHelpImage(HelpImageId.Camera_Functions);
             builder.SubCategory(MeshLayingLayoutStrings.BaseSetting);
-            builder.TextField(ref vModel.Description, MeshLayingLayoutStrings.Description, MeshLayingLayoutStrings.DescriptionHelp);
+            builder.TextField(out vModel.Description, MeshLayingLayoutStrings.Description, MeshLayingLayoutStrings.DescriptionHelp);
             vModel.Description.Value = layout.Description;
             builder.BoolField(out vModel.SwitchRowDirection, MeshLayingLayoutStrings.SwitchRowDirection, MeshLayingLayoutStrings.SwitchRowDirectionHelp);
             // Only a stored 1 counts as switched. Any other value shows as unchecked.

@@ -124,11 +124,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				builder.SubCategory(Strings.Item, null);
 				builder.StrakonPenField(out ItemNumber.PenPosMark, Strings.PenItemRectangle, MeshSettingsStrings.PenItemRectangle_help);
 				// The mark size is limited to 0.0 to 99.9 mm and shown with one decimal place.
-				builder.NumberField(ref ItemNumber.HeightPosMark, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
+				builder.NumberField(out ItemNumber.HeightPosMark, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
 				builder.StrakonPenField(out ItemNumber.PenNumber, Strings.PenItemNumber, MeshSettingsStrings.PenItemNumber_help);
 				// The number height has no upper limit but cannot be negative, since a negative
 				// value would read as "varies".
-				builder.NumberField(ref ItemNumber.HeightNumber, Strings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
+				builder.NumberField(out ItemNumber.HeightNumber, Strings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
 			}
 			if (attribs.Text != null)
 			{
@@ -144,7 +144,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// The representation kind list is always added, unlike the optional subcategories
 			// above, matching the unconditional handling in SetAttributes, InitCheckBoxes and
 			// GetFieldValues.
-			builder.ListField<ReinforcementRepresentation>(ref Representation.RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
+			builder.ListField<ReinforcementRepresentation>(out Representation.RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
 		}
 
 		public void InitCheckBoxes(MAAttributes attribs)

@@ -243,7 +243,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				if (NAattribs.Item.HeightPosMark != 0.0)
 				{
 					// Item rectangle dimension: one decimal place, 0.0 to 99.9 mm.
-					builder.NumberField(ref this.ItemNumber.HeightPosMark, MeshSettingsStrings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
+					builder.NumberField(out this.ItemNumber.HeightPosMark, MeshSettingsStrings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
 				}
 				if (NAattribs.Item.ItemText.Pen != 0)
 				{
@@ -253,7 +253,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				{
 					// Item number height: two decimals, no practical upper limit
 					// (double.MaxValue).
-					builder.NumberField(ref this.ItemNumber.HeightNumber, MeshSettingsStrings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, 1.7976931348623157E+308)
+					builder.NumberField(out this.ItemNumber.HeightNumber, MeshSettingsStrings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, 1.7976931348623157E+308)
 						.WithDecimalPlaces(2);
 				}
 				// Added whenever Item exists, whatever the font index is, unlike the pen and
@@ -283,7 +283,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			if (NAattribs.Other != null)
 			{
 				builder.SubCategory(MeshSettingsStrings.Other, null);
-				builder.ListField(ref this.OtherAttrib.LayingRepresentation, MeshSettingsStrings.RepresentationKind, MeshSettingsStrings.AdditionalRepresentation_help, MeshNASettingsModel.GetRepresentationOptions()).WithHelpImage(HelpImageId.MeshNaLaying);
+				builder.ListField(out this.OtherAttrib.LayingRepresentation, MeshSettingsStrings.RepresentationKind, MeshSettingsStrings.AdditionalRepresentation_help, MeshNASettingsModel.GetRepresentationOptions()).WithHelpImage(HelpImageId.MeshNaLaying);
 			}
 		}
 		/// <summary>

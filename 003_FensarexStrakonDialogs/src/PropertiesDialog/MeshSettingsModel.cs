@@ -50,7 +50,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The value is stored in centimetres and shown in millimetres. For example, a
                 // stored 1.25 is shown as 12.5 with two decimals. There is no upper limit here,
                 // while the count view caps this field at 99.9.
-                builder.NumberField(ref ItemRectangleDimensions, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help)
+                builder.NumberField(out ItemRectangleDimensions, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help)
                     .WithDisplayedUnit(Unit.Millimeter)
                     .WithUnit(Unit.Centimeter)
                     .WithRange(0.0, double.MaxValue)
@@ -77,7 +77,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The height is limited to 0 to 99.9 with two decimals. The Angle set below has no
                 // range, so any degree value is accepted.
                 PenSet.Height.WithDecimalPlaces(2).WithRange(0.0, 99.9);
-                builder.NumberField(ref Angle, Strings.Angle, MeshSettingsStrings.ReinforcementText_Angle_help).WithDecimalPlaces(1).WithUnit(Unit.Degree);
+                builder.NumberField(out Angle, Strings.Angle, MeshSettingsStrings.ReinforcementText_Angle_help).WithDecimalPlaces(1).WithUnit(Unit.Degree);
             }
         }
 
@@ -124,7 +124,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 public ReinforcementSettingsFields(StrakonPropertiesModelBuilder builder)
                 {
                     builder.SubCategory(Strings.Reinforcement, Strings.Reinforcement);
-                    builder.ListField(ref CalculationBase, Strings.CalculationBase, MeshSettingsStrings.CalculationBase_help, GetCalculationBaseOptions());
+                    builder.ListField(out CalculationBase, Strings.CalculationBase, MeshSettingsStrings.CalculationBase_help, GetCalculationBaseOptions());
                 }
 
                 /// <summary>
@@ -156,8 +156,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 public ItemRepresentationFields(StrakonPropertiesModelBuilder builder)
                 {
                     builder.SubCategory(Strings.ItemRepresentation, Strings.ItemRepresentation);
-                    builder.ListField(ref StandardMeshes, Strings.StandardMeshes, MeshSettingsStrings.StandardMeshes_help, GetItemRepresentationOptions());
-                    builder.ListField(ref SpecialMeshes, Strings.StockMeshes, MeshSettingsStrings.StockMeshes_help, GetItemRepresentationOptions());
+                    builder.ListField(out StandardMeshes, Strings.StandardMeshes, MeshSettingsStrings.StandardMeshes_help, GetItemRepresentationOptions());
+                    builder.ListField(out SpecialMeshes, Strings.StockMeshes, MeshSettingsStrings.StockMeshes_help, GetItemRepresentationOptions());
                 }
 
                 /// <summary>
@@ -199,15 +199,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // down to millimetre precision.
                     int decimalPlacesDisplayedUnit = displayedUnit.GetDecimalPlacesForPrecisionOf(Unit.Millimeter);
                     builder.SubCategory(Strings.DesignedMeshes, Strings.DesignedMeshes);
-                    builder.ListField(ref RuleOfWeldability, Strings.RuleOfWeldability, MeshSettingsStrings.RuleOfWeldability_help, GetRuleOfWeldabilityOptions());
-                    builder.TextField(ref UnitechnikVersion, Strings.UnitechnikVersion, MeshSettingsStrings.UnitechnikVersion_help);
+                    builder.ListField(out RuleOfWeldability, Strings.RuleOfWeldability, MeshSettingsStrings.RuleOfWeldability_help, GetRuleOfWeldabilityOptions());
+                    builder.TextField(out UnitechnikVersion, Strings.UnitechnikVersion, MeshSettingsStrings.UnitechnikVersion_help);
                     // The tolerance is stored in centimetres and has no range, so negative input
                     // is not rejected here.
-                    builder.NumberField(ref ToleranceSameBars, MeshSettingsStrings.ToleranceSameBars, MeshSettingsStrings.ToleranceSameBars_help).WithUnit(Unit.Centimeter);
+                    builder.NumberField(out ToleranceSameBars, MeshSettingsStrings.ToleranceSameBars, MeshSettingsStrings.ToleranceSameBars_help).WithUnit(Unit.Centimeter);
                     builder.BoolField(out MeshEndBar, MeshSettingsStrings.MeshEndBar, MeshSettingsStrings.MeshEndBar_help);
                     // Indented because it depends on MeshEndBar above and is switched on or off by
                     // OnUpdateModel.
-                    builder.NumberField(ref MinDistanceEndBarNextToLastBar, MeshSettingsStrings.MinDistanceEndBarNextToLastBar, MeshSettingsStrings.MinDistanceEndBarNextToLastBar_help)
+                    builder.NumberField(out MinDistanceEndBarNextToLastBar, MeshSettingsStrings.MinDistanceEndBarNextToLastBar, MeshSettingsStrings.MinDistanceEndBarNextToLastBar_help)
                         .WithUnit(Unit.Centimeter)
                         .WithDisplayedUnit(displayedUnit)
                         .WithDecimalPlaces(decimalPlacesDisplayedUnit)
@@ -261,13 +261,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.MandrelDiameter, Strings.MandrelDiameter);
                     // The marginal diameter accepts 0 to 12 with one decimal. The two factors
                     // below start at 2 and have an effectively open upper end of 1e10.
-                    builder.NumberField(ref MarginalDiameter, Strings.MandrelDiameter, MeshSettingsStrings.MarginalDiameter_help)
+                    builder.NumberField(out MarginalDiameter, Strings.MandrelDiameter, MeshSettingsStrings.MarginalDiameter_help)
                         .WithRange(0.0, 12.0).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshMandrelDiameter);
-                    builder.NumberField(ref FactorForLesserDs, Strings.FactorForLesserDs, MeshSettingsStrings.FactorForLesserDs_help)
+                    builder.NumberField(out FactorForLesserDs, Strings.FactorForLesserDs, MeshSettingsStrings.FactorForLesserDs_help)
                         .WithRange(2.0, 1e10).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshMandrelDiameter);
-                    builder.NumberField(ref FactorForGreaterDs, Strings.FactorForGreaterDs, MeshSettingsStrings.FactorForGreaterDs_help)
+                    builder.NumberField(out FactorForGreaterDs, Strings.FactorForGreaterDs, MeshSettingsStrings.FactorForGreaterDs_help)
                         .WithRange(2.0, 1e10).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshMandrelDiameter);
                 }
@@ -286,17 +286,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 public HookLengthFields(StrakonPropertiesModelBuilder builder)
                 {
                     builder.SubCategory(Strings.HookLength, Strings.HookLength);
-                    builder.ListField(ref Calculation, Strings.Calculation, MeshSettingsStrings.Calculation_help, GetCalculationOptions())
+                    builder.ListField(out Calculation, Strings.Calculation, MeshSettingsStrings.Calculation_help, GetCalculationOptions())
                         .WithHelpImage(MeshSettingsImages.MeshHookCalc);
                     // All three hook length factors share a lower bound of 4, one decimal and the
                     // same help image.
-                    builder.NumberField(ref FactorC, Strings.FactorC, MeshSettingsStrings.FactorC_help)
+                    builder.NumberField(out FactorC, Strings.FactorC, MeshSettingsStrings.FactorC_help)
                         .WithRange(4.0, 1e10).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshHookCalc);
-                    builder.NumberField(ref FactorCStirrup, Strings.FactorCStirrup, MeshSettingsStrings.FactorCStirrup_help)
+                    builder.NumberField(out FactorCStirrup, Strings.FactorCStirrup, MeshSettingsStrings.FactorCStirrup_help)
                         .WithRange(4.0, 1e10).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshHookCalc);
-                    builder.NumberField(ref FactorCColumnStirrup, Strings.FactorCColumnStirrup, MeshSettingsStrings.FactorCColumnStirrup_help)
+                    builder.NumberField(out FactorCColumnStirrup, Strings.FactorCColumnStirrup, MeshSettingsStrings.FactorCColumnStirrup_help)
                         .WithRange(4.0, 1e10).WithDecimalPlaces(1)
                         .WithHelpImage(MeshSettingsImages.MeshHookCalc);
                 }
@@ -393,7 +393,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.Representation, Strings.Representation);
                     builder.StrakonPenField(out PenMeshRepresentation, Strings.PenMeshRepresentation, MeshSettingsStrings.PenMeshRepresentation_help);
                     builder.StrakonLineTypeField(out LineTypeMeshRepresentation, Strings.LineTypeMeshRepresentation, MeshSettingsStrings.LineTypeMeshRepresentation_help);
-                    builder.ListField(ref FullSize, Strings.FullSize, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
+                    builder.ListField(out FullSize, Strings.FullSize, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
                     builder.BoolField(out RebarDashed, Strings.RebarDashed, MeshSettingsStrings.RebarDashed_help);
                 }
             }
@@ -412,21 +412,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // LabelStyle, the pens, SlashLength, CircleDiameter and ArrowHeadLength are
                     // inherited from AbstractLabelingFields. Only LabelLineLength and Overhang are
                     // declared here.
-                    builder.ListField(ref LabelStyle, Strings.LabelStyle, MeshSettingsStrings.Labeling_LabelStyle_help, GetLabelStyleOptions());
+                    builder.ListField(out LabelStyle, Strings.LabelStyle, MeshSettingsStrings.Labeling_LabelStyle_help, GetLabelStyleOptions());
                     builder.StrakonPenField(out PenLabelLine, Strings.PenLabelLine, MeshSettingsStrings.PenLabelLine_help);
                     builder.StrakonPenField(out PenDimensionTerminator, Strings.PenDimensionTerminator, MeshSettingsStrings.PenDimensionTerminator_help);
                     // Each labeling length is stored in centimetres, shown in millimetres and
                     // limited to 0 to 99.9 with one decimal. The image letters A to E match the
                     // marks in the shared labeling help image, so they must stay in step with it.
-                    builder.NumberField(ref LabelLineLength, Strings.LabelLineLength, MeshSettingsStrings.LabelLineLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                    builder.NumberField(out LabelLineLength, Strings.LabelLineLength, MeshSettingsStrings.LabelLineLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("A");
-                    builder.NumberField(ref Overhang, Strings.Overhang, MeshSettingsStrings.Overhang_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                    builder.NumberField(out Overhang, Strings.Overhang, MeshSettingsStrings.Overhang_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("B");
-                    builder.NumberField(ref SlashLength, Strings.SlashLength, MeshSettingsStrings.SlashLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                    builder.NumberField(out SlashLength, Strings.SlashLength, MeshSettingsStrings.SlashLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("C");
-                    builder.NumberField(ref CircleDiameter, Strings.CircleDiameter, MeshSettingsStrings.CircleDiameter_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                    builder.NumberField(out CircleDiameter, Strings.CircleDiameter, MeshSettingsStrings.CircleDiameter_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("D");
-                    builder.NumberField(ref ArrowHeadLength, Strings.ArrowHeadLength, MeshSettingsStrings.ArrowHeadLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                    builder.NumberField(out ArrowHeadLength, Strings.ArrowHeadLength, MeshSettingsStrings.ArrowHeadLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("E");
                 }
             }
@@ -485,12 +485,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                 triangleFillingHelp = MeshSettingsStrings.BarEnd_TriangleFilling_help;
                                 break;
                         }
-                        builder.ListField(ref EndStyle, Strings.EndStyle, endStyleHelp, GetEndStyleOptions());
+                        builder.ListField(out EndStyle, Strings.EndStyle, endStyleHelp, GetEndStyleOptions());
                         builder.StrakonPenField(out Pen, Strings.Pen, penHelp);
                         builder.StrakonLineTypeField(out TickLineType, Strings.TickLineType, tickLineTypeHelp);
                         // The tick angle has no range, unit or decimal setting, so the builder
                         // defaults apply.
-                        builder.NumberField(ref TickAngle, Strings.TickAngle, tickAngleHelp);
+                        builder.NumberField(out TickAngle, Strings.TickAngle, tickAngleHelp);
                         builder.BoolField(out TriangleFilling, Strings.TriangleFilling, triangleFillingHelp);
                     }
 
@@ -518,9 +518,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         // Tick and triangle lengths are stored in centimetres and shown in
                         // millimetres, from 0 to 99.9 with one decimal. The letters A and B match
                         // the marks in the end mark help image.
-                        builder.NumberField(ref TickLength, Strings.TickLength, MeshSettingsStrings.TickLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                        builder.NumberField(out TickLength, Strings.TickLength, MeshSettingsStrings.TickLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(MeshSettingsImages.EndmarkLength).WithImageRef("A");
-                        builder.NumberField(ref TriangleLength, Strings.TriangleLength, MeshSettingsStrings.TriangleLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
+                        builder.NumberField(out TriangleLength, Strings.TriangleLength, MeshSettingsStrings.TriangleLength_help).WithRange(0.0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter)
                         .WithHelpImage(MeshSettingsImages.EndmarkLength).WithImageRef("B");
                     }
                 }
@@ -580,7 +580,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.StrakonPenField(out ItemRectanglePen, Strings.PenItemRectangle, MeshSettingsStrings.PenItemRectangle_help);
                     // Stored in centimetres and shown in millimetres. For example, a stored 0.8 is
                     // shown as 8.0.
-                    builder.NumberField(ref ItemRectangleDimensions, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help)
+                    builder.NumberField(out ItemRectangleDimensions, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help)
                         .WithDisplayedUnit(Unit.Millimeter)
                         .WithUnit(Unit.Centimeter)
                         .WithRange(0.0, 99.9)
@@ -699,11 +699,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.Other, Strings.Other);
                     // The laying rule is a whole number from 0 to 10 that steps by 1, even though
                     // it is kept in a NumberField.
-                    builder.NumberField(ref LayingRule, Strings.LayingRule, MeshSettingsStrings.CountView_Other_LayingRule_help).WithDecimalPlaces(0).WithRange(0.0, 10.0).WithIncrement(1.0);
-                    builder.ListField(ref RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.CountView_Other_RepresentationKind_help, GetRepresentationKindOptions())
+                    builder.NumberField(out LayingRule, Strings.LayingRule, MeshSettingsStrings.CountView_Other_LayingRule_help).WithDecimalPlaces(0).WithRange(0.0, 10.0).WithIncrement(1.0);
+                    builder.ListField(out RepresentationKind, Strings.RepresentationKind, MeshSettingsStrings.CountView_Other_RepresentationKind_help, GetRepresentationKindOptions())
                         .WithHelpImage(MeshSettingsImages.CvRepresentationKind);
                     // The limit value is stored in centimetres and accepts 0 to 9999.9.
-                    builder.NumberField(ref LimitValue, Strings.LimitValue, MeshSettingsStrings.CountView_Other_LimitValue_help).WithDecimalPlaces(1).WithRange(0.0, 9999.9).WithUnit(Unit.Centimeter);
+                    builder.NumberField(out LimitValue, Strings.LimitValue, MeshSettingsStrings.CountView_Other_LimitValue_help).WithDecimalPlaces(1).WithRange(0.0, 9999.9).WithUnit(Unit.Centimeter);
                 }
 
                 /// <summary>
@@ -762,16 +762,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.Representation, Strings.Representation);
                     builder.StrakonPenField(out PenMeshRepresentation, Strings.PenMeshRepresentation, MeshSettingsStrings.PenMeshRepresentation_help);
                     builder.StrakonLineTypeField(out LineTypeMeshRepresentation, Strings.LineTypeMeshRepresentation, MeshSettingsStrings.LineTypeMeshRepresentation_help);
-                    builder.ListField(ref FullSize, Strings.FullSize, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
+                    builder.ListField(out FullSize, Strings.FullSize, MeshSettingsStrings.FullSize_help, GetRepresentationOptions());
                     // Built with RebarWithPoint included. OnUpdateModel narrows the list once
                     // FullSize changes to 1.
-                    builder.ListField(ref AdditionalRepresentation, Strings.AdditionalRepresentation, MeshSettingsStrings.AdditionalRepresentation_help, GetAdditionalRepresentationOptions(true));
+                    builder.ListField(out AdditionalRepresentation, Strings.AdditionalRepresentation, MeshSettingsStrings.AdditionalRepresentation_help, GetAdditionalRepresentationOptions(true));
                     // The label text is also used as the help text.
                     builder.BoolField(out StandardSiaShapes, Strings.StandardSiaShapes, Strings.StandardSiaShapes);
                     // Both distances are stored in centimetres, shown in millimetres and limited
                     // to 0 to 99.9. A and B mark their places in the representation help image.
-                    builder.NumberField(ref DistanceBtwRebarAndTextOfLegs, Strings.DistanceBtwRebarAndTextOfLegs, MeshSettingsStrings.DistanceBtwRebarAndTextOfLegs_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(MeshSettingsImages.MrRepresentation).WithImageRef("A");
-                    builder.NumberField(ref DistanceBtwRebarAndItemRectangle, Strings.DistanceBtwRebarAndItemRectangle, MeshSettingsStrings.DistanceBtwRebarAndItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(MeshSettingsImages.MrRepresentation).WithImageRef("B");
+                    builder.NumberField(out DistanceBtwRebarAndTextOfLegs, Strings.DistanceBtwRebarAndTextOfLegs, MeshSettingsStrings.DistanceBtwRebarAndTextOfLegs_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(MeshSettingsImages.MrRepresentation).WithImageRef("A");
+                    builder.NumberField(out DistanceBtwRebarAndItemRectangle, Strings.DistanceBtwRebarAndItemRectangle, MeshSettingsStrings.DistanceBtwRebarAndItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(MeshSettingsImages.MrRepresentation).WithImageRef("B");
                     (builder.Model as MeshSettingsModel).ModelUpdated += OnUpdateModel;
                 }
 
@@ -833,7 +833,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // other text pen sets in this model.
                     builder.StrakonTextPenSet(out PenSet, Strings.Font, MeshSettingsStrings.TextOfLegs_Font_help, Strings.Pen, MeshSettingsStrings.TextOfLegs_Pen_help, Strings.Height, MeshSettingsStrings.TextOfLegs_Height_help, Unit.Centimeter);
                     // The units list comes from GetUnitsOptions2, defined outside this class.
-                    builder.ListField(ref Units, Strings.Units, MeshSettingsStrings.Units_help, GetUnitsOptions2());
+                    builder.ListField(out Units, Strings.Units, MeshSettingsStrings.Units_help, GetUnitsOptions2());
                     builder.BoolField(out InclDimensionUnit, Strings.InclDimensionUnit, MeshSettingsStrings.InclDimensionUnit_help);
                 }
             }

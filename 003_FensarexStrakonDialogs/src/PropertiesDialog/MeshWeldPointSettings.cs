@@ -31,12 +31,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			StrakonPropertiesModelBuilder strakonPropertiesModelBuilder = new StrakonPropertiesModelBuilder(this);
 			strakonPropertiesModelBuilder.RootCategory(MeshWeldPointSettingsStrings.General, MeshWeldPointSettingsStrings.GeneralHelp);
 			// The favourites list comes from CadCamSettings. The action array has one empty slot.
-			strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(ref this.Data.Version, MeshWeldPointSettingsStrings.Version, MeshWeldPointSettingsStrings.VersionHelp, new ActionDescriptor[1], CadCamSettings.GetUnitechnikVersions());
+			strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out this.Data.Version, MeshWeldPointSettingsStrings.Version, MeshWeldPointSettingsStrings.VersionHelp, new ActionDescriptor[1], CadCamSettings.GetUnitechnikVersions());
 			strakonPropertiesModelBuilder.BoolField(out this.Data.WeldPoints, MeshWeldPointSettingsStrings.WeldPoints, MeshWeldPointSettingsStrings.WeldPointsHelp);
 			strakonPropertiesModelBuilder.BoolField(out this.Data.QuerAufLaengs, MeshWeldPointSettingsStrings.QuerAufLaengs, MeshWeldPointSettingsStrings.QuerAufLaengsHelp);
 			strakonPropertiesModelBuilder.BoolField(out this.Data.Rebar, MeshWeldPointSettingsStrings.Rebar, MeshWeldPointSettingsStrings.RebarHelp);
 			strakonPropertiesModelBuilder.BoolField(out this.Data.Stack, MeshWeldPointSettingsStrings.Stack, MeshWeldPointSettingsStrings.StackHelp);
-			strakonPropertiesModelBuilder.TextField(ref this.Data.Extension, MeshWeldPointSettingsStrings.Extension, MeshWeldPointSettingsStrings.ExtensionHelp);
+			strakonPropertiesModelBuilder.TextField(out this.Data.Extension, MeshWeldPointSettingsStrings.Extension, MeshWeldPointSettingsStrings.ExtensionHelp);
 			// "mattschw.000" is passed as the default for the path synonym.
 			strakonPropertiesModelBuilder.SynonymField(out this.Data.Path, MeshWeldPointSettingsStrings.Path, MeshWeldPointSettingsStrings.PathHelp, "mattschw.000", false);
 		}

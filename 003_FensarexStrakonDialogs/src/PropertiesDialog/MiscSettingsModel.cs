@@ -139,29 +139,29 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out General.StrgTabWithSelection, MiscSettingsStrings.StrgTabWithSelection, MiscSettingsStrings.StrgTabWithSelectionHelp);
             builder.BoolField(out General.BackupManipulation, MiscSettingsStrings.BackupManipulation, MiscSettingsStrings.BackupManipulationHelp);
             builder.BoolField(out General.RecycleBin, MiscSettingsStrings.RecycleBin, MiscSettingsStrings.RecycleBinHelp);
-            builder.ListField(ref General.PositionSegment1, MiscSettingsStrings.PositionSegment1, MiscSettingsStrings.PositionSegment1Help, GetPositionSegment1Options());
+            builder.ListField(out General.PositionSegment1, MiscSettingsStrings.PositionSegment1, MiscSettingsStrings.PositionSegment1Help, GetPositionSegment1Options());
             builder.BoolField(out General.AutomaticSegment2, MiscSettingsStrings.AutomaticSegment2, MiscSettingsStrings.AutomaticSegment2Help);
             builder.BoolField(out General.ChangeInactiveLayer, MiscSettingsStrings.ChangeInactiveLayer, MiscSettingsStrings.ChangeInactiveLayerHelp);
             builder.BoolField(out General.FlexComponentsLibraryStatistic, MiscSettingsStrings.FlexComponentsLibraryStatistic, MiscSettingsStrings.FlexComponentsLibraryStatisticHelp);
             builder.BoolField(out General.PpsProtocol, MiscSettingsStrings.PpsProtocol, MiscSettingsStrings.PpsProtocolHelp);
             // The editor path can be typed in as well as picked in the file dialog.
-            builder.OpenFileDialogField(ref General.Editor, MiscSettingsStrings.Editor, MiscSettingsStrings.EditorHelp, MiscSettingsStrings.EditorFilter).WithEditable(true);
-            builder.OpenFileDialogField(ref General.SecurPath, MiscSettingsStrings.SecurPath, MiscSettingsStrings.SecurPathHelp, MiscSettingsStrings.SecurFilter).WithEditable(true);
+            builder.OpenFileDialogField(out General.Editor, MiscSettingsStrings.Editor, MiscSettingsStrings.EditorHelp, MiscSettingsStrings.EditorFilter).WithEditable(true);
+            builder.OpenFileDialogField(out General.SecurPath, MiscSettingsStrings.SecurPath, MiscSettingsStrings.SecurPathHelp, MiscSettingsStrings.SecurFilter).WithEditable(true);
             // Zoom increment per scroll wheel step, limited to 10 to 100.
-            builder.NumberField(ref General.ScrollWheelZoomIncrement, MiscSettingsStrings.ScrollWheelZoomIncrement, MiscSettingsStrings.ScrollWheelZoomIncrementHelp).WithRange(10.0, 100.0);
+            builder.NumberField(out General.ScrollWheelZoomIncrement, MiscSettingsStrings.ScrollWheelZoomIncrement, MiscSettingsStrings.ScrollWheelZoomIncrementHelp).WithRange(10.0, 100.0);
             builder.BoolField(out General.ShowNewWorkingDirInfo, MiscSettingsStrings.ShowNewWorkingDirInfo, MiscSettingsStrings.ShowNewWorkingDirInfoHelp);
             // The VPN path can be typed in as well as chosen in the folder browser.
-            builder.FolderBrowserDialogField(ref General.VPNPath, MiscSettingsStrings.VPNPath, MiscSettingsStrings.VPNPathHelp).WithEditable(true);
+            builder.FolderBrowserDialogField(out General.VPNPath, MiscSettingsStrings.VPNPath, MiscSettingsStrings.VPNPathHelp).WithEditable(true);
         }
 
         private void InitDrawingElementsFields(StrakonPropertiesModelBuilder builder)
         {
             builder.RootCategory(MiscSettingsStrings.DrawingElements);
             // Accepts 0 to 200.
-            builder.NumberField(ref DrawingElements.TextsOnZoom, MiscSettingsStrings.TextsOnZoom, MiscSettingsStrings.TextsOnZoomHelp).WithRange(0.0, 200.0);
+            builder.NumberField(out DrawingElements.TextsOnZoom, MiscSettingsStrings.TextsOnZoom, MiscSettingsStrings.TextsOnZoomHelp).WithRange(0.0, 200.0);
             // The stored value is a string, not a number. The first entry is shown as "1.0" but is
             // stored as "1".
-            builder.ListField(ref DrawingElements.FactorStandardfont, MiscSettingsStrings.FactorStandardfont, MiscSettingsStrings.FactorStandardfontHelp, GetFactorStandardfontOptions());
+            builder.ListField(out DrawingElements.FactorStandardfont, MiscSettingsStrings.FactorStandardfont, MiscSettingsStrings.FactorStandardfontHelp, GetFactorStandardfontOptions());
             // The list text font may be bold but never italic.
             builder.StrakonFontField(out DrawingElements.ListTextFont, MiscSettingsStrings.ListTextFont, MiscSettingsStrings.ListTextFont_Help, allowBoldChecked: true, allowItalicChecked: false);
             builder.BoolField(out DrawingElements.TextSearchPoint, MiscSettingsStrings.TextSearchPoint, MiscSettingsStrings.TextSearchPointHelp);
@@ -209,38 +209,38 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out Save.DrawingAdministrationList, MiscSettingsStrings.DrawingAdministrationList, MiscSettingsStrings.DrawingAdministrationListHelp);
             builder.SubCategory(MiscSettingsStrings.SavedPlan);
             // Whole numbers from 10 to 100.
-            builder.NumberField(ref Save.MaxNumOfSavedPlans, MiscSettingsStrings.MaxNumOfSavedPlans).WithRange(10.0, 100.0).WithDecimalPlaces(0);
+            builder.NumberField(out Save.MaxNumOfSavedPlans, MiscSettingsStrings.MaxNumOfSavedPlans).WithRange(10.0, 100.0).WithDecimalPlaces(0);
             builder.SubCategory(MiscSettingsStrings.AutomaticIntermediateSave);
             // Whole numbers from 10 to 100, the same limits as the saved plan count.
-            builder.NumberField(ref Save.MaxNumOfIntermediateSaves, MiscSettingsStrings.MaxNumOfIntermediateSaves).WithRange(10.0, 100.0).WithDecimalPlaces(0);
+            builder.NumberField(out Save.MaxNumOfIntermediateSaves, MiscSettingsStrings.MaxNumOfIntermediateSaves).WithRange(10.0, 100.0).WithDecimalPlaces(0);
             // Whole numbers with no range limit set here, unlike the two counts above.
-            builder.NumberField(ref Save.SaveTime, MiscSettingsStrings.SaveTime).WithDecimalPlaces(0);
+            builder.NumberField(out Save.SaveTime, MiscSettingsStrings.SaveTime).WithDecimalPlaces(0);
             builder.SubCategory(MiscSettingsStrings.PictureFile);
             builder.BoolField(out Save.CreatePictureFile, MiscSettingsStrings.CreatePictureFile, MiscSettingsStrings.CreatePictureFileHelp);
             builder.SubCategory(MiscSettingsStrings.PdfSave);
             builder.BoolField(out Save.CreatePdf, MiscSettingsStrings.CreatePdf, MiscSettingsStrings.CreatePdfHelp);
-            builder.FolderBrowserDialogField(ref Save.PdfPath, MiscSettingsStrings.PdfPath, MiscSettingsStrings.PdfPathHelp).WithEditable(true);
-            builder.TextField(ref Save.PdfName, MiscSettingsStrings.PdfName, MiscSettingsStrings.PdfNameHelp);
+            builder.FolderBrowserDialogField(out Save.PdfPath, MiscSettingsStrings.PdfPath, MiscSettingsStrings.PdfPathHelp).WithEditable(true);
+            builder.TextField(out Save.PdfName, MiscSettingsStrings.PdfName, MiscSettingsStrings.PdfNameHelp);
             builder.BoolField(out Save.PdfColor, MiscSettingsStrings.PdfColor, MiscSettingsStrings.PdfColorHelp);
             builder.SubCategory(MiscSettingsStrings.ThreeDPdfSave);
             builder.BoolField(out Save.ThreeDCreatePdf, MiscSettingsStrings.ThreeDCreatePdf, MiscSettingsStrings.ThreeDCreatePdfHelp);
-            builder.FolderBrowserDialogField(ref Save.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPathHelp).WithEditable(true);
-            builder.TextField(ref Save.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfNameHelp);
+            builder.FolderBrowserDialogField(out Save.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPathHelp).WithEditable(true);
+            builder.TextField(out Save.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfNameHelp);
             // Indented to show that it belongs to the 3D PDF export above it.
             builder.BoolField(out Save.ThreeDPdfSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.Pdf3DcSaveReinforcementHelp).WithIndentation(indentation: true);
             builder.SubCategory(MiscSettingsStrings.IfcSave);
             builder.BoolField(out Save.CreateIfc, MiscSettingsStrings.CreateIfc, MiscSettingsStrings.CreateIfcHelp);
-            builder.FolderBrowserDialogField(ref Save.IfcPath, MiscSettingsStrings.IfcPath, MiscSettingsStrings.IfcPathHelp).WithEditable(true);
-            builder.TextField(ref Save.IfcName, MiscSettingsStrings.IfcName, MiscSettingsStrings.IfcNameHelp);
+            builder.FolderBrowserDialogField(out Save.IfcPath, MiscSettingsStrings.IfcPath, MiscSettingsStrings.IfcPathHelp).WithEditable(true);
+            builder.TextField(out Save.IfcName, MiscSettingsStrings.IfcName, MiscSettingsStrings.IfcNameHelp);
             // Stores an int code taken from GetIfcFormatOptions.
-            builder.ListField(ref Save.IfcFormat, MiscSettingsStrings.IfcVersion, MiscSettingsStrings.IfcVersionHelp, GetIfcFormatOptions());
+            builder.ListField(out Save.IfcFormat, MiscSettingsStrings.IfcVersion, MiscSettingsStrings.IfcVersionHelp, GetIfcFormatOptions());
             // The three IFC content options are indented under the IFC export.
             builder.BoolField(out Save.IfcSaveBuiltInParts, MiscSettingsStrings.SaveBuiltInParts, MiscSettingsStrings.IfcSaveBuiltInPartsHelp).WithIndentation(indentation: true);
             builder.BoolField(out Save.IfcSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.IfcSaveReinforcementHelp).WithIndentation(indentation: true);
             builder.BoolField(out Save.IfcSaveDetailingObjects, MiscSettingsStrings.SaveDetailingObjects, MiscSettingsStrings.IfcSaveDetailingObjectsHelp).WithIndentation(indentation: true);
             builder.SubCategory(MiscSettingsStrings.HpglViewer);
             builder.BoolField(out Save.CreateHpglViewer, MiscSettingsStrings.CreateHpglViewer, MiscSettingsStrings.CreateHpglViewerHelp);
-            builder.TextField(ref Save.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEndingHelp);
+            builder.TextField(out Save.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEndingHelp);
             builder.StrakonOutputDeviceField(out Save.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDeviceHelp, StrakonOutputDevice.HpglViewer);
             builder.SubCategory(MiscSettingsStrings.HpglBetsy);
             builder.BoolField(out Save.CreateHpglBetsy, MiscSettingsStrings.CreateHpglBetsy, MiscSettingsStrings.CreateHpglBetsyHelp);
@@ -306,29 +306,29 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out Display.StartWith3D, MiscSettingsStrings.StartWith3D, MiscSettingsStrings.StartWith3DHelp);
             builder.BoolField(out Display.OpenCubeWhenOpening, MiscSettingsStrings.OpenCubeWhenOpening, MiscSettingsStrings.OpenCubeWhenOpeningHelp);
             builder.BoolField(out Display.OpenCubeWhenChanging, MiscSettingsStrings.OpenCubeWhenChanging, MiscSettingsStrings.OpenCubeWhenChangingHelp);
-            builder.ListField(ref Display.ColorScheme, MiscSettingsStrings.ColorScheme, MiscSettingsStrings.ColorSchemeHelp, GetColorSchemeOptions());
-            builder.ListField(ref Display.HintColor, MiscSettingsStrings.HintColors, MiscSettingsStrings.HintColorsHelp, GetHintColorOptions());
+            builder.ListField(out Display.ColorScheme, MiscSettingsStrings.ColorScheme, MiscSettingsStrings.ColorSchemeHelp, GetColorSchemeOptions());
+            builder.ListField(out Display.HintColor, MiscSettingsStrings.HintColors, MiscSettingsStrings.HintColorsHelp, GetHintColorOptions());
             builder.SubCategory(MiscSettingsStrings.StrakonScreen);
             builder.BoolField(out Display.SecondScreen, MiscSettingsStrings.SecondScreen, MiscSettingsStrings.SecondScreenHelp);
             // Stores a layout code from 1 to 4, with a help image showing the layouts.
-            builder.ListField(ref Display.ScreenLayout, MiscSettingsStrings.ScreenLayout, MiscSettingsStrings.ScreenLayoutHelp, GetScreenLayoutOptions()).WithHelpImage(HelpImageId.ScreenLayoutAdvanced);
+            builder.ListField(out Display.ScreenLayout, MiscSettingsStrings.ScreenLayout, MiscSettingsStrings.ScreenLayoutHelp, GetScreenLayoutOptions()).WithHelpImage(HelpImageId.ScreenLayoutAdvanced);
             builder.SubCategory(MiscSettingsStrings.Texts);
             // Both screen font sizes share the same option list, 8 to 21.
-            builder.ListField(ref Display.Fontsize1, MiscSettingsStrings.FontSize1, MiscSettingsStrings.FontSize1Help, GetFontSizeOptions());
+            builder.ListField(out Display.Fontsize1, MiscSettingsStrings.FontSize1, MiscSettingsStrings.FontSize1Help, GetFontSizeOptions());
             // Enabled only while the second screen option is set.
-            builder.ListField(ref Display.Fontsize2, MiscSettingsStrings.FontSize2, MiscSettingsStrings.FontSize2Help, GetFontSizeOptions());
+            builder.ListField(out Display.Fontsize2, MiscSettingsStrings.FontSize2, MiscSettingsStrings.FontSize2Help, GetFontSizeOptions());
             // Uses its own list, 8 to 16, separate from the screen font sizes.
-            builder.ListField(ref Display.FontSizeSettingsDialog, MiscSettingsStrings.FontSizeSettingsDialog, MiscSettingsStrings.FontSizeSettingsDialogHelp, GetSettingsDialogFontSizeOptions());
+            builder.ListField(out Display.FontSizeSettingsDialog, MiscSettingsStrings.FontSizeSettingsDialog, MiscSettingsStrings.FontSizeSettingsDialogHelp, GetSettingsDialogFontSizeOptions());
             builder.SubCategory(MiscSettingsStrings.PenWeights);
             builder.BoolField(out Display.ShowPenWeights, MiscSettingsStrings.ShowPenWeights, MiscSettingsStrings.ShowPenWeights_Help);
             // Pen weight thresholds, entered in millimetres with two decimal places.
             builder.SubSubCategory(MiscSettingsStrings.Settings);
-            builder.NumberField(ref Display.OnePixelToPenWeight, MiscSettingsStrings.OnePixelToPenWeight, MiscSettingsStrings.OnePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
-            builder.NumberField(ref Display.ThreePixelToPenWeight, MiscSettingsStrings.ThreePixelToPenWeight, MiscSettingsStrings.ThreePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
-            builder.NumberField(ref Display.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
+            builder.NumberField(out Display.OnePixelToPenWeight, MiscSettingsStrings.OnePixelToPenWeight, MiscSettingsStrings.OnePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
+            builder.NumberField(out Display.ThreePixelToPenWeight, MiscSettingsStrings.ThreePixelToPenWeight, MiscSettingsStrings.ThreePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
+            builder.NumberField(out Display.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
             // Read-only row. It is disabled and only shows the Max text, so it never takes user
             // input.
-            builder.TextField(ref Display.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight_Help).WithEnabled(enabled: false).Value = MiscSettingsStrings.Max;
+            builder.TextField(out Display.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight_Help).WithEnabled(enabled: false).Value = MiscSettingsStrings.Max;
         }
 
         /// <summary>

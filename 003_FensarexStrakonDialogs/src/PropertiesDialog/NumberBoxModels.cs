@@ -51,27 +51,27 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			base.InitFields();
 
 			_builder.RootCategory(ControlPropertiesStrings.Properties);
-			_builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-			_builder.ListField(ref Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
-			_builder.TextField(ref Fields.InquiryText, ControlPropertiesStrings.InquiryText);
-			_builder.TextField(ref Fields.MinValue, ControlPropertiesStrings.MinValue);
-			_builder.TextField(ref Fields.MaxValue, ControlPropertiesStrings.MaxValue);
-			_builder.TextField(ref Fields.DisplayFormat, ControlPropertiesStrings.DisplayFormat);
-			_builder.ListField(ref Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
-			_builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-			_builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-			_builder.TextField(ref Fields.DefaultName, ControlPropertiesStrings.DefaultName);
-			_builder.TextField(ref Fields.ListName, ControlPropertiesStrings.ListName);
+			_builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+			_builder.ListField(out Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
+			_builder.TextField(out Fields.InquiryText, ControlPropertiesStrings.InquiryText);
+			_builder.TextField(out Fields.MinValue, ControlPropertiesStrings.MinValue);
+			_builder.TextField(out Fields.MaxValue, ControlPropertiesStrings.MaxValue);
+			_builder.TextField(out Fields.DisplayFormat, ControlPropertiesStrings.DisplayFormat);
+			_builder.ListField(out Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
+			_builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+			_builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+			_builder.TextField(out Fields.DefaultName, ControlPropertiesStrings.DefaultName);
+			_builder.TextField(out Fields.ListName, ControlPropertiesStrings.ListName);
 			// Two decimal places are shown even though the box holds whole numbers. The value is
 			// passed on unchanged in PutMaskData, so rounding is left to the host.
-			_builder.NumberField(ref Fields.Increment, ControlPropertiesStrings.Increment).WithDecimalPlaces(2);
-			_builder.ListField(ref Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
-			_builder.ListField(ref Fields.IncrementArrow, ControlPropertiesStrings.IncrementArrow, null, GetIncrementArrows());
+			_builder.NumberField(out Fields.Increment, ControlPropertiesStrings.Increment).WithDecimalPlaces(2);
+			_builder.ListField(out Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
+			_builder.ListField(out Fields.IncrementArrow, ControlPropertiesStrings.IncrementArrow, null, GetIncrementArrows());
 			// BoolField takes an out parameter where the other fields take ref. The slot is
 			// assigned here either way.
 			_builder.BoolField(out Fields.Representation, ControlPropertiesStrings.Representation);
-			_builder.TextField(ref Fields.MaskName, ControlPropertiesStrings.MaskName);
-			_builder.TextField(ref Fields.AssignmentVariable, ControlPropertiesStrings.AssignmentVariable);
+			_builder.TextField(out Fields.MaskName, ControlPropertiesStrings.MaskName);
+			_builder.TextField(out Fields.AssignmentVariable, ControlPropertiesStrings.AssignmentVariable);
 
 			// Shows the control kind passed to the base constructor in the General category, so
 			// the panel states which control type it edits.
@@ -178,24 +178,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			base.InitFields();
 
 			_builder.RootCategory(ControlPropertiesStrings.Properties);
-			_builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-			_builder.ListField(ref Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
-			_builder.TextField(ref Fields.InquiryText, ControlPropertiesStrings.InquiryText);
-			_builder.TextField(ref Fields.MinValue, ControlPropertiesStrings.MinValue);
-			_builder.TextField(ref Fields.MaxValue, ControlPropertiesStrings.MaxValue);
-			_builder.TextField(ref Fields.DisplayFormat, ControlPropertiesStrings.DisplayFormat);
-			_builder.ListField(ref Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
-			_builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-			_builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-			_builder.TextField(ref Fields.DefaultName, ControlPropertiesStrings.DefaultName);
-			_builder.TextField(ref Fields.ListName, ControlPropertiesStrings.ListName);
+			_builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+			_builder.ListField(out Fields.ReturnFlag, ControlPropertiesStrings.ReturnFlag, null, GetReturnFlags());
+			_builder.TextField(out Fields.InquiryText, ControlPropertiesStrings.InquiryText);
+			_builder.TextField(out Fields.MinValue, ControlPropertiesStrings.MinValue);
+			_builder.TextField(out Fields.MaxValue, ControlPropertiesStrings.MaxValue);
+			_builder.TextField(out Fields.DisplayFormat, ControlPropertiesStrings.DisplayFormat);
+			_builder.ListField(out Fields.InputBorder, ControlPropertiesStrings.InputBorder, null, GetInputBorders());
+			_builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+			_builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+			_builder.TextField(out Fields.DefaultName, ControlPropertiesStrings.DefaultName);
+			_builder.TextField(out Fields.ListName, ControlPropertiesStrings.ListName);
 			// Two decimal places limit what the panel shows and accepts for the step size.
-			_builder.NumberField(ref Fields.Increment, ControlPropertiesStrings.Increment).WithDecimalPlaces(2);
-			_builder.ListField(ref Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
-			_builder.ListField(ref Fields.IncrementArrow, ControlPropertiesStrings.IncrementArrow, null, GetIncrementArrows());
+			_builder.NumberField(out Fields.Increment, ControlPropertiesStrings.Increment).WithDecimalPlaces(2);
+			_builder.ListField(out Fields.Selection, ControlPropertiesStrings.Selection, null, GetSelections());
+			_builder.ListField(out Fields.IncrementArrow, ControlPropertiesStrings.IncrementArrow, null, GetIncrementArrows());
 			_builder.BoolField(out Fields.Representation, ControlPropertiesStrings.Representation);
-			_builder.TextField(ref Fields.MaskName, ControlPropertiesStrings.MaskName);
-			_builder.TextField(ref Fields.AssignmentVariable, ControlPropertiesStrings.AssignmentVariable);
+			_builder.TextField(out Fields.MaskName, ControlPropertiesStrings.MaskName);
+			_builder.TextField(out Fields.AssignmentVariable, ControlPropertiesStrings.AssignmentVariable);
 
 			General.Control.Value = _control;
 		}

@@ -23,12 +23,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(OverlapLengthStrings.BearingDirection);
             // The builder binds each field by ref into Fields, so InitFields must run before
             // SetValues or UpdateModel touch any field.
-            builder.NumberField(ref Fields.BearingJointInBearingDirection, OverlapLengthStrings.BearingJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
+            builder.NumberField(out Fields.BearingJointInBearingDirection, OverlapLengthStrings.BearingJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
 
             builder.SubCategory(OverlapLengthStrings.CrossingDirection);
-            builder.ListField(ref Fields.OverlappingStyle, OverlapLengthStrings.OverlappingStyle, GetOverlappingStyles());
-            builder.NumberField(ref Fields.BearingJointInCrossingDirection, OverlapLengthStrings.BearingJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
-            builder.NumberField(ref Fields.SpacerJoint, OverlapLengthStrings.SpacerJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
+            builder.ListField(out Fields.OverlappingStyle, OverlapLengthStrings.OverlappingStyle, GetOverlappingStyles());
+            builder.NumberField(out Fields.BearingJointInCrossingDirection, OverlapLengthStrings.BearingJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
+            builder.NumberField(out Fields.SpacerJoint, OverlapLengthStrings.SpacerJoint).WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
         }
 
         ListFieldOptions<int> GetOverlappingStyles()

@@ -60,35 +60,35 @@ public class PathsForOutPutDataModel : StrakonPropertiesModel
 		// so the GeneralSettings and PtsAccessData members are null until this method has run.
 		builder.BoolField(out GeneralSettings.EnableBvbs, PathsForOutPutDataStrings.Bvbs, PathsForOutPutDataStrings.BvbsHelp);
 		builder.SynonymField(out GeneralSettings.Bvbs, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.BvbsPathHelp, "bmeister", false).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.BvbsFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.BvbsFileNameHelp).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.BvbsProjectNumber, PathsForOutPutDataStrings.ProjectNumber, PathsForOutPutDataStrings.BvbsProjectNumberHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.BvbsFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.BvbsFileNameHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.BvbsProjectNumber, PathsForOutPutDataStrings.ProjectNumber, PathsForOutPutDataStrings.BvbsProjectNumberHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.BvbsDrawingQuantity, PathsForOutPutDataStrings.BvbsDrawingQuantity, PathsForOutPutDataStrings.BvbsDrawingQuantityHelp).WithIndentation(true);
 //------ Filzmoser
 		builder.SubCategory(PathsForOutPutDataStrings.ProductionDataFilzmoser);
 		builder.SynonymField(out GeneralSettings.Filzmoser, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.FilzmoserPathHelp, "filzmoser", false);
-		builder.TextField(ref GeneralSettings.FilzmoserFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.FilzmoserFileNameHelp);
+		builder.TextField(out GeneralSettings.FilzmoserFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.FilzmoserFileNameHelp);
 
 //------ PXML		
 		builder.SubCategory(PathsForOutPutDataStrings.ProductionDataPxml);
 		builder.BoolField(out GeneralSettings.EnablePxml, PathsForOutPutDataStrings.Pxml, PathsForOutPutDataStrings.PxmlHelp);
 		builder.SynonymField(out GeneralSettings.Pxml, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.PxmlPathHelp, "pxml", false);
-		builder.TextField(ref GeneralSettings.PxmlFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.PxmlFileNameHelp);
+		builder.TextField(out GeneralSettings.PxmlFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.PxmlFileNameHelp);
 		builder.BoolField(out GeneralSettings.PxmlOpen, PathsForOutPutDataStrings.PxmlOpen, PathsForOutPutDataStrings.PxmlOpenHelp);
 		builder.BoolField(out GeneralSettings.PxmlCheck, PathsForOutPutDataStrings.PxmlCheck, PathsForOutPutDataStrings.PxmlCheckHelp);
 		builder.BoolField(out GeneralSettings.PxmlToPdf, PathsForOutPutDataStrings.PxmlToPdf, PathsForOutPutDataStrings.PxmlToPdfHelp);
 		builder.BoolField(out GeneralSettings.PxmlPlotBewCount, PathsForOutPutDataStrings.PxmlPlotBewCount, PathsForOutPutDataStrings.PxmlPlotBewCountHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.PxmlMachineAndDiameter, PathsForOutPutDataStrings.PxmlMachineAndDiameter, PathsForOutPutDataStrings.PxmlMachineAndDiameterHelp);
 		builder.BoolField(out GeneralSettings.PxmlDesignMesh, PathsForOutPutDataStrings.PxmlDesignMesh, PathsForOutPutDataStrings.PxmlDesignMeshHelp);
-		builder.ListField(ref GeneralSettings.PxmlMode, PathsForOutPutDataStrings.PxmlMode, PathsForOutPutDataStrings.PxmlModeHelp, GetPXMLMode());
+		builder.ListField(out GeneralSettings.PxmlMode, PathsForOutPutDataStrings.PxmlMode, PathsForOutPutDataStrings.PxmlModeHelp, GetPXMLMode());
 		builder.BoolField(out GeneralSettings.PxmlAutoLayerFlag, PathsForOutPutDataStrings.PxmlAutoLayerFlag, PathsForOutPutDataStrings.PxmlAutoLayerFlagHelp);
 
 //------ PTS-Zugangsdaten
 
 		builder.SubCategory(PathsForOutPutDataStrings.ProductionTestServer, PathsForOutPutDataStrings.ProductionTestServerHelp);
 		builder.BoolField(out PtsAccessData.RunTestAutomatically, PathsForOutPutDataStrings.RunPtsTestAutomatically, PathsForOutPutDataStrings.RunPtsTestAutomaticallyHelp);
-		builder.TextField(ref PtsAccessData.PtsName, PathsForOutPutDataStrings.PtsServerName, PathsForOutPutDataStrings.PtsServerNameHelp).WithIndentation(true);
-		builder.TextField(ref PtsAccessData.Url, Strings.Url, PathsForOutPutDataStrings.PtsUrlHelp).WithIndentation(true);
-		builder.TextField(ref PtsAccessData.UserName, Strings.UserName, PathsForOutPutDataStrings.PtsUserNameHelp).WithIndentation(true);
+		builder.TextField(out PtsAccessData.PtsName, PathsForOutPutDataStrings.PtsServerName, PathsForOutPutDataStrings.PtsServerNameHelp).WithIndentation(true);
+		builder.TextField(out PtsAccessData.Url, Strings.Url, PathsForOutPutDataStrings.PtsUrlHelp).WithIndentation(true);
+		builder.TextField(out PtsAccessData.UserName, Strings.UserName, PathsForOutPutDataStrings.PtsUserNameHelp).WithIndentation(true);
 
 //------ Password
 
@@ -108,13 +108,13 @@ public class PathsForOutPutDataModel : StrakonPropertiesModel
 		builder.SubCategory(PathsForOutPutDataStrings.Calculation);
 		builder.BoolField (out GeneralSettings.EnableCalculation, PathsForOutPutDataStrings.Calculation, PathsForOutPutDataStrings.CalculationHelp);
 		builder.SynonymField(out GeneralSettings.Calculation, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.CalculationPathHelp, "priamos", false).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.CalculationFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CalculationFileNameHelp).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.Order, PathsForOutPutDataStrings.Order, PathsForOutPutDataStrings.CalculationOrderHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.CalculationFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CalculationFileNameHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.Order, PathsForOutPutDataStrings.Order, PathsForOutPutDataStrings.CalculationOrderHelp).WithIndentation(true);
 
 //------ PPS		
 		builder.BoolField (out GeneralSettings.EnablePps, PathsForOutPutDataStrings.Pps, PathsForOutPutDataStrings.PpsHelp);		
 		builder.SynonymField(out GeneralSettings.Pps, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.PpsPathHelp, "pps", false).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.PpsFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.PpsFileNameHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.PpsFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.PpsFileNameHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.PpsToUnitechnik, PathsForOutPutDataStrings.PpsToUnitechnik, PathsForOutPutDataStrings.PpsToUnitechnikHelp).WithIndentation(true);
 		
 //------ PPSEle		
@@ -124,7 +124,7 @@ public class PathsForOutPutDataModel : StrakonPropertiesModel
 //------ Cpi		
 		builder.BoolField (out GeneralSettings.EnableCpi, PathsForOutPutDataStrings.Cpi, PathsForOutPutDataStrings.CpiHelp);		
 		builder.SynonymField(out GeneralSettings.Cpi, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.CpiPathHelp, "cpi", false).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.CpiFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CpiFileNameHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.CpiFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CpiFileNameHelp).WithIndentation(true);
 		// The CPI file name is forced to a fixed value on every construction and has no entry in
 		// the value mapper, so whatever the field shows is neither loaded from nor written back to
 		// the settings store.
@@ -136,7 +136,7 @@ public class PathsForOutPutDataModel : StrakonPropertiesModel
 //------ CpiXml		
 		builder.BoolField (out GeneralSettings.EnableCpiXml, PathsForOutPutDataStrings.CpiXml, PathsForOutPutDataStrings.CpiXmlHelp);		
 		builder.SynonymField(out GeneralSettings.CpiXml, PathsForOutPutDataStrings.Path, PathsForOutPutDataStrings.CpiXmlPathHelp, "cpixml", false).WithIndentation(true);
-		builder.TextField(ref GeneralSettings.CpiXmlFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CpiXmlFileNameHelp).WithIndentation(true);
+		builder.TextField(out GeneralSettings.CpiXmlFileName, PathsForOutPutDataStrings.FileName, PathsForOutPutDataStrings.CpiXmlFileNameHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.CpiXmlSaveBuiltInParts, MiscSettingsStrings.SaveBuiltInParts, PathsForOutPutDataStrings.CpiXmlSaveBuiltInPartsHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.CpiXmlSaveReinforcement, MiscSettingsStrings.SaveReinforcement, PathsForOutPutDataStrings.CpiXmlSaveReinforcementHelp).WithIndentation(true);
 		builder.BoolField(out GeneralSettings.CpiXmlSaveDetailingObjects, MiscSettingsStrings.SaveDetailingObjects, PathsForOutPutDataStrings.CpiXmlSaveDetailingObjectsHelp).WithIndentation(true);

@@ -57,9 +57,9 @@ public class PdfPlotSettingsModel : StrakonPropertiesModel
                        Strakon.IsFunctionPartOfPackage(StrakonFunction.W_B_S);
         builder.RootCategory(out PdfData.Category, PdfPlotSettingsStrings.PdfHeadline, PdfPlotSettingsStrings.PdfHeadlineHelp)
 	        .WithEnabled(enabled);
-        builder.FolderBrowserDialogField(ref PdfData.TargetPath, PdfPlotSettingsStrings.PdfPath, PdfPlotSettingsStrings.PdfPathHelp)
+        builder.FolderBrowserDialogField(out PdfData.TargetPath, PdfPlotSettingsStrings.PdfPath, PdfPlotSettingsStrings.PdfPathHelp)
 	        .WithEditable(true);
-        builder.TextField(ref PdfData.FileName, PdfPlotSettingsStrings.PdfName, PdfPlotSettingsStrings.PdfNameHelp);
+        builder.TextField(out PdfData.FileName, PdfPlotSettingsStrings.PdfName, PdfPlotSettingsStrings.PdfNameHelp);
         builder.BoolField(out PdfData.Color, PdfPlotSettingsStrings.PdfColor, PdfPlotSettingsStrings.PdfColorHelp);
         builder.StrakonPdfSettingsField(out PdfData.PdfSettings, PdfPlotSettingsStrings.PdfSettings, PdfPlotSettingsStrings.PdfSettingsHelp);
         builder.BoolField(out PdfData.Open, PdfPlotSettingsStrings.PdfOpen, PdfPlotSettingsStrings.PdfOpenHelp);

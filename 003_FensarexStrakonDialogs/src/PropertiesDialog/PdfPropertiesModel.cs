@@ -34,27 +34,27 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             modelBuilder.BoolField(out General.PdfA1b, PdfPropertiesStrings.PdfA1b, PdfPropertiesStrings.PdfA1bHelp);
             modelBuilder.BoolField(out General.TakeOverLayers, PdfPropertiesStrings.TakeOverLayers, PdfPropertiesStrings.TakeOverLayersHelp);
-            modelBuilder.ListField(ref General.RotationAngle, PdfPropertiesStrings.RotationAngle, PdfPropertiesStrings.RotationAngleHelp, GetRotationAngles());
+            modelBuilder.ListField(out General.RotationAngle, PdfPropertiesStrings.RotationAngle, PdfPropertiesStrings.RotationAngleHelp, GetRotationAngles());
 
             modelBuilder.RootCategory(PdfPropertiesStrings.DocumentProperties, null);
 
             modelBuilder.SubCategory(PdfPropertiesStrings.Description, null);
-            modelBuilder.TextField(ref DocumentProperties.Title, PdfPropertiesStrings.Title, PdfPropertiesStrings.TitleHelp);
-            modelBuilder.TextField(ref DocumentProperties.Author, PdfPropertiesStrings.Author, PdfPropertiesStrings.AuthorHelp);
-            modelBuilder.TextField(ref DocumentProperties.Topic, PdfPropertiesStrings.Topic, PdfPropertiesStrings.TopicHelp);
-            modelBuilder.TextField(ref DocumentProperties.Keywords, PdfPropertiesStrings.Keywords, PdfPropertiesStrings.KeywordsHelp);
+            modelBuilder.TextField(out DocumentProperties.Title, PdfPropertiesStrings.Title, PdfPropertiesStrings.TitleHelp);
+            modelBuilder.TextField(out DocumentProperties.Author, PdfPropertiesStrings.Author, PdfPropertiesStrings.AuthorHelp);
+            modelBuilder.TextField(out DocumentProperties.Topic, PdfPropertiesStrings.Topic, PdfPropertiesStrings.TopicHelp);
+            modelBuilder.TextField(out DocumentProperties.Keywords, PdfPropertiesStrings.Keywords, PdfPropertiesStrings.KeywordsHelp);
 
             modelBuilder.RootCategory(PdfPropertiesStrings.ListMargins, null);
 
             modelBuilder.BoolField(out Margin.Use, PdfPropertiesStrings.SideMargins, PdfPropertiesStrings.SideMarginsHelp);
             // Each margin accepts 5 mm or more, with no practical upper limit.
-            modelBuilder.NumberField(ref Margin.Top, PdfPropertiesStrings.Top, PdfPropertiesStrings.TopHelp)
+            modelBuilder.NumberField(out Margin.Top, PdfPropertiesStrings.Top, PdfPropertiesStrings.TopHelp)
                 .WithUnit(Unit.Millimeter).WithRange(5, double.MaxValue).WithIndentation();
-            modelBuilder.NumberField(ref Margin.Bottom, PdfPropertiesStrings.Bottom, PdfPropertiesStrings.BottomHelp)
+            modelBuilder.NumberField(out Margin.Bottom, PdfPropertiesStrings.Bottom, PdfPropertiesStrings.BottomHelp)
                 .WithUnit(Unit.Millimeter).WithRange(5, double.MaxValue).WithIndentation();
-            modelBuilder.NumberField(ref Margin.Left, PdfPropertiesStrings.Left, PdfPropertiesStrings.LeftHelp)
+            modelBuilder.NumberField(out Margin.Left, PdfPropertiesStrings.Left, PdfPropertiesStrings.LeftHelp)
                 .WithUnit(Unit.Millimeter).WithRange(5, double.MaxValue).WithIndentation();
-            modelBuilder.NumberField(ref Margin.Right, PdfPropertiesStrings.Right, PdfPropertiesStrings.RightHelp)
+            modelBuilder.NumberField(out Margin.Right, PdfPropertiesStrings.Right, PdfPropertiesStrings.RightHelp)
                 .WithUnit(Unit.Millimeter).WithRange(5, double.MaxValue).WithIndentation();
 
         }

@@ -50,7 +50,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             pmb.RootCategory(PrefabAsCorrectionStrings.AsValuesCorrection, "");
             pmb.SubCategory(PrefabAsCorrectionStrings.Reinforcement, "");
             pmb
-                .NumberField(ref AsValues.ConcreteCover, PrefabAsCorrectionStrings.ConcreteCover, "")
+                .NumberField(out AsValues.ConcreteCover, PrefabAsCorrectionStrings.ConcreteCover, "")
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(displayUnit)
                 .WithDecimalPlaces(displayDecimals)
@@ -63,12 +63,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             pmb.BoolField(out AsValues.CrossingDirAutomatic, PrefabAsCorrectionStrings.CrossingDirAutomatic, "");
             pmb
-                .NumberField(ref AsValues.BearingDir, PrefabAsCorrectionStrings.BearingDir, "")
+                .NumberField(out AsValues.BearingDir, PrefabAsCorrectionStrings.BearingDir, "")
                 .WithUnit(Unit.SquareCentimeterPerMeter)
                 .WithRange(0, 50)
                 .WithDecimalPlaces(2);
             pmb
-                .NumberField(ref AsValues.CrossingDir, PrefabAsCorrectionStrings.CrossingDir, "")
+                .NumberField(out AsValues.CrossingDir, PrefabAsCorrectionStrings.CrossingDir, "")
                 .WithUnit(Unit.SquareCentimeterPerMeter)
                 .WithRange(0, 50)
                 .WithDecimalPlaces(2);
@@ -80,25 +80,25 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 pmb.SubSubCategory(PrefabAsCorrectionStrings.UpperPosition, "");
                 pmb.BoolField(out AsValues.CrossingDirAutomaticTop, PrefabAsCorrectionStrings.CrossingDirAutomatic, "");
                 pmb
-                    .NumberField(ref AsValues.BearingDirTop, PrefabAsCorrectionStrings.BearingDir, "")
+                    .NumberField(out AsValues.BearingDirTop, PrefabAsCorrectionStrings.BearingDir, "")
                     .WithUnit(Unit.SquareCentimeterPerMeter)
                     .WithRange(0, 50)
                     .WithDecimalPlaces(2);
                 pmb
-                    .NumberField(ref AsValues.CrossingDirTop, PrefabAsCorrectionStrings.CrossingDir, "")
+                    .NumberField(out AsValues.CrossingDirTop, PrefabAsCorrectionStrings.CrossingDir, "")
                     .WithUnit(Unit.SquareCentimeterPerMeter)
                     .WithRange(0, 50)
                     .WithDecimalPlaces(2);
 
                 pmb.SubCategory(PrefabAsCorrectionStrings.StuccoThickness, "");
                 pmb
-                    .NumberField(ref AsValues.StuccoThicknessTop, PrefabAsCorrectionStrings.StuccoThicknessTop, "")
+                    .NumberField(out AsValues.StuccoThicknessTop, PrefabAsCorrectionStrings.StuccoThicknessTop, "")
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(displayUnit)
                     .WithDecimalPlaces(displayDecimals)
                     .WithRange(0, 10);
                 pmb
-                    .NumberField(ref AsValues.StuccoThicknessBottom, PrefabAsCorrectionStrings.StuccoThicknessBottom, "")
+                    .NumberField(out AsValues.StuccoThicknessBottom, PrefabAsCorrectionStrings.StuccoThicknessBottom, "")
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(displayUnit)
                     .WithDecimalPlaces(displayDecimals)

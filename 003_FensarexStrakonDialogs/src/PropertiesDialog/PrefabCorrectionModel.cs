@@ -148,13 +148,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       }
 
       // ThicknessFinishedSlab
-      builder.NumberField(ref Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlab)
+      builder.NumberField(out Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlab)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces);
 
       // TopEdgeFinishedSlab
-      builder.NumberField(ref Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlab)
+      builder.NumberField(out Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlab)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces);
@@ -162,12 +162,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       // StuccoThickness
       if (_mode == Mode.SolidSlab)
       {
-        builder.NumberField(ref Element.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTop)
+        builder.NumberField(out Element.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTop)
           .WithUnit(Unit.Centimeter)
           .WithDisplayedUnit(lengthUnit)
           .WithDecimalPlaces(decimalPlaces)
           .WithRange(0, 10); // hard coded range also in Strakon
-        builder.NumberField(ref Element.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottom)
+        builder.NumberField(out Element.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottom)
           .WithUnit(Unit.Centimeter)
           .WithDisplayedUnit(lengthUnit)
           .WithDecimalPlaces(decimalPlaces)
@@ -200,7 +200,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       {
         // The top side choice exists only for precast slabs. In solid slab mode the field stays
         // null.
-        builder.ListField(ref Element.TopSide, PrefabSettingsStrings.TopSide, null,
+        builder.ListField(out Element.TopSide, PrefabSettingsStrings.TopSide, null,
           PrefabSettingsModel.GetTopSides());
       }
     }
@@ -227,7 +227,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       builder.BoolField(out Representation.AngleItemTextAutomatic, PrefabSettingsStrings.AngleItemTextAutomatic);
 
       // AngleItemText
-      builder.NumberField(ref Representation.AngleItemText, PrefabSettingsStrings.AngleItemText)
+      builder.NumberField(out Representation.AngleItemText, PrefabSettingsStrings.AngleItemText)
         .WithUnit(Unit.Degree)
         .WithRange(0, 360)
         .WithDecimalPlaces(1)
@@ -247,15 +247,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         .WithDecimalPlaces(1);
 
       // SlabDescriptions
-      builder.ListField(ref Representation.SlabDescriptions, PrefabSettingsStrings.SlabDescriptions, null,
+      builder.ListField(out Representation.SlabDescriptions, PrefabSettingsStrings.SlabDescriptions, null,
         PrefabSettingsModel.GetSlabDescriptions());
 
       // TextSize
-      builder.ListField(ref Representation.TextSize, PrefabSettingsStrings.TextSize, null,
+      builder.ListField(out Representation.TextSize, PrefabSettingsStrings.TextSize, null,
         PrefabSettingsModel.GetTextSizes());
 
       // HeaderText
-      builder.TextField(ref Representation.HeaderText, PrefabSettingsStrings.HeaderText);
+      builder.TextField(out Representation.HeaderText, PrefabSettingsStrings.HeaderText);
     }
 
     private void InitReinforcementFields(StrakonPropertiesModelBuilder builder, Unit lengthUnit, int decimalPlaces)
@@ -288,7 +288,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         .WithEnabled(_mode == Mode.PreFabSlab);
 
       // BendingShape
-      builder.ListField(ref Reinforcement.BendingShape, PrefabSettingsStrings.BendingShape,
+      builder.ListField(out Reinforcement.BendingShape, PrefabSettingsStrings.BendingShape,
         null,
         PrefabSettingsModel.GetBendingShapes())
         .WithIndentation(true)
@@ -358,7 +358,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       ReinforcementLap.TextPenSet.Height.WithIndentation(true);
 
       // TextSpacing
-      builder.NumberField(ref ReinforcementLap.TextSpacing,
+      builder.NumberField(out ReinforcementLap.TextSpacing,
         PrefabSettingsStrings.TextSpacing).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).
         WithRange(0, 99.9).WithDecimalPlaces(0).WithIndentation(true);
 
@@ -375,7 +375,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         out ReinforcementLap.DecimalPlaces, PrefabSettingsStrings.DecimalPlaces).WithIndentation(true);
 
       // DecimalSeparator
-      builder.ListField(ref ReinforcementLap.DecimalSeparator,
+      builder.ListField(out ReinforcementLap.DecimalSeparator,
         PrefabSettingsStrings.DecimalSeparator, null, PrefabSettingsModel.GetDecimalSeparators()).WithIndentation(true);
     }
 

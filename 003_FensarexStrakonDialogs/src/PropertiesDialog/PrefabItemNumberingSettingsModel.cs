@@ -133,20 +133,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out General.TakeDataFromItem, PrefabItemNumberingSettingsStrings.TakeDataFromItem);
             builder.BoolField(out General.AllowOnlyCountingFactor01, PrefabItemNumberingSettingsStrings.AllowOnlyCountingFactor01);
             builder.StrakonInputUnitField(out General.InputUnit, PrefabItemNumberingSettingsStrings.InputUnit);
-            builder.ListField<int>(ref General.WeightUnit, PrefabItemNumberingSettingsStrings.WeightUnit, null, GetWeightUnits());
+            builder.ListField<int>(out General.WeightUnit, PrefabItemNumberingSettingsStrings.WeightUnit, null, GetWeightUnits());
             // Item numbers are whole numbers, so no decimal places are shown. The mapper still
             // stores the value with Number, not IntNumber.
-            builder.NumberField(ref General.ItemNumberFrom, PrefabItemNumberingSettingsStrings.ItemNumberFrom).WithDecimalPlaces(0);
-            builder.TextField(ref General.ItemNumberFormat, PrefabItemNumberingSettingsStrings.ItemNumberFormat);
+            builder.NumberField(out General.ItemNumberFrom, PrefabItemNumberingSettingsStrings.ItemNumberFrom).WithDecimalPlaces(0);
+            builder.TextField(out General.ItemNumberFormat, PrefabItemNumberingSettingsStrings.ItemNumberFormat);
             builder.BoolField(out General.CreateExcelListOnSaving, PrefabItemNumberingSettingsStrings.CreateExcelListOnSaving);
-            builder.TypedActionField<string>(ref General.ExcelListTemplate, PrefabItemNumberingSettingsStrings.ExcelListTemplate, PrefabItemNumberingSettingsStrings.ExcelListTemplateHelp, ScheduleExportToExcelSettings);
-            builder.TypedActionField<string>(ref General.DrawingListTemplate, PrefabItemNumberingSettingsStrings.DrawingListTemplate, PrefabItemNumberingSettingsStrings.DrawingListTemplateHelp, ListTemplateSettings);
+            builder.TypedActionField<string>(out General.ExcelListTemplate, PrefabItemNumberingSettingsStrings.ExcelListTemplate, PrefabItemNumberingSettingsStrings.ExcelListTemplateHelp, ScheduleExportToExcelSettings);
+            builder.TypedActionField<string>(out General.DrawingListTemplate, PrefabItemNumberingSettingsStrings.DrawingListTemplate, PrefabItemNumberingSettingsStrings.DrawingListTemplateHelp, ListTemplateSettings);
             // The template paths are not part of the value mapper. They are read here and after
             // each template dialog, so they always show what the configuration currently holds.
             General.ExcelListTemplate.Value = Strakon.GetScheduleExportFile("ALLGELE", "FENSAREX_Prefab-Part-Positioning.xlsx");
             General.DrawingListTemplate.Value = Strakon.GetListTemplateFile("AEL_XMLLayout", "FENSAREX_Prefab-Part-Positioning.xml");
             builder.BoolField(out General.Grouping, PrefabItemNumberingSettingsStrings.Grouping);
-            builder.ListField<int>(ref General.GroupingBy, PrefabItemNumberingSettingsStrings.GroupingBy, null, GetGroupingByOptions()).WithIndentation(true);
+            builder.ListField<int>(out General.GroupingBy, PrefabItemNumberingSettingsStrings.GroupingBy, null, GetGroupingByOptions()).WithIndentation(true);
             // These two fields are built by hand rather than through the builder. They take the
             // general subcategory captured above, and keep their values outside the value mapper.
             General.GroupingEntry = new GroupingEntryField(cat, PrefabItemNumberingSettingsStrings.ItemDates, null);
@@ -154,7 +154,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             General.ItemGroups = new PrefabItemGroupsField(cat, PrefabItemNumberingSettingsStrings.ItemNumbers, null);
             General.ItemGroups.WithIndentation(true);
             builder.BoolField(out General.SelectionListInItemAddition1, PrefabItemNumberingSettingsStrings.SelectionListInItemAddition1);
-            builder.OpenFileDialogField(ref General.SelectionList, PrefabItemNumberingSettingsStrings.SelectionList, null, string.Format("{0} (*.txt)|*.txt|{1} (*.*)|*.*", PrefabItemNumberingSettingsStrings.NormFiles, PrefabItemNumberingSettingsStrings.AllFiles), "", true).WithIndentation(true);
+            builder.OpenFileDialogField(out General.SelectionList, PrefabItemNumberingSettingsStrings.SelectionList, null, string.Format("{0} (*.txt)|*.txt|{1} (*.*)|*.*", PrefabItemNumberingSettingsStrings.NormFiles, PrefabItemNumberingSettingsStrings.AllFiles), "", true).WithIndentation(true);
             builder.BoolField(out General.WriteAdditionalTextsInFaFile, PrefabItemNumberingSettingsStrings.WriteAdditionalTextsInFaFile);
             builder.BoolField(out General.AskPosInList, PrefabItemNumberingSettingsStrings.AskPosInList);
         }
@@ -163,8 +163,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabItemNumberingSettingsStrings.ItemNumber);
             builder.StrakonTextPenSet(out ItemNumber.TextPenSet, PrefabItemNumberingSettingsStrings.ItemNumberFont, null, PrefabItemNumberingSettingsStrings.ItemNumberPen, null, PrefabItemNumberingSettingsStrings.ItemNumberHeight,null, Unit.Centimeter);
-            builder.NumberField(ref ItemNumber.Angle, PrefabItemNumberingSettingsStrings.ItemNumberAngle).WithDecimalPlaces(0).WithUnit(Unit.Degree);
-            builder.ListField<int>(ref ItemNumber.ItemSymbol, PrefabItemNumberingSettingsStrings.ItemSymbol, null, BuiltInPartsSettingsModel.GetItemSymbols());
+            builder.NumberField(out ItemNumber.Angle, PrefabItemNumberingSettingsStrings.ItemNumberAngle).WithDecimalPlaces(0).WithUnit(Unit.Degree);
+            builder.ListField<int>(out ItemNumber.ItemSymbol, PrefabItemNumberingSettingsStrings.ItemSymbol, null, BuiltInPartsSettingsModel.GetItemSymbols());
             builder.StrakonPenField(out ItemNumber.ItemSymbolPen, PrefabItemNumberingSettingsStrings.ItemSymbolPen);
 
         }
@@ -183,7 +183,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out AdditionalText.PlaceManually, PrefabItemNumberingSettingsStrings.PlaceManually);
             builder.BoolField(out AdditionalText.PlaceInBlock, PrefabItemNumberingSettingsStrings.PlaceInBlock);
             builder.BoolField(out AdditionalText.EqualAttributesForAllTexts, PrefabItemNumberingSettingsStrings.EqualAttributesForAllTexts);
-            builder.NumberField(ref AdditionalText.Angle, PrefabItemNumberingSettingsStrings.Angle).WithUnit(Unit.Degree).WithDecimalPlaces(0);
+            builder.NumberField(out AdditionalText.Angle, PrefabItemNumberingSettingsStrings.Angle).WithUnit(Unit.Degree).WithDecimalPlaces(0);
             for (int i = 0; i < _additionalTexts; i++)
             {
                 ShowAdditionalTextFields additionalTexts = new ShowAdditionalTextFields();
@@ -193,7 +193,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     new ActionDescriptor(Fensarex.Imagery.IconId12X12.Hollow, ShowTextManagerDialog),
                     new ActionDescriptor(Fensarex.Imagery.IconId12X12.Hollow, ShowAdditionalElementTextDialog)
                 };
-                builder.TextWithFavoritesAndActionsField(ref additionalTexts.AdditionalText, string.Format(PrefabItemNumberingSettingsStrings.AdditionalTextNumber, i + 1), null, actionsForFavoriteButton).WithIndentation(true);
+                builder.TextWithFavoritesAndActionsField(out additionalTexts.AdditionalText, string.Format(PrefabItemNumberingSettingsStrings.AdditionalTextNumber, i + 1), null, actionsForFavoriteButton).WithIndentation(true);
                 // The tag is set after the field exists, because the field is created by the call
                 // that also takes these descriptors. Each pair of buttons is bound to its own
                 // row's text field.
@@ -214,10 +214,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.StrakonPenField(out PrefabPartRepresentation.Pen, PrefabItemNumberingSettingsStrings.Pen);
             builder.StrakonLineTypeField(out PrefabPartRepresentation.LineType, PrefabItemNumberingSettingsStrings.LineType);
-            builder.NumberField(ref PrefabPartRepresentation.Angle, PrefabItemNumberingSettingsStrings.Angle).WithDecimalPlaces(2).WithUnit(Unit.Degree);
-            builder.NumberField(ref PrefabPartRepresentation.Level, PrefabItemNumberingSettingsStrings.Level).WithDecimalPlaces(2).WithUnit(Unit.Centimeter);
+            builder.NumberField(out PrefabPartRepresentation.Angle, PrefabItemNumberingSettingsStrings.Angle).WithDecimalPlaces(2).WithUnit(Unit.Degree);
+            builder.NumberField(out PrefabPartRepresentation.Level, PrefabItemNumberingSettingsStrings.Level).WithDecimalPlaces(2).WithUnit(Unit.Centimeter);
             builder.BoolField(out PrefabPartRepresentation.StorePlacementPointAlternativeView, PrefabItemNumberingSettingsStrings.StorePlacementPointAlternativeView);
-            builder.ListField<int>(ref PrefabPartRepresentation.RepresentationInDrawing, PrefabItemNumberingSettingsStrings.RepresentationInDrawing, null, GetRepresentationsInDrawing());
+            builder.ListField<int>(out PrefabPartRepresentation.RepresentationInDrawing, PrefabItemNumberingSettingsStrings.RepresentationInDrawing, null, GetRepresentationsInDrawing());
             builder.ReferencePointField(out PrefabPartRepresentation.ReferencePoint, PrefabItemNumberingSettingsStrings.ReferencePoint);
         }
 

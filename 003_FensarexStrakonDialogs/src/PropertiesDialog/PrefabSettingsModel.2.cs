@@ -106,9 +106,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.StrakonLineTypeField(out CraneRepresentation.LineType, PrefabSettingsStrings.LineType, PrefabSettingsStrings.CraneRepresentationLineTypeHelp);
             // The length is stored in centimeters and shown in millimeters with no decimals. For
             // example, a stored 2.5 is shown as 25.
-            builder.NumberField(ref CraneRepresentation.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.CraneRepresentationLengthHelp).WithUnit(Fensarex.Util.Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0.0,99.99).WithDecimalPlaces(0);
+            builder.NumberField(out CraneRepresentation.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.CraneRepresentationLengthHelp).WithUnit(Fensarex.Util.Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0.0,99.99).WithDecimalPlaces(0);
             // The angle is limited to 0 to 90 degrees with one decimal place.
-            builder.NumberField(ref CraneRepresentation.Angle, PrefabSettingsStrings.Angle, PrefabSettingsStrings.CraneRepresentationAngleHelp).WithUnit(Unit.Degree).WithRange(0.0, 90.0).WithDecimalPlaces(1);
+            builder.NumberField(out CraneRepresentation.Angle, PrefabSettingsStrings.Angle, PrefabSettingsStrings.CraneRepresentationAngleHelp).WithUnit(Unit.Degree).WithRange(0.0, 90.0).WithDecimalPlaces(1);
 
             PropertiesCategory text;
             builder.SubCategory(out text, PrefabSettingsStrings.Text, PrefabSettingsStrings.CraneCategoryTextHelp);
@@ -157,13 +157,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(PrefabSettingsStrings.List, null);
             // The list width is stored in centimeters and shown in whole millimeters, with no
             // range set.
-            builder.NumberField(ref BreakDownList.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.ListWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(0);
+            builder.NumberField(out BreakDownList.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.ListWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(0);
             builder.StrakonPenSet(out BreakDownList.PenSet, PrefabSettingsStrings.TextsPen, PrefabSettingsStrings.BreakDownListTextPenHelp,
                                                             PrefabSettingsStrings.TextHeight, PrefabSettingsStrings.BreakDownListTextHeightHelp, Unit.Centimeter);
             builder.StrakonPenField(out BreakDownList.BorderPen, PrefabSettingsStrings.BorderPen, PrefabSettingsStrings.BreakDownListBorderPenHelp);
             builder.StrakonPenField(out BreakDownList.SeparatorsPen, PrefabSettingsStrings.SeparatorsPen, PrefabSettingsStrings.BreakDownListSeparatorsPenHelp);
             builder.BoolField(out BreakDownList.DrawLegend, PrefabSettingsStrings.DrawLegend, PrefabSettingsStrings.DrawLegendHelp);
-            builder.ListField(ref BreakDownList.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
+            builder.ListField(out BreakDownList.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
         }
 
         /// <summary>
@@ -178,22 +178,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out ElementationRules.ConsiderPreferedLength, PrefabSettingsStrings.ConsiderPreferedLength, PrefabSettingsStrings.ConsiderPreferedLengthHelp);
             // This field is indented under ConsiderPreferedLength. In the same way, each Max field
             // below is indented under its Consider flag.
-            builder.NumberField(ref ElementationRules.PreferedLength, PrefabSettingsStrings.PreferedLength, PrefabSettingsStrings.PreferedLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
+            builder.NumberField(out ElementationRules.PreferedLength, PrefabSettingsStrings.PreferedLength, PrefabSettingsStrings.PreferedLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
             builder.BoolField(out ElementationRules.ConsiderMaxCraneLoads, PrefabSettingsStrings.ConsiderMaxCraneLoads, PrefabSettingsStrings.ConsiderMaxCraneLoadsHelp);
             // No unit is set, so the tolerance is shown as a plain number with three decimals.
-            builder.NumberField(ref ElementationRules.CraneLoadTolerance, PrefabSettingsStrings.CraneLoadTolerance, PrefabSettingsStrings.CraneLoadToleranceHelp).WithIndentation().WithDecimalPlaces(3);
+            builder.NumberField(out ElementationRules.CraneLoadTolerance, PrefabSettingsStrings.CraneLoadTolerance, PrefabSettingsStrings.CraneLoadToleranceHelp).WithIndentation().WithDecimalPlaces(3);
             builder.BoolField(out ElementationRules.ConsiderMaxElementHeight, PrefabSettingsStrings.ConsiderMaxElementHeight, PrefabSettingsStrings.ConsiderMaxElementHeightHelp);
-            builder.NumberField(ref ElementationRules.MaxElementHeight, PrefabSettingsStrings.MaxElementHeight, PrefabSettingsStrings.MaxElementHeightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
+            builder.NumberField(out ElementationRules.MaxElementHeight, PrefabSettingsStrings.MaxElementHeight, PrefabSettingsStrings.MaxElementHeightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
             // Turning is indented under the height limit, so it is grouped with
             // ConsiderMaxElementHeight.
             builder.BoolField(out ElementationRules.ElementTurnPermitted, PrefabSettingsStrings.ElementTurnPermitted, PrefabSettingsStrings.ElementTurnPermittedHelp).WithIndentation();
             builder.BoolField(out ElementationRules.ConsiderMaxElementLength, PrefabSettingsStrings.ConsiderMaxElementLength, PrefabSettingsStrings.ConsiderMaxElementLengthHelp);
-            builder.NumberField(ref ElementationRules.MaxElementLength, PrefabSettingsStrings.MaxElementLength, PrefabSettingsStrings.MaxElementLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
+            builder.NumberField(out ElementationRules.MaxElementLength, PrefabSettingsStrings.MaxElementLength, PrefabSettingsStrings.MaxElementLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation();
             // The minimum length has no indentation and no enabling flag, so it always appears at
             // the top level.
-            builder.NumberField(ref ElementationRules.MinElementLength, PrefabSettingsStrings.MinElementLength, PrefabSettingsStrings.MinElementLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
+            builder.NumberField(out ElementationRules.MinElementLength, PrefabSettingsStrings.MinElementLength, PrefabSettingsStrings.MinElementLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             builder.BoolField(out ElementationRules.ElementEdgesAtHeightChanges, PrefabSettingsStrings.ElementEdgesAtHeightChanges, PrefabSettingsStrings.ElementEdgesAtHeightChangesHelp); 
-            builder.NumberField(ref ElementationRules.MinSpacingOfJointsFromWallOpenings, PrefabSettingsStrings.MinSpacingOfJointsFromWallOpenings, PrefabSettingsStrings.MinSpacingOfJointsFromWallOpeningsHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
+            builder.NumberField(out ElementationRules.MinSpacingOfJointsFromWallOpenings, PrefabSettingsStrings.MinSpacingOfJointsFromWallOpenings, PrefabSettingsStrings.MinSpacingOfJointsFromWallOpeningsHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             builder.BoolField(out ElementationRules.InnerCornerThermoWallTypB, PrefabSettingsStrings.InnerCornerThermoWallTypB, PrefabSettingsStrings.InnerCornerThermoWallTypBHelp).WithHelpImage(Fensarex.Imagery.HelpImageId.HelpImage_0938);
         }
 
@@ -206,7 +206,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // this method.
             if (_mode != Mode.GeneralLaying)
             {
-                builder.ListField(ref ElementplanRepresentation.Chamfer, PrefabSettingsStrings.Chamfer, PrefabSettingsStrings.ChamferHelp, GetChamfers());
+                builder.ListField(out ElementplanRepresentation.Chamfer, PrefabSettingsStrings.Chamfer, PrefabSettingsStrings.ChamferHelp, GetChamfers());
                 builder.StrakonPenField(out ElementplanRepresentation.NoChamferPen, PrefabSettingsStrings.NoChamferPen, PrefabSettingsStrings.NoChamferPenHelp).WithIndentation();
                 builder.StrakonPenField(out ElementplanRepresentation.ChamferPen, PrefabSettingsStrings.ChamferPen, PrefabSettingsStrings.ChamferPenHelp).WithIndentation();
                 builder.StrakonPenField(out ElementplanRepresentation.SpecialMouldPen, PrefabSettingsStrings.SpecialMouldPen, PrefabSettingsStrings.SpecialMouldPenHelp).WithIndentation();
@@ -230,8 +230,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.StrakonLineTypeField(out ElementplanRepresentation.DrawCenterOfGravityLineType, PrefabSettingsStrings.LineType, PrefabSettingsStrings.DrawCenterOfGravityLineTypeHelp).WithIndentation();
                 // The centre-of-gravity length uses the same units, range and precision as the
                 // crane cross length.
-                builder.NumberField(ref ElementplanRepresentation.DrawCenterOfGravityLength, PrefabSettingsStrings.Length, PrefabSettingsStrings.DrawCenterOfGravityLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0.0, 99.99).WithDecimalPlaces(0).WithIndentation();
-                builder.NumberField(ref ElementplanRepresentation.DrawCenterOfGravityAngle, PrefabSettingsStrings.Angle, PrefabSettingsStrings.AngleHelp).WithUnit(Unit.Degree).WithRange(0.0, 90.0).WithDecimalPlaces(1).WithIndentation();
+                builder.NumberField(out ElementplanRepresentation.DrawCenterOfGravityLength, PrefabSettingsStrings.Length, PrefabSettingsStrings.DrawCenterOfGravityLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0.0, 99.99).WithDecimalPlaces(0).WithIndentation();
+                builder.NumberField(out ElementplanRepresentation.DrawCenterOfGravityAngle, PrefabSettingsStrings.Angle, PrefabSettingsStrings.AngleHelp).WithUnit(Unit.Degree).WithRange(0.0, 90.0).WithDecimalPlaces(1).WithIndentation();
                 builder.StrakonTextPenSet(out ElementplanRepresentation.DrawCenterOfGravityTextPenSet, PrefabSettingsStrings.GravityFont, PrefabSettingsStrings.GravityFontHelp,
                                                                    PrefabSettingsStrings.GravityPen, PrefabSettingsStrings.GravityPenHelp,
                                                                    PrefabSettingsStrings.GravityHeight, PrefabSettingsStrings.GravityHeightHelp, Fensarex.Util.Unit.Centimeter);
@@ -277,7 +277,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                                                    PrefabSettingsStrings.Height, PrefabSettingsStrings.ElementplanHeightHelp, Fensarex.Util.Unit.Centimeter);
             // The placement options come from GetTextPlacement. The additional text field follows
             // below.
-            builder.ListField(ref ElementplanLabel.TextPlacement, PrefabSettingsStrings.TextPlacement, PrefabSettingsStrings.TextPlacementHelp, GetTextPlacement());
+            builder.ListField(out ElementplanLabel.TextPlacement, PrefabSettingsStrings.TextPlacement, PrefabSettingsStrings.TextPlacementHelp, GetTextPlacement());
             builder.StrakonAdditionalElementTextField(out ElementplanLabel.Text, PrefabSettingsStrings.AdditionalElementText, PrefabSettingsStrings.AdditionalElementTextHelp);
         }
 
@@ -293,36 +293,36 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.WallElement)
             {
                 builder.SubSubCategory(PrefabSettingsStrings.DoubleWalls, null);
-                builder.TextField(ref LabelViews.DoubleWallsTextView1,PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
-                builder.TextField(ref LabelViews.DoubleWallsTextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
-                builder.TextField(ref LabelViews.DoubleWallsTextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
-                builder.TextField(ref LabelViews.DoubleWallsTextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
-                builder.TextField(ref LabelViews.DoubleWallsTextView5, PrefabSettingsStrings.TextView5, PrefabSettingsStrings.TextView5Help);
+                builder.TextField(out LabelViews.DoubleWallsTextView1,PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
+                builder.TextField(out LabelViews.DoubleWallsTextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
+                builder.TextField(out LabelViews.DoubleWallsTextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
+                builder.TextField(out LabelViews.DoubleWallsTextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
+                builder.TextField(out LabelViews.DoubleWallsTextView5, PrefabSettingsStrings.TextView5, PrefabSettingsStrings.TextView5Help);
                 builder.SubSubCategory(PrefabSettingsStrings.ThermoWalls, null);
-                builder.TextField(ref LabelViews.ThermoWallsTextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
-                builder.TextField(ref LabelViews.ThermoWallsTextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
-                builder.TextField(ref LabelViews.ThermoWallsTextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
-                builder.TextField(ref LabelViews.ThermoWallsTextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
-                builder.TextField(ref LabelViews.ThermoWallsTextView5, PrefabSettingsStrings.TextView5, PrefabSettingsStrings.TextView5Help);
+                builder.TextField(out LabelViews.ThermoWallsTextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
+                builder.TextField(out LabelViews.ThermoWallsTextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
+                builder.TextField(out LabelViews.ThermoWallsTextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
+                builder.TextField(out LabelViews.ThermoWallsTextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
+                builder.TextField(out LabelViews.ThermoWallsTextView5, PrefabSettingsStrings.TextView5, PrefabSettingsStrings.TextView5Help);
                 builder.SubSubCategory(PrefabSettingsStrings.SolidWalls, null);
-                builder.TextField(ref LabelViews.TextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
-                builder.TextField(ref LabelViews.TextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
-                builder.TextField(ref LabelViews.TextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
-                builder.TextField(ref LabelViews.TextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
+                builder.TextField(out LabelViews.TextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
+                builder.TextField(out LabelViews.TextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
+                builder.TextField(out LabelViews.TextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
+                builder.TextField(out LabelViews.TextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
             }
             else
             {
                 // Every mode other than WallElement gets TextView1. SolidSlab also gets views 2 to
                 // 4, HollowCoreSlab gets views 2 and 3, and any other mode gets only view 1.
-                builder.TextField(ref LabelViews.TextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
+                builder.TextField(out LabelViews.TextView1, PrefabSettingsStrings.TextView1, PrefabSettingsStrings.TextView1Help);
                 if (_mode == Mode.SolidSlab || _mode == Mode.HollowCoreSlab)
                 {
-                    builder.TextField(ref LabelViews.TextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
-                    builder.TextField(ref LabelViews.TextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
+                    builder.TextField(out LabelViews.TextView2, PrefabSettingsStrings.TextView2, PrefabSettingsStrings.TextView2Help);
+                    builder.TextField(out LabelViews.TextView3, PrefabSettingsStrings.TextView3, PrefabSettingsStrings.TextView3Help);
                     // Inside this branch the mode is SolidSlab or HollowCoreSlab, so this
                     // condition means SolidSlab only.
                     if (_mode != Mode.HollowCoreSlab)
-                        builder.TextField(ref LabelViews.TextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
+                        builder.TextField(out LabelViews.TextView4, PrefabSettingsStrings.TextView4, PrefabSettingsStrings.TextView4Help);
                 }
             }
             

@@ -20,21 +20,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out ElementplanLayout.HasCompactView, PrefabSettingsStrings.HasCompactView);
 
             if (_mode != Mode.PreFabSlab && _mode != Mode.HollowCoreSlab)
-                builder.ListField(ref ElementplanLayout.NumberOfElementViews, PrefabSettingsStrings.NumberOfElementViews, PrefabSettingsStrings.NumberOfElementViewsHelp, GetElementViews());
+                builder.ListField(out ElementplanLayout.NumberOfElementViews, PrefabSettingsStrings.NumberOfElementViews, PrefabSettingsStrings.NumberOfElementViewsHelp, GetElementViews());
 
-            builder.ListField(ref ElementplanLayout.PaperFormat, PrefabSettingsStrings.PaperFormat, PrefabSettingsStrings.PaperFormatHelp, GetPaperFormat());
+            builder.ListField(out ElementplanLayout.PaperFormat, PrefabSettingsStrings.PaperFormat, PrefabSettingsStrings.PaperFormatHelp, GetPaperFormat());
             // The width is stored in centimetres but shown in millimetres. A stored 29.7 therefore
             // appears as 297 mm.
-            builder.NumberField(ref ElementplanLayout.PaperSizeWidth, PrefabSettingsStrings.PaperSizeWidth).WithIndentation().WithDecimalPlaces(1).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter);
-            builder.NumberField(ref ElementplanLayout.PaperSizeHeight, PrefabSettingsStrings.PaperSizeHeight).WithIndentation().WithDecimalPlaces(1).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter);
+            builder.NumberField(out ElementplanLayout.PaperSizeWidth, PrefabSettingsStrings.PaperSizeWidth).WithIndentation().WithDecimalPlaces(1).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter);
+            builder.NumberField(out ElementplanLayout.PaperSizeHeight, PrefabSettingsStrings.PaperSizeHeight).WithIndentation().WithDecimalPlaces(1).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter);
 
             builder.BoolField(out ElementplanLayout.RegardInnerBorder, PrefabSettingsStrings.RegardInnerBorder, PrefabSettingsStrings.RegardInnerBorderHelp);
             builder.BoolField(out ElementplanLayout.RegardOuterBorder, PrefabSettingsStrings.RegardOuterBorder, PrefabSettingsStrings.RegardOuterBorderHelp);
 
-            builder.NumberField(ref ElementplanLayout.SegmentScale, PrefabSettingsStrings.SegmentScale, PrefabSettingsStrings.SegmentScaleHelp).WithRange(0, 999.9).WithDecimalPlaces(2);
-            builder.ListField(ref ElementplanLayout.SegmentConflict, PrefabSettingsStrings.SegmentConflict, PrefabSettingsStrings.SegmentConflictHelp, GetSegmentConflict());
+            builder.NumberField(out ElementplanLayout.SegmentScale, PrefabSettingsStrings.SegmentScale, PrefabSettingsStrings.SegmentScaleHelp).WithRange(0, 999.9).WithDecimalPlaces(2);
+            builder.ListField(out ElementplanLayout.SegmentConflict, PrefabSettingsStrings.SegmentConflict, PrefabSettingsStrings.SegmentConflictHelp, GetSegmentConflict());
             // The minimum is 1, so at least one segment per row is always requested.
-            builder.NumberField(ref ElementplanLayout.QuantityOfSegmentsNextToEachOther, PrefabSettingsStrings.QuantityOfSegmentsNextToEachOther, PrefabSettingsStrings.QuantityOfSegmentsNextToEachOtherHelp).WithRange(1, 999).WithDecimalPlaces(0);
+            builder.NumberField(out ElementplanLayout.QuantityOfSegmentsNextToEachOther, PrefabSettingsStrings.QuantityOfSegmentsNextToEachOther, PrefabSettingsStrings.QuantityOfSegmentsNextToEachOtherHelp).WithRange(1, 999).WithDecimalPlaces(0);
 
             // Defaults used by every mode not overridden below, for example GeneralLaying.
             // SpacingView4ToView5 is never overridden, so it always shows the default image.
@@ -65,13 +65,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 spacingView1ToView3HelpImageId = HelpImageId.wallLayoutSpacingView1ToView3;
             }
 
-            builder.NumberField(ref ElementplanLayout.SpacingSegmentBorderTopToViews, PrefabSettingsStrings.SpacingSegmentBorderTopToViews, PrefabSettingsStrings.SpacingSegmentBorderTopToViewsHelp)
+            builder.NumberField(out ElementplanLayout.SpacingSegmentBorderTopToViews, PrefabSettingsStrings.SpacingSegmentBorderTopToViews, PrefabSettingsStrings.SpacingSegmentBorderTopToViewsHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0, 99.99).WithDecimalPlaces(0)
                 .WithHelpImage(spacingSegmentBorderTopToViewsHelpImageId);
 
-            builder.NumberField(ref ElementplanLayout.SpacingSegmentBorderLeftToViews, PrefabSettingsStrings.SpacingSegmentBorderLeftToViews, PrefabSettingsStrings.SpacingSegmentBorderLeftToViewsHelp)
+            builder.NumberField(out ElementplanLayout.SpacingSegmentBorderLeftToViews, PrefabSettingsStrings.SpacingSegmentBorderLeftToViews, PrefabSettingsStrings.SpacingSegmentBorderLeftToViewsHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0, 99.99).WithDecimalPlaces(0)
@@ -82,27 +82,27 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // View1ToView3. Walls get all four.
             if (_mode != Mode.PreFabSlab && _mode != Mode.HollowCoreSlab)
             {
-                builder.NumberField(ref ElementplanLayout.SpacingView1ToView2, PrefabSettingsStrings.SpacingView1ToView2, PrefabSettingsStrings.SpacingView1ToView2Help)
+                builder.NumberField(out ElementplanLayout.SpacingView1ToView2, PrefabSettingsStrings.SpacingView1ToView2, PrefabSettingsStrings.SpacingView1ToView2Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(Unit.Millimeter)
                     .WithRange(0, 99.99).WithDecimalPlaces(0)
                     .WithHelpImage(spacingView1ToView2HelpImageId);
 
-                builder.NumberField(ref ElementplanLayout.SpacingView1ToView3, PrefabSettingsStrings.SpacingView1ToView3, PrefabSettingsStrings.SpacingView1ToView3Help)
+                builder.NumberField(out ElementplanLayout.SpacingView1ToView3, PrefabSettingsStrings.SpacingView1ToView3, PrefabSettingsStrings.SpacingView1ToView3Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(Unit.Millimeter)
                     .WithRange(0, 99.99).WithDecimalPlaces(0)
                     .WithHelpImage(spacingView1ToView3HelpImageId);
 
                 if (_mode != Mode.GeneralLaying)
-                    builder.NumberField(ref ElementplanLayout.SpacingView3ToView4, PrefabSettingsStrings.SpacingView3ToView4, PrefabSettingsStrings.SpacingView3ToView4Help)
+                    builder.NumberField(out ElementplanLayout.SpacingView3ToView4, PrefabSettingsStrings.SpacingView3ToView4, PrefabSettingsStrings.SpacingView3ToView4Help)
                         .WithUnit(Unit.Centimeter)
                         .WithDisplayedUnit(Unit.Millimeter)
                         .WithRange(0, 99.99).WithDecimalPlaces(0)
                         .WithHelpImage(spacingView3ToView4HelpImageId);
 
                 if (_mode == Mode.WallElement)
-                    builder.NumberField(ref ElementplanLayout.SpacingView4ToView5, PrefabSettingsStrings.SpacingView4ToView5, PrefabSettingsStrings.SpacingView4ToView5Help)
+                    builder.NumberField(out ElementplanLayout.SpacingView4ToView5, PrefabSettingsStrings.SpacingView4ToView5, PrefabSettingsStrings.SpacingView4ToView5Help)
                         .WithUnit(Unit.Centimeter)
                         .WithDisplayedUnit(Unit.Millimeter)
                         .WithRange(0, 99.99).WithDecimalPlaces(0)
@@ -110,14 +110,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             builder.SubSubCategory(PrefabSettingsStrings.List);
-            builder.NumberField(ref ElementplanLayout.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.ElementplanListWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0, 99.99).WithDecimalPlaces(0);
+            builder.NumberField(out ElementplanLayout.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.ElementplanListWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0, 99.99).WithDecimalPlaces(0);
             builder.BoolField(out ElementplanLayout.PlaceListAutomatic, PrefabSettingsStrings.PlaceListAutomatic, PrefabSettingsStrings.PlaceListAutomaticHelp);
             builder.BoolField(out ElementplanLayout.PrintListsOnAnotherPage, PrefabSettingsStrings.PrintListsOnAnotherPage, PrefabSettingsStrings.PrintListsOnAnotherPageHelp);
             builder.BoolField(out ElementplanLayout.PrintAsSecondPageInPdf, PrefabSettingsStrings.PrintAsSecondPageInPdf, PrefabSettingsStrings.PrintAsSecondPageInPdfHelp).WithIndentation();
             builder.StrakonPenSet(out ElementplanLayout.PenSet, PrefabSettingsStrings.TextsPen, PrefabSettingsStrings.ElementplanListTextPenHelp, PrefabSettingsStrings.TextHeight, PrefabSettingsStrings.ElementplanListTextHeightHelp, Unit.Centimeter);
             builder.StrakonPenField(out ElementplanLayout.BorderPen, PrefabSettingsStrings.BorderPen, PrefabSettingsStrings.ElementplanListBorderPenHelp);
             builder.StrakonPenField(out ElementplanLayout.SeparatorsPen, PrefabSettingsStrings.SeparatorsPen, PrefabSettingsStrings.ElementplanListSeparatorsPenHelp);
-            builder.ListField(ref ElementplanLayout.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
+            builder.ListField(out ElementplanLayout.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
             builder.BoolField(out ElementplanLayout.ListBrgirder, PrefabSettingsStrings.ListBrgirder, PrefabSettingsStrings.ListBrgirderHelp);
             builder.BoolField(out ElementplanLayout.ListRebar, PrefabSettingsStrings.ListRebar, PrefabSettingsStrings.ListRebarHelp);
             builder.BoolField(out ElementplanLayout.ListMountpart, PrefabSettingsStrings.ListMountpart, PrefabSettingsStrings.ListMountpartHelp);
@@ -184,13 +184,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Walls have no single reinforcement list. They get one production list per wall kind
             // under the DoubleWalls, ThermoWalls and SolidWalls headings instead.
             if (_mode != Mode.WallElement)
-                builder.ListField(ref ElementplanReinforcement.Reinforcement, PrefabSettingsStrings.Reinforcement, PrefabSettingsStrings.ReinforcementHelp, GetElementplanReinforcement());
+                builder.ListField(out ElementplanReinforcement.Reinforcement, PrefabSettingsStrings.Reinforcement, PrefabSettingsStrings.ReinforcementHelp, GetElementplanReinforcement());
             // The following indented options are nested under the reinforcement choice where it is
             // shown. For walls they sit under the split option instead.
             builder.BoolField(out ElementplanReinforcement.EnterCoverFormwork, PrefabSettingsStrings.EnterCoverFormwork, PrefabSettingsStrings.EnterCoverFormworkHelp).WithIndentation();
             builder.BoolField(out ElementplanReinforcement.ManualBarRepresentationAtConflict, PrefabSettingsStrings.ManualBarRepresentationAtConflict, PrefabSettingsStrings.ManualBarRepresentationAtConflictHelp).WithIndentation();
             // A whole number from 0 to 100.
-            builder.NumberField(ref ElementplanReinforcement.NumberOfBarRepresentationOverEachOther, PrefabSettingsStrings.NumberOfBarRepresentationOverEachOther, PrefabSettingsStrings.NumberOfBarRepresentationOverEachOtherHelp).WithIndentation().WithRange(0, 100).WithDecimalPlaces(0);
+            builder.NumberField(out ElementplanReinforcement.NumberOfBarRepresentationOverEachOther, PrefabSettingsStrings.NumberOfBarRepresentationOverEachOther, PrefabSettingsStrings.NumberOfBarRepresentationOverEachOtherHelp).WithIndentation().WithRange(0, 100).WithDecimalPlaces(0);
             builder.BoolField(out ElementplanReinforcement.AutomaticDimensioningOfDesignMesh, PrefabSettingsStrings.DimensionDesignMesh, PrefabSettingsStrings.DimensionDesignMeshHelp).WithIndentation();
 
             // Only walls get Apsta options and the replacement bar. The diameter is fixed to
@@ -199,24 +199,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.WallElement)
             {
                 builder.BoolField(out ElementplanReinforcement.ApstaLaying, PrefabSettingsStrings.ApstaLaying, PrefabSettingsStrings.ApstaLayingHelp);
-                builder.NumberField(ref ElementplanReinforcement.ApstaDiameter, PrefabSettingsStrings.ApstaDiameter, PrefabSettingsStrings.ApstaDiameterHelp).WithIndentation().WithUnit(Unit.Millimeter);
-                builder.NumberField(ref ElementplanReinforcement.ApstaDistance, PrefabSettingsStrings.ApstaDistance, PrefabSettingsStrings.ApstaDistanceHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref ElementplanReinforcement.ApstaCover, PrefabSettingsStrings.ApstaCover, PrefabSettingsStrings.ApstaCoverHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
+                builder.NumberField(out ElementplanReinforcement.ApstaDiameter, PrefabSettingsStrings.ApstaDiameter, PrefabSettingsStrings.ApstaDiameterHelp).WithIndentation().WithUnit(Unit.Millimeter);
+                builder.NumberField(out ElementplanReinforcement.ApstaDistance, PrefabSettingsStrings.ApstaDistance, PrefabSettingsStrings.ApstaDistanceHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
+                builder.NumberField(out ElementplanReinforcement.ApstaCover, PrefabSettingsStrings.ApstaCover, PrefabSettingsStrings.ApstaCoverHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
                 builder.BoolField(out ElementplanReinforcement.UseReplacementBar, PrefabSettingsStrings.UseReplacementBar, PrefabSettingsStrings.UseReplacementBarHelp);
             }
             builder.BoolField(out ElementplanReinforcement.LayingLayer, PrefabSettingsStrings.LayingLayer, PrefabSettingsStrings.LayingLayerHelp);
             builder.BoolField(out ElementplanReinforcement.LayingLayerVisible, PrefabSettingsStrings.LayingLayerVisible, PrefabSettingsStrings.LayingLayerVisibleHelp).WithIndentation();
             // This number has no range limit, unlike the other numeric fields on the page.
-            builder.NumberField(ref ElementplanReinforcement.LayingLayerNumber, PrefabSettingsStrings.LayingLayerNumber, PrefabSettingsStrings.LayingLayerHelp).WithIndentation();
-            builder.TextField(ref ElementplanReinforcement.LayingLayerName, PrefabSettingsStrings.LayingLayerName, PrefabSettingsStrings.LayingLayerHelp).WithIndentation();
+            builder.NumberField(out ElementplanReinforcement.LayingLayerNumber, PrefabSettingsStrings.LayingLayerNumber, PrefabSettingsStrings.LayingLayerHelp).WithIndentation();
+            builder.TextField(out ElementplanReinforcement.LayingLayerName, PrefabSettingsStrings.LayingLayerName, PrefabSettingsStrings.LayingLayerHelp).WithIndentation();
             // HookLength is also built for PreFabSlab below, with other labels and no unit. The
             // two branches never run together, so the field is registered only once.
             if (_mode == Mode.SolidSlab)
             {
                 builder.BoolField(out ElementplanReinforcement.CountReinforcementTwoTimes, PrefabSettingsStrings.CountReinforcementTwoTimes, PrefabSettingsStrings.CountReinforcementTwoTimesHelp);
                 builder.BoolField(out ElementplanReinforcement.EndHook, PrefabSettingsStrings.EndHook, PrefabSettingsStrings.EndHookHelp);
-                builder.NumberField(ref ElementplanReinforcement.AngleEndHook, PrefabSettingsStrings.AngleEndHook, PrefabSettingsStrings.AngleEndHookHelp).WithIndentation().WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(1);
-                builder.NumberField(ref ElementplanReinforcement.HookLength, PrefabSettingsStrings.HookLength, PrefabSettingsStrings.HookLengthHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDecimalPlaces(1).WithRange(0, 999.9);
+                builder.NumberField(out ElementplanReinforcement.AngleEndHook, PrefabSettingsStrings.AngleEndHook, PrefabSettingsStrings.AngleEndHookHelp).WithIndentation().WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(1);
+                builder.NumberField(out ElementplanReinforcement.HookLength, PrefabSettingsStrings.HookLength, PrefabSettingsStrings.HookLengthHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDecimalPlaces(1).WithRange(0, 999.9);
             }
 
             // Walls get the lattice girder administration under the DoubleWalls heading, not under
@@ -227,9 +227,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             else
             {
                 builder.BoolField(out ElementplanReinforcement.UseSchoeckMeasurementProgram, PrefabSettingsStrings.UseSchoeckMeasurementProgram, PrefabSettingsStrings.UseSchoeckMeasurementProgramHelp);
-                builder.OpenFileDialogField(ref ElementplanReinforcement.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgramHelp, PrefabSettingsStrings.PathToSchoeckMeasurementProgramFilter, "", true).WithIndentation();
+                builder.OpenFileDialogField(out ElementplanReinforcement.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgramHelp, PrefabSettingsStrings.PathToSchoeckMeasurementProgramFilter, "", true).WithIndentation();
                 builder.SubSubCategory(out var latticeGirderAdministrationSettings, PrefabSettingsStrings.DoubleWalls);
-                builder.ListField(ref ElementplanReinforcement.ReinforcementDoubleWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
+                builder.ListField(out ElementplanReinforcement.ReinforcementDoubleWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
                 ElementplanReinforcement.LatticeGirderAdministration = new LatticeGirderAdministrationField(latticeGirderAdministrationSettings, PrefabSettingsStrings.LatticeGirderAdministration, PrefabSettingsStrings.LatticeGirderAdministrationHelp, (int)_mode);
             }
 
@@ -239,7 +239,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out ElementplanReinforcement.LatticeGirdersSize, PrefabSettingsStrings.LatticeGirderSize, PrefabSettingsStrings.LatticeGirderSizeHelp).WithIndentation();
             builder.BoolField(out ElementplanReinforcement.ConsiderAsFromBottomMember, PrefabSettingsStrings.ConsiderAsFromBottomMember, PrefabSettingsStrings.ConsiderAsFromBottomMemberHelp).WithIndentation();
             builder.BoolField(out ElementplanReinforcement.LatticeGirderAngleAutomatic, PrefabSettingsStrings.LatticeGirderAngleAutomatic, PrefabSettingsStrings.LatticeGirderAngleAutomaticHelp).WithIndentation();
-            builder.ListField(ref ElementplanReinforcement.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngleHelp, GetLatticeGirderAngles()).WithIndentation();
+            builder.ListField(out ElementplanReinforcement.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngleHelp, GetLatticeGirderAngles()).WithIndentation();
 
             if (_mode == Mode.WallElement)
             {
@@ -247,8 +247,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The same local name is declared again in its own scope. It is reassigned below
                 // for SolidWalls, so each list lands under the heading created just before it.
                 builder.SubSubCategory(out var latticeGirderAdministrationSettings, PrefabSettingsStrings.ThermoWalls);
-                builder.ListField(ref ElementplanReinforcement.ReinforcementThermoWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
-                builder.ListField(ref ElementplanReinforcement.ReinforcementThermowall3rdLayer, PrefabSettingsStrings.ReinforcementThermowall, PrefabSettingsStrings.ReinforcementThermowallHelp, GetElementplanReinforcement());
+                builder.ListField(out ElementplanReinforcement.ReinforcementThermoWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
+                builder.ListField(out ElementplanReinforcement.ReinforcementThermowall3rdLayer, PrefabSettingsStrings.ReinforcementThermowall, PrefabSettingsStrings.ReinforcementThermowallHelp, GetElementplanReinforcement());
                 // Uses the same fixed value 12 as the thermo-wall reinforcement degree
                 // administration above, keeping both thermo fields on the same setting.
                 ElementplanReinforcement.LatticeGirderThermoAdministration = new LatticeGirderAdministrationField(latticeGirderAdministrationSettings, PrefabSettingsStrings.LatticeGirderAdministration, PrefabSettingsStrings.LatticeGirderThermoAdministrationHelp, 12);
@@ -256,12 +256,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out ElementplanReinforcement.LatticeGirdersSizeThermo, PrefabSettingsStrings.LatticeGirderSize, PrefabSettingsStrings.LatticeGirderSizeHelp).WithIndentation();
                 builder.BoolField(out ElementplanReinforcement.ConsiderAsFromBottomMemberThermo, PrefabSettingsStrings.ConsiderAsFromBottomMember, PrefabSettingsStrings.ConsiderAsFromBottomMemberHelp).WithIndentation();
                 builder.BoolField(out ElementplanReinforcement.LatticeGirderAngleAutomaticThermo, PrefabSettingsStrings.LatticeGirderAngleAutomatic, PrefabSettingsStrings.LatticeGirderAngleAutomaticHelp).WithIndentation();
-                builder.ListField(ref ElementplanReinforcement.LatticeGirderAngleThermo, PrefabSettingsStrings.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngleHelp, GetLatticeGirderAngles()).WithIndentation();
+                builder.ListField(out ElementplanReinforcement.LatticeGirderAngleThermo, PrefabSettingsStrings.LatticeGirderAngle, PrefabSettingsStrings.LatticeGirderAngleHelp, GetLatticeGirderAngles()).WithIndentation();
                 builder.BoolField(out ElementplanReinforcement.PlaceComBarThermo, PrefabSettingsStrings.PlaceComBar, PrefabSettingsStrings.PlaceComBarHelp);
                 // Reassigning the handle opens the SolidWalls heading, and only the solid-wall
                 // production list follows it. Solid walls get no lattice girder fields.
                 builder.SubSubCategory(out latticeGirderAdministrationSettings, PrefabSettingsStrings.SolidWalls);
-                builder.ListField(ref ElementplanReinforcement.ReinforcementSolidWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
+                builder.ListField(out ElementplanReinforcement.ReinforcementSolidWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
             }
 
             if (_mode == Mode.PreFabSlab)
@@ -270,15 +270,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 builder.BoolField(out ElementplanReinforcement.CrankBearingBars, PrefabSettingsStrings.CrankBearingBars);
 
-                builder.NumberField(ref ElementplanReinforcement.BorderThickness, PrefabSettingsStrings.BorderThickness, PrefabSettingsStrings.BorderThicknessHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 1500);
+                builder.NumberField(out ElementplanReinforcement.BorderThickness, PrefabSettingsStrings.BorderThickness, PrefabSettingsStrings.BorderThicknessHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 1500);
 
                 // This reuses the solid-slab HookLength field under prefab-slab labels. A change
                 // to its range or decimals here does not reach the solid-slab variant.
-                builder.NumberField(ref ElementplanReinforcement.HookLength, PrefabSettingsStrings.HookLengthPrefabSlab, PrefabSettingsStrings.HookLengthPrefabSlabHelp).WithIndentation().WithDecimalPlaces(1).WithRange(0, 999.9);
+                builder.NumberField(out ElementplanReinforcement.HookLength, PrefabSettingsStrings.HookLengthPrefabSlab, PrefabSettingsStrings.HookLengthPrefabSlabHelp).WithIndentation().WithDecimalPlaces(1).WithRange(0, 999.9);
 
                 // The range starts at -1, so a negative value is accepted here. Every other length
                 // on this page starts at 0.
-                builder.NumberField(ref ElementplanReinforcement.JoggleHeight, PrefabSettingsStrings.JoggleHeight, PrefabSettingsStrings.JoggleHeightHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(-1, 999.99);
+                builder.NumberField(out ElementplanReinforcement.JoggleHeight, PrefabSettingsStrings.JoggleHeight, PrefabSettingsStrings.JoggleHeightHelp).WithIndentation().WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(-1, 999.99);
 
                 // Although created last, these labeling fields attach to the reinforcement
                 // sub-category handle, not to the current heading.

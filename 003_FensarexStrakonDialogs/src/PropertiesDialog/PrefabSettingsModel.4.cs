@@ -40,11 +40,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.TransportAnchor);
             builder.BoolField(out TransportAnchor.PlaceTransportAnchorAutomatic, PrefabSettingsStrings.PlaceTransportAnchorAutomatic, PrefabSettingsStrings.PlaceTransportAnchorAutomaticHelp);
-            builder.TextField(ref TransportAnchor.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForTransportAnchor, PrefabSettingsStrings.AdditionalProgramForTransportAnchorHelp);
+            builder.TextField(out TransportAnchor.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForTransportAnchor, PrefabSettingsStrings.AdditionalProgramForTransportAnchorHelp);
             // The diameter is stored in centimeters but shown in millimeters with one decimal. For
             // example, a stored 1.6 appears as 16.0. Only slab modes show this field.
             if (_mode == Mode.SolidSlab || _mode == Mode.HollowCoreSlab)
-                builder.NumberField(ref TransportAnchor.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.TransportAnchorDiameterHelp)
+                builder.NumberField(out TransportAnchor.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.TransportAnchorDiameterHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(1);
 
             // Each wall type writes to its own suffixed fields. When adding a field, add it to all
@@ -52,22 +52,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.WallElement)
             {
                 builder.SubSubCategory(PrefabSettingsStrings.DoubleWalls);
-                builder.ListField(ref TransportAnchor.DistanceFromOuterEdgeDoubleWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-                builder.NumberField(ref TransportAnchor.PartOfElementLengthDoubleWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+                builder.ListField(out TransportAnchor.DistanceFromOuterEdgeDoubleWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+                builder.NumberField(out TransportAnchor.PartOfElementLengthDoubleWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                     .WithIndentation(true).WithRange(0,50);
-                builder.NumberField(ref TransportAnchor.LengthDoubleWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
+                builder.NumberField(out TransportAnchor.LengthDoubleWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-                builder.TextField(ref TransportAnchor.BuiltInPartNameDoubleWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-                builder.TextField(ref TransportAnchor.ItemNumberFromDoubleWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+                builder.TextField(out TransportAnchor.BuiltInPartNameDoubleWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+                builder.TextField(out TransportAnchor.ItemNumberFromDoubleWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
                 builder.SubSubCategory(PrefabSettingsStrings.ThermoWalls);
-                builder.ListField(ref TransportAnchor.DistanceFromOuterEdgeThermoWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-                builder.NumberField(ref TransportAnchor.PartOfElementLengthThermoWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+                builder.ListField(out TransportAnchor.DistanceFromOuterEdgeThermoWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+                builder.NumberField(out TransportAnchor.PartOfElementLengthThermoWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                     .WithIndentation(true).WithRange(0, 50);
-                builder.NumberField(ref TransportAnchor.LengthThermoWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
+                builder.NumberField(out TransportAnchor.LengthThermoWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-                builder.TextField(ref TransportAnchor.BuiltInPartNameThermoWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-                builder.TextField(ref TransportAnchor.ItemNumberFromThermoWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+                builder.TextField(out TransportAnchor.BuiltInPartNameThermoWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+                builder.TextField(out TransportAnchor.ItemNumberFromThermoWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
                 // This heading must stay last in the wall block. The shared fields below then fall
                 // under "solid walls" in wall mode, while other modes show them directly under the
@@ -77,13 +77,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // These are the general fields. Wall elements use them for solid walls, and all other
             // modes use them for every element.
-            builder.ListField(ref TransportAnchor.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-            builder.NumberField(ref TransportAnchor.PartOfElementLength, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+            builder.ListField(out TransportAnchor.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+            builder.NumberField(out TransportAnchor.PartOfElementLength, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                 .WithIndentation(true).WithRange(0, 50);
-            builder.NumberField(ref TransportAnchor.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
+            builder.NumberField(out TransportAnchor.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.TransportAnchorLengthHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-            builder.TextField(ref TransportAnchor.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-            builder.TextField(ref TransportAnchor.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+            builder.TextField(out TransportAnchor.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+            builder.TextField(out TransportAnchor.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
         }
 
         /// <summary>
@@ -95,23 +95,23 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.OffsetAnchor);
             builder.BoolField(out OffsetAnchor.PlaceOffsetAnchorAutomatic, PrefabSettingsStrings.PlaceOffsetAnchorAutomatic, PrefabSettingsStrings.PlaceOffsetAnchorAutomaticHelp);
-            builder.TextField(ref OffsetAnchor.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForOffsetAnchor, PrefabSettingsStrings.AdditionalProgramForOffsetAnchorHelp);
+            builder.TextField(out OffsetAnchor.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForOffsetAnchor, PrefabSettingsStrings.AdditionalProgramForOffsetAnchorHelp);
             // The value is stored in centimeters and shown in millimeters with one decimal, the
             // same as the transport anchor diameter.
-            builder.NumberField(ref OffsetAnchor.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.OffsetAnchorDiameterHelp)
+            builder.NumberField(out OffsetAnchor.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.OffsetAnchorDiameterHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(1);
-            builder.ListField(ref OffsetAnchor.DistanceFromOuterEdgeLeftRight, PrefabSettingsStrings.DistanceFromOuterEdgeLeftRight, PrefabSettingsStrings.DistanceFromOuterEdgeLeftRightHelp, GetDistancesFromOuterEdge());
-            builder.NumberField(ref OffsetAnchor.PartOfElementLengthLeftRight, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+            builder.ListField(out OffsetAnchor.DistanceFromOuterEdgeLeftRight, PrefabSettingsStrings.DistanceFromOuterEdgeLeftRight, PrefabSettingsStrings.DistanceFromOuterEdgeLeftRightHelp, GetDistancesFromOuterEdge());
+            builder.NumberField(out OffsetAnchor.PartOfElementLengthLeftRight, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                 .WithIndentation(true).WithRange(0, 50);
-            builder.NumberField(ref OffsetAnchor.LengthLeftRight, PrefabSettingsStrings.Length, PrefabSettingsStrings.OffsetAnchorLengthLeftRightHelp)
+            builder.NumberField(out OffsetAnchor.LengthLeftRight, PrefabSettingsStrings.Length, PrefabSettingsStrings.OffsetAnchorLengthLeftRightHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-            builder.ListField(ref OffsetAnchor.DistanceFromOuterEdgeTopBottom, PrefabSettingsStrings.DistanceFromOuterEdgeTopBottom, PrefabSettingsStrings.DistanceFromOuterEdgeTopBottomHelp, GetDistancesFromOuterEdge());
-            builder.NumberField(ref OffsetAnchor.PartOfElementLengthTopBottom, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+            builder.ListField(out OffsetAnchor.DistanceFromOuterEdgeTopBottom, PrefabSettingsStrings.DistanceFromOuterEdgeTopBottom, PrefabSettingsStrings.DistanceFromOuterEdgeTopBottomHelp, GetDistancesFromOuterEdge());
+            builder.NumberField(out OffsetAnchor.PartOfElementLengthTopBottom, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                 .WithIndentation(true).WithRange(0, 50);
-            builder.NumberField(ref OffsetAnchor.LengthTopBottom, PrefabSettingsStrings.Length, PrefabSettingsStrings.OffsetAnchorLengthTopBottomHelp)
+            builder.NumberField(out OffsetAnchor.LengthTopBottom, PrefabSettingsStrings.Length, PrefabSettingsStrings.OffsetAnchorLengthTopBottomHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-            builder.TextField(ref OffsetAnchor.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-            builder.TextField(ref OffsetAnchor.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+            builder.TextField(out OffsetAnchor.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+            builder.TextField(out OffsetAnchor.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
         }
 
         /// <summary>
@@ -123,72 +123,72 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.ThreadedCasing);
             builder.BoolField(out ThreadedCasing.PlaceThreadedCasingAutomatic, PrefabSettingsStrings.PlaceThreadedCasingAutomatic, PrefabSettingsStrings.PlaceThreadedCasingAutomaticHelp);
-            builder.TextField(ref ThreadedCasing.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForThreadedCasing, PrefabSettingsStrings.AdditionalProgramForThreadedCasingHelp);
+            builder.TextField(out ThreadedCasing.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForThreadedCasing, PrefabSettingsStrings.AdditionalProgramForThreadedCasingHelp);
              // The diameter is always shown, in millimeters with one decimal, and stored in
              // centimeters.
-             builder.NumberField(ref ThreadedCasing.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.DiameterHelp)
+             builder.NumberField(out ThreadedCasing.Diameter, PrefabSettingsStrings.Diameter, PrefabSettingsStrings.DiameterHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(1);
 
             if(_mode == Mode.WallElement)
             {
                 builder.SubSubCategory(PrefabSettingsStrings.DoubleWalls);
-                builder.ListField(ref ThreadedCasing.DistanceFromOuterEdgeDoubleWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-                builder.NumberField(ref ThreadedCasing.PartOfElementLengthDoubleWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+                builder.ListField(out ThreadedCasing.DistanceFromOuterEdgeDoubleWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+                builder.NumberField(out ThreadedCasing.PartOfElementLengthDoubleWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                     .WithIndentation(true).WithRange(0, 50);
-                builder.NumberField(ref ThreadedCasing.LengthDoubleWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
+                builder.NumberField(out ThreadedCasing.LengthDoubleWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
                 // Each wall type offers several ways to set the installation height, chosen by the
                 // height mode. All three height inputs are always shown, whichever mode is
                 // selected.
-                builder.ListField(ref ThreadedCasing.HeightModeDoubleWalls, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
+                builder.ListField(out ThreadedCasing.HeightModeDoubleWalls, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
                 // These heights have no unit conversion, so they are shown as stored, with two
                 // decimals.
-                builder.NumberField(ref ThreadedCasing.HeightDoubleWalls, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
-                builder.NumberField(ref ThreadedCasing.HeightOnDatumLevelDoubleWalls, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightDoubleWalls, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightOnDatumLevelDoubleWalls, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
                 // The height as a percentage of the element is limited to 0 through 100.
-                builder.NumberField(ref ThreadedCasing.HeightInPercentOnElementDoubleWalls, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
+                builder.NumberField(out ThreadedCasing.HeightInPercentOnElementDoubleWalls, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
                 if(_mode == Mode.SolidSlab)
-                builder.NumberField(ref ThreadedCasing.LocationFromOuterEdgeProductionDoubleWalls, PrefabSettingsStrings.LocationFromOuterEdgeProduction);
-                builder.TextField(ref ThreadedCasing.BuiltInPartNameDoubleWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-                builder.TextField(ref ThreadedCasing.ItemNumberFromDoubleWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+                builder.NumberField(out ThreadedCasing.LocationFromOuterEdgeProductionDoubleWalls, PrefabSettingsStrings.LocationFromOuterEdgeProduction);
+                builder.TextField(out ThreadedCasing.BuiltInPartNameDoubleWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+                builder.TextField(out ThreadedCasing.ItemNumberFromDoubleWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
                 builder.SubSubCategory(PrefabSettingsStrings.ThermoWalls);
-                builder.ListField(ref ThreadedCasing.DistanceFromOuterEdgeThermoWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-                builder.NumberField(ref ThreadedCasing.PartOfElementLengthThermoWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+                builder.ListField(out ThreadedCasing.DistanceFromOuterEdgeThermoWalls, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+                builder.NumberField(out ThreadedCasing.PartOfElementLengthThermoWalls, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                     .WithIndentation(true).WithRange(0, 50);
-                builder.NumberField(ref ThreadedCasing.LengthThermoWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
+                builder.NumberField(out ThreadedCasing.LengthThermoWalls, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-                builder.ListField(ref ThreadedCasing.HeightModeThermoWalls, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
-                builder.NumberField(ref ThreadedCasing.HeightThermoWalls, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
-                builder.NumberField(ref ThreadedCasing.HeightOnDatumLevelThermoWalls, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
-                builder.NumberField(ref ThreadedCasing.HeightInPercentOnElementThermoWalls, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
-                builder.TextField(ref ThreadedCasing.BuiltInPartNameThermoWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-                builder.TextField(ref ThreadedCasing.ItemNumberFromThermoWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+                builder.ListField(out ThreadedCasing.HeightModeThermoWalls, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
+                builder.NumberField(out ThreadedCasing.HeightThermoWalls, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightOnDatumLevelThermoWalls, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightInPercentOnElementThermoWalls, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
+                builder.TextField(out ThreadedCasing.BuiltInPartNameThermoWalls, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+                builder.TextField(out ThreadedCasing.ItemNumberFromThermoWalls, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
                 // This heading must stay last in the wall block so the shared casing fields below
                 // are grouped as solid walls.
                 builder.SubSubCategory(PrefabSettingsStrings.SolidWalls);
             }
 
-            builder.ListField(ref ThreadedCasing.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
-            builder.NumberField(ref ThreadedCasing.PartOfElementLength, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
+            builder.ListField(out ThreadedCasing.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdge());
+            builder.NumberField(out ThreadedCasing.PartOfElementLength, PrefabSettingsStrings.PartOfElementLength, PrefabSettingsStrings.PartOfElementLengthHelp)
                 .WithIndentation(true).WithRange(0, 50);
-            builder.NumberField(ref ThreadedCasing.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
+            builder.NumberField(out ThreadedCasing.Length, PrefabSettingsStrings.Length, PrefabSettingsStrings.ThreadedCasingLengthHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
             // Height options appear for the shared set only in wall mode. Slabs have no height
             // settings for casings.
             if(_mode == Mode.WallElement)
             {
-                builder.ListField(ref ThreadedCasing.HeightMode, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
-                builder.NumberField(ref ThreadedCasing.Height, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
-                builder.NumberField(ref ThreadedCasing.HeightOnDatumLevel, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
-                builder.NumberField(ref ThreadedCasing.HeightInPercentOnElement, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
+                builder.ListField(out ThreadedCasing.HeightMode, PrefabSettingsStrings.HeightType, PrefabSettingsStrings.ThreadedCasingHeightModeHelp, GetHeightModes());
+                builder.NumberField(out ThreadedCasing.Height, PrefabSettingsStrings.InstallationHeightCompletedUnderside, PrefabSettingsStrings.ThreadedCasingHeightHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightOnDatumLevel, PrefabSettingsStrings.InstallationHeighOnDatumLevel, PrefabSettingsStrings.ThreadedCasingOnLevelHelp).WithDecimalPlaces(2).WithIndentation(true);
+                builder.NumberField(out ThreadedCasing.HeightInPercentOnElement, PrefabSettingsStrings.InstallationHeightInPercentOnElement, PrefabSettingsStrings.ThreadedCasingInPercentOnElementHelp).WithIndentation(true).WithRange(0, 100);
             }
             // Only slab modes get the production edge location in the shared set.
             if (_mode == Mode.SolidSlab || _mode == Mode.HollowCoreSlab)
-                builder.NumberField(ref ThreadedCasing.LocationFromOuterEdgeProduction, PrefabSettingsStrings.LocationFromOuterEdgeProductionHelp);
-            builder.TextField(ref ThreadedCasing.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-            builder.TextField(ref ThreadedCasing.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+                builder.NumberField(out ThreadedCasing.LocationFromOuterEdgeProduction, PrefabSettingsStrings.LocationFromOuterEdgeProductionHelp);
+            builder.TextField(out ThreadedCasing.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+            builder.TextField(out ThreadedCasing.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
         }
 
@@ -200,20 +200,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.WallConnection);
             builder.BoolField(out WallConnection.PlaceWallConnectionAutomatic, PrefabSettingsStrings.PlaceWallConnectionAutomatic, PrefabSettingsStrings.PlaceWallConnectionAutomaticHelp);
-            builder.TextField(ref WallConnection.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForWallConnection, PrefabSettingsStrings.AdditionalProgramForWallConnectionHelp);
+            builder.TextField(out WallConnection.AdditionalProgram, PrefabSettingsStrings.AdditionalProgramForWallConnection, PrefabSettingsStrings.AdditionalProgramForWallConnectionHelp);
 
             builder.SubSubCategory(PrefabSettingsStrings.SolidWalls);
             // This distance list comes from a separate source, not the one used by anchors and
             // casings.
-            builder.ListField(ref WallConnection.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdgeInWallConnection());
+            builder.ListField(out WallConnection.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdge, PrefabSettingsStrings.DistanceFromOuterEdgeHelp, GetDistancesFromOuterEdgeInWallConnection());
             // This writes to the PartOfElementLength field but is labeled as element height. It
             // uses the same 0 to 50 limit.
-            builder.NumberField(ref WallConnection.PartOfElementLength, PrefabSettingsStrings.PartOfElementHeight, PrefabSettingsStrings.PartOfElementHeightHelp)
+            builder.NumberField(out WallConnection.PartOfElementLength, PrefabSettingsStrings.PartOfElementHeight, PrefabSettingsStrings.PartOfElementHeightHelp)
                 .WithIndentation(true).WithRange(0, 50);
-            builder.NumberField(ref WallConnection.Length, PrefabSettingsStrings.Distance, PrefabSettingsStrings.WallConnectionDistanceHelp)
+            builder.NumberField(out WallConnection.Length, PrefabSettingsStrings.Distance, PrefabSettingsStrings.WallConnectionDistanceHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
-            builder.TextField(ref WallConnection.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
-            builder.TextField(ref WallConnection.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+            builder.TextField(out WallConnection.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp);
+            builder.TextField(out WallConnection.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
 
         }
 
@@ -225,13 +225,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.IsoCore);
             builder.BoolField(out IsoCore.PlaceStyrofoam, PrefabSettingsStrings.PlaceStyrofoam, PrefabSettingsStrings.PlaceStyrofoamHelp);
-            builder.TextField(ref IsoCore.ProFileForAssemblage, PrefabSettingsStrings.ProFileForAssemblage, PrefabSettingsStrings.ProFileForAssemblageHelp).WithIndentation(true);
-            builder.NumberField(ref IsoCore.ThicknessStyrofoam, PrefabSettingsStrings.ThicknessStyrofoam, PrefabSettingsStrings.ThicknessStyrofoamHelp)
+            builder.TextField(out IsoCore.ProFileForAssemblage, PrefabSettingsStrings.ProFileForAssemblage, PrefabSettingsStrings.ProFileForAssemblageHelp).WithIndentation(true);
+            builder.NumberField(out IsoCore.ThicknessStyrofoam, PrefabSettingsStrings.ThicknessStyrofoam, PrefabSettingsStrings.ThicknessStyrofoamHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithIndentation(true);
             // The area factor is a plain number shown with two decimals. It has no unit.
-            builder.NumberField(ref IsoCore.FactorForArea, PrefabSettingsStrings.FactorForArea, PrefabSettingsStrings.FactorForAreaHelp).WithDecimalPlaces(2).WithIndentation(true);
-            builder.TextField(ref IsoCore.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp).WithIndentation(true);
-            builder.TextField(ref IsoCore.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp).WithIndentation(true);
+            builder.NumberField(out IsoCore.FactorForArea, PrefabSettingsStrings.FactorForArea, PrefabSettingsStrings.FactorForAreaHelp).WithDecimalPlaces(2).WithIndentation(true);
+            builder.TextField(out IsoCore.BuiltInPartName, PrefabSettingsStrings.BuiltInPartName, PrefabSettingsStrings.BuiltInPartNameHelp).WithIndentation(true);
+            builder.TextField(out IsoCore.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp).WithIndentation(true);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitElementplanOtherFields(StrakonPropertiesModelBuilder builder, Unit lengthUnit, int decimalPlaces)
         {
             builder.SubCategory(PrefabSettingsStrings.Other);
-            builder.NumberField(ref ElementplanOther.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
+            builder.NumberField(out ElementplanOther.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFrom, PrefabSettingsStrings.ItemNumberFromHelp);
             if (_mode != Mode.GeneralLaying)
             {
                 // Wall elements do not get the negative view option. Every other mode except
@@ -252,20 +252,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out ElementplanOther.ObliqueStop, PrefabSettingsStrings.ObliqueStop, PrefabSettingsStrings.ObliqueStopHelp);
                 // The oblique stop offsets are stored in centimeters, shown in the caller's unit,
                 // and limited to 0 through 999.
-                builder.NumberField(ref ElementplanOther.ObliqueStopDx, PrefabSettingsStrings.ObliqueStopDx, PrefabSettingsStrings.ObliqueStopDxHelp)
+                builder.NumberField(out ElementplanOther.ObliqueStopDx, PrefabSettingsStrings.ObliqueStopDx, PrefabSettingsStrings.ObliqueStopDxHelp)
                    .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 999).WithIndentation(true);
-                builder.NumberField(ref ElementplanOther.ObliqueStopDy, PrefabSettingsStrings.ObliqueStopDy, PrefabSettingsStrings.ObliqueStopDyHelp)
+                builder.NumberField(out ElementplanOther.ObliqueStopDy, PrefabSettingsStrings.ObliqueStopDy, PrefabSettingsStrings.ObliqueStopDyHelp)
                    .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 999).WithIndentation(true);
                 builder.SubSubCategory(PrefabSettingsStrings.ItemNumber);
                 // Item number limits are whole numbers (zero decimals) from 0 to 99999999. Nothing
                 // here checks that a "from" value is not greater than its "to" value.
-                builder.NumberField(ref ElementplanOther.SlabElementsFrom, PrefabSettingsStrings.SlabElementsFrom, PrefabSettingsStrings.SlabElementsFromHelp)
+                builder.NumberField(out ElementplanOther.SlabElementsFrom, PrefabSettingsStrings.SlabElementsFrom, PrefabSettingsStrings.SlabElementsFromHelp)
                     .WithRange(0,99999999).WithDecimalPlaces(0);
-                builder.NumberField(ref ElementplanOther.SlabElementsTo, PrefabSettingsStrings.SlabElementsTo, PrefabSettingsStrings.SlabElementsToHelp)
+                builder.NumberField(out ElementplanOther.SlabElementsTo, PrefabSettingsStrings.SlabElementsTo, PrefabSettingsStrings.SlabElementsToHelp)
                   .WithRange(0, 99999999).WithDecimalPlaces(0);
-                builder.NumberField(ref ElementplanOther.WallElementsFrom, PrefabSettingsStrings.WallElementsFrom, PrefabSettingsStrings.WallElementsFromHelp)
+                builder.NumberField(out ElementplanOther.WallElementsFrom, PrefabSettingsStrings.WallElementsFrom, PrefabSettingsStrings.WallElementsFromHelp)
                     .WithRange(0, 99999999).WithDecimalPlaces(0);
-                builder.NumberField(ref ElementplanOther.WallElementsTo, PrefabSettingsStrings.WallElementsTo, PrefabSettingsStrings.WallElementsToHelp)
+                builder.NumberField(out ElementplanOther.WallElementsTo, PrefabSettingsStrings.WallElementsTo, PrefabSettingsStrings.WallElementsToHelp)
                   .WithRange(0, 99999999).WithDecimalPlaces(0);
             }
         }

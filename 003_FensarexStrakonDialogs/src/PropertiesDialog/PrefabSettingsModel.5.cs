@@ -228,11 +228,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		/// </summary>
 		private void InitOutPutDataFields(StrakonPropertiesModelBuilder builder, PropertiesCategory category, Unit lengthUnit, int decimalPlaces)
 		{
-			builder.TextWithFavoritesAndActionsField(ref OutPutData.UnitechnikRelease, PrefabSettingsStrings.UnitechnikRelease, PrefabSettingsStrings.UnitechnikReleaseHelp, new ActionDescriptor[1], CadCamSettings.GetUnitechnikVersions());
+			builder.TextWithFavoritesAndActionsField(out OutPutData.UnitechnikRelease, PrefabSettingsStrings.UnitechnikRelease, PrefabSettingsStrings.UnitechnikReleaseHelp, new ActionDescriptor[1], CadCamSettings.GetUnitechnikVersions());
 			// "unitech_autom" is the value passed as the synonym default. Whitespace is rejected
 			// in the entered value.
 			builder.SynonymField(out OutPutData.LinkName, PrefabSettingsStrings.LinkName, PrefabSettingsStrings.LinkNameHelp, "unitech_autom", allowWhitespaceInValue: false);
-			builder.TextField(ref OutPutData.FileName, PrefabSettingsStrings.FileName, PrefabSettingsStrings.FileNameHelp);
+			builder.TextField(out OutPutData.FileName, PrefabSettingsStrings.FileName, PrefabSettingsStrings.FileNameHelp);
 			builder.BoolField(out OutPutData.HpglFiles, PrefabSettingsStrings.HpglFiles, PrefabSettingsStrings.HpglFilesHelp);
 			// The indented device fields sit visually under HpglFiles, so keep them directly after
 			// it.
@@ -244,13 +244,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Values are stored in centimetres, shown in lengthUnit and rounded to decimalPlaces.
 			// The range is checked in centimetres, so a width of 999.99 cm is the upper limit
 			// whatever unit is displayed.
-			builder.NumberField(ref OutPutData.PaletteWidth, PrefabSettingsStrings.PaletteWidth, PrefabSettingsStrings.PaletteWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.PaletteWidth, PrefabSettingsStrings.PaletteWidth, PrefabSettingsStrings.PaletteWidthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 999.99);
-			builder.NumberField(ref OutPutData.PaletteLength, PrefabSettingsStrings.PaletteLength, PrefabSettingsStrings.PaletteLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.PaletteLength, PrefabSettingsStrings.PaletteLength, PrefabSettingsStrings.PaletteLengthHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 99999.9);
-			builder.NumberField(ref OutPutData.PaletteStartOffset, PrefabSettingsStrings.PaletteStartOffset, PrefabSettingsStrings.PaletteStartOffsetHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.PaletteStartOffset, PrefabSettingsStrings.PaletteStartOffset, PrefabSettingsStrings.PaletteStartOffsetHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 99999.9);
-			builder.NumberField(ref OutPutData.PaletteElementOffset, PrefabSettingsStrings.PaletteElementOffset, PrefabSettingsStrings.PaletteElementOffsetHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.PaletteElementOffset, PrefabSettingsStrings.PaletteElementOffset, PrefabSettingsStrings.PaletteElementOffsetHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 99999.9);
 			builder.BoolField(out OutPutData.PaletteOriginLO, PrefabSettingsStrings.PaletteOriginLO, PrefabSettingsStrings.PaletteOriginLOHelp);
 			// Built directly on the category rather than through the builder, which is why the
@@ -261,26 +261,26 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Identifiers are whole numbers from 0 to 999. This field and InsulationIdentifier
 			// share the same label and help strings. They are told apart only by their indented
 			// position under their own "as EBT" checkbox, so the order of these lines matters.
-			builder.NumberField(ref OutPutData.Identifier, PrefabSettingsStrings.Identifier, PrefabSettingsStrings.IdentifierHelp).WithRange(0.0, 999.0).WithDecimalPlaces(0)
+			builder.NumberField(out OutPutData.Identifier, PrefabSettingsStrings.Identifier, PrefabSettingsStrings.IdentifierHelp).WithRange(0.0, 999.0).WithDecimalPlaces(0)
 				.WithIndentation(value: true);
 			// Shares its label with InsulationName. Its position under CeilingSupportsAsEbt is
 			// what distinguishes it.
-			builder.TextField(ref OutPutData.Name, PrefabSettingsStrings.Name, PrefabSettingsStrings.NameHelp).WithIndentation(value: true);
+			builder.TextField(out OutPutData.Name, PrefabSettingsStrings.Name, PrefabSettingsStrings.NameHelp).WithIndentation(value: true);
 			builder.BoolField(out OutPutData.InsulationSupportsAsEbt, PrefabSettingsStrings.InsulationSupportsAsEbt, PrefabSettingsStrings.InsulationSupportsAsEbtHelp);
-			builder.NumberField(ref OutPutData.InsulationIdentifier, PrefabSettingsStrings.Identifier, PrefabSettingsStrings.IdentifierHelp).WithRange(0.0, 999.0).WithDecimalPlaces(0)
+			builder.NumberField(out OutPutData.InsulationIdentifier, PrefabSettingsStrings.Identifier, PrefabSettingsStrings.IdentifierHelp).WithRange(0.0, 999.0).WithDecimalPlaces(0)
 				.WithIndentation(value: true);
-			builder.TextField(ref OutPutData.InsulationName, PrefabSettingsStrings.Name, PrefabSettingsStrings.NameHelp).WithIndentation(value: true);
+			builder.TextField(out OutPutData.InsulationName, PrefabSettingsStrings.Name, PrefabSettingsStrings.NameHelp).WithIndentation(value: true);
 			builder.BoolField(out OutPutData.FirstFabricationFoldedOpen, PrefabSettingsStrings.FirstFabricationFoldedOpen, PrefabSettingsStrings.FirstFabricationFoldedOpenHelp);
 			builder.BoolField(out OutPutData.DoubleWallWithoutPerpendJoint, PrefabSettingsStrings.DoubleWallWithoutPerpendJoint, PrefabSettingsStrings.DoubleWallWithoutPerpendJointHelp);
 			// Limited to 0 to 99.9 cm.
-			builder.NumberField(ref OutPutData.IncreasePerpendJoint, PrefabSettingsStrings.IncreasePerpendJoint, PrefabSettingsStrings.IncreasePerpendJointHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.IncreasePerpendJoint, PrefabSettingsStrings.IncreasePerpendJoint, PrefabSettingsStrings.IncreasePerpendJointHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 99.9);
 			builder.BoolField(out OutPutData.DyOffsetEqualsNull, PrefabSettingsStrings.DyOffsetEqualsNull, PrefabSettingsStrings.DyOffsetEqualsNullHelp);
 			// Both Dy offsets accept negative values, from -999.9 to 999.9 cm, unlike the other
 			// lengths on this page, which start at 0.
-			builder.NumberField(ref OutPutData.DyOffsetFirstFabrication, PrefabSettingsStrings.DyOffsetFirstFabrication, PrefabSettingsStrings.DyOffsetFirstFabricationHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.DyOffsetFirstFabrication, PrefabSettingsStrings.DyOffsetFirstFabrication, PrefabSettingsStrings.DyOffsetFirstFabricationHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(-999.9, 999.9);
-			builder.NumberField(ref OutPutData.DyOffsetSecondFabrication, PrefabSettingsStrings.DyOffsetSecondFabrication, PrefabSettingsStrings.DyOffsetSecondFabricationHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out OutPutData.DyOffsetSecondFabrication, PrefabSettingsStrings.DyOffsetSecondFabrication, PrefabSettingsStrings.DyOffsetSecondFabricationHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(-999.9, 999.9);
 			// Also constructed on the category, like Supporters.
 			OutPutData.AreaSettings = new AreaSettingsField(category, PrefabSettingsStrings.AreaSettings, PrefabSettingsStrings.AreaSettingsHelp);
@@ -295,8 +295,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			builder.SubCategory(PrefabSettingsStrings.Extiron);
 			builder.BoolField(out Extiron.DeliverExtironData, PrefabSettingsStrings.DeliverExtironData, PrefabSettingsStrings.DeliverExtironDataHelp);
-			builder.ListField(ref Extiron.ExtironFromDiameter, PrefabSettingsStrings.ExtironFromDiameter, PrefabSettingsStrings.ExtironFromDiameterHelp, GetExtironDiameters());
-			builder.ListField(ref Extiron.BendIronInExtiron, PrefabSettingsStrings.BendIronInExtiron, PrefabSettingsStrings.BendIronInExtironHelp, GetBendIronType());
+			builder.ListField(out Extiron.ExtironFromDiameter, PrefabSettingsStrings.ExtironFromDiameter, PrefabSettingsStrings.ExtironFromDiameterHelp, GetExtironDiameters());
+			builder.ListField(out Extiron.BendIronInExtiron, PrefabSettingsStrings.BendIronInExtiron, PrefabSettingsStrings.BendIronInExtironHelp, GetBendIronType());
 			// Runs after ListField has bound the field, so any loaded value is overwritten and the
 			// setting always opens as 1, the BendIronType_None entry of GetBendIronType.
 			Extiron.BendIronInExtiron.Value = 1;
@@ -315,7 +315,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.BoolField(out Extended.AlternateCircleRepresentation, PrefabSettingsStrings.AlternateCircleRepresentation, PrefabSettingsStrings.AlternateCircleRepresentationHelp);
 			builder.BoolField(out Extended.BuiltInPartsDelivery, PrefabSettingsStrings.BuiltInPartsDelivery, PrefabSettingsStrings.BuiltInPartsDeliveryHelp);
 			// Stored in centimetres and limited to 0 to 99.9.
-			builder.NumberField(ref Extended.BuiltInPartLinesMax, PrefabSettingsStrings.BuiltInPartLinesMax, PrefabSettingsStrings.BuiltInPartLinesMaxHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
+			builder.NumberField(out Extended.BuiltInPartLinesMax, PrefabSettingsStrings.BuiltInPartLinesMax, PrefabSettingsStrings.BuiltInPartLinesMaxHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
 				.WithRange(0.0, 99.9);
 			builder.BoolField(out Extended.FilterBuiltInParts, PrefabSettingsStrings.FilterBuiltInParts, PrefabSettingsStrings.FilterBuiltInPartsHelp);
 			builder.BoolField(out Extended.CrossBarOnMainBar, PrefabSettingsStrings.CrossBarOnMainBar, PrefabSettingsStrings.CrossBarOnMainBarHelp);
@@ -336,13 +336,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.BoolField(out Extended.WriteMounpartPosNumber, PrefabSettingsStrings.WriteMounpartPosNumber, PrefabSettingsStrings.WriteMounpartPosNumberHelp);
 			builder.BoolField(out Extended.WriteMounpartLB, PrefabSettingsStrings.WriteMounpartLB, PrefabSettingsStrings.WriteMounpartLBHelp);
 			builder.BoolField(out Extended.CheckBarLength, PrefabSettingsStrings.CheckBarLength, PrefabSettingsStrings.CheckBarLengthHelp);
-			builder.ListField(ref Extended.CutoutLineAttrib, PrefabSettingsStrings.CutoutLineAttrib, PrefabSettingsStrings.CutoutLineAttribHelp, GetLineAttribs());
-			builder.ListField(ref Extended.ContourLineAttrib, PrefabSettingsStrings.ContourLineAttrib, PrefabSettingsStrings.ContourLineAttribHelp, GetLineAttribs());
+			builder.ListField(out Extended.CutoutLineAttrib, PrefabSettingsStrings.CutoutLineAttrib, PrefabSettingsStrings.CutoutLineAttribHelp, GetLineAttribs());
+			builder.ListField(out Extended.ContourLineAttrib, PrefabSettingsStrings.ContourLineAttrib, PrefabSettingsStrings.ContourLineAttribHelp, GetLineAttribs());
 			builder.BoolField(out Extended.WriteBauBITDataFile, PrefabSettingsStrings.WriteBauBITDataFile, null);
-			builder.TextField(ref Extended.ProjectFactoryBauBIT, PrefabSettingsStrings.ProjectFactoryBauBIT, PrefabSettingsStrings.ProjectFactoryBauBITHelp);
+			builder.TextField(out Extended.ProjectFactoryBauBIT, PrefabSettingsStrings.ProjectFactoryBauBIT, PrefabSettingsStrings.ProjectFactoryBauBITHelp);
 			builder.BoolField(out Extended.MounpartCheckContur, PrefabSettingsStrings.MounpartCheckContur, PrefabSettingsStrings.MounpartCheckConturHelp);
-			builder.ListField(ref Extended.MounpartConturLineattrib, PrefabSettingsStrings.MounpartConturLineattrib, PrefabSettingsStrings.MounpartConturLineattribHelp, GetLineAttribs()).WithIndentation(value: true);
-			builder.ListField(ref Extended.MounpartLineattribSpecial, PrefabSettingsStrings.MounpartLineattribSpecial, PrefabSettingsStrings.MounpartLineattribSpecialHelp, GetLineAttribs());
+			builder.ListField(out Extended.MounpartConturLineattrib, PrefabSettingsStrings.MounpartConturLineattrib, PrefabSettingsStrings.MounpartConturLineattribHelp, GetLineAttribs()).WithIndentation(value: true);
+			builder.ListField(out Extended.MounpartLineattribSpecial, PrefabSettingsStrings.MounpartLineattribSpecial, PrefabSettingsStrings.MounpartLineattribSpecialHelp, GetLineAttribs());
 		}
 
 		/// <summary>

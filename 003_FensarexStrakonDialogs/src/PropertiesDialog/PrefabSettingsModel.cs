@@ -185,11 +185,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // Only prefabricated slabs distinguish the half-finished part from the finished
                 // slab.
-                builder.NumberField(ref Element.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPartHelp)
+                builder.NumberField(out Element.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPartHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlabHelp)
+                builder.NumberField(out Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessFinishedSlabHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlabHelp)
+                builder.NumberField(out Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeFinishedSlabHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             }
             // Other modes reuse Element.ThicknessFinishedSlab and Element.TopEdgeFinishedSlab
@@ -197,20 +197,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // captions depending on the mode.
             if (_mode != Mode.PreFabSlab)
             {
-                builder.NumberField(ref Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessSlab, PrefabSettingsStrings.ThicknessSlabHelp)
+                builder.NumberField(out Element.ThicknessFinishedSlab, PrefabSettingsStrings.ThicknessSlab, PrefabSettingsStrings.ThicknessSlabHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
                 // General laying shows the thickness but not the top edge.
                 if (_mode != Mode.GeneralLaying)
                 {
-                    builder.NumberField(ref Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeSlab, PrefabSettingsStrings.TopEdgeSlabHelp)
+                    builder.NumberField(out Element.TopEdgeFinishedSlab, PrefabSettingsStrings.TopEdgeSlab, PrefabSettingsStrings.TopEdgeSlabHelp)
                         .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
                 }
                 if (_mode == Mode.SolidSlab)
                 {
                     // Stucco thickness is limited to the range 0 to 10.
-                    builder.NumberField(ref Element.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTopHelp)
+                    builder.NumberField(out Element.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTop, PrefabSettingsStrings.StuccoThicknessTopHelp)
                         .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 10);
-                    builder.NumberField(ref Element.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottomHelp)
+                    builder.NumberField(out Element.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottom, PrefabSettingsStrings.StuccoThicknessBottomHelp)
                         .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 10);
                 }
             }
@@ -218,22 +218,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // concrete grade and part type appear in every mode.
             if (_mode != Mode.GeneralLaying)
             {
-                builder.NumberField(ref Element.DefaultLength, PrefabSettingsStrings.DefaultLength, PrefabSettingsStrings.DefaultLengthHelp)
+                builder.NumberField(out Element.DefaultLength, PrefabSettingsStrings.DefaultLength, PrefabSettingsStrings.DefaultLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref Element.DefaultWidth, PrefabSettingsStrings.DefaultWidth, PrefabSettingsStrings.DefaultWidthHelp)
+                builder.NumberField(out Element.DefaultWidth, PrefabSettingsStrings.DefaultWidth, PrefabSettingsStrings.DefaultWidthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref Element.MinLength, PrefabSettingsStrings.MinLength, PrefabSettingsStrings.MinLengthHelp)
+                builder.NumberField(out Element.MinLength, PrefabSettingsStrings.MinLength, PrefabSettingsStrings.MinLengthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-                builder.NumberField(ref Element.MinWidth, PrefabSettingsStrings.MinWidth, PrefabSettingsStrings.MinWidthHelp)
+                builder.NumberField(out Element.MinWidth, PrefabSettingsStrings.MinWidth, PrefabSettingsStrings.MinWidthHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             }
-            builder.NumberField(ref Element.SupportInLongitudinalDirection, PrefabSettingsStrings.SupportInLongitudinalDirection, PrefabSettingsStrings.SupportInLongitudinalDirectionHelp)
+            builder.NumberField(out Element.SupportInLongitudinalDirection, PrefabSettingsStrings.SupportInLongitudinalDirection, PrefabSettingsStrings.SupportInLongitudinalDirectionHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-            builder.NumberField(ref Element.SupportInCrossingDirection, PrefabSettingsStrings.SupportInCrossingDirection, PrefabSettingsStrings.SupportInCrossingDirectionHelp)
+            builder.NumberField(out Element.SupportInCrossingDirection, PrefabSettingsStrings.SupportInCrossingDirection, PrefabSettingsStrings.SupportInCrossingDirectionHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-            builder.NumberField(ref Element.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirectionHelp)
+            builder.NumberField(out Element.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirectionHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
-            builder.NumberField(ref Element.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirectionHelp)
+            builder.NumberField(out Element.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirectionHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             builder.StrakonMaterialField(out Element.ConcreteGrade, PrefabSettingsStrings.ConcreteGrade, PrefabSettingsStrings.ConcreteGradeHelp);
             builder.PartTypeField(out Element.PartTypeAdministration, PrefabSettingsStrings.PartTypeAdministration, PrefabSettingsStrings.PartTypeAdministrationHelp);
@@ -241,11 +241,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // for hollow core slabs.
             if (_mode == Mode.PreFabSlab)
             {
-                builder.ListField(ref Element.TopSide, PrefabSettingsStrings.TopSide, PrefabSettingsStrings.TopSideHelp, GetTopSides());
+                builder.ListField(out Element.TopSide, PrefabSettingsStrings.TopSide, PrefabSettingsStrings.TopSideHelp, GetTopSides());
             }
             if (_mode == Mode.HollowCoreSlab)
             {
-                builder.ListField(ref Element.TypeOfPreStressing, PrefabSettingsStrings.TypeOfPreStressing, null, GetTypeOfPreStressings());    
+                builder.ListField(out Element.TypeOfPreStressing, PrefabSettingsStrings.TypeOfPreStressing, null, GetTypeOfPreStressings());    
             }
             if (_mode == Mode.GeneralLaying)
             {
@@ -280,7 +280,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out LayingRepresentation.AngleItemTextAutomatic, PrefabSettingsStrings.AngleItemTextAutomatic, PrefabSettingsStrings.AngleItemTextAutomaticHelp);
             // The angle is indented under the "automatic" switch. It is limited to 0 to 360
             // degrees with one decimal place.
-            builder.NumberField(ref LayingRepresentation.AngleItemText, PrefabSettingsStrings.AngleItemText, PrefabSettingsStrings.AngleItemTextHelp)
+            builder.NumberField(out LayingRepresentation.AngleItemText, PrefabSettingsStrings.AngleItemText, PrefabSettingsStrings.AngleItemTextHelp)
                 .WithUnit(Unit.Degree).WithRange(0, 360).WithDecimalPlaces(1).WithIndentation();
             if (_mode != Mode.GeneralLaying)
             {
@@ -288,13 +288,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.BoolField(out LayingRepresentation.ShowDimensionUnit, PrefabSettingsStrings.ShowDimensionUnit, PrefabSettingsStrings.LayingRepresentationShowDimensionHelp);
                 // The arrow length is stored in centimetres but always shown in millimetres,
                 // independent of the user's length unit.
-                builder.NumberField(ref LayingRepresentation.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirectionHelp)
+                builder.NumberField(out LayingRepresentation.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirectionHelp)
                     .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(1);
-                builder.ListField(ref LayingRepresentation.SlabDescriptions, PrefabSettingsStrings.SlabDescriptions, PrefabSettingsStrings.SlabDescriptionsHelp, GetSlabDescriptions());
-                builder.ListField(ref LayingRepresentation.TextSize, PrefabSettingsStrings.TextSize, PrefabSettingsStrings.TextSizeHelp, GetTextSizes());   
+                builder.ListField(out LayingRepresentation.SlabDescriptions, PrefabSettingsStrings.SlabDescriptions, PrefabSettingsStrings.SlabDescriptionsHelp, GetSlabDescriptions());
+                builder.ListField(out LayingRepresentation.TextSize, PrefabSettingsStrings.TextSize, PrefabSettingsStrings.TextSizeHelp, GetTextSizes());   
             }
             // The header text is shown in every mode, including general laying.
-            builder.TextField(ref LayingRepresentation.HeaderText, PrefabSettingsStrings.HeaderText, PrefabSettingsStrings.HeaderTextHelp);
+            builder.TextField(out LayingRepresentation.HeaderText, PrefabSettingsStrings.HeaderText, PrefabSettingsStrings.HeaderTextHelp);
         }
 
         /*
@@ -311,19 +311,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(out PropertiesCategory reinforcementCategory, PrefabSettingsStrings.Reinforcement, null);
             builder.StrakonRebarSteelGradeField(out LayingReinforcement.RebarSteelGrade, PrefabSettingsStrings.RebarSteelGrade, PrefabSettingsStrings.RebarSteelGradeHelp);
             // Concrete cover is limited to the range 0 to 99.99.
-            builder.NumberField(ref LayingReinforcement.ConcreteCover, PrefabSettingsStrings.ConcreteCover, PrefabSettingsStrings.ConcreteCoverHelp)
+            builder.NumberField(out LayingReinforcement.ConcreteCover, PrefabSettingsStrings.ConcreteCover, PrefabSettingsStrings.ConcreteCoverHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces).WithRange(0, 99.99);
             // The lap switch and the lap length are always created so the data exists in every
             // mode. They are only editable for prefabricated and solid slabs.
             builder.BoolField(out LayingReinforcement.PlaceReinforcementLap, PrefabSettingsStrings.ReinforcementLap, PrefabSettingsStrings.PlaceReinforcementLapHelp)
                 .WithEnabled(_mode == Mode.PreFabSlab || _mode == Mode.SolidSlab);
-            builder.NumberField(ref LayingReinforcement.ReinforcementLap, PrefabSettingsStrings.ReinforcementLap, PrefabSettingsStrings.ReinforcementLapHelp)
+            builder.NumberField(out LayingReinforcement.ReinforcementLap, PrefabSettingsStrings.ReinforcementLap, PrefabSettingsStrings.ReinforcementLapHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces)
                 .WithIndentation().WithEnabled(_mode == Mode.PreFabSlab || _mode == Mode.SolidSlab);
             // Bending shape is created only where the lap can be enabled.
             if (_mode == Mode.PreFabSlab || _mode == Mode.SolidSlab)
             {
-                builder.ListField(ref LayingReinforcement.BendingShape, PrefabSettingsStrings.BendingShape, PrefabSettingsStrings.BendingShapeHelp, GetBendingShapes())
+                builder.ListField(out LayingReinforcement.BendingShape, PrefabSettingsStrings.BendingShape, PrefabSettingsStrings.BendingShapeHelp, GetBendingShapes())
                     .WithIndentation();
             }
 
@@ -335,22 +335,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             // Reinforcement areas are given in square centimetres per metre, limited to 0 to 50
             // with two decimals.
-            builder.NumberField(ref LayingReinforcement.LongitudinalDir, PrefabSettingsStrings.LongitudinalDir, PrefabSettingsStrings.LongitudinalDirHelp)
+            builder.NumberField(out LayingReinforcement.LongitudinalDir, PrefabSettingsStrings.LongitudinalDir, PrefabSettingsStrings.LongitudinalDirHelp)
                 .WithUnit(Unit.SquareCentimeterPerMeter).WithRange(0, 50).WithDecimalPlaces(2);
-            builder.NumberField(ref LayingReinforcement.CrossingDir, PrefabSettingsStrings.CrossingDir, PrefabSettingsStrings.CrossingDirHelp)
+            builder.NumberField(out LayingReinforcement.CrossingDir, PrefabSettingsStrings.CrossingDir, PrefabSettingsStrings.CrossingDirHelp)
                 .WithUnit(Unit.SquareCentimeterPerMeter).WithRange(0, 50).WithDecimalPlaces(2);
             if (_mode == Mode.SolidSlab)
             {
                 builder.SubSubCategory(PrefabSettingsStrings.UpperPosition, null);
-                builder.NumberField(ref LayingReinforcement.BearingDirTop, PrefabSettingsStrings.LongitudinalDir, PrefabSettingsStrings.LongitudinalDirHelp)
+                builder.NumberField(out LayingReinforcement.BearingDirTop, PrefabSettingsStrings.LongitudinalDir, PrefabSettingsStrings.LongitudinalDirHelp)
                     .WithUnit(Unit.SquareCentimeterPerMeter).WithRange(0, 50).WithDecimalPlaces(2);
-                builder.NumberField(ref LayingReinforcement.CrossingDirTop, PrefabSettingsStrings.CrossingDir, PrefabSettingsStrings.CrossingDirHelp)
+                builder.NumberField(out LayingReinforcement.CrossingDirTop, PrefabSettingsStrings.CrossingDir, PrefabSettingsStrings.CrossingDirHelp)
                     .WithUnit(Unit.SquareCentimeterPerMeter).WithRange(0, 50).WithDecimalPlaces(2);
             }
             if (_mode == Mode.PreFabSlab)
             {
                 // Shear force tolerance applies to prefabricated slabs only.
-                builder.NumberField(ref LayingReinforcement.ShearForceTolerance, PrefabSettingsStrings.ShearForceTolerance, PrefabSettingsStrings.ShearForceToleranceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
+                builder.NumberField(out LayingReinforcement.ShearForceTolerance, PrefabSettingsStrings.ShearForceTolerance, PrefabSettingsStrings.ShearForceToleranceHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(lengthUnit).WithDecimalPlaces(decimalPlaces);
             }
 
         }
@@ -380,12 +380,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             ReinforcementLap.TextPenSet.Height.WithIndentation();
             // Text spacing is stored in centimetres, shown in whole millimetres and limited to the
             // range 0 to 99.9.
-            builder.NumberField(ref ReinforcementLap.TextSpacing, PrefabSettingsStrings.TextSpacing, PrefabSettingsStrings.ReinforcementLapTextSpacingHelp)
+            builder.NumberField(out ReinforcementLap.TextSpacing, PrefabSettingsStrings.TextSpacing, PrefabSettingsStrings.ReinforcementLapTextSpacingHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithRange(0, 99.9).WithDecimalPlaces(0).WithIndentation();
             builder.DimensionUnitField(out ReinforcementLap.DimensionUnit, PrefabSettingsStrings.DimensionUnit, PrefabSettingsStrings.DimensionUnitHelp).WithIndentation();
             builder.BoolField(out ReinforcementLap.ShowDimensionUnit, PrefabSettingsStrings.ShowDimensionUnit, PrefabSettingsStrings.ShowDimensionUnitHelp).WithIndentation();
             builder.DecimalPlacesField(out ReinforcementLap.DecimalPlaces, PrefabSettingsStrings.DecimalPlaces, PrefabSettingsStrings.DecimalPlacesHelp, false).WithIndentation();
-            builder.ListField(ref ReinforcementLap.DecimalSeparator, PrefabSettingsStrings.DecimalSeparator, PrefabSettingsStrings.DecimalSeparatorHelp, GetDecimalSeparators()).WithIndentation();
+            builder.ListField(out ReinforcementLap.DecimalSeparator, PrefabSettingsStrings.DecimalSeparator, PrefabSettingsStrings.DecimalSeparatorHelp, GetDecimalSeparators()).WithIndentation();
             builder.BoolField(out ReinforcementLap.LabelReinforcementLapNull, PrefabSettingsStrings.LabelReinforcementLapNull, PrefabSettingsStrings.LabelReinforcementLapNullHelp).WithIndentation();
             builder.BoolField(out ReinforcementLap.LabelReinforcementLapInside, PrefabSettingsStrings.LabelReinforcementLapInside, PrefabSettingsStrings.LabelReinforcementLapInsideHelp).WithIndentation();
         }
@@ -402,13 +402,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.SubCategory(PrefabSettingsStrings.List, null);
             // List width is stored in centimetres and shown in whole millimetres.
-            builder.NumberField(ref LayingList.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.LayingListWidthHelp)
+            builder.NumberField(out LayingList.ListWidth, PrefabSettingsStrings.ListWidth, PrefabSettingsStrings.LayingListWidthHelp)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).WithDecimalPlaces(0);
             builder.StrakonPenSet(out LayingList.PenSet, PrefabSettingsStrings.TextsPen, PrefabSettingsStrings.TextsPenHelp,
                 PrefabSettingsStrings.TextHeight, PrefabSettingsStrings.TextHeightHelp, Unit.Centimeter);
             builder.StrakonPenField(out LayingList.BorderPen, PrefabSettingsStrings.BorderPen, PrefabSettingsStrings.BorderPenHelp);
             builder.StrakonPenField(out LayingList.SeparatorsPen, PrefabSettingsStrings.SeparatorsPen, PrefabSettingsStrings.SeparatorsPenHelp);
-            builder.ListField(ref LayingList.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
+            builder.ListField(out LayingList.ListPlacement, PrefabSettingsStrings.ListPlacement, PrefabSettingsStrings.ListPlacementHelp, GetListPlacement());
         }
         /*
          * laying => Other => Enable Additional Text

@@ -44,36 +44,36 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Driver
             modelBuilder.RootCategory(PrinterDriverSettingsStrings.Driver);
-            modelBuilder.TextField(ref Driver.Name, PrinterDriverSettingsStrings.Driver).WithReadOnly(true);
-            modelBuilder.NumberField(ref Driver.Version, PrinterDriverSettingsStrings.Version).WithReadOnly(true);
-            modelBuilder.TextField(ref Driver.Description, PrinterDriverSettingsStrings.Description).WithReadOnly(true);
-            modelBuilder.TextField(ref Driver.DriverLanguage, PrinterDriverSettingsStrings.DriverLanguage).WithReadOnly(true);
+            modelBuilder.TextField(out Driver.Name, PrinterDriverSettingsStrings.Driver).WithReadOnly(true);
+            modelBuilder.NumberField(out Driver.Version, PrinterDriverSettingsStrings.Version).WithReadOnly(true);
+            modelBuilder.TextField(out Driver.Description, PrinterDriverSettingsStrings.Description).WithReadOnly(true);
+            modelBuilder.TextField(out Driver.DriverLanguage, PrinterDriverSettingsStrings.DriverLanguage).WithReadOnly(true);
             
             // DeviceParameter
             modelBuilder.RootCategory(PrinterDriverSettingsStrings.DeviceParameter);
-            modelBuilder.NumberField(ref DeviceParameter.PaperWidth, PrinterDriverSettingsStrings.PaperWidth).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
-            modelBuilder.NumberField(ref DeviceParameter.PaperHeight, PrinterDriverSettingsStrings.PaperHeight).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
-            modelBuilder.NumberField(ref DeviceParameter.StepSize, PrinterDriverSettingsStrings.StepSize).WithDecimalPlaces(5);
-            modelBuilder.ListField(ref DeviceParameter.Type, PrinterDriverSettingsStrings.DeviceType, null, GetDeviceTypeOptions());
+            modelBuilder.NumberField(out DeviceParameter.PaperWidth, PrinterDriverSettingsStrings.PaperWidth).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out DeviceParameter.PaperHeight, PrinterDriverSettingsStrings.PaperHeight).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out DeviceParameter.StepSize, PrinterDriverSettingsStrings.StepSize).WithDecimalPlaces(5);
+            modelBuilder.ListField(out DeviceParameter.Type, PrinterDriverSettingsStrings.DeviceType, null, GetDeviceTypeOptions());
             modelBuilder.BoolField(out DeviceParameter.SetPenFirst, PrinterDriverSettingsStrings.SetPenFirst);
             modelBuilder.BoolField(out DeviceParameter.SetPenAndColorFirst, PrinterDriverSettingsStrings.SetPenAndColorFirst);
 
             // ShiftDrawing
             modelBuilder.RootCategory(PrinterDriverSettingsStrings.ShiftDrawing);
-            modelBuilder.NumberField(ref ShiftDrawing.MoveX, PrinterDriverSettingsStrings.MoveX).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
-            modelBuilder.NumberField(ref ShiftDrawing.MoveY, PrinterDriverSettingsStrings.MoveY).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
-            modelBuilder.NumberField(ref ShiftDrawing.RotateX, PrinterDriverSettingsStrings.RotateX).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
-            modelBuilder.NumberField(ref ShiftDrawing.RotateY, PrinterDriverSettingsStrings.RotateY).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out ShiftDrawing.MoveX, PrinterDriverSettingsStrings.MoveX).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out ShiftDrawing.MoveY, PrinterDriverSettingsStrings.MoveY).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out ShiftDrawing.RotateX, PrinterDriverSettingsStrings.RotateX).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
+            modelBuilder.NumberField(out ShiftDrawing.RotateY, PrinterDriverSettingsStrings.RotateY).WithUnit(Unit.Centimeter).WithDecimalPlaces(3);
             
             if (_calCompDevice)
             {
                 // CalCompParameter
                 modelBuilder.RootCategory(PrinterDriverSettingsStrings.CalCompDeviceParameter);
-                modelBuilder.NumberField(ref CalCompParameter.Sync, PrinterDriverSettingsStrings.Sync);
-                modelBuilder.NumberField(ref CalCompParameter.EndOfLineChar, PrinterDriverSettingsStrings.EndOfLineChar);
-                modelBuilder.NumberField(ref CalCompParameter.EndOfPlotChar, PrinterDriverSettingsStrings.EndOfPlotChar);
-                modelBuilder.NumberField(ref CalCompParameter.Resolution, PrinterDriverSettingsStrings.Resolution);
-                modelBuilder.NumberField(ref CalCompParameter.LinesPattern, PrinterDriverSettingsStrings.LinesPattern);
+                modelBuilder.NumberField(out CalCompParameter.Sync, PrinterDriverSettingsStrings.Sync);
+                modelBuilder.NumberField(out CalCompParameter.EndOfLineChar, PrinterDriverSettingsStrings.EndOfLineChar);
+                modelBuilder.NumberField(out CalCompParameter.EndOfPlotChar, PrinterDriverSettingsStrings.EndOfPlotChar);
+                modelBuilder.NumberField(out CalCompParameter.Resolution, PrinterDriverSettingsStrings.Resolution);
+                modelBuilder.NumberField(out CalCompParameter.LinesPattern, PrinterDriverSettingsStrings.LinesPattern);
                 modelBuilder.BoolField(out CalCompParameter.Checksum, PrinterDriverSettingsStrings.Checksum);
                 modelBuilder.BoolField(out CalCompParameter.DeviceControlLanguageInit, PrinterDriverSettingsStrings.DeviceControlLanguageInit);
                 modelBuilder.BoolField(out CalCompParameter.CutPaper, PrinterDriverSettingsStrings.CutPaper);

@@ -758,22 +758,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             StrakonPropertiesModelBuilder strakonPropertiesModelBuilder = new StrakonPropertiesModelBuilder(this);
             PropertiesCategory featureCategory;
             strakonPropertiesModelBuilder.RootCategory(out featureCategory, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.OutputDevice, null);
-            strakonPropertiesModelBuilder.TypedActionField<string>(ref Printer.Name, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.DeviceName, null, ShowPrinterSelectionDialog);
-            strakonPropertiesModelBuilder.NumberField(ref Printer.Id, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Id, null).WithReadOnly(true);
-            strakonPropertiesModelBuilder.TextField(ref Printer.Description, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Description, null);
+            strakonPropertiesModelBuilder.TypedActionField<string>(out Printer.Name, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.DeviceName, null, ShowPrinterSelectionDialog);
+            strakonPropertiesModelBuilder.NumberField(out Printer.Id, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Id, null).WithReadOnly(true);
+            strakonPropertiesModelBuilder.TextField(out Printer.Description, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Description, null);
             ActionDescriptor settingsDialog = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PrinterDriverSettingsDialog));
             ActionDescriptor addPrinterDriver = new ActionDescriptor(IconId12X12.Document_Add, new Action(AddPrinterDriverDialog));
             List<ActionDescriptor> actions = new List<ActionDescriptor>() { settingsDialog, addPrinterDriver };
             // The driver is only picked from the list; the actions open that driver's settings or
             // add a driver from a template.
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(ref Printer.Driver, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.PrinterDriver, null, actions, GetPrinterDriverOptions()).WithEditable(false);
-            strakonPropertiesModelBuilder.ListField(ref Printer.PrintToFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.OutputType, null, GetOutputTypes());
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.Driver, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.PrinterDriver, null, actions, GetPrinterDriverOptions()).WithEditable(false);
+            strakonPropertiesModelBuilder.ListField(out Printer.PrintToFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.OutputType, null, GetOutputTypes());
             ActionDescriptor settingsDialog2 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PageSettingsDialog));
             strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.WindowsDevice, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Device, null, settingsDialog2, GetWindowsDeviceTypes()).WithEditable(false).WithIndentation(true);
             var category = strakonPropertiesModelBuilder.SubCategory(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.File);
-            strakonPropertiesModelBuilder.FolderBrowserDialogField(ref Printer.PrintFilePath, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Path, null).WithEditable(true);
-            strakonPropertiesModelBuilder.TextField(ref Printer.PrintFileName, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Filename, null);
-            strakonPropertiesModelBuilder.TextField(ref Printer.PrintFileExt, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Extansion, null);
+            strakonPropertiesModelBuilder.FolderBrowserDialogField(out Printer.PrintFilePath, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Path, null).WithEditable(true);
+            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileName, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Filename, null);
+            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileExt, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Extansion, null);
             strakonPropertiesModelBuilder.BoolField(out Printer.UseSpoolFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.UseSpoolFile, null);
             ActionDescriptor settingsDialog3 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(EditSpoolFile));
             strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.SpoolFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.SpoolFile, null, settingsDialog3, GetSpoolFileOptions()).WithIndentation(true);

@@ -59,10 +59,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             b.BoolField(out ProjectSteelSum.DiameterGroups, ProjectSteelSumSettingsStrings.DiameterGroups, ProjectSteelSumSettingsStrings.DiameterGroups_Help);
             b.DiameterGroupField(out ProjectSteelSum.SetDiameterGroups, ProjectSteelSumSettingsStrings.SetDiameterGroups, ProjectSteelSumSettingsStrings.SetDiameterGroups_Help, DiameterGroupField.DiameterGroupType.PROJECTSTEELTOTALS).WithIndentation(true);
             // All four template fields open the same export settings dialog when clicked.
-            b.TypedActionField(ref ProjectSteelSum.Template, ProjectSteelSumSettingsStrings.Template, ProjectSteelSumSettingsStrings.Template_Help, ScheduleExportToExcelSettings);
-            b.TypedActionField(ref ProjectSteelSum.TemplateSeparatedSteelGrades, ProjectSteelSumSettingsStrings.TemplateSeparatedSteelGrades, ProjectSteelSumSettingsStrings.TemplateSeparatedSteelGrades_Help, ScheduleExportToExcelSettings);
-            b.TypedActionField(ref ProjectSteelSum.TemplateDiameterGroups, ProjectSteelSumSettingsStrings.TemplateDiameterGroups, ProjectSteelSumSettingsStrings.TemplateDiameterGroups_Help, ScheduleExportToExcelSettings);
-            b.TypedActionField(ref ProjectSteelSum.TemplateBoth, ProjectSteelSumSettingsStrings.TemplateBoth, ProjectSteelSumSettingsStrings.TemplateBoth_Help, ScheduleExportToExcelSettings);
+            b.TypedActionField(out ProjectSteelSum.Template, ProjectSteelSumSettingsStrings.Template, ProjectSteelSumSettingsStrings.Template_Help, ScheduleExportToExcelSettings);
+            b.TypedActionField(out ProjectSteelSum.TemplateSeparatedSteelGrades, ProjectSteelSumSettingsStrings.TemplateSeparatedSteelGrades, ProjectSteelSumSettingsStrings.TemplateSeparatedSteelGrades_Help, ScheduleExportToExcelSettings);
+            b.TypedActionField(out ProjectSteelSum.TemplateDiameterGroups, ProjectSteelSumSettingsStrings.TemplateDiameterGroups, ProjectSteelSumSettingsStrings.TemplateDiameterGroups_Help, ScheduleExportToExcelSettings);
+            b.TypedActionField(out ProjectSteelSum.TemplateBoth, ProjectSteelSumSettingsStrings.TemplateBoth, ProjectSteelSumSettingsStrings.TemplateBoth_Help, ScheduleExportToExcelSettings);
             b.BoolField(out ProjectSteelSum.ShowSettings, ProjectSteelSumSettingsStrings.ShowSettings, ProjectSteelSumSettingsStrings.ShowSettings_Help);
 
             // This runs after the fields are built; the template fields must exist before their

@@ -600,8 +600,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.RootCategory(PublishSettingsStrings.Distribution);
             builder.SubCategory(out DisList.Category, PublishSettingsStrings.DistributionList, PublishSettingsStrings.DistributionListHelp);
-            builder.FolderBrowserDialogField(ref DisList.TargetPath, PublishSettingsStrings.DisListPath, PublishSettingsStrings.DisListPathHelp).WithEditable(true);
-            builder.TextField(ref DisList.FileName, PublishSettingsStrings.DisListName, PublishSettingsStrings.DisListNameHelp);
+            builder.FolderBrowserDialogField(out DisList.TargetPath, PublishSettingsStrings.DisListPath, PublishSettingsStrings.DisListPathHelp).WithEditable(true);
+            builder.TextField(out DisList.FileName, PublishSettingsStrings.DisListName, PublishSettingsStrings.DisListNameHelp);
             builder.StrakonAddressDataDialogField(out DisList.AddressName, PublishSettingsStrings.AddressManager, PublishSettingsStrings.AddressManagerHelp).WithEditable(true);
         }
 
@@ -610,13 +610,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(PublishSettingsStrings.CadData, PublishSettingsStrings.CadDataHelp);
 
             builder.SubCategory(out KonData.Category, PublishSettingsStrings.Kon, PublishSettingsStrings.KonHelp);
-            builder.FolderBrowserDialogField(ref KonData.TargetPath, PublishSettingsStrings.KonPath, PublishSettingsStrings.KonPathHelp).WithEditable(true);
-            builder.TextField(ref KonData.FileName, PublishSettingsStrings.KonName, PublishSettingsStrings.KonNameHelp);
+            builder.FolderBrowserDialogField(out KonData.TargetPath, PublishSettingsStrings.KonPath, PublishSettingsStrings.KonPathHelp).WithEditable(true);
+            builder.TextField(out KonData.FileName, PublishSettingsStrings.KonName, PublishSettingsStrings.KonNameHelp);
             builder.BoolField(out KonData.CopyFlexParts, PublishSettingsStrings.CopyFlexParts, PublishSettingsStrings.CopyFlexPartsHelp);
 
             builder.SubCategory(out SmrData.Category, PublishSettingsStrings.Smr, PublishSettingsStrings.SmrHelp);
-            builder.FolderBrowserDialogField(ref SmrData.TargetPath, PublishSettingsStrings.SmrPath, PublishSettingsStrings.SmrPathHelp).WithEditable(true);
-            builder.TextField(ref SmrData.FileName, PublishSettingsStrings.SmrName, PublishSettingsStrings.SmrNameHelp);
+            builder.FolderBrowserDialogField(out SmrData.TargetPath, PublishSettingsStrings.SmrPath, PublishSettingsStrings.SmrPathHelp).WithEditable(true);
+            builder.TextField(out SmrData.FileName, PublishSettingsStrings.SmrName, PublishSettingsStrings.SmrNameHelp);
             builder.BoolField(out SmrData.Compact, PublishSettingsStrings.SmrCompact, PublishSettingsStrings.SmrCompactHelp);
             
             // In the student version the DWG and DXF groups are never built, so DwgData and
@@ -627,15 +627,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Professional package when function 42 is part of the package.
                 bool enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(42);
                 builder.SubCategory(out DwgData.Category, PublishSettingsStrings.Dwg, PublishSettingsStrings.DwgHelp).WithEnabled(enabled);
-                builder.FolderBrowserDialogField(ref DwgData.TargetPath, PublishSettingsStrings.DwgPath, PublishSettingsStrings.DwgPathHelp).WithEditable(true);
-                builder.TextField(ref DwgData.FileName, PublishSettingsStrings.DwgName, PublishSettingsStrings.DwgNameHelp);
+                builder.FolderBrowserDialogField(out DwgData.TargetPath, PublishSettingsStrings.DwgPath, PublishSettingsStrings.DwgPathHelp).WithEditable(true);
+                builder.TextField(out DwgData.FileName, PublishSettingsStrings.DwgName, PublishSettingsStrings.DwgNameHelp);
                 builder.StrakonDwgSettingsField(out DwgData.DwgSettings, PublishSettingsStrings.DwgOptions, PublishSettingsStrings.DwgOptionsHelp);
                 builder.BoolField(out DwgData.ETransmit, PublishSettingsStrings.ETransmit, PublishSettingsStrings.ETransmitHelp);
 
                 enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(24);
                 builder.SubCategory(out DxfData.Category, PublishSettingsStrings.Dxf, PublishSettingsStrings.DxfHelp).WithEnabled(enabled);
-                builder.FolderBrowserDialogField(ref DxfData.TargetPath, PublishSettingsStrings.DxfPath, PublishSettingsStrings.DxfPathHelp).WithEditable(true);
-                builder.TextField(ref DxfData.FileName, PublishSettingsStrings.DxfName, PublishSettingsStrings.DxfNameHelp);
+                builder.FolderBrowserDialogField(out DxfData.TargetPath, PublishSettingsStrings.DxfPath, PublishSettingsStrings.DxfPathHelp).WithEditable(true);
+                builder.TextField(out DxfData.FileName, PublishSettingsStrings.DxfName, PublishSettingsStrings.DxfNameHelp);
                 builder.StrakonDxfSettingsField(out DxfData.DxfSettings, PublishSettingsStrings.DxfOptions, PublishSettingsStrings.DxfOptionsHelp);
             }
         }
@@ -867,8 +867,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitOutputDataFields(StrakonPropertiesModelBuilder builder)
         {
             builder.RootCategory(out OutputData.Category, PublishSettingsStrings.OutputData, PublishSettingsStrings.OutputDataHelp);
-            builder.ListField(ref OutputData.Segments, PublishSettingsStrings.OutputSegments, PublishSettingsStrings.OutputSegmentsHelp, GetOptionsFromStringReverse(PublishSettingsStrings.OutputSegmentOptions));
-            builder.ListField(ref OutputData.Layers, PublishSettingsStrings.OutputLayer, PublishSettingsStrings.OutputLayerHelp, GetOptionsFromStringReverse(PublishSettingsStrings.OutputLayerOptions));
+            builder.ListField(out OutputData.Segments, PublishSettingsStrings.OutputSegments, PublishSettingsStrings.OutputSegmentsHelp, GetOptionsFromStringReverse(PublishSettingsStrings.OutputSegmentOptions));
+            builder.ListField(out OutputData.Layers, PublishSettingsStrings.OutputLayer, PublishSettingsStrings.OutputLayerHelp, GetOptionsFromStringReverse(PublishSettingsStrings.OutputLayerOptions));
             builder.BoolField(out OutputData.Borders, PublishSettingsStrings.BorderText, PublishSettingsStrings.BorderTextHelp);
             builder.BoolField(out OutputData.BorderName, PublishSettingsStrings.BorderName, PublishSettingsStrings.BorderNameHelp).WithIndentation(true);
             builder.BoolField(out OutputData.BorderDate, PublishSettingsStrings.BorderDate, PublishSettingsStrings.BorderDateHelp).WithIndentation(true);
@@ -877,11 +877,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out OutputData.SteelList, PublishSettingsStrings.OutputSteelList, PublishSettingsStrings.OutputSteelListHelp);
             builder.BoolField(out OutputData.InnerBorder, PublishSettingsStrings.InnerBorder, PublishSettingsStrings.InnerBorderHelp);
             builder.BoolField(out OutputData.OuterBorder, PublishSettingsStrings.OuterBorder, PublishSettingsStrings.OuterBorderHelp);
-            builder.ListField(ref OutputData.WwwLine, PublishSettingsStrings.WwwLine, PublishSettingsStrings.WwwLineHelp, GetOptionsFromString(PublishSettingsStrings.WwwLineOptions));
+            builder.ListField(out OutputData.WwwLine, PublishSettingsStrings.WwwLine, PublishSettingsStrings.WwwLineHelp, GetOptionsFromString(PublishSettingsStrings.WwwLineOptions));
 
             bool enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(108);
             builder.SubCategory(out OutputData.PdfSettings.Category, PublishSettingsStrings.PdfHeadline, PublishSettingsStrings.PdfHeadlineHelp).WithEnabled(enabled);
-            builder.NumberField(ref OutputData.PdfSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.PdfFactorHelp);
+            builder.NumberField(out OutputData.PdfSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.PdfFactorHelp);
 
             // With the default count of 0 this creates no sets; it only writes 0 into the Count
             // field. The real sets are built later by UpdateModel once the loaded count is known.
@@ -891,22 +891,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(out OutputData.Pdf3dSettings.Category, PublishSettingsStrings.Pdf3dHeadline, PublishSettingsStrings.Pdf3dHeadlineHelp).WithEnabled(enabled);
             // Unlike the PDF and HPGL groups, this group and the IFC group get no initial Update
             // call, so their sets come only from UpdateModel.
-            builder.NumberField(ref OutputData.Pdf3dSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.Pdf3dFactorHelp);
+            builder.NumberField(out OutputData.Pdf3dSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.Pdf3dFactorHelp);
 
             enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(108);
             builder.SubCategory(out OutputData.PdfEpaData.Category, PublishSettingsStrings.PdfEpaHeadline, PublishSettingsStrings.PdfEpaHeadlineHelp).WithEnabled(enabled);
-            builder.FolderBrowserDialogField(ref OutputData.PdfEpaData.TargetPath, PublishSettingsStrings.PdfPath, PublishSettingsStrings.PdfPathHelp).WithEditable(true);
-            builder.TextField(ref OutputData.PdfEpaData.FileName, PublishSettingsStrings.PdfName, PublishSettingsStrings.PdfNameHelp);
+            builder.FolderBrowserDialogField(out OutputData.PdfEpaData.TargetPath, PublishSettingsStrings.PdfPath, PublishSettingsStrings.PdfPathHelp).WithEditable(true);
+            builder.TextField(out OutputData.PdfEpaData.FileName, PublishSettingsStrings.PdfName, PublishSettingsStrings.PdfNameHelp);
             builder.BoolField(out OutputData.PdfEpaData.Color, PublishSettingsStrings.PdfColor, PublishSettingsStrings.PdfColorHelp);
             builder.StrakonPdfSettingsField(out OutputData.PdfEpaData.PdfSettings, PublishSettingsStrings.PdfSettings, PublishSettingsStrings.PdfSettingsHelp);
             builder.BoolField(out OutputData.PdfEpaData.PDF_InEineDatei, PublishSettingsStrings.PDF_InEineDatei, PublishSettingsStrings.PDF_InEineDateiHelp);
 
             enabled = Config.StrakonPackage == StrakonPackage.Professional;
             builder.SubCategory(out OutputData.IfcSettings.Category, PublishSettingsStrings.IfcHeadline, PublishSettingsStrings.IfcHeadlineHelp).WithEnabled(enabled);
-            builder.NumberField(ref OutputData.IfcSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.IfcFactorHelp);
+            builder.NumberField(out OutputData.IfcSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.IfcFactorHelp);
 
             builder.SubCategory(out OutputData.HpglSettings.Category, PublishSettingsStrings.HpglHeadline, PublishSettingsStrings.HpglHeadlineHelp);
-            builder.NumberField(ref OutputData.HpglSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.HpglFactorHelp);
+            builder.NumberField(out OutputData.HpglSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.HpglFactorHelp);
 
             // Same as the PDF call above: the count starts at 0 here, and the actual HPGL sets are
             // created by UpdateModel.
@@ -915,9 +915,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(out OutputData.PaperData.Category, PublishSettingsStrings.Paper, PublishSettingsStrings.PaperHelp);
             // The paper factor is a whole number from 0 to 999, increased or decreased in steps of
             // 1.
-            builder.NumberField(ref OutputData.PaperData.Factor, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.PaperFactorHelp).WithIncrement(1.0).WithRange(0.0, 999.0).WithDecimalPlaces(0);
+            builder.NumberField(out OutputData.PaperData.Factor, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.PaperFactorHelp).WithIncrement(1.0).WithRange(0.0, 999.0).WithDecimalPlaces(0);
             // Scaling is limited to the range 0.01 to 1.0, shown with three decimal places.
-            builder.NumberField(ref OutputData.PaperData.Scaling, PublishSettingsStrings.Scaling, PublishSettingsStrings.ScalingHelp).WithRange(0.01, 1.0).WithDecimalPlaces(3);
+            builder.NumberField(out OutputData.PaperData.Scaling, PublishSettingsStrings.Scaling, PublishSettingsStrings.ScalingHelp).WithRange(0.01, 1.0).WithDecimalPlaces(3);
             builder.BoolField(out OutputData.PaperData.Print, PublishSettingsStrings.PaperPrint, PublishSettingsStrings.PaperPrintHelp);
             builder.StrakonOutputDeviceField(out OutputData.PaperData.PaperOutputDevice, PublishSettingsStrings.PaperDevice, PublishSettingsStrings.PaperDeviceHelp, StrakonOutputDevice.ALLPAPERVARIANTS).WithIndentation(true);
         }
@@ -925,10 +925,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitSteelListDataFields(StrakonPropertiesModelBuilder builder)
         {
             builder.RootCategory(PublishSettingsStrings.SteelList, PublishSettingsStrings.SteelListHelp);
-            builder.ListField(ref SteelListData.FactoryHeader, PublishSettingsStrings.FactoryHeader, PublishSettingsStrings.FactoryHeaderHelp, GetFactoryHeaders());
+            builder.ListField(out SteelListData.FactoryHeader, PublishSettingsStrings.FactoryHeader, PublishSettingsStrings.FactoryHeaderHelp, GetFactoryHeaders());
             builder.TextWithTextManagerFieldNew(out SteelListData.FreeText, PublishSettingsStrings.SteelFreeText, PublishSettingsStrings.SteelFreeTextHelp).WithEditable(true);
             builder.BoolField(out SteelListData.CoverSheet, PublishSettingsStrings.CoverSheet, PublishSettingsStrings.CoverSheetHelp);
-            builder.ListField(ref SteelListData.Norm, PublishSettingsStrings.SteelCoverNorm, PublishSettingsStrings.SteelCoverNormHelp, GetOptionsFromString(PublishSettingsStrings.CoverSheets)).WithIndentation(true);
+            builder.ListField(out SteelListData.Norm, PublishSettingsStrings.SteelCoverNorm, PublishSettingsStrings.SteelCoverNormHelp, GetOptionsFromString(PublishSettingsStrings.CoverSheets)).WithIndentation(true);
             builder.BoolField(out SteelListData.RebarSchedule, PublishSettingsStrings.RebarSchedule, PublishSettingsStrings.RebarScheduleHelp);
             builder.BoolField(out SteelListData.BendingSchedule, PublishSettingsStrings.BendingSchedule, PublishSettingsStrings.BendingScheduleHelp);
             builder.BoolField(out SteelListData.StandardMeshSchedule, PublishSettingsStrings.StandardMeshSchedule, PublishSettingsStrings.StandardMeshScheduleHelp);
@@ -937,13 +937,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out SteelListData.MeshSchedule, PublishSettingsStrings.MeshSchedule, PublishSettingsStrings.MeshScheduleHelp);
             builder.BoolField(out SteelListData.DinSchedule, PublishSettingsStrings.DinSchedule, PublishSettingsStrings.DinScheduleHelp);
             builder.BoolField(out SteelListData.GirderSchedule, PublishSettingsStrings.GirderSchedule, PublishSettingsStrings.GirderScheduleHelp);
-            builder.ListField(ref SteelListData.SupporterSchedule, PublishSettingsStrings.SupporterSchedule, PublishSettingsStrings.SupporterScheduleHelp, GetOptionsFromString(PublishSettingsStrings.SupporterScheduleList));
+            builder.ListField(out SteelListData.SupporterSchedule, PublishSettingsStrings.SupporterSchedule, PublishSettingsStrings.SupporterScheduleHelp, GetOptionsFromString(PublishSettingsStrings.SupporterScheduleList));
             builder.SubCategory(out SteelListData.SteelListPdfData.Category, PublishSettingsStrings.SteelPdfHeadline, PublishSettingsStrings.SteelPdfHeadlineHelp);
-            builder.FolderBrowserDialogField(ref SteelListData.SteelListPdfData.TargetPath, PublishSettingsStrings.SteelPdfPath, PublishSettingsStrings.SteelPdfPathHelp).WithEditable(true);
-            builder.TextField(ref SteelListData.SteelListPdfData.FileName, PublishSettingsStrings.SteelPdfName, PublishSettingsStrings.SteelPdfNameHelp);
+            builder.FolderBrowserDialogField(out SteelListData.SteelListPdfData.TargetPath, PublishSettingsStrings.SteelPdfPath, PublishSettingsStrings.SteelPdfPathHelp).WithEditable(true);
+            builder.TextField(out SteelListData.SteelListPdfData.FileName, PublishSettingsStrings.SteelPdfName, PublishSettingsStrings.SteelPdfNameHelp);
             builder.SubCategory(out SteelListData.SteelListExcelData.Category, PublishSettingsStrings.ExcelHeadline, PublishSettingsStrings.ExcelHeadlineHelp);
-            builder.FolderBrowserDialogField(ref SteelListData.SteelListExcelData.TargetPath, PublishSettingsStrings.SteelPdfPath, PublishSettingsStrings.SteelExcelPathHelp).WithEditable(true);
-            builder.TextField(ref SteelListData.SteelListExcelData.FileName, PublishSettingsStrings.SteelPdfName, PublishSettingsStrings.SteelExcelNameHelp);
+            builder.FolderBrowserDialogField(out SteelListData.SteelListExcelData.TargetPath, PublishSettingsStrings.SteelPdfPath, PublishSettingsStrings.SteelExcelPathHelp).WithEditable(true);
+            builder.TextField(out SteelListData.SteelListExcelData.FileName, PublishSettingsStrings.SteelPdfName, PublishSettingsStrings.SteelExcelNameHelp);
         }
 
         private void InitProcessDataFields(StrakonPropertiesModelBuilder builder)
@@ -951,9 +951,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(out ProcessData.Category, PublishSettingsStrings.ProcessDataHeadline, PublishSettingsStrings.ProcessDataHeadlineHelp);
 
             builder.SubCategory(out ProcessData.PpsData.Category, PublishSettingsStrings.PpsHeadline, PublishSettingsStrings.PpsHeadlineHelp);
-            builder.FolderBrowserDialogField(ref ProcessData.PpsData.TargetPath, PublishSettingsStrings.PpsPath, PublishSettingsStrings.PpsPathHelp).WithEditable(true);
+            builder.FolderBrowserDialogField(out ProcessData.PpsData.TargetPath, PublishSettingsStrings.PpsPath, PublishSettingsStrings.PpsPathHelp).WithEditable(true);
             builder.BoolField(out ProcessData.PpsData.StandardFileName, PublishSettingsStrings.PpsFile, PublishSettingsStrings.PpsFileHelp);
-            builder.TextField(ref ProcessData.PpsData.FileName, PublishSettingsStrings.PpsName, PublishSettingsStrings.PpsNameHelp).WithIndentation(true);
+            builder.TextField(out ProcessData.PpsData.FileName, PublishSettingsStrings.PpsName, PublishSettingsStrings.PpsNameHelp).WithIndentation(true);
             builder.BoolField(out ProcessData.PpsData.AdjustPrefab, PublishSettingsStrings.PpsAdjustPrefab, PublishSettingsStrings.PpsAdjustPrefabHelp);
             builder.BoolField(out ProcessData.PpsData.AdjustPrefabLength, PublishSettingsStrings.PpsAdjustPrefabLength, PublishSettingsStrings.PpsAdjustPrefabLengthHelp).WithIndentation(true);
             builder.BoolField(out ProcessData.PpsData.AdjustPrefabHeight, PublishSettingsStrings.PpsAdjustPrefabHeight, PublishSettingsStrings.PpsAdjustPrefabHeightHelp).WithIndentation(true);
@@ -963,61 +963,61 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out ProcessData.PpsData.LayerBetsy, PublishSettingsStrings.PpsLayerBetsy, PublishSettingsStrings.PpsLayerBetsyHelp);
 
             builder.SubCategory(out ProcessData.BvbsData.Category, PublishSettingsStrings.BvbsHeadline, PublishSettingsStrings.BvbsHeadlineHelp);
-            builder.FolderBrowserDialogField(ref ProcessData.BvbsData.TargetPath, PublishSettingsStrings.BvbsPath, PublishSettingsStrings.BvbsPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.BvbsData.FileName, PublishSettingsStrings.BvbsName, PublishSettingsStrings.BvbsNameHelp);
-            builder.TextField(ref ProcessData.BvbsData.ProjectNumber, PublishSettingsStrings.BvbsProjectNumber);
+            builder.FolderBrowserDialogField(out ProcessData.BvbsData.TargetPath, PublishSettingsStrings.BvbsPath, PublishSettingsStrings.BvbsPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.BvbsData.FileName, PublishSettingsStrings.BvbsName, PublishSettingsStrings.BvbsNameHelp);
+            builder.TextField(out ProcessData.BvbsData.ProjectNumber, PublishSettingsStrings.BvbsProjectNumber);
             builder.BoolField(out ProcessData.BvbsData.DrawingQuantity, PublishSettingsStrings.BvbsDrawingQuantity, PublishSettingsStrings.BvbsDrawingQuantityHelp);
 
             bool enabled = Strakon.IsFunctionPartOfPackage(110);
             builder.SubCategory(out ProcessData.DisData.Category, PublishSettingsStrings.DisHeadline, PublishSettingsStrings.DisHeadlineHelp).WithEnabled(enabled);
-            builder.FolderBrowserDialogField(ref ProcessData.DisData.TargetPath, PublishSettingsStrings.DisPath, PublishSettingsStrings.DisPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.DisData.FileName, PublishSettingsStrings.DisName, PublishSettingsStrings.DisNameHelp);
-            builder.ListField(ref ProcessData.DisData.FileFormat, PublishSettingsStrings.DisFormat, PublishSettingsStrings.DisFormatHelp, GetOptionsFromString(PublishSettingsStrings.DisFormatOptions));
+            builder.FolderBrowserDialogField(out ProcessData.DisData.TargetPath, PublishSettingsStrings.DisPath, PublishSettingsStrings.DisPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.DisData.FileName, PublishSettingsStrings.DisName, PublishSettingsStrings.DisNameHelp);
+            builder.ListField(out ProcessData.DisData.FileFormat, PublishSettingsStrings.DisFormat, PublishSettingsStrings.DisFormatHelp, GetOptionsFromString(PublishSettingsStrings.DisFormatOptions));
 
             builder.SubCategory(out ProcessData.FilzData.Category, PublishSettingsStrings.FilzHeadline, PublishSettingsStrings.FilzHeadlineHelp);
-            builder.FolderBrowserDialogField(ref ProcessData.FilzData.TargetPath, PublishSettingsStrings.FilzPath, PublishSettingsStrings.FilzPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.FilzData.FileName, PublishSettingsStrings.FilzName, PublishSettingsStrings.FilzNameHelp);
+            builder.FolderBrowserDialogField(out ProcessData.FilzData.TargetPath, PublishSettingsStrings.FilzPath, PublishSettingsStrings.FilzPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.FilzData.FileName, PublishSettingsStrings.FilzName, PublishSettingsStrings.FilzNameHelp);
 
             enabled = Strakon.IsFunctionPartOfPackage(110);
             builder.SubCategory(out ProcessData.CpiData.Category, PublishSettingsStrings.CpiHeadline, PublishSettingsStrings.CpiHeadlineHelp).WithEnabled(enabled);
-            builder.FolderBrowserDialogField(ref ProcessData.CpiData.TargetPath, PublishSettingsStrings.CpiPath, PublishSettingsStrings.CpiPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.CpiData.FileName, PublishSettingsStrings.CpiName, PublishSettingsStrings.CpiNameHelp);
+            builder.FolderBrowserDialogField(out ProcessData.CpiData.TargetPath, PublishSettingsStrings.CpiPath, PublishSettingsStrings.CpiPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.CpiData.FileName, PublishSettingsStrings.CpiName, PublishSettingsStrings.CpiNameHelp);
             // The CPI file name is fixed and cannot be edited; this is set after the builder
             // creates the field, so it replaces whatever value the builder gave it.
             ProcessData.CpiData.FileName.Value = "!1.cpi";
             ProcessData.CpiData.FileName.Enabled = false;
 
             builder.SubCategory(out ProcessData.CpiXmlData.Category, PublishSettingsStrings.CpiXmlHeadline, PublishSettingsStrings.CpiXmlHeadlineHelp);
-            builder.FolderBrowserDialogField(ref ProcessData.CpiXmlData.TargetPath, PublishSettingsStrings.CpiXmlPath, PublishSettingsStrings.CpiXmlPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.CpiXmlData.FileName, PublishSettingsStrings.CpiXmlName, PublishSettingsStrings.CpiXmlNameHelp);
+            builder.FolderBrowserDialogField(out ProcessData.CpiXmlData.TargetPath, PublishSettingsStrings.CpiXmlPath, PublishSettingsStrings.CpiXmlPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.CpiXmlData.FileName, PublishSettingsStrings.CpiXmlName, PublishSettingsStrings.CpiXmlNameHelp);
             builder.BoolField(out ProcessData.CpiXmlData.SaveBuiltInParts, MiscSettingsStrings.SaveBuiltInParts, PublishSettingsStrings.CpiXmlSaveBuiltInPartsHelp).WithIndentation(true);
             builder.BoolField(out ProcessData.CpiXmlData.SaveReinforcement, MiscSettingsStrings.SaveReinforcement, PublishSettingsStrings.CpiXmlSaveReinforcementHelp).WithIndentation(true);
             builder.BoolField(out ProcessData.CpiXmlData.SaveDetailingObjects, MiscSettingsStrings.SaveDetailingObjects, PublishSettingsStrings.CpiXmlSaveDetailingObjectsHelp).WithIndentation(true);
 
             builder.SubCategory(out ProcessData.PxmlData.Category, PublishSettingsStrings.PxmlHeadline, PublishSettingsStrings.PxmlHeadlineHelp);
-            builder.FolderBrowserDialogField(ref ProcessData.PxmlData.TargetPath, PublishSettingsStrings.PxmlPath, PublishSettingsStrings.PxmlPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.PxmlData.FileName, PublishSettingsStrings.PxmlName, PublishSettingsStrings.PxmlNameHelp);
+            builder.FolderBrowserDialogField(out ProcessData.PxmlData.TargetPath, PublishSettingsStrings.PxmlPath, PublishSettingsStrings.PxmlPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.PxmlData.FileName, PublishSettingsStrings.PxmlName, PublishSettingsStrings.PxmlNameHelp);
             builder.BoolField(out ProcessData.PxmlData.PxmlCheck, PublishSettingsStrings.PxmlCheck, PublishSettingsStrings.PxmlCheckHelp);
             builder.BoolField(out ProcessData.PxmlData.PxmlToPdf, PublishSettingsStrings.PxmlToPdf, PublishSettingsStrings.PxmlToPdfHelp);
             builder.BoolField(out ProcessData.PxmlData.PxmlMachineAndDiameter, PublishSettingsStrings.PxmlMachineAndDiameter, PublishSettingsStrings.PxmlMachineAndDiameterHelp);
             builder.BoolField(out ProcessData.PxmlData.PxmlDesignMesh, PublishSettingsStrings.PxmlDesignMesh, PublishSettingsStrings.PxmlDesignMeshHelp);
-            builder.ListField(ref ProcessData.PxmlData.PxmlMode, PublishSettingsStrings.PxmlMode, PublishSettingsStrings.PxmlModeHelp, GetPxmlMode());
+            builder.ListField(out ProcessData.PxmlData.PxmlMode, PublishSettingsStrings.PxmlMode, PublishSettingsStrings.PxmlModeHelp, GetPxmlMode());
             builder.BoolField(out ProcessData.PxmlData.PxmlAutoLayerFlag, PublishSettingsStrings.PxmlAutoLayerFlag, PublishSettingsStrings.PxmlAutoLayerFlagHelp);
 
             enabled = Strakon.IsFunctionPartOfPackage(145);
             builder.SubCategory(out ProcessData.UniFlexData.Category, PublishSettingsStrings.UniFlexHeadline, PublishSettingsStrings.UniFlexHeadlineHelp).WithEnabled(enabled);
             // The version field offers the fixed Unitechnik version list plus a favourites action;
             // its value is text, not a list index.
-            builder.TextWithFavoritesAndActionsField(ref ProcessData.UniFlexData.Version, PublishSettingsStrings.Version, PublishSettingsStrings.VersionHelp, new ActionDescriptor[1] { FavoriteEntriesAction() }, GetUnitechnikVersions());
+            builder.TextWithFavoritesAndActionsField(out ProcessData.UniFlexData.Version, PublishSettingsStrings.Version, PublishSettingsStrings.VersionHelp, new ActionDescriptor[1] { FavoriteEntriesAction() }, GetUnitechnikVersions());
 
-            builder.FolderBrowserDialogField(ref ProcessData.UniFlexData.TargetPath, PublishSettingsStrings.UniFlexPath, PublishSettingsStrings.UniFlexPathHelp).WithEditable(true);
-            builder.TextField(ref ProcessData.UniFlexData.FileName, PublishSettingsStrings.UniFlexName, PublishSettingsStrings.UniFlexNameHelp);
+            builder.FolderBrowserDialogField(out ProcessData.UniFlexData.TargetPath, PublishSettingsStrings.UniFlexPath, PublishSettingsStrings.UniFlexPathHelp).WithEditable(true);
+            builder.TextField(out ProcessData.UniFlexData.FileName, PublishSettingsStrings.UniFlexName, PublishSettingsStrings.UniFlexNameHelp);
             builder.BoolField(out ProcessData.UniFlexData.FlexBbox, PublishSettingsStrings.FlexBbox, PublishSettingsStrings.FlexBboxHelp);
             builder.BoolField(out ProcessData.UniFlexData.FlexSlabdateGt999, PublishSettingsStrings.FlexSlabdateGt999, PublishSettingsStrings.FlexSlabdateGt999Help);
             builder.BoolField(out ProcessData.UniFlexData.FlexMounpart, PublishSettingsStrings.FlexMounpart, PublishSettingsStrings.FlexMounpartHelp);
             builder.BoolField(out ProcessData.UniFlexData.FlexClassify, PublishSettingsStrings.FlexClassify, PublishSettingsStrings.FlexClassifyHelp);
-            builder.ListField(ref ProcessData.UniFlexData.FillIn, PublishSettingsStrings.FillIn, PublishSettingsStrings.FillInHelp, GetFillIn());
-            builder.ListField(ref ProcessData.UniFlexData.Rotation, PublishSettingsStrings.Rotation, PublishSettingsStrings.RotationHelp, GetRotation());
+            builder.ListField(out ProcessData.UniFlexData.FillIn, PublishSettingsStrings.FillIn, PublishSettingsStrings.FillInHelp, GetFillIn());
+            builder.ListField(out ProcessData.UniFlexData.Rotation, PublishSettingsStrings.Rotation, PublishSettingsStrings.RotationHelp, GetRotation());
         }
 
         /// <summary>

@@ -171,9 +171,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		private void InitInfoFields(StrakonPropertiesModelBuilder builder)
 		{
 			builder.RootCategory(RadialDimensionCorrectionStrings.DimensionInfo, null);
-			builder.TextField(ref Info.DimensionType, RadialDimensionCorrectionStrings.DimensionType, null).WithEnabled(false);
-			builder.NumberField(ref Info.DimensionNumber, RadialDimensionCorrectionStrings.DimensionNumber, null).WithEnabled(false);
-			builder.TextField(ref Info.Name, RadialDimensionCorrectionStrings.Name, null).WithEnabled(false);
+			builder.TextField(out Info.DimensionType, RadialDimensionCorrectionStrings.DimensionType, null).WithEnabled(false);
+			builder.NumberField(out Info.DimensionNumber, RadialDimensionCorrectionStrings.DimensionNumber, null).WithEnabled(false);
+			builder.TextField(out Info.Name, RadialDimensionCorrectionStrings.Name, null).WithEnabled(false);
 		}
 
 		public override void UpdateModel(PropertiesUpdateReason updateReason)

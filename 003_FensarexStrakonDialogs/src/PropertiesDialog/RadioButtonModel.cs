@@ -41,20 +41,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			base.InitFields();
 
 			_builder.RootCategory(ControlPropertiesStrings.Properties);
-			_builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-			_builder.TextField(ref Fields.InquiryText, ControlPropertiesStrings.InquiryText);
-			_builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-			_builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-			_builder.TextField(ref Fields.DefaultName, ControlPropertiesStrings.DefaultName);
-			_builder.TextField(ref Fields.ListName, ControlPropertiesStrings.ListName);
-			_builder.TextField(ref Fields.MaskName, ControlPropertiesStrings.MaskName);
-			_builder.TextField(ref Fields.FieldValue, ControlPropertiesStrings.FieldValue);
-			_builder.TextField(ref Fields.ButtonVariable, ControlPropertiesStrings.ButtonVariable);
+			_builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+			_builder.TextField(out Fields.InquiryText, ControlPropertiesStrings.InquiryText);
+			_builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+			_builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+			_builder.TextField(out Fields.DefaultName, ControlPropertiesStrings.DefaultName);
+			_builder.TextField(out Fields.ListName, ControlPropertiesStrings.ListName);
+			_builder.TextField(out Fields.MaskName, ControlPropertiesStrings.MaskName);
+			_builder.TextField(out Fields.FieldValue, ControlPropertiesStrings.FieldValue);
+			_builder.TextField(out Fields.ButtonVariable, ControlPropertiesStrings.ButtonVariable);
 			// Zero decimal places keeps the column count whole, which matches the int cast made
 			// when the value is written back.
-			_builder.NumberField(ref Fields.ListColumns, ControlPropertiesStrings.ListColumns).WithDecimalPlaces(0);
-			_builder.ListField(ref Fields.ButtonPosition, ControlPropertiesStrings.ButtonPosition, null, GetButtonPositions());
-			_builder.ListField(ref Fields.Mask, ControlPropertiesStrings.Mask, null, GetMasks());
+			_builder.NumberField(out Fields.ListColumns, ControlPropertiesStrings.ListColumns).WithDecimalPlaces(0);
+			_builder.ListField(out Fields.ButtonPosition, ControlPropertiesStrings.ButtonPosition, null, GetButtonPositions());
+			_builder.ListField(out Fields.Mask, ControlPropertiesStrings.Mask, null, GetMasks());
 
 			General.Control.Value = _control;
 		}

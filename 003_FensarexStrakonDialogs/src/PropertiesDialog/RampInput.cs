@@ -85,20 +85,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Coils allow zero; in that case UpdateModel requires a target angle of at least one
             // degree.
-            builder.NumberField(ref Ramp.CoilCount, RampInputString.CoilCount, RampInputString.CoilCountHelp).WithIncrement(1).WithRange(0, double.MaxValue);
-            builder.NumberField(ref Ramp.TargetAngle, RampInputString.TargetAngle, RampInputString.TargetAngleHelp).WithUnit(Unit.Degree).WithDecimalPlaces(7).WithRange(0, double.MaxValue);
-            builder.ListField(ref Ramp.Orientation, RampInputString.Orientation, RampInputString.OrientationHelp, GetOrientation());
-            builder.NumberField(ref Ramp.OuterRadius, RampInputString.OuterRadius, RampInputString.OuterRadiusHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
-            builder.NumberField(ref Ramp.InnerRadius, RampInputString.InnerRadius, RampInputString.InnerRadiusHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
-            builder.NumberField(ref Ramp.DatumLevelAccess, RampInputString.DatumLevelAccess, RampInputString.DatumLevelAccessHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit());
-            builder.NumberField(ref Ramp.DatumLevelExit, RampInputString.DatumLevelExit, RampInputString.DatumLevelExitHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit());
+            builder.NumberField(out Ramp.CoilCount, RampInputString.CoilCount, RampInputString.CoilCountHelp).WithIncrement(1).WithRange(0, double.MaxValue);
+            builder.NumberField(out Ramp.TargetAngle, RampInputString.TargetAngle, RampInputString.TargetAngleHelp).WithUnit(Unit.Degree).WithDecimalPlaces(7).WithRange(0, double.MaxValue);
+            builder.ListField(out Ramp.Orientation, RampInputString.Orientation, RampInputString.OrientationHelp, GetOrientation());
+            builder.NumberField(out Ramp.OuterRadius, RampInputString.OuterRadius, RampInputString.OuterRadiusHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
+            builder.NumberField(out Ramp.InnerRadius, RampInputString.InnerRadius, RampInputString.InnerRadiusHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
+            builder.NumberField(out Ramp.DatumLevelAccess, RampInputString.DatumLevelAccess, RampInputString.DatumLevelAccessHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit());
+            builder.NumberField(out Ramp.DatumLevelExit, RampInputString.DatumLevelExit, RampInputString.DatumLevelExitHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit());
             // Disabled because UpdateModel always recomputes the rise from levels, radii and
             // turns.
-            builder.NumberField(ref Ramp.Rise, RampInputString.Rise, RampInputString.RiseHelp).WithEnabled(false).WithDecimalPlaces(7);
-            builder.NumberField(ref Ramp.Thickness, RampInputString.Width, RampInputString.WidthHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
+            builder.NumberField(out Ramp.Rise, RampInputString.Rise, RampInputString.RiseHelp).WithEnabled(false).WithDecimalPlaces(7);
+            builder.NumberField(out Ramp.Thickness, RampInputString.Width, RampInputString.WidthHelp).WithUnit(Unit.Millimeter).WithDecimalPlaces(StrakonUnit.GetDecimalPlacesForStandardLengthUnit()).WithDisplayedUnit(StrakonUnit.GetStandardLengthUnit()).WithRange(0, double.MaxValue);
             builder.BoolField(out Ramp.DoCrossSlope, RampInputString.DoCrossSlope, RampInputString.DoCrossSlopeHelp);
-            builder.ListField(ref Ramp.CrossSlopeOrientation, RampInputString.CrossSlopeOrientation, RampInputString.CrossSlopeOrientationHelp, GetCrossSlopeOrientation());
-            builder.NumberField(ref Ramp.CrossSlope, RampInputString.CrossSlope, RampInputString.SlopeCrossHelp).WithDecimalPlaces(7);
+            builder.ListField(out Ramp.CrossSlopeOrientation, RampInputString.CrossSlopeOrientation, RampInputString.CrossSlopeOrientationHelp, GetCrossSlopeOrientation());
+            builder.NumberField(out Ramp.CrossSlope, RampInputString.CrossSlope, RampInputString.SlopeCrossHelp).WithDecimalPlaces(7);
             builder.StrakonMaterialField(out Ramp.Material, RampInputString.Material, RampInputString.MaterialHelp);
         }
         protected ListFieldOptions<Orientation> GetOrientation()

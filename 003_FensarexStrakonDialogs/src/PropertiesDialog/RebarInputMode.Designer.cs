@@ -33,7 +33,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		ItemTextStyleOptions.Add(RebarInputModeStrings.ItemTextStyleItemAndText,(System.Drawing.Image)null, 1 );
 		ItemTextStyleOptions.Add(RebarInputModeStrings.ItemTextStyleOnlyItem,(System.Drawing.Image)null, 2 );
 		ItemTextStyleOptions.Add(RebarInputModeStrings.ItemTextStyleNone,(System.Drawing.Image)null, 0 );
-		builder.ListField< Int32 >(ref ItemTextStyle,RebarInputModeStrings.ItemTextStyle, RebarInputModeStrings.ItemTextStyleHelp,ItemTextStyleOptions);
+		builder.ListField< Int32 >(out ItemTextStyle,RebarInputModeStrings.ItemTextStyle, RebarInputModeStrings.ItemTextStyleHelp,ItemTextStyleOptions);
 		builder.BoolField(out SumOnlyInRepresentation,RebarInputModeStrings.SumOnlyInRepresentation, RebarInputModeStrings.SumOnlyInRepresentationHelp);
 		builder.BoolField(out MarkAtEndArrow,RebarInputModeStrings.MarkAtEndArrow, RebarInputModeStrings.MarkAtEndArrowHelp);
 		builder.BoolField(out ShowReinforcementReport,RebarInputModeStrings.ShowReinforcementReport, RebarInputModeStrings.ShowReinforcementReportHelp);

@@ -161,7 +161,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(Strings.Representation);
             builder.StrakonPenField(out HAIllustration.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
             builder.StrakonLineTypeField(out HAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.ListField(ref HAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+            builder.ListField(out HAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
         }
 
         public void InitNAFields(StrakonPropertiesModelBuilder builder, bool eisen, bool point, bool withCheckBoxes)
@@ -182,12 +182,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.SubSubCategory(Strings.Rebar);
                 builder.StrakonPenField(out NAIllustration.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
                 builder.StrakonLineTypeField(out NAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-                builder.ListField(ref NAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+                builder.ListField(out NAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
             }
             if(point)
             {
                 builder.SubSubCategory(Strings.Point);
-                builder.ListField(ref NAPoint.Symbol, Strings.Symbol, Strings.Point_Symbol_help, GetNAPointOptions()).WithCanBeDisabledManually(withCheckBoxes);
+                builder.ListField(out NAPoint.Symbol, Strings.Symbol, Strings.Point_Symbol_help, GetNAPointOptions()).WithCanBeDisabledManually(withCheckBoxes);
                 builder.StrakonPenField(out NAPoint.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
             }
         }
@@ -207,7 +207,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(Strings.Representation);
             builder.StrakonPenField(out EAIllustration.Pen, Strings.Representation, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
             builder.StrakonLineTypeField(out EAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.ListField(ref EAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+            builder.ListField(out EAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.StrakonPenField(out EATabelle.PenTabText, Strings.PenListEntries, Strings.PenListEntries_help).WithCanBeDisabledManually(withCheckBoxes);
             // Height is limited to zero or more with two decimals; a value entered as 0 is still
             // written back while the field is enabled.
-            builder.NumberField(ref EATabelle.HeightTabText, Strings.Height, Strings.HeightListEntries_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2).WithCanBeDisabledManually(withCheckBoxes);
+            builder.NumberField(out EATabelle.HeightTabText, Strings.Height, Strings.HeightListEntries_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2).WithCanBeDisabledManually(withCheckBoxes);
             builder.StrakonPenField(out EATabelle.PenSurround, Strings.PenBorder, Strings.PenBorder_help).WithCanBeDisabledManually(withCheckBoxes);
             builder.StrakonPenField(out EATabelle.PenSeparationLines, Strings.PenDividingLines, Strings.PenDividingLines_help).WithCanBeDisabledManually(withCheckBoxes);
         }

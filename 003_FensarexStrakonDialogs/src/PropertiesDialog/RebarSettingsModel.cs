@@ -229,7 +229,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 }
                 // Allowed range 0 to 99.9 with one decimal place. The value is shown in
                 // millimetres and held in centimetres.
-                builder.NumberField(ref DiameterItemNumberCircle,
+                builder.NumberField(out DiameterItemNumberCircle,
                                 Strings.DiameterItemNumberCircle, DiameterItemNumberCircle_help).
                                 WithRange(0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter);
                 // The pen and the height of the item number come from one pen set. The height is
@@ -260,7 +260,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.StrakonTextPenSet(out PenSet, Strings.Font, RebarSettingsStrings.ReinforcementText_Font_help,
                     Strings.Pen, RebarSettingsStrings.ReinforcementText_Pen_help,
                     Strings.Height, RebarSettingsStrings.ReinforcementText_Height_help, Unit.Centimeter);
-                builder.NumberField(ref Angle, Strings.Angle, RebarSettingsStrings.ReinforcementText_Angle_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
+                builder.NumberField(out Angle, Strings.Angle, RebarSettingsStrings.ReinforcementText_Angle_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
 
                 // For any kind other than CountView the four extension fields stay null.
                 // UpdateModel reads them only through CountView.
@@ -268,11 +268,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.BoolField(out ExtendTextAtOffsetLock, RebarSettingsStrings.ExtendTextAtOffsetLock,
                         RebarSettingsStrings.ExtendTextAtOffsetLockHelp);
-                    builder.TextField(ref TextAtOffsetLock, RebarSettingsStrings.TextAtOffsetLock,
+                    builder.TextField(out TextAtOffsetLock, RebarSettingsStrings.TextAtOffsetLock,
                         RebarSettingsStrings.TextAtOffsetLockHelp);
                     builder.BoolField(out ExtendTextAtSwivelledOrder, RebarSettingsStrings.ExtendTextAtSwivelledOrder,
                         RebarSettingsStrings.ExtendTextAtSwivelledOrder_help);
-                    builder.TextField(ref TextAtSwivelledOrder, RebarSettingsStrings.TextAtSwivelledOrder,
+                    builder.TextField(out TextAtSwivelledOrder, RebarSettingsStrings.TextAtSwivelledOrder,
                         RebarSettingsStrings.TextAtSwivelledOrder_help);
                 }
             }
@@ -328,7 +328,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.SubCategory(Strings.ReinforcementSettings, Strings.ReinforcementSettings);
 
-                    builder.ListField(ref CalculationBase, Strings.CalculationBase, RebarSettingsStrings.CalculationBase_help,
+                    builder.ListField(out CalculationBase, Strings.CalculationBase, RebarSettingsStrings.CalculationBase_help,
                         GetCalculationBaseOptions());
                     builder.StrakonRebarSteelGradeField(out SteelGrade, Strings.SteelGrade, RebarSettingsStrings.SteelGrade_help);
                 }
@@ -361,11 +361,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.SubCategory(Strings.Other, Strings.Other);
                     builder.BoolField(out DisplaySpacing, Strings.DisplaySpacing, RebarSettingsStrings.DisplaySpacing_help);
-                    builder.ListField(ref RunningMetersRoundedTo, Strings.RunningMetersRoundedTo,
+                    builder.ListField(out RunningMetersRoundedTo, Strings.RunningMetersRoundedTo,
                         RebarSettingsStrings.RunningMetersRoundedTo_help, GetRunningMetersRoundedToOptions());
                     builder.BoolField(out TrueLength, Strings.TrueLength, RebarSettingsStrings.TrueLength_help);
                     builder.BoolField(out RealDiameter, Strings.RealDiameter, RebarSettingsStrings.RealDiameter_help);
-                    builder.NumberField(ref SpiralLengthFactor, Strings.SpiralLengthFactor, RebarSettingsStrings.SpiralLengthFactor_help);
+                    builder.NumberField(out SpiralLengthFactor, Strings.SpiralLengthFactor, RebarSettingsStrings.SpiralLengthFactor_help);
                     builder.BoolField(out InquiryAtMove, Strings.InquiryAtMove, RebarSettingsStrings.InquiryAtMove_help);
                     builder.StrakonMeasurementTextField(out MeasurementText, Strings.MeasurementText, RebarSettingsStrings.MeasurementText_help);
                 }
@@ -402,7 +402,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 public SpecialMeshesFields(StrakonPropertiesModelBuilder builder)
                 {
                     builder.SubCategory(RebarSettingsStrings.SpecialMeshes, RebarSettingsStrings.SpecialMeshes);
-                    builder.NumberField(ref StartPosition, RebarSettingsStrings.StartPosition,
+                    builder.NumberField(out StartPosition, RebarSettingsStrings.StartPosition,
                         RebarSettingsStrings.SpecialMeshesStartPosition_help);
                     builder.BoolField(out SmallPositionSymbol, RebarSettingsStrings.SmallPositionSymbol,
                         RebarSettingsStrings.SpecialMeshesSmallPositionSymbol_help);
@@ -452,7 +452,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.Representation, Strings.Representation);
                     builder.StrakonPenField(out Pen, Strings.Pen, RebarSettingsStrings.Pen_help);
                     builder.StrakonLineTypeField(out LineType, Strings.LineType, RebarSettingsStrings.LineType_help);
-                    builder.ListField(ref FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
+                    builder.ListField(out FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
                         GetRepresentationOptions());
                 }
 
@@ -475,7 +475,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.SubCategory(Strings.Labeling, Strings.Labeling);
 
-                    builder.ListField(ref LabelStyle, Strings.LabelStyle, RebarSettingsStrings.Labeling_LabelStyle_help,
+                    builder.ListField(out LabelStyle, Strings.LabelStyle, RebarSettingsStrings.Labeling_LabelStyle_help,
                         GetLabelStyleOptions());
                     builder.StrakonPenField(out PenLabelLine, Strings.PenLabelLine, RebarSettingsStrings.PenLabelLine_help);
                     builder.StrakonPenField(out PenDimensionTerminator, Strings.PenDimensionTerminator,
@@ -483,27 +483,27 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     // The five lengths below share range 0 to 99.9 and one decimal place, are
                     // shown in millimetres and held in centimetres.
-                    builder.NumberField(ref LabelLineLength, Strings.LabelLineLength, RebarSettingsStrings.LabelLineLength_help)
+                    builder.NumberField(out LabelLineLength, Strings.LabelLineLength, RebarSettingsStrings.LabelLineLength_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("A");
 
-                    builder.NumberField(ref Overhang, Strings.Overhang, RebarSettingsStrings.Overhang_help)
+                    builder.NumberField(out Overhang, Strings.Overhang, RebarSettingsStrings.Overhang_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("B");
 
-                    builder.NumberField(ref SlashLength, Strings.SlashLength, RebarSettingsStrings.MainView_Labeling_SlashLength_help)
+                    builder.NumberField(out SlashLength, Strings.SlashLength, RebarSettingsStrings.MainView_Labeling_SlashLength_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("C");
 
-                    builder.NumberField(ref CircleDiameter, Strings.CircleDiameter, RebarSettingsStrings.MainView_Labeling_CircleDiameter_help)
+                    builder.NumberField(out CircleDiameter, Strings.CircleDiameter, RebarSettingsStrings.MainView_Labeling_CircleDiameter_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("D");
 
-                    builder.NumberField(ref ArrowHeadLength, Strings.ArrowHeadLength, RebarSettingsStrings.MainView_Labeling_ArrowHeadLength_help)
+                    builder.NumberField(out ArrowHeadLength, Strings.ArrowHeadLength, RebarSettingsStrings.MainView_Labeling_ArrowHeadLength_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(ReinforcementSettingsImages.MvLabeling).WithImageRef("E");
@@ -581,13 +581,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                 PositionOfItemNumber_help = RebarSettingsStrings.BarEnd_PositionOfItemNumber_help;
                                 break;
                         }
-                        builder.ListField(ref EndStyle, Strings.EndStyle, EndStyle_help, GetEndStyleOptions());
+                        builder.ListField(out EndStyle, Strings.EndStyle, EndStyle_help, GetEndStyleOptions());
                         builder.StrakonPenField(out Pen, Strings.Pen, Pen_help);
                         builder.StrakonLineTypeField(out TickLineType, Strings.TickLineType, TickLineType_help);
-                        builder.NumberField(ref TickAngle, Strings.TickAngle, TickAngle_help);
+                        builder.NumberField(out TickAngle, Strings.TickAngle, TickAngle_help);
                         builder.BoolField(out TriangleFilling, Strings.TriangleFilling, TriangleFilling_help);
                         builder.BoolField(out InclItemNumber, Strings.InclItemNumber, InclItemNumber_help);
-                        builder.ListField(ref PositionOfItemNumber, Strings.PositionOfItemNumber, PositionOfItemNumber_help,
+                        builder.ListField(out PositionOfItemNumber, Strings.PositionOfItemNumber, PositionOfItemNumber_help,
                             GetPositionOfItemNumberOptions()).WithHelpImage(RebarSettingsImages.Endmark);
                     }
 
@@ -643,19 +643,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     public SizeTickTriangleFields(StrakonPropertiesModelBuilder builder)
                     {
-                        builder.NumberField(ref TickLength, Strings.TickLength, RebarSettingsStrings.TickLength_help)
+                        builder.NumberField(out TickLength, Strings.TickLength, RebarSettingsStrings.TickLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("A");
-                        builder.NumberField(ref TriangleLength, Strings.TriangleLength, RebarSettingsStrings.TriangleLength_help)
+                        builder.NumberField(out TriangleLength, Strings.TriangleLength, RebarSettingsStrings.TriangleLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("B");
-                        builder.NumberField(ref CrossLength, Strings.CrossLength, RebarSettingsStrings.CrossLength_help)
+                        builder.NumberField(out CrossLength, Strings.CrossLength, RebarSettingsStrings.CrossLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("C");
-                        builder.NumberField(ref CircleRadius, Strings.CircleRadius, RebarSettingsStrings.CircleRadius_help)
+                        builder.NumberField(out CircleRadius, Strings.CircleRadius, RebarSettingsStrings.CircleRadius_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("D");
@@ -676,7 +676,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         builder.StrakonTextPenSet(out ItemNumberPenSet, Strings.Font, RebarSettingsStrings.FontItemNumber_help,
                             Strings.Pen, RebarSettingsStrings.PenItemNumber_help, Strings.Height, RebarSettingsStrings.HeightItemNumber_help,
                             Unit.Centimeter);
-                        builder.NumberField(ref DiameterItemNumberCircle, Strings.DiameterItemNumberCircle,
+                        builder.NumberField(out DiameterItemNumberCircle, Strings.DiameterItemNumberCircle,
                             RebarSettingsStrings.DiameterItemNumberCircle_help).
                             WithRange(0, 99.9).WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter);
                         builder.StrakonPenField(out PenItemCircle, Strings.PenItemCircle, RebarSettingsStrings.PenItemCircle_help);
@@ -736,11 +736,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.StrakonTextPenSet(out PenSet, Strings.Font, RebarSettingsStrings.IndividualSpacingText_Font_help,
                         Strings.Pen, RebarSettingsStrings.IndividualSpacingText_Pen_help,
                         Strings.Height, RebarSettingsStrings.IndividualSpacingText_Height_help, Unit.Centimeter);
-                    builder.ListField(ref Units, Strings.Units, RebarSettingsStrings.IndividualSpacingText_Units_help,
+                    builder.ListField(out Units, Strings.Units, RebarSettingsStrings.IndividualSpacingText_Units_help,
                         GetUnitsOptions2());
                     builder.BoolField(out InclDimensionUnit, Strings.InclDimensionUnit,
                         RebarSettingsStrings.IndividualSpacingText_InclDimensionUnit_help);
-                    builder.ListField(ref DecimalPlaces, Strings.DecimalPlaces, RebarSettingsStrings.DecimalPlaces_help,
+                    builder.ListField(out DecimalPlaces, Strings.DecimalPlaces, RebarSettingsStrings.DecimalPlaces_help,
                         GetDecimalPlacesOptions());
                     builder.BoolField(out TrueSpacings, Strings.TrueSpacings, RebarSettingsStrings.TrueSpacings_help);
                     builder.BoolField(out TextBothSides, Strings.TextBothSides, RebarSettingsStrings.TextBothSides_help);
@@ -782,7 +782,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(RebarSettingsStrings.BarNumbering, RebarSettingsStrings.BarNumbering);
                     builder.StrakonPenSet(out PenSet, RebarSettingsStrings.PenNumbering, RebarSettingsStrings.PenNumbering_help, RebarSettingsStrings.HeightNumbering, RebarSettingsStrings.HeightNumbering_help, Unit.Centimeter);
                     // The angle is held in degrees with one decimal place.
-                    builder.NumberField(ref Angle, RebarSettingsStrings.AngleNumbering, RebarSettingsStrings.AngleNumbering_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
+                    builder.NumberField(out Angle, RebarSettingsStrings.AngleNumbering, RebarSettingsStrings.AngleNumbering_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
                 }
 
                 public StrakonPenSet PenSet;
@@ -820,7 +820,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     {
                         builder.StrakonPenField(out Pen, Strings.Pen, RebarSettingsStrings.Pen_help);
                         builder.StrakonLineTypeField(out LineType, Strings.LineType, RebarSettingsStrings.LineType_help);
-                        builder.ListField(ref FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
+                        builder.ListField(out FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
                             GetRepresentationOptions());
                     }
 
@@ -837,7 +837,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     public PointFields(StrakonPropertiesModelBuilder builder)
                     {
-                        builder.ListField(ref Symbol, Strings.Symbol, RebarSettingsStrings.Point_Symbol_help, GetSymbolOptions());
+                        builder.ListField(out Symbol, Strings.Symbol, RebarSettingsStrings.Point_Symbol_help, GetSymbolOptions());
                         builder.StrakonPenField(out Pen, Strings.Pen, RebarSettingsStrings.Pen_help);
                         builder.BoolField(out ToScale, Strings.ToScale, RebarSettingsStrings.ToScale_help);
                         builder.BoolField(out ReducePlotDiameterByPenWidth, Strings.ReducePlotDiameterByPenWidth,
@@ -887,12 +887,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.SubCategory(Strings.Labeling, Strings.Labeling);
 
-                    builder.ListField(ref LabelStyle, Strings.LabelStyle, RebarSettingsStrings.Labeling_LabelStyle_help, GetLabelStyleOptions()).WithHelpImage(RebarSettingsImages.CvLabelingStyle);
-                    builder.ListField(ref LabelStylePoints, Strings.LabelStylePoints, RebarSettingsStrings.LabelStylePoints_help,
+                    builder.ListField(out LabelStyle, Strings.LabelStyle, RebarSettingsStrings.Labeling_LabelStyle_help, GetLabelStyleOptions()).WithHelpImage(RebarSettingsImages.CvLabelingStyle);
+                    builder.ListField(out LabelStylePoints, Strings.LabelStylePoints, RebarSettingsStrings.LabelStylePoints_help,
                         GetLabelStyleOptions()).WithHelpImage(RebarSettingsImages.CvLabelingStyle);
-                    builder.ListField(ref LabelStyleIndividual, Strings.LabelStyleIndividual,
+                    builder.ListField(out LabelStyleIndividual, Strings.LabelStyleIndividual,
                         RebarSettingsStrings.LabelStyleIndividual_help, GetLabelStyleOptions()).WithHelpImage(RebarSettingsImages.CvLabelingStyle);
-                    builder.ListField(ref LabelStyleSpiral, Strings.LabelStyleSpiral, RebarSettingsStrings.LabelStyleSpiral_help,
+                    builder.ListField(out LabelStyleSpiral, Strings.LabelStyleSpiral, RebarSettingsStrings.LabelStyleSpiral_help,
                         GetLabelStyleOptions()).WithHelpImage(RebarSettingsImages.CvLabelingStyle);
                     builder.BoolField(out LabelStyleAutomatic, Strings.LabelStyleAutomatic,
                         RebarSettingsStrings.LabelStyleAutomatic_help);
@@ -900,50 +900,50 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.StrakonPenField(out PenDimensionTerminator, Strings.PenDimensionTerminator,
                         RebarSettingsStrings.PenDimensionTerminator_help);
 
-                    builder.NumberField(ref SpacingBetweenLines, Strings.SpacingBetweenLines, RebarSettingsStrings.SpacingBetweenLines_help)
+                    builder.NumberField(out SpacingBetweenLines, Strings.SpacingBetweenLines, RebarSettingsStrings.SpacingBetweenLines_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("A");
 
-                    builder.NumberField(ref SpacingBetweenLineAndItemCircle, Strings.SpacingBetweenLineAndItemCircle,
+                    builder.NumberField(out SpacingBetweenLineAndItemCircle, Strings.SpacingBetweenLineAndItemCircle,
                         RebarSettingsStrings.SpacingBetweenLineAndItemCircle_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("B");
 
-                    builder.NumberField(ref LengthOfExtensionLineAbove, Strings.LengthOfExtensionLineAbove,
+                    builder.NumberField(out LengthOfExtensionLineAbove, Strings.LengthOfExtensionLineAbove,
                         RebarSettingsStrings.LengthOfExtensionLineAbove_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("C");
 
-                    builder.NumberField(ref LengthOfExtensionLineBelow, Strings.LengthOfExtensionLineBelow,
+                    builder.NumberField(out LengthOfExtensionLineBelow, Strings.LengthOfExtensionLineBelow,
                         RebarSettingsStrings.LengthOfExtensionLineBelow_help).WithRange(0, 99.9)
                         .WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("D");
 
                     // Unlike its neighbours, the slash length sets no decimal places.
-                    builder.NumberField(ref SlashLength, Strings.SlashLength, RebarSettingsStrings.CountView_Labeling_SlashLength_help)
+                    builder.NumberField(out SlashLength, Strings.SlashLength, RebarSettingsStrings.CountView_Labeling_SlashLength_help)
                         .WithRange(0, 99.9)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("E");
 
-                    builder.NumberField(ref CircleDiameter, Strings.CircleDiameter, RebarSettingsStrings.CountView_Labeling_CircleDiameter_help)
+                    builder.NumberField(out CircleDiameter, Strings.CircleDiameter, RebarSettingsStrings.CountView_Labeling_CircleDiameter_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("F");
 
-                    builder.NumberField(ref ArrowHeadLength, Strings.ArrowHeadLength,
+                    builder.NumberField(out ArrowHeadLength, Strings.ArrowHeadLength,
                         RebarSettingsStrings.CountView_Labeling_ArrowHeadLength_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("G");
 
-                    builder.NumberField(ref DimensionLineOverhang, Strings.DimensionLineOverhang,
+                    builder.NumberField(out DimensionLineOverhang, Strings.DimensionLineOverhang,
                         RebarSettingsStrings.DimensionLineOverhang_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("H");
 
-                    builder.NumberField(ref LengthOfCombLines, Strings.LengthOfCombLines, RebarSettingsStrings.LengthOfCombLines_help)
+                    builder.NumberField(out LengthOfCombLines, Strings.LengthOfCombLines, RebarSettingsStrings.LengthOfCombLines_help)
                         .WithRange(0, 99.9)
                         .WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabeling).WithImageRef("I");
@@ -1003,9 +1003,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     public DimensionTerminatorFields(StrakonPropertiesModelBuilder builder)
                     {
-                        builder.ListField(ref TypeForArrow, Strings.TypeForArrow, RebarSettingsStrings.TypeForArrow_help,
+                        builder.ListField(out TypeForArrow, Strings.TypeForArrow, RebarSettingsStrings.TypeForArrow_help,
                             GetTypeForOptions());
-                        builder.ListField(ref TypeForDimension, Strings.TypeForDimension, RebarSettingsStrings.TypeForDimension_help,
+                        builder.ListField(out TypeForDimension, Strings.TypeForDimension, RebarSettingsStrings.TypeForDimension_help,
                             GetTypeForOptions());
                     }
 
@@ -1037,25 +1037,25 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     {
                         // The four lengths below share range 0 to 99.9 and one decimal place, are
                         // shown in millimetres and held in centimetres.
-                        builder.NumberField(ref LengthOfShortExtensionLineAbove, Strings.LengthOfShortExtensionLineAbove,
+                        builder.NumberField(out LengthOfShortExtensionLineAbove, Strings.LengthOfShortExtensionLineAbove,
                             RebarSettingsStrings.LengthOfShortExtensionLineAbove_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabelingIndiv).WithImageRef("A");
 
-                        builder.NumberField(ref LengthOfShortExtensionLineBelow, Strings.LengthOfShortExtensionLineBelow,
+                        builder.NumberField(out LengthOfShortExtensionLineBelow, Strings.LengthOfShortExtensionLineBelow,
                             RebarSettingsStrings.LengthOfShortExtensionLineBelow_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabelingIndiv).WithImageRef("B");
 
-                        builder.NumberField(ref LengthOfShortCombLine, Strings.LengthOfShortCombLine,
+                        builder.NumberField(out LengthOfShortCombLine, Strings.LengthOfShortCombLine,
                             RebarSettingsStrings.LengthOfShortCombLine_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabelingIndiv).WithImageRef("C");
 
-                        builder.NumberField(ref SpacingBetweenSpacingTextAndExtensionLine, Strings.SpacingBetweenSpacingTextAndExtensionLine,
+                        builder.NumberField(out SpacingBetweenSpacingTextAndExtensionLine, Strings.SpacingBetweenSpacingTextAndExtensionLine,
                             RebarSettingsStrings.SpacingBetweenSpacingTextAndExtensionLine_help).WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.CvLabelingIndiv).WithImageRef("D");
@@ -1107,24 +1107,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         switch (barType)
                         {
                             case BarTypes.BarOrigin:
-                                builder.ListField(ref EndStyle, Strings.EndStyle, RebarSettingsStrings.BarOrigin_EndStyle_help,
+                                builder.ListField(out EndStyle, Strings.EndStyle, RebarSettingsStrings.BarOrigin_EndStyle_help,
                                     MainViewFields.EndMarkFields.BarFields.GetEndStyleOptions());
                                 builder.StrakonPenField(out Pen, Strings.Pen, RebarSettingsStrings.BarOrigin_Pen_help);
                                 builder.StrakonLineTypeField(out TickLineType, Strings.TickLineType,
                                     RebarSettingsStrings.BarOrigin_TickLineType_help);
                                 // Tick angle is in degrees with no set decimal places.
-                                builder.NumberField(ref TickAngle, Strings.TickAngle, RebarSettingsStrings.BarOrigin_TickAngle_help).
+                                builder.NumberField(out TickAngle, Strings.TickAngle, RebarSettingsStrings.BarOrigin_TickAngle_help).
                                     WithUnit(Unit.Degree);
                                 builder.BoolField(out TriangleFilling, Strings.TriangleFilling,
                                     RebarSettingsStrings.BarOrigin_TriangleFilling_help);
                                 break;
                             case BarTypes.BarEnd:
-                                builder.ListField(ref EndStyle, Strings.EndStyle, RebarSettingsStrings.BarEnd_EndStyle_help,
+                                builder.ListField(out EndStyle, Strings.EndStyle, RebarSettingsStrings.BarEnd_EndStyle_help,
                                     MainViewFields.EndMarkFields.BarFields.GetEndStyleOptions());
                                 builder.StrakonPenField(out Pen, Strings.Pen, RebarSettingsStrings.BarEnd_Pen_help);
                                 builder.StrakonLineTypeField(out TickLineType, Strings.TickLineType,
                                     RebarSettingsStrings.BarEnd_TickLineType_help);
-                                builder.NumberField(ref TickAngle, Strings.TickAngle, RebarSettingsStrings.BarEnd_TickAngle_help).
+                                builder.NumberField(out TickAngle, Strings.TickAngle, RebarSettingsStrings.BarEnd_TickAngle_help).
                                     WithUnit(Unit.Degree);
                                 builder.BoolField(out TriangleFilling, Strings.TriangleFilling,
                                     RebarSettingsStrings.BarEnd_TriangleFilling_help);
@@ -1170,19 +1170,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     public SizeTickTriangleFields(StrakonPropertiesModelBuilder builder)
                     {
-                        builder.NumberField(ref TickLength, Strings.TickLength, RebarSettingsStrings.TickLength_help)
+                        builder.NumberField(out TickLength, Strings.TickLength, RebarSettingsStrings.TickLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("A");
-                        builder.NumberField(ref TriangleLength, Strings.TriangleLength, RebarSettingsStrings.TriangleLength_help)
+                        builder.NumberField(out TriangleLength, Strings.TriangleLength, RebarSettingsStrings.TriangleLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("B");
-                        builder.NumberField(ref CrossLength, Strings.CrossLength, RebarSettingsStrings.CrossLength_help)
+                        builder.NumberField(out CrossLength, Strings.CrossLength, RebarSettingsStrings.CrossLength_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("C");
-                        builder.NumberField(ref CircleRadius, Strings.CircleRadius, RebarSettingsStrings.CircleRadius_help)
+                        builder.NumberField(out CircleRadius, Strings.CircleRadius, RebarSettingsStrings.CircleRadius_help)
                             .WithRange(0, 99.9)
                             .WithDecimalPlaces(1)
                             .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.EndmarkLength).WithImageRef("D");
@@ -1207,11 +1207,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 public OtherFields(StrakonPropertiesModelBuilder builder)
                 {
                     builder.SubCategory(Strings.Other, Strings.Other);
-                    builder.ListField(ref LayingRule, Strings.LayingRule, RebarSettingsStrings.LayingRule_help,
+                    builder.ListField(out LayingRule, Strings.LayingRule, RebarSettingsStrings.LayingRule_help,
                         GetLayingRuleOptions()).WithHelpImage(RebarSettingsImages.LayingRule);
-                    builder.ListField(ref LayingRuleSrf, Strings.LayingRuleSrf, RebarSettingsStrings.LayingRuleSrf_help,
+                    builder.ListField(out LayingRuleSrf, Strings.LayingRuleSrf, RebarSettingsStrings.LayingRuleSrf_help,
                         GetLayingRuleOptions()).WithHelpImage(RebarSettingsImages.LayingRule);
-                    builder.NumberField(ref MaxTransportWidth, Strings.MaxTransportWidth, RebarSettingsStrings.MaxTransportWidth_help).
+                    builder.NumberField(out MaxTransportWidth, Strings.MaxTransportWidth, RebarSettingsStrings.MaxTransportWidth_help).
                         WithUnit(Unit.Centimeter).WithDecimalPlaces(1);
                 }
 
@@ -1295,7 +1295,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.StrakonTextPenSet(out PenSet, Strings.Font, RebarSettingsStrings.ReinforcementText_Font_help,
                         Strings.Pen, RebarSettingsStrings.ReinforcementText_Pen_help, Strings.Height,
                         RebarSettingsStrings.ReinforcementText_Height_help, Unit.Centimeter);
-                    builder.NumberField(ref Angle, Strings.Angle, RebarSettingsStrings.ReinforcementText_Angle_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
+                    builder.NumberField(out Angle, Strings.Angle, RebarSettingsStrings.ReinforcementText_Angle_help).WithUnit(Unit.Degree).WithDecimalPlaces(1);
                 }
                 public StrakonReinforcementTextField TextVariableLengthRebars;
                 public StrakonReinforcementTextField TextRunningMeterItems;
@@ -1317,18 +1317,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.StrakonLineTypeField(out LineType, Strings.LineType, RebarSettingsStrings.LineType_help);
                     builder.StrakonLineTypeField(out SecondLineTypeMrun, Strings.SecondLineTypeMrun,
                         RebarSettingsStrings.SecondLineTypeMrun_help);
-                    builder.ListField(ref FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
+                    builder.ListField(out FullSize, Strings.FullSize, RebarSettingsStrings.FullSize_help,
                         GetRepresentationOptions());
-                    builder.ListField(ref Symbol, Strings.Symbol, RebarSettingsStrings.Representation_Symbol_help,
+                    builder.ListField(out Symbol, Strings.Symbol, RebarSettingsStrings.Representation_Symbol_help,
                         GetRepresentationOptions());
                     builder.BoolField(out StandardSiaShapes, Strings.StandardSiaShapes,
                         RebarSettingsStrings.StandardSiaShapes_help);
                     // Both spacings are limited to 0 to 99.9 with one decimal place, shown in
                     // millimetres and held in centimetres. Letters A and B match the help image.
-                    builder.NumberField(ref SpacingToLegMeasurementText, Strings.SpacingToLegMeasurementText,
+                    builder.NumberField(out SpacingToLegMeasurementText, Strings.SpacingToLegMeasurementText,
                         RebarSettingsStrings.SpacingToLegMeasurementText_help).WithRange(0, 99.9).WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.BrRepresentation).WithImageRef("A");
-                    builder.NumberField(ref SpacingToLabel, Strings.SpacingToLabel,
+                    builder.NumberField(out SpacingToLabel, Strings.SpacingToLabel,
                         RebarSettingsStrings.SpacingToLabel_help).WithRange(0, 99.9).WithDecimalPlaces(1)
                         .WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter).WithHelpImage(RebarSettingsImages.BrRepresentation).WithImageRef("B");
                 }
@@ -1361,19 +1361,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         RebarSettingsStrings.TextOfLegs_Pen_help, Strings.Height, RebarSettingsStrings.TextOfLegs_Height_help,
                         Unit.Centimeter);
                     
-                    builder.ListField(ref Units, Strings.Units, RebarSettingsStrings.TextOfLegs_Units_help, GetUnitsOptions2());
+                    builder.ListField(out Units, Strings.Units, RebarSettingsStrings.TextOfLegs_Units_help, GetUnitsOptions2());
                     builder.BoolField(out InclDimensionUnit, Strings.InclDimensionUnit,
                         RebarSettingsStrings.TextOfLegs_InclDimensionUnit_help);
-                    builder.ListField(ref RoundTo05Cm, Strings.RoundTo05Cm, RebarSettingsStrings.RoundTo05Cm_help,
+                    builder.ListField(out RoundTo05Cm, Strings.RoundTo05Cm, RebarSettingsStrings.RoundTo05Cm_help,
                         GetRoundTo05CmOptions());
                     builder.BoolField(out ShortenedLegDimensionForSpecifiedAngle, Strings.ShortenedLegDimensionForSpecifiedAngle,
                         RebarSettingsStrings.ShortenedLegDimensionForSpecifiedAngle_help);
                     builder.BoolField(out ShortenedHookDimensionForSpecifiedAngle, Strings.ShortenedHookDimensionForSpecifiedAngle,
                         RebarSettingsStrings.ShortenedHookDimensionForSpecifiedAngle_help);
                     // Only angles from 90 to 150 degrees are accepted.
-                    builder.NumberField(ref ShortenDimensionIfAngleLessThan, Strings.ShortenDimensionIfAngleLessThan,
+                    builder.NumberField(out ShortenDimensionIfAngleLessThan, Strings.ShortenDimensionIfAngleLessThan,
                         RebarSettingsStrings.ShortenDimensionIfAngleLessThan_help).WithRange(90, 150).WithUnit(Unit.Degree);
-                    builder.ListField(ref CrankJoggle, Strings.CrankJoggle, RebarSettingsStrings.CrankJoggle_help,
+                    builder.ListField(out CrankJoggle, Strings.CrankJoggle, RebarSettingsStrings.CrankJoggle_help,
                         GetCrankJoggleOptions());
 
                     (builder.Model as RebarSettingsModel).ModelUpdated += OnUpdateModel;
@@ -1442,24 +1442,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     builder.SubCategory(Strings.BrTable, Strings.BrTable);
                     builder.StrakonPenSet(out PenSetListEntries, Strings.PenListEntries, RebarSettingsStrings.PenListEntries_help, Strings.HeightListEntries, RebarSettingsStrings.HeightListEntries_help, Unit.Centimeter);
-                    builder.NumberField(ref TableAngle, Strings.TableAngle, RebarSettingsStrings.TableAngle_help).WithUnit(Unit.Degree);
+                    builder.NumberField(out TableAngle, Strings.TableAngle, RebarSettingsStrings.TableAngle_help).WithUnit(Unit.Degree);
                     builder.StrakonPenField(out PenBorder, Strings.PenBorder, RebarSettingsStrings.PenBorder_help);
                     builder.StrakonPenField(out PenDividingLines, Strings.PenDividingLines, RebarSettingsStrings.PenDividingLines_help);
                     // Only whole numbers from 1 to 100.
-                    builder.NumberField(ref Divisions, Strings.Divisions, RebarSettingsStrings.Divisions_help)
+                    builder.NumberField(out Divisions, Strings.Divisions, RebarSettingsStrings.Divisions_help)
                                 .WithRange(1, 100).WithIncrement(1);
-                    builder.ListField(ref CombineBarsIntoGroups, RebarSettingsStrings.CombineBarsIntoGroups,
+                    builder.ListField(out CombineBarsIntoGroups, RebarSettingsStrings.CombineBarsIntoGroups,
                         RebarSettingsStrings.CombineBarsIntoGroups_help, GetBarGroupOptions());
                     // Indented under the grouping choice, from 0 to 999 cm with one decimal place.
-                    builder.NumberField(ref MaxChangeInLength, Strings.MaxChangeInLength, RebarSettingsStrings.MaxChangeInLength_help).WithUnit(Unit.Centimeter).
+                    builder.NumberField(out MaxChangeInLength, Strings.MaxChangeInLength, RebarSettingsStrings.MaxChangeInLength_help).WithUnit(Unit.Centimeter).
                         WithRange(0, 999).WithIndentation(true).WithDecimalPlaces(1);
                     // Indented under the grouping choice, from 0 to 999 with no set decimal
                     // places.
-                    builder.NumberField(ref NumberOfBars, RebarSettingsStrings.NumberOfBars, RebarSettingsStrings.NumberOfBars_help).
+                    builder.NumberField(out NumberOfBars, RebarSettingsStrings.NumberOfBars, RebarSettingsStrings.NumberOfBars_help).
                         WithRange(0, 999).WithIndentation(true);
                     builder.BoolField(out GroupNumbersConsecutively, Strings.GroupNumbersConsecutively,
                         RebarSettingsStrings.GroupNumbersConsecutively_help);
-                    builder.ListField(ref LengthUnits, Strings.LengthUnits, RebarSettingsStrings.LengthUnits_help,
+                    builder.ListField(out LengthUnits, Strings.LengthUnits, RebarSettingsStrings.LengthUnits_help,
                         GetLengthUnitsOptions());
                     builder.BoolField(out RoundLengthTo05Cm, Strings.RoundLengthTo05Cm,
                         RebarSettingsStrings.RoundLengthTo05Cm_help);
@@ -1533,9 +1533,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     builder.SubCategory(Strings.SpacingOfLappedBars, Strings.SpacingOfLappedBars);
                     // The range goes up to 999.9, larger than the 99.9 used elsewhere. It is shown
                     // in millimetres and held in centimetres.
-                    builder.NumberField(ref BrPolygon, Strings.BrPolygon, RebarSettingsStrings.BrPolygon_help).WithRange(0, 999.9)
+                    builder.NumberField(out BrPolygon, Strings.BrPolygon, RebarSettingsStrings.BrPolygon_help).WithRange(0, 999.9)
                         .WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter);
-                    builder.NumberField(ref BrRing, Strings.BrRing, RebarSettingsStrings.BrRing_help).WithRange(0, 999.9).
+                    builder.NumberField(out BrRing, Strings.BrRing, RebarSettingsStrings.BrRing_help).WithRange(0, 999.9).
                         WithDecimalPlaces(1).WithDisplayedUnit(Unit.Millimeter).WithUnit(Unit.Centimeter);
                 }
 

@@ -79,7 +79,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			builder.SubCategory(ReferenceViewStrings.BasicSettings, ReferenceViewStrings.DstBasicSettingsHelp);
 			// Update is passed by ref, unlike the out fields around it. UpdateModel reads
 			// Update.Value, so this field must exist before the first model update.
-			builder.ListField(ref Destination.BasicSettings.Update, ReferenceViewStrings.Update, ReferenceViewStrings.UpdateHelp, GetUpdateOptions());
+			builder.ListField(out Destination.BasicSettings.Update, ReferenceViewStrings.Update, ReferenceViewStrings.UpdateHelp, GetUpdateOptions());
 			builder.BoolField(out Destination.BasicSettings.CheckSourceLayer, ReferenceViewStrings.CheckSourceLayer, ReferenceViewStrings.CheckSourceLayerHelp);
 			builder.BoolField(out Destination.BasicSettings.DisplayListAutomatically, ReferenceViewStrings.DisplayListAutomatically, ReferenceViewStrings.DisplayListAutomaticallyHelp);
 			builder.SubCategory(ReferenceViewStrings.Presentation, ReferenceViewStrings.DstPresentationHelp);
@@ -88,9 +88,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			builder.StrakonPenField(out Destination.Presentation.Pen, ReferenceViewStrings.Pen, ReferenceViewStrings.PenHelpLineDestination);
 			builder.StrakonLineTypeField(out Destination.Presentation.LineType, ReferenceViewStrings.LineType, ReferenceViewStrings.LineTypeHelpDestination);
 			// Factor is shown with three decimals, e.g. 1.250, and has no range limit here.
-			builder.NumberField(ref Destination.Presentation.Factor, ReferenceViewStrings.Factor, ReferenceViewStrings.FactorHelp).WithDecimalPlaces(3);
+			builder.NumberField(out Destination.Presentation.Factor, ReferenceViewStrings.Factor, ReferenceViewStrings.FactorHelp).WithDecimalPlaces(3);
 			// The angle is limited to 0..360 degrees with one decimal, e.g. 45.5.
-			builder.NumberField(ref Destination.Presentation.Angle, ReferenceViewStrings.Angle, ReferenceViewStrings.AngleHelp).WithUnit(Fensarex.Util.Unit.Degree).WithRange(0, 360).WithDecimalPlaces(1);
+			builder.NumberField(out Destination.Presentation.Angle, ReferenceViewStrings.Angle, ReferenceViewStrings.AngleHelp).WithUnit(Fensarex.Util.Unit.Degree).WithRange(0, 360).WithDecimalPlaces(1);
 			builder.BoolField(out Destination.Presentation.ApplyHatches, ReferenceViewStrings.ApplyHatches, ReferenceViewStrings.ApplyHatchesHelp);
 			builder.BoolField(out Destination.Presentation.LayerHatchesAssign, ReferenceViewStrings.LayerHatchesAssign, ReferenceViewStrings.LayerHatchesAssignHelp);
 			builder.StrakonLayerField(out Destination.Presentation.LayerHatchLines, ReferenceViewStrings.LayerHatchLines, ReferenceViewStrings.LayerHatchLinesHelp);

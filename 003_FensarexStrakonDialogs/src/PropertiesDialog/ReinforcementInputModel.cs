@@ -173,7 +173,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The range 1..10 holds the count to a value that UpdateCountLineTypes and the mapper
             // loop can turn into list sizes.
             builder
-                .NumberField(ref ConnectField.LineTypes.CountLineTypes,
+                .NumberField(out ConnectField.LineTypes.CountLineTypes,
                     ReinforcementInputModelStrings.CountLineTypes,
                     ReinforcementInputModelStrings.CountLineTypesHelp)
                 .WithRange(1, 10)
@@ -207,7 +207,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     ReinforcementInputModelStrings.ConnectToPenHelp)
                 .WithIndentation();
             builder
-                .NumberField(ref ConnectField.PenSelects.CountPenSelects,
+                .NumberField(out ConnectField.PenSelects.CountPenSelects,
                     ReinforcementInputModelStrings.CountPens,
                     ReinforcementInputModelStrings.CountPensHelp)
                 .WithRange(1, 10)
@@ -264,77 +264,77 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ReinforcementInputModelStrings.SearchAreaCategoryHelp);
 
             builder
-                .NumberField(ref SearchAreaField.SearchArrea,
+                .NumberField(out SearchAreaField.SearchArrea,
                     ReinforcementInputModelStrings.SearchArrow,
                     ReinforcementInputModelStrings.SearchArrowHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.MaxIntrsectPoint,
+                .NumberField(out SearchAreaField.MaxIntrsectPoint,
                     ReinforcementInputModelStrings.MaxIntersectionPoint,
                     ReinforcementInputModelStrings.MaxIntersectionPointHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.ArrowIntrsectPoint,
+                .NumberField(out SearchAreaField.ArrowIntrsectPoint,
                     ReinforcementInputModelStrings.ArrowIntersectionPoint,
                     ReinforcementInputModelStrings.ArrowIntersectionPointHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.HookLength,
+                .NumberField(out SearchAreaField.HookLength,
                     ReinforcementInputModelStrings.HookLength,
                     ReinforcementInputModelStrings.HookLengthHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.PointDistLegCor,
+                .NumberField(out SearchAreaField.PointDistLegCor,
                     ReinforcementInputModelStrings.PointDistLegCor,
                     ReinforcementInputModelStrings.PointDistLegCorHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.PointDistCircleCor,
+                .NumberField(out SearchAreaField.PointDistCircleCor,
                     ReinforcementInputModelStrings.PointDistCircleCor,
                     ReinforcementInputModelStrings.PointDistCircleCorHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.PointDistEdge,
+                .NumberField(out SearchAreaField.PointDistEdge,
                     ReinforcementInputModelStrings.PointDistEdge,
                     ReinforcementInputModelStrings.PointDistEdgeHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.DecPointIdent,
+                .NumberField(out SearchAreaField.DecPointIdent,
                     ReinforcementInputModelStrings.PointIdent,
                     ReinforcementInputModelStrings.PointIdentHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.DecPointAfterIdent,
+                .NumberField(out SearchAreaField.DecPointAfterIdent,
                     ReinforcementInputModelStrings.PointAfterIdent,
                     ReinforcementInputModelStrings.PointAfterIdentHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.DecCircleIdent,
+                .NumberField(out SearchAreaField.DecCircleIdent,
                     ReinforcementInputModelStrings.CircleIdent,
                     ReinforcementInputModelStrings.CircleIdentHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
             builder
-                .NumberField(ref SearchAreaField.DecCircleAfterIdent,
+                .NumberField(out SearchAreaField.DecCircleAfterIdent,
                     ReinforcementInputModelStrings.CircleAfterIdent,
                     ReinforcementInputModelStrings.CircleAfterIdentHelp)
                 .WithUnit(Unit.Centimeter)

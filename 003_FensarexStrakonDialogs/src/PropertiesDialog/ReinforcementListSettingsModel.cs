@@ -602,24 +602,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The list width allows 0 to 999.9 cm with one decimal place. The bending-shape width
             // below is limited to 99.99 cm with two decimal places.
-            builder.NumberField(ref SummaryLists.ListWidth,
+            builder.NumberField(out SummaryLists.ListWidth,
                     ReinforcementListSettingsStrings.ListWidth,
                     ReinforcementListSettingsStrings.ListWidthHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 999.9)
                 .WithDecimalPlaces(1);
             
-            builder.NumberField(ref SummaryLists.ListAngle,
+            builder.NumberField(out SummaryLists.ListAngle,
                     ReinforcementListSettingsStrings.ListAngle,
                     ReinforcementListSettingsStrings.ListAngleHelp)
                 .WithUnit(Unit.Degree);
 
-            builder.ListField(ref SummaryLists.ReferencePoint,
+            builder.ListField(out SummaryLists.ReferencePoint,
                 ReinforcementListSettingsStrings.ReferencePoint,
                 ReinforcementListSettingsStrings.ReferencePointHelp,
                 GetReferencePoints());
             
-            builder.ListField(ref SummaryLists.Divisions,
+            builder.ListField(out SummaryLists.Divisions,
                 ReinforcementListSettingsStrings.Divisions,
                 ReinforcementListSettingsStrings.DivisionsHelp,
                 GetNumbersAsOptions(1, 10));
@@ -653,7 +653,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             
             builder.SubCategory(ReinforcementListSettingsStrings.GeneralSettings);
 
-            builder.ListField(ref DetailedDrawingLists.LengthUnit,
+            builder.ListField(out DetailedDrawingLists.LengthUnit,
                 ReinforcementListSettingsStrings.LengthUnit,
                 ReinforcementListSettingsStrings.LengthUnitHelp,
                 GetDrawingDetailedListsLengthUnits());
@@ -688,7 +688,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ReinforcementListSettingsStrings.ThinSketchesPen,
                 ReinforcementListSettingsStrings.ThinSketchesPenHelp);
             
-            builder.ListField(ref DetailedDrawingLists.Divisions,
+            builder.ListField(out DetailedDrawingLists.Divisions,
                 ReinforcementListSettingsStrings.Divisions,
                 ReinforcementListSettingsStrings.DivisionsHelp,
                 GetNumbersAsOptions(1, 10));
@@ -712,7 +712,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The value is stored in centimeters but shown in millimeters. The range of 0.1 to
             // 99.99 applies to the stored centimeter value.
-            builder.NumberField(ref DetailedDrawingLists.TextHeightDimension,
+            builder.NumberField(out DetailedDrawingLists.TextHeightDimension,
                     ReinforcementListSettingsStrings.TextHeightDimension,
                     ReinforcementListSettingsStrings.TextHeightDimensionHelp)
                 .WithUnit(Unit.Centimeter)
@@ -829,53 +829,53 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ReinforcementListSettingsStrings.SeparatorPenHelp);
             BendingShapes.SeparatorPen.Value = 1;
             
-            builder.NumberField(ref BendingShapes.ListWidth,
+            builder.NumberField(out BendingShapes.ListWidth,
                     ReinforcementListSettingsStrings.ListWidth,
                     ReinforcementListSettingsStrings.ListWidthHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 99.99)
                 .WithDecimalPlaces(2);
             
-            builder.NumberField(ref BendingShapes.ListAngle,
+            builder.NumberField(out BendingShapes.ListAngle,
                     ReinforcementListSettingsStrings.ListAngle,
                     ReinforcementListSettingsStrings.ListAngleHelp)
                 .WithUnit(Unit.Degree);
 
-            builder.ListField(ref BendingShapes.ReferencePoint,
+            builder.ListField(out BendingShapes.ReferencePoint,
                 ReinforcementListSettingsStrings.ReferencePoint,
                 ReinforcementListSettingsStrings.ReferencePointHelp,
                 GetReferencePoints());
             
             // Bending shapes allow 1 to 3 divisions. UpdateModel forces this to 1 when the
             // special-shape name X2 is chosen.
-            builder.ListField(ref BendingShapes.Divisions,
+            builder.ListField(out BendingShapes.Divisions,
                 ReinforcementListSettingsStrings.Divisions,
                 ReinforcementListSettingsStrings.DivisionsHelp,
                 GetNumbersAsOptions(1, 3));
             
-            builder.ListField(ref BendingShapes.Spaces,
+            builder.ListField(out BendingShapes.Spaces,
                 ReinforcementListSettingsStrings.Spaces,
                 ReinforcementListSettingsStrings.SpacesHelp,
                 GetNumbersAsOptions(0, 99));
             
             builder.SubCategory(ReinforcementListSettingsStrings.Options);
             
-            builder.ListField(ref BendingShapes.LengthUnit,
+            builder.ListField(out BendingShapes.LengthUnit,
                 ReinforcementListSettingsStrings.LengthUnit,
                 ReinforcementListSettingsStrings.LengthUnitHelp,
                 GetBendingShapeLengthUnits());
             
-            builder.ListField(ref BendingShapes.RoundTo,
+            builder.ListField(out BendingShapes.RoundTo,
                 ReinforcementListSettingsStrings.RoundTo,
                 ReinforcementListSettingsStrings.RoundToHelp,
                 GetBendingShapeRoundTo());
             
-            builder.ListField(ref BendingShapes.BendingShapeRecognition,
+            builder.ListField(out BendingShapes.BendingShapeRecognition,
                 ReinforcementListSettingsStrings.BendingShapeRecognition,
                 ReinforcementListSettingsStrings.BendingShapeRecognitionHelp,
                 GetBendingShapeRecognitions());
             
-            builder.ListField(ref BendingShapes.NameForSpecialShapes,
+            builder.ListField(out BendingShapes.NameForSpecialShapes,
                 ReinforcementListSettingsStrings.NameForSpecialShapes,
                 ReinforcementListSettingsStrings.NameForSpecialShapesHelp,
                 GetNamesOfSpecialShapes());
@@ -884,16 +884,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ReinforcementListSettingsStrings.EntryInColumnZ,
                 ReinforcementListSettingsStrings.EntryInColumnZHelp);
             
-            builder.NumberField(ref BendingShapes.StirrupRecognitionLength,
+            builder.NumberField(out BendingShapes.StirrupRecognitionLength,
                 ReinforcementListSettingsStrings.StirrupRecognitionLength,
                 ReinforcementListSettingsStrings.StirrupRecognitionLengthHelp);
             
-            builder.ListField(ref BendingShapes.MaximumHookLength,
+            builder.ListField(out BendingShapes.MaximumHookLength,
                 ReinforcementListSettingsStrings.MaximumHookLength,
                 ReinforcementListSettingsStrings.MaximumHookLengthHelp,
                 GetNumbersAsOptions(0, 999));
             
-            builder.ListField(ref BendingShapes.MaximumHookLengthStirrup,
+            builder.ListField(out BendingShapes.MaximumHookLengthStirrup,
                 ReinforcementListSettingsStrings.MaximumHookLengthStirrup,
                 ReinforcementListSettingsStrings.MaximumHookLengthStirrupHelp,
                 GetNumbersAsOptions(0, 999));
@@ -919,12 +919,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ReinforcementListSettingsStrings.SeparatorPen,
                 ReinforcementListSettingsStrings.SeparatorPenHelp);
             
-            builder.NumberField(ref FlatSteel.ListWidth,
+            builder.NumberField(out FlatSteel.ListWidth,
                 ReinforcementListSettingsStrings.ListWidth,
                 ReinforcementListSettingsStrings.ListWidthHelp)
                 .WithUnit(Unit.Centimeter);
 
-            builder.ListField(ref FlatSteel.Divisions,
+            builder.ListField(out FlatSteel.Divisions,
                 ReinforcementListSettingsStrings.Divisions,
                 ReinforcementListSettingsStrings.DivisionsHelp,
                 GetNumbersAsOptions(1, 3));

@@ -33,21 +33,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var r = new StrakonPropertiesModelBuilder(this);
 
             r.RootCategory(Roadway3DStrings.BasicSettings);
-            r.ListField(ref CoordSystem, Roadway3DStrings.CoordinateSystem, Roadway3DStrings.CoordinateSystemHelp, GetCoordinateSystemsOptions());
-            r.NumberField(ref DecimalPlaces, Roadway3DStrings.DecimalPlaces, Roadway3DStrings.DecimalPlacesHelp)
+            r.ListField(out CoordSystem, Roadway3DStrings.CoordinateSystem, Roadway3DStrings.CoordinateSystemHelp, GetCoordinateSystemsOptions());
+            r.NumberField(out DecimalPlaces, Roadway3DStrings.DecimalPlaces, Roadway3DStrings.DecimalPlacesHelp)
                 .WithRange(0, 20);
             r.BoolField(out ForceSmoothTransistions, Roadway3DStrings.ForceSmoothTransistions, Roadway3DStrings.ForceSmoothTransistionsHelp);
 
-            r.NumberField(ref FirstStation, Roadway3DStrings.FirstStation, Roadway3DStrings.FirstStationHelp)
+            r.NumberField(out FirstStation, Roadway3DStrings.FirstStation, Roadway3DStrings.FirstStationHelp)
                 .WithDecimalPlaces(5);
-            r.NumberField(ref LastStation, Roadway3DStrings.LastStation, Roadway3DStrings.LastStationHelp)
+            r.NumberField(out LastStation, Roadway3DStrings.LastStation, Roadway3DStrings.LastStationHelp)
                 .WithDecimalPlaces(5);
 
-            r.TypedActionField(ref InputRoadway, Roadway3DStrings.InputRoadway, Roadway3DStrings.InputRoadwayHelp, ShowRoadwayDialog);
-            r.TypedActionField(ref InputGradient, Roadway3DStrings.InputGradient, Roadway3DStrings.InputGradientHelp, ShowGradientDialog);
+            r.TypedActionField(out InputRoadway, Roadway3DStrings.InputRoadway, Roadway3DStrings.InputRoadwayHelp, ShowRoadwayDialog);
+            r.TypedActionField(out InputGradient, Roadway3DStrings.InputGradient, Roadway3DStrings.InputGradientHelp, ShowGradientDialog);
 
-            r.TextField(ref Name, Strings.Name, Strings.Name);
-            r.TextField(ref Description, Strings.Description, Strings.Description);
+            r.TextField(out Name, Strings.Name, Strings.Name);
+            r.TextField(out Description, Strings.Description, Strings.Description);
         }
 
         /// <summary>

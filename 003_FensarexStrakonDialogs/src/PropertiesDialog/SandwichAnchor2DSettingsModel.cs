@@ -63,19 +63,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(SandwichAnchor2DSettingsStrings.Paths);
             // The empty string and true are passed straight to the builder; no default path is set
             // here.
-            builder.OpenFileDialogField(ref Paths.PathOfMeasurementProgram,
+            builder.OpenFileDialogField(out Paths.PathOfMeasurementProgram,
                 SandwichAnchor2DSettingsStrings.PathOfMeasurementProgram,
                 SandwichAnchor2DSettingsStrings.PathOfMeasurementProgramHelp,
                 SandwichAnchor2DSettingsStrings.PathOfMeasurementProgramFilter, "", true);
 
             builder.RootCategory(SandwichAnchor2DSettingsStrings.Geometry);
-            builder.NumberField(ref Geometry.ThickWall,
+            builder.NumberField(out Geometry.ThickWall,
                 SandwichAnchor2DSettingsStrings.ThickWall,
                 SandwichAnchor2DSettingsStrings.ThickWallHelp).WithUnit(Fensarex.Util.Unit.Centimeter);
-            builder.NumberField(ref Geometry.ThickBearingPanel,
+            builder.NumberField(out Geometry.ThickBearingPanel,
                 SandwichAnchor2DSettingsStrings.ThickBearingPanel,
                 SandwichAnchor2DSettingsStrings.ThickBearingPanelHelp).WithUnit(Fensarex.Util.Unit.Centimeter);
-            builder.NumberField(ref Geometry.ThickFacadePanel,
+            builder.NumberField(out Geometry.ThickFacadePanel,
                 SandwichAnchor2DSettingsStrings.ThickFacadePanel,
                 SandwichAnchor2DSettingsStrings.ThickFacadePanelHelp).WithUnit(Fensarex.Util.Unit.Centimeter);
 

@@ -55,7 +55,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var builder = new StrakonPropertiesModelBuilder(this);
 
             builder.RootCategory(SandwichAnchor3DSettingsStrings.GeneralSettings);
-            builder.OpenFileDialogField(ref GeneralSettings.PathToMeasurementProgram,
+            builder.OpenFileDialogField(out GeneralSettings.PathToMeasurementProgram,
                 SandwichAnchor3DSettingsStrings.PathToMeasurementProgram,
                 SandwichAnchor3DSettingsStrings.PathToMeasurementProgramHelp,
                 SandwichAnchor3DSettingsStrings.PathToMeasurementProgramFilter, "", true);
@@ -74,7 +74,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 SandwichAnchor3DSettingsStrings.PlaceBuiltInPartsInFlexComponentHelp);
             // Indented to show it belongs to the preceding checkbox, which controls whether it is
             // enabled.
-            builder.TextField(ref Other.NameExtensionForFinishedComponent,
+            builder.TextField(out Other.NameExtensionForFinishedComponent,
                 SandwichAnchor3DSettingsStrings.NameExtensionForFinishedComponent,
                 SandwichAnchor3DSettingsStrings.NameExtensionForFinishedComponentHelp).WithIndentation(true);
         }

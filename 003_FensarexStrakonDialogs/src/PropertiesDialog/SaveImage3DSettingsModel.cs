@@ -59,24 +59,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var optionsOutputUnit = new ListFieldOptions<int>();
             optionsOutputUnit.Add("inch", null, 0);
             optionsOutputUnit.Add("cm", null, 1);
-            builder.ListField(ref this.OutputUnit, SaveImage3DSettingsStrings.OutputUnit, SaveImage3DSettingsStrings.OutputUnitHelp, optionsOutputUnit);
+            builder.ListField(out this.OutputUnit, SaveImage3DSettingsStrings.OutputUnit, SaveImage3DSettingsStrings.OutputUnitHelp, optionsOutputUnit);
 
             builder.SubCategory(SaveImage3DSettingsStrings.PixelSize, null);
-            builder.NumberField(ref this.PixelWidth, Strings.Width + " [Pixel]", SaveImage3DSettingsStrings.PixelWidthHelp);
-            builder.NumberField(ref this.PixelHeight, Strings.Height + " [Pixel]", SaveImage3DSettingsStrings.PixelHeightHelp);
-            builder.NumberField(ref this.Resolution, SaveImage3DSettingsStrings.Resolution, SaveImage3DSettingsStrings.ResolutionHelp).WithUnit(Unit.PixelPerCentimeter);
+            builder.NumberField(out this.PixelWidth, Strings.Width + " [Pixel]", SaveImage3DSettingsStrings.PixelWidthHelp);
+            builder.NumberField(out this.PixelHeight, Strings.Height + " [Pixel]", SaveImage3DSettingsStrings.PixelHeightHelp);
+            builder.NumberField(out this.Resolution, SaveImage3DSettingsStrings.Resolution, SaveImage3DSettingsStrings.ResolutionHelp).WithUnit(Unit.PixelPerCentimeter);
 
             builder.SubCategory(SaveImage3DSettingsStrings.PrintSize, null);
-            builder.NumberField(ref this.PrintWidth, Strings.Width, SaveImage3DSettingsStrings.PrintWidthHelp).WithUnit(Unit.Centimeter).WithDecimalPlaces(2);
-            builder.NumberField(ref this.PrintHeight, Strings.Height, SaveImage3DSettingsStrings.PrintHeightHelp).WithUnit(Unit.Centimeter).WithDecimalPlaces(2);
+            builder.NumberField(out this.PrintWidth, Strings.Width, SaveImage3DSettingsStrings.PrintWidthHelp).WithUnit(Unit.Centimeter).WithDecimalPlaces(2);
+            builder.NumberField(out this.PrintHeight, Strings.Height, SaveImage3DSettingsStrings.PrintHeightHelp).WithUnit(Unit.Centimeter).WithDecimalPlaces(2);
 
             builder.SubCategory(SaveImage3DSettingsStrings.File, null);
             var optionsType = new ListFieldOptions<int>();
             optionsType.Add("PNG", null, 0);
             optionsType.Add("JPG", null, 1);
-            builder.ListField(ref this.FileType, SaveImage3DSettingsStrings.FileType, SaveImage3DSettingsStrings.FileTypeHelp, optionsType);
-            builder.FolderBrowserDialogField(ref this.TargetPath, SaveImage3DSettingsStrings.Path, SaveImage3DSettingsStrings.PathHelp).WithEditable(true);
-            builder.TextField(ref this.FileName, SaveImage3DSettingsStrings.FileName, SaveImage3DSettingsStrings.FileNameHelp);
+            builder.ListField(out this.FileType, SaveImage3DSettingsStrings.FileType, SaveImage3DSettingsStrings.FileTypeHelp, optionsType);
+            builder.FolderBrowserDialogField(out this.TargetPath, SaveImage3DSettingsStrings.Path, SaveImage3DSettingsStrings.PathHelp).WithEditable(true);
+            builder.TextField(out this.FileName, SaveImage3DSettingsStrings.FileName, SaveImage3DSettingsStrings.FileNameHelp);
         }
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)

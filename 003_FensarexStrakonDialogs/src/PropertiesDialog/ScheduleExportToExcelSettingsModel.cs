@@ -244,8 +244,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(ScheduleExportToExcelSettingsStrings.Construction2d);
             // Reinforcement and 2D lists accept the wider template filter, which includes .xltx.
             // The 3D, equipment and breakdown templates use XlsxFileFilter, which does not.
-            builder.OpenFileDialogField(ref Construction2d.TemplateItemDrawing, ScheduleExportToExcelSettingsStrings.ItemDrawingList, ScheduleExportToExcelSettingsStrings.ItemDrawingListHelp, XlsxTemplateFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction2d.TemplatePrefabItem, ScheduleExportToExcelSettingsStrings.PrefabItemList, ScheduleExportToExcelSettingsStrings.PrefabItemListHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction2d.TemplateItemDrawing, ScheduleExportToExcelSettingsStrings.ItemDrawingList, ScheduleExportToExcelSettingsStrings.ItemDrawingListHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction2d.TemplatePrefabItem, ScheduleExportToExcelSettingsStrings.PrefabItemList, ScheduleExportToExcelSettingsStrings.PrefabItemListHelp, XlsxTemplateFilter(), _root, false);
         }
 
         private void InitConstruction3dFields(StrakonPropertiesModelBuilder builder)
@@ -256,42 +256,42 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(out parent, ScheduleExportToExcelSettingsStrings.Construction3d);
             //3d_Object
             builder.SubCategory(out parent, ScheduleExportToExcelSettingsStrings.Template3dObjectList);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObject, ScheduleExportToExcelSettingsStrings.Template3dObjectList, ScheduleExportToExcelSettingsStrings.Template3dObjectListHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectAnnotationHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectFlex, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexList, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexListHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectFlexAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexAnnotationHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectPart, ScheduleExportToExcelSettingsStrings.Template3dObjectPart, ScheduleExportToExcelSettingsStrings.Template3dObjectPartHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectFlexPart, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexPart, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexPartHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectProject, ScheduleExportToExcelSettingsStrings.Template3dObjectProject, ScheduleExportToExcelSettingsStrings.Template3dObjectProjectHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.Template3dObjectFlexProject, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexProject, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexProjectHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObject, ScheduleExportToExcelSettingsStrings.Template3dObjectList, ScheduleExportToExcelSettingsStrings.Template3dObjectListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectAnnotationHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectFlex, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexList, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectFlexAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexAnnotation, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexAnnotationHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectPart, ScheduleExportToExcelSettingsStrings.Template3dObjectPart, ScheduleExportToExcelSettingsStrings.Template3dObjectPartHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectFlexPart, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexPart, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexPartHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectProject, ScheduleExportToExcelSettingsStrings.Template3dObjectProject, ScheduleExportToExcelSettingsStrings.Template3dObjectProjectHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.Template3dObjectFlexProject, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexProject, ScheduleExportToExcelSettingsStrings.Template3dObjectFlexProjectHelp, XlsxFileFilter(), _root, false);
 
             //Room
             builder.SubCategory(out parent, ScheduleExportToExcelSettingsStrings.TemplateRoom);
-            builder.OpenFileDialogField(ref Construction3d.TemplateRooms, ScheduleExportToExcelSettingsStrings.TemplateRoom, ScheduleExportToExcelSettingsStrings.TemplateRoomHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateRoomsAnnotation, ScheduleExportToExcelSettingsStrings.TemplateRoomAnnotation, ScheduleExportToExcelSettingsStrings.TemplateRoomAnnotationHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateRooms, ScheduleExportToExcelSettingsStrings.TemplateRoom, ScheduleExportToExcelSettingsStrings.TemplateRoomHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateRoomsAnnotation, ScheduleExportToExcelSettingsStrings.TemplateRoomAnnotation, ScheduleExportToExcelSettingsStrings.TemplateRoomAnnotationHelp, XlsxFileFilter(), _root, false);
 
             //Flex
             builder.SubCategory(out parent, ScheduleExportToExcelSettingsStrings.FlexParts);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartList, ScheduleExportToExcelSettingsStrings.TemplateFlexPartListHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartInstance, ScheduleExportToExcelSettingsStrings.TemplateFlexPartInstanceList, ScheduleExportToExcelSettingsStrings.TemplateFlexPartInstanceListHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartAnnotation, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotation, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartAnnotationSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSumHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartAnnotationPartTypeSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationPartTypeSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSumHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartPartHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.TemplateFlexPartProject, ScheduleExportToExcelSettingsStrings.TemplateFlexPartProject, ScheduleExportToExcelSettingsStrings.TemplateFlexPartProjectHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartList, ScheduleExportToExcelSettingsStrings.TemplateFlexPartListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartInstance, ScheduleExportToExcelSettingsStrings.TemplateFlexPartInstanceList, ScheduleExportToExcelSettingsStrings.TemplateFlexPartInstanceListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartAnnotation, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotation, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartAnnotationSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSumHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartAnnotationPartTypeSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationPartTypeSum, ScheduleExportToExcelSettingsStrings.TemplateFlexPartAnnotationSumHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartPart, ScheduleExportToExcelSettingsStrings.TemplateFlexPartPartHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateFlexPartProject, ScheduleExportToExcelSettingsStrings.TemplateFlexPartProject, ScheduleExportToExcelSettingsStrings.TemplateFlexPartProjectHelp, XlsxFileFilter(), _root, false);
 
             //Prefab
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.Prefab);
-            builder.OpenFileDialogField(ref Construction3d.PrefabCeiling, ScheduleExportToExcelSettingsStrings.PrefabCeiling, ScheduleExportToExcelSettingsStrings.PrefabCeilingHelp, XlsxFileFilter(), _root, false);
-            builder.OpenFileDialogField(ref Construction3d.PrefabWall, ScheduleExportToExcelSettingsStrings.PrefabWall, ScheduleExportToExcelSettingsStrings.PrefabWallHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.PrefabCeiling, ScheduleExportToExcelSettingsStrings.PrefabCeiling, ScheduleExportToExcelSettingsStrings.PrefabCeilingHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.PrefabWall, ScheduleExportToExcelSettingsStrings.PrefabWall, ScheduleExportToExcelSettingsStrings.PrefabWallHelp, XlsxFileFilter(), _root, false);
 
             //Point
             builder.SubCategory(out parent, ScheduleExportToExcelSettingsStrings.Points);
-            builder.OpenFileDialogField(ref Construction3d.TemplatePoints, ScheduleExportToExcelSettingsStrings.TemplatePoint, ScheduleExportToExcelSettingsStrings.TemplatePointHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplatePoints, ScheduleExportToExcelSettingsStrings.TemplatePoint, ScheduleExportToExcelSettingsStrings.TemplatePointHelp, XlsxFileFilter(), _root, false);
 
             //Bridge
             builder.SubCategory(out parent, ScheduleExportToExcelSettingsStrings.Bridge);
-            builder.OpenFileDialogField(ref Construction3d.TemplateHighPointBridgeCrossSection, ScheduleExportToExcelSettingsStrings.TemplateHighPointBridgeCrossSection, ScheduleExportToExcelSettingsStrings.TemplateHighPointBridgeCrossSectionHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Construction3d.TemplateHighPointBridgeCrossSection, ScheduleExportToExcelSettingsStrings.TemplateHighPointBridgeCrossSection, ScheduleExportToExcelSettingsStrings.TemplateHighPointBridgeCrossSectionHelp, XlsxFileFilter(), _root, false);
         }
 
         /// <summary>
@@ -304,66 +304,66 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             //Steel
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.SteelList);
-            builder.TextField(ref SteelList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref SteelList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSteelListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out SteelList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out SteelList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSteelListHelp, XlsxTemplateFilter(), _root, false);
 
             //Bending
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.BendingList);
-            builder.TextField(ref BendingList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref BendingList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateBendingListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out BendingList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out BendingList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateBendingListHelp, XlsxTemplateFilter(), _root, false);
 
             //FromToBending
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.FromToBendingList);
-            builder.TextField(ref FromToBendingList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref FromToBendingList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateFromToBendingListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out FromToBendingList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out FromToBendingList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateFromToBendingListHelp, XlsxTemplateFilter(), _root, false);
 
             //Din
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.DinList);
-            builder.TextField(ref DinList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref DinList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateDinListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out DinList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out DinList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateDinListHelp, XlsxTemplateFilter(), _root, false);
 
             //Mesh
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.MeshList);
-            builder.TextField(ref MeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref MeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateMeshListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out MeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out MeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateMeshListHelp, XlsxTemplateFilter(), _root, false);
 
             //StandardMesh
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.StandardMeshList);
-            builder.TextField(ref StandardMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref StandardMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateStandardMeshListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out StandardMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out StandardMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateStandardMeshListHelp, XlsxTemplateFilter(), _root, false);
 
             //SpecialMesh
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.SpecialMeshList);
-            builder.TextField(ref SpecialMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref SpecialMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSpecialMeshListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out SpecialMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out SpecialMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSpecialMeshListHelp, XlsxTemplateFilter(), _root, false);
 
             //MeshBar
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.MeshBarList);
-            builder.TextField(ref MeshBarList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref MeshBarList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateMeshBarListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out MeshBarList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out MeshBarList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateMeshBarListHelp, XlsxTemplateFilter(), _root, false);
 
             //DesignedMesh
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.DesignedMeshList);
-            builder.TextField(ref DesignedMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref DesignedMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateDesignedMeshListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out DesignedMeshList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out DesignedMeshList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateDesignedMeshListHelp, XlsxTemplateFilter(), _root, false);
 
             //Supporter
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.SupporterList);
-            builder.TextField(ref SupporterList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref SupporterList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSupporterListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out SupporterList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out SupporterList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.TemplateSupporterListHelp, XlsxTemplateFilter(), _root, false);
 
             //Girders
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.GirdersList);
-            builder.TextField(ref GirdersList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
-            builder.OpenFileDialogField(ref GirdersList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.GirdersListHelp, XlsxTemplateFilter(), _root, false);
+            builder.TextField(out GirdersList.SheetName, ScheduleExportToExcelSettingsStrings.SheetName, ScheduleExportToExcelSettingsStrings.SheetNameHelp);
+            builder.OpenFileDialogField(out GirdersList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.Template, ScheduleExportToExcelSettingsStrings.GirdersListHelp, XlsxTemplateFilter(), _root, false);
 
             //SteelMassSum
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.ProjectSteelSum);
             // No help text is given for the plain project steel sum template.
-            builder.OpenFileDialogField(ref ProjectSteelSum.Template, ScheduleExportToExcelSettingsStrings.Template, null, XlsxTemplateFilter(), _root, false);
-            builder.OpenFileDialogField(ref ProjectSteelSum.TemplateSeparatedSteelGrades, ScheduleExportToExcelSettingsStrings.TemplateSeparatedSteelGrades, ScheduleExportToExcelSettingsStrings.TemplateSeparatedSteelGradesHelp, XlsxTemplateFilter(), _root, false);
-            builder.OpenFileDialogField(ref ProjectSteelSum.TemplateDiameterGroups, ScheduleExportToExcelSettingsStrings.TemplateDiameterGroups, ScheduleExportToExcelSettingsStrings.TemplateDiameterGroupsHelp, XlsxTemplateFilter(), _root, false);
-            builder.OpenFileDialogField(ref ProjectSteelSum.TemplateBoth, ScheduleExportToExcelSettingsStrings.TemplateBoth, ScheduleExportToExcelSettingsStrings.TemplateBothHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out ProjectSteelSum.Template, ScheduleExportToExcelSettingsStrings.Template, null, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out ProjectSteelSum.TemplateSeparatedSteelGrades, ScheduleExportToExcelSettingsStrings.TemplateSeparatedSteelGrades, ScheduleExportToExcelSettingsStrings.TemplateSeparatedSteelGradesHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out ProjectSteelSum.TemplateDiameterGroups, ScheduleExportToExcelSettingsStrings.TemplateDiameterGroups, ScheduleExportToExcelSettingsStrings.TemplateDiameterGroupsHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out ProjectSteelSum.TemplateBoth, ScheduleExportToExcelSettingsStrings.TemplateBoth, ScheduleExportToExcelSettingsStrings.TemplateBothHelp, XlsxTemplateFilter(), _root, false);
         }
 
         /// <summary>
@@ -374,15 +374,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.RootCategory(ScheduleExportToExcelSettingsStrings.Equipment);
             //BipParts
-            builder.OpenFileDialogField(ref BipPartsList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.BipPartsList, ScheduleExportToExcelSettingsStrings.BipPartsListHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out BipPartsList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.BipPartsList, ScheduleExportToExcelSettingsStrings.BipPartsListHelp, XlsxTemplateFilter(), _root, false);
             //ElementAnnotations
-            builder.OpenFileDialogField(ref ElePartsList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.ElePartsList, ScheduleExportToExcelSettingsStrings.ElePartsListHelp, XlsxTemplateFilter(), _root, false);
+            builder.OpenFileDialogField(out ElePartsList.ExcelTemplateFileName, ScheduleExportToExcelSettingsStrings.ElePartsList, ScheduleExportToExcelSettingsStrings.ElePartsListHelp, XlsxTemplateFilter(), _root, false);
             //WcsGauss
-            builder.OpenFileDialogField(ref Equipment.TemplateWcsGauss, ScheduleExportToExcelSettingsStrings.TemplateWcsGauss, ScheduleExportToExcelSettingsStrings.TemplateWcsGaussHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Equipment.TemplateWcsGauss, ScheduleExportToExcelSettingsStrings.TemplateWcsGauss, ScheduleExportToExcelSettingsStrings.TemplateWcsGaussHelp, XlsxFileFilter(), _root, false);
             //WcsUtm
-            builder.OpenFileDialogField(ref Equipment.TemplateWcsUtm, ScheduleExportToExcelSettingsStrings.TemplateWcsUtm, ScheduleExportToExcelSettingsStrings.TemplateWcsUtmHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Equipment.TemplateWcsUtm, ScheduleExportToExcelSettingsStrings.TemplateWcsUtm, ScheduleExportToExcelSettingsStrings.TemplateWcsUtmHelp, XlsxFileFilter(), _root, false);
             //steelconstruction
-            builder.OpenFileDialogField(ref Equipment.TemplateSteelConstructionPartsList, ScheduleExportToExcelSettingsStrings.TemplateSteelConstructionPartsList, ScheduleExportToExcelSettingsStrings.TemplateSteelConstructionPartsListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out Equipment.TemplateSteelConstructionPartsList, ScheduleExportToExcelSettingsStrings.TemplateSteelConstructionPartsList, ScheduleExportToExcelSettingsStrings.TemplateSteelConstructionPartsListHelp, XlsxFileFilter(), _root, false);
         }
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             PropertiesCategory parent;
             builder.RootCategory(out parent, ScheduleExportToExcelSettingsStrings.BreakDown);
             //ElementDataList
-            builder.OpenFileDialogField(ref BreakDown.TemplateElementDataList, ScheduleExportToExcelSettingsStrings.TemplateElementDataList, ScheduleExportToExcelSettingsStrings.TemplateElementDataListHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out BreakDown.TemplateElementDataList, ScheduleExportToExcelSettingsStrings.TemplateElementDataList, ScheduleExportToExcelSettingsStrings.TemplateElementDataListHelp, XlsxFileFilter(), _root, false);
             // Reports
             builder.SubCategory(ScheduleExportToExcelSettingsStrings.Reports, "");
             //ReportsMasterDataPath
@@ -428,7 +428,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitBreakDownFieldElement(StrakonPropertiesModelBuilder builder, string categoryTitle, string reportTemplateHelp, out BreakDownFieldElement element)
         {
             element = new BreakDownFieldElement();
-            builder.OpenFileDialogField(ref element.Template, categoryTitle, reportTemplateHelp, XlsxFileFilter(), _root, false);
+            builder.OpenFileDialogField(out element.Template, categoryTitle, reportTemplateHelp, XlsxFileFilter(), _root, false);
         }
 
         //Dateityp auf Excel einschränken

@@ -66,37 +66,37 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Ranges cap each input in centimetres. A minimum cover of up to 1180 in X still fits
             // inside the largest X grid of 1200, and likewise 580 fits inside 600 in Y.
-            builder.NumberField(ref LayingRules.GridX, SchoeckComBARSettingsStrings.GridX, SchoeckComBARSettingsStrings.GridXHelp)
+            builder.NumberField(out LayingRules.GridX, SchoeckComBARSettingsStrings.GridX, SchoeckComBARSettingsStrings.GridXHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(20, 1200)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.GridY, SchoeckComBARSettingsStrings.GridY, SchoeckComBARSettingsStrings.GridYHelp)
+            builder.NumberField(out LayingRules.GridY, SchoeckComBARSettingsStrings.GridY, SchoeckComBARSettingsStrings.GridYHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(20, 600)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.MinCoverX, SchoeckComBARSettingsStrings.MinCoverX, SchoeckComBARSettingsStrings.MinCoverXHelp)
+            builder.NumberField(out LayingRules.MinCoverX, SchoeckComBARSettingsStrings.MinCoverX, SchoeckComBARSettingsStrings.MinCoverXHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(10, 1180)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.MinCoverY, SchoeckComBARSettingsStrings.MinCoverY, SchoeckComBARSettingsStrings.MinCoverYHelp)
+            builder.NumberField(out LayingRules.MinCoverY, SchoeckComBARSettingsStrings.MinCoverY, SchoeckComBARSettingsStrings.MinCoverYHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(10, 580)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.MinDist2OpeningX, SchoeckComBARSettingsStrings.MinDist2OpeningX, SchoeckComBARSettingsStrings.MinDist2OpeningXHelp)
+            builder.NumberField(out LayingRules.MinDist2OpeningX, SchoeckComBARSettingsStrings.MinDist2OpeningX, SchoeckComBARSettingsStrings.MinDist2OpeningXHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(10, 1180)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.MinDist2OpeningY, SchoeckComBARSettingsStrings.MinDist2OpeningY, SchoeckComBARSettingsStrings.MinDist2OpeningYHelp)
+            builder.NumberField(out LayingRules.MinDist2OpeningY, SchoeckComBARSettingsStrings.MinDist2OpeningY, SchoeckComBARSettingsStrings.MinDist2OpeningYHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(10, 580)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref LayingRules.MaxDist2Opening, SchoeckComBARSettingsStrings.MaxDist2Opening, SchoeckComBARSettingsStrings.MaxDist2OpeningHelp)
+            builder.NumberField(out LayingRules.MaxDist2Opening, SchoeckComBARSettingsStrings.MaxDist2Opening, SchoeckComBARSettingsStrings.MaxDist2OpeningHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(10, 1180)
                 .WithDecimalPlaces(1);
@@ -106,17 +106,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             builder.RootCategory(Strings.Geometry, SchoeckComBARSettingsStrings.GeometryHelp);
 
-            builder.NumberField(ref Geometry.WidthWall, SchoeckComBARSettingsStrings.WidthWall, SchoeckComBARSettingsStrings.WidthWallHelp)
+            builder.NumberField(out Geometry.WidthWall, SchoeckComBARSettingsStrings.WidthWall, SchoeckComBARSettingsStrings.WidthWallHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref Geometry.WidthInnerSlab, SchoeckComBARSettingsStrings.WidthInnerSlab, SchoeckComBARSettingsStrings.WidthInnerSlabHelp)
+            builder.NumberField(out Geometry.WidthInnerSlab, SchoeckComBARSettingsStrings.WidthInnerSlab, SchoeckComBARSettingsStrings.WidthInnerSlabHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);
 
-            builder.NumberField(ref Geometry.WidthOuterSlab, SchoeckComBARSettingsStrings.WidthOuterSlab, SchoeckComBARSettingsStrings.WidthOuterSlabHelp)
+            builder.NumberField(out Geometry.WidthOuterSlab, SchoeckComBARSettingsStrings.WidthOuterSlab, SchoeckComBARSettingsStrings.WidthOuterSlabHelp)
                 .WithUnit(Unit.Centimeter)
                 .WithRange(0, 100)
                 .WithDecimalPlaces(1);

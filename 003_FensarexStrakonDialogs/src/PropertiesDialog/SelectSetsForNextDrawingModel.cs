@@ -126,24 +126,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var builder = new StrakonPropertiesModelBuilder(this);
 
             builder.RootCategory(SelectSetsForNextDrawingStrings.ToolbarsAndPens);
-            builder.ListField(ref NewDrawings.PresetsForNewDrawing, SelectSetsForNextDrawingStrings.PresetsNewPlan,
+            builder.ListField(out NewDrawings.PresetsForNewDrawing, SelectSetsForNextDrawingStrings.PresetsNewPlan,
             SelectSetsForNextDrawingStrings.PresetsNewPlanHelp, GetSelection());
-            builder.ListField(ref NewDrawings.SettingsFromSet, SelectSetsForNextDrawingStrings.SettingsFromSet,
+            builder.ListField(out NewDrawings.SettingsFromSet, SelectSetsForNextDrawingStrings.SettingsFromSet,
                 SelectSetsForNextDrawingStrings.SettingsFromSetHelp, GetVoreinOptions())
                 .WithIndentation(true);
-            builder.ListField(ref DrawingsToBeRead.ReferenceSet, SelectSetsForNextDrawingStrings.ReferenceSet,
+            builder.ListField(out DrawingsToBeRead.ReferenceSet, SelectSetsForNextDrawingStrings.ReferenceSet,
                 SelectSetsForNextDrawingStrings.ReferenceSetHelp, GetVoreinOptions());
 
             builder.RootCategory(SelectSetsForNextDrawingStrings.RebarAdministration);
-            builder.ListField(ref NewDrawings.RebarAdministrationFromSet,
+            builder.ListField(out NewDrawings.RebarAdministrationFromSet,
                 SelectSetsForNextDrawingStrings.RebarAdministrationFromSet,
                 SelectSetsForNextDrawingStrings.RebarAdministrationFromSetHelp, GetOptions("stahl.sys", ".stb"))
                 .WithIndentation(true);
             builder.RootCategory(SelectSetsForNextDrawingStrings.LayerAdministration);
-            builder.ListField(ref NewDrawings.LayerAdministrationForNewDrawing,
+            builder.ListField(out NewDrawings.LayerAdministrationForNewDrawing,
                 SelectSetsForNextDrawingStrings.LayerAdministrationForNewPlan,
                 SelectSetsForNextDrawingStrings.LayerAdministrationForNewPlanHelp, GetSelection());
-            builder.ListField(ref NewDrawings.LayerAdministrationFromSet,
+            builder.ListField(out NewDrawings.LayerAdministrationFromSet,
                 SelectSetsForNextDrawingStrings.LayerAdministrationFromSet,
                 SelectSetsForNextDrawingStrings.LayerAdministrationFromSetHelp, GetOptions("diaset.000", ".dia"))
                 .WithIndentation(true);

@@ -60,10 +60,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out General.SnapTrack, SnapTrackStrings.AutoSnap, SnapTrackStrings.AutoSnapHelp);
             // Delay is held to whole numbers from 50 to 3000; a stored value outside this range is
             // corrected when loaded and reported to the user.
-            builder.NumberField(ref General.Delay, SnapTrackStrings.Delay, SnapTrackStrings.DelayHelp).WithDecimalPlaces(0).WithRange(50, 3000);
+            builder.NumberField(out General.Delay, SnapTrackStrings.Delay, SnapTrackStrings.DelayHelp).WithDecimalPlaces(0).WithRange(50, 3000);
             // Snap area is a whole percentage from 1 to 20, so a stored 0 or 25 is corrected on
             // load.
-            builder.NumberField(ref General.AreaPercentage, SnapTrackStrings.SnapArea, SnapTrackStrings.SnapAreaHelp).WithDecimalPlaces(0).WithRange(1, 20);
+            builder.NumberField(out General.AreaPercentage, SnapTrackStrings.SnapArea, SnapTrackStrings.SnapAreaHelp).WithDecimalPlaces(0).WithRange(1, 20);
 
             builder.SubCategory(SnapTrackStrings.Items, SnapTrackStrings.ItemHelp);
             builder.BoolField(out Items.EndPoint, SnapTrackStrings.EndPoint, SnapTrackStrings.EndPointHelp);
@@ -80,7 +80,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out Items.DegreeTrack, SnapTrackStrings.DegreeTrack, SnapTrackStrings.DegreeTrackHelp);
             // Track angle is a whole number of degrees from 1 to 179, keeping out 0 and 180, which
             // would give no distinct direction.
-            builder.NumberField(ref Items.Degree, SnapTrackStrings.Degree, SnapTrackStrings.DegreeHelp).WithRange(1, 179).WithDecimalPlaces(0);
+            builder.NumberField(out Items.Degree, SnapTrackStrings.Degree, SnapTrackStrings.DegreeHelp).WithRange(1, 179).WithDecimalPlaces(0);
         }
 
         /// <summary>

@@ -181,7 +181,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             optionHelp += string.Format(optionHelpMaskString, StairSettingsStrings.FootNotched, StairSettingsStrings.FootNotchedHelp);
             footTypesList.Add(StairSettingsStrings.FootButted, null, 3);
             optionHelp += string.Format(optionHelpMaskString, StairSettingsStrings.FootButted, StairSettingsStrings.FootButtedHelp);
-            builder.ListField(ref FootType, StairSettingsStrings.FootType, optionHelp, footTypesList);
+            builder.ListField(out FootType, StairSettingsStrings.FootType, optionHelp, footTypesList);
             builder.TextWithFavoritesAndActionsField(out CorbelFootField, StairSettingsStrings.FootWithCorbel, StairSettingsStrings.FootWithCorbelHelp, new ActionDescriptor(IconId12X12.RemoteRR, new EventHandler(ShowCorbelFoot)), null);
             builder.TextWithFavoritesAndActionsField(out ClubFootField, StairSettingsStrings.FootAsClub, StairSettingsStrings.FootAsClubHelp, new ActionDescriptor(IconId12X12.RemoteRR, new EventHandler(ShowClubFoot)), null);
             builder.TextWithFavoritesAndActionsField(out NotchedFootField, StairSettingsStrings.FootNotched, StairSettingsStrings.FootNotchedHelp, new ActionDescriptor(IconId12X12.RemoteRR, new EventHandler(ShowNotchedFoot)), null);

@@ -72,18 +72,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Height is read-only because UpdateModel always derives it from the landing levels,
             // finishes and rise.
-            builder.NumberField(ref Height, StairSettingsStrings.FootAsClubHeight, StairSettingsStrings.FootAsClubHeightHelp).WithIndentation(true).WithStandardLengthUnitMeter().WithReadOnly(true);
+            builder.NumberField(out Height, StairSettingsStrings.FootAsClubHeight, StairSettingsStrings.FootAsClubHeightHelp).WithIndentation(true).WithStandardLengthUnitMeter().WithReadOnly(true);
 
             builder.BoolField(out EnterLength, StairSettingsStrings.FootAsClubEnterLength, StairSettingsStrings.FootAsClubEnterLengthHelp);
-            builder.NumberField(ref Length, StairSettingsStrings.FootAsClubLength, StairSettingsStrings.FootAsClubLengthHelp).WithIndentation(true).WithStandardLengthUnitMeter().WithRange(ABSOLUTE_MINIMUM_CLUB_FOOT_LENGTH, Double.MaxValue); ;
-            builder.NumberField(ref BackHeight, StairSettingsStrings.FootAsClubBackHeight, StairSettingsStrings.FootAsClubBackHeightHelp).WithStandardLengthUnitMeter();
+            builder.NumberField(out Length, StairSettingsStrings.FootAsClubLength, StairSettingsStrings.FootAsClubLengthHelp).WithIndentation(true).WithStandardLengthUnitMeter().WithRange(ABSOLUTE_MINIMUM_CLUB_FOOT_LENGTH, Double.MaxValue); ;
+            builder.NumberField(out BackHeight, StairSettingsStrings.FootAsClubBackHeight, StairSettingsStrings.FootAsClubBackHeightHelp).WithStandardLengthUnitMeter();
 
 
             builder.SubCategory(StairSettingsStrings.FootGaps, "").WithHelpImage(Imagery.HelpImageId.Index_27);
 
-            builder.NumberField(ref Gap_Horizontal, StairSettingsStrings.FootAsClubGap_Horizontal, StairSettingsStrings.FootAsClubGap_HorizontalHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue);
-            builder.NumberField(ref Gap_Left, StairSettingsStrings.FootAsClubGap_Left, StairSettingsStrings.FootAsClubGap_LeftHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_30);
-            builder.NumberField(ref Gap_Right, StairSettingsStrings.FootAsClubGap_Right, StairSettingsStrings.FootAsClubGap_RightHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_30);
+            builder.NumberField(out Gap_Horizontal, StairSettingsStrings.FootAsClubGap_Horizontal, StairSettingsStrings.FootAsClubGap_HorizontalHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue);
+            builder.NumberField(out Gap_Left, StairSettingsStrings.FootAsClubGap_Left, StairSettingsStrings.FootAsClubGap_LeftHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_30);
+            builder.NumberField(out Gap_Right, StairSettingsStrings.FootAsClubGap_Right, StairSettingsStrings.FootAsClubGap_RightHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_30);
         }
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)

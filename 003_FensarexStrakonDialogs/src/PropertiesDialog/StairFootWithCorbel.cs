@@ -76,25 +76,25 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.BoolField(out EnterCorbelHeight, StairSettingsStrings.FootWithCorbelEnterCorbelHeight, StairSettingsStrings.FootWithCorbelEnterCorbelHeightHelp);
 
-            builder.NumberField(ref CorbelHeight, StairSettingsStrings.FootWithCorbelCorbelHeight, StairSettingsStrings.FootWithCorbelCorbelHeightHelp).WithStandardLengthUnitMeter();
-            builder.NumberField(ref CorbelNotchHeight, StairSettingsStrings.FootWithCorbelCorbelNotchHeight, StairSettingsStrings.FootWithCorbelCorbelNotchHeightHelp).WithStandardLengthUnitMeter().WithEnabled(false);
-            builder.NumberField(ref CorbelWidth, StairSettingsStrings.FootWithCorbelCorbelDepth, StairSettingsStrings.FootWithCorbelCorbelDepthHelp).WithStandardLengthUnitMeter();
+            builder.NumberField(out CorbelHeight, StairSettingsStrings.FootWithCorbelCorbelHeight, StairSettingsStrings.FootWithCorbelCorbelHeightHelp).WithStandardLengthUnitMeter();
+            builder.NumberField(out CorbelNotchHeight, StairSettingsStrings.FootWithCorbelCorbelNotchHeight, StairSettingsStrings.FootWithCorbelCorbelNotchHeightHelp).WithStandardLengthUnitMeter().WithEnabled(false);
+            builder.NumberField(out CorbelWidth, StairSettingsStrings.FootWithCorbelCorbelDepth, StairSettingsStrings.FootWithCorbelCorbelDepthHelp).WithStandardLengthUnitMeter();
 
             builder.SubCategory(StairSettingsStrings.AttatchedLanding, "");
-            builder.NumberField(ref EntranceLength, StairSettingsStrings.FootWithCorbelEntryLength, StairSettingsStrings.FootWithCorbelEntryLengthHelp).WithStandardLengthUnitMeter();
+            builder.NumberField(out EntranceLength, StairSettingsStrings.FootWithCorbelEntryLength, StairSettingsStrings.FootWithCorbelEntryLengthHelp).WithStandardLengthUnitMeter();
 
             builder.BoolField(out EnterUndersideLandingLength, StairSettingsStrings.EnterUndersideLandingLength, StairSettingsStrings.EnterUndersideLandingLengthHelp);
-            builder.NumberField(ref UndersideLandingLength, StairSettingsStrings.FootWithCorbelUndersideLandingLength, StairSettingsStrings.FootWithCorbelUndersideLandingLengthHelp).WithStandardLengthUnitMeter();
+            builder.NumberField(out UndersideLandingLength, StairSettingsStrings.FootWithCorbelUndersideLandingLength, StairSettingsStrings.FootWithCorbelUndersideLandingLengthHelp).WithStandardLengthUnitMeter();
 
             builder.SubCategory(StairSettingsStrings.FootGaps, "").WithHelpImage(Imagery.HelpImageId.Index_40);
 
             // Gaps must be at least 0.001. They stay editable only when HasStairwellLicense
             // reports true at build time.
-            builder.NumberField(ref Gap1_VerticalUpper, StairSettingsStrings.FootWithCorbelGap1_VerticalUpper, StairSettingsStrings.FootWithCorbelGap1_VerticalUpperHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
-            builder.NumberField(ref Gap2_Horizontal, StairSettingsStrings.FootWithCorbelGap2_Horizontal, StairSettingsStrings.FootWithCorbelGap2_HorizontalHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
-            builder.NumberField(ref Gap3_VerticalLower, StairSettingsStrings.FootWithCorbelGap3_VerticalLower, StairSettingsStrings.FootWithCorbelGap3_VerticalLowerHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
-            builder.NumberField(ref Gap_Left, StairSettingsStrings.FootWithCorbelGap_Left, StairSettingsStrings.FootWithCorbelGap_LeftHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_41);
-            builder.NumberField(ref Gap_Right, StairSettingsStrings.FootWithCorbelGap_Right, StairSettingsStrings.FootWithCorbelGap_RightHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_41);
+            builder.NumberField(out Gap1_VerticalUpper, StairSettingsStrings.FootWithCorbelGap1_VerticalUpper, StairSettingsStrings.FootWithCorbelGap1_VerticalUpperHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
+            builder.NumberField(out Gap2_Horizontal, StairSettingsStrings.FootWithCorbelGap2_Horizontal, StairSettingsStrings.FootWithCorbelGap2_HorizontalHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
+            builder.NumberField(out Gap3_VerticalLower, StairSettingsStrings.FootWithCorbelGap3_VerticalLower, StairSettingsStrings.FootWithCorbelGap3_VerticalLowerHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense());
+            builder.NumberField(out Gap_Left, StairSettingsStrings.FootWithCorbelGap_Left, StairSettingsStrings.FootWithCorbelGap_LeftHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_41);
+            builder.NumberField(out Gap_Right, StairSettingsStrings.FootWithCorbelGap_Right, StairSettingsStrings.FootWithCorbelGap_RightHelp).WithStandardLengthUnitMeter().WithRange(0.001, Double.MaxValue).WithEnabled(StairInputModel.HasStairwellLicense()).WithHelpImage(Imagery.HelpImageId.Index_41);
         }
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)

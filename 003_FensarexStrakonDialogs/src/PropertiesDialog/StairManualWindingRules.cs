@@ -291,19 +291,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
               builder.RootCategory(
                 StairSettingsStrings.WindingMethodManual,
                 StairSettingsStrings.WindingRuleEvoluteHelp);
-            builder.NumberField(ref AmountSteps,
+            builder.NumberField(out AmountSteps,
                                 StairSettingsStrings.AmountRisers,
                                 StairSettingsStrings.AmountRisersHelp)
                    .WithDecimalPlaces(0)
                    .WithEnabled(false);
-            builder.NumberField(ref SumLeft,
+            builder.NumberField(out SumLeft,
                                 StairSettingsStrings.WindingMethodManualTreadLeftSumEntries,
                                 StairSettingsStrings.WindingMethodManualTreadLeftSumEntriesHelp)
                     .WithEnabled(false)
                     .WithUnit(_unit)
                     .WithDisplayedUnit(_displayedUnit)
                     .WithDecimalPlaces(_decimalPlaces);
-            builder.NumberField(ref SumRight,
+            builder.NumberField(out SumRight,
                                 StairSettingsStrings.WindingMethodManualTreadRightSumEntries,
                                 StairSettingsStrings.WindingMethodManualTreadRightSumEntriesHelp)
                     .WithEnabled(false)

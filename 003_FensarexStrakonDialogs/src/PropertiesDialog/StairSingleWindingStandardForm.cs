@@ -104,13 +104,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string label = StairSettingsStrings.WindingMethodStandardForm;
             _rootCategory = builder.RootCategory(label, StairSettingsStrings.WindingMethodStandardFormHelp);
             // Total treads come from the caller and can only be shown, not edited.
-            _ = builder.NumberField(ref TotalAmountTreads, StairSettingsStrings.StdFormTotalAmountTreads, StairSettingsStrings.StdFormTotalAmountTreadsHelp).WithEnabled(false);
+            _ = builder.NumberField(out TotalAmountTreads, StairSettingsStrings.StdFormTotalAmountTreads, StairSettingsStrings.StdFormTotalAmountTreadsHelp).WithEnabled(false);
 
-            _ = builder.NumberField(ref StraightStepsFromFoot, StairSettingsStrings.StdFormStraightStepsFromFoot, StairSettingsStrings.StdFormStraightStepsFromFootHelp)
+            _ = builder.NumberField(out StraightStepsFromFoot, StairSettingsStrings.StdFormStraightStepsFromFoot, StairSettingsStrings.StdFormStraightStepsFromFootHelp)
                 .WithDecimalPlaces(0)
                 .WithIncrement(1)
                 .WithRange(0,double.MaxValue);
-            _ = builder.NumberField(ref WinderSteps, StairSettingsStrings.StdFormWinderSteps, StairSettingsStrings.StdFormWinderStepsHelp)
+            _ = builder.NumberField(out WinderSteps, StairSettingsStrings.StdFormWinderSteps, StairSettingsStrings.StdFormWinderStepsHelp)
                 .WithDecimalPlaces(0)
                 .WithRange(0, double.MaxValue);
             MaxStairWidthLeg1 = _rootCategory.MeasurementFieldLength(StairSettingsStrings.StdFormMaxStairWidthLeg1, StairSettingsStrings.StdFormMaxStairWidthLeg1Help);
@@ -127,13 +127,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 new ListFieldOption<string>(StairSettingsStrings.StdFormLeft90, null, "left"),
                 new ListFieldOption<string>(StairSettingsStrings.StdFormRight90, null, "right")
             };
-            builder.ListField(ref TurnDirection, StairSettingsStrings.StdFormTurnDirection, StairSettingsStrings.StdFormTurnDirectionHelp, turnDirectionOptions);
+            builder.ListField(out TurnDirection, StairSettingsStrings.StdFormTurnDirection, StairSettingsStrings.StdFormTurnDirectionHelp, turnDirectionOptions);
             var lineOfDefinitionOptions = new ListFieldOptions<string>{
                 new ListFieldOption<string>(StairSettingsStrings.StdFormDefLeftSideRightSide, null, "leftSideRightSide"),
                 new ListFieldOption<string>(StairSettingsStrings.StdFormDefLeftSideRightGoingLine, null, "leftSideRightGoing"),
                 new ListFieldOption<string>(StairSettingsStrings.StdFormDefLeftGoingLineRightSide, null, "leftGoingRightSide")
             };
-            builder.ListField(ref LineOfDefinition, StairSettingsStrings.StdFormLineOfDefinition, StairSettingsStrings.StdFormLineOfDefinitionHelp, lineOfDefinitionOptions);
+            builder.ListField(out LineOfDefinition, StairSettingsStrings.StdFormLineOfDefinition, StairSettingsStrings.StdFormLineOfDefinitionHelp, lineOfDefinitionOptions);
             ManualTreads = new TextWithFavoritesAndActionsField(_rootCategory, StairSettingsStrings.StdFormManualWinding, StairSettingsStrings.StdFormManualWindingHelp, ManualWindingAction());
         }
 

@@ -590,7 +590,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 LevelCategory = builder.RootCategory(StairWellInputStrings.Stories,
                                                      StairWellInputStrings.StoriesHelp);
-                builder.NumberField(ref Count,
+                builder.NumberField(out Count,
                                     StairWellInputStrings.CountStories,
                                     StairWellInputStrings.CountStoriesHelp);
                 Count.Value = initialCount;

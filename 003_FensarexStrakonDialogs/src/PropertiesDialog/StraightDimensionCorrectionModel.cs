@@ -122,10 +122,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitInfoFields(StrakonPropertiesModelBuilder builder)
         {
             builder.RootCategory(StraightDimensionCorrectionStrings.DimensionInfo);
-            builder.TextField(ref Info.DimensionType, StraightDimensionCorrectionStrings.DimensionType).WithEnabled(false);
-            builder.NumberField(ref Info.DimensionNumber, StraightDimensionCorrectionStrings.DimensionNumber).WithEnabled(false);
-            builder.NumberField(ref Info.Angle, StraightDimensionCorrectionStrings.Angle).WithUnit(Unit.Degree).WithEnabled(false).WithDecimalPlaces(2);
-            builder.TextField(ref Info.Name, StraightDimensionCorrectionStrings.Name).WithEnabled(false);
+            builder.TextField(out Info.DimensionType, StraightDimensionCorrectionStrings.DimensionType).WithEnabled(false);
+            builder.NumberField(out Info.DimensionNumber, StraightDimensionCorrectionStrings.DimensionNumber).WithEnabled(false);
+            builder.NumberField(out Info.Angle, StraightDimensionCorrectionStrings.Angle).WithUnit(Unit.Degree).WithEnabled(false).WithDecimalPlaces(2);
+            builder.TextField(out Info.Name, StraightDimensionCorrectionStrings.Name).WithEnabled(false);
         }
 
         private bool _saveEnableDecimalPlaces;

@@ -376,11 +376,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             inputUnits = new StrakonReinforcementInputUnitsFields();
             var availableUnits = PropertiesDialog.StrakonReinforcementInputUnitsFields.GetUnitOptions1();
 
-            this.ListField(ref inputUnits.Dimensions, InputUnitsStrings.Dimensions, InputUnitsStrings.DimensionsHelp, availableUnits);
-            this.ListField(ref inputUnits.EdgeDistance, InputUnitsStrings.EdgeDistance, InputUnitsStrings.EdgeDistanceHelp, availableUnits);
-            this.ListField(ref inputUnits.HookSankLengths, InputUnitsStrings.HookSankLengths, InputUnitsStrings.HookSankLengthsHelp, availableUnits);
-            this.ListField(ref inputUnits.IronDistance, InputUnitsStrings.Iron_istance, InputUnitsStrings.IronDistanceHelp, availableUnits);
-            this.ListField(ref inputUnits.LapLength, InputUnitsStrings.LapLength, InputUnitsStrings.LapLengthHelp, availableUnits);
+            this.ListField(out inputUnits.Dimensions, InputUnitsStrings.Dimensions, InputUnitsStrings.DimensionsHelp, availableUnits);
+            this.ListField(out inputUnits.EdgeDistance, InputUnitsStrings.EdgeDistance, InputUnitsStrings.EdgeDistanceHelp, availableUnits);
+            this.ListField(out inputUnits.HookSankLengths, InputUnitsStrings.HookSankLengths, InputUnitsStrings.HookSankLengthsHelp, availableUnits);
+            this.ListField(out inputUnits.IronDistance, InputUnitsStrings.Iron_istance, InputUnitsStrings.IronDistanceHelp, availableUnits);
+            this.ListField(out inputUnits.LapLength, InputUnitsStrings.LapLength, InputUnitsStrings.LapLengthHelp, availableUnits);
 
             return inputUnits;
         }
@@ -410,7 +410,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (withTerminator)
             {
                 this.SubCategory(StraightDimensionCorrectionStrings.DimensionTerminator);
-                this.ListField(ref fields.TerminatorType, StraightDimensionCorrectionStrings.Type, 
+                this.ListField(out fields.TerminatorType, StraightDimensionCorrectionStrings.Type, 
                     DimensionsSettingsStrings.TerminatorType_Help, DimensionsSettingsModel.GetDimensionTerminatorTypes());
                 this.StrakonPenField(out fields.TerminatorPen, StraightDimensionCorrectionStrings.Pen,
                     DimensionsSettingsStrings.TerminatorPen_Help);
@@ -425,12 +425,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // type fills Unit and WriteUnitOnText and leaves UnitList unset.
             if (fields.DimType == DimensionsSettingsModel.DimensionType.Slope)
             {
-                this.ListField(ref fields.UnitList, StraightDimensionCorrectionStrings.Unit,
+                this.ListField(out fields.UnitList, StraightDimensionCorrectionStrings.Unit,
                     null, DimensionsSettingsModel.GetSlopeDimensionUnits());
             }
             else if (fields.DimType == DimensionsSettingsModel.DimensionType.Angle)
             {
-                this.ListField(ref fields.UnitList, StraightDimensionCorrectionStrings.Unit,
+                this.ListField(out fields.UnitList, StraightDimensionCorrectionStrings.Unit,
                     null, DimensionsSettingsModel.GetAngleDimensionUnits());
             }
             else
@@ -444,7 +444,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // DecimalPlacesField, and the angle flag switches it to its angle form.
             if(fields.DimType == DimensionsSettingsModel.DimensionType.Slope)
             {
-                this.ListField(ref fields.SlopeDecimalPlaces, StraightDimensionCorrectionStrings.DecimalPlaces, null,
+                this.ListField(out fields.SlopeDecimalPlaces, StraightDimensionCorrectionStrings.DecimalPlaces, null,
                     DimensionsSettingsModel.GetSlopeDecimalPlaces());
             }
             else
@@ -456,7 +456,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // AngloAmericanDecimalPlaces stays unset for angle and slope.
                 if(fields.DimType != DimensionsSettingsModel.DimensionType.Angle)
                 {
-                    this.ListField(ref fields.AngloAmericanDecimalPlaces, StraightDimensionCorrectionStrings.DecimalPlacesAngloAmerican, null,
+                    this.ListField(out fields.AngloAmericanDecimalPlaces, StraightDimensionCorrectionStrings.DecimalPlacesAngloAmerican, null,
                         DimensionsSettingsModel.GetAngloAmericanDecimalPlaces());
                 }
             }
@@ -550,19 +550,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Every size is stored in centimetres, shown in millimetres with two decimals, and
             // must be zero or greater. The four sizes are not checked against one another, so
             // Small may exceed Large.
-            this.NumberField(ref fields.Small, ElementDataCorrectionStrings.Small).
+            this.NumberField(out fields.Small, ElementDataCorrectionStrings.Small).
                 WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
 
-            this.NumberField(ref fields.Medium, ElementDataCorrectionStrings.Medium).
+            this.NumberField(out fields.Medium, ElementDataCorrectionStrings.Medium).
                 WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
 
-            this.NumberField(ref fields.Large, ElementDataCorrectionStrings.Large).WithUnit(Unit.Centimeter)
+            this.NumberField(out fields.Large, ElementDataCorrectionStrings.Large).WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
 
-            this.NumberField(ref fields.ExtraLarge, ElementDataCorrectionStrings.ExtraLarge)
+            this.NumberField(out fields.ExtraLarge, ElementDataCorrectionStrings.ExtraLarge)
                 .WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter)
                 .WithRange(0.0, double.MaxValue).WithDecimalPlaces(2);
 

@@ -38,8 +38,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Fills TextPenSet with font, pen and height fields, the height in centimetres.
 			builder.StrakonTextPenSet(out ItemNumber.TextPenSet, SubMacroItemsSettingsStrings.Font, null, SubMacroItemsSettingsStrings.Pen, null, SubMacroItemsSettingsStrings.Height, null, Unit.Centimeter);
 			// Whole degrees only, because of zero decimal places.
-			builder.NumberField(ref ItemNumber.Angle, SubMacroItemsSettingsStrings.Angle).WithDecimalPlaces(0).WithUnit(Unit.Degree);
-			builder.ListField(ref ItemNumber.ItemSymbol, SubMacroItemsSettingsStrings.ItemSymbol, null, GetItemSymbols());
+			builder.NumberField(out ItemNumber.Angle, SubMacroItemsSettingsStrings.Angle).WithDecimalPlaces(0).WithUnit(Unit.Degree);
+			builder.ListField(out ItemNumber.ItemSymbol, SubMacroItemsSettingsStrings.ItemSymbol, null, GetItemSymbols());
 			builder.BoolField(out ItemNumber.MarkLine, SubMacroItemsSettingsStrings.MarkLine);
 			builder.BoolField(out ItemNumber.NoItemNumber, SubMacroItemsSettingsStrings.NoItemNumber);
 		}

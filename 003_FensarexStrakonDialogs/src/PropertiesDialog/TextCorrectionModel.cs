@@ -180,7 +180,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             // The value is stored in centimetres and shown in millimetres with one decimal, so an
             // input of 2.5 mm is kept as 0.25 cm.
-            builder.NumberField(ref TextParameter.UnderlineToTextDistance,
+            builder.NumberField(out TextParameter.UnderlineToTextDistance,
 
                 TextCorrectionStrings.Distance, TextCorrectionStrings.DistanceHelp) .WithUnit(Util.Unit.Centimeter)
                     
@@ -189,7 +189,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 .WithCanBeDisabledManually(canBeDisabledManually);
 
 
-            builder.NumberField(ref TextParameter.UnderlineOverhang,
+            builder.NumberField(out TextParameter.UnderlineOverhang,
 
                 TextCorrectionStrings.Overhang, TextCorrectionStrings.OverhangHelp)
 
@@ -202,13 +202,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             builder.SubCategory(TextCorrectionStrings.DirectTextCorrection, null);
 
-            builder.NumberField(ref TextSettings.MinTextCharacters,
+            builder.NumberField(out TextSettings.MinTextCharacters,
 
                 TextCorrectionStrings.MinTextCharacters, TextCorrectionStrings.MinTextCharactersHelp)
                 
                 .WithRange(1, 999);
 
-            builder.NumberField(ref TextSettings.MinTextLines,
+            builder.NumberField(out TextSettings.MinTextLines,
 
                 TextCorrectionStrings.MinTextLines, TextCorrectionStrings.MinTextLinesHelp)
                 
@@ -228,15 +228,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             
             // The info fields are read-only and only mirror the picked text; PositionX and
             // PositionY keep 7 decimals.
-            builder.NumberField(ref TextInfo.Number,
+            builder.NumberField(out TextInfo.Number,
 
                 TextCorrectionStrings.TextNumber).WithEnabled(false);
 
-            builder.NumberField(ref TextInfo.PositionX,
+            builder.NumberField(out TextInfo.PositionX,
 
                 TextCorrectionStrings.PositionX).WithEnabled(false) .WithDecimalPlaces(7);
     
-            builder.NumberField(ref TextInfo.PositionY,
+            builder.NumberField(out TextInfo.PositionY,
 
                 TextCorrectionStrings.PositionY).WithEnabled(false) .WithDecimalPlaces(7);
             }

@@ -62,14 +62,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // Thicknesses are held in centimeters but shown in the program's standard length
                 // unit.
-                builder.NumberField(ref DoubleWall.LeftShellThickness, ShellThickness, LeftShellThickness_Help)
+                builder.NumberField(out DoubleWall.LeftShellThickness, ShellThickness, LeftShellThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces);
             }
             else
             {
-                builder.NumberField(ref DoubleWall.LeftShellThickness, ShellThickness, LeftShellThickness_Help)
+                builder.NumberField(out DoubleWall.LeftShellThickness, ShellThickness, LeftShellThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces)
@@ -79,14 +79,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(RightShell);
             if (_mode == Input)
             {
-                builder.NumberField(ref DoubleWall.RightShellThickness, ShellThickness, RightShellThickness_Help)
+                builder.NumberField(out DoubleWall.RightShellThickness, ShellThickness, RightShellThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces);
             }
             else
             {
-                builder.NumberField(ref DoubleWall.RightShellThickness, ShellThickness, RightShellThickness_Help)
+                builder.NumberField(out DoubleWall.RightShellThickness, ShellThickness, RightShellThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces)
@@ -97,17 +97,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(ThermoWallSettingsStrings.Insulation);
             if (_mode == Input)
             {
-                builder.ListField(ref Insulation.InsulationPosition, InsulationPosition, InsulationPosition_Help, GetInsulationPositions());
-                builder.NumberField(ref Insulation.InsulationThickness, InsulationThickness, InsulationThickness_Help)
+                builder.ListField(out Insulation.InsulationPosition, InsulationPosition, InsulationPosition_Help, GetInsulationPositions());
+                builder.NumberField(out Insulation.InsulationThickness, InsulationThickness, InsulationThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces);
             }
             else
             {
-                builder.ListField(ref Insulation.InsulationPosition, InsulationPosition, InsulationPosition_Help, GetInsulationPositions())
+                builder.ListField(out Insulation.InsulationPosition, InsulationPosition, InsulationPosition_Help, GetInsulationPositions())
                     .WithEnabled(false);
-                builder.NumberField(ref Insulation.InsulationThickness, InsulationThickness, InsulationThickness_Help)
+                builder.NumberField(out Insulation.InsulationThickness, InsulationThickness, InsulationThickness_Help)
                     .WithUnit(Unit.Centimeter)
                     .WithDisplayedUnit(lengthUnit)
                     .WithDecimalPlaces(lengthPlaces)
@@ -117,13 +117,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.RootCategory(ReinforcementThird);
             builder.BoolField(out Reinforcement.PlaceReinforcementThird, PlaceReinforcementThird);
-            builder.NumberField(ref Reinforcement.AsTThird, AsT)
+            builder.NumberField(out Reinforcement.AsTThird, AsT)
                 .WithUnit(Unit.SquareCentimeterPerMeter)
                 .WithDecimalPlaces(2)
                 .WithRange(0, MaxAsValue)
                 .WithIndentation();
             // Created disabled; UpdateModel decides when it becomes editable.
-            builder.NumberField(ref Reinforcement.AsQThird, AsQ)
+            builder.NumberField(out Reinforcement.AsQThird, AsQ)
                 .WithUnit(Unit.SquareCentimeterPerMeter)
                 .WithDecimalPlaces(2)
                 .WithRange(0, MaxAsValue)
@@ -140,7 +140,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     .WithIndentation()
                     .WithEnabled(false);
             }
-            builder.NumberField(ref Reinforcement.CoversThird, Covers)
+            builder.NumberField(out Reinforcement.CoversThird, Covers)
                 .WithUnit(Unit.Centimeter)
                 .WithDisplayedUnit(lengthUnit)
                 .WithDecimalPlaces(lengthPlaces)

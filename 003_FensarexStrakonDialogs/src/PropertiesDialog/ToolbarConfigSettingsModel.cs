@@ -53,7 +53,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out GeneralSettings.UseLargeIcons, 
                 ToolbarConfigSettingsStrings.UseLargeIcons,
                 ToolbarConfigSettingsStrings.UseLargeIconsHelp);
-            builder.ListField<int>(ref GeneralSettings.NumColumns,
+            builder.ListField<int>(out GeneralSettings.NumColumns,
                 ToolbarConfigSettingsStrings.NumColumns,
                 ToolbarConfigSettingsStrings.NumColumnsHelp, 
                 GetNumColumns());

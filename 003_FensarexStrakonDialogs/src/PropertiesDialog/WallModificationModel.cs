@@ -137,31 +137,31 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.SubCategory(Strings.Heights, WallModificationStrings.GeneralHeightsCategoryHelp);
                     // Levels may be negative, because a wall can start below the reference level.
                     // Covers and thicknesses are limited to zero and above.
-                    builder.NumberField(ref General.BottomLevel, Strings.BottomLevelOfWall, WallModificationStrings.GeneralBottomLevelOfWallHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(-MaxLengthValue, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungUnterkantewand);
-                    builder.NumberField(ref General.TopLevel, Strings.TopLevelOfWall, WallModificationStrings.GeneralTopLevelOfWallHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(-MaxLengthValue, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungOberkantewand);
+                    builder.NumberField(out General.BottomLevel, Strings.BottomLevelOfWall, WallModificationStrings.GeneralBottomLevelOfWallHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(-MaxLengthValue, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungUnterkantewand);
+                    builder.NumberField(out General.TopLevel, Strings.TopLevelOfWall, WallModificationStrings.GeneralTopLevelOfWallHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(-MaxLengthValue, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungOberkantewand);
                     builder.BoolField(out General.LiftOpenings, Strings.Openings, WallModificationStrings.GeneralLiftOpeningsHelp);
                     builder.BoolField(out General.LiftParts, Strings.Parts, WallModificationStrings.GeneralLiftPartsHelp);
                 builder.SubCategory(Strings.ReinforcementSettings, WallModificationStrings.GeneralReinforcementSettingsCategoryHelp);
                     builder.SubSubCategory(Strings.LeftSideOfWall, WallModificationStrings.GeneralLeftSideOfWallCategoryHelp);
-                        builder.NumberField(ref General.AsT[Left], Strings.AsT, WallModificationStrings.GeneralAsTLeftHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
-                        builder.NumberField(ref General.AsQ[Left], Strings.AsQ, WallModificationStrings.GeneralAsQLeftHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                        builder.NumberField(out General.AsT[Left], Strings.AsT, WallModificationStrings.GeneralAsTLeftHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                        builder.NumberField(out General.AsQ[Left], Strings.AsQ, WallModificationStrings.GeneralAsQLeftHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
                         builder.BoolField(out General.AsQComputed[Left], AsQFormula, WallModificationStrings.GeneralAsQFormulaLeftHelp);
-                        builder.NumberField(ref General.Cover[Left], Strings.Cover, WallModificationStrings.GeneralCoverLeftHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungBetondeckunglinks);
+                        builder.NumberField(out General.Cover[Left], Strings.Cover, WallModificationStrings.GeneralCoverLeftHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungBetondeckunglinks);
                     builder.SubSubCategory(Strings.RightSideOfWall, WallModificationStrings.GeneralRightSideOfWallCategoryHelp);
-                        builder.NumberField(ref General.AsT[Right], Strings.AsT, WallModificationStrings.GeneralAsTRightHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
-                        builder.NumberField(ref General.AsQ[Right], Strings.AsQ, WallModificationStrings.GeneralAsQRightHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                        builder.NumberField(out General.AsT[Right], Strings.AsT, WallModificationStrings.GeneralAsTRightHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                        builder.NumberField(out General.AsQ[Right], Strings.AsQ, WallModificationStrings.GeneralAsQRightHelp).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
                         builder.BoolField(out General.AsQComputed[Right], AsQFormula, WallModificationStrings.GeneralAsQFormulaRightHelp);
-                        builder.NumberField(ref General.Cover[Right], Strings.Cover, WallModificationStrings.GeneralCoverRightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungBetondeckungrechts);
+                        builder.NumberField(out General.Cover[Right], Strings.Cover, WallModificationStrings.GeneralCoverRightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungBetondeckungrechts);
                     // The third reinforcement layer is placed in the General tree under the
                     // reinforcement settings, not in the insulated-wall category, so it appears
                     // next to the left and right layers.
                     if (_includeThermoWallData)
                     {
                         builder.SubSubCategory(WallModificationStrings.ReinforcementThird, null);
-                            builder.NumberField(ref ThermoWall.AsTThird, Strings.AsT, null).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
-                            builder.NumberField(ref ThermoWall.AsQThird, Strings.AsQ, null).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                            builder.NumberField(out ThermoWall.AsTThird, Strings.AsT, null).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
+                            builder.NumberField(out ThermoWall.AsQThird, Strings.AsQ, null).WithUnit(Unit.SquareCentimeterPerMeter).WithDecimalPlaces(2).WithRange(0.0, MaxAsValue);
                             builder.BoolField(out ThermoWall.AsQThirdComputed, AsQFormula, null);
-                            builder.NumberField(ref ThermoWall.CoversThird, Strings.Covers, null).WithUnit(Unit.Centimeter).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue);
+                            builder.NumberField(out ThermoWall.CoversThird, Strings.Covers, null).WithUnit(Unit.Centimeter).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue);
                             builder.BoolField(out ThermoWall.PlaceThird, WallModificationStrings.PlaceThird, null);
                     }
         }
@@ -182,10 +182,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.RootCategory(Strings.DoubleWall, WallModificationStrings.DoubleWallCategoryHelp).WithHelpImage(HelpImageId.StrakonPlanArbeit8AllgemeineEinstellungen);
                     builder.BoolField(out DoubleWall.RecalculateLatticeGirder, WallModificationStrings.RecalculateLatticeGirder, WallModificationStrings.RecalculateLatticeGirderHelp);
                     builder.SubCategory(Strings.LeftPlate, WallModificationStrings.DoubleWallLeftPlateCategoryHelp);
-                        builder.NumberField(ref DoubleWall.PlateThickness[Left], Strings.PlateThickness, WallModificationStrings.DoubleWallPlateThicknessLeftHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungWandstaerkelinks);
+                        builder.NumberField(out DoubleWall.PlateThickness[Left], Strings.PlateThickness, WallModificationStrings.DoubleWallPlateThicknessLeftHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungWandstaerkelinks);
                         builder.StrakonMaterialField(out DoubleWall.Material[Left], Strings.Material, WallModificationStrings.DoubleWallMaterialLeftHelp);
                     builder.SubCategory(Strings.RightPlate, WallModificationStrings.DoubleWallRightPlateCategoryHelp);
-                        builder.NumberField(ref DoubleWall.PlateThickness[Right], Strings.PlateThickness, WallModificationStrings.DoubleWallPlateThicknessRightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungWandstaerkerechts);
+                        builder.NumberField(out DoubleWall.PlateThickness[Right], Strings.PlateThickness, WallModificationStrings.DoubleWallPlateThicknessRightHelp).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue).WithHelpImage(HelpImageId.FeldmodellierungWandstaerkerechts);
                         builder.StrakonMaterialField(out DoubleWall.Material[Right], Strings.Material,WallModificationStrings.DoubleWallPlateThicknessRightHelp);
             }
         }
@@ -195,7 +195,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_includeThermoWallData)
             {
                 builder.RootCategory(Strings.ThermoWall, null);
-                    builder.NumberField(ref ThermoWall.ThicknessInsulation, WallModificationStrings.ThicknessInsulation, null).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue);
+                    builder.NumberField(out ThermoWall.ThicknessInsulation, WallModificationStrings.ThicknessInsulation, null).WithUnit(Unit.Centimeter).WithDisplayedUnit(_lengthUnit).WithDecimalPlaces(_decimalPlacesForLength).WithRange(0.0, MaxLengthValue);
                     builder.StrakonMaterialField(out ThermoWall.MaterialInsulation, WallModificationStrings.MaterialInsulation, null);
             }
         }

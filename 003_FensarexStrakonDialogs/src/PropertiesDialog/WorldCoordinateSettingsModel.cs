@@ -62,23 +62,23 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             smb.RootCategory(Strings.GeneralSettings);
             // Option values 1 to 4 are what TEXTFORMAT stores through the IntNumber mapping, so
             // renumbering them changes how existing drawings read back.
-            smb.ListField(ref GeneralSettings.WksRepresentation, WorldCoordinateSettingsStrings.Representation, WorldCoordinateSettingsStrings.WksRepresentationHelp, GetWksRepresentation());
+            smb.ListField(out GeneralSettings.WksRepresentation, WorldCoordinateSettingsStrings.Representation, WorldCoordinateSettingsStrings.WksRepresentationHelp, GetWksRepresentation());
             smb.BoolField(out GeneralSettings.Multiline, WorldCoordinateSettingsStrings.Multiline, WorldCoordinateSettingsStrings.MultilineHelp).WithIndentation(true);
             smb.BoolField(out GeneralSettings.WithNumber, WorldCoordinateSettingsStrings.WithNumber, WorldCoordinateSettingsStrings.WithNumberHelp).WithIndentation(true);
-            smb.NumberField(ref GeneralSettings.StartNumber, WorldCoordinateSettingsStrings.StartNumber, WorldCoordinateSettingsStrings.StartNumberHelp);
-            smb.TextField(ref GeneralSettings.PreText, WorldCoordinateSettingsStrings.PreText, WorldCoordinateSettingsStrings.PreTextHelp);
+            smb.NumberField(out GeneralSettings.StartNumber, WorldCoordinateSettingsStrings.StartNumber, WorldCoordinateSettingsStrings.StartNumberHelp);
+            smb.TextField(out GeneralSettings.PreText, WorldCoordinateSettingsStrings.PreText, WorldCoordinateSettingsStrings.PreTextHelp);
             smb.StrakonPenField(out GeneralSettings.CoordinateMarkPen, WorldCoordinateSettingsStrings.CoordinateMarkPen, WorldCoordinateSettingsStrings.CoordinateMarkPenHelp);
-            smb.NumberField(ref GeneralSettings.CoordinateMarkAngle, WorldCoordinateSettingsStrings.CoordinateMarkAngle, WorldCoordinateSettingsStrings.CoordinateMarkAngleHelp).WithUnit(Unit.Degree);
+            smb.NumberField(out GeneralSettings.CoordinateMarkAngle, WorldCoordinateSettingsStrings.CoordinateMarkAngle, WorldCoordinateSettingsStrings.CoordinateMarkAngleHelp).WithUnit(Unit.Degree);
             smb.StrakonTextPenSet(out GeneralSettings.Text, Strings.Font, WorldCoordinateSettingsStrings.FontHelp, WorldCoordinateSettingsStrings.Pen, WorldCoordinateSettingsStrings.PenHelp, WorldCoordinateSettingsStrings.FontSize, WorldCoordinateSettingsStrings.FontSizeHelp, Unit.Centimeter);
             // The range limits the decimal places to 1 through 5 in the dialog. Stored values
             // outside this range are read through the Number converter without this check.
-            smb.NumberField(ref GeneralSettings.DecimalPlaces, WorldCoordinateSettingsStrings.DecimalPlaces, WorldCoordinateSettingsStrings.DecimalPlacesHelp).WithRange(1, 5);
+            smb.NumberField(out GeneralSettings.DecimalPlaces, WorldCoordinateSettingsStrings.DecimalPlaces, WorldCoordinateSettingsStrings.DecimalPlacesHelp).WithRange(1, 5);
             
-            smb.ListField(ref GeneralSettings.CoordinateSystemRegion, WorldCoordinateSettingsStrings.CoordinateSystemRegion, WorldCoordinateSettingsStrings.CoordinateSystemRegionHelp, GetCoordinateSystemRegion());
+            smb.ListField(out GeneralSettings.CoordinateSystemRegion, WorldCoordinateSettingsStrings.CoordinateSystemRegion, WorldCoordinateSettingsStrings.CoordinateSystemRegionHelp, GetCoordinateSystemRegion());
             // This list has a single option with value 0 and is locked, so the user can't change
             // it, but the value is still read and written through TRANSFORMATION_REGION.
             GeneralSettings.CoordinateSystemRegion.Enabled = false;
-            smb.TextField(ref GeneralSettings.CoordinateSystemPresent, WorldCoordinateSettingsStrings.CoordinateSystemPresent, WorldCoordinateSettingsStrings.CoordinateSystemPresentHelp);
+            smb.TextField(out GeneralSettings.CoordinateSystemPresent, WorldCoordinateSettingsStrings.CoordinateSystemPresent, WorldCoordinateSettingsStrings.CoordinateSystemPresentHelp);
             // Shows the current system by name. The field is text rather than a list, so a code
             // outside this switch shows the "undefined" string instead of failing to match an
             // option. The codes here are the same ones GetCoordinateSystemOutput offers as
@@ -103,7 +103,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Display only. This field has no entry in the mapper, so it is never saved.
             GeneralSettings.CoordinateSystemPresent.Enabled = false;
 
-            smb.ListField(ref GeneralSettings.CoordinateSystemOutput, WorldCoordinateSettingsStrings.CoordinateSystemOutput, WorldCoordinateSettingsStrings.CoordinateSystemOutputHelp, GetCoordinateSystemOutput());
+            smb.ListField(out GeneralSettings.CoordinateSystemOutput, WorldCoordinateSettingsStrings.CoordinateSystemOutput, WorldCoordinateSettingsStrings.CoordinateSystemOutputHelp, GetCoordinateSystemOutput());
 
             // Preselects the current system, which always matches the first option
             // GetCoordinateSystemOutput adds, so an unknown code still has a valid entry. The
@@ -113,15 +113,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             smb.BoolField(out GeneralSettings.UTMwithZone, WorldCoordinateSettingsStrings.UTMwithZone, WorldCoordinateSettingsStrings.UTMwithZoneHelp).WithIndentation(false); ;
 
-            smb.TypedActionField(ref GeneralSettings.ExcelListTemplate, WorldCoordinateSettingsStrings.ExcelListTemplate, WorldCoordinateSettingsStrings.ExcelListTemplateHelp, ScheduleExportToExcelSettings);
-            smb.TypedActionField(ref GeneralSettings.ExcelListTemplateUTM, WorldCoordinateSettingsStrings.ExcelListTemplateUTM, WorldCoordinateSettingsStrings.ExcelListTemplateUTMHelp, ScheduleExportToExcelSettings);
-            smb.TypedActionField(ref GeneralSettings.DrawingListTemplate, WorldCoordinateSettingsStrings.DrawingListTemplate, WorldCoordinateSettingsStrings.DrawingListTemplateHelp, ListTemplateSettings);
-            smb.TypedActionField(ref GeneralSettings.DrawingListTemplateUTM, WorldCoordinateSettingsStrings.DrawingListTemplateUTM, WorldCoordinateSettingsStrings.DrawingListTemplateUTMHelp, ListTemplateSettings);
+            smb.TypedActionField(out GeneralSettings.ExcelListTemplate, WorldCoordinateSettingsStrings.ExcelListTemplate, WorldCoordinateSettingsStrings.ExcelListTemplateHelp, ScheduleExportToExcelSettings);
+            smb.TypedActionField(out GeneralSettings.ExcelListTemplateUTM, WorldCoordinateSettingsStrings.ExcelListTemplateUTM, WorldCoordinateSettingsStrings.ExcelListTemplateUTMHelp, ScheduleExportToExcelSettings);
+            smb.TypedActionField(out GeneralSettings.DrawingListTemplate, WorldCoordinateSettingsStrings.DrawingListTemplate, WorldCoordinateSettingsStrings.DrawingListTemplateHelp, ListTemplateSettings);
+            smb.TypedActionField(out GeneralSettings.DrawingListTemplateUTM, WorldCoordinateSettingsStrings.DrawingListTemplateUTM, WorldCoordinateSettingsStrings.DrawingListTemplateUTMHelp, ListTemplateSettings);
             
             smb.RootCategory(WorldCoordinateSettingsStrings.List);
-            smb.ListField(ref List.ReferencePoint, WorldCoordinateSettingsStrings.ListReferencePoint, WorldCoordinateSettingsStrings.ListReferencePointHelp, GetListReferencePoint());
-            smb.ListField(ref List.Division, WorldCoordinateSettingsStrings.ListDivision, WorldCoordinateSettingsStrings.ListDivisionHelp, GetListDivision());
-            smb.NumberField(ref List.Width, WorldCoordinateSettingsStrings.ListWidth, WorldCoordinateSettingsStrings.ListWidthHelp).WithUnit(Unit.Millimeter);
+            smb.ListField(out List.ReferencePoint, WorldCoordinateSettingsStrings.ListReferencePoint, WorldCoordinateSettingsStrings.ListReferencePointHelp, GetListReferencePoint());
+            smb.ListField(out List.Division, WorldCoordinateSettingsStrings.ListDivision, WorldCoordinateSettingsStrings.ListDivisionHelp, GetListDivision());
+            smb.NumberField(out List.Width, WorldCoordinateSettingsStrings.ListWidth, WorldCoordinateSettingsStrings.ListWidthHelp).WithUnit(Unit.Millimeter);
             smb.StrakonPenSet(out List.TextPen, WorldCoordinateSettingsStrings.Pen, WorldCoordinateSettingsStrings.ListTextPenHelp, WorldCoordinateSettingsStrings.FontSize, WorldCoordinateSettingsStrings.ListTextFontSizeHelp, Unit.Centimeter);
             smb.StrakonPenField(out List.BorderPen, WorldCoordinateSettingsStrings.BorderPen, WorldCoordinateSettingsStrings.BorderPenHelp);
             smb.StrakonPenField(out List.SeparatorPen, WorldCoordinateSettingsStrings.SeparatorPen, WorldCoordinateSettingsStrings.SeparatorPenHelp);

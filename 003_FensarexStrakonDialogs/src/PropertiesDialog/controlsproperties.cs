@@ -52,24 +52,24 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // after it runs.
             base.InitFields();
             _builder.RootCategory(ControlPropertiesStrings.Properties);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.TextField(ref Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
-            _builder.TextField(ref Fields.MaskName, ControlPropertiesStrings.MaskName);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.ReadOnlyWhen, ControlPropertiesStrings.ReadOnlyWhen);
+            _builder.TextField(out Fields.MaskName, ControlPropertiesStrings.MaskName);
             // Row and column allow two decimal places, so a position such as 3.25 survives a read
             // and write unchanged.
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
-            _builder.TextField(ref Fields.TextOrIcon, ControlPropertiesStrings.TextOrIcon);
-            _builder.NumberField(ref Fields.KeyCode, ControlPropertiesStrings.KeyCode);
-            _builder.TextField(ref Fields.InitVariable, ControlPropertiesStrings.InitVariable);
-            _builder.TextField(ref Fields.InitValue, ControlPropertiesStrings.InitValue);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.TextField(out Fields.TextOrIcon, ControlPropertiesStrings.TextOrIcon);
+            _builder.NumberField(out Fields.KeyCode, ControlPropertiesStrings.KeyCode);
+            _builder.TextField(out Fields.InitVariable, ControlPropertiesStrings.InitVariable);
+            _builder.TextField(out Fields.InitValue, ControlPropertiesStrings.InitValue);
             // Zero decimal places keeps these values whole in the grid, because PutMaskData casts
             // them to int when writing back.
-            _builder.NumberField(ref Fields.GroupNumber, ControlPropertiesStrings.GroupNumber).WithDecimalPlaces(0);
-            _builder.NumberField(ref Fields.Type, ControlPropertiesStrings.ButtonType).WithDecimalPlaces(0);
-            _builder.NumberField(ref Fields.ListNumber, ControlPropertiesStrings.ListNumber).WithDecimalPlaces(0);
-            _builder.NumberField(ref Fields.ListType, ControlPropertiesStrings.ListType).WithDecimalPlaces(0);
-            _builder.TextField(ref Fields.MaskHeader, ControlPropertiesStrings.MaskHeader);
+            _builder.NumberField(out Fields.GroupNumber, ControlPropertiesStrings.GroupNumber).WithDecimalPlaces(0);
+            _builder.NumberField(out Fields.Type, ControlPropertiesStrings.ButtonType).WithDecimalPlaces(0);
+            _builder.NumberField(out Fields.ListNumber, ControlPropertiesStrings.ListNumber).WithDecimalPlaces(0);
+            _builder.NumberField(out Fields.ListType, ControlPropertiesStrings.ListType).WithDecimalPlaces(0);
+            _builder.TextField(out Fields.MaskHeader, ControlPropertiesStrings.MaskHeader);
             _builder.BoolField(out Fields.OkEnabled, ControlPropertiesStrings.OkEnabledWhenNoActiveListRow);
 
             // Selects this control's own kind in the type list so the grid opens showing the
@@ -156,13 +156,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             base.InitFields();
             _builder.RootCategory(ControlPropertiesStrings.Properties);
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.MasterColumns, ControlPropertiesStrings.MasterColumns).WithDecimalPlaces(0);
-            _builder.TextField(ref Fields.NameForList, ControlPropertiesStrings.NameForList);
-            _builder.NumberField(ref Fields.Type, ControlPropertiesStrings.ListType).WithDecimalPlaces(0);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.MasterColumns, ControlPropertiesStrings.MasterColumns).WithDecimalPlaces(0);
+            _builder.TextField(out Fields.NameForList, ControlPropertiesStrings.NameForList);
+            _builder.NumberField(out Fields.Type, ControlPropertiesStrings.ListType).WithDecimalPlaces(0);
             _builder.BoolField(out Fields.ReturnOnRowChange, ControlPropertiesStrings.ReturnOnRowChange);
 
             General.Control.Value = _control;
@@ -226,14 +226,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             base.InitFields();
             _builder.RootCategory(ControlPropertiesStrings.Properties);
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
             _builder.BoolField(out Fields.BorderAroundImage, ControlPropertiesStrings.BorderAroundImage);
             // The background colour list offers the choices returned by GetBackgroundColors; the
             // stored value is the int attached to the chosen entry.
-            _builder.ListField(ref Fields.BackgroundColor, ControlPropertiesStrings.BackgroundColor, null, GetBackgroundColors());
+            _builder.ListField(out Fields.BackgroundColor, ControlPropertiesStrings.BackgroundColor, null, GetBackgroundColors());
 
             General.Control.Value = _control;
         }
@@ -275,20 +275,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             base.InitFields();
             _builder.RootCategory(ControlPropertiesStrings.Properties);
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.NumberField(ref Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
-            _builder.NumberField(ref Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
-            _builder.ListField(ref Fields.Border, ControlPropertiesStrings.ButtonBorder, null, GetBorders());
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.NumberField(out Fields.Row, ControlPropertiesStrings.RowCount).WithDecimalPlaces(2);
+            _builder.NumberField(out Fields.Column, ControlPropertiesStrings.ColumnCount).WithDecimalPlaces(2);
+            _builder.ListField(out Fields.Border, ControlPropertiesStrings.ButtonBorder, null, GetBorders());
             _builder.BoolField(out Fields.Toggle, ControlPropertiesStrings.Toggle);
             // Button row and column allow one decimal place, unlike the block position, which
             // allows two.
-            _builder.NumberField(ref Fields.ButtonRow, ControlPropertiesStrings.ButtonRow).WithDecimalPlaces(1);
-            _builder.NumberField(ref Fields.ButtonColumn, ControlPropertiesStrings.ButtonColumn).WithDecimalPlaces(1);
-            _builder.ListField(ref Fields.BackgroundColor, ControlPropertiesStrings.BackgroundColor, null, GetBackgroundColors());
-            _builder.TextField(ref Fields.Vertical, ControlPropertiesStrings.Vertical);
-            _builder.TextField(ref Fields.Horizontal, ControlPropertiesStrings.Horizontal);
-            _builder.TextField(ref Fields.Text, ControlPropertiesStrings.ButtonText);
+            _builder.NumberField(out Fields.ButtonRow, ControlPropertiesStrings.ButtonRow).WithDecimalPlaces(1);
+            _builder.NumberField(out Fields.ButtonColumn, ControlPropertiesStrings.ButtonColumn).WithDecimalPlaces(1);
+            _builder.ListField(out Fields.BackgroundColor, ControlPropertiesStrings.BackgroundColor, null, GetBackgroundColors());
+            _builder.TextField(out Fields.Vertical, ControlPropertiesStrings.Vertical);
+            _builder.TextField(out Fields.Horizontal, ControlPropertiesStrings.Horizontal);
+            _builder.TextField(out Fields.Text, ControlPropertiesStrings.ButtonText);
 
             General.Control.Value = _control;
         }
@@ -325,15 +325,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             base.InitFields();
             _builder.RootCategory(ControlPropertiesStrings.Properties);
-            _builder.TextField(ref Fields.Name, ControlPropertiesStrings.Name);
+            _builder.TextField(out Fields.Name, ControlPropertiesStrings.Name);
             // Minimum, maximum and increment are text fields, so they are kept as typed and not
             // parsed as numbers.
-            _builder.TextField(ref Fields.MinValue, ControlPropertiesStrings.MinValue);
-            _builder.TextField(ref Fields.MaxValue, ControlPropertiesStrings.MaxValue);
-            _builder.TextField(ref Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
-            _builder.TextField(ref Fields.RowsColumns, ControlPropertiesStrings.RowsColumns);
-            _builder.ListField(ref Fields.Placement, ControlPropertiesStrings.Placement, null, GetPlacements());
-            _builder.TextField(ref Fields.Increment, ControlPropertiesStrings.Increment);
+            _builder.TextField(out Fields.MinValue, ControlPropertiesStrings.MinValue);
+            _builder.TextField(out Fields.MaxValue, ControlPropertiesStrings.MaxValue);
+            _builder.TextField(out Fields.InvisibleWhen, ControlPropertiesStrings.InvisibleWhen);
+            _builder.TextField(out Fields.RowsColumns, ControlPropertiesStrings.RowsColumns);
+            _builder.ListField(out Fields.Placement, ControlPropertiesStrings.Placement, null, GetPlacements());
+            _builder.TextField(out Fields.Increment, ControlPropertiesStrings.Increment);
 
             General.Control.Value = _control;
         }

@@ -86,15 +86,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			var b = new StrakonPropertiesModelBuilder(this);
 			b.RootCategory("General");
 			General = new GeneralFields();
-			b.ListField(ref General.Control, ControlPropertiesStrings.Object, null, GetControls());
-			b.NumberField(ref General.GeneralField1, "Field 1", null);
-			b.NumberField(ref General.GeneralField2, "Field 2", null);
+			b.ListField(out General.Control, ControlPropertiesStrings.Object, null, GetControls());
+			b.NumberField(out General.GeneralField1, "Field 1", null);
+			b.NumberField(out General.GeneralField2, "Field 2", null);
 
 			b.RootCategory("M1");
 			M1 = new M1Fields();
-			b.NumberField(ref M1.M11, "M11", null);
-			b.NumberField(ref M1.M12, "M12", null);
-			b.NumberField(ref M1.M13, "M13", null);
+			b.NumberField(out M1.M11, "M11", null);
+			b.NumberField(out M1.M12, "M12", null);
+			b.NumberField(out M1.M13, "M13", null);
 
 			// Preselects this model's own type so the list shows the type currently in use.
 			General.Control.Value = _control;
@@ -129,17 +129,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			var b = new StrakonPropertiesModelBuilder(this);
 			b.RootCategory("General");
 			General = new GeneralFields();
-			b.ListField(ref General.Control, ControlPropertiesStrings.Object, null, GetControls());
-			b.NumberField(ref General.GeneralField1, "Field 1", null);
-			b.NumberField(ref General.GeneralField2, "Field 2", null);
+			b.ListField(out General.Control, ControlPropertiesStrings.Object, null, GetControls());
+			b.NumberField(out General.GeneralField1, "Field 1", null);
+			b.NumberField(out General.GeneralField2, "Field 2", null);
 
 			b.RootCategory("M2");
 			M2 = new M2Fields();
-			b.NumberField(ref M2.M21, "M21", null);
-			b.NumberField(ref M2.M22, "M22", null);
-			b.NumberField(ref M2.M23, "M23", null);
-			b.NumberField(ref M2.M24, "M24", null);
-			b.NumberField(ref M2.M25, "M25", null);
+			b.NumberField(out M2.M21, "M21", null);
+			b.NumberField(out M2.M22, "M22", null);
+			b.NumberField(out M2.M23, "M23", null);
+			b.NumberField(out M2.M24, "M24", null);
+			b.NumberField(out M2.M25, "M25", null);
 
 			General.Control.Value = _control;
 			M2.M21.Value = 21;

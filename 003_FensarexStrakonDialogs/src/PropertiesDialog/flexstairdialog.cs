@@ -46,9 +46,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             PropertiesCategory cat = 
                 builder.RootCategory(caption, StairSettingsStrings.WindingRuleEvoluteHelp);
 
-            builder.NumberField(ref StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
+            builder.NumberField(out StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
-            builder.NumberField(ref WinderSteps, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
+            builder.NumberField(out WinderSteps, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);            
             MinimumTreadLengthFinished = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthFinished, StairSettingsStrings.MinimumTreadLengthFinishedHelp);
             MinimumTreadLengthFinished.WithIndentation(true);
@@ -142,13 +142,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         void Fill(StrakonPropertiesModelBuilder builder)
         {
             PropertiesCategory cat = builder.RootCategory(_caption, StairSettingsStrings.WindingRuleEvoluteHelp);
-            builder.NumberField(ref StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
+            builder.NumberField(out StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
-            builder.NumberField(ref WinderSteps1, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
+            builder.NumberField(out WinderSteps1, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
-            builder.NumberField(ref StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWindHelp)
+            builder.NumberField(out StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWindHelp)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
-            builder.NumberField(ref WinderSteps2, StairSettingsStrings.WinderSteps2, StairSettingsStrings.WinderSteps2Help)
+            builder.NumberField(out WinderSteps2, StairSettingsStrings.WinderSteps2, StairSettingsStrings.WinderSteps2Help)
                 .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
             MinimumTreadLengthFinished = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthFinished, StairSettingsStrings.MinimumTreadLengthFinishedHelp);
             MinimumTreadLengthFinished.WithIndentation(true);
