@@ -102,7 +102,7 @@ namespace Fensarex.StrakonDialogs
                 }
                 // Unknown unit abbreviations become a plain value unit with factor 1, so the value
                 // is shown unscaled under that name.
-                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.VALUE, 1.0);
+                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.None, 1.0);
             }
 
             private void CopyFromOptionalNumberField(NumberField target, PropertiesDialogOptionalNumberField source)
@@ -130,7 +130,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     target.WithRange(source.GetMinValue(), source.GetMaxValue());
                 }
-                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.VALUE, 1.0);
+                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.None, 1.0);
                 target.SetFavorites(source.GetFavorites());
             }
 
@@ -153,7 +153,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     target.WithRange(source.GetMinValue(), source.GetMaxValue());
                 }
-                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.VALUE, 1.0);
+                target.Unit = Fensarex.Util.Unit.ByAbbreviation(source.GetUnit()) ?? new Fensarex.Util.Unit(source.GetUnit(), Fensarex.Util.UnitKind.None, 1.0);
                 target.SetFavorites(source.GetFavorites());
             }
 

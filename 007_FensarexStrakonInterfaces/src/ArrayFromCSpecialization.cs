@@ -151,11 +151,31 @@ namespace Fensarex.StrakonInterfaces
         public static void ReadFrom(this ref ArrayFromC self, String input)
         {
             if (input == null) return;
-            // SystemDefaultCharSize is 2 on Windows, so "abc" takes 6 bytes.
-            self.data = Marshal.AllocHGlobal(Marshal.SystemDefaultCharSize * input.Length);
+            // Two bytes per UTF-16 char, so "abc" takes 6 bytes.
+            self.data = Marshal.AllocHGlobal(sizeof(char) * input.Length);
             self.size = (UInt64)input.Length;
             if (self.size > 0)
                 Marshal.Copy(input.ToCharArray(0, input.Length), 0, self.data, (int)self.size);
+        }
+
+        /// <summary>
+        /// The inverse of DataAsArrayString: each entry of the outer buffer is an ArrayFromC holding
+        /// one string. Dispose frees only the outer buffer, not the inner ones.
+        /// </summary>
+        public static void ReadFrom(this ref ArrayFromC self, string[] input)
+        {
+            if (input == null) return;
+            self.data = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ArrayFromC)) * input.Length);
+            self.size = (UInt64)input.Length;
+            unsafe
+            {
+                for (int i = 0; i < input.Length; ++i)
+                {
+                    var item = new ArrayFromC(0);
+                    item.ReadFrom(input[i]);
+                    ((ArrayFromC*)(void*)self.data)[i] = item;
+                }
+            }
         }
 
         public static void ReadFrom(this ref ArrayFromC self, int[] input)

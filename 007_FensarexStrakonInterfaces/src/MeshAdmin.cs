@@ -2,11 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Fensarex;
-using Fensarex.Draw2d;
-using Fensarex.StrakonEditor;
-using Fensarex.StrakonEditor.Properties;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonEditor.Tools;
 namespace Fensarex.StrakonInterfaces 
 {
 namespace MeshAdmin 

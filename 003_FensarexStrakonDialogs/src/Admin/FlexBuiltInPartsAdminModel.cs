@@ -512,7 +512,7 @@ namespace Fensarex.StrakonDialogs.Admin
             {
                 string[] msg = new string[1] { AdminModelStrings.DownloadOf3DBuiltInParts };
                 NotifyDialog.ShowMessage(DialogsBase_Strings.Message, msg, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, DialogsBase_Strings.DontShowMessageAnymore, ref dontShowInfoMessageBeforeLoadFromWeb);
-                currentSettings.SetAttribute("ShowInfoMessageBeforeLoadFromWeb", !dontShowInfoMessageBeforeLoadFromWeb);
+                currentSettings.SetBool("ShowInfoMessageBeforeLoadFromWeb", !dontShowInfoMessageBeforeLoadFromWeb);
                 // The choice is written only to a settings file that already exists. Without the
                 // file, the message shows again next time.
                 if (File.Exists(settingsFile))

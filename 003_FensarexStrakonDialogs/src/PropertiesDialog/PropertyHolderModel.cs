@@ -109,7 +109,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			{
 				// An abbreviation that matches no known unit still becomes a linear unit with
 				// factor 1, so the text is displayed rather than dropped.
-				unit = Unit.ByAbbreviation(unitString) ?? new Unit(unitString, UnitKind.Linear, 1);
+				unit = Unit.ByAbbreviation(unitString) ?? new Unit(unitString, UnitKind.Length, 1);
 			}
 
 			ListFieldOptions<int> favs = GetFavorites(property);
@@ -144,7 +144,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			var unitString = property.GetUnit();
 			if (unitString != null)
 			{
-				unit = Unit.ByAbbreviation(unitString) ?? new Unit(unitString, UnitKind.Linear, 1);
+				unit = Unit.ByAbbreviation(unitString) ?? new Unit(unitString, UnitKind.Length, 1);
 			}
 
 			string description = property.GetPropertyDescription();

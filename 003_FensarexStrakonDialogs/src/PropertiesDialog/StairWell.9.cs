@@ -29,24 +29,6 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public partial class DynamicSubStorySet
         {
 
-          public StairLandingLevelDialogTextField LandingLevelField = null;
-          public PropertiesCategory SubStairCategory;
-          public StrakonPlaceElementsInCubeDialogField StairPlacement;
-          public StairTypeSelectionAndActionField StairTypeSelectionField;
-          public TextField StairItemDescriptorField;
-          NumberField GoingInfo;
-          NumberField AmountRisersField;
-          internal NumberField AmountRisersFieldMirror;
-          public PropertiesCategory SubLandingCategory;
-          public PolygonInputDialogField LandingPolygonField;
-          public StrakonMaterialField LandingScreedMaterialField;
-          public StrakonMaterialField LandingSlabMaterialField;
-          public PrefabSettingsModel.PartTypeAdministrationField LandingPartTypeField;
-          public PrefabSettingsModel.PartTypeAdministrationField LandingScreedPartTypeField;
-          DynamicStorySet ParentStory;
-          public int AmountRisersInSubStory { get; set; }
-          StairTypeSelectionData _stairData;
-          public Polygon2D LandingPolygonData;
 
           private void Fill(PropertiesCategory levelCategory, PropertiesCategory stairCategory)
           {

@@ -9,8 +9,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Function;
-using Fensarex.StrakonInterfaces.InterOpGlue;
 
 namespace Fensarex.StrakonInterfaces.AdditionalReinforcementData {
         /// <summary>
@@ -109,7 +107,7 @@ namespace Fensarex.StrakonInterfaces.AdditionalReinforcementData {
     /// Hides MemberwiseClone inside this class so a shallow copy throws instead of sharing
     /// _sharedPtr between two finalizers.
     /// </summary>
-    private Object MemberwiseClone() {
+    private object MemberwiseClone() {
         throw new System.Exception("Can not memberwise clone! Use MakeClone instead.");
     }
 
@@ -117,7 +115,7 @@ namespace Fensarex.StrakonInterfaces.AdditionalReinforcementData {
     /// CountData lists ICloneable again itself, so ICloneable.Clone maps to this method even though
     /// it only hides the base Clone.
     /// </summary>
-    public new Object Clone() {
+    public new object Clone() {
         return MakeClone();
     }
     #endregion

@@ -8,7 +8,7 @@ namespace Fensarex.StrakonInterfaces.AdditionalReinforcementData {
     /// <summary>
     /// class based on original C header file AdditionalReinforcementData.hpp
     /// </summary>
-    public class ReinforcementData: Core.Object,IEquatable<ReinforcementData>, Core.IHasSharedPtr, System.ICloneable
+    public class ReinforcementData: Core.Object,IEquatable<ReinforcementData>, IHasSharedPtr, System.ICloneable
     {
         #region externalFunctionCallsToOriginal_C_library
         [DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]

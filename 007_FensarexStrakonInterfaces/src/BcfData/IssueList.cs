@@ -5,10 +5,8 @@ namespace Fensarex.StrakonInterfaces.BcfData
 	using System;
 	using Fensarex.StrakonInterfaces;
 	using Fensarex.StrakonInterfaces.Core;
-	using Fensarex.StrakonInterfaces.Prim;
 	using Fensarex.StrakonInterfaces.BcfData;
 	using Fensarex.StrakonInterfaces.Prefab;
-	using Fensarex.StrakonInterfaces.Cut;
 	
 	/// <summary>
 	/// Managed handle over a native shared pointer to an issue list. Every member reads or writes

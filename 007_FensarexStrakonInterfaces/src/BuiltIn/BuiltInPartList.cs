@@ -132,13 +132,13 @@ namespace Fensarex.StrakonInterfaces.BuiltIn {
               // native list.
               ArrayFromC IntPtrTarget = new ArrayFromC(0);
               BuiltIn_getItemsBuiltInPartList(ref IntPtrTarget, _sharedPtr);
-              return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsListStructPtr<Data>(IntPtrTarget, intptr => new Data(intptr), CreateNonOwnedSharedPtr(), BuiltIn_destroyBuiltInPartList, BuiltIn_addItemsBuiltInPartList, BuiltIn_clearItemsBuiltInPartList, BuiltIn_insertItemsBuiltInPartList, BuiltIn_removeItemsBuiltInPartList, BuiltIn_removeAtItemsBuiltInPartList);
+              return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsListStructPtr<Data>(IntPtrTarget, intptr => new Data(intptr), CreateNonOwnedSharedPtr(), BuiltIn_destroyBuiltInPartList, BuiltIn_addItemsBuiltInPartList, BuiltIn_clearItemsBuiltInPartList, BuiltIn_insertItemsBuiltInPartList, BuiltIn_removeItemsBuiltInPartList, BuiltIn_removeAtItemsBuiltInPartList);
           }
           set {
               ArrayFromC IntPtrTarget = new ArrayFromC(0);
               // Packs the SharedPtr of each element into a native array; the buffer is disposed
               // after the native set call has taken the items.
-              Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFromListStructPtr<Data>(ref IntPtrTarget, value, structPtr => structPtr.SharedPtr);
+              Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFromListStructPtr<Data>(ref IntPtrTarget, value, structPtr => structPtr.SharedPtr);
               BuiltIn_setItemsBuiltInPartList(_sharedPtr, IntPtrTarget);
               IntPtrTarget.Dispose();
           }

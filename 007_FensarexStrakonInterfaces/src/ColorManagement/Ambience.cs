@@ -971,7 +971,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
       if (file == null)
         return new Ambience();
       XmlSerializer serializer = new XmlSerializer(typeof(Ambience));
-      Object obj;
+      object obj;
       using (TextReader reader = new StreamReader(file)) {
         obj = serializer.Deserialize(reader);
       }

@@ -331,11 +331,11 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
     /// <summary>
     /// Hides the shallow copy that would let two finalizers destroy one handle.
     /// </summary>
-    private new Object MemberwiseClone() {
+    private new object MemberwiseClone() {
         throw new System.Exception("Can not memberwise clone! Use MakeClone instead.");
     }
 
-    public Object Clone()
+    public object Clone()
     {
         return MakeClone();
     }

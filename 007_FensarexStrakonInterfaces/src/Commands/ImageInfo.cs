@@ -181,11 +181,11 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
     /// <summary>
     /// Blocks a shallow copy that would share and later double-free the handle.
     /// </summary>
-    private new Object MemberwiseClone() {
+    private new object MemberwiseClone() {
         throw new System.Exception("Can not memberwise clone! Use MakeClone instead.");
     }
 
-    public Object Clone()
+    public object Clone()
     {
         return MakeClone();
     }

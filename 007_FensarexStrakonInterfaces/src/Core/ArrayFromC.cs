@@ -37,6 +37,7 @@ public struct ArrayFromC
         data = IntPtr.Zero;
         callback = Marshal.GetFunctionPointerForDelegate(callback_) ;
     }
+    public ArrayFromC(uint a) : this((int)a) {}
 
     /// <summary>
     /// Frees only memory that was actually allocated and resets the struct. This is a struct, so

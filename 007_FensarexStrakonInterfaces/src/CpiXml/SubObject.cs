@@ -154,12 +154,12 @@ namespace Fensarex.StrakonInterfaces.CpiXml
 				CpiXml_getIdSubObject (ref ret, _sharedPtr);
 
 				// The lambda is handed to the conversion along with the native buffer.
-				return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString (ret, () => this.Id);
+				return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString (ret, () => this.Id);
 			}
 			set
 			{
                 ArrayFromC ret = new ArrayFromC(0);
-				Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom (ref ret, value);
+				Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom (ref ret, value);
 				CpiXml_setIdSubObject (_sharedPtr, ret);
                 // The buffer is freed only after the native setter returns, so it stays valid
                 // during the call.
@@ -173,12 +173,12 @@ namespace Fensarex.StrakonInterfaces.CpiXml
                 ArrayFromC ret = new ArrayFromC(0);
 				CpiXml_getNameSubObject (ref ret, _sharedPtr);
 
-				return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString (ret, () => this.Name);
+				return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString (ret, () => this.Name);
 			}
 			set
 			{
                 ArrayFromC ret = new ArrayFromC(0);
-				Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom (ref ret, value);
+				Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom (ref ret, value);
 				CpiXml_setNameSubObject (_sharedPtr, ret);
                 ret.Dispose();
 			}

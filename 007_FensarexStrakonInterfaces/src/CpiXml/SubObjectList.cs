@@ -149,7 +149,7 @@ namespace Fensarex.StrakonInterfaces.CpiXml
 				// CreateNonOwnedSharedPtr, not to this wrapper's own handle. The destroy, add,
 				// clear, insert, remove and remove-at entry points are passed along so list edits
 				// go through native code.
-				return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsListStructPtr<SubObject> (ret, 
+				return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsListStructPtr<SubObject> (ret, 
 				          intptr => {return new SubObject(intptr); }, CreateNonOwnedSharedPtr (), CpiXml_destroySubObjectList, CpiXml_addItemsSubObjectList, CpiXml_clearItemsSubObjectList, CpiXml_insertItemsSubObjectList, CpiXml_removeItemsSubObjectList, CpiXml_removeAtItemsSubObjectList);
 			}
 			set
@@ -157,7 +157,7 @@ namespace Fensarex.StrakonInterfaces.CpiXml
                 ArrayFromC ret = new ArrayFromC(0);
 				// Each element is passed by its native handle. The buffer is disposed only after
 				// the native setter has consumed it.
-				Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFromListStructPtr<SubObject> (ref ret, value, structPtr => {return structPtr.SharedPtr; });
+				Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFromListStructPtr<SubObject> (ref ret, value, structPtr => {return structPtr.SharedPtr; });
 				CpiXml_setItemsSubObjectList (_sharedPtr, ret);
                 ret.Dispose();
 			}

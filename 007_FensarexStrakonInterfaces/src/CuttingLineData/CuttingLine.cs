@@ -4,10 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Fensarex.StrakonInterfaces.CuttingLineData
 {
-    using LError = Fensarex.StrakonInterfaces.ErrorsAndWarnings.Error;
-    using LWarning = Fensarex.StrakonInterfaces.ErrorsAndWarnings.Warning;
     using LObject = Fensarex.StrakonInterfaces.Core.Object;
-    using LTypeAttribute = Fensarex.StrakonInterfaces.Core.TypeAttribute;
 
 
     /// <summary>

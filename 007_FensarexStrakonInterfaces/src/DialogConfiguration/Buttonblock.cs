@@ -1,4 +1,4 @@
-using Fensarex.StrakonInterfaces.Core;using Fensarex.StrakonInterfaces.Core.Attributes;using System;using System.Collections.Generic;
+using Fensarex.StrakonInterfaces.Core;using System;using System.Collections.Generic;
 using System.Diagnostics.Tracing;
 using System.Diagnostics.Eventing;
 using System.Diagnostics.Eventing.Reader;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Linq.Expressions;
 using System.Reflection;
-using Fensarex.Editor;
 using Fensarex.StrakonInterfaces.Core;
 using System.Windows;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Geometry2d;
 using System.Linq.Expressions;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration

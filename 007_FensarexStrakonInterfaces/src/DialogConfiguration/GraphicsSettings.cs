@@ -5,15 +5,6 @@ using System.Reflection;
 using HANDLE = System.IntPtr;
 using Fensarex.StrakonInterfaces.Core;
 
-using Geometry;
-using Core;
-using Constraints;
-using GUI;
-using GUI.Components;
-using GUI.Rendering;
-using GUI.Widgets;
-using GUI.Components.ModalDialogs;
-using GUI.Containers;
 
 using SharedPtr = System.IntPtr;
 

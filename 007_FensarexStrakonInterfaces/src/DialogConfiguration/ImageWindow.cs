@@ -8,7 +8,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
     /// or writes the native object directly.
     /// </summary>
     [Serializable()]
-    public class ImageWindow : System.IEquatable<ImageWindow>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr, ICloneable {
+    public class ImageWindow : System.IEquatable<ImageWindow>, IHasSharedPtr, ICloneable {
                 
         /// <summary>
         /// Zero means no native object; only the clone and copy methods check for it.
@@ -188,14 +188,14 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
                 // The engine fills retVal, and the helper converts it to a string.
                 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
                 DialogConfiguration_getNameImageWindow(ref retVal, this._sharedPtr);
-                return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => this.Name);
+                return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => this.Name);
             }
             set
             {
                 // The native buffer is needed only for this call and is disposed right after, so
                 // the engine must copy the value.
                 Fensarex.StrakonInterfaces.Core.ArrayFromC Name = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-                Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref Name, value);
+                Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref Name, value);
                 DialogConfiguration_setNameImageWindow(this._sharedPtr, Name);
                 Name.Dispose();
             }
@@ -207,12 +207,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
                 DialogConfiguration_getInvisibleWhenImageWindow(ref retVal, this._sharedPtr);
-                return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => this.InvisibleWhen);
+                return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => this.InvisibleWhen);
             }
             set
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC InvisibleWhen = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-                Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref InvisibleWhen, value);
+                Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref InvisibleWhen, value);
                 DialogConfiguration_setInvisibleWhenImageWindow(this._sharedPtr, InvisibleWhen);
                 InvisibleWhen.Dispose();
             }

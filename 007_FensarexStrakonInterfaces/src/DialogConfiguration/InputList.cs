@@ -8,7 +8,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
     /// writes the native object directly, so no value is cached on the managed side.
     /// </summary>
     [Serializable()]
-    public class InputList : System.IEquatable<InputList>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr, ICloneable {
+    public class InputList : System.IEquatable<InputList>, IHasSharedPtr, ICloneable {
                 
         /// <summary>
         /// Zero means no native object; MakeClone and CreateNonOwnedSharedPtr check for it, while
@@ -234,14 +234,14 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
                 // it a way to read the value again.
                 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
                 DialogConfiguration_getNameInputList(ref retVal, this._sharedPtr);
-                return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => this.Name);
+                return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => this.Name);
             }
             set
             {
                 // The string is copied into a native buffer for the call and the buffer is
                 // disposed right after, so the engine must not keep a reference to it.
                 Fensarex.StrakonInterfaces.Core.ArrayFromC Name = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-                Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref Name, value);
+                Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref Name, value);
                 DialogConfiguration_setNameInputList(this._sharedPtr, Name);
                 Name.Dispose();
             }
@@ -253,12 +253,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
                 DialogConfiguration_getInvisibleWhenInputList(ref retVal, this._sharedPtr);
-                return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => this.InvisibleWhen);
+                return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => this.InvisibleWhen);
             }
             set
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC InvisibleWhen = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-                Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref InvisibleWhen, value);
+                Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref InvisibleWhen, value);
                 DialogConfiguration_setInvisibleWhenInputList(this._sharedPtr, InvisibleWhen);
                 InvisibleWhen.Dispose();
             }
@@ -306,12 +306,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
                 DialogConfiguration_getNameForListInputList(ref retVal, this._sharedPtr);
-                return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => this.NameForList);
+                return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => this.NameForList);
             }
             set
             {
                 Fensarex.StrakonInterfaces.Core.ArrayFromC NameForList = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-                Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref NameForList, value);
+                Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref NameForList, value);
                 DialogConfiguration_setNameForListInputList(this._sharedPtr, NameForList);
                 NameForList.Dispose();
             }

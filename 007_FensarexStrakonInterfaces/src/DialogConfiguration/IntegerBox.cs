@@ -6,7 +6,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
     /// An integer input box in a dialog box.
     /// </summary>
     [Serializable]
-    public class IntegerBox:IEquatable<IntegerBox>, Core.IHasSharedPtr, ICloneable
+    public class IntegerBox:IEquatable<IntegerBox>, IHasSharedPtr, ICloneable
     {
         protected System.IntPtr _sharedPtr;
 
@@ -295,14 +295,14 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				// property itself to DataAsString.
 				Core.ArrayFromC retVal=new Core.ArrayFromC(0);
 				DialogConfiguration_getNameIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> Name);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> Name);
 			}
 			set
 			{
 				// This local shadows the property of the same name. It is disposed right after the
 				// native call, so the buffer lives only for the duration of that call.
 				Core.ArrayFromC Name=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  Name,value);
+				ArrayFromCSpecialization.ReadFrom(ref  Name,value);
 				DialogConfiguration_setNameIntegerBox(_sharedPtr, Name);
 				Name.Dispose();
 			}
@@ -332,12 +332,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 			{
 				Core.ArrayFromC retVal=new Core.ArrayFromC(0);
 				DialogConfiguration_getInquiryTextIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> InquiryText);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> InquiryText);
 			}
 			set
 			{
 				Core.ArrayFromC InquiryText=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  InquiryText,value);
+				ArrayFromCSpecialization.ReadFrom(ref  InquiryText,value);
 				DialogConfiguration_setInquiryTextIntegerBox(_sharedPtr, InquiryText);
 				InquiryText.Dispose();
 			}
@@ -353,12 +353,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				DialogConfiguration_getMinValueIntegerBox(ref retVal, _sharedPtr);
 				// Limits are kept as strings, not ints, so they are compared textually in Equals:
 				// "5" and "05" differ.
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> MinValue);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> MinValue);
 			}
 			set
 			{
 				Core.ArrayFromC MinValue=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  MinValue,value);
+				ArrayFromCSpecialization.ReadFrom(ref  MinValue,value);
 				DialogConfiguration_setMinValueIntegerBox(_sharedPtr, MinValue);
 				MinValue.Dispose();
 			}
@@ -372,12 +372,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 			{
 				Core.ArrayFromC retVal=new Core.ArrayFromC(0);
 				DialogConfiguration_getMaxValueIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> MaxValue);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> MaxValue);
 			}
 			set
 			{
 				Core.ArrayFromC MaxValue=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  MaxValue,value);
+				ArrayFromCSpecialization.ReadFrom(ref  MaxValue,value);
 				DialogConfiguration_setMaxValueIntegerBox(_sharedPtr, MaxValue);
 				MaxValue.Dispose();
 			}
@@ -393,12 +393,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				DialogConfiguration_getDisplayFormatIntegerBox(ref retVal, _sharedPtr);
 				// A Fortran-style code such as 'i10' gives a right-aligned field ten characters
 				// wide.
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> DisplayFormat);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> DisplayFormat);
 			}
 			set
 			{
 				Core.ArrayFromC DisplayFormat=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  DisplayFormat,value);
+				ArrayFromCSpecialization.ReadFrom(ref  DisplayFormat,value);
 				DialogConfiguration_setDisplayFormatIntegerBox(_sharedPtr, DisplayFormat);
 				DisplayFormat.Dispose();
 			}
@@ -430,12 +430,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				// Names a logical variable or mask, not a literal condition. It takes effect in
 				// edit mode.
 				DialogConfiguration_getInvisibleWhenIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> InvisibleWhen);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> InvisibleWhen);
 			}
 			set
 			{
 				Core.ArrayFromC InvisibleWhen=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  InvisibleWhen,value);
+				ArrayFromCSpecialization.ReadFrom(ref  InvisibleWhen,value);
 				DialogConfiguration_setInvisibleWhenIntegerBox(_sharedPtr, InvisibleWhen);
 				InvisibleWhen.Dispose();
 			}
@@ -449,12 +449,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 			{
 				Core.ArrayFromC retVal=new Core.ArrayFromC(0);
 				DialogConfiguration_getReadOnlyWhenIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> ReadOnlyWhen);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> ReadOnlyWhen);
 			}
 			set
 			{
 				Core.ArrayFromC ReadOnlyWhen=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  ReadOnlyWhen,value);
+				ArrayFromCSpecialization.ReadFrom(ref  ReadOnlyWhen,value);
 				DialogConfiguration_setReadOnlyWhenIntegerBox(_sharedPtr, ReadOnlyWhen);
 				ReadOnlyWhen.Dispose();
 			}
@@ -470,12 +470,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				// Holds the name of the variable that supplies the default, not the default value
 				// itself.
 				DialogConfiguration_getDefaultNameIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> DefaultName);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> DefaultName);
 			}
 			set
 			{
 				Core.ArrayFromC DefaultName=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  DefaultName,value);
+				ArrayFromCSpecialization.ReadFrom(ref  DefaultName,value);
 				DialogConfiguration_setDefaultNameIntegerBox(_sharedPtr, DefaultName);
 				DefaultName.Dispose();
 			}
@@ -491,12 +491,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				// A non-empty name turns this into an enumerated input box, so setting ListName
 				// changes how the box is shown.
 				DialogConfiguration_getListNameIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> ListName);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> ListName);
 			}
 			set
 			{
 				Core.ArrayFromC ListName=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  ListName,value);
+				ArrayFromCSpecialization.ReadFrom(ref  ListName,value);
 				DialogConfiguration_setListNameIntegerBox(_sharedPtr, ListName);
 				ListName.Dispose();
 			}
@@ -570,12 +570,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 				// The mask name refers to a mask that limits which integer values are allowed, for
 				// example 12 5 0 0.
 				DialogConfiguration_getMaskNameIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> MaskName);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> MaskName);
 			}
 			set
 			{
 				Core.ArrayFromC MaskName=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  MaskName,value);
+				ArrayFromCSpecialization.ReadFrom(ref  MaskName,value);
 				DialogConfiguration_setMaskNameIntegerBox(_sharedPtr, MaskName);
 				MaskName.Dispose();
 			}
@@ -589,12 +589,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 			{
 				Core.ArrayFromC retVal=new Core.ArrayFromC(0);
 				DialogConfiguration_getAssignmentVariableIntegerBox(ref retVal, _sharedPtr);
-				return Core.ArrayFromCSpecialization.DataAsString(retVal,()=> AssignmentVariable);
+				return ArrayFromCSpecialization.DataAsString(retVal,()=> AssignmentVariable);
 			}
 			set
 			{
 				Core.ArrayFromC AssignmentVariable=new Core.ArrayFromC(0);
-				Core.ArrayFromCSpecialization.ReadFrom(ref  AssignmentVariable,value);
+				ArrayFromCSpecialization.ReadFrom(ref  AssignmentVariable,value);
 				DialogConfiguration_setAssignmentVariableIntegerBox(_sharedPtr, AssignmentVariable);
 				AssignmentVariable.Dispose();
 			}

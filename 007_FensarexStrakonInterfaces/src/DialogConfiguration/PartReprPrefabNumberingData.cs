@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 
 using Fensarex.StrakonInterfaces;
-using Fensarex.Utils;
 
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration

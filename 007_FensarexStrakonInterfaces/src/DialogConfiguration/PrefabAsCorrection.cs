@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Editor;
-using Fensarex.StrakonInterfaces.Editor.Instance;
 #pragma warning disable 0108 // Disable "'*' hides inherited member '*'. Use the new keyword if hiding was intended."
 namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 /// <summary>

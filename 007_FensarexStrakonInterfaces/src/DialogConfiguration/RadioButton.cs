@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.DataStructures;
 
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration
@@ -299,7 +298,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 			return ( _sharedPtr != IntPtr.Zero ) ? new RadioButton( DialogConfiguration_makeCloneRadioButton( _sharedPtr ) ) : null;
 	   }
 	   /// memberwise clone is not meant to be used, instead use MakeClone because of default C++ structures assignment
-	   private Object MemberwiseClone()
+	   private object MemberwiseClone()
 	   {
 		   // Copying the fields would leave two wrappers holding one handle, and both finalizers
 		   // would then destroy it. This private method hides the inherited MemberwiseClone inside
@@ -309,7 +308,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 	   /// <summary>
 	   /// This method returns null for an empty wrapper, just like MakeClone.
 	   /// </summary>
-	   public Object Clone()
+	   public object Clone()
 	   {
 		   return MakeClone();
 	   }

@@ -2,17 +2,8 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 {
     using System;
     using Sys = System;
-    using Fensarex.Controls.SControls;
-    using Fensarex.Controls.Interfaces;
-    using Fensarex.Controls.Plugin;
-    using Fensarex.FensaRex.Forms;
-    using Fensarex.GDKInterOp;
-    using Fensarex.Graphics;
-    using Fensarex.Interfaces;
     using Fensarex.StrakonInterfaces;
     using Fensarex.StrakonInterfaces.DialogConfiguration;
-    using Fensarex.StrakonInterfaces.Enums;
-    using Fensarex.StrakonInterfaces.Interop;
     using System.Runtime.InteropServices;
     /// <summary>
     /// Only the pointer value is a field, so serializing copies an address rather than the settings

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static FensarexInteropGlue.InteropGlueHelper;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration
 {

@@ -1,5 +1,3 @@
-using CommonHelperFunctions;
-using Fensarex.NetInterfaces.DialogConfiguration;
 using System;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration
@@ -16,7 +14,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         public void DefaultStairSingleWinderData()
         {
             // This is set first because the material data below is derived from it.
-            StairType = StairTypeEnum.SingleWinder;
+            StairType = 2;
             UpperLandingLevel = new StairLandingLevelData();
             LowerLandingLevel = new StairLandingLevelData();
             // This must stay after the StairType assignment, because the material defaults are

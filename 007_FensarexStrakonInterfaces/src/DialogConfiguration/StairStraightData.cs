@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Fensarex.Controls.InterOpWrapper;
-using Fensarex.Controls.Utils.Geometry.BaseTypes;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration
 {

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.Geometry2D;
-using Fensarex.StrakonInterfaces.DynamicWorldConfiguration;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Geometry2d;
 using System.Linq.Expressions;
 
 namespace Fensarex.StrakonInterfaces.DialogConfiguration

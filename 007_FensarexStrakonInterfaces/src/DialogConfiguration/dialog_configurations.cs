@@ -8,7 +8,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 	/// native object directly, so no value is cached on the managed side.
 	/// </summary>
 	[System.Serializable]
-	public class StairBaseWinderGeometryData : IEquatable<StairBaseWinderGeometryData>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr, System.ICloneable {
+	public class StairBaseWinderGeometryData : IEquatable<StairBaseWinderGeometryData>, IHasSharedPtr, System.ICloneable {
 		protected IntPtr _sharedPtr;
 
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]
@@ -520,7 +520,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 	/// release follow the same rules as the winder geometry wrapper above.
 	/// </summary>
 	[System.Serializable]
-	public class StairWindingMethodManualTreadData : IEquatable<StairWindingMethodManualTreadData>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr, System.ICloneable {
+	public class StairWindingMethodManualTreadData : IEquatable<StairWindingMethodManualTreadData>, IHasSharedPtr, System.ICloneable {
 		protected IntPtr _sharedPtr;
 
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]

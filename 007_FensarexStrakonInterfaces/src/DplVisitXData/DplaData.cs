@@ -9,8 +9,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Function;
-using Fensarex.StrakonInterfaces.InterOpGlue;
 
 namespace Fensarex.StrakonInterfaces.DplVisitXData {
         /// <summary>
@@ -100,11 +98,11 @@ namespace Fensarex.StrakonInterfaces.DplVisitXData {
     /// Hides object.MemberwiseClone inside this class so a shallow copy throws instead of sharing
     /// _sharedPtr between two finalizers.
     /// </summary>
-    private Object MemberwiseClone() {
+    private object MemberwiseClone() {
         throw new System.Exception("Can not memberwise clone! Use MakeClone instead.");
     }
 
-    public Object Clone() {
+    public object Clone() {
         return MakeClone();
     }
     #endregion

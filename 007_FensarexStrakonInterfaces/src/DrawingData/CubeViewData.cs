@@ -1,7 +1,6 @@
 namespace Fensarex.StrakonInterfaces.DrawingData
 {
     using System;
-    using Fensarex.StrakonInterfaces.Editor;
     using System.Runtime.InteropServices;
     
     using Fensarex.StrakonInterfaces.Core;

@@ -102,13 +102,13 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 				}
 			}
 		}
-		public PartIDLib.PartID ModelViewId {
+		public Fensarex.StrakonInterfaces.DrawingData.PartID ModelViewId {
 			get {
 				var ip = DrawingData_getModelViewIdDimensionData(_sharedPtr);
 				// A zero handle from native code means no model view is set, and that is reported
 				// as null.
 				if (ip == IntPtr.Zero) return null;
-				return (new PartIDLib.PartID(ip));
+				return (new Fensarex.StrakonInterfaces.DrawingData.PartID(ip));
 			} 
 			set {
 				if (value == null)

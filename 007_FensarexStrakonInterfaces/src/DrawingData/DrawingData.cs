@@ -396,7 +396,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
             }
         }
 
-        public Fensarex.StrakonInterfaces.Core.ListWrapper<Fensarex.StrakonInterfaces.DrawingData.IndexData> Data
+        public Fensarex.StrakonInterfaces.ListWrapper<Fensarex.StrakonInterfaces.DrawingData.IndexData> Data
         {
             // Every read builds a new ListWrapper over a fresh non-owned copy of this list. The
             // wrapper receives the native add, clear, insert, remove and destroy functions, so

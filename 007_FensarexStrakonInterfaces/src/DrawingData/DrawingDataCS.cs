@@ -112,7 +112,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
             return new EPAViewContainer(DrawingData_makeCloneEPAViewContainer(_sharedPtr));
         }
         /**********  Not possible to clone via Memberwise Cloning! Do not touch this  **********/
-        private Object MemberwiseClone()
+        private object MemberwiseClone()
         {
             throw new Exception("Can not memberwise clone! Use MakeClone instead.");
         }

@@ -1,13 +1,11 @@
 using System;
 using Fensarex;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.Core;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Geometry3D;
 using System.Drawing;
 using System.Reflection;
-using Fensarex.StrakonInterfaces.EditorGlue;
 
 namespace Fensarex.StrakonInterfaces.DrawingData
 {

@@ -1,7 +1,4 @@
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.DotNetMisc;
-using Fensarex.StrakonInterfaces.HighLevelPrimitives;
-using Fensarex.StrakonInterfaces.LowLevelPrimitives;
 using System;
 using System.Linq.Expressions;
 using System.Runtime.InteropServices;

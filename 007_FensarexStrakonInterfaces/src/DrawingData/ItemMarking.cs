@@ -13,7 +13,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
     /// side and two wrappers around the same handle see each other's changes.
     /// </summary>
     [Serializable]
-    public class ItemMarking : Core.Object, IEquatable<ItemMarking>, Core.IHasSharedPtr, ICloneable
+    public class ItemMarking : Core.Object, IEquatable<ItemMarking>, IHasSharedPtr, ICloneable
     {
         /// <summary>
         /// Value equality over all marking settings, each fetched live from the native object. It

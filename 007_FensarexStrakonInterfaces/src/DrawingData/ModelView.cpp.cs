@@ -4,7 +4,6 @@ namespace Fensarex.StrakonInterfaces.DrawingData
     using System;
     using Fensarex.StrakonInterfaces.Core;
     using Fensarex.StrakonInterfaces.DrawingData;
-    using Fensarex.StrakonInterfaces.TableDataDescription;
     using Fensarex.StrakonInterfaces.Geometry2D;
     using Fensarex.StrakonInterfaces.Geometry3D;
     using Fensarex.StrakonInterfaces.TextManagement;

@@ -216,14 +216,14 @@ Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfac
  DrawingData_getTypePartType(ref retVal, _sharedPtr); 
 // The lambda reads the Type property again. Keep it pointing at this property so the helper reads
 // the same field.
-return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => Type);
+return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => Type);
 }
 set
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC valuToSet= new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
 // The string is copied into a temporary native array. That array must be disposed after the setter
 // returns, or the buffer leaks.
-Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
+Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
 DrawingData_setTypePartType(_sharedPtr, valuToSet);
 valuToSet.Dispose();
 }
@@ -234,12 +234,12 @@ get
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
  DrawingData_getDescriptionPartType(ref retVal, _sharedPtr); 
-return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => Description);
+return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => Description);
 }
 set
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC valuToSet= new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
-Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
+Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
 DrawingData_setDescriptionPartType(_sharedPtr, valuToSet);
 valuToSet.Dispose();
 }
@@ -250,12 +250,12 @@ get
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
  DrawingData_getPropertyTemplatePartType(ref retVal, _sharedPtr); 
-return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsString(retVal, () => PropertyTemplate);
+return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsString(retVal, () => PropertyTemplate);
 }
 set
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC valuToSet= new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
-Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
+Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFrom(ref valuToSet, value);
 DrawingData_setPropertyTemplatePartType(_sharedPtr, valuToSet);
 valuToSet.Dispose();
 }
@@ -291,14 +291,14 @@ Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfac
 // The list gets its own copy of this object's handle from CreateNonOwnedSharedPtr, so it keeps the
 // native part type alive apart from this wrapper. Edits made through the list go straight to the
 // native add, clear, insert and remove calls.
-return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsListStructPtr(retVal, (IntPtr intptr) => { return new PartID( intptr);}, CreateNonOwnedSharedPtr(), DrawingData_destroyPartType, DrawingData_addIfcImportClassPartType, DrawingData_clearIfcImportClassPartType, DrawingData_insertIfcImportClassPartType, DrawingData_removeIfcImportClassPartType, DrawingData_removeAtIfcImportClassPartType);
+return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsListStructPtr(retVal, (IntPtr intptr) => { return new PartID( intptr);}, CreateNonOwnedSharedPtr(), DrawingData_destroyPartType, DrawingData_addIfcImportClassPartType, DrawingData_clearIfcImportClassPartType, DrawingData_insertIfcImportClassPartType, DrawingData_removeIfcImportClassPartType, DrawingData_removeAtIfcImportClassPartType);
 }
 set
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC valuToSet= new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
 // Each PartID gives its SharedPtr to the native setter. The wrapper objects stay owned by the
 // caller, and only the temporary array is disposed afterwards.
-Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFromListStructPtr(ref valuToSet, value, (PartID structPtr) => { return structPtr.SharedPtr;});
+Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFromListStructPtr(ref valuToSet, value, (PartID structPtr) => { return structPtr.SharedPtr;});
 DrawingData_setIfcImportClassPartType(_sharedPtr, valuToSet);
 valuToSet.Dispose();
 }

@@ -158,14 +158,14 @@ Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfac
  DrawingData_getItemsPartTypeList(ref retVal, _sharedPtr); 
 // Each element wrapper takes ownership of the pointer the helper passes it. The list keeps a
 // handle of its own to this native list.
-return Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.DataAsListStructPtr(retVal, (IntPtr intptr) => { return new PartType( intptr);}, CreateNonOwnedSharedPtr(), DrawingData_destroyPartTypeList, DrawingData_addItemsPartTypeList, DrawingData_clearItemsPartTypeList, DrawingData_insertItemsPartTypeList, DrawingData_removeItemsPartTypeList, DrawingData_removeAtItemsPartTypeList);
+return Fensarex.StrakonInterfaces.ArrayFromCSpecialization.DataAsListStructPtr(retVal, (IntPtr intptr) => { return new PartType( intptr);}, CreateNonOwnedSharedPtr(), DrawingData_destroyPartTypeList, DrawingData_addItemsPartTypeList, DrawingData_clearItemsPartTypeList, DrawingData_insertItemsPartTypeList, DrawingData_removeItemsPartTypeList, DrawingData_removeAtItemsPartTypeList);
 }
 set
 {
 Fensarex.StrakonInterfaces.Core.ArrayFromC valuToSet= new Fensarex.StrakonInterfaces.Core.ArrayFromC( 0 );
 // Only the element handles are copied into the temporary array, which is disposed after the native
 // set.
-Fensarex.StrakonInterfaces.Core.ArrayFromCSpecialization.ReadFromListStructPtr(ref valuToSet, value, (PartType structPtr) => { return structPtr.SharedPtr;});
+Fensarex.StrakonInterfaces.ArrayFromCSpecialization.ReadFromListStructPtr(ref valuToSet, value, (PartType structPtr) => { return structPtr.SharedPtr;});
 DrawingData_setItemsPartTypeList(_sharedPtr, valuToSet);
 valuToSet.Dispose();
 }

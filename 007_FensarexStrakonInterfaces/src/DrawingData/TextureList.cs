@@ -1,10 +1,7 @@
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Drawings;
 using Fensarex.StrakonInterfaces.TextManagement;
-using Fensarex.StrakonInterfaces.FileManagement;
-using Fensarex.StrakonInterfaces.GlueGenAttributes;
 using System;
 using System.Runtime.InteropServices;
 using System.Reflection;

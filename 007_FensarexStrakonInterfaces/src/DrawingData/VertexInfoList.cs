@@ -110,7 +110,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
             }
         }
         
-        public Core.ListWrapper<VertexInfo> Items
+        public ListWrapper<VertexInfo> Items
         {
             get
             {

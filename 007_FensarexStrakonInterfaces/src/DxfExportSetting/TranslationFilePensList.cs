@@ -3,10 +3,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Fensarex;
-using Fensarex.Controls;
-using Fensarex.Controls.Drawing;
-using Fensarex.StrakonInterfaces.Test.Common;
-using Fensarex.StrakonInterfaces.Test.Utils;
 using Fensarex.StrakonInterfaces.Core;
 
 namespace Fensarex.StrakonInterfaces.DxfExportSetting{

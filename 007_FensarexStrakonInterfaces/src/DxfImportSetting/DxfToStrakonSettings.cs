@@ -1,24 +1,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using fensarex;
-using fensarex.Export;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.File;
-using Fensarex.StrakonInterfaces.Ids;
-using Fensarex.StrakonInterfaces.Info;
-using Fensarex.StrakonInterfaces.Interfaces;
-using Fensarex.StrakonInterfaces.Export;
-using Fensarex.StrakonInterfaces.CStrSpecialization;
 using System.Linq.Expressions;
-using Fensarex.StrakonInterfaces.CStrWrapper;
-using sPoint = Fensarex.StrakonInterfaces.GeoDrawing.Point;
-using sRect = Fensarex.StrakonInterfaces.GeoDrawing.Rect;
-using sPath = Fensarex.StrakonInterfaces.GeoDrawing.Path;
-using sLine = Fensarex.StrakonInterfaces.GeoDrawing.Line;
-using sSize = Fensarex.StrakonInterfaces.GeoDrawing.Size;
-using sTransformation = Fensarex.StrakonInterfaces.GeoDrawing.Transformation;
-using sPlacement = Fensarex.StrakonInterfaces.GeoDrawing.Placement;
 
 
 using Fensarex.StrakonInterfaces.File;

@@ -1,7 +1,6 @@
 using System;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Geometry3D;
-using Fensarex.StrakonInterfaces.Layers;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.Core;
 using System.Reflection;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Fensarex.DesignEntry;
 using System.Runtime.InteropServices;
 using NUnit.Framework;
 

@@ -9,8 +9,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Function;
-using Fensarex.StrakonInterfaces.InterOpGlue;
 
 namespace Fensarex.StrakonInterfaces.File {
         /// <summary>
@@ -80,11 +78,11 @@ namespace Fensarex.StrakonInterfaces.File {
     /// Hides object.MemberwiseClone inside this class so a shallow copy throws. Such a copy would
     /// share _sharedPtr, and both finalizers would destroy it.
     /// </summary>
-    private Object MemberwiseClone() {
+    private object MemberwiseClone() {
         throw new System.Exception("Can not memberwise clone! Use MakeClone instead.");
     }
 
-    public Object Clone() {
+    public object Clone() {
         return MakeClone();
     }
     #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Parameters;
 
 namespace Fensarex.StrakonInterfaces.Geometry2D
 {

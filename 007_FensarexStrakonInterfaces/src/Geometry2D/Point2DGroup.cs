@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Fensarex.NativeInterop;
 using Fensarex.StrakonInterfaces.Core;
 namespace Fensarex.StrakonInterfaces.Geometry2D
 {

@@ -8,7 +8,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
 	/// A*X + B*Y + C*Z + D = 0
 	/// </summary>
 	[Serializable]
-	public class Plane : System.IEquatable<Plane>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr,System.ICloneable
+	public class Plane : System.IEquatable<Plane>, IHasSharedPtr,System.ICloneable
 	{
 		/// <summary>The shared pointer identifying the instance on the native (unmanaged) heap.</summary>
 		protected IntPtr _sharedPtr;
@@ -233,7 +233,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
 	/// A list of planes
 	/// </summary>
 	[Serializable]
-	public class PlaneList : System.IEquatable<PlaneList>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr,System.ICloneable
+	public class PlaneList : System.IEquatable<PlaneList>, IHasSharedPtr,System.ICloneable
 	{
 		/// <summary>The shared pointer identifying the instance on the native (unmanaged) heap.</summary>
 		protected IntPtr _sharedPtr;
@@ -431,7 +431,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
 	/// W = cos(0.5*angle) and (X,Y,Z) is the normalized rotation axis. The rotation is counterclockwise.
 	/// </summary>
 	[Serializable]
-	public class Rotation3D : System.IEquatable<Rotation3D>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr,System.ICloneable
+	public class Rotation3D : System.IEquatable<Rotation3D>, IHasSharedPtr,System.ICloneable
 	{
 		/// <summary>The shared pointer identifying the instance on the native (unmanaged) heap.</summary>
 		protected IntPtr _sharedPtr;
@@ -654,7 +654,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
 	/// A list of Rotation3D instances
 	/// </summary>
 	[Serializable]
-	public class Rotation3DList : System.IEquatable<Rotation3DList>, Fensarex.StrakonInterfaces.Core.IHasSharedPtr,System.ICloneable
+	public class Rotation3DList : System.IEquatable<Rotation3DList>, IHasSharedPtr,System.ICloneable
 	{
 		/// <summary>The shared pointer identifying the instance on the native (unmanaged) heap.</summary>
 		protected IntPtr _sharedPtr;

@@ -8,21 +8,21 @@ namespace Fensarex.StrakonInterfaces.Implementation
 {
     public partial class Strakon : IStrakon
     {
-        public virtual void ShowPpsDialog(ref Data drawingData, ref Settings drawingDataSettings)
+        public virtual void ShowPpsDialog(ref DrawingData.Data drawingData, ref DrawingData.Settings drawingDataSettings)
         {
-            var drawingDataPtr = drawingData == null ? Data.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
-            var drawingDataSettingsPtr = drawingDataSettings == null ? Settings.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
+            var drawingDataPtr = drawingData == null ? DrawingData.Data.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
+            var drawingDataSettingsPtr = drawingDataSettings == null ? DrawingData.Settings.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
             Strakon_showPpsDialog(
                 drawingData == null ? drawingDataPtr : drawingData.SharedPtr,
                 drawingDataSettings == null ? drawingDataSettingsPtr : drawingDataSettings.SharedPtr);
-            if (drawingData == null && !Data.IsEmptySharedPtr(drawingDataPtr))
-                drawingData = new Data(drawingDataPtr);
+            if (drawingData == null && !DrawingData.Data.IsEmptySharedPtr(drawingDataPtr))
+                drawingData = new DrawingData.Data(drawingDataPtr);
             else if (drawingDataPtr != IntPtr.Zero)
-                Data.DestroySharedPtr(drawingDataPtr);
-            if (drawingDataSettings == null && !Settings.IsEmptySharedPtr(drawingDataSettingsPtr))
-                drawingDataSettings = new Settings(drawingDataSettingsPtr);
+                DrawingData.Data.DestroySharedPtr(drawingDataPtr);
+            if (drawingDataSettings == null && !DrawingData.Settings.IsEmptySharedPtr(drawingDataSettingsPtr))
+                drawingDataSettings = new DrawingData.Settings(drawingDataSettingsPtr);
             else if (drawingDataSettingsPtr != IntPtr.Zero)
-                Settings.DestroySharedPtr(drawingDataSettingsPtr);
+                DrawingData.Settings.DestroySharedPtr(drawingDataSettingsPtr);
         }
 
         public virtual void ResetLocale()
@@ -590,19 +590,19 @@ namespace Fensarex.StrakonInterfaces.Implementation
             return retVal;
         }
 
-        public virtual bool GetTextWmf(ref TextData text, out String pathToWmf)
+        public virtual bool GetTextWmf(ref DialogConfiguration.TextData text, out String pathToWmf)
         {
-            var textPtr = text == null ? TextData.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
+            var textPtr = text == null ? DialogConfiguration.TextData.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
 #if _64_
             var pathOut = new ArrayFromC(0);
 #else
             var pathOut = new ArrayFromC(0);
 #endif
             var retVal = Strakon_getTextWmf(text == null ? textPtr : text.SharedPtr, ref pathOut);
-            if (text == null && !TextData.IsEmptySharedPtr(textPtr))
-                text = new TextData(textPtr);
+            if (text == null && !DialogConfiguration.TextData.IsEmptySharedPtr(textPtr))
+                text = new DialogConfiguration.TextData(textPtr);
             else if (textPtr != IntPtr.Zero)
-                TextData.DestroySharedPtr(textPtr);
+                DialogConfiguration.TextData.DestroySharedPtr(textPtr);
             pathToWmf = pathOut.DataAsString(true);
             return retVal;
         }
@@ -740,14 +740,14 @@ namespace Fensarex.StrakonInterfaces.Implementation
                 ElementData.DestroySharedPtr(eleDataPtr);
         }
 
-        public virtual void UpdateTextPreview(ref TextData textData)
+        public virtual void UpdateTextPreview(ref DialogConfiguration.TextData textData)
         {
-            var textDataPtr = textData == null ? TextData.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
+            var textDataPtr = textData == null ? DialogConfiguration.TextData.CreateNonOwnedEmptySharedPtr() : IntPtr.Zero;
             Strakon_updateTextPreview(textData == null ? textDataPtr : textData.SharedPtr);
-            if (textData == null && !TextData.IsEmptySharedPtr(textDataPtr))
-                textData = new TextData(textDataPtr);
+            if (textData == null && !DialogConfiguration.TextData.IsEmptySharedPtr(textDataPtr))
+                textData = new DialogConfiguration.TextData(textDataPtr);
             else if (textDataPtr != IntPtr.Zero)
-                TextData.DestroySharedPtr(textDataPtr);
+                DialogConfiguration.TextData.DestroySharedPtr(textDataPtr);
         }
 
         public virtual bool ShowMeshDefinitionSetDialog()

@@ -4,35 +4,15 @@ using Drawing = System.Drawing;
 namespace Fensarex.StrakonInterfaces.Implementation
 {
 using Core;
-using Basics.Math;
-using Geometry;
 using Geometry2D;
 using Geometry3D;
-using ElementModifyLib;
 using Commands;
-using ContextSensitive.Snap;
-using ContextSensitive.Picking;
-using Fensarex.Controls.Dialogs;
-using Fensarex.Controls.Data;
 using DrawingData;
-using GraphicalUserInterface;
-using Fensarex.Controls.SchedulePlots;
 using Fensarex.StrakonInterfaces.CpiXml;
 using Fensarex;
-using Control;
-using Controls;
-using Fensarex.Controls.COB;
-using Fensarex.Controls.BendAndTwist;
-using Fensarex.Controls.PageSetup;
-using Fensarex.Controls.TubeDetails;
-using Fensarex.Editor;
 using T_PropertiesBase = StrakonInterfaces.DrawingData.PropertiesBase;
-using Geometry2D.Path;
 using System.Runtime.InteropServices.ComTypes;
-using Fensarex.StrakonInterfaces.DataSet;
-using StrakonInterfaces.Path;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Controls.Ext;
 
 public partial class Strakon : IStrakon
 {

@@ -6,13 +6,12 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.BuiltIn;
+using Data = Fensarex.StrakonInterfaces.BuiltIn.Data;
 
 namespace Fensarex.StrakonInterfaces.Implementation
 {
 	public partial class Strakon : IStrakon
 	{
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_fillDrawing3dView", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_fillDrawing3dView(IntPtr editorPointer, ref ArrayFromC path, ref ArrayFromC name);
 		/// <summary>
 		/// Passes both strings to the native core for the editor's 3D view and returns its result.
 		/// Each string is copied into its own native buffer, which has to stay alive until the call
@@ -32,8 +31,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getDrawingDbVersion", CallingConvention=CallingConvention.Cdecl)]
-		private static extern double Strakon_getDrawingDbVersion();
 		/// <summary>
 		/// Returns the drawing database version as a double straight from the core, with no
 		/// conversion here.
@@ -43,8 +40,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return Strakon_getDrawingDbVersion();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_deleteDrawingLocker", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_deleteDrawingLocker(ref ArrayFromC strakodb);
 		/// <summary>
 		/// The path is copied into a native buffer for the duration of the call. The result is the
 		/// core's own success flag.
@@ -58,8 +53,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getIsProjectModelWorkingDir", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_getIsProjectModelWorkingDir(ref ArrayFromC path);
 		/// <summary>
 		/// Asks the core whether the given path is a project model working directory. The path
 		/// buffer lives only until the call returns.
@@ -73,15 +66,11 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_showHelpFromCube", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_showHelpFromCube();
 		public virtual void ShowHelpFromCube()
 		{
 			Strakon_showHelpFromCube();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_rtfExpand", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_rtfExpand(ref double width, ref double height, IntPtr textData, IntPtr textDataExpd);
 		/// <summary>
 		/// Width and height are always written back. Each TextData follows the shared-pointer rule
 		/// described on the call below. A caller that passes null may get back a new object, while
@@ -129,22 +118,16 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			}
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_sendQuickBoxEvent", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_sendQuickBoxEvent();
 		public virtual void SendQuickBoxEvent()
 		{
 			Strakon_sendQuickBoxEvent();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_sendLayerBoxEvent", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_sendLayerBoxEvent();
 		public virtual void SendLayerBoxEvent()
 		{
 			Strakon_sendLayerBoxEvent();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_logGet", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_logGet(ref ArrayFromC loggerName, ref IntPtr loggerPointer);
 		/// <summary>
 		/// The returned handle comes from the core and is used as the loggerPointer for the Log*
 		/// and IsLog*Enabled calls below. This wrapper never frees it.
@@ -160,8 +143,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			loggerPointer = loggerPointer_using;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_logDebug", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_logDebug(IntPtr loggerPointer, ref ArrayFromC message);
 		/// <summary>
 		/// Message strings are copied to a native buffer per call and freed right after. Callers
 		/// may want to check IsLogDebugEnabled first to avoid building costly messages.
@@ -174,8 +155,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			message_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_logInfo", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_logInfo(IntPtr loggerPointer, ref ArrayFromC message);
 		public virtual void LogInfo(IntPtr loggerPointer, string message)
 		{
 			var message_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -184,8 +163,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			message_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_logError", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_logError(IntPtr loggerPointer, ref ArrayFromC message);
 		public virtual void LogError(IntPtr loggerPointer, string message)
 		{
 			var message_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -194,8 +171,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			message_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_isLogDebugEnabled", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_isLogDebugEnabled(IntPtr loggerPointer);
 		/// <summary>
 		/// These checks let callers skip formatting log text for levels the logger won't write.
 		/// </summary>
@@ -204,29 +179,21 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return Strakon_isLogDebugEnabled(loggerPointer);
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_isLogInfoEnabled", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_isLogInfoEnabled(IntPtr loggerPointer);
 		public virtual bool IsLogInfoEnabled(IntPtr loggerPointer)
 		{
 			return Strakon_isLogInfoEnabled(loggerPointer);
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_isLogErrorEnabled", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_isLogErrorEnabled(IntPtr loggerPointer);
 		public virtual bool IsLogErrorEnabled(IntPtr loggerPointer)
 		{
 			return Strakon_isLogErrorEnabled(loggerPointer);
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_isDeveloperVersion", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_isDeveloperVersion();
 		public virtual bool IsDeveloperVersion()
 		{
 			return Strakon_isDeveloperVersion();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getStrakonExePath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getStrakonExePath(ref ArrayFromC path, ref ArrayFromC fileName);
 		/// <summary>
 		/// path is an output filled by the core. fileName is an input copied in and freed after the
 		/// call.
@@ -243,8 +210,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			fileName_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getAnnotationTemplateNames", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getAnnotationTemplateNames(ref ArrayFromC names);
 		/// <summary>
 		/// The core fills the buffer with a string list that is converted to a managed array. An
 		/// empty buffer gives whatever DataAsArrayString returns for no data.
@@ -256,8 +221,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			names = names_using.DataAsArrayString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getFilesWithExtension", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getFilesWithExtension(ref ArrayFromC path, ref ArrayFromC ext, ref ArrayFromC names);
 		/// <summary>
 		/// Lists the names of files under path that match ext, as the core reports them. Both
 		/// inputs are freed before the output is converted.
@@ -275,8 +238,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			names = names_using.DataAsArrayString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_runProcess", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_runProcess(ref ArrayFromC exe, ref ArrayFromC cmdLine);
 		/// <summary>
 		/// Both the executable and the command line go to the core as given; this wrapper adds no
 		/// quoting or escaping. The result is the core's success flag.
@@ -293,8 +254,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getDirectory", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getDirectory(ref ArrayFromC path, ref ArrayFromC exe, int location, [MarshalAs(UnmanagedType.Bool)] bool checkPathExists, [MarshalAs(UnmanagedType.Bool)] bool omitPlatformSuffix);
 		/// <summary>
 		/// location is passed through unchanged as an int selector defined by the core. The two
 		/// flags are marshaled as 4-byte Win32 BOOL values, which must match the native signature.
@@ -311,8 +270,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getFlexPartsPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getFlexPartsPath(ref ArrayFromC path);
 		/// <summary>
 		/// Returns the core's flex parts folder. The same empty-buffer-in, string-out pattern is
 		/// used by the path getters that follow.
@@ -324,8 +281,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getFlexPartsLibraryPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getFlexPartsLibraryPath(ref ArrayFromC path);
 		public virtual string GetFlexPartsLibraryPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -333,8 +288,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getFlexPartsArchivePath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getFlexPartsArchivePath(ref ArrayFromC path);
 		public virtual string GetFlexPartsArchivePath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -342,8 +295,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartsPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getBuiltInPartsPath(ref ArrayFromC path);
 		public virtual string GetBuiltInPartsPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -351,8 +302,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartsLibraryPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getBuiltInPartsLibraryPath(ref ArrayFromC path);
 		public virtual string GetBuiltInPartsLibraryPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -360,8 +309,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartsGroupLibraryPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getBuiltInPartsGroupLibraryPath(ref ArrayFromC path);
 		public virtual string GetBuiltInPartsGroupLibraryPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -369,8 +316,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartsArchivePath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getBuiltInPartsArchivePath(ref ArrayFromC path);
 		public virtual string GetBuiltInPartsArchivePath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -378,8 +323,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getModelReferencesPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getModelReferencesPath(ref ArrayFromC path);
 		public virtual string GetModelReferencesPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -387,8 +330,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getIfcReferencesPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getIfcReferencesPath(ref ArrayFromC path);
 		public virtual string GetIfcReferencesPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -396,8 +337,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getReinforcementLibraryPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getReinforcementLibraryPath(ref ArrayFromC path);
 		public virtual string GetReinforcementLibraryPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -405,8 +344,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getSpecialMeshesPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getSpecialMeshesPath(ref ArrayFromC path);
 		public virtual string GetSpecialMeshesPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -414,8 +351,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getGroovesPath", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getGroovesPath(ref ArrayFromC path);
 		public virtual string GetGroovesPath()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -423,8 +358,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_copyFlexPart", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_copyFlexPart(ref ArrayFromC fileSource, ref ArrayFromC fileTarget, ref ArrayFromC konSource, ref ArrayFromC konTarget);
 		/// <summary>
 		/// Takes the source and target file paths plus a matching pair of kon names. All four
 		/// buffers stay alive until the copy has returned.
@@ -447,8 +380,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_copyShopDrawing", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_copyShopDrawing(ref ArrayFromC fileSource, ref ArrayFromC fileTarget, ref ArrayFromC konSource, ref ArrayFromC konTarget);
 		/// <summary>
 		/// Takes the same four arguments in the same order as CopyFlexPart, but for shop drawings.
 		/// </summary>
@@ -470,8 +401,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_copyBuiltInPart", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_copyBuiltInPart(ref ArrayFromC fileSource, ref ArrayFromC fileTarget);
 		public virtual bool CopyBuiltInPart(string fileSource, string fileTarget)
 		{
 			var fileSource_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -484,8 +413,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_saveAsFlexPart", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_saveAsFlexPart(int adminType, ref ArrayFromC name_source, ref ArrayFromC name_target);
 		/// <summary>
 		/// Both names are in/out. The core may rewrite either, and the strings the caller passed in
 		/// are replaced by the buffer contents after the call.
@@ -502,8 +429,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getAnnotationPoolFile", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getAnnotationPoolFile(ref ArrayFromC path);
 		public virtual string GetAnnotationPoolFile()
 		{
 			var path_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -511,8 +436,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return path_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartItem", CallingConvention=CallingConvention.Cdecl)]
-		private static extern int Strakon_getBuiltInPartItem(ref ArrayFromC name, ref ArrayFromC alias, IntPtr builtin);
 		/// <summary>
 		/// The int result is passed through from the core. builtin follows the shared-pointer rule:
 		/// a null argument may come back as a new Data, and a non-null one is filled in place.
@@ -542,8 +465,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_updateAllBuiltInPartItems", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_updateAllBuiltInPartItems(ref ArrayFromC name, IntPtr builtin);
 		/// <summary>
 		/// name selects the items to update. builtin follows the same null-or-object shared-pointer
 		/// handling as GetBuiltInPartItem.
@@ -567,8 +488,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			}
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_updateBuiltInPartItemPositions", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_updateBuiltInPartItemPositions(ref ArrayFromC positionsOld, ref ArrayFromC positionsNew);
 		/// <summary>
 		/// The two arrays are passed as two separate native lists. Pairing old to new positions is
 		/// left to the core, and nothing here checks that the lengths match.
@@ -584,8 +503,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			positionsNew_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartItemFromPosition", CallingConvention=CallingConvention.Cdecl)]
-		private static extern int Strakon_getBuiltInPartItemFromPosition(ref ArrayFromC position, IntPtr builtin);
 		/// <summary>
 		/// Looks up a built-in part record by its position string. builtin gets the same
 		/// adopt-or-destroy treatment as in GetBuiltInPartItem.
@@ -610,8 +527,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartItemList", CallingConvention=CallingConvention.Cdecl)]
-		private static extern int Strakon_getBuiltInPartItemList(int mode, IntPtr items);
 		/// <summary>
 		/// mode is passed through as an int the core interprets. A null items may come back as a
 		/// new list, or stay null if the core leaves it empty.
@@ -633,8 +548,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartItemNextPosition", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getBuiltInPartItemNextPosition(ref ArrayFromC position);
 		/// <summary>
 		/// position is in/out. The current value is sent in and replaced by the next position the
 		/// core returns.
@@ -647,8 +560,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			position = position_using.DataAsString();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getBuiltInPartItemListFromFile", CallingConvention=CallingConvention.Cdecl)]
-		private static extern int Strakon_getBuiltInPartItemListFromFile(ref ArrayFromC position, IntPtr items);
 		/// <summary>
 		/// Reads a list from the given file path, named position here. items follows the same
 		/// shared-pointer handling as GetBuiltInPartItemList.
@@ -673,22 +584,16 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_builtInPartItemDeleteInitialized", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_builtInPartItemDeleteInitialized();
 		public virtual void BuiltInPartItemDeleteInitialized()
 		{
 			Strakon_builtInPartItemDeleteInitialized();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_flexPartItemDeleteInitialized", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_flexPartItemDeleteInitialized();
 		public virtual void FlexPartItemDeleteInitialized()
 		{
 			Strakon_flexPartItemDeleteInitialized();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_showFlexPartsDataDialog", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_showFlexPartsDataDialog(int i3dtype, ref ArrayFromC files, ref ArrayFromC alias);
 		/// <summary>
 		/// i3dtype is passed through unchanged. The files array is copied as a string list and
 		/// freed once the dialog call returns.
@@ -704,8 +609,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			alias_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_showSpecialWireMeshDataDialog", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_showSpecialWireMeshDataDialog(ref ArrayFromC files, ref ArrayFromC alias);
 		public virtual void ShowSpecialWireMeshDataDialog(string[] files, string alias)
 		{
 			var files_using = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
@@ -717,15 +620,11 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			alias_using.Dispose();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_invalidate3dViewIcon", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_invalidate3dViewIcon();
 		public virtual void Invalidate3dViewIcon()
 		{
 			Strakon_invalidate3dViewIcon();
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_readLayerAssignmentFromMacroFile", CallingConvention=CallingConvention.Cdecl)]
-		private static extern bool Strakon_readLayerAssignmentFromMacroFile(ref ArrayFromC fileName, int eltyp, IntPtr importLayers, IntPtr assignedLayers);
 		/// <summary>
 		/// Each LayerList is handled on its own. A null argument that the core fills comes back as
 		/// a new list, and one it leaves empty stays null with its temporary pointer destroyed.
@@ -763,8 +662,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			return __retval;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_setGraphicRepresentation", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_setGraphicRepresentation(IntPtr modelView, IntPtr graphicRepr);
 		/// <summary>
 		/// modelView and graphicRepr both use the adopt-or-destroy rule. With a non-null modelView,
 		/// the core works on the caller's own object.
@@ -796,8 +693,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			}
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getGraphicRepresentation", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getGraphicRepresentation(IntPtr modelView, IntPtr graphicRepr);
 		/// <summary>
 		/// graphicRepr is an out parameter, so a fresh object is always created and its SharedPtr
 		/// handed to the core to fill. The caller always gets a non-null object back.
@@ -822,8 +717,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			graphicRepr = graphicRepr_interop;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_setAdditionalViewInfo", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_setAdditionalViewInfo(IntPtr modelView, IntPtr additionalViewInfo);
 		/// <summary>
 		/// Same rule as SetGraphicRepresentation, applied to the additional view info.
 		/// </summary>
@@ -854,8 +747,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			}
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_getAdditionalViewInfo", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_getAdditionalViewInfo(IntPtr modelView, IntPtr additionalViewInfo);
 		/// <summary>
 		/// A fresh AdditionalViewInfo is always created and filled by the core, so the out value is
 		/// never null.
@@ -878,8 +769,6 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			additionalViewInfo = additionalViewInfo_interop;
 		}
 		
-		[DllImport("InterOpGlue.dll", EntryPoint="Strakon_showPartsViewSettingsModelDialog", CallingConvention=CallingConvention.Cdecl)]
-		private static extern void Strakon_showPartsViewSettingsModelDialog(IntPtr editorPointer, ref ArrayFromC fileNames);
 		/// <summary>
 		/// The file names are copied to a native list that stays valid until the dialog call
 		/// returns.

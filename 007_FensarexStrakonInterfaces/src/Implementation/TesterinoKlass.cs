@@ -12,7 +12,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 	/// </summary>
 	
 	// Definition of native virtual functions
-	public class TesterinoKlass: Fensarex.StrakonInterfaces.Implementation.ITesterinoKlass
+	public class TesterinoKlass: Fensarex.StrakonInterfaces.ITesterinoKlass
 	{
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]
 		static extern void TesterinoKlass_multiCalculateMagnitude(ref ArrayFromC cRetVal, ref ArrayFromC point_x, System.Double point_y, System.Double point_z);

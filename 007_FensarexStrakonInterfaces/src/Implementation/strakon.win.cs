@@ -93,9 +93,9 @@ namespace Fensarex.StrakonInterfaces.Implementation
             return Strakon_getHWNDDrawing();
         }
 
-        public virtual bool GetRebarAdminData(out Data rebarAdminData)
+        public virtual bool GetRebarAdminData(out RebarAdmin.Data rebarAdminData)
         {
-            Data rebarAdminData_ownage = new Data();
+            RebarAdmin.Data rebarAdminData_ownage = new RebarAdmin.Data();
             bool _ret = Strakon_getRebarAdminData(rebarAdminData_ownage.SharedPtr);
             rebarAdminData = rebarAdminData_ownage;
             return _ret;

@@ -152,13 +152,13 @@ namespace Fensarex.StrakonInterfaces.Mesh
 		}
 					
 		/// <summary>
-		/// Base(0) gives the Core.Object part no handle, and the native BarShape made next becomes
+		/// Base(IntPtr.Zero) gives the Core.Object part no handle, and the native BarShape made next becomes
 		/// the single handle. DefaultObject runs before DefaultBarShape, so subclass defaults can
 		/// override the base ones. Both are looked up on the runtime type, so a derived class can
 		/// supply either by name.
 		/// </summary>
 		public BarShape()
-			: base(0)
+			: base(IntPtr.Zero)
 		{
 			_sharedPtr = Mesh_makeBarShape();
 			// this looks really ugly, but simply calls DefaultXxx on the resulting type, to conviniently place defaults

@@ -1,5 +1,4 @@
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Common;
 using System;
 using System.Runtime.InteropServices;
 using System.Reflection;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Core;
-using Fensarex.StrakonInterfaces.Primitive;
 namespace Fensarex.StrakonInterfaces.MeshLaying
 {
 [Serializable()] 

@@ -257,7 +257,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
 		/// </summary>
 		public IntPtr SharedPtr { get { return this._sharedPtr; } }
 
-		public Fensarex.StrakonInterfaces.Item Item
+		public Fensarex.StrakonInterfaces.MeshItem.Item Item
 		{
 			set
 			{
@@ -291,7 +291,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
 				if (ptr==IntPtr.Zero)
 					return null;
 				else
-					return new Fensarex.StrakonInterfaces.Item(ptr);
+					return new Fensarex.StrakonInterfaces.MeshItem.Item(ptr);
 
 			}
 

@@ -179,7 +179,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setBorderMeshRepresentation(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setBorderMeshRepresentation(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setBorderMeshRepresentation(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}public LineAttrib Diagonal 
         	{
@@ -195,7 +195,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setDiagonalMeshRepresentation(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setDiagonalMeshRepresentation(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setDiagonalMeshRepresentation(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}
     }
@@ -346,7 +346,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setDesignedBearingBarRepresentation(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setDesignedBearingBarRepresentation(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setDesignedBearingBarRepresentation(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}public LineAttrib DesignedAuxiliary 
         	{
@@ -362,7 +362,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setDesignedAuxiliaryBarRepresentation(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setDesignedAuxiliaryBarRepresentation(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setDesignedAuxiliaryBarRepresentation(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}
     }
@@ -533,7 +533,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setGreaterAsBAEL(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setGreaterAsBAEL(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setGreaterAsBAEL(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}public LineAttrib LowerAs 
         	{
@@ -547,7 +547,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setLowerAsBAEL(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setLowerAsBAEL(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setLowerAsBAEL(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}public TextAttrib ItemText 
         	{
@@ -563,7 +563,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setItemTextBAEL(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setItemTextBAEL(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setItemTextBAEL(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}public TextAttrib Measurement 
         	{
@@ -577,7 +577,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
                     if (value == null)
                         MeshSetting_setMeasurementBAEL(_sharedPtr, IntPtr.Zero);
                     else
-                        MeshSetting_setMeasurementBAEL(_sharedPtr, ((StrakonInterfaces.IHasSharedPtr)value).SharedPtr);
+                        MeshSetting_setMeasurementBAEL(_sharedPtr, ((IHasSharedPtr)value).SharedPtr);
                 }
         	}
     }

@@ -166,7 +166,7 @@ public class Arc2DList : IEquatable<Arc2DList>, IHasSharedPtr, ICloneable
 	}
 
 
-	public Fensarex.StrakonInterfaces.Core.ListWrapper<Arc2D> Arcs {
+	public Fensarex.StrakonInterfaces.ListWrapper<Arc2D> Arcs {
 		get {
 			Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 

@@ -156,7 +156,7 @@ public class TextElementList : IEquatable<TextElementList>, IHasSharedPtr, IClon
 	}
 
 
-	public Fensarex.StrakonInterfaces.Core.ListWrapper<TextElement> Texts {
+	public Fensarex.StrakonInterfaces.ListWrapper<TextElement> Texts {
 		get {
 			Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 

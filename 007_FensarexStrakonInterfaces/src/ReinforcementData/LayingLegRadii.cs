@@ -74,9 +74,9 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
         }
         
         // disable MemberwiseClone, so that it hopefully will throw an exception or fail to compile
-        private Object MemberwiseClone() { throw new Exception("Can not memberwise clone! Use MakeClone instead."); }
+        private object MemberwiseClone() { throw new Exception("Can not memberwise clone! Use MakeClone instead."); }
         
-        public Object Clone()
+        public object Clone()
         {
             return MakeClone();
         }

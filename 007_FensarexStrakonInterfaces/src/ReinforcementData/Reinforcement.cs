@@ -372,12 +372,12 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 ReinforcementData_getId1Reinforcement(ref val, _sharedPtr);
                 // The string is built from the array filled by the native getter. The lambda reads
                 // the same property again and is passed on to the conversion helper.
-                return Core.ArrayFromCSpecialization.DataAsString(val, () => Id1);
+                return ArrayFromCSpecialization.DataAsString(val, () => Id1);
             }
             set
             {
                 ArrayFromC val = new ArrayFromC(0);
-                Core.ArrayFromCSpecialization.ReadFrom(ref val, value);
+                ArrayFromCSpecialization.ReadFrom(ref val, value);
                 ReinforcementData_setId1Reinforcement(_sharedPtr, val);
                 // Dispose runs after the native call has consumed the array. Moving it earlier
                 // would hand freed data to the native setter.
@@ -406,7 +406,7 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 ReinforcementData_setId3Reinforcement(_sharedPtr, value);
             }
         }
-        public Core.ListWrapper<Fensarex.StrakonInterfaces.ReinforcementData.Bar> Bars
+        public ListWrapper<Fensarex.StrakonInterfaces.ReinforcementData.Bar> Bars
         {
             get
             {
@@ -416,7 +416,7 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 // it can keep the native record alive independently of this wrapper. Its add,
                 // clear, insert and remove callbacks act on the native bar list directly, so
                 // changes through the list appear in this record without a setter call.
-                return Core.ArrayFromCSpecialization.DataAsListStructPtr(val, (System.IntPtr intptr) => { return new Bar(intptr); }, this.CreateNonOwnedSharedPtr(), ReinforcementData_destroyReinforcement, ReinforcementData_addBarsReinforcement, ReinforcementData_clearBarsReinforcement, ReinforcementData_insertBarsReinforcement, ReinforcementData_removeBarsReinforcement, ReinforcementData_removeAtBarsReinforcement);
+                return ArrayFromCSpecialization.DataAsListStructPtr(val, (System.IntPtr intptr) => { return new Bar(intptr); }, this.CreateNonOwnedSharedPtr(), ReinforcementData_destroyReinforcement, ReinforcementData_addBarsReinforcement, ReinforcementData_clearBarsReinforcement, ReinforcementData_insertBarsReinforcement, ReinforcementData_removeBarsReinforcement, ReinforcementData_removeAtBarsReinforcement);
             }
             set
             {
@@ -424,7 +424,7 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 // Each bar contributes only its SharedPtr to the array sent to the native side, so
                 // the native record refers to the bars that were passed in, not to managed
                 // objects.
-                Core.ArrayFromCSpecialization.ReadFromListStructPtr(ref val, value, structPtr => structPtr.SharedPtr);
+                ArrayFromCSpecialization.ReadFromListStructPtr(ref val, value, structPtr => structPtr.SharedPtr);
                 ReinforcementData_setBarsReinforcement(_sharedPtr, val);
                 // The array is disposed only after the native setter has returned, because the
                 // native side reads it during the call.
@@ -610,7 +610,7 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 ReinforcementData_setFactoryReinforcementReinforcement(_sharedPtr, value);
             }
         }
-        public Core.ListWrapper<Fensarex.StrakonInterfaces.MeshItem.Item> WireMeshes
+        public ListWrapper<Fensarex.StrakonInterfaces.MeshItem.Item> WireMeshes
         {
             get
             {
@@ -618,12 +618,12 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
                 ReinforcementData_getWireMeshesReinforcement(ref val, _sharedPtr);
                 // Same arrangement as Bars. The list holds its own handle copy and changes the
                 // native wire-mesh list in place.
-                return Core.ArrayFromCSpecialization.DataAsListStructPtr(val, (System.IntPtr intptr) => { return new Fensarex.StrakonInterfaces.MeshItem.Item(intptr); }, this.CreateNonOwnedSharedPtr(), ReinforcementData_destroyReinforcement, ReinforcementData_addWireMeshesReinforcement, ReinforcementData_clearWireMeshesReinforcement, ReinforcementData_insertWireMeshesReinforcement, ReinforcementData_removeWireMeshesReinforcement, ReinforcementData_removeAtWireMeshesReinforcement);
+                return ArrayFromCSpecialization.DataAsListStructPtr(val, (System.IntPtr intptr) => { return new Fensarex.StrakonInterfaces.MeshItem.Item(intptr); }, this.CreateNonOwnedSharedPtr(), ReinforcementData_destroyReinforcement, ReinforcementData_addWireMeshesReinforcement, ReinforcementData_clearWireMeshesReinforcement, ReinforcementData_insertWireMeshesReinforcement, ReinforcementData_removeWireMeshesReinforcement, ReinforcementData_removeAtWireMeshesReinforcement);
             }
             set
             {
                 ArrayFromC val = new ArrayFromC(0);
-                Core.ArrayFromCSpecialization.ReadFromListStructPtr(ref val, value, structPtr => structPtr.SharedPtr);
+                ArrayFromCSpecialization.ReadFromListStructPtr(ref val, value, structPtr => structPtr.SharedPtr);
                 ReinforcementData_setWireMeshesReinforcement(_sharedPtr, val);
                 val.Dispose();
             }
@@ -677,14 +677,14 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
             {
                 ArrayFromC val = new ArrayFromC(0);
                 ReinforcementData_getPxmlMeshNameReinforcement(ref val, _sharedPtr);
-                return Core.ArrayFromCSpecialization.DataAsString(val, () => PxmlMeshName);
+                return ArrayFromCSpecialization.DataAsString(val, () => PxmlMeshName);
             }
             set
             {
                 ArrayFromC val = new ArrayFromC(0);
                 // The string is copied into a native array, and that array is disposed after the
                 // setter returns.
-                Core.ArrayFromCSpecialization.ReadFrom(ref val, value);
+                ArrayFromCSpecialization.ReadFrom(ref val, value);
                 ReinforcementData_setPxmlMeshNameReinforcement(_sharedPtr, val);
                 val.Dispose();
             }
@@ -695,14 +695,14 @@ namespace Fensarex.StrakonInterfaces.ReinforcementData
             {
                 ArrayFromC val = new ArrayFromC(0);
                 ReinforcementData_getSpecialMeshNameReinforcement(ref val, _sharedPtr);
-                return Core.ArrayFromCSpecialization.DataAsString(val, () => SpecialMeshName);
+                return ArrayFromCSpecialization.DataAsString(val, () => SpecialMeshName);
             }
             set
             {
                 ArrayFromC val = new ArrayFromC(0);
                 // Same order as the other string setters: fill the array, call the native setter,
                 // then dispose.
-                Core.ArrayFromCSpecialization.ReadFrom(ref val, value);
+                ArrayFromCSpecialization.ReadFrom(ref val, value);
                 ReinforcementData_setSpecialMeshNameReinforcement(_sharedPtr, val);
                 val.Dispose();
             }

@@ -3,9 +3,7 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 using NUnit.Framework;
 
-using Fensarex.Controls.Interfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.Data;
 namespace Fensarex.StrakonInterfaces.SteelBarSetting
 {
     /// <summary>

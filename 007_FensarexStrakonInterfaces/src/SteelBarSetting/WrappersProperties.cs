@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using NUnit.Framework;
 
-using Fensarex.Controls.Interfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 namespace Fensarex.StrakonInterfaces.SteelBarSetting
 {

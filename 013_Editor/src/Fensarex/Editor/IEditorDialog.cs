@@ -27,7 +27,7 @@ namespace Fensarex.Editor
 
         void HideViewToolTip();
 
-        void ShowContextMenu(List<Editor.Dynabar.Control> controls);
+        void ShowContextMenu(List<Dynabar.Control> controls);
 
         void ExecuteDialogCommand(string commandName);
 
@@ -61,9 +61,9 @@ namespace Fensarex.Editor
 
         void InvokeRebuildUiPart2();
 
-        void SetControlFocus(Editor.Dynabar.Control control);
+        void SetControlFocus(Dynabar.Control control);
 
-        void InvokeSetControlFocus(Editor.Dynabar.Control control);
+        void InvokeSetControlFocus(Dynabar.Control control);
 
 
 

@@ -6,6 +6,7 @@ namespace Fensarex.Editor {
         /// </summary>
         ExcludeFromExport = -1,
         NoIfcElement = 0,
+        None = NoIfcElement,
         IfcBuildingElementProxy = 1,
         IfcCovering = 2,
         /// <summary>

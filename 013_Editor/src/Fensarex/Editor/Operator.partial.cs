@@ -9,5 +9,16 @@ namespace Fensarex.Editor {
         OP_LESS = 3,
         OP_GREATER_EQUALS = 4,
         OP_LESS_EQUALS = 5,
+        Equals = OP_EQUALS,
+        Equality = OP_EQUALS,
+        Contains = OP_CONTAINS,
+        Greater = OP_GREATER,
+        GreaterThan = OP_GREATER,
+        Less = OP_LESS,
+        LessThan = OP_LESS,
+        GreaterThanEquals = OP_GREATER_EQUALS,
+        GreaterThanOrEqual = OP_GREATER_EQUALS,
+        LessThanEquals = OP_LESS_EQUALS,
+        LessThanOrEqual = OP_LESS_EQUALS,
     }
 }

@@ -6,5 +6,11 @@ namespace Fensarex.Editor {
         ReadOnly = 0,
         ReadWrite = 1,
         Computed = 2,
+        WriteOnly = 3,
+        PROPERTY_FIXED = 4,
+        Write = ReadWrite,
+        Editable = ReadWrite,
+        ReadOnlyOutside = ReadOnly,
+        ReadOnlyInside = Computed,
     }
 }

@@ -5,5 +5,8 @@ namespace Fensarex.Editor {
         /// </summary>
         User = 0,
         System = 1,
+        Flexibility = 2,
+        UserFlexibility = User,
+        Data = System,
     }
 }

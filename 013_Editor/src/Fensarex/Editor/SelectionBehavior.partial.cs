@@ -6,5 +6,8 @@ namespace Fensarex.Editor {
         SB_REPLACE = 0,
         SB_ADD = 1,
         SB_REMOVE = 2,
+        SelectionReplace = SB_REPLACE,
+        SelectionAdd = SB_ADD,
+        SelectionRemove = SB_REMOVE,
     }
 }

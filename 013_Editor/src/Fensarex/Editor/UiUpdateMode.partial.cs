@@ -8,5 +8,12 @@ namespace Fensarex.Editor {
         UpdateStatusBar = 4,
         UpdateTreeViewToolbars = 8,
         UpdateAll = 15,
+        None = 0,
+        Ribbon = UpdateRibbon,
+        Dynabar = UpdateDynabar,
+        StatusBar = UpdateStatusBar,
+        Statusbar = UpdateStatusBar,
+        TreeViews = UpdateTreeViewToolbars,
+        All = UpdateAll,
     }
 }

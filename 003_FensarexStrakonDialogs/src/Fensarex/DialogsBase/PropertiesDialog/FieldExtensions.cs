@@ -10,13 +10,13 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// </summary>
         public static double EPS_DIST_LAX(Unit unit) { double e = .010; return Unit.Millimeter.ConvertTo(unit, e); }
 
-        public static MeasurementField MeasurementFieldLength(PropertiesCategory parentCategory, string label, string help)
+        public static MeasurementField MeasurementFieldLength(this PropertiesCategory parentCategory, string label, string help)
         {
             MeasurementField field = new MeasurementField(parentCategory, label, help);
             field.WithStandardLengthUnitMeter();
             return field;
         }
-        public static NumberField NumberFieldLength(PropertiesCategory parentCategory, string label, string help)
+        public static NumberField NumberFieldLength(this PropertiesCategory parentCategory, string label, string help)
         {
             return new NumberField(parentCategory, label, help).WithStandardLengthUnitMeter();
         }

@@ -6,5 +6,6 @@ namespace Fensarex.Editor.Gui {
         NO = 0,
         SAME_LEVEL_ONLY = 1,
         YES = 2,
+        NotSupported = NO,
     }
 }

@@ -6,5 +6,8 @@ namespace Fensarex.Editor.Gui {
         Above = 0,
         Inside = 1,
         Below = 2,
+        TopHalf = Above,
+        MiddleArea = Inside,
+        BottomHalf = Below,
     }
 }
