@@ -107,6 +107,7 @@ namespace Fensarex.Editor.Gui
 
         public void OnCreate(ITreeViewControl control) { _control = control; }
         public void OnDestroy() { _control = null; }
+        public void OnClosing() { _selection.Clear(); }
 
         public void OnSelectionChanged(TreeViewItem item)
         {

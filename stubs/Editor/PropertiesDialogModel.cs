@@ -81,7 +81,7 @@ namespace Fensarex.Editor
         /// <summary>
         /// The same kind of field with the same label and help text.
         /// </summary>
-        public bool IsEqualTo(PropertiesDialogField other)
+        public bool IsEqualTo(PropertiesDialogObject other)
         {
             return other != null && other.GetType() == GetType()
                 && other.GetLabel(null) == GetLabel(null) && other.GetHelpText() == GetHelpText();
