@@ -5,6 +5,7 @@ namespace Fensarex.Geometry {
   /// Class to encapsulate common operations relating to angles.
   /// </summary>
   public sealed class Angle {
+    public const double RightAngle = Math.PI / 2;
 
     /// <summary>
     /// Checks if the provided angles are equal in the range [0, 2Pi]

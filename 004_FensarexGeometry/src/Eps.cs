@@ -12,6 +12,27 @@ namespace Fensarex.Geometry
         public const double SquaredDistance = Distance * Distance;
         public const double Direction = 1e-5;
         public const double SquaredDirection = Direction * Direction;
+        public const double Metric = 1e-5;
+
+        public static bool IsLess(double d1, double d2)
+        {
+            return IsLess(d1, d2, Distance);
+        }
+
+        public static bool IsGreater(double d1, double d2)
+        {
+            return IsGreater(d1, d2, Distance);
+        }
+
+        public static bool Equals(double d1, double d2)
+        {
+            return Equals(d1, d2, Distance);
+        }
+
+        public static int Compare(double d1, double d2)
+        {
+            return Compare(d1, d2, Distance);
+        }
 
         public static bool IsLess(double d1, double d2, double eps)
         {

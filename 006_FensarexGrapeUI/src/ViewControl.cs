@@ -78,7 +78,7 @@
 
 		  private void HandleViewInvalidated(object sender, InvalidatedEventArgs args)
 		  {
-			    IntRectangle2D damage = args.Damage;
+			    BoundingBox2D damage = args.Damage;
 			    Invalidate();
 		  }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Reflection;
+using Fensarex.Util;
 
 namespace Fensarex.Grape
 {
@@ -148,10 +149,8 @@ namespace Fensarex.Grape
 			try
 			{
 				string[] values = line.Split(new char[] {','});
-				// Dots become commas, so parsing only works under a culture that uses a comma as
-				// the decimal separator.
-				x = double.Parse(values[0].Replace(".", ","));
-				y = double.Parse(values[1].Replace(".", ","));
+				x = StringTool.ParseDouble(values[0]);
+				y = StringTool.ParseDouble(values[1]);
 			}
 			catch 
 			{
@@ -269,9 +268,9 @@ namespace Fensarex.Grape
 
 		public void PushTool(ITool tool)
 		{
-			// An exclusive tool first pops every tool below it, with each popped tool firing
+			// A modal tool first pops every tool below it, with each popped tool firing
 			// ToolDone.
-			if (tool.Mode == ToolMode.Exclusive)
+			if (tool.Mode == ToolMode.Modal)
 			{
 				while (_toolStack.Count > 0)
 					PopToolAndNotify();

@@ -166,7 +166,7 @@ namespace Fensarex.Geometry.Test
         {
             // Getting the direction of a zero vector is expected to throw, because a zero vector
             // has no direction.
-            Vector2D direction = Vector2D.Zero.GetDirection();
+            var direction = Vector2D.Zero.GetDirection();
         }
 
         [Test]

@@ -1,0 +1,7 @@
+namespace Fensarex.Geometry.Test
+{
+    public static class Settings
+    {
+        public const double CoordinateTolerance = Eps.Distance;
+    }
+}
