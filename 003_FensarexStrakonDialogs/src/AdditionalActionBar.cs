@@ -4,15 +4,8 @@ using System.Windows.Forms;
 
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.Engine;
-using Fensarex.Engine.Labels;
-using Fensarex.Engine.Schema;
-using Fensarex.Grape.Interfaces;
 using Fensarex.Imagery;
-using Fensarex.Interconnect;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.Services.Impl;
-using Fensarex.UI;
 
 namespace Fensarex.StrakonDialogs
 {
@@ -69,7 +62,7 @@ namespace Fensarex.StrakonDialogs
             if (_dlgAdditionalActionBar == null)
             {
                 _dlgAdditionalActionBar = new AdditionalActionBar();
-                System.Windows.Forms.IWin32Window owner = Fensarex.StrakonInterfaces.Services.Impl.StrakonHwndWrapper.GetStrakonHwnd();
+                System.Windows.Forms.IWin32Window owner = StrakonHwndWrapper.GetStrakonHwnd();
                 // Owned by the host window when its handle is found; otherwise shown without an
                 // owner.
                 if (owner != null)

@@ -174,13 +174,13 @@ namespace Fensarex.StrakonDialogs
         { 
             get { return _formShape.BentDirection; }
         }
-        public BentDirectionName BentDirectionLabel
+        public DesignMeshCreateDialog.BarDirectionName BentDirectionLabel
         { get {
                 // Only 1 means the main direction. 0 and any other value give the auxiliary
                 // direction.
                 if (_formShape.BentDirection == 1)
-                      { return  BentDirectionName.MainDirection ; }
-                else  { return  BentDirectionName.AuxiliaryDirection; }
+                      { return  DesignMeshCreateDialog.BarDirectionName.MainDirection ; }
+                else  { return  DesignMeshCreateDialog.BarDirectionName.AuxiliaryDirection; }
              } 
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Fensarex.Dialogsbase;
 using System.Windows.Forms;
 using Fensarex.Geometry;
 using Fensarex.Grape;
-using Fensarex.StrakonInterfaces.Details;
 using Fensarex.StrakonInterfaces.Mesh;
 
 namespace Fensarex.StrakonDialogs

@@ -7,6 +7,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonDialogs.DataHandling;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.DialogsBase.DataHandling;
+using TextBox = Fensarex.DialogsBase.Controls.TextBox;
 
 namespace Fensarex.StrakonDialogs
 {

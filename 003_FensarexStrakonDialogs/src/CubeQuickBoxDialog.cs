@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.DialogsBase.Ribbon;
 using Fensarex.Editor.Gui;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;

@@ -15,17 +15,12 @@ using Fensarex.Editor.Gui;
 using Fensarex.Geometry;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonDialogs.ShowPropertiesFormsverpart;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonDialogs.DockingTools;
-using Fensarex.StrakonBcf;
-using Fensarex.DialogsBase.BcfTools;
-using Fensarex.StrakonDialogs.ShowPropertiesFormsverpart.MaterialListHelper;
-using Fensarex.StrakonUtilNet;
 using Fensarex.Util;
+using Settings = Fensarex.Util.Settings;
 
 namespace Fensarex.StrakonDialogs
 {

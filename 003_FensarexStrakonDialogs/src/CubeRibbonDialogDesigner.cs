@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 
-using Fensarex.StrakonDialogs.ShowPropertiesFormsverpart;
 using Fensarex.StrakonUtil;
 #endregion
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Fensarex.Editor;
 using Fensarex.DialogsBase;
-using Fensarex.DialogsBase.Dialog;
 
 namespace Fensarex.StrakonDialogs
 {

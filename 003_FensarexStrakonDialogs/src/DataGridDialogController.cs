@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Editor;
 using Fensarex.Imagery;
+using Button = System.Windows.Forms.Button;
 
 namespace Fensarex.StrakonDialogs
 {
@@ -131,6 +132,25 @@ namespace Fensarex.StrakonDialogs
         }
 
         public bool WithFilter { get; set; }
+
+        /// <summary>
+        /// With a filter, each column is filtered by its header text and index; without one the
+        /// filter bar is hidden.
+        /// </summary>
+        public override void SetFilters()
+        {
+            DataGridViewFilter.Visible = WithFilter;
+            if (!WithFilter)
+                return;
+            DataGridViewFilter.SetDataGridViewAndRows(DataGridView, null);
+            var gridFilterList = new List<GridFilter>();
+            foreach (DataGridViewColumn c in DataGridView.Columns)
+            {
+                gridFilterList.Add(new GridFilter(c.HeaderText, c.HeaderText, new int[] { c.Index }));
+            }
+            DataGridViewFilter.SetFilters(gridFilterList);
+            DataGridViewFilter.UpdateMenuItemsCheckedState();
+        }
 
         protected override void SetOptionButtons()
         {

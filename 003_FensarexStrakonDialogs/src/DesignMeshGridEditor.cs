@@ -1,7 +1,6 @@
 using Fensarex.DialogsBase;
 using Fensarex.Geometry;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.GraphicalStandard;
 using Fensarex.StrakonInterfaces.Mesh;
 using System;
 using System.Collections.Generic;
@@ -17,6 +16,9 @@ namespace Fensarex.StrakonDialogs
     #region DesignMeshGridEditor
     internal class DesignMeshGridEditor
     {
+        /// <summary>What the listening views do when the grid changes.</summary>
+        public enum Action { Draw, Clear, Update }
+
         private List<DesignMeshData> _designMeshDirectionDataList = null;
         private DataGridView _dataGridView = null;
         private DesignMeshConstructionData _constructionData;

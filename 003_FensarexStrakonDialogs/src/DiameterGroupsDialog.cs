@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
-using Fensarex.DialogsBase.Args;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
 

@@ -5,14 +5,8 @@ using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
-using Fensarex.Util.Messages;
-using Fensarex.Util.Messages.Controls;
-using Fensarex.StrakonGlue;
 using Fensarex.Util;
 using Fensarex.Geometry;
-using Fensarex.UtilData.TextFormatting;
-using Fensarex.Geo3D;
-using Fensarex.StrakonDialogs.Strings;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -6,6 +6,7 @@ using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
 using Fensarex.Util;
+using Settings = Fensarex.StrakonInterfaces.DrawingData.Settings;
 
 namespace Fensarex.StrakonDialogs
 {

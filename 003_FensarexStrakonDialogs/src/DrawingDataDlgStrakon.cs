@@ -12,14 +12,11 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.Editor;
 using Fensarex.Geometry;
 using Fensarex.Imagery;
-using Fensarex.Interoperability.COM;
-using Fensarex.Interoperability.COM.Native;
 using Fensarex.StrakonDialogs.PropertiesDialog;
-using Fensarex.StrakonDialogs.Shared;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.Settings; using Strings = Fensarex.StrakonInterfaces.Services.Strakon2.Strings;
+using Fensarex.StrakonUtil.Settings;
 
 namespace Fensarex.StrakonDialogs {
     public partial class DrawingDataDlg : Dialog {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using StrakonInterfaces;
 
 using Fensarex.DialogsBase;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Fensarex.Util.CSharpExt;
-using StrakonInterfaces;
 
 using Fensarex.DialogsBase;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Fensarex.Controls;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
@@ -14,6 +13,7 @@ using Fensarex.Util;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
+using Settings = Fensarex.Util.Settings;
 
 namespace Fensarex.StrakonDialogs
 {

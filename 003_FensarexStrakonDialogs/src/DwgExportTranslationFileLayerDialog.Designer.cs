@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Strakon.Util;
-using Strakon.Utilities;
 
 using Fensarex.StrakonInterfaces;
 using Fensarex.DialogsBase.Controls;

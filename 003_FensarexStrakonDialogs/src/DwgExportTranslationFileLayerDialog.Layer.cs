@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using System.ComponentModel;
-using Strakon.Util;
-using Strakon.Utilities;
 
 using Fensarex.StrakonInterfaces;
+using DxfExportSetting = Fensarex.StrakonInterfaces.DxfExportSetting;
 using Fensarex.DialogsBase;
  
 

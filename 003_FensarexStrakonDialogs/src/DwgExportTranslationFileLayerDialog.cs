@@ -8,14 +8,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.IO;
 
-using Strakon.Util;
-using Strakon.Utilities;
 
 using Fensarex.StrakonInterfaces;
+using DxfExportSetting = Fensarex.StrakonInterfaces.DxfExportSetting;
 using Fensarex;
-using Fensarex.Utilities;
 using Fensarex.Util;
-using Fensarex.Controls;
 
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using Fensarex.Util.Drawing;
-using Fensarex.Util.Drawing.Controls;
-using Fensarex.DialogsBase.Dynabar;
 using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs;

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 using ColumnHeader = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader;
+using Settings = Fensarex.Util.Settings;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -2,6 +2,7 @@ using Fensarex.DialogsBase.Controls;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using Button = System.Windows.Forms.Button;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Fensarex.Editor.Gui;
-using Fensarex.StrakonInterfaces.Enumerations;
 using TreeView = Fensarex.Editor.Gui.TreeView;
 
 namespace Fensarex.StrakonDialogs

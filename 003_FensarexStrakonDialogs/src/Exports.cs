@@ -12,13 +12,9 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.DataHandling;
 using Fensarex.DialogsBase.Test;
-using Fensarex.DialogsBase.Util;
 using Fensarex.Editor;
 using Fensarex.Geometry;
 using Fensarex.Imagery;
-using Fensarex.Interopglue;
-using Fensarex.Interopglue.Extensions;
-using Fensarex.Strakon.Dotnet.Equipment.RebarEquipment;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonDialogs.DataHandling;
@@ -41,14 +37,11 @@ using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonInterfaces.UKorbSetting;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;
-using DkControlsWpf.Util;
-using Fensarex.DialogsBase.BcfFunctional;
-using Fensarex.StrakonDialogs.PdfExport;
 using Fensarex.StrakonDialogs.PxmlWeb;
 using Fensarex.StrakonInterfaces.BcfData;
 using Fensarex.StrakonInterfaces.CuttingLineData;
-using Fensarex.StrakonInterfaces.PropertiesDialog;
-using Fensarex.StrakonInterfaces.SemanticDataCatalog;
+using NAAttributes = Fensarex.StrakonInterfaces.MeshSetting.NAAttributes;
+using TextData = Fensarex.StrakonInterfaces.DrawingData.TextData;
 
 namespace Fensarex.StrakonDialogs
 {
@@ -2002,7 +1995,7 @@ namespace Fensarex.StrakonDialogs
         public static bool ShowReferenceViewAdminDialog(int selectionMode, ref string workspace, ref string drawingName, AdminEntry entry)
         {
             int sourceType = 0;
-            if (AdminModelActivator.ActivateAdminModelAndShowAdminDialog((int)SelectionFilterTypes.Drawing, selectionMode, (int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, entry) == (int)AdminResult.AdminRet_OK)
+            if (AdminModelActivator.ActivateAdminModelAndShowAdminDialog((int)AdministrationTypes.ReferenceView, selectionMode, (int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, entry) == (int)AdminResult.AdminRet_OK)
             {
                 drawingName = entry.Groups[0].Text;
                 return true;
@@ -2221,7 +2214,7 @@ namespace Fensarex.StrakonDialogs
         public static bool ShowLineSettingsDialog()
         {
             var data = new ElementData();
-            data.Type = (int)RichTextLexer.TokenType.Line;
+            data.Type = (int)ElementDataCorrectionModel.ElementType.Line;
             return ElementDataCorrectionModel.ShowDialog(ElementDataCorrectionModel.Mode.Input, data, "");
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Fensarex.Controls.Forms;
 using System.ComponentModel;
 using System.IO;
 using Fensarex.DialogsBase;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
-using Fensarex.Properties;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DrawingData;

@@ -8,8 +8,7 @@ using Fensarex.Util;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Connections;
-using Fensarex.StrakonInterfaces.Resources;
+using Settings = Fensarex.Util.Settings;
 
 namespace Fensarex.StrakonDialogs
     {

@@ -13,12 +13,10 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Admin;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.DialogsBase.ProductCatalogReferences.ProductCatalogQuery;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
 
 

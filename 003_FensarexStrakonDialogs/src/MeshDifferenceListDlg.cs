@@ -3,13 +3,11 @@ using System.Windows.Forms;
 
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.DialogsBase.Validation;
 
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.Grid.Dropdown;
 
 namespace Fensarex.StrakonDialogs {
 	public partial class MeshDifferenceListDlg : Dialog {

@@ -3,7 +3,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonUtil;
 using System;
 using System.Windows.Forms;
-using static Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonDialogs.PropertiesDialog;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using Fensarex.DialogsBase;
-using static Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonDialogs.PropertiesDialog;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -5,10 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 
 using Fensarex.Editor;
-using Fensarex.Editor.Macros.Model.DrawingEntities;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Editor;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;

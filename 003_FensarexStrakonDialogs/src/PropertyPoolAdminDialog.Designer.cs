@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Fensarex.Dialogs;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
-using Fensarex.Dialogs;
 using Fensarex.Editor;
 using fastJSON;
 using Fensarex.DialogsBase.Controls;

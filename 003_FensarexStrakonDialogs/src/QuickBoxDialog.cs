@@ -9,8 +9,6 @@ using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonDialogs.Controls;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.Document;
-using Fensarex.StrakonInterfaces.Database;
 
 namespace Fensarex.StrakonDialogs
 {

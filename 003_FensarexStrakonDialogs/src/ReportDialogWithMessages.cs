@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.DialogsBase.Controls.DataEntry;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Button = Fensarex.DialogsBase.Controls.Button;

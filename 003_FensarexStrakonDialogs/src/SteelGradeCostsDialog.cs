@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.Controls;
-using ps = Fensarex.Strakon.PStrings;
+using Label = System.Windows.Forms.Label;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Fensarex.DialogsBase.Controls;
+using DataGrid = Fensarex.DialogsBase.Controls.DataGrid;
 
 namespace Fensarex.StrakonDialogs
 {

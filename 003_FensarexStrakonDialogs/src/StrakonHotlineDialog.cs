@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 
-using Fensarex.Controls.SmartGrid;
 
 using static Fensarex.StrakonInterfaces.Services;
 

@@ -2,7 +2,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonInterfaces.Core;
 using Fensarex.StrakonInterfaces.MeshAdmin;
-using Fensarex.StrakonInterfaces.PropertiesDialog;
 using Fensarex.Util;
 
 namespace Fensarex.StrakonDialogs

@@ -1,6 +1,5 @@
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.RoomData;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
@@ -19,7 +18,6 @@ using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
-using Fensarex.StrakonUtil.TreeView2;
 
 namespace Fensarex.StrakonDialogs
 {

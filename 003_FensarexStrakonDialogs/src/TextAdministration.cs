@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.StrakonInterfaces.Plugins.Extension;
 using Fensarex.StrakonUtil.Settings;
 
 namespace Fensarex.StrakonDialogs

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 using System.ComponentModel.Design.Serialization;
-using Fensarex.Base.DkPropApi;
+using DkPropApi;
 using Fensarex.DialogsBase;
 using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;

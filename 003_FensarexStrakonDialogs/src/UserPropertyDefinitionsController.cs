@@ -8,8 +8,8 @@ using Fensarex.DialogsBase;
 using DkPropApi;
 using Fensarex.DialogsBase.Controls;
 using System.ComponentModel;
-using DkPropApi.QTProperties;
 using static Fensarex.StrakonInterfaces.Services;
+using ComboBox = System.Windows.Forms.ComboBox;
 
 namespace Fensarex.StrakonDialogs
 {

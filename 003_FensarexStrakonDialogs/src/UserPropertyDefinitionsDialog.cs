@@ -1,10 +1,6 @@
 using System.Windows;
-using Fensarex.Base.DkPropApi;
-using Fensarex.Base.DkCoreApi;
+using DkPropApi;
 using System.Windows.Forms;
-using Fensarex.Controls;
-using Fensarex.Controls.SmartPropertyGrid;
-using Fensarex.Controls.SmartPropertyGrid.CollectionEditors;
 using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
 using DataGridViewComboBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewComboBoxColumn;

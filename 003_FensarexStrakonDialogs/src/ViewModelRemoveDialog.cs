@@ -8,7 +8,6 @@ using System.Linq;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonInterfaces;
-using Fensarex.EditorLib;
 using DataGridViewFilter = Fensarex.DialogsBase.Controls.DataGridViewFilter;
 using DataGridViewTextBoxColumn = System.Windows.Forms.DataGridViewTextBoxColumn;
 using GridFilter = Fensarex.DialogsBase.Controls.GridFilter;

@@ -9,7 +9,6 @@ namespace Fensarex.StrakonDialogs.Admin {
 	using Fensarex.DialogsBase.Controls;
 	using Fensarex.DialogsBase.PropertiesDialog;
 
-	using Fensarex.StrakonInterfaces.Data;
 	using static Fensarex.StrakonInterfaces.Services;
 
 	using Fensarex.Util;

@@ -292,6 +292,14 @@ namespace Fensarex.StrakonDialogs.Admin
             _adminDialog.Refresh();
         }
 
+        /// <summary>
+        /// Items is a sortable list of the model's own row type, so the grid binds to that type's properties.
+        /// </summary>
+        protected void ActivateItems()
+        {
+            Items = (IBindingList)Activator.CreateInstance(typeof(SortableBindingList<>).MakeGenericType(ElementViewModelType));
+        }
+
         protected virtual void FillViewModelItems(AdminEntryList entries)
         {
             // Sort state is captured before Clear and reapplied after rebuilding, so a column sort
@@ -595,6 +603,12 @@ namespace Fensarex.StrakonDialogs.Admin
         }
         #endregion AdminEntryList
 
+        /// <summary>
+        /// Modes and views of the layer administration, as passed to ActivateLayerAdminModelDialog.
+        /// </summary>
+        public enum EditingModeEnum { LayerSetSpecific = 2 }
+        public enum AdministrationViewEnum { LayerAdmin_LayerView = 0 }
+
         public abstract AdministrationTypes AdministrationType { get; }
         protected abstract Type ElementViewModelType { get; }
         protected abstract void UpdateAdminEntryList(); 
@@ -885,6 +899,32 @@ namespace Fensarex.StrakonDialogs.Admin
             var allItems = DisplayGroups.DisplayAll;
             CatalogsChanged();
             DisplayGroups.DisplayAll = allItems;
+        }
+
+        protected void DeleteElementWithRequest(List<IElementViewModel> evms)
+        {
+            var selected = AdminModelUtils.SelectForDeletion(evms, evm => evm.Name);
+            if (selected != null)
+            {
+                DeleteElementWithoutRequest(selected);
+            }
+        }
+
+        /// <summary>
+        /// An element the host refuses to delete stays in the list.
+        /// </summary>
+        protected void DeleteElementWithoutRequest(List<IElementViewModel> evms)
+        {
+            var entries = _adminEntryList.Items.ToList();
+            foreach (IElementViewModel evm in evms)
+            {
+                if (DeleteElement(evm))
+                {
+                    entries.Remove((evm as ElementViewModel).DataSource);
+                    Items.Remove(evm);
+                }
+            }
+            _adminEntryList.Items = entries;
         }
 
         protected virtual bool DeleteElement(IElementViewModel evm)

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Fensarex.StrakonDialogs.Admin.Controller;
 using Fensarex.StrakonDialogs.Controls;
 using Controls = Fensarex.DialogsBase.Controls;
 using Imagery = Fensarex.Imagery;

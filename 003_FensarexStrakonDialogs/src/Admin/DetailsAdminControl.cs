@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Fensarex.StrakonDialogs.Admin.Controller;
 using Fensarex.StrakonDialogs.Controls;
 using Controls = Fensarex.DialogsBase.Controls;
 using Imagery = Fensarex.Imagery;

@@ -12,7 +12,6 @@ using Fensarex.Util;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.GrapeUi;
 using Fensarex.Editor;
 
 

@@ -11,12 +11,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.Properties;
-using Fensarex.StrakonDialogs.Shared;
 
 
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.DatabaseView;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
@@ -348,6 +345,48 @@ namespace Fensarex.StrakonDialogs.Admin
 			_adminDialog.SetDataSource(this);
 		}
 
+
+		/// <summary>
+		/// Date columns sort by date and time, and marks survive a sort (SortBegin/SortEnd).
+		/// </summary>
+		public DrawingAdminModel(double currentVersionNr)
+		{
+			CurrentVersionNr = currentVersionNr;
+			_markedRecordsBeforeSortBegin = new List<int>();
+			_drawings = new DrawingList();
+			DisplayGroups = new DisplayGroupsViewModel();
+
+			var items = new SortableBindingList<DrawingViewModel>();
+			items.SpecialComparers.Add("Date", new StringDateTimeComparer(CultureInfo.CurrentCulture));
+			items.SortBegin += Items_SortBegin;
+			items.SortEnd += Items_SortEnd;
+			Items = items;
+			AllowRaisePropertyChanged = true;
+		}
+
+		/// <summary>
+		/// Rebuilds the rows from the drawings, keeping a column sort.
+		/// </summary>
+		private void FillViewModelItems()
+		{
+			bool prevIsSorted = Items.IsSorted;
+			PropertyDescriptor prevSortProperty = Items.SortProperty;
+			ListSortDirection prevSortDirection = Items.SortDirection;
+
+			Items.Clear();
+			foreach (Drawing drawing in _drawings.Items)
+			{
+				var viewModel = new DrawingViewModel();
+				viewModel.DataSource = drawing;
+				viewModel.AdminModel = this;
+				viewModel.FromModelToView();
+				viewModel.MarkedFromModelToView();
+				Items.Add(viewModel);
+			}
+
+			if (prevIsSorted)
+				Items.ApplySort(prevSortProperty, prevSortDirection);
+		}
 
 		private void UpdateDrawingList()
 		{

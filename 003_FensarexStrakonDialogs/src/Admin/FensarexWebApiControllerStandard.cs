@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.WebApi;
 using System.IO.Compression;
 
 

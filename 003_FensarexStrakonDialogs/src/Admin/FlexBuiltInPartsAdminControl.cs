@@ -1,10 +1,8 @@
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
-using Fensarex.Editor.Interop;
 using Fensarex.Imagery;
 using Fensarex.Util;
-using Fensarex.Util.Logging;
 using System;
 using System.ComponentModel;
 using System.Text;

@@ -1,4 +1,3 @@
-using Fensarex.WebApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,6 @@
-using Fensarex.Controls;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
-using Fensarex.WebApi;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

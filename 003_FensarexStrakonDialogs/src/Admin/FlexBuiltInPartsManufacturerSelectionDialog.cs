@@ -1,7 +1,3 @@
-using Fensarex.Controls;
-using Fensarex.StrakonDialogs.Blocks;
-using Fensarex.WebApi;
-using Fensarex.WebApi.Json.CustomJsonClasses;
 using System.Collections.Generic;
 using System.Windows.Forms;
 namespace Fensarex.StrakonDialogs.Admin

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using Fensarex.StrakonDialogs.Admin.Controller;
 using Fensarex.Util;
 using Controls = Fensarex.DialogsBase.Controls;
 using WinForms = System.Windows.Forms;

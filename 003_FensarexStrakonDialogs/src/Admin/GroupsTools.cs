@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Fensarex.DialogsBase;
-using Fensarex.StrakonDialogs.Library;
 using Fensarex.StrakonDialogs.Admin;
-using Fensarex.StrakonDialogs.Designer;
 using Fensarex.StrakonInterfaces.TextManagement;
-using Fensarex.DialogsBase.Skins;
 using Fensarex.StrakonDialogs;
 using System.Windows.Forms;
 using SmartPropertyGrid;
-using Fensarex.StrakonDialogs.Editor;
-using Fensarex.Project.Mvvm;
 
 namespace Fensarex.StrakonDialogs.Admin {
     /// <summary>

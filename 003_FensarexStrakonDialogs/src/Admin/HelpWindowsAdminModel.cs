@@ -3,7 +3,6 @@ using Fensarex.Util;
 using static Fensarex.StrakonInterfaces.Services;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
-using AppInterface;
 using Fensarex.StrakonDialogs.Controls;
 using Strings = Fensarex.StrakonDialogs.Properties.Strings;
 using System.Security.Cryptography;

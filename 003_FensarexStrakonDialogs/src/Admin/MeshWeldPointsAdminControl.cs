@@ -1,4 +1,3 @@
-using Fensarex.Controls.TextBoxAdapter;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;

@@ -1,12 +1,9 @@
-using Fensarex.Controls.TextBoxAdapter;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Editor;
 using Fensarex.Imagery;
-using Fensarex.PropertiesDialog;
 using Fensarex.StrakonDialogs.Controls;
 using Fensarex.StrakonInterfaces;
 using Fensarex.Util;
-using Fensarex.View;
 using System;
 using System.ComponentModel;
 using System.IO;

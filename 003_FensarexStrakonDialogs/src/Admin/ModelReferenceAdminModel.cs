@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.TextManagement;
-using Fensarex.StrakonInterfaces.DataManagement;
 using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -221,6 +221,28 @@ namespace Fensarex.StrakonDialogs.Admin
 			this.DeletionRun = false;
 		}
 
+		private void RemovePolygonsWithRequest(List<PolygonDataView> pvs)
+		{
+			var selected = AdminModelUtils.SelectForDeletion(pvs, pv => pv.Name);
+			if (selected != null)
+			{
+				RemovePolygonsWithoutRequest(selected);
+			}
+		}
+
+		private void RemovePolygonsWithoutRequest(List<PolygonDataView> pvs)
+		{
+			foreach (PolygonDataView pv in pvs)
+			{
+				RemovePolygon(pv);
+			}
+		}
+
+		private void ActivateItems()
+		{
+			Items = new SortableBindingList<PolygonDataView>();
+		}
+
         List<int> _numbersForRemoving = new List<int>();
 		/// <summary>
 		/// Removes the data object from a copy of the list and assigns the copy back. If the data

@@ -1,6 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.PropertiesDialog;
-using Fensarex.StrakonDialogs.Properties;
 using System.Collections.Generic;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.GrapeUI;
-using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;

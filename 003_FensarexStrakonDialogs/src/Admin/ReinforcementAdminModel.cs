@@ -6,7 +6,6 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.GrapeUI;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.Controls;
-using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Controls;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

@@ -5,8 +5,6 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Controls;
-using Fensarex.StrakonInterfaces.ApplicationCore;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.Util;
 

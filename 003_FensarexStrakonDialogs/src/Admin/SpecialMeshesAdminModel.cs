@@ -4,7 +4,6 @@ using System.Linq;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonDialogs.Properties;
 using System.ComponentModel;
 using System.IO;
 

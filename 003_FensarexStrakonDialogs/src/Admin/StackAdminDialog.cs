@@ -7,11 +7,8 @@ using System.Windows.Forms;
 
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.DialogsBase.Validation;
 using Fensarex.StrakonDialogs.Controls;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.Services.Database;
-using Fensarex.StrakonInterfaces.Services.GUI;
 using Fensarex.Util;
 
 using Font = System.Drawing.Font;

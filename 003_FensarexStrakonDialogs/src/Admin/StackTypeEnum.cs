@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Fensarex.DialogsBase.Controls;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.Services.Database;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

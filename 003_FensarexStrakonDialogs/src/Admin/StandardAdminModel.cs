@@ -10,7 +10,6 @@ using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Localization;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
 using Form = System.Windows.Forms.Form;
@@ -26,7 +25,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
         #region IStandardAdminModel
 
-        public virtual SourceTypes SourceType { get => _sourceType; } 
+        public virtual SourceTypes SourceType { get => _sourceType; set => _sourceType = value; } 
         public virtual MissionModes MissionMode { get => _missionMode; }    
 
         public void UpdateTargetWorkspaceSelector(Func<string> dlgt)
@@ -50,7 +49,7 @@ namespace Fensarex.StrakonDialogs.Admin
         {
             // The service receives the workspace by reference and may replace it, so _workspace
             // always reflects the workspace the list was actually read from.
-            _adminEntryList = Services.Strakon.GetAdminEntryList((int)_administrationType, ref _workspace, ReadOnly);
+            _adminEntryList = Services.Strakon.GetAdminEntryList((int)AdministrationType, ref _workspace, ReadOnly);
 
             var entries = _adminEntryList.Items;
             for (int i = 0; i < entries.Count; i++)
@@ -576,12 +575,11 @@ namespace Fensarex.StrakonDialogs.Admin
             {
                 case (int)AdministrationTypes.Files: am = new FilesAdminModel(); break;
                 case (int)AdministrationTypes.Symbols: am = new SymbolsAdminModel(); break;
-                case (int)AdministrationTypes.Details: am = new SymbolsAdminModel(); break;
-                case (int)AdministrationTypes.AdditionalProgramms: am = new DetailsAdminModel(); break;
-                case (int)AdministrationTypes.Macro: am = new AdditionalProgrammsAdminModel(); break;
-                case (int)AdministrationTypes.BuiltInParts: am = new MacroAdminModel(); break;
-                case (int)AdministrationTypes.ElementBreakDown: am = new BuiltInPartsAdminModel(); break;
-                case (int)AdministrationTypes.Wall: am = new ElementBreakDownAdminModel(); break;
+                case (int)AdministrationTypes.Details: am = new DetailsAdminModel(); break;
+                case (int)AdministrationTypes.AdditionalProgramms: am = new AdditionalProgrammsAdminModel(); break;
+                case (int)AdministrationTypes.Macro: am = new MacroAdminModel(); break;
+                case (int)AdministrationTypes.BuiltInParts: am = new BuiltInPartsAdminModel(); break;
+                case (int)AdministrationTypes.ElementBreakDown: am = new ElementBreakDownAdminModel(); break;
                 case (int)AdministrationTypes.FEM: am = new FEMAdminModel(); break;
                 case (int)AdministrationTypes.HelpWindows: am = new HelpWindowsAdminModel(); break;
                 case (int)AdministrationTypes.Derivation: am = new DerivationAdminModel(); break;
@@ -900,6 +898,36 @@ namespace Fensarex.StrakonDialogs.Admin
             }
 
             return numbers[numbers.Count - 1] + 1;
+        }
+
+        /// <summary>
+        /// Asks for each element whether it is to be deleted. After "Yes all" or "No all" nothing
+        /// more is asked and that answer holds for the rest. Escape cancels and gives null.
+        /// </summary>
+        internal static List<T> SelectForDeletion<T>(IEnumerable<T> elements, Func<T, string> getName)
+        {
+            string[] buttons = { Strings.No + " " + Strings.All, Strings.Yes + " " + Strings.All, Strings.No, Strings.Yes };
+            bool allSelected = false;
+            int result = (int)NotifyDialogResult.Yes;
+            var selected = new List<T>();
+            foreach (T element in elements)
+            {
+                if (result == (int)NotifyDialogResult.Yes || result == (int)NotifyDialogResult.No)
+                {
+                    string[] message = { AdminModelStrings.NamedRequestForDeletingOfEntry.Replace("%1", getName(element)) };
+                    result = new NotifyDialog(AdminModelStrings.Message, message, buttons, 3, 0, 0,
+                                              false, "", false).ShowNotifyDialogMyButtons(ref allSelected);
+                }
+                if (result == (int)NotifyDialogResult.Escape)
+                {
+                    return null;
+                }
+                if (result == (int)NotifyDialogResult.Yes || result == (int)NotifyDialogResult.YesAll)
+                {
+                    selected.Add(element);
+                }
+            }
+            return selected;
         }
 
         public static string GetAdminFileName(AdministrationTypes adminType)

@@ -2,7 +2,6 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Materials;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
@@ -1017,6 +1016,23 @@ namespace Fensarex.StrakonDialogs.Admin
 		/// Returns true only if the DataSource was found in _textures; an uncommitted row gives
 		/// false.
 		/// </summary>
+		private void DeleteElementWithRequest(List<TextureView> tvs)
+		{
+			var selected = AdminModelUtils.SelectForDeletion(tvs, tv => tv.Name);
+			if (selected != null)
+			{
+				this.DeleteElementWithoutRequest(selected);
+			}
+		}
+
+		private void DeleteElementWithoutRequest(List<TextureView> tvs)
+		{
+			foreach (TextureView tv in tvs)
+			{
+				this.DeleteElement(tv);
+			}
+		}
+
 		protected bool DeleteElement(TextureView tv)
 		{
 			int cntb = this._textures.Items.Count;

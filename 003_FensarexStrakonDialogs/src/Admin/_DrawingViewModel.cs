@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using Fensarex.StrakonDialogs.Properties;
-using Fensarex.StrakonInterfaces.DatabaseView;
 using Fensarex.StrakonInterfaces.DrawingData;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Globalization;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
 
 namespace Fensarex.StrakonDialogs.Controls {
     /// <summary>

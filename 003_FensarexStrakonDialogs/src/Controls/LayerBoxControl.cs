@@ -11,6 +11,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
 namespace Fensarex.StrakonDialogs.Controls
 {
 	public class LayerBoxControl : UserControl

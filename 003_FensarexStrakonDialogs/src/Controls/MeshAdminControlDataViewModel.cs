@@ -51,9 +51,9 @@ namespace Fensarex.StrakonDialogs.Controls
             System.Collections.IEnumerable coreItems = null;
             switch (MeshType)
             {
-                case MeshType.Residual:
-                case MeshType.Special:
-                case MeshType.Standard:
+                case MeshType.DesignedMesh:
+                case MeshType.SpecialMesh:
+                case MeshType.StandardMesh:
                     coreItems = MeshAdminData.GetSubsetMeshes(MeshType);
                     break;
                 case MeshType.Supporters:

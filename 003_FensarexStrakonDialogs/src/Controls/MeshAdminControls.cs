@@ -15,8 +15,8 @@ using Fensarex.StrakonInterfaces.Mesh;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Math;
 using System.IO;
+using PictureBox = System.Windows.Forms.PictureBox;
 
 namespace Fensarex.StrakonDialogs.Controls
 {

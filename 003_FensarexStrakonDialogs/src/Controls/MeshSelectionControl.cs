@@ -129,8 +129,8 @@ namespace Fensarex.StrakonDialogs.Controls
       switch (TabMeshType)
       {
         case MeshType.DesignedMesh:
-        case MeshType.DrawMesh:
-        case MeshType.BendMesh:
+        case MeshType.StandardMesh:
+        case MeshType.SpecialMesh:
           {
             AddColumnsDataGridViewMeshes();
             break;

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
 
 namespace Fensarex.StrakonDialogs.Controls
 {

@@ -114,7 +114,7 @@ namespace Fensarex.StrakonDialogs.DataHandling {
 			}
 		}
         ExpClassType ExpositionClassDialogConfig.ExpositionClassType{
-            get { return ExpClassType.concreteStrain; }
+            get { return ExpClassType.ConcreteCorrosion; }
         }
         /// <summary>
         /// Always reads _xm, even under EC2. This works because _xm and _xmEc2 share the same index

@@ -66,7 +66,7 @@ namespace Fensarex.StrakonDialogs.DataHandling {
 		    };
 		}
         ExpClassType ExpositionClassDialogConfig.ExpositionClassType{
-            get { return ExpClassType.reinforcement; }
+            get { return ExpClassType.ReinforceStrain; }
         }
         /// <summary>
         /// On equal levels XC wins over XD, and XD wins over XS.

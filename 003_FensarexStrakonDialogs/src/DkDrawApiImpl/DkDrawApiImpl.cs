@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using DkDrawApi;
-using DkVldApi;
 using DkEdApi;
+using PixelFormat = System.Drawing.Imaging.PixelFormat;
 
 
 namespace Fensarex.StrakonDialogs.DkDrawApiImpl

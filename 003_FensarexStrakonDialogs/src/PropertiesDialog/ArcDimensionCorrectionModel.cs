@@ -1,7 +1,5 @@
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Grape.View;
-using Fensarex.Grape.View.RibbonForms;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;

@@ -6,8 +6,6 @@ using Fensarex.Geometry;
 using Fensarex.StrakonInterfaces;
 using System.Windows.Forms;
 using Fensarex.Util;
-using Fensarex.StrakonInterfaces.PfsProjectBase;
-using Fensarex.StrakonInterfaces.Utils;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

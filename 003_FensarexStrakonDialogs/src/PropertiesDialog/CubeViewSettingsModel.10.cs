@@ -1,7 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using System.Collections.Generic;
-using Strasys;
-using Fensarex.Strakon.InterfaceGlue.XmlDataExchange;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
 	public partial class CubeViewSettingsModel : StrakonPropertiesModel {

@@ -5,7 +5,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.CommonStrings;
 using System.IO;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

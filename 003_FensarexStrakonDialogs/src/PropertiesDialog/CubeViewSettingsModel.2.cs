@@ -1,9 +1,6 @@
 using Fensarex.Util;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Data.ElementStructure;
-using Fensarex.Annoweb.Interop;
 using Fensarex.StrakonUtil;
-using Fensarex.Data.Model;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

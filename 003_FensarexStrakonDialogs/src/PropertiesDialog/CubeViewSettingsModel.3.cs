@@ -1,10 +1,7 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.DialogController;
-using Fensarex.Strakon.Util;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using StrakonInterfaces;
-using StrakonInterfaces.Annotation;
 using System;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

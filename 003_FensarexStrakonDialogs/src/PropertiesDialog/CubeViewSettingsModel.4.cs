@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.IO;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.PropertiesDialog.CustomControls;
 using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

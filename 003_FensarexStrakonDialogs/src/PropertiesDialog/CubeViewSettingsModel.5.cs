@@ -1,10 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Math;
-using Fensarex.Control.Primitives;
 using System.Drawing;
-using Fensarex.StrakonDialogs.PropertiesInterfaces;
-using Fensarex.Interfaces;
-using Fensarex.Control.Entities;
 using System.Windows.Forms;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

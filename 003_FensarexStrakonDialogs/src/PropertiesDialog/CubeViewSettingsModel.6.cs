@@ -1,7 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using System;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.ModelAccess;
 using Fensarex.StrakonInterfaces.Commands;
 using Fensarex.StrakonInterfaces.DrawingData;
 using System.Collections.Generic;

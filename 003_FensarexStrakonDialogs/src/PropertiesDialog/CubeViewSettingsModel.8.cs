@@ -1,9 +1,7 @@
-using Fensarex.DialogsBase.Options;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.Viewer2D;
 using System;
 using System.IO;
 

@@ -7,7 +7,6 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.StrakonInterfaces.StrakonTypes;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces;

@@ -1,17 +1,10 @@
 using Fensarex.Geometry;
-using Fensarex.Graphlink;
-using Fensarex.Graphlink.LPE;
-using Fensarex.Plotting;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Controls;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Application;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.Scripting;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.BoltTabelle;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -1,21 +1,13 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.Properties;
-using Fensarex.StrakonInterfaces.CVS;
 using Fensarex.StrakonInterfaces.DxfExportSetting;
-using Fensarex.StrakonInterfaces.Bks;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.License;
 using Fensarex.StrakonInterfaces;
 using System.IO;
-using Fensarex.StrakonInterfaces.AutoCad;
-using Fensarex.StrakonInterfaces.Project;
-using Fensarex.StrakonInterfaces.Document;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
     /// <summary>

@@ -1,5 +1,4 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.PropertiesDialog.Fields;
 using Fensarex.StrakonInterfaces.DxfImportSetting;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.File;

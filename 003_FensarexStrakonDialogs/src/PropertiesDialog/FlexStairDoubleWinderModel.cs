@@ -2,18 +2,13 @@ using System;
 using System.IO;
 using System.Timers;
 using System.Windows.Forms;
-using AppInterface;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.StrakonDialogs.ConfigDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
-using Fensarex.WebAPI;
-using ManualSmoothingFactorDialog;
-using Fensarex.StrakonUtil.UnitsOfMeasure;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -9,7 +9,6 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.geometry;
 using Fensarex.StrakonInterfaces;
 
 // Note the Namespace is not changed here even though the location was

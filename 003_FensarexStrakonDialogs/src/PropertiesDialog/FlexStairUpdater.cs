@@ -1,6 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonUtil.Capture;
 using Microsoft.Win32;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces;

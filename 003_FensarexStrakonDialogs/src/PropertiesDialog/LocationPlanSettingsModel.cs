@@ -6,7 +6,6 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
-using Fensarex.Fensarex;
 using Fensarex.Geometry;
 using DisplayFormat = Fensarex.Util.DisplayFormat;
 

@@ -3,7 +3,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.MeshSetting;
-using Fensarex.StrakonInterfaces.TrialCharge;
 using Fensarex.StrakonUtil.Settings;
 using Fensarex.Util;
 

@@ -3,13 +3,11 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.Imagery;
 using Fensarex.StrakonDialogs.PropertiesDialog;
-using Fensarex.StrakonDialogs.PropertiesDialog.SubFields;
 using Fensarex.StrakonInterfaces.MeshSetting;
 using Fensarex.StrakonInterfaces.DrawingData;
 using System.Drawing;
 using Fensarex.Util;
 using System.Windows.Forms;
-using Fensarex.StrakonDialogs.PropertiesDialog.SubFields.QuickOptions;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Dgn.Strakon;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.Dialogs;
 using Fensarex.Util;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

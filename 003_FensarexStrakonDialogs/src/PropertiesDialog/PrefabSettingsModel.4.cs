@@ -1,6 +1,4 @@
-using AppInterface;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Interfaces;
 using Fensarex.StrakonDialogs.PropertiesDialog;
 using Fensarex.Util;
 

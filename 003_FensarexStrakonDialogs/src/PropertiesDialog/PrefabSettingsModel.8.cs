@@ -1,15 +1,10 @@
-using Fensarex.DialogsBase.PropertiesDialog.Values;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
     using System;
     using System.Windows.Forms;
-    using DialogsBase.XCadLib;
-    using DialogsBase.ValueConversion;
     using DialogsBase.PropertiesDialog;
-    using Fensarex.StrakonDialogs.PropertiesDialog.Values;
     using Fensarex.StrakonUtil;
-    using REFAPILib;
 
     public partial class PrefabSettingsModel : StrakonPropertiesModel
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.WpfDialogs;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;

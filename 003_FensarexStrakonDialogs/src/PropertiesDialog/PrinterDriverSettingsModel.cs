@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonInterfaces.Interfaces;
 using Fensarex.Util;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -1,5 +1,4 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Strakon.Proxies;
 using Fensarex.StrakonInterfaces;
 using System.Collections.Generic;
 using System.Windows.Forms;

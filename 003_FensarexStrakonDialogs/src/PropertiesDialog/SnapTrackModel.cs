@@ -1,4 +1,3 @@
-using Fensarex.Helpers;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase.PropertiesDialog;

@@ -1,5 +1,4 @@
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.GeometryFoundation;
 using Fensarex.StrakonUtil;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;

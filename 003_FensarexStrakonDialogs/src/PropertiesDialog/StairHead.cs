@@ -3,11 +3,8 @@ using System.Windows.Forms;
 
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.Math.Geometry;
-using Fensarex.Strakon.DataModel;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Math.Geometry;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

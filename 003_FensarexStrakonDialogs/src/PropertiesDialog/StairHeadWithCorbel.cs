@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.Dialogs;
 using Fensarex.Imagery;
 
 using static Fensarex.DialogsBase.PropertiesDialog.FieldExtensions;
 using static Fensarex.StrakonDialogs.PropertiesDialog.StairInputModel;
-using static Fensarex.StrakonDialogs.PropertiesDialog.StairManipulatorBase;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.Database;
 using Fensarex.Imagery;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces;

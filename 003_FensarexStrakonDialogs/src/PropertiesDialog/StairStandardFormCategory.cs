@@ -3,7 +3,6 @@ using Fensarex.Imagery;
 using Fensarex.Util;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces;
-using Fensarex.StrakonInterfaces.Stair;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -1,8 +1,6 @@
-using Fensarex.DialogsBase.GrapeUI;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Geometry;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.Strakon.FlexStairElement.Definitions;
 
 
 using System;
@@ -17,7 +15,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.Strakon.FlexStairElement.Definitions;
 using System.Windows.Forms;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 using System.Dynamic;
 
-using Fensarex.Network.Strakon.Strakon2013;
-using Fensarex.Network.Strakon;
 using SmartPropertyGrid.CustomUITypeEditor;
-using Fensarex.StrakonDialogs.EditorControl;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -4,16 +4,12 @@ using System.Linq;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Geometry;
-using Fensarex.Geometry.XYZ2DLinearUnits;
 using Fensarex.Imagery;
-using Fensarex.StrakonDialogs.PropertiesDialog.FlexStair;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.Util;
 using System.Windows.Forms;
-using Fensarex.Interopglue;
-using Fensarex.DialogsBase.PropertiesDialog.Configuration;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -1,7 +1,5 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
-using Fensarex.Imagery.Ribbon;
-using Fensarex.StrakonDialogs.DialogSupport;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;

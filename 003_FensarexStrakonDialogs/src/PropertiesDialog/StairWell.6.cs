@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Fensarex.Grape;
-using Fensarex.Grape.Service;
-using Fensarex.Grape.StandardElementPlugins;
 using Fensarex.StrakonInterfaces;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Util;

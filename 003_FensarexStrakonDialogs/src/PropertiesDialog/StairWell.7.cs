@@ -2,18 +2,10 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonUtil;
-using Fensarex.Grape.Interfaces;
 using Fensarex.Imagery;
 using SmartPropertyGrid.BrowserObjects;
-using Fensarex.G3D;
 using Fensarex.Geometry;
-using Fensarex.StrakonDialogs.PropertiesDialog.CastInSituStair.Data;
-using Fensarex.StrakonDialogs.PropertiesDialog.CastInSituStair;
-using Fensarex.StrakonDialogs.PropertiesDialog.FlexStairs;
-using Fensarex.StrakonDialogs.PropertiesDialog.StairWellStandardLayoutHelper;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonUtil.SessionSettings;
-using Fensarex.StrakonDialogs.Data.Cache;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

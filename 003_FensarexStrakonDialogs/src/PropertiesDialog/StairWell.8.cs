@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Fensarex.StrakonUtil;
-using Fensarex.StrakonUtil.ComponentModel;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
-using Fensarex.Geometry.OCC;
 using StrakonInterfaces = Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Geometry2D;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonInterfaces.Messages;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -1,10 +1,8 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.Imagery;
-using Fensarex.StrakonDialogs.PropertiesDialog.StrakonMaterial;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.Geometry2D;
-using Fensarex.StrakonInterfaces.TemplatePrefab;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using System;
@@ -13,7 +11,6 @@ using System.Linq;
 using System.Runtime.Serialization.Json;
 using static Fensarex.StrakonDialogs.PropertiesDialog.StairWell;
 using static Fensarex.StrakonDialogs.PropertiesDialog.StairWell.StairFlights;
-using static Fensarex.StrakonDialogs.PropertiesDialog.StrakonDialogManager;
 
 // Hey Emacs, this is -*- coding: utf-8 -*-
 

@@ -8,7 +8,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.StrakonUtil.DataBus;
 using Fensarex.StrakonInterfaces.Geometry2D;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

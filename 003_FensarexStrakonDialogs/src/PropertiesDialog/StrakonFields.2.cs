@@ -5,7 +5,6 @@ using System.Linq;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using Fensarex.Editor;
-using Fensarex.Editor.BaseTypes;
 using Fensarex.Util;
 using Fensarex.DialogsBase;
 using static Fensarex.StrakonInterfaces.Services;

@@ -1,11 +1,9 @@
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.Interopglue.GenericDefinitions;
 using Fensarex.Editor;
 using Fensarex.Grape;
 using Fensarex.Util;
 using System;
 using Fensarex.Imagery;
-using Fensarex.Interopglue.Binding;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonUtil;
 

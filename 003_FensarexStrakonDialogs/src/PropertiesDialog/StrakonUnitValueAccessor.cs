@@ -1,6 +1,5 @@
 using Fensarex.StrakonUtil;
 using System.Windows.Forms;
-using Fensarex.Grape.PropertyGrid;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

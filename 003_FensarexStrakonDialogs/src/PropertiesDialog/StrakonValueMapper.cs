@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Fensarex.Helpers;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonUtil.Settings;

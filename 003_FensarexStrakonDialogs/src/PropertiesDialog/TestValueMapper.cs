@@ -2,7 +2,6 @@ using NUnit.Framework;
 using Fensarex.DialogsBase.PropertiesDialog;
 using System.Windows.Forms;
 using Fensarex.Util;
-using Fensarex.Grape.PropertyGrid;
 using Fensarex.StrakonUtil.Settings;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.StrakonDialogs.Resources;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 

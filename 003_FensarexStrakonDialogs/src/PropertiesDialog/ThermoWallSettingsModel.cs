@@ -5,11 +5,9 @@ using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using static Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle;
-using static Fensarex.StrakonDialogs.PropertiesDialog.ChoiceConstructor;
 using static Fensarex.StrakonDialogs.PropertiesDialog.ThermoWallSettingsModel.Mode;
 using static Fensarex.StrakonDialogs.PropertiesDialog.ThermoWallSettingsStrings;
 using static Fensarex.StrakonDialogs.PropertiesDialog.Strings;
-using static Fensarex.StrakonDialogs.PropertiesDialog.ValueMappers;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -7,7 +7,6 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
-using Fensarex.DialogsBase.PropertiesDialog.ValueMapping;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

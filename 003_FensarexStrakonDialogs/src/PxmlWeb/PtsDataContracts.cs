@@ -22,4 +22,14 @@ namespace Fensarex.StrakonDialogs.PxmlWeb
     {
         public ProductionTestStatusCode StatusCode { get; set; }
     }
+    /// <summary>
+    /// State of a production test on the server; NotSet is what an empty answer gives.
+    /// </summary>
+    public enum ProductionTestStatusCode
+    {
+        NotSet,
+        Running,
+        Completed,
+        Failed
+    }
 }

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
-using Fensarex.Forms;
 
 namespace Fensarex.StrakonDialogs.TableSelect
 {

@@ -63,7 +63,6 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
     using Fensarex.DialogsBase.PropertiesDialog;
     using Fensarex.Imagery;
     using Fensarex.StrakonDialogs.PropertiesDialog;
-    using Fensarex.StrakonInterfaces.HelperClasses;
     using static Fensarex.StrakonInterfaces.Services;
     using Fensarex.StrakonUtil;
     using System;
