@@ -22,6 +22,7 @@ namespace Fensarex.StrakonInterfaces
         public static ISettings Settings;
         public static IStairs Stairs;
         public static ITesterinoKlass TesterinoKlass;
+        public static IAutoCad AutoCad;
         #endregion
 
 

@@ -18,7 +18,6 @@ namespace Fensarex.StrakonDialogs.Admin {
 	using Fensarex.Imagery;
 	using System.ComponentModel;
 	using System.Windows.Forms.Ribbon35;
-	using Application = Fensarex.StrakonInterfaces.Services.Strakon;
 	using WinButton = System.Windows.Forms.Button;
 
 	[Designer(typeof(DesignerAppearance))]

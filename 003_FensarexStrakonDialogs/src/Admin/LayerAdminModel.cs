@@ -213,7 +213,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					Strakon.ChangeLayerGroup((int)Tag, layerGroupName, ref _layerList);
 					break;
 				default:
-					Strakon.ChangeLayerGroup(-1, layerGroupName, ref _layerList);
+					Strakon.ChangeLayerGroup(0, layerGroupName, ref _layerList);
 					break;
 			}
 			FillItems();

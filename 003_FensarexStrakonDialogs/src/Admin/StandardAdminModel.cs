@@ -906,23 +906,25 @@ namespace Fensarex.StrakonDialogs.Admin
         /// </summary>
         internal static List<T> SelectForDeletion<T>(IEnumerable<T> elements, Func<T, string> getName)
         {
-            string[] buttons = { Strings.No + " " + Strings.All, Strings.Yes + " " + Strings.All, Strings.No, Strings.Yes };
+            // The dialog answers with the 1-based position of the button, 999 when closed.
+            const int yes = 1, no = 2, yesAll = 3, noAll = 4;
+            string[] buttons = { Strings.Yes, Strings.No, Strings.Yes + " " + Strings.All, Strings.No + " " + Strings.All };
             bool allSelected = false;
-            int result = (int)NotifyDialogResult.Yes;
+            int result = yes;
             var selected = new List<T>();
             foreach (T element in elements)
             {
-                if (result == (int)NotifyDialogResult.Yes || result == (int)NotifyDialogResult.No)
+                if (result == yes || result == no)
                 {
                     string[] message = { AdminModelStrings.NamedRequestForDeletingOfEntry.Replace("%1", getName(element)) };
-                    result = new NotifyDialog(AdminModelStrings.Message, message, buttons, 3, 0, 0,
+                    result = new NotifyDialog(AdminModelStrings.Message, message, buttons, 4, yes, no,
                                               false, "", false).ShowNotifyDialogMyButtons(ref allSelected);
                 }
-                if (result == (int)NotifyDialogResult.Escape)
+                if (result != yes && result != no && result != yesAll && result != noAll)
                 {
                     return null;
                 }
-                if (result == (int)NotifyDialogResult.Yes || result == (int)NotifyDialogResult.YesAll)
+                if (result == yes || result == yesAll)
                 {
                     selected.Add(element);
                 }
