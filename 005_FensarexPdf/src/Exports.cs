@@ -15,8 +15,8 @@ namespace Fensarex.Pdf
 		static PdfController pdfController;
 
 		/// <summary>
-		/// Reads the profile setting once on first use: 1 selects the SharpClown controller, 0
-		/// (also the default when the setting is absent) selects the PDFBox controller. Any other
+		/// Reads the profile setting once on first use: 0 (also the default when the setting is
+		/// absent) and 1 (once the SharpClown controller, not built) select the PDFBox controller. Any other
 		/// value throws, which surfaces as a type initialization failure on the first call to any
 		/// member. A non-numeric value makes int.Parse throw as well.
 		/// </summary>
@@ -24,7 +24,7 @@ namespace Fensarex.Pdf
 		{
             int pdfControllerType = int.Parse(Profile.GetValue("L____VAL", "PDF_SHARPCLOWN_CONTROLLER", "0"));
             if (pdfControllerType == 1)
-                pdfController = SharpClownPdfController.GetInstance();
+                pdfController = PdfBoxController.GetInstance();
             else if (pdfControllerType == 0)
                 pdfController = PdfBoxController.GetInstance();
             else throw new Exception("Controller isn't selected");
@@ -44,15 +44,12 @@ namespace Fensarex.Pdf
         public static void GetPagesCount(string fullFileName, out int pagesCount)
         { pdfController.GetPagesCount(fullFileName, out pagesCount); }    
         /// <summary>
-        /// Only the SharpClown controller has a dedicated layer query; the PDFBox path falls back
-        /// to PrepareForImport with zero flags, which also prepares the file for import.
+        /// The layer query is PrepareForImport with zero flags, which also prepares the file for
+        /// import.
         /// </summary>
         public static int GetPdfLayerNamesAndCaptions(string fullFileName, out string[] layerNames, out string[] layerCaptions)
         {
-            if (pdfController is SharpClownPdfController)
-                return (pdfController as SharpClownPdfController).GetPdfLayerNamesAndCaptions(fullFileName, out layerNames, out layerCaptions);
-            else
-                return pdfController.PrepareForImport(0, fullFileName, out layerNames, out layerCaptions); 
+            return pdfController.PrepareForImport(0, fullFileName, out layerNames, out layerCaptions); 
         }
 
         public static int PrepareForImport (int flags, string fullFileName, 

@@ -8,10 +8,10 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Pdf.PDFBox;
 using Fensarex.StrakonUtil;
 using System.Windows.Forms;
-using Fensarex.StrakonInterfaces.Services.Geometry;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.PDF;
-using Point = Fensarex.StrakonInterfaces.Services.Geometry.Point;
+using Rectangle = System.Drawing.Rectangle;
+using TextElement = Fensarex.Pdf.DataExchangeModels.TextElement;
 using SharedConstants;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
@@ -195,6 +195,71 @@ namespace Fensarex.Pdf
             layerNames = null;
             return 1;
         }
+
+        /// <summary>
+        /// Gives -1 when the file cannot be read as a PDF.
+        /// </summary>
+        public override void GetPagesCount(string fullFileName, out int pagesCount)
+        {
+            try
+            {
+                var doc = org.apache.pdfbox.pdmodel.PDDocument.load(new java.io.FileInputStream(fullFileName));
+                pagesCount = doc.getNumberOfPages();
+                doc.close();
+            }
+            catch (Exception)
+            {
+                pagesCount = -1;
+            }
+        }
+
+        /// <summary>
+        /// The document information and, for each page, its optional content groups as pairs of
+        /// resource name and caption. A file that cannot be read gives no pages and empty properties.
+        /// </summary>
+        public override void GetPdfDocumentInfo(string fullFileName, out PageInfoList pagesList, out PDFProperties properties)
+        {
+            pagesList = new PageInfoList();
+            properties = new PDFProperties();
+            var pagesListCs = new List<PageInfo>();
+
+            org.apache.pdfbox.pdmodel.PDDocument doc;
+            try
+            {
+                doc = org.apache.pdfbox.pdmodel.PDDocument.load(new java.io.FileInputStream(fullFileName));
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            var info = doc.getDocumentInformation();
+            properties.Title = info.getTitle();
+            properties.Creator = info.getCreator();
+            properties.Author = info.getAuthor();
+            properties.Subject = info.getSubject();
+            properties.Keywords = info.getKeywords();
+            properties.Producer = info.getProducer();
+
+            for (int i = 0; i < doc.getNumberOfPages(); i++)
+            {
+                var page = new PageInfo();
+                page.Index = i;
+                var layersList = new List<Fensarex.StrakonInterfaces.TextManagement.StringPair>();
+                var resources = doc.getPage(i).getResources();
+                var names = resources.getPropertiesNames().iterator();
+                while (names.hasNext())
+                {
+                    var name = (org.apache.pdfbox.cos.COSName)names.next();
+                    var group = resources.getProperties(name) as org.apache.pdfbox.pdmodel.graphics.optionalcontent.PDOptionalContentGroup;
+                    if (group != null)
+                        layersList.Add(new Fensarex.StrakonInterfaces.TextManagement.StringPair(name.getName(), group.getName()));
+                }
+                page.Layers = layersList;
+                pagesListCs.Add(page);
+            }
+            doc.close();
+            pagesList.Pages = pagesListCs;
+        }
         #endregion........................................................................................
 
         #region 'Pdf-Output'
@@ -294,7 +359,7 @@ namespace Fensarex.Pdf
             SW = new Stopwatch();
             SW.Start();
 
-            Strakon.LogGet("Strakon.PDF", ref PLog);
+            Strakon.LogGet("Strakon.PDF", out PLog);
             Strakon.LogDebug(PLog, "PdfExportBegin PdfBox");
 
             // Text export must be routed through the RTF parser and a fresh identity transform

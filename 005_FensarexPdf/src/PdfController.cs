@@ -11,6 +11,8 @@ using Fensarex.StrakonInterfaces.Geometry2D;
 using Fensarex.StrakonInterfaces.PDF;
 using Fensarex.Pdf.DataExchangeModels;
 using System.Diagnostics;
+using Point2DGroup = Fensarex.StrakonInterfaces.PDF.Point2DGroup;
+using Point2DGroupList = Fensarex.StrakonInterfaces.PDF.Point2DGroupList;
 
 namespace Fensarex.Pdf
 {
@@ -757,7 +759,7 @@ namespace Fensarex.Pdf
             {
                 var dataObject = ExtractedObjects[i];
                 PdfObjectDescriptor objectDescr = null;
-                // Only polylines, rectangles, arcs and texts are converted. Other objects get no
+                // Polylines, rectangles, curves, arcs and texts are converted. Other objects get no
                 // descriptor, but the ids still use the index in ExtractedObjects.
                 if (dataObject is Fensarex.Pdf.DataExchangeModels.PolyLine)
                 {
@@ -773,6 +775,14 @@ namespace Fensarex.Pdf
                     objectDescr.Id = i;
                     objectDescr.ObjectType = (int)PdfObjectTypes.Point2dGroup;
                     var pointGroup = CreatePoint2DGroup(i, dataObject as Fensarex.Pdf.DataExchangeModels.Rectangle, userUnitFactor);
+                    pointGroupList.Add(pointGroup);
+                }
+                else if (dataObject is Fensarex.Pdf.DataExchangeModels.CubicBezierCurve)
+                {
+                    objectDescr = new PdfObjectDescriptor();
+                    objectDescr.Id = i;
+                    objectDescr.ObjectType = (int)PdfObjectTypes.Point2dGroup;
+                    var pointGroup = CreatePoint2DGroup(i, dataObject as Fensarex.Pdf.DataExchangeModels.CubicBezierCurve, userUnitFactor);
                     pointGroupList.Add(pointGroup);
                 }
                 else if (dataObject is Fensarex.Pdf.DataExchangeModels.Arc)

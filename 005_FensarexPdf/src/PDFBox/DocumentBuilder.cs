@@ -74,10 +74,10 @@ namespace Fensarex.Pdf.PDFBox
         /// </summary>
         static void InitFilesForFontsByFile()
         {
-            string path = Strakon.GetDirectory("glyphtypefacetranslator.exe");
+            string path = Strakon.GetDirectory("glyphtypefacetranslator.exe", 0, true, false);
             if (!System.IO.File.Exists(path))
             {
-                Strakon.LogGet("Strakon.PDF", ref PdfController.PLog);
+                Strakon.LogGet("Strakon.PDF", out PdfController.PLog);
                 Strakon.LogDebug(PdfController.PLog, $"Die Datei {path} wurde nicht gefunden.");
                 return;
             }
@@ -104,7 +104,7 @@ namespace Fensarex.Pdf.PDFBox
             }
             catch
             {
-                Strakon.LogGet("Strakon.PDF", ref PdfController.PLog);
+                Strakon.LogGet("Strakon.PDF", out PdfController.PLog);
                 Strakon.LogDebug(PdfController.PLog, $"Zugriff auf Datei {path} wurde verweigert.");
                 return;
             }
@@ -241,7 +241,7 @@ namespace Fensarex.Pdf.PDFBox
         public int CreateDocument()
         {
             var strakonPdfProperties = new PDFProperties();
-            Strakon.GetPdfProperties(ref strakonPdfProperties);
+            Strakon.GetPdfProperties(out strakonPdfProperties);
             StrakonPdfProperties = strakonPdfProperties;
             _pdFontsMap = new Dictionary<GlyphTypefaceInfoType, PDFont>();
 
@@ -638,7 +638,7 @@ namespace Fensarex.Pdf.PDFBox
 
                     PageBuilder.AddCubicBezierCurveToPage(cbc.StartPoint, cbc.StartControl,
                         cbc.EndControl, cbc.EndPoint, (float)((dataObject as Arc).LineWidth), (dataObject as Arc).StrokeColor,
-                        (dataObject as Arc).FillColor, position);
+                        (dataObject as Arc).FillColor, position, PageBuilder.DrawMode.Stroke, false);
                 }
             }
             else if(dataObject is CubicBezierCurve)
@@ -646,7 +646,7 @@ namespace Fensarex.Pdf.PDFBox
                 // This branch reads the line width and colours through an Arc cast.
                 PageBuilder.AddCubicBezierCurveToPage((dataObject as CubicBezierCurve).StartPoint, (dataObject as CubicBezierCurve).StartControl, 
                     (dataObject as CubicBezierCurve).EndControl, (dataObject as CubicBezierCurve).EndPoint, 
-                    (float)((dataObject as Arc).LineWidth), (dataObject as Arc).StrokeColor, (dataObject as Arc).FillColor, PageBuilder.PositionInPath.Alone);
+                    (float)((dataObject as Arc).LineWidth), (dataObject as Arc).StrokeColor, (dataObject as Arc).FillColor, PageBuilder.PositionInPath.Alone, PageBuilder.DrawMode.Stroke, false);
             }
             else if (dataObject is TextElement)
             {

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using Fensarex.StrakonInterfaces;
+using Fensarex.StrakonInterfaces.DrawingData;
+using Fensarex.StrakonInterfaces.PDF;
+using Fensarex.StrakonUtil;
+using NUnit.Framework;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.Tokens;
+
+namespace Fensarex.Pdf.Test
+{
+    /// <summary>
+    /// The host's jobs through Exports: one A3 page is exported with a line and an arc on layer
+    /// "Walls" (1) and a filled triangle and a text on layer "Text" (2); the tests read it back.
+    /// </summary>
+    [TestFixture]
+    public class TestExports
+    {
+        string _file;
+
+        [OneTimeSetUp]
+        public void ExportDrawing()
+        {
+            Services.Strakon = new TestStrakon();
+            Services.Profile = new TestProfile();
+            PdfMappingBroker.SelectPageIndex = (int count, out int index) => index = 0;
+            PdfMappingBroker.TranslateMapping = map =>
+            {
+                foreach (var layer in map.LayerItems.Items)
+                {
+                    layer.Import = true;
+                    layer.StrakonLayer = new StrakonLayerType { Number = layer.PdfLayer.Caption == "Walls" ? 1 : 2 };
+                }
+                return true;
+            };
+
+            _file = Path.Combine(Path.GetTempPath(), "fensarex-pdf-" + Guid.NewGuid() + ".pdf");
+            Exports.PdfExportBegin(_file);
+            Exports.AddNewPage(42, 29.7, 0);
+            Exports.AddLayerToPage(-1, "Walls");
+            Exports.AddLayerToPage(2, "Text");
+            Exports.PdfExportLine(2, 2, 20, 2, 1, 1);
+            Exports.PdfExportArc(20, 15, 5, 0, Math.PI / 2, 1, 1);
+            Exports.PdfExportColorSurface(new double[] { 25, 35, 30, 0 }, new double[] { 5, 5, 12, 0 }, new[] { 4 }, 0, 128, 0, 2);
+            Exports.PdfExportTtf(5, 25, 1, 2, 0, 0, "Hello PDF", "Arial", 2);
+            Assert.AreEqual(0, Exports.PdfExportEnd());
+        }
+
+        [OneTimeTearDown]
+        public void DeleteFile()
+        {
+            File.Delete(_file);
+        }
+
+        [Test]
+        public void Export_WritesPageLayersAndText()
+        {
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(_file))
+            {
+                var page = pdf.GetPage(1);
+                Assert.AreEqual(1190.55, page.Width, 0.01);
+                Assert.AreEqual(841.89, page.Height, 0.01);
+                StringAssert.Contains("Hello PDF", page.Text);
+                var scanner = pdf.Structure.TokenScanner;
+                var ocgs = pdf.Structure.Catalog.CatalogDictionary.Get<DictionaryToken>(NameToken.Create("OCProperties"), scanner)
+                    .Get<ArrayToken>(NameToken.Create("OCGs"), scanner);
+                Assert.AreEqual(2, ocgs.Length);
+            }
+        }
+
+        [Test]
+        public void Import_GivesLinesArcAndTextOnTheirLayers()
+        {
+            string[] names, captions;
+            Assert.AreEqual(0, Exports.PrepareForImport(1, _file, out names, out captions));
+            CollectionAssert.AreEquivalent(new[] { PdfStrings.ObjectsWithoutLayerOder, "Walls", "Text" }, captions);
+
+            int count, error;
+            Exports.PdfOptionalImportBegin(_file, names, 1, out count, out error);
+            Assert.AreEqual(0, error);
+            var descriptors = new PdfObjectDescriptorList();
+            var groups = new Point2DGroupList();
+            var arcs = new Arc2DList();
+            var texts = new TextElementList();
+            Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+
+            var walls = groups.Groups.Where(g => g.Layer == 1).ToList();
+            Assert.IsTrue(walls.Any(g => g.GroupType == (int)PdfController.Point2dGroupTypes.PolyLine
+                && Math.Abs(g.Vertices[0].X - 2) < 1e-3 && Math.Abs(g.Vertices[1].X - 20) < 1e-3), "line");
+            Assert.AreEqual(2, walls.Count(g => g.GroupType == (int)PdfController.Point2dGroupTypes.CubicBezierCurve), "arc as two curves");
+            Assert.IsTrue(groups.Groups.Any(g => g.Layer == 2), "triangle");
+            var text = texts.Texts.Single();
+            Assert.AreEqual("Hello PDF", text.Text);
+            Assert.AreEqual(2, text.Layer);
+            Assert.AreEqual(5, text.Position.X, 1e-3);
+        }
+
+        [Test]
+        public void Inspect_CountsPagesAndListsLayers()
+        {
+            int pages;
+            Exports.GetPagesCount(_file, out pages);
+            Assert.AreEqual(1, pages);
+
+            PageInfoList pageInfos;
+            PDFProperties properties;
+            Exports.GetPdfDocumentInfo(_file, out pageInfos, out properties);
+            Assert.AreEqual("Test drawing", properties.Title);
+            CollectionAssert.AreEquivalent(new[] { "Walls", "Text" }, pageInfos.Pages.Single().Layers.Select(l => l._value));
+        }
+
+        [Test]
+        public void MissingFile_IsReportedAndGivesNoLayers()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), "fensarex-missing-" + Guid.NewGuid() + ".pdf");
+            string[] names, captions;
+            Assert.AreEqual((int)SharedConstants.LoadingEnum.LneNotExist, Exports.PrepareForImport(1, missing, out names, out captions));
+            Assert.IsNull(names);
+            int pages;
+            Exports.GetPagesCount(missing, out pages);
+            Assert.AreEqual(-1, pages);
+        }
+    }
+}
