@@ -1,4 +1,3 @@
-using Fensarex.NetUtil;
 
 namespace Fensarex.StrakonUtil
 {

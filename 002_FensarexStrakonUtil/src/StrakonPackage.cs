@@ -1,5 +1,4 @@
 using System;
-using Fensarex.NetUtil;
 
 namespace Fensarex.StrakonUtil
 {

@@ -1,6 +1,9 @@
 using System;
 using static Fensarex.StrakonInterfaces.Services;
-using Fensarex.Util.Unit;
+using ILengthUnit = Fensarex.Util.Unit;
+using LengthUnit = Fensarex.Util.Unit;
+using MetricLengthUnit = Fensarex.Util.Unit;
+using NonMetricLengthUnit = Fensarex.Util.Unit;
 
 namespace Fensarex.StrakonUtil
 {
