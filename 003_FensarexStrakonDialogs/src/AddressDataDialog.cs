@@ -109,7 +109,7 @@ namespace Fensarex.StrakonDialogs {
 				 e.ColumnIndex == _mission.Index ) {
 				string errString = (new FileNameValidator()).Validate(e.FormattedValue.ToString());
 				if (errString != null) {
-					NotifyDialog.ShowMessage(Strings.MessageBox_Hint, errString, NotifyButtonSet.OK);
+					NotifyDialog.ShowMessage(Strings.MessageBox_Hint, errString, NotifyButtonSet.Ok);
 					e.Cancel = true;
 				}
 			}

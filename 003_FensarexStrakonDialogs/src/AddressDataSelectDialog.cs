@@ -69,7 +69,7 @@ namespace Fensarex.StrakonDialogs
             {
                 NotifyDialog.ShowMessage(Strings.MessageBox_Hint,
                                             AddressDataDialogStrings.NoAddresssPrepared,
-                                            NotifyButtonSet.OK);
+                                            NotifyButtonSet.Ok);
                 return null;
             }
             List<int> selectedAdresses = new List<int>();

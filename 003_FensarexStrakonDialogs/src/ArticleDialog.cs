@@ -140,7 +140,7 @@ namespace Fensarex.StrakonDialogs
 		{
 			if (e.ColumnIndex == _articleNameIndex && e.FormattedValue.ToString().Contains(' '))
 			{
-				NotifyDialog.ShowMessage(ArticleDialogStrings.Error, ArticleDialogStrings.SpaceInArticleNameError, NotifyButtonSet.OK);
+				NotifyDialog.ShowMessage(ArticleDialogStrings.Error, ArticleDialogStrings.SpaceInArticleNameError, NotifyButtonSet.Ok);
 				e.Cancel = true;
 			}
 		}

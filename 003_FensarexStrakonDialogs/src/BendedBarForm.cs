@@ -432,7 +432,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     double legLength = straightLeg.GetLength();
                     Segment2D gleg;
-                    if (BentDirectionLabel == BentDirectionName.MainDirection)
+                    if (BentDirectionLabel == DesignMeshCreateDialog.BarDirectionName.MainDirection)
                     {
                         gleg = new Segment2D(new Point2D(accLength, 0), new Point2D(accLength + legLength, 0));
                     }

@@ -30,7 +30,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public double GetMaxMainDirMeasurement()
         {
-            if (this.BentDirectionLabel == BentDirectionName.AuxiliaryDirection)
+            if (this.BentDirectionLabel == DesignMeshCreateDialog.BarDirectionName.AuxiliaryDirection)
                 return this._unbentMeasurement;
             else
                 return this.FormLength();
@@ -42,7 +42,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public double GetMaxAuxDirMeasurement()
         {
-            if (this.BentDirectionLabel == BentDirectionName.AuxiliaryDirection)
+            if (this.BentDirectionLabel == DesignMeshCreateDialog.BarDirectionName.AuxiliaryDirection)
                 return this.FormLength();
             else
                 return this._unbentMeasurement;
@@ -99,7 +99,7 @@ namespace Fensarex.StrakonDialogs
             // Bars drawn in section lie in the grid of the bent direction: the main grid by
             // default, the auxiliary grid when the bend is in the auxiliary direction.
             DesignMeshGridEditor grid = mainGrid;
-            if (this.BentDirectionLabel == BentDirectionName.AuxiliaryDirection) 
+            if (this.BentDirectionLabel == DesignMeshCreateDialog.BarDirectionName.AuxiliaryDirection) 
                 grid = auxGrid;
             int count = grid.ListCount();
             for (int i = 0; i < count; i++)

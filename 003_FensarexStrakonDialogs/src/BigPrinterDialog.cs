@@ -262,7 +262,7 @@ namespace Fensarex.StrakonDialogs
         {
           NotifyDialog.ShowMessage(BigPrinterDialogStrings.Error,
                                     String.Format(BigPrinterDialogStrings.WriteError, gpfad),
-                                    NotifyButtonSet.OK); 
+                                    NotifyButtonSet.Ok); 
         }
         isteu = 0;
         // Only a non-empty name goes through parsePath. An empty name is stored as empty.

@@ -510,7 +510,7 @@ namespace Fensarex.StrakonDialogs
             if (!StrakonInterfaces.Services.Ambience.OpenAmbience(ref _ambience, cb.Text))
             {
                 string message = String.Format(ColorConfigurationStrings.Unreadable, cb.Text);
-                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, message, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, message, NotifyButtonSet.Ok);
             }
             else
             {
@@ -531,12 +531,12 @@ namespace Fensarex.StrakonDialogs
         {
             if (this._schemaSelector.Text.ToLower() == "standard")
             {
-                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.UnableToSaveStandardConfiguration, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.UnableToSaveStandardConfiguration, NotifyButtonSet.Ok);
                 return;
             }
             if (!StrakonInterfaces.Services.Ambience.SaveAmbienceAs(ref this._ambience, this._schemaSelector.Text))
             {
-                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, ColorConfigurationStrings.UnableToSave, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, ColorConfigurationStrings.UnableToSave, NotifyButtonSet.Ok);
             }
         }
 
@@ -553,7 +553,7 @@ namespace Fensarex.StrakonDialogs
                 }
                 if (newName.ToLower() == "standard")
                 {
-                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.UnableToSaveStandardConfiguration, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.UnableToSaveStandardConfiguration, NotifyButtonSet.Ok);
                 }
                 else if (!_schemas.Contains(newName) ||
                           (new NotifyDialog(Strings.MessageBox_Hint,
@@ -588,7 +588,7 @@ namespace Fensarex.StrakonDialogs
             }
             else
             {
-                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, ColorConfigurationStrings.UnableToSave, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, ColorConfigurationStrings.UnableToSave, NotifyButtonSet.Ok);
             }
         }
 
@@ -619,7 +619,7 @@ namespace Fensarex.StrakonDialogs
                 else
                 {
                     string impossible = string.Format(ColorConfigurationStrings.UnableToDelete, _schemaSelected);
-                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, impossible, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, impossible, NotifyButtonSet.Ok);
                 }
             }
         }

@@ -145,11 +145,11 @@ namespace Fensarex.StrakonDialogs
                                 this._minDistanceFirstBar = val;
                             break;
                         case 2:
-                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
                                 this._minDistanceFirstBar = val;                           
                             break;
                         case 3:
-                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
                                 this._minDistanceLastBar = val;
                             break;
                         case 4:
@@ -182,11 +182,11 @@ namespace Fensarex.StrakonDialogs
                                 this._maxDistanceLastBar = val;
                             break;
                         case 2:
-                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
                                 this._maxDistanceFirstBar = val;
                             break;
                         case 3:
-                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+                            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
                                 this._maxDistanceLastBar = val;
                             break;
                         case 4:
@@ -213,7 +213,7 @@ namespace Fensarex.StrakonDialogs
 
             // Only longitudinal bars have a twin grid and short bars. The auxiliary direction
             // marks these with -1.0.
-            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
             {
                 double.TryParse(materialChapter.GetValue("Abstraster_Einzel:"), out _singleBarGrid);
                 double.TryParse(materialChapter.GetValue("Abstraster_Doppel:"), out _twinBarGrid);
@@ -231,7 +231,7 @@ namespace Fensarex.StrakonDialogs
                 this._minLengthShortBar = -1.0;
                 this._minMeasurementToEnableShortBars = -1.0;
             }
-            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.LongitudinalDirection)
+            if (this._directionName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
             {
                 double.TryParse(materialChapter.GetValue("MaxLaenge"), out _maxBarMeasurement);
                 _maxBarMeasurement *= 1000.0;

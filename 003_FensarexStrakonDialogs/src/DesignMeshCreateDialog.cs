@@ -8,6 +8,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonInterfaces.Mesh;
 using Fensarex.Geometry;
 using Fensarex.Imagery;
+using TabControl = System.Windows.Forms.TabControl;
 
 namespace Fensarex.StrakonDialogs
 {

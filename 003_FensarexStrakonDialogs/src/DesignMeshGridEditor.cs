@@ -548,7 +548,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     string errMessage = "Stäbe überschneiden sich in Stablage {0}";
                     errMessage = string.Format(errMessage, barData.Distance.Value);
-                    NotifyDialog.ShowMessage(Strings.Error, errMessage, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.Error, errMessage, NotifyButtonSet.Ok);
                     return true;
                 }
             }
@@ -1136,7 +1136,7 @@ namespace Fensarex.StrakonDialogs
                 // columns may be 0.
                 if (testNumericData && (data <= 0.0001))
                 {
-                    NotifyDialog.ShowMessage(Strings.Error, "Wert muss größer 0 sein", NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.Error, "Wert muss größer 0 sein", NotifyButtonSet.Ok);
                     dgView.CancelEdit();
                     return;
                 }

@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs
 
       // _editor and _view are only assigned here, so the selection handler must be attached after
       // this call.
-      SetupEditorAndView (this, ref _editor, ref _view);
+      SetupEditorAndView (this, out _editor, out _view);
       _editor.Selection.Changed += new SelectionChangedEventHandler (MainSelection_Changed);
 
       _newBarData = designMeshData;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
+using ComboBox = System.Windows.Forms.ComboBox;
 
 namespace Fensarex.StrakonDialogs
 {
@@ -76,27 +77,27 @@ namespace Fensarex.StrakonDialogs
             // for From and To.
             if(!double.TryParse(e.FormattedValue.ToString(), out parsedValue))
             {
-                NotifyDialog.ShowMessage(DiameterGroupsStrings.WrongInput, DiameterGroupsStrings.PleaseEnterNumber, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(DiameterGroupsStrings.WrongInput, DiameterGroupsStrings.PleaseEnterNumber, NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }
             // Wrong input
             if(parsedValue < this._minDiameter)
             {
-                NotifyDialog.ShowMessage(DiameterGroupsStrings.NumberTooSmall, string.Format(DiameterGroupsStrings.PleaseEnterNumberBiggerEqualThan, _minDiameter), NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(DiameterGroupsStrings.NumberTooSmall, string.Format(DiameterGroupsStrings.PleaseEnterNumberBiggerEqualThan, _minDiameter), NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }
             // A To equal to From is accepted, so a group may cover a single diameter.
             if(parsedValue < this._bindingList[e.RowIndex].GetFrom())
             {
-                NotifyDialog.ShowMessage(DiameterGroupsStrings.WrongInput, string.Format(DiameterGroupsStrings.PleaseEnterNumberBiggerEqualThan, this._bindingList[e.RowIndex].GetFrom()), NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(DiameterGroupsStrings.WrongInput, string.Format(DiameterGroupsStrings.PleaseEnterNumberBiggerEqualThan, this._bindingList[e.RowIndex].GetFrom()), NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }
             if(parsedValue > this._maxDiameter)
             {
-                NotifyDialog.ShowMessage(DiameterGroupsStrings.NumberTooBig, string.Format(DiameterGroupsStrings.PleaseEnterNumberSmallerEqualThan, _maxDiameter), NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(DiameterGroupsStrings.NumberTooBig, string.Format(DiameterGroupsStrings.PleaseEnterNumberSmallerEqualThan, _maxDiameter), NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }

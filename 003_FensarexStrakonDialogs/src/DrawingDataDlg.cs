@@ -18,7 +18,7 @@ namespace Fensarex.StrakonDialogs
 		private void SetLabelTexts()
 		{
 			string[] labelArray = new string[ 19 ];
-			Services.Strakon.GetDrawingDataLeadingTexts( ref labelArray );
+			Services.Strakon.GetDrawingDataLeadingTexts( out labelArray );
 			this._labelClient.Text = labelArray[0];
 			this._labelProject.Text = labelArray[1];
 			this._labelAxis.Text = labelArray[2];
@@ -56,7 +56,7 @@ namespace Fensarex.StrakonDialogs
 			string title = "";
 			string message = "";
 			string descr = "";
-			Services.Strakon2.IsDrawingNameValid( ref datneu, out ret, out title, out message, out descr);
+			Services.Strakon2.IsDrawingNameValid( ref datneu, ref ret, ref title, ref message, ref descr);
 			if (ret)
 			{
 				MessageBox.Show( message + "\r\n" + descr, title );
@@ -170,7 +170,7 @@ namespace Fensarex.StrakonDialogs
 			double num2 = 0.0;
 			int num3 = farbein;
 			bool flag = false;
-			Services.Strakon.ShowPenDialogWeightColor(ref num, ref num2, ref num3, out flag);
+			Services.Strakon.ShowPenDialogWeightColor(ref num, ref num2, ref num3, ref flag);
 			if (!flag)
 			{
 				stiftin = num2.ToString();

@@ -65,7 +65,7 @@ namespace Fensarex.StrakonDialogs
             this._okButton.Click += HandleOkButtonClick;
 
             //Get all available line types and remove the first one
-            Services.Strakon.GetAutoCadLineTypes(ref _autoCadLineTypeNames);
+            Services.Strakon.GetAutoCadLineTypes(out _autoCadLineTypeNames);
             // The first returned line type is dropped. The call must return at least two entries,
             // otherwise _autoCadLineTypeNames[0], used below as the default for layers without a
             // line type, throws.
@@ -218,7 +218,7 @@ namespace Fensarex.StrakonDialogs
                 // culture, the same one the F2 display is written with.
                 if (!_dataGridView[_autoCadLineStrengthColumn.Index, e.RowIndex].ReadOnly && !double.TryParse(e.FormattedValue.ToString(), out editValue))
                 {
-                    NotifyDialog.ShowMessage(DwgExportTranslationFileLineStrings.EnterNumber, DwgExportTranslationFileLineStrings.PleaseEnterNumber, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(DwgExportTranslationFileLineStrings.EnterNumber, DwgExportTranslationFileLineStrings.PleaseEnterNumber, NotifyButtonSet.Ok);
                     e.Cancel = true;
                 }
             }
@@ -511,7 +511,7 @@ namespace Fensarex.StrakonDialogs
             //Get the pen or line (strength) layers from dwg.in.config.xml
             double[] strenghtLayerArray = new double[1];
             int[] color = new int[1];
-            Services.Strakon.GetAllPens(ref color, ref strenghtLayerArray);
+            Services.Strakon.GetAllPens(out color, out strenghtLayerArray);
 
             //Round all double values 
             for (int i = 0; i < strenghtLayerArray.Length; i++)

@@ -42,7 +42,7 @@ namespace Fensarex.StrakonDialogs
 
             // The CAD line type names are read once per dialog. Later selections work on this
             // copy.
-            Services.Strakon.GetAutoCadLineTypes(ref _autoCadLineTypeNames);
+            Services.Strakon.GetAutoCadLineTypes(out _autoCadLineTypeNames);
             TranslationFileLinesList translationFileLinesList = new TranslationFileLinesList();
             Services.Strakon.GetDwgExportTranslationFileLinesList(_dteFilePath, ref translationFileLinesList);
             _bindingList = Line.MakeBindingList(translationFileLinesList.Data.ToList());

@@ -155,7 +155,7 @@ namespace Fensarex.StrakonDialogs
                 string symbol = _items[e.RowIndex].SymbolForEdge;
                 // The out parameter overwrites the current symbol, so the value read above is not
                 // what the dialog starts from.
-                Strakon.ShowSymbolAdministrationDialog(true, out symbol);
+                Strakon.ShowSymbolAdministrationDialog(true, ref symbol);
                 _items[e.RowIndex].SymbolForEdge = symbol;
             }
             else if (e.ColumnIndex == _symbolForEdgeColumn.Index && !_readOnly && e.Button == MouseButtons.Right)
@@ -311,7 +311,7 @@ namespace Fensarex.StrakonDialogs
                 return;
 
             string message = Strings.EmptyNameOfEntryNotAllowed;
-            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.OK);
+            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok);
             // Cancelling keeps focus in the cell, and CellReadyToInput reopens it for editing so
             // the user can type a name straight away.
             e.Cancel = true;

@@ -91,7 +91,7 @@ namespace Fensarex.StrakonDialogs
 			if (e.ColumnIndex == _indexColumn.Index && e.FormattedValue.ToString() == "")
 			{	// Der Indexwert darf nicht leer sein.
 				NotifyDialog.ShowMessage(EditDrawingIndexStrings.Message, 
-					EditDrawingIndexStrings.IndexMustNotBeEmpty, NotifyButtonSet.OK);
+					EditDrawingIndexStrings.IndexMustNotBeEmpty, NotifyButtonSet.Ok);
 				e.Cancel = true;
 			}
 		}

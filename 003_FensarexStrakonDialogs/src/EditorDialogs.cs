@@ -914,7 +914,7 @@ namespace Fensarex.StrakonDialogs
         public bool ShowSelectPartTypeDialog(ref int selected, ref string partTypeDescription)
         {
             SaveActiveEditorWindowHandle();
-            Strakon.ShowPartTypeAdministrationDialog(ref selected, ref partTypeDescription);
+            Strakon.ShowPartTypeAdministrationDialog(ref selected, out partTypeDescription);
             // Always reports acceptance, because the part type administration dialog returns no
             // result here.
             return true;

@@ -45,7 +45,7 @@ namespace Fensarex.StrakonDialogs
             {
                 // The notify dialog returns 999 for Cancel here; in that case the unsaved changes
                 // are kept and nothing is opened.
-                if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageSaveChangesFirst, DialogsBase.NotifyButtonSet.OKCancel) == 999)
+                if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageSaveChangesFirst, DialogsBase.NotifyButtonSet.OkCancel) == 999)
                     return;
             }
             DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.OpenExportFilter, "ShowAllExportFilters", _model.ExportFilterNames, DialogsBase.StringSelectionFlags.singleSelect);
@@ -101,7 +101,7 @@ namespace Fensarex.StrakonDialogs
                 else
                 {
                     string[] lines = { string.Format("{0} \"{1}\".", PropertySetsExportFilterStrings.MessageFilterNameAlreadyExist, name), PropertySetsExportFilterStrings.MessagePleaseEnterNewName };
-                    DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, lines, DialogsBase.NotifyButtonSet.OK);
+                    DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, lines, DialogsBase.NotifyButtonSet.Ok);
                 }
             }
             else
@@ -118,7 +118,7 @@ namespace Fensarex.StrakonDialogs
             // An empty name means no filter is loaded, so there is nothing to add to.
             if (this._model.ActualFilterName == string.Empty)
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.Ok);
                 return;
             }
             // create string array for string selection
@@ -131,7 +131,7 @@ namespace Fensarex.StrakonDialogs
             // Every property set is already in the filter; there is nothing left to offer.
             if (names.Count() == 0)
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageAllPSetsSelected, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageAllPSetsSelected, DialogsBase.NotifyButtonSet.Ok);
                 return;
             }
             
@@ -152,7 +152,7 @@ namespace Fensarex.StrakonDialogs
         {
             if (this._model.ActualFilterName == string.Empty)
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.Ok);
                 return;
             }
             // Each selected row is removed from the filter and from the item list by its row
@@ -183,7 +183,7 @@ namespace Fensarex.StrakonDialogs
             }
             else
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.Ok);
             }
         }
 
@@ -194,11 +194,11 @@ namespace Fensarex.StrakonDialogs
         {
             if (this._model.ActualFilterName == string.Empty)
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.Ok);
                 return;
             }
             // 999 again means Cancel, which keeps the filter.
-            if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, string.Format(PropertySetsExportFilterStrings.MessageDeleteExportFilter, this._model.ActualFilterName), DialogsBase.NotifyButtonSet.OKCancel) == 999)
+            if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, string.Format(PropertySetsExportFilterStrings.MessageDeleteExportFilter, this._model.ActualFilterName), DialogsBase.NotifyButtonSet.OkCancel) == 999)
                 return;
 
             _model.DeleteActualExportFilter();
@@ -225,13 +225,13 @@ namespace Fensarex.StrakonDialogs
                 else
                 {
                     string[] lines = { string.Format("{0} \"{1}\".", PropertySetsExportFilterStrings.MessageFilterNameAlreadyExist, name), PropertySetsExportFilterStrings.MessagePleaseEnterNewName };
-                    DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, lines, DialogsBase.NotifyButtonSet.OK);
+                    DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, lines, DialogsBase.NotifyButtonSet.Ok);
                     return;
                 }
             }
             else
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.ChooseExportFilterName, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.ChooseExportFilterName, DialogsBase.NotifyButtonSet.Ok);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Fensarex.StrakonDialogs
         {
             if (userPropertyRegistry.propertySetDefinitions().Count == 0)
             {
-                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.OK);
+                DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageChooseOneExportFilter, DialogsBase.NotifyButtonSet.Ok);
                 return;
             }
             var model = new ExportFilterModel(exportFilterRegistry, userPropertyRegistry);

@@ -74,8 +74,8 @@ namespace Fensarex.StrakonDialogs
             HostApplication.Instance = hostApplication;
             StrakonLinetypeImages.Initialize();   
             PdfMappingBroker.Initialize();
-            RtfEditorBroker.Initialize();
-            StrakonUnitValueAccessor.Initialize();
+            Controls.RtfEditorBroker.Initialize();
+            PropertiesDialog.StrakonUnitValueAccessor.Initialize();
             PropertiesDialogProfile.Initialize();
             EditorDialogs.Initialize();
             ZipLoggerWrapper.Initialize();
@@ -1321,7 +1321,7 @@ namespace Fensarex.StrakonDialogs
             if (firstRowState == FirstRowStates.FirstRowEditNewCancelEnabled)
             {
                 Row editedFirstRow = null;
-                bool hasChanged = dlg.GetFirstRowIfEdited(ref editedFirstRow);
+                bool hasChanged = dlg.GetFirstRowIfEdited(out editedFirstRow);
                 if (hasChanged)
                 {
                     var rows = new List<Row>();
@@ -1744,8 +1744,8 @@ namespace Fensarex.StrakonDialogs
 
             StrakonLinetypeImages.Initialize();   
             PdfMappingBroker.Initialize();
-            RtfEditorBroker.Initialize();
-            StrakonUnitValueAccessor.Initialize();
+            Controls.RtfEditorBroker.Initialize();
+            PropertiesDialog.StrakonUnitValueAccessor.Initialize();
             PropertiesDialogProfile.Initialize();
             BaseFixture.SetupTempStrakonDir();
             BaseFixture.SetupServices();

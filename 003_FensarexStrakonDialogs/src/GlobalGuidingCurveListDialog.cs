@@ -5,6 +5,7 @@ using Fensarex.DialogsBase;
 using Fensarex.Editor.Bridge;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
+using ColumnHeader = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -190,7 +190,7 @@ namespace Fensarex.StrakonDialogs
             double number;
             if(!double.TryParse(e.FormattedValue as string, out number))
             {
-                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongCharacter, LapLengthCorrectionStrings.EnterNumber, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongCharacter, LapLengthCorrectionStrings.EnterNumber, NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }
@@ -200,7 +200,7 @@ namespace Fensarex.StrakonDialogs
             double maxBarLength = StrakonUnit.ConvertFromToAndRound(_maxBarLength, Unit.Centimeter, Bar.BarLengthUnit);
             if(e.ColumnIndex == _barLengthColumnIndex && (number < 0 || number > maxBarLength))
             {
-                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongNumber, string.Format(LapLengthCorrectionStrings.NumberBetween, maxBarLength), NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongNumber, string.Format(LapLengthCorrectionStrings.NumberBetween, maxBarLength), NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }
@@ -208,7 +208,7 @@ namespace Fensarex.StrakonDialogs
             // Lap lengths have no upper bound here, only zero or more.
             if(e.ColumnIndex == _lapLengthColumnIndex && number < 0)
             {
-                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongNumber, LapLengthCorrectionStrings.NumberBiggerEqual0, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(LapLengthCorrectionStrings.WrongNumber, LapLengthCorrectionStrings.NumberBiggerEqual0, NotifyButtonSet.Ok);
                 e.Cancel = true;
                 return;
             }

@@ -27,17 +27,17 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public override void CalculateIronCount(int row, double ironDistance, ref int ironCount)
         {
-            Strakon.CalculateIronCount(row, ironDistance, out ironCount);
+            Strakon.CalculateIronCount(row, ironDistance, ref ironCount);
         }
 
         public override void CalculateIronDistance(int row, int ironCount, ref double ironDistance)
         {
-            Strakon.CalculateIronDistance(row, ironCount, out ironDistance);
+            Strakon.CalculateIronDistance(row, ironCount, ref ironDistance);
         }
 
         public override void CalculateRestLength(int row, ref double length)
         {
-            Strakon.CalculateRestLength(row, out length);
+            Strakon.CalculateRestLength(row, ref length);
         }
     }
 }

@@ -137,7 +137,7 @@ namespace Fensarex.StrakonDialogs
             LinetypeData.GetParametersFromLineTypeData(_lineTypeDataList[index], out P[0], out P[1], out P[2], out LinetypeWithTextData);
 
             // The host takes the one-based line type number.
-            if (Services.Strakon.GetLineTypeWmf(index + 1, P, ref LinetypeWithTextData, ref ImagePath))
+            if (Services.Strakon.GetLineTypeWmf(index + 1, P, ref LinetypeWithTextData, out ImagePath))
             {
                 _previewImage.ImageLocation = ImagePath;
             }

@@ -236,7 +236,7 @@ namespace Fensarex.StrakonDialogs
             {
                 int ivalue = 0;
                 string desc = null;
-                Strakon.ShowPartTypeAdministrationDialog(ref ivalue, ref desc);
+                Strakon.ShowPartTypeAdministrationDialog(ref ivalue, out desc);
                 // ivalue stays 0 when the selection is cancelled, so 0 counts as "no selection".
                 if (ivalue == 0)
                     return;

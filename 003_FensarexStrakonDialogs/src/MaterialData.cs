@@ -99,7 +99,7 @@ namespace Fensarex.StrakonDialogs
             int error = 0;
 
             //load textures via Admin
-            TexturesAdminModel.LoadTextures(Textures, out error);
+            TexturesAdminModel.LoadTextures(Textures, ref error);
             //the method updates the textures
         }
 

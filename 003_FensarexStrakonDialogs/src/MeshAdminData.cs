@@ -165,7 +165,7 @@ namespace Fensarex.StrakonDialogs
             MeshAdministrationData meshAdministrationData = new MeshAdministrationData();
             // State is only replaced when the service reports success; otherwise the previous data
             // and directory are kept.
-            if (Services.Mesh.GetAllMeshAdministrationData(dataDirectory, out meshAdministrationData) == true)
+            if (Services.Mesh.GetAllMeshAdministrationData(dataDirectory, ref meshAdministrationData) == true)
             {
                 if (meshAdministrationData != null)
                 {
@@ -376,7 +376,7 @@ namespace Fensarex.StrakonDialogs
             {
                 if (IsSameSupporter(item, supporterToAdd))
                 {
-                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.MeshAdminData_MeshAlreadyAdministrated, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, Strings.MeshAdminData_MeshAlreadyAdministrated, NotifyButtonSet.Ok);
                     return false;
                 }
             }

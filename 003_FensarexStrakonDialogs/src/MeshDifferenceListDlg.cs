@@ -76,7 +76,7 @@ namespace Fensarex.StrakonDialogs {
 				string fileName = path + "\\" + filename;
 				// On failure the grid keeps showing the previous comparison, although the path
 				// text and stored file already name the new drawing.
-				if(Strakon.GetMeshDifferenceTable(fileName, out _tableDifferenceListData)) {
+				if(Strakon.GetMeshDifferenceTable(fileName, ref _tableDifferenceListData)) {
 					double[] colwidthPercent = { 3.0, 10.0, 10.0, 10.0, 6.0, 6.0, 6.0, 22.0, 22.0, 5.0 };
 					Fensarex.DialogsBase.Controls.DataGridView.FillDataGridView(_dataGrid, _tableDifferenceListData, colwidthPercent);
 					_planPathAndName.Text = _filePath + "\\" + _filename;

@@ -97,7 +97,7 @@ namespace Fensarex.StrakonDialogs
             // validator rejects.
             if ((_validator != null) && (!_validator.IsValid(this._input.Text)))
             {
-                NotifyDialog.ShowMessage(Strings.Report, _validator.Describe, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.Report, _validator.Describe, NotifyButtonSet.Ok);
                 e.Cancel = true;
             }
         }

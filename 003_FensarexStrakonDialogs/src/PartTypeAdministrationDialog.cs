@@ -10,6 +10,7 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
+using PartType = Fensarex.StrakonInterfaces.DrawingData.PartType;
 
 namespace Fensarex.StrakonDialogs
 {
@@ -90,7 +91,7 @@ namespace Fensarex.StrakonDialogs
                 return;
             }
             string message = Strings.EmptyTypeOfPartTypeNotAllowed;
-            Fensarex.DialogsBase.NotifyDialog.ShowMessage(Strings.Message, message, DialogsBase.NotifyButtonSet.OK);
+            Fensarex.DialogsBase.NotifyDialog.ShowMessage(Strings.Message, message, DialogsBase.NotifyButtonSet.Ok);
             e.Cancel = true;
             // A null value keeps the text the user typed in the cell.
             CellReadyToInput(rowIndex, PartTypeColumnIndex, null);

@@ -190,7 +190,7 @@ namespace Fensarex.StrakonDialogs
                 }
                 else
                 {
-                    NotifyDialog.ShowMessage(PropertyListStrings.WrongXmlFileCaption, PropertyListStrings.WrongXmlFileText, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(PropertyListStrings.WrongXmlFileCaption, PropertyListStrings.WrongXmlFileText, NotifyButtonSet.Ok);
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace Fensarex.StrakonDialogs
             // Name and Value must not be empty for all rows except for the dummy row
             if (e.FormattedValue.ToString() == "" && e.RowIndex != (_dataGridView.Rows.Count - 1))
             {
-                NotifyDialog.ShowMessage(PropertyListStrings.NoEmptyCellAllowedCaption, PropertyListStrings.NoEmptyCellAllowedText, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(PropertyListStrings.NoEmptyCellAllowedCaption, PropertyListStrings.NoEmptyCellAllowedText, NotifyButtonSet.Ok);
                 e.Cancel = true;
             }
         }

@@ -288,7 +288,7 @@ namespace Fensarex.StrakonDialogs
                 if (double.TryParse(input, out _payload))
                     break;
 
-                NotifyDialog.ShowMessage(ReinforcementListStrings.InvalidEntry, ReinforcementListStrings.PleaseInsertNumber, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(ReinforcementListStrings.InvalidEntry, ReinforcementListStrings.PleaseInsertNumber, NotifyButtonSet.Ok);
             }
 
             UpdateLkwColumn();

@@ -166,7 +166,7 @@ namespace Fensarex.StrakonDialogs
 
             if (error != null)
             {
-                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, error, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.MessageBox_Hint, error, NotifyButtonSet.Ok);
                 // Cancelling keeps focus in the cell until the value passes.
                 e.Cancel = true;
             }

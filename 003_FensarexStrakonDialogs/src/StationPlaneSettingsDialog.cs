@@ -254,7 +254,7 @@ namespace Fensarex.StrakonDialogs
             multiSelectionFlag |= StringSelectionFlags.SingleSelectionForm;
 
             if (!Exports.ShowStringSelectDialog(Strings.SelectionReferenceStations, "SelectionReferenceStationsDialog",
-                referencePositions.ToArray(), (int)multiSelectionFlag, out selectedStation))
+                referencePositions.ToArray(), (int)multiSelectionFlag, ref selectedStation))
                 return;
 
             // Setting ReferencedLabel raises ItemChanged, which syncs and validates the row before
@@ -823,7 +823,7 @@ namespace Fensarex.StrakonDialogs
                 }
                 stationPositions.Insert(0, Strings.NoSation);
                 if (!Exports.ShowStringSelectDialog(Strings.SelectionReferenceStations, "SelectionReferenceStationsDialog",
-                    stationPositions.ToArray(), (int)multiSelectionFlag, out selectedStation))
+                    stationPositions.ToArray(), (int)multiSelectionFlag, ref selectedStation))
                 {
                     // Cancel and an empty selection both return false with result 0.
                     result = 0;

@@ -94,7 +94,7 @@ namespace Fensarex.StrakonDialogs
                 string lTypeId = "LTYP" + linetype.ToString();
                 int err;
                 retVal.Text = Services.Settings.GetString("LINIENDATEN", lTypeId + "_P4", out err);
-                retVal.Height = Services.Settings.GetFloat("LINIENDATEN", lTypeId + "_P6", ref err);
+                retVal.Height = Services.Settings.GetFloat("LINIENDATEN", lTypeId + "_P6", out err);
                 retVal.Linetype = Services.Settings.GetInt("LINIENDATEN", lTypeId + "_P5", out err);
             }
             return retVal;

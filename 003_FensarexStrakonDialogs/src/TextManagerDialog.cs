@@ -303,7 +303,7 @@ namespace Fensarex.StrakonDialogs
                 NotifyDialog.ShowMessage(
                     TextManagerStrings.TooManyCharactersDialogTitle,
                     string.Format(TextManagerStrings.TooManyCharactersDialogText, _maxCharacters),
-                    NotifyButtonSet.OK);
+                    NotifyButtonSet.Ok);
             }
         }
 

@@ -7,11 +7,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using System.ComponentModel.Design.Serialization;
 using DkPropApi;
 using Fensarex.DialogsBase;
-using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
-using DataGridViewComboBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewComboBoxColumn;
-using DataGridViewColumn = Fensarex.DialogsBase.Controls.DataGridViewColumn;
-using DataGridViewTextBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewTextBoxColumn;
 using DataGridViewFilter = Fensarex.DialogsBase.Controls.DataGridViewFilter;
 using GridFilter = Fensarex.DialogsBase.Controls.GridFilter;
 

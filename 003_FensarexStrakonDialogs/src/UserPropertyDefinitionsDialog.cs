@@ -1,11 +1,7 @@
 using System.Windows;
 using DkPropApi;
 using System.Windows.Forms;
-using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
-using DataGridViewComboBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewComboBoxColumn;
-using DataGridViewColumn = Fensarex.DialogsBase.Controls.DataGridViewColumn;
-using DataGridViewTextBoxColumn = Fensarex.DialogsBase.Controls.DataGridViewTextBoxColumn;
 using DataGridViewFilter = Fensarex.DialogsBase.Controls.DataGridViewFilter;
 using GridFilter = Fensarex.DialogsBase.Controls.GridFilter;
 namespace Fensarex.StrakonDialogs

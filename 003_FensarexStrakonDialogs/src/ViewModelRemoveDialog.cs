@@ -11,7 +11,6 @@ using Fensarex.StrakonInterfaces;
 using DataGridViewFilter = Fensarex.DialogsBase.Controls.DataGridViewFilter;
 using DataGridViewTextBoxColumn = System.Windows.Forms.DataGridViewTextBoxColumn;
 using GridFilter = Fensarex.DialogsBase.Controls.GridFilter;
-using IDataGridView = Fensarex.DialogsBase.Controls.IDataGridView;
 
 namespace Fensarex.StrakonDialogs
 {

@@ -168,7 +168,7 @@ namespace Fensarex.StrakonDialogs
             // is asked; two are x, y. More than four cancels the paste.
             if (firstLineColumns.Length > 4)
             {
-                new NotifyDialog(Strings.Message, new[] { WorldCoordinatesDialogStrings.ColumnCountTooHigh }, NotifyButtonSet.OK).ShowDialog();
+                new NotifyDialog(Strings.Message, new[] { WorldCoordinatesDialogStrings.ColumnCountTooHigh }, NotifyButtonSet.Ok).ShowDialog();
 
                 e.Cancel = true;
             }
@@ -262,7 +262,7 @@ namespace Fensarex.StrakonDialogs
                         NotifyDialog.ShowMessage(
                             Strings.MessageBox_Hint,
                             notifyString,
-                            NotifyButtonSet.OK);
+                            NotifyButtonSet.Ok);
                         return;
                     }
 
@@ -306,7 +306,7 @@ namespace Fensarex.StrakonDialogs
                 NotifyDialog.ShowMessage(
                     Strings.MessageBox_Hint,
                     notifyString,
-                    NotifyButtonSet.OK);
+                    NotifyButtonSet.Ok);
             }
         }
 

@@ -7,6 +7,10 @@ using System.Drawing;
 
 namespace System.Windows.Forms
 {
+    // System.Windows (WindowsBase) holds a Point and a Size too; inside this namespace they would win.
+    using Point = System.Drawing.Point;
+    using Size = System.Drawing.Size;
+
     public enum RibbonButtonStyle
     {
         Normal,

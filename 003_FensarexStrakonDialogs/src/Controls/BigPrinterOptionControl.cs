@@ -524,7 +524,7 @@ namespace Fensarex.StrakonDialogs.Controls
                     _rotateDrawing.Enabled = true;
                 }
 
-                UseTreiberDatei.GetPapierGroesse(_geraetePfad, _modul, _treiberPfad, ref maxWidth, ref maxHeight);
+                UseTreiberDatei.GetPapierGroesse(_geraetePfad, _modul, _treiberPfad, out maxWidth, out maxHeight);
                 _devtype = UseTreiberDatei.DevType;
 
                 // Device type 1 takes width and height swapped. On the first fill the rotation

@@ -283,7 +283,7 @@ namespace Fensarex.StrakonDialogs.Controls
 							}
 							else
 							{
-								Fensarex.DialogsBase.NotifyDialog.ShowMessage(Fensarex.StrakonDialogs.Strings.MessageBox_Hint, LayerBoxControlStrings.NotifyTextForInputLayer, NotifyButtonSet.OK);
+								Fensarex.DialogsBase.NotifyDialog.ShowMessage(Fensarex.StrakonDialogs.Strings.MessageBox_Hint, LayerBoxControlStrings.NotifyTextForInputLayer, NotifyButtonSet.Ok);
 							}
 						}
 					}
@@ -321,7 +321,7 @@ namespace Fensarex.StrakonDialogs.Controls
 						}
 						else
 						{
-							Fensarex.DialogsBase.NotifyDialog.ShowMessage(Fensarex.StrakonDialogs.Strings.MessageBox_Hint, LayerBoxControlStrings.NotifyTextForInputLayer, NotifyButtonSet.OK);
+							Fensarex.DialogsBase.NotifyDialog.ShowMessage(Fensarex.StrakonDialogs.Strings.MessageBox_Hint, LayerBoxControlStrings.NotifyTextForInputLayer, NotifyButtonSet.Ok);
 						}
 					}
 				}
@@ -388,7 +388,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
 		public void Execute()
 		{
-			NotifyDialog.ShowMessage("Hinweis", "ich bin bei Execute, Yuhu!", NotifyButtonSet.OK);
+			NotifyDialog.ShowMessage("Hinweis", "ich bin bei Execute, Yuhu!", NotifyButtonSet.Ok);
 		}
 
 		public void UpdateLayerBoxControl()

@@ -738,7 +738,7 @@ namespace Fensarex.StrakonDialogs.Controls
             if (meshAdminData.GetAllNames(MeshType.None).Contains(name))
             {
                string message = string.Format(messageText, "'" + name + "'");
-               NotifyDialog.ShowMessage(Strings.Report, message, NotifyButtonSet.OK);
+               NotifyDialog.ShowMessage(Strings.Report, message, NotifyButtonSet.Ok);
                return null;
             }
             else
@@ -750,7 +750,7 @@ namespace Fensarex.StrakonDialogs.Controls
       {
          if (okButton)
          {
-            NotifyDialog.ShowMessage(Strings.Report, errorMsg, NotifyButtonSet.OK);
+            NotifyDialog.ShowMessage(Strings.Report, errorMsg, NotifyButtonSet.Ok);
          }
          else
          {

@@ -314,7 +314,7 @@ namespace Fensarex.StrakonDialogs.Controls
                 {
                     // OK reopens the file dialog recursively until the user picks a colour-capable
                     // file or cancels; Cancel returns false and leaves _editingFile unchanged.
-                    return (DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PenDefinitionDialogString.DriverFileNotSupportingColorsMessage, NotifyButtonSet.OKCancel) == NotifyDialogResult.OK)&& OpenDriverFile();
+                    return (DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PenDefinitionDialogString.DriverFileNotSupportingColorsMessage, NotifyButtonSet.OkCancel) == NotifyDialogResult.Ok)&& OpenDriverFile();
                 }
             }
             return false;

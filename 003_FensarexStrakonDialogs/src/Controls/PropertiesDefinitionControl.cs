@@ -756,7 +756,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				GetPropertiesFromDialog(this, args);
 
 			List<Property> propertiesFromDialiog = args.Properties;
-			bool selectionOK = PropertyPoolAdminDialog.ShowSelectionMiniDialog(_metadataProvider, propertiesFromDialiog, out selectedProperties, false) && selectedProperties.Count == 1;
+			bool selectionOK = PropertyPoolAdminDialog.ShowSelectionMiniDialog(_metadataProvider, propertiesFromDialiog, ref selectedProperties, false) && selectedProperties.Count == 1;
 
 			if (selectionOK && _defaultValueEditingControl != null)
 			{
@@ -831,7 +831,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
 				existingProperties = _propertyPool.GetPropertyEntries();
 
-				if (PropertyPoolAdminDialog.ShowSelectionDialog(_metadataProvider, existingProperties, out selectedProperties))
+				if (PropertyPoolAdminDialog.ShowSelectionDialog(_metadataProvider, existingProperties, ref selectedProperties))
 				{
 					for (int i = 0; i < selectedProperties.Count; i++)
 					{

@@ -266,7 +266,7 @@ namespace Fensarex.StrakonDialogs.Controls
             // When parsing fails, selectedNumber stays 0, and that 0 is what the message shows.
             if (!int.TryParse(_deviceNumber.Text, out selectedNumber) || !(this.hasListNumber(selectedNumber)))
             {
-                this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.NAN, selectedNumber), NotifyButtonSet.OK);
+                this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.NAN, selectedNumber), NotifyButtonSet.Ok);
                 // Cancel keeps focus in the box, and Undo restores the previous text.
                 e.Cancel = true;
                 _deviceNumber.Undo();
@@ -300,7 +300,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
         private NotifyDialogResult MyNotifyDialog(string caption, string message, NotifyButtonSet button)
         {
-            NotifyDialogResult result=NotifyDialogResult.OK ;
+            NotifyDialogResult result=NotifyDialogResult.Ok ;
             // Multi-line messages are passed as one string per line.
             if (message.Contains("\n"))
             {
@@ -321,7 +321,7 @@ namespace Fensarex.StrakonDialogs.Controls
                     return i;
                 }
             }
-            this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.WrongNumber, number), NotifyButtonSet.OK);
+            this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.WrongNumber, number), NotifyButtonSet.Ok);
             return -1;
         }
 
@@ -355,7 +355,7 @@ namespace Fensarex.StrakonDialogs.Controls
             }
             catch(Exception e)
             {
-               this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.InvalidFileName, filename), NotifyButtonSet.OK);
+               this.MyNotifyDialog(SmallPrinterControlStrings.Meldung, string.Format(SmallPrinterControlStrings.InvalidFileName, filename), NotifyButtonSet.Ok);
                return false;
             }
             return true;

@@ -316,14 +316,14 @@ namespace Fensarex.StrakonDialogs.PxmlWeb
                 {
                     int statusCode = (int)((ex as WebException).Response as HttpWebResponse).StatusCode;
                     string message = string.Format(Strings.PtsWebExceptionMessage, statusCode);
-                    NotifyDialog.ShowMessage(Strings.PtsServerMessage, message, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.PtsServerMessage, message, NotifyButtonSet.Ok);
                 }
                 else
                 {
                     NotifyDialog.ShowMessage(
                         Strings.PtsServerMessage,
                         Strings.PtsGeneralExceptionMessage,
-                        NotifyButtonSet.OK);
+                        NotifyButtonSet.Ok);
                 }
                 // If login never produced a token, there is nothing to log out of, so null is
                 // returned at once. Otherwise the finally block logs out and control reaches the
