@@ -9,6 +9,26 @@ namespace Fensarex.StrakonUtil
         SmallWindow = 1,
         MinimalWindow = 2,
         BorderlessWindow = 3,
-        RibbonWindow = 4
+        RibbonWindow = 4,
+
+        // The same styles under the names the dialogs use.
+        Dialog = NormalWindow,
+        Main = NormalWindow,
+        DocDialog = NormalWindow,
+        NeutralDialog = NormalWindow,
+        Explorer = NormalWindow,
+        Fixed = NormalWindow,
+        NoSubmenus = NormalWindow,
+        Settings = NormalWindow,
+        UniversalSingleton = NormalWindow,
+        modal = NormalWindow,
+        Small = SmallWindow,
+        QuestionDialog = SmallWindow,
+        Tool = MinimalWindow,
+        Tools = MinimalWindow,
+        ToolWindow = MinimalWindow,
+        UtilityWindow = MinimalWindow,
+        NoBorder = BorderlessWindow,
+        StrakonRoundBorders = RibbonWindow
     }
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
 using System.ComponentModel;
+using DataGridView = System.Windows.Forms.DataGridView;
 
 namespace Fensarex.DialogsBase
 {

@@ -2,6 +2,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.Imagery;
 using System.ComponentModel;
 using System.Windows.Forms;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace Fensarex.DialogsBase
 {

@@ -9,6 +9,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using Button = Fensarex.DialogsBase.Controls.Button;
+using Label = System.Windows.Forms.Label;
 
 namespace Fensarex.DialogsBase
 {

@@ -17,7 +17,7 @@ namespace Fensarex.DialogsBase
     public class RtfEditorDialog : Dialog
     {
         private System.ComponentModel.IContainer components;
-        private Fensarex.DialogsBase.Controls.RtfEditorStandard _rtfEditor;
+        private Fensarex.DialogsBase.Controls.RtfEditor _rtfEditor;
 
         public RtfEditorDialog()
         {
@@ -221,7 +221,7 @@ namespace Fensarex.DialogsBase
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RtfEditorDialog));
-            this._rtfEditor = new Fensarex.DialogsBase.Controls.RtfEditorStandard();
+            this._rtfEditor = new Fensarex.DialogsBase.Controls.RtfEditor();
             this.SuspendLayout();
             // 
             // _rtfEditor

@@ -1,5 +1,4 @@
 using System;
-using Fensarex.DialogsBase.Controls.Tables;
 using Fensarex.DialogsBase.Controls;
 using System.Windows.Forms;
 

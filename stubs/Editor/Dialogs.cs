@@ -283,7 +283,7 @@ namespace Fensarex.Editor
         public double GetLineSpacing() { return _lineSpacing; }
         public void SetLineSpacing(double spacing) { _lineSpacing = spacing; }
         public Color GetPenColor() { return _penColor; }
-        public void SetPenColor(Color color) { _penColor = color; }
+        public Color SetPenColor(Color color) { _penColor = color; return _penColor; }
         public bool GetTextBox() { return _textBox; }
         public void SetTextBox(bool value) { _textBox = value; }
         public bool GetTextOpaque() { return _textOpaque; }

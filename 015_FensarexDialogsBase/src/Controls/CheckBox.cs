@@ -1,4 +1,4 @@
-using Fensarex.StrakonInterfaces.Interfaces.Controls;
+using Fensarex.StrakonInterfaces;
 
 using System.Windows.Forms;
 using System.Drawing;

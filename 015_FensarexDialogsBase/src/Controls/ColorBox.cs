@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using static Fensarex.StrakonInterfaces.Services;
 namespace Fensarex.DialogsBase.Controls
 {
-	public class ColorBox : PictureBox
+	public class ColorBox : System.Windows.Forms.PictureBox
 	{
 		public ColorBox()
 		{

@@ -6,7 +6,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
-using Fensarex.StrakonInterfaces.Interfaces.Services;
+using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.DialogsBase.Controls
@@ -80,7 +80,7 @@ namespace Fensarex.DialogsBase.Controls
 			TextData last = new TextData() { Type = 1, Data = rtf.Data };
 			TextData cur = new TextData() { Type = 1, Data = "" };
 			
-			Strakon.RtfExpand(ref w, ref h, ref last, ref cur);
+			Strakon.RtfExpand(out w, out h, ref last, ref cur);
 			// Millimetres to pixels: 100 mm at 96 DPI gives (int)(100 * 96 / 25.4) = 377 px.
 			_richTextBox.Width = (int)(proposedWidth * _dpiX / 25.4);
 			_richTextBox.Height = (int)(proposedHeight * _dpiY / 25.4);

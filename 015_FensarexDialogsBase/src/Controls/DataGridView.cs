@@ -7,8 +7,7 @@ using System.Globalization;
 using System.Linq;
 
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using Fensarex.Utilities;
-using Fensarex.BaseDialogs.GUI;
+using ColumnHeader = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader;
 
 
 namespace Fensarex.DialogsBase.Controls

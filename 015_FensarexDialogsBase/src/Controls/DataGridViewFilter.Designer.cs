@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Interfaces.Controls;
+using Fensarex.StrakonInterfaces;
 
 namespace Fensarex.DialogsBase.Controls
 {

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 using Fensarex.Imagery;
-using Fensarex.StrakonInterfaces.Interfaces.Controls;
+using Fensarex.StrakonInterfaces;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;

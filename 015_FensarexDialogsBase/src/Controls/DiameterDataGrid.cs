@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 
-using Fensarex.DialogsBase.DataSets;
 
 namespace Fensarex.DialogsBase.Controls
 {

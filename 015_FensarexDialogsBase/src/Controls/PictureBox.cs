@@ -752,7 +752,7 @@ namespace Fensarex.DialogsBase.Controls
 		/// Alignment defaults to Center.
 		/// </summary>
 		public IconConfigItem( Bitmap bitmap, string text, string toolTip, object tag ) :
-			this( bitmap, text, toolTip, tag, ControlAlignment.Center)
+			this( bitmap, text, toolTip, tag, ControlAlignment.MiddleCenter)
 		{}
 
 		/// <summary>

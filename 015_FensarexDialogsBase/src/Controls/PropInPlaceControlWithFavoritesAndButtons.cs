@@ -1,7 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.Imagery;
-using Fensarex.Strakon.Win32;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -837,7 +836,7 @@ namespace Fensarex.DialogsBase.Controls
         }
 
         // edit box, if any
-        public TextBox TextBox
+        public System.Windows.Forms.TextBox TextBox
         {
             get { return mEdit; }
         }

@@ -820,7 +820,7 @@ namespace Fensarex.DialogsBase.Controls
 
             var rtf = new TextData { Type = RtfTextType, Data = this._richTextBox.Rtf };
             var rtf_expanded = new TextData { Type = RtfTextType, Data = string.Empty };
-            Strakon.RtfExpand(ref w, ref h, ref rtf, ref rtf_expanded);
+            Strakon.RtfExpand(out w, out h, ref rtf, ref rtf_expanded);
 
             // Sizes the measuring box in pixels from the millimetre proposal so that wrapping
             // matches the target width. At 96 dpi, 50 mm gives (int)(50 * 96 / 25.4) = (int)188.97

@@ -10,7 +10,7 @@ namespace Fensarex.DialogsBase.Controls
     /// Paints a preview of toolbar and drawing-area colours and cursor styles into its own bitmap.
     /// Nothing is drawn until Initialize supplies an Ambience.
     /// </summary>
-    public class SettingsPreviewBox : PictureBox
+    public class SettingsPreviewBox : System.Windows.Forms.PictureBox
     {
         /// <summary>
         /// _ambience is assigned first because UpdateImage returns early while it is null. The
@@ -77,11 +77,11 @@ namespace Fensarex.DialogsBase.Controls
         {
             switch (style)
             {
-                case CursorStyle.SmallCross2:
+                case CursorStyle.Cross:
                     Cursor = Cursors.Arrow;
                     CursorVisible = false;
                     break;
-                case CursorStyle.SmallCross:
+                case CursorStyle.CrossSmall:
                     Cursor = Cursors.Arrow;
                     CursorVisible = false;
                     break;
@@ -343,10 +343,10 @@ namespace Fensarex.DialogsBase.Controls
         {
             switch (ps)
             {
-                case CursorStyle.SmallCross2:
+                case CursorStyle.Cross:
                     DrawCross(x, y);
                     break;
-                case CursorStyle.SmallCross:
+                case CursorStyle.CrossSmall:
                     DrawCrossSmall(x, y);
                     break;
                 case CursorStyle.Pointer:

@@ -45,8 +45,15 @@ namespace Fensarex.DialogsBase.Controls
             // SetWindowTheme needs a window handle, so it runs after the base creates one. It runs
             // again whenever the handle is recreated.
             base.CreateHandle();
-            // reset to the Windows Explorer treeview style
-            SetWindowTheme(Handle, "explorer", null);
+            // reset to the Windows Explorer treeview style; without uxtheme.dll (Mono) the
+            // tree keeps its own style.
+            try
+            {
+                SetWindowTheme(Handle, "explorer", null);
+            }
+            catch (DllNotFoundException)
+            {
+            }
         }
 
         public void setDrawDark(bool dark)
@@ -156,17 +163,14 @@ namespace Fensarex.DialogsBase.Controls
             // In every other case the base draws the node.
             bool focused = !e.Node.TreeView.Focused;
 
-            if (_themed)
-            {
-                // Node colours are rewritten on every draw, overriding colours set elsewhere.
-                e.Node.ForeColor = StrakonColor.ColorFromUint(Editor.Gui.TreeView.foregroundColor());
-                e.Node.BackColor = StrakonColor.ColorFromUint(Editor.Gui.TreeView.backgroundColor());
-            }
-            else
-            {
-                e.Node.ForeColor = Color.Black;
-                e.Node.BackColor = Color.White;
-            }
+            // Node colours are rewritten on every draw, overriding colours set elsewhere; only a
+            // changed colour is set, since setting one repaints the node (on Mono even an equal one).
+            Color foreColor = _themed ? StrakonColor.ColorFromUint(Editor.Gui.TreeView.foregroundColor()) : Color.Black;
+            Color backColor = _themed ? StrakonColor.ColorFromUint(Editor.Gui.TreeView.backgroundColor()) : Color.White;
+            if (e.Node.ForeColor != foreColor)
+                e.Node.ForeColor = foreColor;
+            if (e.Node.BackColor != backColor)
+                e.Node.BackColor = backColor;
 
             if (selected & focused)
             {

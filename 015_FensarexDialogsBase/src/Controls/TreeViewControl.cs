@@ -261,7 +261,7 @@ namespace Fensarex.DialogsBase.Controls
                 // Images.GetIcons fills _indexDict through ref, mapping each IconId to its index
                 // in the new ImageList. If the list is empty, both the ImageList and _indexDict
                 // keep their previous values, which may be null.
-                _treeView.ImageList = Images.GetIcons(IconSize.Small16, imageList, ref _indexDict);
+                _treeView.ImageList = Images.GetIcons(IconSize.Small16, imageList, out _indexDict);
             }
 
             _treeViewType = treeViewType;

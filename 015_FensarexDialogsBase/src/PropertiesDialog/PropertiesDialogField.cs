@@ -54,7 +54,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 			}
 			catch (Exception) { }
 
-			if (FileDialogUtils.ShowOpenFileDialog(null, ref selectedFile, _filter, SelectionCondition.FileExists))
+			if (FileDialogUtils.ShowOpenFileDialog(null, ref selectedFile, _filter))
 			{
 				// Paths are compared in lower case with trailing backslashes trimmed, so
 				// "C:\Data\" matches "c:\data". Only that exact folder passes, not its subfolders.

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using VisualHint.SmartPropertyGrid;
 using Fensarex.DialogsBase.Controls;
+using PropInPlaceButton = VisualHint.SmartPropertyGrid.PropInPlaceButton;
 
 namespace Fensarex.DialogsBase.PropertiesDialog
 {

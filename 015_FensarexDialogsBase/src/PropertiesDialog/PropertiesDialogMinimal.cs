@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Fensarex.Service.Interface;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 

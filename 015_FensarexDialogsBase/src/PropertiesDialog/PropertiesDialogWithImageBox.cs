@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Fensarex.Imagery;
-using Fensarex.Service.Interface;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using Fensarex.Imagery;
-using Fensarex.Math2D;
-using Fensarex.Service.Interface;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 

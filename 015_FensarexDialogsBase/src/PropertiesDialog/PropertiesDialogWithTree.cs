@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Fensarex.Service.Interface;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 

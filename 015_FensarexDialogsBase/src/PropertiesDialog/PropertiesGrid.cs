@@ -8,13 +8,14 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
 using Skybound.VisualTips;
 using System.Linq;
-using Fensarex.DialogsBase.Dialogs;
 
 using DialogResult = System.Windows.Forms.DialogResult;
 using Form = System.Windows.Forms.Form;
 using TreeNode = System.Windows.Forms.TreeNode;
 using TreeView = Fensarex.DialogsBase.Controls.TreeView;
 using PropertyGrid = Fensarex.DialogsBase.Controls.PropertyGrid;
+using PictureBox = System.Windows.Forms.PictureBox;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace Fensarex.DialogsBase.PropertiesDialog
 {
@@ -396,7 +397,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
       RegisterFieldHandler(typeof(BoolField), new BoolFieldHandler());
       RegisterFieldHandler(typeof(NumberField), new NumberFieldHandler());
       RegisterFieldHandler(typeof(ListField<>), new ListFieldHandler());
-      RegisterFieldHandler(typeof(EditableDialogField<>), new TypedFieldWithFavoritesAndActionsHandler<string>());
+      RegisterFieldHandler(typeof(DialogField<>), new TypedFieldWithFavoritesAndActionsHandler<string>());
       RegisterFieldHandler(typeof(TypedActionField<>), new ActionFieldHandler());
       RegisterFieldHandler(typeof(TextWithFavoritesAndActionsField), new TextWithFavoritesAndActionsFieldHandler());
       RegisterFieldHandler(typeof(NumberWithFavoritesAndActionsField), new NumberWithFavoritesAndActionsFieldHandler());

@@ -44,7 +44,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// Starting a new root closes any open sub and sub-sub categories, so later fields go under
         /// the new root.
         /// </summary>
-        public PropertiesCategory RootCategory(string label, string help)
+        public PropertiesCategory RootCategory(string label, string help = null)
         {
             _currentRootCategory = new PropertiesCategory(_model, label, help);
             _currentSubCategory = null;
@@ -52,7 +52,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             return _currentRootCategory;
         }
 
-        public PropertiesCategory SubCategory(string label, string help)
+        public PropertiesCategory SubCategory(string label, string help = null)
         {
             // The parent is the current root, which must already exist. Any open sub-sub category
             // is closed.
@@ -61,28 +61,28 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             return _currentSubCategory;
         }
 
-        public PropertiesCategory SubSubCategory(string label, string help)
+        public PropertiesCategory SubSubCategory(string label, string help = null)
         {
             // The parent is the current sub category. After CloseSubCategory it is null.
             _currentSubSubCategory = new PropertiesCategory(_currentSubCategory, label, help);
             return _currentSubSubCategory;
         }
 
-        public PropertiesCategory RootCategory(out PropertiesCategory category, string label, string help)
+        public PropertiesCategory RootCategory(out PropertiesCategory category, string label, string help = null)
         {
             RootCategory(label, help);
             category = _currentRootCategory;
             return category;
         }
 
-        public PropertiesCategory SubCategory(out PropertiesCategory category, string label, string help)
+        public PropertiesCategory SubCategory(out PropertiesCategory category, string label, string help = null)
         {
             SubCategory(label, help);
             category = _currentSubCategory;
             return category;
         }
 
-        public PropertiesCategory SubSubCategory(out PropertiesCategory category, string label, string help)
+        public PropertiesCategory SubSubCategory(out PropertiesCategory category, string label, string help = null)
         {
             SubSubCategory(label, help);
             category = _currentSubSubCategory;
@@ -164,27 +164,27 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             return field;
         }
 
-        public PropertiesDialog.TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out PropertiesDialog.TextWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<string> favorites)
+        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<string> favorites)
         {
             // The favorites list is attached as given, not copied.
-            field = new PropertiesDialog.TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptor) { Favorites = favorites };
+            field = new TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptor) { Favorites = favorites };
             return field;
         }
 
-        public PropertiesDialog.TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out PropertiesDialog.TextWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<string> favorites)
+        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<string> favorites)
         {
-            field = new PropertiesDialog.TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptors) { Favorites = favorites };
+            field = new TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptors) { Favorites = favorites };
             return field;
         }
 
-        public PropertiesDialog.NumberWithFavoritesAndActionsField NumberWithFavoritesAndActionsField(out PropertiesDialog.NumberWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<double> favorites)
+        public NumberWithFavoritesAndActionsField NumberWithFavoritesAndActionsField(out NumberWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<double> favorites)
         {
-            field = new PropertiesDialog.NumberWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptor) { Favorites = favorites };
+            field = new NumberWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptor) { Favorites = favorites };
             return field;
         }
-        public PropertiesDialog.NumberWithFavoritesAndActionsField NumberWithFavoritesAndActionsField(out PropertiesDialog.NumberWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<double> favorites)
+        public NumberWithFavoritesAndActionsField NumberWithFavoritesAndActionsField(out NumberWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<double> favorites)
         {
-            field = new PropertiesDialog.NumberWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptors) { Favorites = favorites };
+            field = new NumberWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptors) { Favorites = favorites };
             return field;
         }
     }

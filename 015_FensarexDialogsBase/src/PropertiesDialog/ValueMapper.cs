@@ -264,7 +264,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         }
 
         public ValueMapping<string> Mapping(IValueAccessor<string> valueAccessor, IValueAccessor<string> stringAccessor,
-                                             IStringConverter<string> stringConverter)
+                                             IStringConverter<string> stringConverter = null)
         {
             if (stringConverter == null)
             {
@@ -273,7 +273,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             return new ValueMapping<string>(valueAccessor, stringAccessor, stringConverter, IgnoreNullValues);
         }
         public ValueMapping<double> Mapping(IValueAccessor<double> valueAccessor, IValueAccessor<string> stringAccessor,
-                                            IStringConverter<double> stringConverter)
+                                            IStringConverter<double> stringConverter = null)
         {
             if (stringConverter == null)
             {

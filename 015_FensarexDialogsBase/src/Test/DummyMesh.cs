@@ -4,8 +4,6 @@ using System.Linq;
 using Fensarex.StrakonInterfaces.MeshAdmin;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.Mesh;
-using Fensarex.StrakonInterfaces.Values;
-using Fensarex.StrakonInterfaces.MeshAdmin.MeshExtraValue;
 
 namespace Fensarex.DialogsBase.Test
 {

@@ -16,7 +16,8 @@ using Fensarex.StrakonInterfaces.MeshAdmin;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonInterfaces.Commands;
 using Table = Fensarex.StrakonInterfaces.DialogConfiguration.Table;
-using TableColumnWidth = Fensarex.StrakonInterfaces.DialogConfiguration.TableColumnWidth;
+using Border = Fensarex.StrakonInterfaces.DialogConfiguration.Border;
+using MeshData = Fensarex.StrakonInterfaces.MeshAdmin.MeshData;
 
 namespace Fensarex.DialogsBase.Test
 {
@@ -67,7 +68,14 @@ namespace Fensarex.DialogsBase.Test
             // formatting and parsing done by that runtime then use a point as the decimal
             // separator whatever the Windows settings. The .NET culture of the thread is not
             // touched.
-            setlocale(LC_ALL, "C");
+            try
+            {
+                setlocale(LC_ALL, "C");
+            }
+            catch (DllNotFoundException)
+            {
+                // No Microsoft C runtime (Mono on Linux): there is no native locale to reset.
+            }
         }
 
         /// <summary>
@@ -282,6 +290,27 @@ namespace Fensarex.DialogsBase.Test
         public int GetScreenNumberByHwnd(IntPtr hwnd)
         {
             return 1;
+        }
+
+        /// <summary>
+        /// There is no host main window: no handle.
+        /// </summary>
+        public IntPtr GetHwnd()
+        {
+            return IntPtr.Zero;
+        }
+
+        public IntPtr GetHwndByScreenNumber(int number)
+        {
+            return IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// The host holds no bent rod sets: no list.
+        /// </summary>
+        public IntPtr GetBentRodSetList(bool includeTemporary)
+        {
+            return IntPtr.Zero;
         }
 
         public bool IsCommandAllowed(int commandNumber)

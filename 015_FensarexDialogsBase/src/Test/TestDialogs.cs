@@ -1,0 +1,113 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.Util;
+using NUnit.Framework;
+using VisualHint.SmartPropertyGrid;
+
+namespace Fensarex.DialogsBase.Test
+{
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestDialogs
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			BaseFixture.SetupTempStrakonDir();
+			BaseFixture.SetupServices();
+		}
+
+		private static T FindControl<T>(Control parent) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				T found = child as T ?? FindControl<T>(child);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		private static PropertyEnumerator FindProperty(PropertiesGrid grid, PropertiesField field)
+		{
+			for (PropertyEnumerator e = grid.LastProperty; e.Property != null; e.MovePrev())
+			{
+				if (PropertiesGrid.GetField(e) == field)
+					return e;
+			}
+			return null;
+		}
+
+		[Test]
+		public void PropertiesDialogShowsFieldsAndGridEditsReachModel()
+		{
+			var model = new PropertiesModel();
+			var builder = new PropertiesModelBuilder(model);
+			builder.RootCategory("Geometry");
+			NumberField width;
+			builder.NumberField(out width, "Width", null).WithUnit(Unit.Millimeter).WithDisplayedUnit(Unit.Centimeter)
+				.WithDecimalPlaces(1).WithRange(0, 1000).WithValue(250);
+			BoolField visible;
+			builder.BoolField(out visible, "Visible", null).WithValue(true);
+			var options = new ListFieldOptions<int>();
+			options.Add("Small", null, 1);
+			options.Add("Large", null, 2);
+			ListField<int> size;
+			builder.ListField(out size, "Size", null, options).WithValue(2);
+
+			PropertiesDialog.PropertiesDialog dialog = PropertiesDialog.PropertiesDialog.CreateDialog(
+				PropertiesDialogStyle.Minimal, model, "Test", "TestDialogs", null, null, null);
+			try
+			{
+				dialog.Show();
+				Application.DoEvents();
+				PropertiesGrid grid = FindControl<PropertiesGrid>(dialog);
+
+				PropertyEnumerator widthProperty = FindProperty(grid, width);
+				Assert.AreEqual(25.0.ToString("F1", CultureInfo.CurrentCulture), widthProperty.Property.Value.DisplayString);
+				Assert.AreEqual("Large", FindProperty(grid, size).Property.Value.DisplayString);
+				Assert.AreEqual(true, FindProperty(grid, visible).Property.Value.GetValue());
+
+				grid.SelectProperty(widthProperty);
+				Application.DoEvents();
+				var editor = (IInPlaceControl)grid.InPlaceControl;
+				grid.InPlaceControl.Text = 30.5.ToString(CultureInfo.CurrentCulture);
+				editor.CommitChanges(true);
+				Assert.AreEqual(305.0, width.Value, 1e-9);
+
+				// 200 cm is 2000 mm, above the range: refused, the model keeps its value.
+				grid.InPlaceControl.Text = "200";
+				Assert.IsTrue(PropertyValue.IsErrorCode(editor.CommitChanges(true)));
+				Assert.AreEqual(305.0, width.Value, 1e-9);
+			}
+			finally
+			{
+				dialog.Close();
+				dialog.Dispose();
+			}
+		}
+
+		[Test]
+		public void NotifyDialogReturnsClickedButton()
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				NotifyDialog dialog = Dialog.ActiveDialogs.OfType<NotifyDialog>().FirstOrDefault();
+				if (dialog == null)
+					return;
+				timer.Stop();
+				dialog.GetButtonPanel().Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text == "Second").PerformClick();
+			};
+			timer.Start();
+			bool infoChecked = false;
+			int result = NotifyDialog.ShowNotifyMyButtons("Test", new[] { "Which one?" }, new[] { "First", "Second", "Third" },
+				3, 1, 3, false, "", ref infoChecked, "TestNotifyDialog");
+			timer.Dispose();
+			Assert.AreEqual(2, result);
+		}
+	}
+}
