@@ -25,6 +25,16 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private static AdditionalActionBar _dlgAdditionalActionBar = null;
 
+        /// <summary>
+        /// Action codes the host receives through AdditionalActionBarEvents, one per button.
+        /// </summary>
+        private static class AddiActionBar
+        {
+            public const int FromFile = 1;
+            public const int IntoFile = 2;
+            public const int FromPos = 3;
+        }
+
         public AdditionalActionBar()
         {
             this.InitializeComponent();

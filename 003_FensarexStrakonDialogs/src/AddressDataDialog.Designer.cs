@@ -95,7 +95,7 @@ namespace Fensarex.StrakonDialogs {
 			resources.ApplyResources(this._dataGridView, "_dataGridView");
 			this._dataGridView.AutoGenerateColumns = false;
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Exit;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.AcceptOnEnter;
 			this._dataGridView.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
 			this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {

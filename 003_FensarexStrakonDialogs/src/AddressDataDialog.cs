@@ -219,7 +219,7 @@ namespace Fensarex.StrakonDialogs {
 		private NotifyDialogResult SaveChanges() {
 			if (_edited) {
 				string[] texts = new string[] { AddressDataDialogStrings.SaveData, _lastXmlFile.ToString() };
-				NotifyDialogResult dialogResult = NotifyDialog.ShowMessage(AddressDataDialogStrings.SaveAddressData, texts, NotifyButtonSet.CancelYesNo);
+				NotifyDialogResult dialogResult = NotifyDialog.ShowMessage(AddressDataDialogStrings.SaveAddressData, texts, NotifyButtonSet.YesNo_Cancel);
 				switch (dialogResult) {
 					case NotifyDialogResult.No:
 						Strakon.SoftUnlock(_lastXmlFile);

@@ -397,7 +397,7 @@ namespace Fensarex.StrakonDialogs
                         // 0.5. It is applied from the target angle when the source angle is
                         // larger, otherwise from the source angle.
                         double  arcAngle = (accumulatedLength- formDistance )/ (arc.Circle.Radius);
-                        int orient = arc.Orientation;
+                        int orient = (int)arc.Orientation;
                         if (arc.SourceAngle > arc.TargetAngle)
                         { arcAngle = arc.TargetAngle - arcAngle;}
                         else

@@ -120,7 +120,7 @@ namespace Fensarex.StrakonDialogs
                 return;
             double diamBar = this.GetRelativeDiameterToBoldDrawStyle(bar.Diameter);
             
-            bool twinBars = bar.KindOfBar == DesignMeshData.KindOfBarEnum.Twin || bar.KindOfBar == DesignMeshData.KindOfBarEnum.HalfTwin;
+            bool twinBars = bar.KindOfBar == DesignMeshData.KindOfBarEnum.Twin || bar.KindOfBar == DesignMeshData.KindOfBarEnum.TwinInOne;
             Point2D pt = new Point2D(0.0, 0.0);
             
             // A negative leg index means the distance could not be mapped onto a leg, and nothing
@@ -246,7 +246,7 @@ namespace Fensarex.StrakonDialogs
                 return null;
             double diamBar = this.GetRelativeDiameterToBoldDrawStyle(bar.Diameter);
 
-            bool twinBars = bar.KindOfBar == DesignMeshData.KindOfBarEnum.Twin || bar.KindOfBar == DesignMeshData.KindOfBarEnum.HalfTwin;
+            bool twinBars = bar.KindOfBar == DesignMeshData.KindOfBarEnum.Twin || bar.KindOfBar == DesignMeshData.KindOfBarEnum.TwinInOne;
             Point2D pt = new Point2D(0.0, 0.0);
 
             int legIdx = this.GetFormCoordinatesOfDistance(dist, ref pt);

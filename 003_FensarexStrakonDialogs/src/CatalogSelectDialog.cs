@@ -119,10 +119,10 @@ namespace Fensarex.StrakonDialogs
 
             CatalogEntriesToArrays(catalogs, out values, out names, out selected);
 
-            StringSelectionFlags flags = StringSelectionFlags.PropagateCancelEvent;
-            flags |= StringSelectionFlags.RenameRowsAllowed;
-            flags |= StringSelectionFlags.AddRowsAllowed;
-            flags |= StringSelectionFlags.NoButtonsIfSingleSelect;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.NoButtons;
 
             Exports.ShowStringSelectValueIDialog(CatalogDataDialogStrings.SingleSelectCatalog, "CatalogSelectDialog", values, names, (int)flags, ref selected, ref deleted);
 
@@ -149,10 +149,10 @@ namespace Fensarex.StrakonDialogs
 
         public void ShowCatalogSelectDialog(bool multiselect, string[] names, ref int[] selected, string title, out string displaytext)
         {
-            StringSelectionFlags flags = StringSelectionFlags.PropagateCancelEvent;
-            flags |= StringSelectionFlags.AddRowsAllowed;
-            flags |= multiselect ? StringSelectionFlags.AllowMultiSelect : StringSelectionFlags.NoButtonsIfSingleSelect;
-            flags |= StringSelectionFlags.ShowCheckBoxes;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            flags |= multiselect ? StringSelectionFlags.MultiSelect : StringSelectionFlags.NoButtons;
+            flags |= StringSelectionFlags.MultiSelect;
 
             int[] values = new int[names.Length];
             // selectedPreviously is sized to the count of positive flags, so it is filled exactly
@@ -204,17 +204,17 @@ namespace Fensarex.StrakonDialogs
         /// <param name="rowDeleteAllowed"></param>
         public void ShowCatalogSelectDialog(bool multiselect, List<CatalogEntry> catalogs, string title, out string displaytext, bool rowDeleteAllowed = false)
         {
-            StringSelectionFlags flags = StringSelectionFlags.PropagateCancelEvent;
-            flags |= StringSelectionFlags.AddRowsAllowed;
-            flags |= multiselect ? StringSelectionFlags.AllowMultiSelect : StringSelectionFlags.NoButtonsIfSingleSelect;
-            flags |= StringSelectionFlags.OkButtonOnly;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            flags |= multiselect ? StringSelectionFlags.MultiSelect : StringSelectionFlags.NoButtons;
+            flags |= StringSelectionFlags.CancelNotAllowed;
             
             if (rowDeleteAllowed)
             {
                 flags |= StringSelectionFlags.RowDeleteAllowed;
             }
 
-            flags |= StringSelectionFlags.ShowCheckBoxes;
+            flags |= StringSelectionFlags.MultiSelect;
 
             int[] values;
             string[] names;
@@ -252,21 +252,21 @@ namespace Fensarex.StrakonDialogs
         /// <param name="noButtonsIfSingleSelect"></param>
         public void ShowCatalogSelectDialog(bool multiselect, List<CatalogEntry> catalogs, string title, out string displaytext, FirstRowStates firstRowState, string firstRowValue = "", bool noButtonsIfSingleSelect = true)
         {
-            StringSelectionFlags flags = StringSelectionFlags.PropagateCancelEvent;
-            flags |= StringSelectionFlags.AddRowsAllowed;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
             if (multiselect)
             {
-                flags |= StringSelectionFlags.AllowMultiSelect;
+                flags |= StringSelectionFlags.MultiSelect;
             }
 
             if(noButtonsIfSingleSelect)
             {
-                flags |= StringSelectionFlags.NoButtonsIfSingleSelect;
+                flags |= StringSelectionFlags.NoButtons;
             }
 
-            flags |= StringSelectionFlags.OkButtonOnly;
+            flags |= StringSelectionFlags.CancelNotAllowed;
 
-            flags |= StringSelectionFlags.ShowCheckBoxes;
+            flags |= StringSelectionFlags.MultiSelect;
 
             int[] values;
             string[] names;
@@ -276,7 +276,7 @@ namespace Fensarex.StrakonDialogs
 
             // Only the New state gets a default label; the other states keep an empty first row
             // text.
-            if (string.IsNullOrEmpty(firstRowValue) && firstRowState == FirstRowStates.New)
+            if (string.IsNullOrEmpty(firstRowValue) && firstRowState == FirstRowStates.ReadyToEdit)
             {
                 firstRowValue = CatalogDataDialogStrings.NewCatalog;
             }
@@ -364,7 +364,7 @@ namespace Fensarex.StrakonDialogs
         {
             CatalogEntriesToArrays(catalogs, out values, out names, out selectedValues);
 
-            if(firstRowState == FirstRowStates.NoFirstRow)
+            if(firstRowState == FirstRowStates.Normal)
             {
                 return;
             }
@@ -431,8 +431,8 @@ namespace Fensarex.StrakonDialogs
             
             // The first row stays in the result only for NoFirstRow, where it is a real entry, and
             // for WithFirstRowAndNoSelection. Every other state drops it.
-            if(firstRowState == FirstRowStates.NoFirstRow || 
-                firstRowState == FirstRowStates.WithFirstRowAndNoSelection)
+            if(firstRowState == FirstRowStates.Normal || 
+                firstRowState == FirstRowStates.ReadyToEdit)
             {
                 return;
             }

@@ -133,7 +133,7 @@ namespace Fensarex.StrakonDialogs
 			this._craneLoads.AllowPaste = true;
 			resources.ApplyResources(this._craneLoads, "_craneLoads");
 			this._craneLoads.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._craneLoads.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.NextRow;
+			this._craneLoads.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._craneLoads.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._craneLoads.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 				this._radiusColumn,
@@ -376,7 +376,7 @@ namespace Fensarex.StrakonDialogs
 			if (index < 0)
 				index = 0;
 			int[] indexes = { index };
-			bool cancelled = Exports.ShowStringSelectDialog(CraneAdminStrings.CraneSelection, "CraneSelectionDialog", craneNames.ToArray(), Exports.SelectMode.Single, ref indexes);
+			bool cancelled = Exports.ShowStringSelectDialog(CraneAdminStrings.CraneSelection, "CraneSelectionDialog", craneNames.ToArray(), (int)StringSelectionFlags.Null, ref indexes);
 			// selectedCrane is overwritten only when the call returns true.
 			if (cancelled)
 				selectedCrane = craneNames[indexes[0]];

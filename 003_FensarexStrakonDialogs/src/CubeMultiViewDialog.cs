@@ -1110,7 +1110,7 @@ namespace Fensarex.StrakonDialogs
 
         public void SetSpatialStructureTreeView(Fensarex.Editor.Gui.TreeView treeView)
         {
-            _spatialStructureTreeView.SetTreeViewModel(treeView, TreeViewType.StructuralModelTreeView, false);
+            _spatialStructureTreeView.SetTreeViewModel(treeView, TreeViewType.SpatialStructure, false);
 
             InitializeTreeViewDynaBar(_spatialStructureTreeView);
             _spatialStructureTreeView.setAfterSelectHandler(delegate (object sender, TreeViewEventArgs args) 
@@ -1138,7 +1138,7 @@ namespace Fensarex.StrakonDialogs
 
         public void SetSubModelTreeView(Fensarex.Editor.Gui.TreeView treeView)
         {
-            _subModelTreeView.SetTreeViewModel(treeView, TreeViewType.SubModelTreeView, true);
+            _subModelTreeView.SetTreeViewModel(treeView, TreeViewType.SubModel, true);
             InitializeTreeViewDynaBar(_subModelTreeView);
             _subModelTreeView.setAfterSelectHandler(delegate(object sender, TreeViewEventArgs args)
             {
@@ -1162,7 +1162,7 @@ namespace Fensarex.StrakonDialogs
 
         public void SetModelRefTreeView(Fensarex.Editor.Gui.TreeView treeView)
         {
-            _modelRefTreeView.SetTreeViewModel(treeView, TreeViewType.ModelRefTreeView, true);
+            _modelRefTreeView.SetTreeViewModel(treeView, TreeViewType.ModelRef, true);
             InitializeTreeViewDynaBar(_modelRefTreeView);
             _modelRefTreeView.setAfterSelectHandler(delegate(object sender, TreeViewEventArgs args)
             {
@@ -1186,7 +1186,7 @@ namespace Fensarex.StrakonDialogs
 
         public void SetViewModelTreeView(Fensarex.Editor.Gui.TreeView treeView)
         {
-            _viewModelTreeView.SetTreeViewModel(treeView, TreeViewType.ViewModelTreeView, true);
+            _viewModelTreeView.SetTreeViewModel(treeView, TreeViewType.ViewModel, true);
             InitializeTreeViewDynaBar(_viewModelTreeView);
             _viewModelTreeView.setAfterSelectHandler(delegate(object sender, TreeViewEventArgs args)
             {
@@ -1663,7 +1663,7 @@ namespace Fensarex.StrakonDialogs
                 values.Add(++i);
                 tooltips.Add(GetToolTipWithKeybinding(item));
             }
-            StringSelectDialog dlg = new StringSelectDialog(CubeDialogStrings.CommandSelection, "CubeCommandSelection", StringSelectionFlags.NoMultiSelect | StringSelectionFlags.StringsNotSorted);
+            StringSelectDialog dlg = new StringSelectDialog(CubeDialogStrings.CommandSelection, "CubeCommandSelection", StringSelectionFlags.Null | StringSelectionFlags.Null);
             int[] selectedValues = { };
             dlg.SetTextsAndValues(values.ToArray(), tooltips.ToArray(), selectedValues, 0);
             DialogResult res = dlg.ShowDialog(this);

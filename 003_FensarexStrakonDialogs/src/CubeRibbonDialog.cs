@@ -1220,7 +1220,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public void SetSpatialStructureTreeView(Editor.Gui.TreeView treeView)
         {
-            _spatialStructureTreeView.SetTreeViewModel(treeView, TreeViewType.Spatial, false);
+            _spatialStructureTreeView.SetTreeViewModel(treeView, TreeViewType.SpatialStructure, false);
             InitializeTreeViewDynaBar(_spatialStructureTreeView);
             _spatialStructureTreeView.setAfterSelectHandler((object sender, TreeViewEventArgs args) => { InitializeTreeViewDynaBar(_spatialStructureTreeView); });
             _spatialStructureTreeView.setNodeMouseClickHandler((Object sender, TreeNodeMouseClickEventArgs args) =>
@@ -1235,7 +1235,7 @@ namespace Fensarex.StrakonDialogs
         }
         public void SetSubModelTreeView(Editor.Gui.TreeView treeView)
         {
-            _subModelTreeView.SetTreeViewModel(treeView, TreeViewType.Superordinated, true);
+            _subModelTreeView.SetTreeViewModel(treeView, TreeViewType.SubModel, true);
             InitializeTreeViewDynaBar(_subModelTreeView);
             _subModelTreeView.setAfterSelectHandler((object sender, TreeViewEventArgs args) => { InitializeTreeViewDynaBar(_subModelTreeView); });
             _subModelTreeView.setNodeMouseClickHandler((Object sender, TreeNodeMouseClickEventArgs args) =>
@@ -1267,7 +1267,7 @@ namespace Fensarex.StrakonDialogs
 
         public void SetViewModelTreeView(Editor.Gui.TreeView treeView)
         {
-            _viewModelTreeView.SetTreeViewModel(treeView, TreeViewType.Views, true);
+            _viewModelTreeView.SetTreeViewModel(treeView, TreeViewType.ViewModel, true);
             InitializeTreeViewDynaBar(_viewModelTreeView);
             _viewModelTreeView.setAfterSelectHandler((object sender, TreeViewEventArgs args) => { InitializeTreeViewDynaBar(_viewModelTreeView); });
             _viewModelTreeView.setNodeMouseClickHandler((Object sender, TreeNodeMouseClickEventArgs args) =>
@@ -1409,14 +1409,14 @@ namespace Fensarex.StrakonDialogs
             {
                 Editor.Editor.OnCancelReaction cancelReaction = _editor.OnCancel();
 
-                if (cancelReaction == Editor.Editor.OnCancelReaction.Close)
+                if (cancelReaction == Editor.Editor.OnCancelReaction.Rejected)
                 {
                     cancel = true;
                 }
                 else
                 {
                     cancel = false;
-                    if (cancelReaction == Editor.Editor.OnCancelReaction.Ok)
+                    if (cancelReaction == Editor.Editor.OnCancelReaction.ReactLikeOK)
                     {
                         this.DialogResult = DialogResult.OK;
                     }
@@ -1730,7 +1730,7 @@ namespace Fensarex.StrakonDialogs
                 indices.Add(++index);
                 choices.Add(GetToolTipWithKeybinding(cmd));
             }
-            var dialog = new StringSelectDialog(CubeDialogStrings.CommandSelection, "CubeCommandSelection", StringSelectionFlags.Single | StringSelectionFlags.RightAligned);
+            var dialog = new StringSelectDialog(CubeDialogStrings.CommandSelection, "CubeCommandSelection", StringSelectionFlags.Null | StringSelectionFlags.Null);
 
             var selectedIndices = new int[0];
             dialog.SetTextsAndValues(indices.ToArray(), choices.ToArray(), selectedIndices, 0);

@@ -52,7 +52,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.QuestionOnDeleteRows = true;
             this._dataGridView.QuestionStringOnDelete = Strings.DeleteThisRow;
             this._dataGridView.QuestionTitleOnDelete = Strings.Report;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.SelectCellAndOpenComboBox;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsVisitNextEditable;
             this.SetAllComboBoxItems();
             this.SetSpecificCellColors();
         }
@@ -207,7 +207,7 @@ namespace Fensarex.StrakonDialogs
         {
             foreach(DataGridViewRow row in this._dataGridView.Rows)
             {
-                this._dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Marked, row.Cells[this._fromColumn.Index]);
+                this._dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Standard, row.Cells[this._fromColumn.Index]);
             }
         }
         /// <summary>

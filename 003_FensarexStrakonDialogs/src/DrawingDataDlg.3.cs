@@ -59,6 +59,7 @@ namespace Fensarex.StrakonDialogs
 		/// </summary>
 		public enum DlgReturnEvent
 		{
+			Undefined = -2,
 			Abort = -1,
 			Ok = 0,
 			Save,

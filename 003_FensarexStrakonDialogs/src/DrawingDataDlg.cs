@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
@@ -15,6 +16,269 @@ namespace Fensarex.StrakonDialogs
 	/// </summary>
 	public partial class DrawingDataDlg : Dialog
 	{
+		private DataDlgConfig _global;
+		private Data _drawingData;
+		private Grafic _drawingGrafic;
+		private DataList _dataList;
+		private Settings _drawingSettings;
+		private string _workingDir;
+		private string _textProdken = "";
+		private bool _takeOverDrawingData;
+		private bool _saveModelReference;
+		private bool _firstInit = true;
+		private int _quantityTemp = 1;
+		private System.Collections.Hashtable _validatorTable = new System.Collections.Hashtable();
+		private ErrorProvider _errorProvider1 = new ErrorProvider();
+		private Fensarex.DialogsBase.Controls.ComboBoxAdditions _additionsComboBoxStatus;
+
+		private static bool UseAdditions;
+		private static string ComboBoxSeparator = "----------";
+
+		/// <summary>
+		/// The standard status texts are the items the designer puts into the status combo.
+		/// </summary>
+		private static string[] StandardItems
+		{
+			get
+			{
+				System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DrawingDataDlg));
+				string[] items = new string[14];
+				for (int i = 0; i < items.Length; i++)
+				{
+					items[i] = resources.GetString("_comboBoxStatus.Items" + (i == 0 ? "" : i.ToString()));
+				}
+				return items;
+			}
+		}
+
+		public DrawingDataDlg(DataDlgConfig global, Data drawingData, Grafic drawingGrafic, DataList dataList, Settings drawingSettings, string workingDir)
+		{
+			InitializeComponent();
+			_global = global;
+			_drawingData = drawingData;
+			_drawingGrafic = drawingGrafic;
+			_dataList = dataList;
+			_drawingSettings = drawingSettings;
+			_workingDir = workingDir;
+			ReturnEvent = DlgReturnEvent.Undefined;
+
+			ButtonSet = StandardButtonSets.OkCancel;
+			_okButton.DialogResult = DialogResult.None;
+			_cancelButton.DialogResult = DialogResult.None;
+			_okButton.Click += new EventHandler(this.HandleOkButtonClick);
+			_cancelButton.Click += new EventHandler(this.HandleCancelButtonClick);
+			if (_global.NewPlan)
+			{
+				AddButton(Strings.Apply).Click += new EventHandler(this.HandleApplyButtonClick);
+			}
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.DrawingDataDlg_Closing);
+			LayoutMainControl(_mainPanel);
+
+			foreach (var format in Fensarex.StrakonDialogs.PropertiesDialog.PrefabSettingsModel.GetPaperFormat())
+			{
+				_comboBoxFormat.Items.Add(new TaggedItem(format.Label, format.Value));
+			}
+			List<string> statusItems;
+			int separatorIndex;
+			GetStatusItems(out statusItems, out separatorIndex, true);
+			_comboBoxStatus.Items.Clear();
+			_comboBoxStatus.Items.AddRange(statusItems.ToArray());
+			if (UseAdditions)
+			{
+				Services.Strakon.GetSystemPath(false, "vorein.000", "", out string additionsPath);
+				_additionsComboBoxStatus = new Fensarex.DialogsBase.Controls.ComboBoxAdditions(_comboBoxStatus, ComboBoxSeparator, System.IO.Path.Combine(additionsPath, "additionals.sys"), "PLANSTATUS", true);
+				_additionsComboBoxStatus.PathUpdateNeeded += _additionsComboBoxStatus_PathUpdateNeeded;
+			}
+
+			_textBoxWorkSpace.Text = _workingDir;
+			_takeOverDrawingData = _global.Plantx;
+			_checkBoxButtonTakeOverDrawingData.Checked = _takeOverDrawingData;
+			_checkBoxButtonTakeOverDrawingData.Visible = _global.NewPlan;
+			_textBoxName.Enabled = !_global.GlobalModificationMode;
+			_groupBoxDimensions.Enabled = !_global.GlobalModificationMode;
+			_mainPanel.Enabled = !_global.DisableAllButtonAndInputFields;
+			this.Shown += (sender, e) => _firstInit = false;
+		}
+
+		public DlgReturnEvent ReturnEvent { get; private set; }
+
+		public Data DrawingData
+		{
+			get { return _drawingData; }
+		}
+
+		public Grafic DrawingGrafic
+		{
+			get { return _drawingGrafic; }
+		}
+
+		private System.Windows.Forms.Control[] GetDataFieldControls()
+		{
+			// One control per DataField, in the enum's order.
+			return new System.Windows.Forms.Control[] {
+				_comboBoxContent, _comboBoxDrawing1, _comboBoxDrawing2, _comboBoxIndex1, _comboBoxIndex2, _comboBoxStatus,
+				_comboBoxClient, _comboBoxClient2, _comboBoxClient3, _comboBoxProject, _comboBoxProject2, _comboBoxProject3,
+				_comboBoxAxis, _comboBoxBuildSection, _comboBoxOrderNumber,
+				_comboBoxData1, _comboBoxData2, _comboBoxData3, _comboBoxData4, _comboBoxData5, _comboBoxData6, _comboBoxData7, _comboBoxData8,
+				_comboBoxAuthor, _comboBoxEMail, _comboBoxTelephone, _comboBoxFax, _comboBoxSigned, _comboBoxAsbNumber1, _comboBoxAsbNumber2,
+				_comboBoxFreeText1, _comboBoxFreeText2, _comboBoxFreeText3, _comboBoxFreeText4, _comboBoxFreeText5, _comboBoxFreeText6,
+				_comboBoxFreeText7, _comboBoxFreeText8, _comboBoxFreeText9, _comboBoxFreeText10, _comboBoxFreeText11 };
+		}
+
+		/// <summary>
+		/// In multi-drawing mode each field shows the value all drawings of _dataList share, or
+		/// Strings.Varied when they differ. Otherwise the fields show drawingData and the graphic.
+		/// </summary>
+		private void InitDataFields(Data drawingData)
+		{
+			System.Windows.Forms.Control[] controls = GetDataFieldControls();
+			for (int field = 0; field < controls.Length; field++)
+			{
+				if (_global.GlobalModificationMode)
+				{
+					string text = null;
+					foreach (Data item in _dataList.Items)
+					{
+						string itemText = GetItemDataText(item, (DataField)field);
+						text = (text == null || text == itemText) ? itemText : Strings.Varied;
+					}
+					controls[field].Text = text ?? "";
+				}
+				else
+				{
+					controls[field].Text = GetItemDataText(drawingData, (DataField)field);
+				}
+			}
+			if (_global.GlobalModificationMode)
+			{
+				return;
+			}
+			_textBoxName.Text = drawingData.Name;
+			_textBoxDate.Text = drawingData.Date;
+			_textProdken = drawingData.Ppc.ComponentType;
+			_numericUpDownQuantity.Value = drawingData.Quantity;
+			_textBoxCaptionWidth.Text = _drawingGrafic.CaptionWidth.ToString();
+			_textBoxCaptionHeight.Text = _drawingGrafic.CaptionHeight.ToString();
+			_textBoxSheetWidth.Text = _drawingGrafic.SheetWidth.ToString();
+			_textBoxSheetHeight.Text = _drawingGrafic.SheetHeight.ToString();
+			_textBoxScale.Text = _drawingGrafic.Scale.ToString();
+			_checkBoxWithoutBorder.Checked = _drawingGrafic.Margin == 1;
+			_pictureBoxCaptionColor.BackColor = GetPenColor(_drawingGrafic.CaptionPen);
+			_pictureBoxSheetColor.BackColor = GetPenColor(_drawingGrafic.SheetPen);
+		}
+
+		private static System.Drawing.Color GetPenColor(int pen)
+		{
+			int red, green, blue;
+			if (!Services.Strakon.GetColorOfPen(pen, out red, out green, out blue))
+				return System.Drawing.SystemColors.Control;
+			return System.Drawing.Color.FromArgb(red, green, blue);
+		}
+
+		/// <summary>
+		/// Takes over the texts of the drawing data stored in the working directory; the name and
+		/// the sheet of the current drawing stay.
+		/// </summary>
+		private void InitDataFieldsFromWorkingDirPlanData(Data dataCache)
+		{
+			string name = _textBoxName.Text;
+			decimal quantity = _numericUpDownQuantity.Value;
+			System.Windows.Forms.Control[] controls = GetDataFieldControls();
+			for (int field = 0; field < controls.Length; field++)
+			{
+				controls[field].Text = GetItemDataText(dataCache, (DataField)field);
+			}
+			_textProdken = dataCache.Ppc.ComponentType;
+			_textBoxName.Text = name;
+			_numericUpDownQuantity.Value = quantity;
+		}
+
+		/// <summary>
+		/// Lets the host fill the data of a new drawing (taking over the texts of the current one
+		/// when _takeOverDrawingData is set) and shows it with an empty name.
+		/// </summary>
+		private void InitDataForNewPlan()
+		{
+			Services.Strakon.InitDataForNewPlan(ref _drawingData, _takeOverDrawingData);
+			InitDataFields(_drawingData);
+			_textBoxName.Text = "";
+			UpdateStatus();
+		}
+
+		/// <summary>
+		/// The status combo shows the drawing's status; in multi-drawing mode it keeps what
+		/// InitDataFields put there.
+		/// </summary>
+		private void UpdateStatus()
+		{
+			if (!_global.GlobalModificationMode)
+			{
+				_comboBoxStatus.Text = _drawingData.Status;
+			}
+		}
+
+		private void InitEditorModeButton()
+		{
+			_checkBoxButtonEditorMode.Enabled = _global.NewPlan && _global.ProjectModel;
+			_checkBoxButtonEditorMode.Checked = _global.NewPlan ? _global.ProjectModel : (_drawingData.Mode == (int)DrawingEditorMode.Viewer);
+			_checkBoxButtonEditorMode_CheckedChanged(this, EventArgs.Empty);
+		}
+
+		private void InitSaveModelReferenceButton()
+		{
+			_saveModelReference = _drawingSettings.SaveModelRef;
+			_checkBoxButtonSaveModelReference.Enabled = !(_global.NewPlan && Config.StrakonPackage != StrakonPackage.Raumgestaltung);
+			_checkBoxButtonSaveModelReference.Checked = _saveModelReference;
+			_checkBoxButtonSaveModelReference_CheckedChanged(this, EventArgs.Empty);
+		}
+
+		private void InitDrawingModeButton()
+		{
+			_checkBoxButtonDrawingType.Enabled = _global.NewPlan || _global.ShopDrawingChangingAllowed;
+			_checkBoxButtonDrawingType.Checked = _drawingData.IsShopDrawing;
+			SetDrawingTypeToolTips();
+		}
+
+		/// <summary>
+		/// With the quantity taken from the overview, only shop drawings keep a quantity of their
+		/// own.
+		/// </summary>
+		private void InitQuantityField()
+		{
+			_numericUpDownQuantity.Enabled = !_global.GlobalModificationMode && (!_drawingSettings.ShopDrawingCount || _checkBoxButtonDrawingType.Checked);
+		}
+
+		private void InitQuantityButton()
+		{
+			_checkBoxButtonQuantityFromOverview.Checked = _drawingSettings.ShopDrawingCount;
+			_checkBoxButtonQuantityFromOverview_CheckedChanged(this, EventArgs.Empty);
+		}
+
+		private void SetTakeOverDrawingDataToolTips()
+		{
+			SetToolTip(_checkBoxButtonTakeOverDrawingData, _checkBoxButtonTakeOverDrawingData.Checked ? DrawingDataStrings.TakeOverDrawingDataOn : DrawingDataStrings.TakeOverDrawingDataOff);
+		}
+
+		private void SetEditorModeToolTips()
+		{
+			SetToolTip(_checkBoxButtonEditorMode, _checkBoxButtonEditorMode.Checked ? DrawingDataStrings.EditorModeOn : DrawingDataStrings.EditorModeOff);
+		}
+
+		private void SetSaveModelReferenceToolTips()
+		{
+			SetToolTip(_checkBoxButtonSaveModelReference, _checkBoxButtonSaveModelReference.Checked ? DrawingDataStrings.SaveModelReferenceOn : DrawingDataStrings.SaveModelReferenceOff);
+		}
+
+		private void SetDrawingTypeToolTips()
+		{
+			SetToolTip(_checkBoxButtonDrawingType, _checkBoxButtonDrawingType.Checked ? DrawingDataStrings.ShopDrawingOn : DrawingDataStrings.ShopDrawingOff);
+		}
+
+		private void SetQuantityFromOverviewToolTips()
+		{
+			SetToolTip(_checkBoxButtonQuantityFromOverview, _checkBoxButtonQuantityFromOverview.Checked ? DrawingDataStrings.QuantityFromOverviewOn : DrawingDataStrings.QuantityFromOverviewOff);
+		}
+
 		private void SetLabelTexts()
 		{
 			string[] labelArray = new string[ 19 ];
@@ -169,9 +433,9 @@ namespace Fensarex.StrakonDialogs
 			int num = wahlin;
 			double num2 = 0.0;
 			int num3 = farbein;
-			bool flag = false;
+			int flag = 0;
 			Services.Strakon.ShowPenDialogWeightColor(ref num, ref num2, ref num3, ref flag);
-			if (!flag)
+			if (flag == 0)
 			{
 				stiftin = num2.ToString();
 				farbein = num3;
@@ -394,7 +658,7 @@ namespace Fensarex.StrakonDialogs
 		/// </summary>
 		private bool TransferModifiedData()
 		{
-			if (NotifyDialog.ShowMessage(Strings.Report, Strings.ApplyDrawingDataModifications, NotifyButtonSet.YesNo) == NotifyResult.No)
+			if (NotifyDialog.ShowMessage(Strings.Report, Strings.ApplyDrawingDataModifications, NotifyButtonSet.YesNo) == NotifyDialogResult.No)
 			{
 				return false;
 			}

@@ -168,7 +168,7 @@ namespace Fensarex.StrakonDialogs {
         }
 
         private void DrawingDataDlg_Load(object sender, EventArgs e) {
-            GetDrawingDataLabels();
+            SetLabelTexts();
 
             if (_global.NewPlan) {
                 InitDataForNewPlan();

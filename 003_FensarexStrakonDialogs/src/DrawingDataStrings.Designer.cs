@@ -69,5 +69,95 @@ namespace Fensarex.StrakonDialogs {
                 return ResourceManager.GetString("DrawingDataFileExistsTitle", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The drawing opens in the modeller.
+        /// </summary>
+        internal static string EditorModeOff {
+            get {
+                return ResourceManager.GetString("EditorModeOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The drawing opens in the viewer.
+        /// </summary>
+        internal static string EditorModeOn {
+            get {
+                return ResourceManager.GetString("EditorModeOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Quantity entered here.
+        /// </summary>
+        internal static string QuantityFromOverviewOff {
+            get {
+                return ResourceManager.GetString("QuantityFromOverviewOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Quantity taken from the overview.
+        /// </summary>
+        internal static string QuantityFromOverviewOn {
+            get {
+                return ResourceManager.GetString("QuantityFromOverviewOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model reference is not saved.
+        /// </summary>
+        internal static string SaveModelReferenceOff {
+            get {
+                return ResourceManager.GetString("SaveModelReferenceOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model reference is saved.
+        /// </summary>
+        internal static string SaveModelReferenceOn {
+            get {
+                return ResourceManager.GetString("SaveModelReferenceOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Drawing.
+        /// </summary>
+        internal static string ShopDrawingOff {
+            get {
+                return ResourceManager.GetString("ShopDrawingOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Shop drawing.
+        /// </summary>
+        internal static string ShopDrawingOn {
+            get {
+                return ResourceManager.GetString("ShopDrawingOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New drawing with empty drawing data.
+        /// </summary>
+        internal static string TakeOverDrawingDataOff {
+            get {
+                return ResourceManager.GetString("TakeOverDrawingDataOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New drawing takes over the drawing data.
+        /// </summary>
+        internal static string TakeOverDrawingDataOn {
+            get {
+                return ResourceManager.GetString("TakeOverDrawingDataOn", resourceCulture);
+            }
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace Fensarex.StrakonDialogs
             this._xFlowLayoutPanel.HScroll = false;
             resources.ApplyResources(this._xFlowLayoutPanel, "_xFlowLayoutPanel");
             this._xFlowLayoutPanel.Name = "_xFlowLayoutPanel";
-            this._xFlowLayoutPanel.SelectionMode = Fensarex.DialogsBase.Controls.XFlowLayoutPanel.ElementSelectionModes.Simple;
+            this._xFlowLayoutPanel.SelectionMode = Fensarex.DialogsBase.Controls.XFlowLayoutPanel.ElementSelectionModes.SelectImmediately;
             this._xFlowLayoutPanel.VScroll = false;
             // 
             // DrawingSelectDialog

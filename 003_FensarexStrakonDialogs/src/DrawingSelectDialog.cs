@@ -103,7 +103,7 @@ namespace Fensarex.StrakonDialogs
             if(this.ElementSelected != null)
                 this.ElementSelected(this, EventArgs.Empty);
 
-            if (this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.Simple)
+            if (this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.SelectImmediately)
             {
                 this.DialogResult = DialogResult.OK;
                 this.Close();
@@ -179,20 +179,20 @@ namespace Fensarex.StrakonDialogs
         {
             base.OnKeyPress(e);
 
-            if (e.KeyChar == 27 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.Simple)
+            if (e.KeyChar == 27 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.SelectImmediately)
             {
                 this.DialogResult = DialogResult.Cancel;
             }
-            else if (e.KeyChar == 13 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.Simple)
+            else if (e.KeyChar == 13 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.SelectImmediately)
             {
                 this._xFlowLayoutPanel.CheckMarkedItem();
             }
-            else if (e.KeyChar == 13 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.Multi &&
+            else if (e.KeyChar == 13 && this._xFlowLayoutPanel.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.MultiSelect &&
                                 this._xFlowLayoutPanel.AllowTempMultiSelect)
             {
                 // Switches back to Simple first, so checking the marked item is handled as a
                 // single pick.
-                this._xFlowLayoutPanel.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.Simple;
+                this._xFlowLayoutPanel.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.SelectImmediately;
                 this._xFlowLayoutPanel.CheckMarkedItem();
             }
         }       
@@ -226,11 +226,11 @@ namespace Fensarex.StrakonDialogs
 
                 switch (this._xFlowLayoutPanel.SelectionMode)
                 {
-                    case XFlowLayoutPanel.ElementSelectionModes.Simple:
+                    case XFlowLayoutPanel.ElementSelectionModes.SelectImmediately:
                         this.WindowStyle = Fensarex.StrakonUtil.WindowStyle.DocDialog;
                         this.ButtonSet = Fensarex.DialogsBase.Dialog.StandardButtonSets.None;
                         break;
-                    case XFlowLayoutPanel.ElementSelectionModes.Multi:
+                    case XFlowLayoutPanel.ElementSelectionModes.MultiSelect:
                         this.WindowStyle = Fensarex.StrakonUtil.WindowStyle.NeutralDialog;
                         this.ButtonSet = Fensarex.DialogsBase.Dialog.StandardButtonSets.Ok_Cancel;
 
@@ -329,12 +329,12 @@ namespace Fensarex.StrakonDialogs
             switch (selectionMode)
             {
                 case 0:
-                    this.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.Simple;
+                    this.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.SelectImmediately;
                     this._xFlowLayoutPanel.AllowTempMultiSelect = allowTempMultiSelect;
                     break;
                 case 1:
                 default:
-                    this.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.Multi;
+                    this.SelectionMode = XFlowLayoutPanel.ElementSelectionModes.MultiSelect;
                     this._xFlowLayoutPanel.AllowTempMultiSelect = false;
                     break;
             }
@@ -507,7 +507,7 @@ namespace Fensarex.StrakonDialogs
         {
             if (selectedTags == null || selectedTags.Length == 0) return false;
 
-            if (this.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.Simple)
+            if (this.SelectionMode == XFlowLayoutPanel.ElementSelectionModes.SelectImmediately)
                 return value == selectedTags[0];
             else
                 return selectedTags.Contains(value);

@@ -374,7 +374,7 @@ namespace Fensarex.StrakonDialogs
 				// open dialog has a starting point.
 				_lastXmlFile = Config.StrakonDirectory + @"\SendTo.xml";
 			}
-			if (FileDialogUtils.ShowOpenFileDialog(null, ref _lastXmlFile, GetDrawingSendToFilter(), FileDialogMode.Open))
+			if (FileDialogUtils.ShowOpenFileDialog(null, ref _lastXmlFile, GetDrawingSendToFilter()))
 			{
 				_lastXmlPath = Path.GetDirectoryName(_lastXmlFile);
 				return true;

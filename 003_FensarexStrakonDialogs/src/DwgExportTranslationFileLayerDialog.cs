@@ -355,9 +355,9 @@ namespace Fensarex.StrakonDialogs
         private bool setLineTypeStrengthFromSelection(int rowIndex)
         {
             StringSelectionFlags flags =
-                StringSelectionFlags.NoNumberedList | StringSelectionFlags.SortAndStoreResult |
-                StringSelectionFlags.Editable;
-            FirstRowStates firstRowState = FirstRowStates.New;
+                StringSelectionFlags.Null | StringSelectionFlags.Null |
+                StringSelectionFlags.Null;
+            FirstRowStates firstRowState = FirstRowStates.ReadyToEdit;
 
             //Prepare the selectable line strengths
             string[] strengthList = new string[1];
@@ -410,9 +410,9 @@ namespace Fensarex.StrakonDialogs
         private bool setLineTypeFromTypeSelection(int rowIndex)
         {
             StringSelectionFlags flags =
-                StringSelectionFlags.NoNumberedList | StringSelectionFlags.SortAndStoreResult |
-                StringSelectionFlags.Editable;
-            FirstRowStates firstRowState = FirstRowStates.New;
+                StringSelectionFlags.Null | StringSelectionFlags.Null |
+                StringSelectionFlags.Null;
+            FirstRowStates firstRowState = FirstRowStates.ReadyToEdit;
 
             //Prepare a list with all line types 
             PrepareForLineSelectDlg();
@@ -622,7 +622,7 @@ namespace Fensarex.StrakonDialogs
             // On cancel the old color is returned unchanged.
             newSelectedColor = oldSelectedColor;
 
-            if (Exports.ShowStringSelectDialog(DwgExportTranslationFilePenStrings.AutoCadColorNumberSelection, "AutoCadColorNumberSelection", colorNameList.ToArray(), ((int)StringSelectionFlags.NoNumberedList), ref allIndizes))
+            if (Exports.ShowStringSelectDialog(DwgExportTranslationFilePenStrings.AutoCadColorNumberSelection, "AutoCadColorNumberSelection", colorNameList.ToArray(), ((int)StringSelectionFlags.Null), ref allIndizes))
             {
                 newSelectedColor = colorNameList[allIndizes[0]];
             }

@@ -259,7 +259,7 @@ namespace Fensarex.StrakonDialogs
                     NotifyDialog.ShowMessage(
                         DwgExportTranslationFileLineStrings.EnterNumber,
                         DwgExportTranslationFileLineStrings.PleaseEnterNumber,
-                        NotifyButtonSet.Okay);
+                        NotifyButtonSet.Ok);
                     e.Cancel = true;
                     return;
                 }
@@ -279,10 +279,10 @@ namespace Fensarex.StrakonDialogs
 
         private bool setLineTypeFromTypeSelection(int rowIndex)
         {
-            StringSelectionFlags flags = StringSelectionFlags.SelectAlways;
-            flags |= StringSelectionFlags.AllowEdit;
-            flags |= StringSelectionFlags.AllowAddNew;
-            FirstRowStates firstStates = FirstRowStates.Always;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            flags |= StringSelectionFlags.Null;
+            FirstRowStates firstStates = FirstRowStates.ReadyToEdit;
 
             PrepareForStringSelectDlg();
 
@@ -572,7 +572,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.AllowPrint = true;
             resources.ApplyResources(_dataGridView, "_dataGridView");
             _dataGridView.BackgroundColor = SystemColors.Window;
-            _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+            _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             _dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             _dataGridView.Columns.AddRange(new DataGridViewColumn[] {
                 _numberColumn,

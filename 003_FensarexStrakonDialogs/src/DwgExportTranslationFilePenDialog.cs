@@ -528,7 +528,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.AllowPrint = true;
             resources.ApplyResources(_dataGridView, "_dataGridView");
             _dataGridView.BackgroundColor = SystemColors.Window;
-            _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.StandardBehavior;
+            _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             _dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             _dataGridView.Columns.AddRange(new DataGridViewColumn[] { _numberColumn, _penColumn, _penColorColumn, _autoCadColorNumberColumn, _fromLayerColumn });
             _dataGridView.Name = "_dataGridView";

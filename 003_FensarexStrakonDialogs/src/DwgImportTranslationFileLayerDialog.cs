@@ -57,7 +57,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     // Registering the unknown number here means a second row with the same number
                     // takes the branch above, so the layer is queued once only.
-                    _newLayers.Add(new DrawingData.Layer()
+                    _newLayers.Add(new Fensarex.StrakonInterfaces.DrawingData.Layer()
                     {
                         Number = layerData.LayerNumber,
                         Text = layerData.LayerText

@@ -399,7 +399,7 @@ namespace Fensarex.StrakonDialogs
 
                 if (field is PropertiesDialogListField || field is PropertiesDialogOptionalListField)
                 {
-                    result = new ListField<int>(parent, "", "");
+                    result = new ListField<int>(parent, "", "", null);
                 }
 
                 if (field is PropertiesDialogPortionsDefinitionField)
@@ -888,7 +888,7 @@ namespace Fensarex.StrakonDialogs
                     });
                 }
 
-                this.RootActionsGroup2 = this.StandardRightGroup(RightGroupType.PROPERTY_DIALOG, null);
+                this.RootActionsGroup2 = this.StandardRightGroup(RightGroupType.Search, null);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace Fensarex.StrakonDialogs
 
             foreach (string s in textColumns[0])
             {
-                columns.Add(new Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader { Value = s, Type = Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader.ColumnType.Textual });
+                columns.Add(new Fensarex.StrakonInterfaces.DialogConfiguration.ColumnHeader { Value = s, Type = (int)StringSelectDialog.ColumnType.Text });
             }
 
             table.ColumnHeaders = columns;
@@ -162,24 +162,24 @@ namespace Fensarex.StrakonDialogs
 
             // This overload always forces the internal selection dialog and never lets the first
             // row be edited; the flags below only add options.
-            StringSelectionFlags selectionFlags = StringSelectionFlags.SInternalSelDlg;
+            StringSelectionFlags selectionFlags = StringSelectionFlags.Null;
             if (noButtons)
             {
-                selectionFlags |= StringSelectionFlags.SNoButtons;
+                selectionFlags |= StringSelectionFlags.NoButtons;
             }
             if (multiSelect)
             {
-                selectionFlags |= StringSelectionFlags.SMultiSel;
+                selectionFlags |= StringSelectionFlags.MultiSelect;
             }
             if (withFilter)
             {
                 // Filtering also switches on grouping changes; the two are never enabled
                 // separately here.
-                selectionFlags |= StringSelectionFlags.GroupingChangeAllowed | StringSelectionFlags.FilteringAllowed;
+                selectionFlags |= StringSelectionFlags.Null | StringSelectionFlags.WithFilter;
             }
 
             // Call the method from S3Dialogs.
-            bool accept = Exports.ShowStringSelectDialog(title, dlgid, ref table, new double[] { }, selectionFlags, ref selectedRowIndices, ref deletedRowIndices, FirstRowStates.NotEditable);
+            bool accept = Exports.ShowStringSelectDialog(title, dlgid, ref table, new double[] { }, selectionFlags, ref selectedRowIndices, ref deletedRowIndices, FirstRowStates.Normal);
 
             if (accept)
             {
@@ -204,7 +204,7 @@ namespace Fensarex.StrakonDialogs
             // The caller's int flags are cast directly, so they must use the StringSelectionFlags
             // bit values.
             StringSelectionFlags selectionFlags = (StringSelectionFlags)flags;
-            FirstRowStates rowState = FirstRowStates.NotEditable;
+            FirstRowStates rowState = FirstRowStates.Normal;
             if (firstRowEditable == false)
             {
                 // A preset is ignored unless the first row is editable, so no blank or preset row
@@ -213,7 +213,7 @@ namespace Fensarex.StrakonDialogs
             }
             else
             {
-                rowState = FirstRowStates.Editable;
+                rowState = FirstRowStates.ReadyToEdit;
             }
 
             // Convert the textColumns parameter to a Table, so we can use it by calling the dll file from S3Dialogs.
@@ -223,9 +223,9 @@ namespace Fensarex.StrakonDialogs
                 // With an editable first row, sorting is turned off and the internal selection
                 // dialog is forced, so the editable row stays first.
                 table.SortingAllowed = false;
-                if (!selectionFlags.HasFlag(StringSelectionFlags.SInternalSelDlg))
+                if (!selectionFlags.HasFlag(StringSelectionFlags.Null))
                 {
-                    selectionFlags |= StringSelectionFlags.SInternalSelDlg;
+                    selectionFlags |= StringSelectionFlags.Null;
                 }
             }
             
@@ -355,7 +355,7 @@ namespace Fensarex.StrakonDialogs
             // line.
             string text = string.Join("\n", texts);
 
-            ReportDialogWithMessages dialog = new ReportDialogWithMessages(Strings.Message, new string[] { messageText }, text, (Fensarex.DialogsBase.NotifyButtonSet)buttons);
+            ReportDialogWithMessages dialog = new ReportDialogWithMessages(Strings.Message, new string[] { messageText }, text, (Fensarex.DialogsBase.NotifyButtonSet)buttons, false, null, false, false);
             dialog.DialogId = dlgId;
 
             var resultIndex = dialog.ShowDialog();
@@ -739,7 +739,7 @@ namespace Fensarex.StrakonDialogs
                     metadataProvider, propertyHolder, Unit.ByAbbreviation(displayedUnit));
 
             var result = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog.ShowDialog(
-                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.StrakonDialog,
+                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.Pure,
                 model, name, "EntityProperties", firstReadyToInput);
 
             return result == DialogResult.OK;
@@ -883,7 +883,7 @@ namespace Fensarex.StrakonDialogs
             var model = new Fensarex.StrakonDialogs.PropertiesDialog.QuickSelectPropertiesModel(
                    metadataProvider, propertyHolder);
             bool result = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog.ShowDialog(
-                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.StrakonDialog,
+                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.Pure,
                 model, title, "QuickSelect", true) == DialogResult.OK;
             if (result)
             {
@@ -1161,7 +1161,7 @@ namespace Fensarex.StrakonDialogs
             // Editor property models are adapted to the shared grid dialog through the wrapper,
             // which copies values in both directions.
             var result = StrakonPropertiesDialog.ShowDialog(
-                    dlgStyle,
+                    (Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle)dlgStyle,
                     new PropertiesDialogModelWrapper(metadataProvider, model),
                     name, dlgId, firstReadyToInput);
 
@@ -1187,7 +1187,25 @@ namespace Fensarex.StrakonDialogs
         
         public bool ShowEntityLayersDialog(string title, ref List<string> nameLayers, ref List<bool> visibilityLayers)
         {
-            return EntityLayersDialog.ShowEntityLayersDialog(title, ref nameLayers, ref visibilityLayers);
+            // The layers travel as rows of a grid model: the visibility check box and the name.
+            var model = new DataGridViewModel();
+            int boolType = 0, stringType = 4, order = 0;
+            bool readOnly = false, browsable = true;
+            model.AddItemProperty("Visibility", ref boolType, ref readOnly, Strings.Visibility, ref browsable, ref order);
+            readOnly = true;
+            order = 1;
+            model.AddItemProperty("LayerName", ref stringType, ref readOnly, Strings.Layer, ref browsable, ref order);
+            for (int i = 0; i < nameLayers.Count; i++)
+            {
+                int row = model.AddNewItem();
+                model.SetPropertyValue(row, "Visibility", visibilityLayers[i]);
+                model.SetPropertyValue(row, "LayerName", nameLayers[i]);
+            }
+            if (!EntityLayersDialog.ShowEntityLayersDialog(title, model))
+                return false;
+            for (int i = 0; i < nameLayers.Count; i++)
+                visibilityLayers[i] = (bool)model.GetPropertyValue(i, "Visibility");
+            return true;
         }
 
         public bool ShowEntityLayersDialog(string title, Editor.DataGridViewModelHolder dataGridViewModelHolder)

@@ -214,7 +214,7 @@ namespace Fensarex.StrakonDialogs
                     bool assignemnetResult = false;
                     // NORMAL edits the current drawing. Any other mode edits the layer set named
                     // LayerSetName.
-                    if (_model.Mode == ElementsAssignmentModel.UserMode.NORMAL)
+                    if (_model.Mode == ElementsAssignmentModel.UserMode.REGULAR)
                     {
                         assignemnetResult = ShowElementSpecificAssignmentDialog(type, defaultLayer, out hasAssignments);
                     }
@@ -248,7 +248,7 @@ namespace Fensarex.StrakonDialogs
 
                 ElementsAssignmentModel.ElementTypeEnum elementType = this._model.ElementType;
                 // NORMAL mode passes an empty set name. Other modes pass the edited layer set.
-                string setName = _model.Mode == ElementsAssignmentModel.UserMode.NORMAL ? string.Empty : _model.LayerSetName;
+                string setName = _model.Mode == ElementsAssignmentModel.UserMode.REGULAR ? string.Empty : _model.LayerSetName;
                 StrakonInterfaces.DialogConfiguration.SpecificAssignmentData data;
                 // Each element kind opens its own condition editor on the row's DataSource. Kinds
                 // not listed use the generic ElementData editor. After the editor closes, the row
@@ -301,7 +301,7 @@ namespace Fensarex.StrakonDialogs
 
         private void _layerAdminButton_Click(object sender, EventArgs e)
         {
-            if (_model.Mode == ElementsAssignmentModel.UserMode.NORMAL)
+            if (_model.Mode == ElementsAssignmentModel.UserMode.REGULAR)
             {
                 Services.Strakon.ShowLayerAdminDialog();
             }
@@ -541,7 +541,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowUserToDeleteRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+            this._dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new DataGridViewColumn[] {
             this._elementColumn,

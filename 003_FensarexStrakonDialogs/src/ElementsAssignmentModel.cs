@@ -267,6 +267,15 @@ namespace Fensarex.StrakonDialogs
 			_generalBindingList.SortBy(nameof(ElementGeneralAssignmentDataView.ElementType), ListSortDirection.Ascending);
 		}
 
+		/// <summary>
+		/// The element type column sorts by the order of ElementTypeEnum.Instance, not by name.
+		/// </summary>
+		private void SetSortComparerForBindingList()
+		{
+			if (_generalBindingList != null)
+				_generalBindingList.SpecialComparers[nameof(ElementGeneralAssignmentDataView.ElementType)] = new ElementTypeEnum.ElementTypeComparer();
+		}
+
 		public void FillSpecificViewModelItems(ElementTypeEnum type, int defaultLayer)
 		{
 			// Must be set before GetElementSpecificAssignments, which reads ElementType in set

@@ -120,6 +120,14 @@ namespace Fensarex.StrakonDialogs
                     }
                 }
             }
+            /// <summary>
+            /// A visibility changed in the source (for several rows at once) is repainted at once.
+            /// </summary>
+            private void _dataSource_ListChanged(object sender, ListChangedEventArgs e)
+            {
+                if (e.ListChangedType == ListChangedType.ItemChanged && DataGridView != null && e.NewIndex < DataGridView.RowCount)
+                    DataGridView.InvalidateRow(e.NewIndex);
+            }
             private void SetVisibility(int[] idxs, bool visible)
             {
                 foreach (var idx in idxs)

@@ -48,7 +48,7 @@ namespace Fensarex.StrakonDialogs
                 if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageSaveChangesFirst, DialogsBase.NotifyButtonSet.OkCancel) == 999)
                     return;
             }
-            DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.OpenExportFilter, "ShowAllExportFilters", _model.ExportFilterNames, DialogsBase.StringSelectionFlags.singleSelect);
+            DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.OpenExportFilter, "ShowAllExportFilters", _model.ExportFilterNames, DialogsBase.StringSelectionFlags.Null);
             // Preselects the current filter when one exists; otherwise the list opens with no
             // selection.
             string[] preSelectedNames = null;
@@ -135,9 +135,9 @@ namespace Fensarex.StrakonDialogs
                 return;
             }
             
-            DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.AddPSetToExportFilter, "ExportFilterShowAllPropertySets", names, DialogsBase.StringSelectionFlags.multiselect);
+            DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.AddPSetToExportFilter, "ExportFilterShowAllPropertySets", names, DialogsBase.StringSelectionFlags.Null);
             // IDs are the values handed back on selection; names are the visible texts.
-            dialog.SetTextsAndValues(IDs, names);
+            dialog.SetTextsAndValues(IDs, names, null);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 _model.AddPropertySetsToFilter(dialog.GetSelectedValues<DkPropApi.PropertySetId>());

@@ -1105,22 +1105,22 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private static StringSelectDialog.ColumnsLayout PrepareDataGridViewLayout(ref double[] widthInPercent)
         {
-            StringSelectDialog.ColumnsLayout layout = (StringSelectDialog.ColumnsLayout)StringSelectDialog.ColumnsLayout.SingleAutoColumn;
+            StringSelectDialog.ColumnsLayout layout = (StringSelectDialog.ColumnsLayout)StringSelectDialog.ColumnsLayout.FillConstantWidth;
             if (widthInPercent == null || widthInPercent.Length == 0)
             {
-                return StringSelectDialog.ColumnsLayout.SingleAutoColumn;
+                return StringSelectDialog.ColumnsLayout.FillConstantWidth;
             }
             else if (widthInPercent[0] == 0)
             {
-                layout = StringSelectDialog.ColumnsLayout.FullManualColumn;
+                layout = StringSelectDialog.ColumnsLayout.DontFill;
             }
             else if (widthInPercent[0] < 0)
             {
-                layout = StringSelectDialog.ColumnsLayout.NMinus1ManualColumn;
+                layout = StringSelectDialog.ColumnsLayout.FillMinimumWidth;
             }
             else
             {
-                layout = StringSelectDialog.ColumnsLayout.CustomColumn;
+                layout = StringSelectDialog.ColumnsLayout.FillPercentWidth;
             }
             for (int i = 0; i < widthInPercent.Length; i++)
             {
@@ -1139,11 +1139,11 @@ namespace Fensarex.StrakonDialogs
             int flagsValue, ref int[] x, ref int[] y)
         {
             StringSelectionFlags flags = (StringSelectionFlags)flagsValue;
-            var layout = StringSelectDialog.ColumnsLayout.SingleAutoColumn;
+            var layout = StringSelectDialog.ColumnsLayout.FillConstantWidth;
             StringSelectDialog dlg = new StringSelectDialog(title, id, texts, layout, widthInPercent, flags);
             if (y != null)
             {
-                if (flags.HasFlag(StringSelectionFlags.Multiline))
+                if (flags.HasFlag(StringSelectionFlags.Null))
                 {
                     dlg.Lines = y;
                 }
@@ -1165,7 +1165,7 @@ namespace Fensarex.StrakonDialogs
                 x = y = null;
                 return false;
             }
-            if (flags.HasFlag(StringSelectionFlags.Multiline))
+            if (flags.HasFlag(StringSelectionFlags.Null))
             {
                 y = dlg.Lines;
             }
@@ -1193,28 +1193,28 @@ namespace Fensarex.StrakonDialogs
         public static bool ShowStringSelectRowDialog(string title, string id,
                bool multiSelect, bool cancelAllowed, double[] widthInPercent, string[][] texts, ref int[] selectedRowIndices)
         {
-            var flags = StringSelectionFlags.Multiline;
+            var flags = StringSelectionFlags.Null;
 
             if (multiSelect)
             {
-                flags |= StringSelectionFlags.MultiSelection;
+                flags |= StringSelectionFlags.MultiSelect;
             }
             else if (!multiSelect)
             {
-                flags |= StringSelectionFlags.MonoSelection;
+                flags |= StringSelectionFlags.Null;
             }
             // Without cancel the dialog is made modal.
             if (!cancelAllowed)
-                flags |= StringSelectionFlags.Modal;
+                flags |= StringSelectionFlags.Null;
 
-            var layout = StringSelectDialog.ColumnsLayout.CustomColumn;
+            var layout = StringSelectDialog.ColumnsLayout.FillPercentWidth;
             if (widthInPercent == null || widthInPercent.Length == 0)
             {
-                layout = StringSelectDialog.ColumnsLayout.SingleAutoColumn;
+                layout = StringSelectDialog.ColumnsLayout.FillConstantWidth;
             }
             else if (widthInPercent == null || widthInPercent.Length > 10)
             {
-                layout = StringSelectDialog.ColumnsLayout.FullManualColumn;
+                layout = StringSelectDialog.ColumnsLayout.DontFill;
             }
 
 
@@ -1255,7 +1255,7 @@ namespace Fensarex.StrakonDialogs
             StringSelectDialog dlg = new StringSelectDialog(title, dlgid, (StringSelectionFlags)flagsValue);
             dlg.SetTextsAndValues(values, texts, selectedValues, -1);
             var ret = dlg.ShowDialog();
-            selectedValues = dlg.GetSelectedValues<string>();
+            selectedValues = (string[])dlg.GetSelectedValues<string>();
             deletedValues = dlg.DeletedValues.Length > 0 ? dlg.DeletedValues as string[] : new string[0];
             return ret == DialogResult.OK;
         }
@@ -1265,7 +1265,7 @@ namespace Fensarex.StrakonDialogs
             StringSelectDialog dlg = new StringSelectDialog(title, dlgid, (StringSelectionFlags)flagsValue);
             dlg.SetTextsAndValues(values, texts, selectedValues, -1);
             var ret = dlg.ShowDialog();
-            selectedValues = dlg.GetSelectedValues<int>();
+            selectedValues = (int[])dlg.GetSelectedValues<int>();
             deletedValues = dlg.DeletedValues.Length > 0 ? dlg.DeletedValues as int[] : new int[0];
             return ret == DialogResult.OK;
         }
@@ -1318,7 +1318,7 @@ namespace Fensarex.StrakonDialogs
             // Only in the first-row-edit mode, and only if the first row was actually changed, is
             // the table rebuilt. The edited row replaces row 0 and the remaining rows keep their
             // order.
-            if (firstRowState == FirstRowStates.FirstRowEditNewCancelEnabled)
+            if (firstRowState == FirstRowStates.ReadyToEdit)
             {
                 Row editedFirstRow = null;
                 bool hasChanged = dlg.GetFirstRowIfEdited(out editedFirstRow);
@@ -1341,7 +1341,7 @@ namespace Fensarex.StrakonDialogs
             StringSelectDialog dlg = new StringSelectDialog(title, dlgid, (StringSelectionFlags)flagsValue);
             dlg.SetTextsAndValues(values, texts, selectedValues, -1);
             var ret = dlg.ShowDialog();
-            selectedValues = dlg.GetSelectedValues<double>();
+            selectedValues = (double[])dlg.GetSelectedValues<double>();
             deletedValues = dlg.DeletedValues.Length > 0 ? dlg.DeletedValues as double[] : new double[0];
             return ret == DialogResult.OK;
         }
@@ -1361,7 +1361,7 @@ namespace Fensarex.StrakonDialogs
             }
 
             var ret = dlg.ShowDialog();
-            selectedValues = dlg.GetSelectedValues<string>();
+            selectedValues = (string[])dlg.GetSelectedValues<string>();
             deletedValues = dlg.DeletedValues.Length > 0 ? dlg.DeletedValues as string[] : new string[0];
 
             return ret == DialogResult.OK;
@@ -1385,7 +1385,7 @@ namespace Fensarex.StrakonDialogs
             // OK.
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                selectedValues = dlg.GetSelectedValues<int>();
+                selectedValues = (int[])dlg.GetSelectedValues<int>();
                 deletedValues = dlg.DeletedValues.Length > 0 ? dlg.DeletedValues as int[] : new int[0];
                 return true;
             }

@@ -97,7 +97,7 @@ namespace Fensarex.StrakonDialogs
             // through the ref lists.
             List<Layer> importLayersList = importLayers.Items.ToList();
             List<Layer> assignedLayersList = assignedLayers.Items.ToList();
-            foreach (var layer in _bindingList)
+            foreach (ExternalFileImportLayerView layer in _bindingList)
             {
                 importLayersList.Add(new Layer { Number = layer.ImportLayerNumber, Text = layer.ImportLayerName });
                 assignedLayersList.Add(new Layer { Number = layer.StrakonLayerNumberAsInt, Text = layer.StrakonLayerName });
@@ -270,7 +270,7 @@ namespace Fensarex.StrakonDialogs
         private void _useSpecificElementAssignmentButton_Click(object sender, EventArgs e)
         {
             _mode = Diaken.SpecificAssignment;
-            PerformOk();
+            _okButton.PerformClick();
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Fensarex.StrakonDialogs
 			resources.ApplyResources(this._dataGrid, "_dataGrid");
 			this._dataGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this._dataGrid.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGrid.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.GoToCell;
+			this._dataGrid.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._dataGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGrid.MultiSelect = false;
 			this._dataGrid.Name = "_dataGrid";

@@ -17,20 +17,20 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public static bool ShowGlobalGuidingCurveListDialog(List<GlobalGuidingCurveDialogData> globalGuidingCurveDialogData, ref int result, string title)
         {
-            StringSelectionFlags flags = StringSelectionFlags.NoNoneButton;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
 
             // The incoming result is passed on as the preselected key, so the previous choice is
             // highlighted when the dialog opens.
             int[] tmpResults = new int[] { result };
-            flags |= StringSelectionFlags.NoAllButton;
+            flags |= StringSelectionFlags.Null;
 
             Table tbl = new Table();
 
             List<ColumnHeader> header = new List<ColumnHeader>();
 
-            header.Add(new ColumnHeader { Type = ColumnTypes.Text, Value = Strings.Name });
-            header.Add(new ColumnHeader { Type = ColumnTypes.Text, Value = Strings.Description });
-            header.Add(new ColumnHeader { Type = ColumnTypes.Boolean, Value = Strings.BuiltIn });
+            header.Add(new ColumnHeader { Type = (int)StringSelectDialog.ColumnType.Text, Value = Strings.Name });
+            header.Add(new ColumnHeader { Type = (int)StringSelectDialog.ColumnType.Text, Value = Strings.Description });
+            header.Add(new ColumnHeader { Type = (int)StringSelectDialog.ColumnType.Check, Value = Strings.BuiltIn });
 
             tbl.ColumnHeaders = header;
 

@@ -128,7 +128,7 @@ namespace Fensarex.StrakonDialogs
             /// </summary>
             public DialogResult ShowDialog()
             {
-                return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Tree, this, _dialogTitle, "DwgImportDialogSettingsModel", false);
+                return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithTree, this, _dialogTitle, "DwgImportDialogSettingsModel", false);
             }
             
         }

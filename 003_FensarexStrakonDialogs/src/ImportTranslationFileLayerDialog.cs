@@ -197,13 +197,13 @@ namespace Fensarex.StrakonDialogs
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).NewLayer = false;
                     // The name of an existing drawing layer comes from the drawing and cannot be
                     // edited.
-                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Disabled, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
+                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
                 }
                 else if (parsed && LayerNumberInNewLayerList(layerNumber, out layerName))
                 {
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerName = layerName;
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).NewLayer = true;
-                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NoWorries, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
+                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
                     // The row moved from one created layer to another, so the one it had before is
                     // removed from _newLayers.
                     if (_oldValueForDelete > -1)
@@ -220,7 +220,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerName = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).ImportLayerName;
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).NewLayer = true;
-                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NoWorries, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
+                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
                     _newLayers.Add(new Layer() { Text = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerName, Number = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerNumberAsInt });
                 }
             }
@@ -382,22 +382,22 @@ namespace Fensarex.StrakonDialogs
             if (!(row.Cells[_importColumn.Index] as DataGridViewCheckBoxCell).Value.Equals(true))
             {
                 // Import checkBox is false => disable all cells
-                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Disabled, _dataGridView[_strakonLayerNumberColumn.Index, row.Index]);
-                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Disabled, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
-                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Disabled, _dataGridView[_layerSelectDialogColumn.Index, row.Index]);
+                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, _dataGridView[_strakonLayerNumberColumn.Index, row.Index]);
+                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
+                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, _dataGridView[_layerSelectDialogColumn.Index, row.Index]);
             }
             else
             {
                 // enable cells
-                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NoWorries, _dataGridView[_strakonLayerNumberColumn.Index, row.Index]);
-                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NoWorries, _dataGridView[_layerSelectDialogColumn.Index, row.Index]);
+                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNumberColumn.Index, row.Index]);
+                _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_layerSelectDialogColumn.Index, row.Index]);
                 if ((_bindingList[row.Index] as ImportTranslationFileLayerView).NewLayer)
                 {
-                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NoWorries, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
+                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
                 }
                 else
                 {
-                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Disabled, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
+                    _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, _dataGridView[_strakonLayerNameColumn.Index, row.Index]);
                 }
             }
         }
@@ -426,7 +426,7 @@ namespace Fensarex.StrakonDialogs
 
             public DialogResult ShowDialog()
             {
-                return StrakonPropertiesDialog.ShowDialog(Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.OkCancel, this, PdfImportTranslationDialogsStrings.PdfImportTranslationFileLayerDialogTitle, "PdfImportLayerDialogSettingsModel", false);
+                return StrakonPropertiesDialog.ShowDialog(Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.Minimal, this, PdfImportTranslationDialogsStrings.PdfImportTranslationFileLayerDialogTitle, "PdfImportLayerDialogSettingsModel", false);
             }
         }
     }

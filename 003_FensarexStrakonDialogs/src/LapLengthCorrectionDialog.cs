@@ -178,7 +178,7 @@ namespace Fensarex.StrakonDialogs
 
             _dataGridView.DataSource = _bindingList;
             // The last bar has no following lap, so its lap cell is greyed and its text hidden.
-            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.InvisibleTextGreyBackGround, _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_lapLengthColumnIndex]);
+            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Empty, _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_lapLengthColumnIndex]);
             _dataGridView.CurrentCell = _dataGridView[1, 0];
             // This is attached only after binding, so filling the grid does not notify the host.
             _dataGridView.CellValueChanged += _dataGridView_CellValueChanged;
@@ -280,7 +280,7 @@ namespace Fensarex.StrakonDialogs
         private void ChangeDataGridViewValues(List<double> barLengths, List<double> lapLengths)
         {
             Bar.MakeBindingList(ref _bindingList, barLengths, lapLengths);
-            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.InvisibleTextGreyBackGround, _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_lapLengthColumnIndex]);
+            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Empty, _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_lapLengthColumnIndex]);
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowPrint = true;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.SelectNext;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsRightArrow;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._numberColumn,

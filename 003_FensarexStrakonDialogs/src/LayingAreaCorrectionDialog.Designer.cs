@@ -92,7 +92,7 @@ namespace Fensarex.StrakonDialogs
             this._helpPictureBox.Border = border1;
             this._helpPictureBox.FitImageToControl = false;
             this._helpPictureBox.Image = ((System.Drawing.Image)(resources.GetObject("_helpPictureBox.Image")));
-            this._helpPictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.Left;
+            this._helpPictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.MiddleLeft;
             this._helpPictureBox.Marked = false;
             this._helpPictureBox.Name = "_helpPictureBox";
             this._helpPictureBox.ToolTip = "";
@@ -167,7 +167,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowPrint = true;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.MovePosition;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._numberColumn,

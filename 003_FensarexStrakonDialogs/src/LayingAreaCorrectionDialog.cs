@@ -807,7 +807,7 @@ namespace Fensarex.StrakonDialogs
         {
             // The last area has no next area, so its distance cell can be neither edited nor
             // selected. Must be reapplied whenever the rows are rebuilt.
-            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.DisabledNotSelectable,
+            _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Grey,
                     _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_areaDistanceColumn.Index]);
         }
 
@@ -815,9 +815,9 @@ namespace Fensarex.StrakonDialogs
         {
             for (var i = 0; i < _bindingList.Count; i++)
             {
-                _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Content,
+                _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Standard,
                     _dataGridView.Rows[i].Cells[_crossSectionPerDistanceColumn.Index]);
-                _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Content,
+                _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Standard,
                     _dataGridView.Rows[i].Cells[_crossSectionOverallColumn.Index]);
             }
         }

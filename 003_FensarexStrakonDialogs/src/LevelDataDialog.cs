@@ -54,15 +54,16 @@ namespace Fensarex.StrakonDialogs
 			if (base.ShowDialog() == DialogResult.OK)
 			{
 				// Rewrite the levelList from our datalist:
-				levelList.Items.Clear();
+				List<Level> levels = new List<Level>();
 				foreach (LevelData data in _levelDataList)
 				{
 					Level level = new Level();
 					level.Id = data.Id;
 					level.Name = data.Name;
 					level.Height = data.HeightCm;
-					levelList.Items.Add(level);
+					levels.Add(level);
 				}
+				levelList.Items = levels;
 				
 				return true;
 			}
@@ -407,7 +408,7 @@ namespace Fensarex.StrakonDialogs
 			this._dataGridView.AutoGenerateColumns = false;
 			this._dataGridView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.GoToColumnsMatrix;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 									this.nameDataGridViewTextBoxColumn,

@@ -53,7 +53,7 @@ namespace Fensarex.StrakonDialogs
 			{
 				NotifyDialog.ShowMessage(LevelDataStrings.Meldung,
 				                             LevelDataStrings.NoLevelsPrepared,
-				                             NotifyButtonSet.Close);
+				                             NotifyButtonSet.Ok);
 				return null;
 			}
 				

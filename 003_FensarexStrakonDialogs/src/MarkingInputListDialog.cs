@@ -134,7 +134,7 @@ namespace Fensarex.StrakonDialogs
             KeyDown += MarkingInputListDialog_KeyDown;
             AutoFocusControl = _dataGridView;
             // This overrides the NoBehavior value set by the designer.
-            _dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterIsTab;
+            _dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsVisitNextEditable;
         }
 
         private void MarkingInputListDialog_KeyDown(object sender, KeyEventArgs e)
@@ -626,7 +626,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowUserToDeleteRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = global::Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.NoBehavior;
+            this._dataGridView.BehaviorOnEnter = global::Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._colPosition,

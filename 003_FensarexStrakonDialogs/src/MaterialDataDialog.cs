@@ -250,7 +250,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.QuestionStringOnDelete = MaterialDataStrings.QuestionOnDelete;
             _dataGridView.QuestionTitleOnDelete = MaterialDataStrings.TitleOnDelete;
 
-            this._dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.SameCell;
+            this._dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Standard;
 
             // The scale limits come from the Profile, 10 and 50 by default. The headers then read
             // "(> 1:0 through 1:10)", "(> 1:10 through 1:50)" and "(> 1:50)", using the localised
@@ -1476,10 +1476,10 @@ namespace Fensarex.StrakonDialogs
             bool result = false;
             string title = MaterialDataStrings.MaterialGroups;
 
-            StringSelectionFlags strSelFlags = StringSelectionFlags.AllowAppend | StringSelectionFlags.CheckNameRules;
-            strSelFlags |= StringSelectionFlags.ShowIndex;
-            strSelFlags |= StringSelectionFlags.DisableDuplicateValues;
-            strSelFlags |= StringSelectionFlags.AllowCheckInput;
+            StringSelectionFlags strSelFlags = StringSelectionFlags.Null | StringSelectionFlags.Null;
+            strSelFlags |= StringSelectionFlags.Null;
+            strSelFlags |= StringSelectionFlags.DuplicateEntriesNotAllowed;
+            strSelFlags |= StringSelectionFlags.Null;
 
             int count;
             string[] groups;
@@ -1500,7 +1500,7 @@ namespace Fensarex.StrakonDialogs
 
             var selectedIndices = new int[0];
             var selectedID=new int[0];
-            var firstType = FirstRowStates.IsHighlighted;
+            var firstType = FirstRowStates.ReadyToEdit;
             if (Exports.ShowStringSelectValueIDialog(title, "SelectMaterialGroup", values, names, (int)strSelFlags, ref selectedIndices, ref selectedID, ref firstType))
             {
                 if (selectedIndices.Length == 1)
@@ -1511,7 +1511,7 @@ namespace Fensarex.StrakonDialogs
                     // A non-persistent first row means a new group was entered. It gets number
                     // count + 1: with four groups it becomes 5, and values[0] changes from -1 to 5
                     // before the arrays are saved.
-                    if (firstType == FirstRowStates.NotPersistent || firstType == FirstRowStates.NotPersistentIsHighlighted)
+                    if (firstType == FirstRowStates.Normal || firstType == FirstRowStates.ReadyToEdit)
                     {
                         int selectedType = type;
                         int selIndex0 = EnumerableHelpers.IndexOf(values, delegate(int v)

@@ -33,7 +33,7 @@ namespace Fensarex.StrakonDialogs
         {
             // The dialog id is the given id plus "Dialog"; for example, "Material" becomes
             // "MaterialDialog".
-            return PropertiesDialog.StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.TreeStyle, this, _dialogTitle, _id + "Dialog", false);
+            return PropertiesDialog.StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithTree, this, _dialogTitle, _id + "Dialog", false);
         }
     }
 }

@@ -102,8 +102,8 @@ namespace Fensarex.StrakonDialogs
             if (selectedMaterials.Count > 0)
                 s = selectedMaterials.ToArray();
 
-            bool ret = Strakon.ShowStringSelectRowDialog(MaterialDataStrings.Materials, "MaterialSelection",
-                !single, true, new double[0], dataStrList.ToArray(), out s);
+            bool ret = Exports.ShowStringSelectRowDialog(MaterialDataStrings.Materials, "MaterialSelection",
+                !single, true, new double[0], dataStrList.ToArray(), ref s);
 
             if (ret)
             {
@@ -123,7 +123,7 @@ namespace Fensarex.StrakonDialogs
         {
             StringSelectionFlags flags = 0;
 
-            flags |= StringSelectionFlags.ShowOkCancelButtons | StringSelectionFlags.ShowSelectAll | StringSelectionFlags.ShowSelectNone;
+            flags |= StringSelectionFlags.Null | StringSelectionFlags.Null | StringSelectionFlags.Null;
 
             Table table = new Table();
             List<Row> rows = new List<Row>();

@@ -45,7 +45,7 @@ namespace Fensarex.StrakonDialogs {
 			this._dataGrid.AllowUserToDeleteRows = false;
 			resources.ApplyResources(this._dataGrid, "_dataGrid");
 			this._dataGrid.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGrid.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+			this._dataGrid.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._dataGrid.MultiSelect = false;
 			this._dataGrid.Name = "_dataGrid";
 			this._dataGrid.QuestionOnDeleteRows = false;

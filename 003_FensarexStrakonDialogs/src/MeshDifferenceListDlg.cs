@@ -66,8 +66,8 @@ namespace Fensarex.StrakonDialogs {
 			string path = _filePath;
 			string filename = _filename;
 			if(Exports.ShowOpenFileDialog(MeshDifferenceListDlgStrings.ComparisonDrawing,
-					ref path, ref filename, Strakon.GetDirectoryFilter("kon"),
-					BaseDirectory.Work)) {
+					ref path, ref filename, Fensarex.StrakonDialogs.PropertiesDialog.PublishSettingsStrings.KonFilter,
+					1)) {
 				// The stored path and name are updated as soon as the file dialog is confirmed, so
 				// a later click starts from this drawing even if loading the table fails.
 				_planPathAndName.Text = path + "\\" + filename;

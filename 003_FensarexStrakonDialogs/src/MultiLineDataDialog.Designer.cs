@@ -101,7 +101,7 @@ namespace Fensarex.StrakonDialogs
 			this._dataGridView.DataSource = this._multiLineDataList;
 			this._dataGridView.CurrentCell = this._dataGridView.Rows[this._multiLineDataList.Count - 1].Cells[WholeDistanceColumn];
 			this._multiLineDataList[0].Distance = 0;
-			this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NotEditable, this._dataGridView.Rows[0].Cells[DistanceColumn]);
+			this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, this._dataGridView.Rows[0].Cells[DistanceColumn]);
 			
 			string decimalPlaces = "F" + StrakonUnit.GetDecimalPlacesForStandardLengthUnit().ToString();
 			this._dataGridView.Columns[DistanceColumn].DefaultCellStyle.Format = decimalPlaces;
@@ -141,7 +141,7 @@ namespace Fensarex.StrakonDialogs
 		{
 			if (toIndex == 0)
 			{
-				this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.ReadOnly, this._dataGridView.Rows[0].Cells[DistanceColumn]);
+				this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Standard, this._dataGridView.Rows[0].Cells[DistanceColumn]);
 			}
 			MultiLineData multiLineData = this._multiLineDataList[fromIndex];
 			this._multiLineDataList.RemoveAt(fromIndex);
@@ -154,7 +154,7 @@ namespace Fensarex.StrakonDialogs
 			this._multiLineDataList.Insert(toIndex, multiLineData);
 			if (toIndex == 0)
 			{
-				this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.NotEditable, this._dataGridView.Rows[0].Cells[DistanceColumn]);
+				this._dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Grey, this._dataGridView.Rows[0].Cells[DistanceColumn]);
 			}
 		}
 
@@ -241,13 +241,13 @@ namespace Fensarex.StrakonDialogs
 					if (rowIndex == referenceLine)
 					{
 						this._dataGridView.SetReadOnlyCellStyle(
-							DataGridView.ReadOnlyCellType.NoReadOnly,
+							DataGridView.ReadOnlyCellType.Reset,
 							this._dataGridView.Rows[rowIndex].Cells[WholeDistanceColumn]);
 					}
 					else
 					{
 						this._dataGridView.SetReadOnlyCellStyle(
-							DataGridView.ReadOnlyCellType.ReadOnly,
+							DataGridView.ReadOnlyCellType.Standard,
 							this._dataGridView.Rows[rowIndex].Cells[WholeDistanceColumn]);
 					}
 				}
@@ -437,7 +437,7 @@ namespace Fensarex.StrakonDialogs
 				foreach (DataGridViewRow row in this._dataGridView.SelectedRows)
 				{
 					this._multiLineDataList[row.Index].Pen = newPen;
-					int penWidth = this._multiLineDataList[row.Index].PenView;
+					var penWidth = this._multiLineDataList[row.Index].PenView;
 					this._dataGridView.UpdateCellValue(e.ColumnIndex, row.Index);
 				}
 			}

@@ -41,7 +41,7 @@ namespace Fensarex.StrakonDialogs
         pages.Add(i.ToString());
       }
       int[] selectedIndex = new int[0];
-      StringSelectionFlags flags = StringSelectionFlags.AssertIndexUnique;
+      StringSelectionFlags flags = StringSelectionFlags.DuplicateEntriesNotAllowed;
       Exports.ShowStringSelectDialog(PdfImportTranslationDialogsStrings.PageSelect, "PdfImportPageSelect", pages.ToArray(), (int)flags, ref selectedIndex);
       pageIndex = selectedIndex[0];
     }

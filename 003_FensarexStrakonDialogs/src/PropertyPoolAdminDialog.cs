@@ -166,7 +166,7 @@ namespace Fensarex.StrakonDialogs
 				// Rebuilds the pool from UnfilteredList when it is set, otherwise from the bound
 				// list itself; entries missing from the list that is read are dropped from the
 				// result.
-				var temp2 = dlg._bindingList.UnfilteredList ?? dlg._bindingList;
+				var temp2 = dlg._bindingList.UnfilteredList ?? (IEnumerable<PropertiesPoolEntry>)dlg._bindingList;
 				foreach (var ent in temp2)
 					poolEntries.Add(ent.ProEntry);
 				return true;

@@ -229,7 +229,7 @@ namespace Fensarex.StrakonDialogs
             if (error.Length > 0)
             {
                 Fensarex.DialogsBase.NotifyDialog.ShowMessage(
-                    Fensarex.Strings.Message, error.ToString(), NotifyButtonSet.Ok);
+                    Fensarex.StrakonDialogs.Strings.Message, error.ToString(), NotifyButtonSet.Ok);
             }
 
             // The lists are rebuilt from the registry, so they show the real state even when only
@@ -258,7 +258,7 @@ namespace Fensarex.StrakonDialogs
             if (error.Length > 0)
             {
                 Fensarex.DialogsBase.NotifyDialog.ShowMessage(
-                    Fensarex.Strings.Message, error.ToString(), NotifyButtonSet.Ok);
+                    Fensarex.StrakonDialogs.Strings.Message, error.ToString(), NotifyButtonSet.Ok);
             }
 
             UpdateLists();

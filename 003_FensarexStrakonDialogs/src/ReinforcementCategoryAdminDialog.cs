@@ -246,7 +246,7 @@ namespace Fensarex.StrakonDialogs {
             var list = new List<ReinforcementCategory>();
             // UnfilteredList is preferred so rows hidden by the filter are still returned; without
             // it only the visible rows would be saved.
-            foreach (var listElem in (_items.UnfilteredList ?? _items) ) {
+            foreach (var listElem in (_items.UnfilteredList ?? (IEnumerable<RnfCatView>)_items) ) {
                 list.Add(listElem.DataSource);
             }
 

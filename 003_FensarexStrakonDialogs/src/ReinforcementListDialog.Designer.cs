@@ -73,7 +73,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.AllowPrint = true;
             resources.ApplyResources(_dataGridView, "_dataGridView");
             _dataGridView.BackgroundColor = SystemColors.Window;
-            _dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.MoveToNext;
+            _dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.EnterAsRightArrow;
             _dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             _dataGridView.Name = "_dataGridView";
             _dataGridView.QuestionOnDeleteRows = false;

@@ -367,7 +367,7 @@ namespace Fensarex.StrakonDialogs {
                 case NotifyButtonSet.OkCancel:
                     AddButtons(StandardButtonSets.OkCancel);
                     break;
-                case NotifyButtonSet.OkCancelCallback:
+                case NotifyButtonSet.Ok_Cancel:
                     AddButtons(StandardButtonSets.OkCancel);
                     SetAcceptButton(_cancelButton);
                     break;
@@ -378,7 +378,7 @@ namespace Fensarex.StrakonDialogs {
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_yesButton);
                     break;
-                case NotifyButtonSet.NoYes:
+                case NotifyButtonSet.Yes_No:
                     _noButton = AddButton(Strings.No);
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_noButton);
@@ -388,7 +388,7 @@ namespace Fensarex.StrakonDialogs {
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_yesButton);
                     break;
-                case NotifyButtonSet.CancelYes:
+                case NotifyButtonSet.Yes_Cancel:
                     AddButton(StandardButtons.Cancel);
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_cancelButton);
@@ -399,19 +399,19 @@ namespace Fensarex.StrakonDialogs {
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_yesButton);
                     break;
-                case NotifyButtonSet.NoYesCancel:
+                case NotifyButtonSet.Yes_NoCancel:
                     AddButton(StandardButtons.Cancel);
                     _noButton = AddButton(Strings.No);
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_noButton);
                     break;
-                case NotifyButtonSet.YesCancelNo:
+                case NotifyButtonSet.YesNo_Cancel:
                     AddButton(StandardButtons.Cancel);
                     _noButton = AddButton(Strings.No);
                     _yesButton = AddButton(Strings.Yes);
                     SetAcceptButton(_cancelButton);
                     break;
-                case NotifyButtonSet.ProgressBar:
+                case NotifyButtonSet.ProgressBar_Cancel:
                     AddButton(StandardButtons.Cancel);
                     // The progress bar stays hidden for every other button set.
                     // HandleCancelWithoutCallback raises DialogCanceled only when _progressBar is

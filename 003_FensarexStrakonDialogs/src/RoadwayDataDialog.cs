@@ -840,7 +840,7 @@ namespace Fensarex.StrakonDialogs
 			this._dataGridView.AllowUserToDeleteRows = false;
 			resources.ApplyResources(this._dataGridView, "_dataGridView");
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.GotoNextCell;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsRightArrow;
 			this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._colElementType,

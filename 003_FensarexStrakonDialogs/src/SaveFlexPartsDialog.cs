@@ -341,7 +341,7 @@ namespace Fensarex.StrakonDialogs
 			this._dataGridView.AllowPrint = true;
 			resources.ApplyResources(this._dataGridView, "_dataGridView");
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EditCurrentCell;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGridView.Name = "_dataGridView";
 			this._dataGridView.QuestionOnDeleteRows = false;

@@ -42,7 +42,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowUserToAddRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._typeColumn,

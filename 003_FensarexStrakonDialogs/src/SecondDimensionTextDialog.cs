@@ -68,7 +68,7 @@ namespace Fensarex.StrakonDialogs
         private void SetSecondDimensionTexts(List<SecondDimensionTextEntry> texts)
         {
             SDCGlueStrakon.PartTypeList partTypes;
-            if (!Services.Strakon.GetPartTypeList(out partTypes))
+            if (!Strakon.GetPartTypeList(out partTypes))
             {
                 return;
             }

@@ -66,10 +66,10 @@ namespace Fensarex.StrakonDialogs
                 segmentNumbers.Add(segment.Number);
             }
             table.Rows = rows;
-            var flags = StringSelectionFlags.SingleColumnMask|StringSelectionFlags.TableNotVariant|StringSelectionFlags.DialogTypeList;
+            var flags = StringSelectionFlags.Null|StringSelectionFlags.Null|StringSelectionFlags.Null;
             // Without cancel, the dialog is shown as a question type.
-            if (!cancelAllowed) flags |= StringSelectionFlags.DialogTypeQuestion;
-            if (!single) flags |= StringSelectionFlags.DialogTypeKeyedListbox;
+            if (!cancelAllowed) flags |= StringSelectionFlags.Null;
+            if (!single) flags |= StringSelectionFlags.Null;
             var columnratios = new double[] { 12, 73, 15 };
             var inout = selectedSegments;
             var out2 = new int[0];

@@ -141,6 +141,19 @@ namespace Fensarex.StrakonDialogs
             get { return _forUseInCubeView; }
             set { _forUseInCubeView = value; } }
 
+        public int LevelId { get { return GetSegment().LevelId; } }
+
+        public bool DefinesModel { get { return GetSegment().DefinesModel; } }
+
+        public string LevelName { get; set; }
+
+        public double LevelHeight { get; set; }
+
+        /// <summary>
+        /// The height of the segment's level, shown in the level column.
+        /// </summary>
+        public double LevelNameHeight { get { return LevelHeight; } }
+
         public CubeViewSegment(Segment seg) :base(seg)
         {}
 

@@ -61,6 +61,16 @@ namespace Fensarex.StrakonDialogs
             }
         }
 
+        /// <summary>
+        /// A visibility changed in the source (for several rows at once) is repainted at once.
+        /// </summary>
+        private void GridDataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            var dataGridView = (DataGridView)_controller.DataGridView;
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex < dataGridView.RowCount)
+                dataGridView.InvalidateRow(e.NewIndex);
+        }
+
         private DataGridDialogController _controller;
     }
 }

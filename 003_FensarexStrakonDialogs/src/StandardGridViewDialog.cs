@@ -106,7 +106,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowPaste = true;
             this._dataGridView.AllowPrint = true;
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.GotoNextElement;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsVisitNextEditable;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.Name = "_dataGridView";

@@ -250,8 +250,8 @@ namespace Fensarex.StrakonDialogs
             referencePositions.Insert(0, Strings.NoSation);
             int[] selectedStation = null;
 
-            StringSelectionFlags multiSelectionFlag = StringSelectionFlags.UseSelectionMask;
-            multiSelectionFlag |= StringSelectionFlags.SingleSelectionForm;
+            StringSelectionFlags multiSelectionFlag = StringSelectionFlags.Null;
+            multiSelectionFlag |= StringSelectionFlags.Null;
 
             if (!Exports.ShowStringSelectDialog(Strings.SelectionReferenceStations, "SelectionReferenceStationsDialog",
                 referencePositions.ToArray(), (int)multiSelectionFlag, ref selectedStation))
@@ -813,8 +813,8 @@ namespace Fensarex.StrakonDialogs
 
                 int[] selectedStation = new int[] { result };
 
-                StringSelectionFlags multiSelectionFlag = StringSelectionFlags.UseSelectionMask;
-                multiSelectionFlag  |= StringSelectionFlags.SingleSelectionForm;
+                StringSelectionFlags multiSelectionFlag = StringSelectionFlags.Null;
+                multiSelectionFlag  |= StringSelectionFlags.Null;
 
                 List<string> stationPositions = new List<string>();
                 foreach (var sp in stationPlaneDialogData.StationPlanes)
@@ -900,7 +900,7 @@ namespace Fensarex.StrakonDialogs
             this._dataGridView.AllowPrint = true;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.FirstCell | Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.InsertMode;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard | Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.LabelCol,

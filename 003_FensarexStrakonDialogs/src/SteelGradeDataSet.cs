@@ -228,6 +228,9 @@ namespace Fensarex.StrakonDialogs
             public double RealDS { get { return Get("RealDS"); } set { this["RealDS"] = value; } }
             public double MinLegLength { get { return Get("MinLegLength"); } set { this["MinLegLength"] = value; } }
             public double MinLegLength2 { get { return Get("MinLegLength2"); } set { this["MinLegLength2"] = value; } }
+            public double CostsPerKilo { get { return Get("CostsPerKilo"); } set { this["CostsPerKilo"] = value; } }
+            public double CostsPerLaying { get { return Get("CostsPerLaying"); } set { this["CostsPerLaying"] = value; } }
+            public double CostsPerBending { get { return Get("CostsPerBending"); } set { this["CostsPerBending"] = value; } }
         }
     }
 }

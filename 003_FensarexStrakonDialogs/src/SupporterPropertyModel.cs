@@ -119,7 +119,7 @@ namespace Fensarex.StrakonDialogs
 				ListFieldOptions<string> options = new ListFieldOptions<string>();
 				foreach (var name in allNames)
 				{
-					options.Add(new ListFieldOption<string>(name, value: name));
+					options.Add(new ListFieldOption<string>(name, null, name));
 				}
 				return options;
 			}

@@ -55,7 +55,7 @@ namespace Fensarex.StrakonDialogs
             h.Add(hh);
             hh = new ColumnHeader();
             hh.Value = Strings.Color;
-            hh.Type = ColumnTypes.Color;
+            hh.Type = (int)StringSelectDialog.ColumnType.Color;
             h.Add(hh);
             tbl.ColumnHeaders = h;
             Row r;

@@ -661,7 +661,7 @@ namespace Fensarex.StrakonDialogs
          _dataGridView.AllowPrint = true;
          _dataGridView.AutoGenerateColumns = false;
          _dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-         _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.MoveToNextCell;
+         _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsRightArrow;
          _dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
          _dataGridView.Columns.AddRange(new DataGridViewColumn[] {
             _imageRadio,

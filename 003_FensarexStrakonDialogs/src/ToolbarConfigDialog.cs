@@ -157,16 +157,16 @@ namespace Fensarex.StrakonDialogs {
         }
 
         private bool HasSelectedIndices (ListView listView) {
-            return GetSelectedIndices(listView).Count() > 0;
+            return EnumerableTool.Count(GetSelectedIndices(listView)) > 0;
         }
 
         private int GetFirstSelectedIndex (ListView listView) {
-            return GetSelectedIndices(listView).GetFirst(0);
+            return EnumerableTool.GetFirst(GetSelectedIndices(listView), 0);
         }
 
         private int GetLastSelectedIndex (ListView listView) {
 
-            return GetSelectedIndices(listView).GetLast(listView.Items.Count - 1);
+            return EnumerableTool.GetLast(GetSelectedIndices(listView), listView.Items.Count - 1);
         }
 
         private IEnumerable<Command> GetSelectedCommands (ListView listView) {
@@ -260,7 +260,7 @@ namespace Fensarex.StrakonDialogs {
             // every time, so they can be added more than once.
             InsertCommand (_availableCmdsListView, 0, ToolbarConfigModel.EmptyButton, false);
             InsertCommand (_availableCmdsListView, 1, ToolbarConfigModel.Separator, false);
-            List<Command> cmds = _model.GetCommandsInGroup (groupName).GetDifference (GetCommands (_toolbarCmdsListView));
+            List<Command> cmds = EnumerableTool.GetDifference(_model.GetCommandsInGroup (groupName), GetCommands (_toolbarCmdsListView));
             InsertCommands (_availableCmdsListView, 2, cmds, false); 
             UpdateDialog ();
         }

@@ -41,7 +41,7 @@ namespace Fensarex.StrakonDialogs
         {
             // The last argument is passed as true even when withDragAndDrop is false; drag and
             // drop is switched on only by the separate call below.
-            _viewModelStructureTreeView.SetTreeViewModel(treeView, TreeViewType.AddRemoveViewOrSubModelInPresentationModel, true);
+            _viewModelStructureTreeView.SetTreeViewModel(treeView, TreeViewType.ViewOrSubModel, true);
             #region Dynabar
             // The toolbar is filled once before any node is selected, so it is never empty when
             // the dialog opens.
@@ -86,7 +86,7 @@ namespace Fensarex.StrakonDialogs
             // Old items are cleared first; otherwise every selection change would append another
             // full set of tools.
             treeView.Tools.Items.Clear();
-            Fensarex.Editor.Dynabar.Control[] controls = treeView.GetToolStripControls();
+            Fensarex.Editor.Dynabar.Control[] controls = treeView.GetToolStripControls().ToArray();
             foreach (var c in controls)
             {
                 _dynabarControls.AddControl(treeView.Tools, c);

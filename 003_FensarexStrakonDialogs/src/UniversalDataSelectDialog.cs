@@ -118,7 +118,7 @@ namespace Fensarex.StrakonDialogs {
             _dataGridView.AllowPrint = true;
             resources.ApplyResources(_dataGridView, "_dataGridView");
             _dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            _dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.AfterLastCell;
+            _dataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             _dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             _dataGridView.GetIndexesForPasteClipboard = null;
             _dataGridView.Name = "_dataGridView";

@@ -421,8 +421,8 @@ namespace Fensarex.StrakonDialogs
                 list.Insert(0, -1);
                 int[] selected = new int[0];
                 int[] additionalIndexes = new int[0];
-                const StringSelectionFlags selectionFlags = StringSelectionFlags.ALLOW_ADDITION;
-                FirstRowStates factoryComboBox = FirstRowStates.FACTORY_COMBOBOX;
+                const StringSelectionFlags selectionFlags = StringSelectionFlags.Null;
+                FirstRowStates factoryComboBox = FirstRowStates.ReadyToEdit;
                 string[] array = items.ToArray();
                 if (Exports.ShowStringSelectValueIDialog(PropertiesDefinitionStrings.OutputDimension, "UnitNameSelectDialog", list.ToArray(),
                            array, (int)selectionFlags,

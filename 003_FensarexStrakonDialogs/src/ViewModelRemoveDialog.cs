@@ -73,7 +73,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     itemsToShow.Add(String.Format("{0}: {1}", f.Name, f.RelatedPlans));
                 }
-                EditorDialogs.InternalShowReportDialogWithMessage(dialogName, itemsToShow.ToArray(), ViewModelStrings.FollowingViewModelsNotDeleted);
+                EditorDialogs.InternalShowReportDialogWithMessage(dialogName, itemsToShow.ToArray(), ViewModelStrings.FollowingViewModelsNotDeleted, (int)NotifyButtonSet.Ok);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     itemsToShow.Add(String.Format("{0}: {1}", f.Name, f.RelatedPlans));
                 }
-                EditorDialogs.InternalShowReportDialogWithMessage(dialogName, itemsToShow.ToArray(), ViewModelStrings.FollowingViewModelsNotDeleted);
+                EditorDialogs.InternalShowReportDialogWithMessage(dialogName, itemsToShow.ToArray(), ViewModelStrings.FollowingViewModelsNotDeleted, (int)NotifyButtonSet.Ok);
             }
             _items.RaiseListChangedEvents = true;
             // A single Reset makes the grid rebuild its rows after the batch removal.
@@ -170,7 +170,7 @@ namespace Fensarex.StrakonDialogs
             DataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             DataGridView.MultiSelect = true;
             DataGridView.DataSource = _items;
-            DataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.AboveCell;
+            DataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             
             // Rows are coloured as they are bound, so rows rebuilt after a Reset are coloured
             // again.

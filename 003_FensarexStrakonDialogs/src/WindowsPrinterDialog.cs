@@ -14,6 +14,12 @@ namespace Fensarex.StrakonDialogs
         /// <summary>Umrechnungsfaktor 1/100 Zoll nach mm</summary>
         private static double _INCH2MM = 0.254;
 
+        // Codes of the host's WindowsPrinterParameter fields (the Windows DEVMODE values).
+        private static class SelectDefaultPrinter { public const int NO = 0; }
+        private static class Color { public const int BLACKWHITE = 1; public const int FULLCOLOR = 2; }
+        private static class Orientation { public const int PORTRAIT = 1; public const int LANDSCAPE = 2; }
+        private enum DialogReturnValue { Ok = 0, Cancel = 1 }
+
         public static int ShowWindowsPrinterDialog(WindowsPrinterParameter wpp)
         {
             // Returns 0 when both dialogs were confirmed, otherwise the Cancel value; wpp is

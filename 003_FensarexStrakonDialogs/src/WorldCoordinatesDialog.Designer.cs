@@ -85,7 +85,7 @@ namespace Fensarex.StrakonDialogs
                 this._dataGridView.AllowPrint = true;
                 resources.ApplyResources(this._dataGridView, "_dataGridView");
                 this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-                this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.CellEdit;
+                this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
                 this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
                 this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                 this._nrColumn,

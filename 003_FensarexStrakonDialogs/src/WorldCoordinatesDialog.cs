@@ -661,7 +661,7 @@ namespace Fensarex.StrakonDialogs
             public bool ShowDialog()
             {
                 // Values are stored only when the settings dialog ends with OK.
-                if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.TabbedNoBase, this, Strings.GeneralSettings, "WorldCoordinatesSettingsModel") == DialogResult.OK)
+                if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, this, Strings.GeneralSettings, "WorldCoordinatesSettingsModel") == DialogResult.OK)
                 {
                     mapper.PutValues();
                     return true;

@@ -118,7 +118,7 @@ namespace Fensarex.StrakonDialogs.Admin
             this._pictureBox.Border = border1;
             this._pictureBox.FitImageToControl = false;
             this._pictureBox.Image = null;
-            this._pictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.Center;
+            this._pictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.MiddleCenter;
             this._pictureBox.Marked = false;
             this._pictureBox.Name = "_pictureBox";
             this._pictureBox.ToolTip = TableSelect.MeshReferencePointsStrings.rotv;
@@ -130,7 +130,7 @@ namespace Fensarex.StrakonDialogs.Admin
             this._dataGridView.AllowUserToDeleteRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnF2;
@@ -267,7 +267,7 @@ namespace Fensarex.StrakonDialogs.Admin
             this._pictureBox.Border = border1;
             this._pictureBox.FitImageToControl = false;
             this._pictureBox.Image = null;
-            this._pictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.Center;
+            this._pictureBox.ImageAlignment = Fensarex.DialogsBase.Controls.ControlAlignment.MiddleCenter;
             this._pictureBox.Marked = false;
             this._pictureBox.Name = "_pictureBox";
             this._pictureBox.ToolTip = "";
@@ -287,7 +287,7 @@ namespace Fensarex.StrakonDialogs.Admin
             this._dataGridView.AllowUserToDeleteRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnF2;

@@ -17,7 +17,6 @@ namespace Fensarex.StrakonDialogs.Admin {
 
 	using Fensarex.Imagery;
 	using System.ComponentModel;
-	using System.Windows.Forms.Ribbon35;
 	using WinButton = System.Windows.Forms.Button;
 
 	[Designer(typeof(DesignerAppearance))]

@@ -14,6 +14,8 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 #endregion Using Directives
 
@@ -52,7 +54,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 }
                 if (this._readOnly)
                 {
-                    this._dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.None;
+                    this._dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Standard;
                 }
             }
         }
@@ -818,7 +820,7 @@ namespace Fensarex.StrakonDialogs.Admin
                     this._previewBoxBackgroundPanel.Panel1.BackgroundImageLayout = ImageLayout.Center;
                     this._previewBoxToolTip.SetToolTip(this._previewBoxBackgroundPanel.Panel1, string.Empty);
 
-                    this._pictureBox.ImageAlignment = ControlAlignment.Center;
+                    this._pictureBox.ImageAlignment = ControlAlignment.MiddleCenter;
 
                     this._pictureBox.Invalidate();
                 }

@@ -9,6 +9,7 @@ using Fensarex.DialogsBase;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
+using Style = Fensarex.StrakonDialogs.Admin.BuiltInPartsAdminModel.BuiltInPartsViewModel;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -401,7 +402,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
                 NotifyDialogResult result = NotifyDialog.ShowMessage(AdminModelStrings.Message,
                     msg,
-                    NotifyButtonSet.Yes | NotifyButtonSet.No);
+                    NotifyButtonSet.YesNo);
                 // Closing the message box or any answer other than Yes refuses the rename.
                 switch (result)
                 {

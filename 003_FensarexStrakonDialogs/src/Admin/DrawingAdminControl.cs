@@ -13,6 +13,7 @@ using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Editor;
+using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
 
 
 namespace Fensarex.StrakonDialogs.Admin
@@ -779,7 +780,7 @@ namespace Fensarex.StrakonDialogs.Admin
             string[] texte = new string[1];
             // texte is sized 1 here. The call may replace it, so every later access checks null
             // and length first.
-            Fensarex.StrakonInterfaces.Services.Strakon.GetDrawingDataLeadingTexts(ref texte);
+            Fensarex.StrakonInterfaces.Services.Strakon.GetDrawingDataLeadingTexts(out texte);
 
             DataGridViewColumn column = CreateDataGridViewColumn(
                 ColumnNames.SequenceNumber, ColumnNames.SequenceNumber, AdminControlStrings.SequenceNumber, 30);
@@ -1028,7 +1029,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 _readOnly = value;
                 if (_readOnly)
                 {
-                    _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Nothing;
+                    _dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
                 }
                 // Editing drawing data is available only outside read-only mode and only for the
                 // Config4 package. SwitchButtons applies the same rule per selection.

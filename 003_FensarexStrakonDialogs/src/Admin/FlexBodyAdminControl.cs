@@ -10,6 +10,7 @@ using Fensarex.Util;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.Controls;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 
 namespace Fensarex.StrakonDialogs.Admin

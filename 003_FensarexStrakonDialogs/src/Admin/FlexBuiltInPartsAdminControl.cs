@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using static Fensarex.StrakonDialogs.Admin.FlexBuiltInPartsAdminModel;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -97,7 +98,7 @@ namespace Fensarex.StrakonDialogs.Admin
             string[] message = { AdminModelStrings.ToFindMoreBuiltInParts };
             // The out value reports whether "don't show anymore" was ticked; storing its inverse
             // means a ticked box suppresses the message on later loads.
-            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.OK, "FlexBuiltInPartsAdminModelAfterLoadMessage", true, Strings.DontShowMessageAnymore, out showMessage);
+            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelAfterLoadMessage", true, Strings.DontShowMessageAnymore, out showMessage);
             (AdminModelSettings as FlexBuiltInPartsAdminModelSettings).ShowInfoMessageAfterLoad.Value = !showMessage;
         }
 
@@ -446,7 +447,7 @@ namespace Fensarex.StrakonDialogs.Admin
             if (!showMessage)
             {
                 string[] message = { AdminModelStrings.DownloadOf3DBuiltInParts };
-                NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.OK, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, Strings.DontShowMessageAnymore, out showMessage);
+                NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, Strings.DontShowMessageAnymore, out showMessage);
                 (AdminModelSettings as FlexBuiltInPartsAdminModelSettings).ShowInfoMessageBeforeLoadFromWeb.Value = !showMessage;
             }
             OnPerformAction(new AdminControlActionEventArgs(AdminControlActionKeys.NotDefined, (ControlActionKeys)ControlActionKeyExtensions.LoadFromWeb));

@@ -41,7 +41,7 @@ namespace Fensarex.StrakonDialogs.Admin
             DataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             DataGridView.MultiSelect = false;
             DataGridView.DataSource = _items;
-            DataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.BothClose;
+            DataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             DataGridView.CellMouseDoubleClick += DataGridView_CellMouseDoubleClick;
         }
         private void DataGridView_CellMouseDoubleClick(Object sender, DataGridViewCellMouseEventArgs e)

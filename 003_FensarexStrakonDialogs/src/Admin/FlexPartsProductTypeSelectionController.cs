@@ -50,7 +50,7 @@ namespace Fensarex.StrakonDialogs.Admin
             // Sorted after DataSource is set. The category comparer also orders by name within
             // each category.
             _items.SortBy("category", ListSortDirection.Ascending);
-			DataGridView.BehaviorOnEnter = Controls.DataGridView.BehaviorKindsOnEnter.MoveToNextControl;
+			DataGridView.BehaviorOnEnter = Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			DataGridView.CellMouseDoubleClick += DataGridView_CellMouseDoubleClick;
 		}
 

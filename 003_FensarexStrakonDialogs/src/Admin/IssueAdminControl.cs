@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using Fensarex.StrakonDialogs.Controls;
 using System.Xml.Serialization;
 using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -102,7 +103,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				if (_readOnly && _dataGridView.AllowUserToAddRows)
 					_dataGridView.AllowUserToAddRows = false;
 				if (_readOnly)
-					_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Nothing;
+					_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Standard;
 			}
 		}
 
@@ -353,7 +354,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			_dataGridView.AllowPrint = true;
 			_dataGridView.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			_dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.ChangeRowSelection;
+			_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Standard;
 			_dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			_dataGridView.GetIndexesForPasteClipboard = null;
 

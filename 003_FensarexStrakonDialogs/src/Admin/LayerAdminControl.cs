@@ -9,6 +9,8 @@ using Fensarex.DialogsBase;
 using System.Drawing.Drawing2D;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 
 namespace Fensarex.StrakonDialogs.Admin
@@ -184,7 +186,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				if (!(DataSource as LayerAdminModel).ValidateNumber(number, out int nr, rowIndex))
 				{
 					string mainStr = string.Format(AdminControlStrings.NewEnterOfLayerNumberNotAllowed, formattedValue); //wird hier generirt damit die Position richtig angibt, falls Änderungen in den anderen Datenquellen passiert sind
-					NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OK);
+					NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.Ok);
 					e.Cancel = true;
 					CellReadyToInput(rowIndex, 0, nr);
 				}
@@ -206,7 +208,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					if (rowIndex == _dataGridView.NewRowIndex)
 					{
 						string mainStr = AdminControlStrings.LayerTextEmptyCancelLayer;
-						DialogResult dlgResult = NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OKCancel);
+						DialogResult dlgResult = NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OkCancel);
 						if ((int)dlgResult == 999)
 						{
 							//letzte Zeile wird gelöscht
@@ -217,7 +219,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					else
 					{
 						string mainStr = AdminControlStrings.LayerTextIsEmpty;
-						NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OK);
+						NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.Ok);
 						e.Cancel = true;
 						CellReadyToInput(rowIndex, 4, null);
 					}
@@ -392,12 +394,12 @@ namespace Fensarex.StrakonDialogs.Admin
 
 			if (firstRowIsNew)
 			{
-				dlg.ShowCatalogSelectDialog(false, catalogEntries, AdminControlStrings.LayerGroups, out newValue, FirstRowStates.SelectIsDefault, AdminControlStrings.NewLayerGroup, false);
+				dlg.ShowCatalogSelectDialog(false, catalogEntries, AdminControlStrings.LayerGroups, out newValue, FirstRowStates.Normal, AdminControlStrings.NewLayerGroup, false);
 			}
 			//case remane of selected item
 			else
 			{
-				dlg.ShowCatalogSelectDialog(false, catalogEntries, AdminControlStrings.LayerGroups, out newValue, FirstRowStates.None, string.Empty, false);
+				dlg.ShowCatalogSelectDialog(false, catalogEntries, AdminControlStrings.LayerGroups, out newValue, FirstRowStates.Normal, string.Empty, false);
 			}
 
 			foreach(CatalogEntry ce in catalogEntries)
@@ -653,13 +655,13 @@ namespace Fensarex.StrakonDialogs.Admin
 		private void LayerAdminControl_DeletionOfInputLayerNotAllowed(object sender, EventArgs e)
 		{
 			string mainStr = AdminControlStrings.DeletionOfInputLayerNotAllowed;
-			NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OK);
+			NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.Ok);
 		}
 
 		private void LayerAdminControl_DeletionOfBasicLayerNotAllowed(object sender, EventArgs e)
 		{
 			string mainStr = AdminControlStrings.DeletionOfBasicLayerNotAllowed;
-			NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OK);
+			NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.Ok);
 		}
 
 		private void _dataSource_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Fensarex.Imagery;
 using Fensarex.DialogsBase.Controls;
+using Button = System.Windows.Forms.Button;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

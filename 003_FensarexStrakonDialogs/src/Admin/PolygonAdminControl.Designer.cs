@@ -44,7 +44,7 @@ namespace Fensarex.StrakonDialogs.Admin
       this._dataGridView.AllowUserToDeleteRows = false;
       resources.ApplyResources(this._dataGridView, "_dataGridView");
       this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-      this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Default;
+      this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
       this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
       this._dataGridView.Name = "_dataGridView";
       this._dataGridView.QuestionOnDeleteRows = false;

@@ -8,6 +8,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
+using UserControl = Fensarex.DialogsBase.Controls.UserControl;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

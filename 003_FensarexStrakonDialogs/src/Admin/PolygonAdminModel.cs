@@ -8,6 +8,7 @@ using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DrawingData;
 using static Fensarex.StrakonInterfaces.Services;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

@@ -55,7 +55,7 @@ namespace Fensarex.StrakonDialogs.Admin
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
             base.UpdateModel(updateReason);
-            if (updateReason == PropertiesUpdateReason.OkClicked) {
+            if (updateReason == PropertiesUpdateReason.Change) {
                 if(this.ShowSelectedPolygons.Changed)
                 {
                     OnPropertyChanged("ShowSelectedPolygons");

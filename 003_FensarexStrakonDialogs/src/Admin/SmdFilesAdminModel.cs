@@ -7,6 +7,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.Util;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

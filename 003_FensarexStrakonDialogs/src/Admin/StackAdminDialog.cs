@@ -12,6 +12,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.Util;
 
 using Font = System.Drawing.Font;
+using DataGridView = Fensarex.DialogsBase.Controls.DataGridView;
 
 
 
@@ -60,7 +61,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				{
 					// Enter keeps the current cell instead of moving focus, and the new-row line
 					// is hidden, so nothing can be added while read-only.
-					_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Preserve;
+					_dataGridView.BehaviorOnEnter = DataGridView.BehaviorKindsOnEnter.Standard;
 					_dataGridView.AllowUserToAddRows = false;
 				}
 				else
@@ -245,7 +246,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				NotifyDialog.ShowMessage(
 					AdminModelStrings.Message,
 					message,
-					NotifyButtonSet.OK);
+					NotifyButtonSet.Ok);
 				return false;
 			}
 
@@ -256,7 +257,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				NotifyDialog.ShowMessage(
 					AdminModelStrings.Message,
 					message,
-					NotifyButtonSet.OK);
+					NotifyButtonSet.Ok);
 				return false;
 			}
 
@@ -337,7 +338,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			this._dataGridView.AllowPrint = true;
 			resources.ApplyResources(this._dataGridView, "_dataGridView");
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Focus;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this._dataGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this._nameColumn,

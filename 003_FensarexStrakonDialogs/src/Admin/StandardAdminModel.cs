@@ -14,6 +14,7 @@ using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
 using Form = System.Windows.Forms.Form;
 using DialogResult = System.Windows.Forms.DialogResult;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -241,7 +242,7 @@ namespace Fensarex.StrakonDialogs.Admin
             bool displayAll = DisplayGroups.DisplayAll;
 
             List<CatalogEntry> catalogEntries = CreateCatalogEntries(indexes, true);
-            dialog.ShowCatalogSelectDialog(true, catalogEntries, drawingText, out pathName, FirstRowStates.Hidden, "", true);
+            dialog.ShowCatalogSelectDialog(true, catalogEntries, drawingText, out pathName, FirstRowStates.Normal, "", true);
 
             string newCatalogName = string.Empty;
             foreach (CatalogEntry entry in catalogEntries)
@@ -283,7 +284,7 @@ namespace Fensarex.StrakonDialogs.Admin
             bool displayAll = DisplayGroups.DisplayAll;
 
             List<CatalogEntry> catalogEntries = CreateCatalogEntries(indexes, true);
-            dialog.ShowCatalogSelectDialog(true, catalogEntries, drawingText, out pathName, FirstRowStates.Hidden, "", true);
+            dialog.ShowCatalogSelectDialog(true, catalogEntries, drawingText, out pathName, FirstRowStates.Normal, "", true);
 
             string newCatalogName = string.Empty;
             foreach (CatalogEntry entry in catalogEntries)
@@ -498,7 +499,7 @@ namespace Fensarex.StrakonDialogs.Admin
         //----------------------------------------------------------------------------
         public DialogResult ShowDialog()
         {
-            return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Small,
+            return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
                 this, _dialogTitle, _id + "Dialog");
         }
 

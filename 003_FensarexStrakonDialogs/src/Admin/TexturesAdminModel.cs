@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BgrColor = System.Double[];
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -855,7 +856,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			bool displayAll = this.DisplayGroups.DisplayAll;
 
 			List<CatalogEntry> ndgl = this.CreateCatalogEntries(indexes, true);
-			csd.ShowCatalogSelectDialog(true, ndgl, atassgncpt, out newc, FirstRowStates.SelectedIfNoSelects, "", true);
+			csd.ShowCatalogSelectDialog(true, ndgl, atassgncpt, out newc, FirstRowStates.Normal, "", true);
 
 			string add = string.Empty;
 			foreach (CatalogEntry ndge in ndgl)
@@ -902,7 +903,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			bool displayAll = this.DisplayGroups.DisplayAll;
 
 			List<CatalogEntry> ndgl = this.CreateCatalogEntries(indexes, true);
-			csd.ShowCatalogSelectDialog(true, ndgl, atassgncpt, out newc, FirstRowStates.SelectedIfNoSelects, "", true);
+			csd.ShowCatalogSelectDialog(true, ndgl, atassgncpt, out newc, FirstRowStates.Normal, "", true);
 
 			string add = string.Empty;
 			foreach (CatalogEntry ndge in ndgl)
@@ -1182,7 +1183,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					else
 					{
 						NotifyDialog.ShowMessage(Strings.Report, AdminModelStrings.SelectedTextureGreaterAs,
-							NotifyButtonSet.OK);
+							NotifyButtonSet.Ok);
 						return null;
 					}
 				}

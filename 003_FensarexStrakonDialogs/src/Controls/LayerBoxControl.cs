@@ -515,7 +515,7 @@ namespace Fensarex.StrakonDialogs.Controls
 			this._dataGridView.AllowUserToResizeRows = false;
 			resources.ApplyResources(this._dataGridView, "_dataGridView");
 			this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Control;
-			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.MoveDown;
+			this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;

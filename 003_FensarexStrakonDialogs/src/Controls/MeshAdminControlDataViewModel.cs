@@ -7,6 +7,7 @@ using Fensarex.StrakonInterfaces.Core;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Fensarex.Util;
+using Fensarex.DialogsBase;
 using Fensarex.StrakonDialogs;
 
 
@@ -19,6 +20,27 @@ namespace Fensarex.StrakonDialogs.Controls
         public Type CoreObjectWrapperType { get; private set; }
         public MeshAdminData MeshAdminData { get; set; }
         public IBindingList Items { get; private set; }
+
+        /// <summary>
+        /// Supporters are shown through their own wrapper and properties model, the three mesh
+        /// kinds through the mesh ones.
+        /// </summary>
+        public MeshAdminControlDataViewModel(MeshType meshType)
+        {
+            MeshType = meshType;
+            if (meshType == MeshType.Supporters)
+            {
+                PropertiesModelType = typeof(SupporterPropertyModel);
+                CoreObjectWrapperType = typeof(SupporterDataPresentationWrapper);
+                Items = new SortableBindingList<SupporterDataPresentationWrapper>();
+            }
+            else
+            {
+                PropertiesModelType = typeof(MeshPropertyModel);
+                CoreObjectWrapperType = typeof(MeshDataPresentationWrapper);
+                Items = new SortableBindingList<MeshDataPresentationWrapper>();
+            }
+        }
 
 
         /// <summary>

@@ -327,7 +327,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
          if (TabMeshType == MeshType.Supporters)
          {
-            MeshAdminSupporterData meshAdministrationData = NewSupporterItem();
+            SupporterData meshAdministrationData = NewSupporterItem();
             meshAdministrationData.Name = name;
             _viewModel.AddItem(meshAdministrationData);
          }
@@ -606,7 +606,7 @@ namespace Fensarex.StrakonDialogs.Controls
          {
             title = Strings.Supporters;
          }
-         ExcelExporter.ExportDataGridView(this._dataGridView, title);
+         ExcelExporter.ExportDataGridView(this._dataGridView, title, null);
       }
       private void _dataGridView_Click(object sender, EventArgs e)
       {
@@ -1280,6 +1280,21 @@ namespace Fensarex.StrakonDialogs.Controls
          selectedMeshesAdmin.AllMeshes = (ListWrapper<MeshData>)selectedMeshes;
       }
 
+      /// <summary>
+      /// The data objects behind the selected rows, in row order.
+      /// </summary>
+      private List<T> GetSelectedDataObjects<T>() where T : Fensarex.StrakonInterfaces.Core.Object
+      {
+         List<T> objects = new List<T>();
+         foreach (DataGridViewRow row in _dataGridView.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index))
+         {
+            T data = ((ICoreObjectWrapper)_viewModel.Items[row.Index]).DataSource as T;
+            if (data != null)
+               objects.Add(data);
+         }
+         return objects;
+      }
+
       private T GetSelectedDataObject<T>() where T : Fensarex.StrakonInterfaces.Core.Object
       {
          List<T> objects = this.GetSelectedDataObjects<T>();
@@ -1588,7 +1603,7 @@ namespace Fensarex.StrakonDialogs.Controls
          else
          {
             (_propertyGrid.Model as T2).FromObjectToModel(dataObject);
-            _propertyGrid.UpdatePropertyGrid(PropertiesUpdateReason.ModelUpdated);
+            _propertyGrid.UpdatePropertyGrid(PropertiesUpdateReason.Change);
          }
       }
 
@@ -1768,7 +1783,7 @@ namespace Fensarex.StrakonDialogs.Controls
             if (model == null) return;
             // The recalculated values are pushed back into the model, so the grid shows them.
             model.FromObjectToModel(_currentDataObject);
-            _propertyGrid.UpdatePropertyGrid(PropertiesUpdateReason.ModelUpdated);
+            _propertyGrid.UpdatePropertyGrid(PropertiesUpdateReason.Change);
          }
 
          switch (TabMeshType)
@@ -1841,7 +1856,7 @@ namespace Fensarex.StrakonDialogs.Controls
          this._dataGridView.AllowUserToResizeRows = false;
          resources.ApplyResources(this._dataGridView, "_dataGridView");
          this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-         this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.ContinueOnSameColumns;
+         this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
          this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
          this._dataGridView.Name = "_dataGridView";
          this._dataGridView.QuestionOnDeleteRows = false;

@@ -35,6 +35,7 @@ namespace Fensarex.StrakonDialogs.Controls
     public MeshType TabMeshType
     {
       get { return _tabMeshType; }
+      set { _tabMeshType = value; }
     }
 
     /// <summary>
@@ -136,6 +137,22 @@ namespace Fensarex.StrakonDialogs.Controls
             break;
           }
       }
+    }
+
+    /// <summary>
+    /// The selection shows the mesh's name, date, size, text and weight; the column "Name" is what
+    /// SelectedMesh reads.
+    /// </summary>
+    private void AddColumnsDataGridViewMeshes()
+    {
+      AddDataGridViewColumn("Name", "Name", Strings.Name, 95);
+      AddDataGridViewColumn("Date", "Date", Strings.Date, 70);
+      AddDataGridViewColumn("Length", "MainDimension", Strings.Length, 50);
+      AddDataGridViewColumn("Width", "AuxDimension", Strings.Width, 50);
+      AddDataGridViewColumn("Text", "DescriptionText", Strings.DescriptionText, 100);
+      AddDataGridViewColumn("PerMesh", "WeightM", Strings.WeightPerMesh, 100);
+
+      _dataGridView.DataSource = _viewModel.Items;
     }
 
     private void AddDataGridViewColumn(string name, string dataPropertyName, string headerText, int width = 100)

@@ -261,12 +261,12 @@ namespace Fensarex.StrakonDialogs.Controls
 
         private bool selectPenWidth(int rowIndex)
         {
-            StringSelectionFlags flags = StringSelectionFlags.EnableValueEdit;
-            flags = flags | StringSelectionFlags.AllowMultipleSelection;
+            StringSelectionFlags flags = StringSelectionFlags.Null;
+            flags = flags | StringSelectionFlags.MultiSelect;
             // NoListSort keeps NewLine first and the widths in ascending order.
-            flags = flags | StringSelectionFlags.NoListSort;
+            flags = flags | StringSelectionFlags.Null;
 
-            FirstRowStates firstRow = FirstRowStates.Enabled;
+            FirstRowStates firstRow = FirstRowStates.ReadyToEdit;
 
             string[] charArray = new string[1];
             PrepareForWidthSelectDlg(ref charArray);
@@ -367,7 +367,7 @@ namespace Fensarex.StrakonDialogs.Controls
             public DialogResult ShowDialog()
             {
                 return StrakonPropertiesDialog.ShowDialog(
-                    DialogsBase.PropertiesDialog.PropertiesDialogStyle.StandardApply,
+                    DialogsBase.PropertiesDialog.PropertiesDialogStyle.Pure,
                     this,
                     PenDefinitionDialogString.PenDefinition,
                     "SelectionPenSettingsModel",

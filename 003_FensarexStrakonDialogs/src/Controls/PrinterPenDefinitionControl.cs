@@ -503,7 +503,7 @@ namespace Fensarex.StrakonDialogs.Controls
             this._dataGridView.AllowUserToAddRows = false;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.commitEdit_ContinueWithEditModeIfNewRowAndEditable;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.EnterAsVisitNextEditable;
             this._dataGridView.BorderStyle = BorderStyle.None;
             this._dataGridView.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Columns.AddRange(new DataGridViewColumn[] {

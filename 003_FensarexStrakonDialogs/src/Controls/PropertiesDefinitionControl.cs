@@ -189,8 +189,8 @@ namespace Fensarex.StrakonDialogs.Controls
 			strings.Insert(0, -1);
 			int[] selection = new int[0];
 			int[] previous = new int[0];
-			StringSelectionFlags flags = StringSelectionFlags.EmptyIsOK;
-			FirstRowStates firstRowState = FirstRowStates.NoState;
+			StringSelectionFlags flags = StringSelectionFlags.Null;
+			FirstRowStates firstRowState = FirstRowStates.Normal;
 			string[] nameArray = names.ToArray();
 
 			if (Exports.ShowStringSelectValueIDialog(
@@ -933,16 +933,16 @@ namespace Fensarex.StrakonDialogs.Controls
 					cellType.Value as string != PropertiesDefinitionStrings.DecimalFormula &&
 					cellType.Value as string != PropertiesDefinitionStrings.Boolean)
 				{
-					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Normal, cellDefault);
+					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Reset, cellDefault);
 				}
 				else if (cellType.Value as string == PropertiesDefinitionStrings.Boolean)
 				{
 					cellDefault.Tag = true;
-					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Normal, cellDefault);
+					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Reset, cellDefault);
 				}
 				else
 				{
-					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.WholeCell, cellDefault);
+					view.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Grey, cellDefault);
 				}
 			}
 
@@ -1246,7 +1246,7 @@ namespace Fensarex.StrakonDialogs.Controls
             this._dataGridView.AllowPrint = true;
             resources.ApplyResources(this._dataGridView, "_dataGridView");
             this._dataGridView.BackgroundColor = System.Drawing.SystemColors.Window;
-            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Normal;
+            this._dataGridView.BehaviorOnEnter = Fensarex.DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
             this._dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this._dataGridView.Name = "_dataGridView";
             this._dataGridView.QuestionOnDeleteRows = false;

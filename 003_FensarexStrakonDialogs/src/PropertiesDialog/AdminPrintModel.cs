@@ -85,7 +85,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Loads the stored defaults into the fields before the dialog opens, so the user edits
 			// the current values rather than blanks.
 			mapper.GetValues();
-			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithRootCategories, model, AdminPrintModelStrings.AdminPrintModelDialog, "AdminPrintModelDialog", false)
+			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, AdminPrintModelStrings.AdminPrintModelDialog, "AdminPrintModelDialog", false)
 					== System.Windows.Forms.DialogResult.OK)
 			{
 				// Writes back only on OK; a cancelled dialog leaves the stored defaults unchanged.

@@ -12,6 +12,7 @@ using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.DrawingData;
+using PartType = Fensarex.Editor.PartType;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
@@ -254,7 +255,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 if(existing==false)
                 {
-                    if(updateReason==PropertiesUpdateReason.AddFavorite)
+                    if(updateReason==PropertiesUpdateReason.Change)
                     {
                         //- choose the first existing file as suggestion
                         if(favorites.Count>0)
@@ -324,7 +325,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             mapper.GetValues();
 
             if (StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.ModalMinimal,
+                PropertiesDialogStyle.Minimal,
                 model, AnnotationAdminStrings.AnnotationAdmin, "AnnotationAdminModel", standaloneTool: true)
                 == DialogResult.OK)
             {

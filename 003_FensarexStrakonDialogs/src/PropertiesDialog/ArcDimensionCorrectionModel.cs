@@ -102,11 +102,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // gets the default-value group and Show gets the simple one. All three groups call
             // GetOtherDimensionData to copy settings from a picked dimension.
             if (_mode == Mode.Selection || _mode == Mode.GlobalCorrection || _mode == Mode.LayerSelection)
-                rootActionsGroup2Type = RightGroupType.MarkAll;
+                rootActionsGroup2Type = RightGroupType.Selection;
             else if (_mode != Mode.Show)
-                rootActionsGroup2Type = RightGroupType.DefaultValueDataSheet;
+                rootActionsGroup2Type = RightGroupType.Search;
             else
-                rootActionsGroup2Type = RightGroupType.Simple;
+                rootActionsGroup2Type = RightGroupType.Search;
 
             RootActionsGroup2 = StandardRightGroup(rootActionsGroup2Type, GetOtherDimensionData);
         }
@@ -205,7 +205,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // A unit change re-decides which decimal field is usable. Only one of the two is
                 // enabled, depending on whether the unit is anglo-american. This is skipped on OK
                 // so that closing the dialog does not rearrange the fields.
-                if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.OK)
+                if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.Change)
                 {
                     bool disableFields = _mode == Mode.Show;
                     bool enableManually = _mode != Mode.Correction;
@@ -220,7 +220,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 // Records a manual enable or disable by the user. Init is excluded so that loading
                 // values does not overwrite the state taken from the data in SetFieldValues.
-                if ((DimensionParameter.DecimalPlaces.Changed || DimensionParameter.AngloAmericanDecimalPlaces.Changed) && updateReason != PropertiesUpdateReason.Init)
+                if ((DimensionParameter.DecimalPlaces.Changed || DimensionParameter.AngloAmericanDecimalPlaces.Changed) && updateReason != PropertiesUpdateReason.Initialize)
                 {
                     // Benutzer hat manuell Nachkommastellen geändert
                     if (DimensionParameter.DecimalPlaces.CanBeDisabledManually)
@@ -233,7 +233,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             else
             {
-                if (DimensionParameter.UnitList.Changed && updateReason != PropertiesUpdateReason.OK)
+                if (DimensionParameter.UnitList.Changed && updateReason != PropertiesUpdateReason.Change)
                 {
                     bool disableFields = _mode == Mode.Show;
                     bool enableManually = _mode != Mode.Correction;
@@ -241,7 +241,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     DimensionParameter.DecimalPlaces.PrepareEnabling(enableManually, _saveEnableDecimalPlaces, decimalPlacesEditable && !disableFields);
                 }
 
-                if (DimensionParameter.DecimalPlaces.Changed && updateReason != PropertiesUpdateReason.Init)
+                if (DimensionParameter.DecimalPlaces.Changed && updateReason != PropertiesUpdateReason.Initialize)
                 {
                     // Benutzer hat manuell Nachkommastellen geändert
                     if (DimensionParameter.DecimalPlaces.CanBeDisabledManually)
@@ -405,7 +405,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // real data.
             model.SetFieldValues(data);
 
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Ribbon, model, new ArcDimensionPreview(), null, GetTitle(mode, model.GetDimensionType()), "ArcDimensionCorrection");
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, new ArcDimensionPreview(), null, GetTitle(mode, model.GetDimensionType()), "ArcDimensionCorrection");
             if (result == DialogResult.OK)
             {
                 // Data is written back only on OK. Here the terminator increment is not undone,
@@ -493,7 +493,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 }
 
                 GeneralDimensionData previewData = dimensionData;
-                if (Strakon.GetDimensionWmf(ref previewData, ref emfLocation))
+                if (Strakon.GetDimensionWmf(ref previewData, out emfLocation))
                     Location = emfLocation;
 
                 // Not reset if an exception is thrown above, and in that case later updates are

@@ -111,7 +111,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		public override void UpdateModel(PropertiesUpdateReason updateReason)
 		{
 			base.UpdateModel(updateReason);
-			if (updateReason == PropertiesUpdateReason.FieldChanged)
+			if (updateReason == PropertiesUpdateReason.Change)
 			{
 				for(int i=0; i < MyFields.Lengths.Count;i++)
 				{
@@ -174,7 +174,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			BendingShapesInput bendingShapesInput = new BendingShapesInput(bendingShape, lengths, identifiers, ConvertFavorites(favorites));
 
-			if(StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Auxiliary,
+			if(StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
 				bendingShapesInput, BendingShapesInputStrings.Title, "BendingShapesInput", true) == DialogResult.OK)
 			{
 				bendingShapesInput.GetNewData(ref lengths, ref identifiers);

@@ -414,7 +414,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         BillableBuiltInParts.Consider.Value && AssemblyBuiltInParts.Consider.Value)
                     {
                         NotifyDialog.ShowMessage(BuiltInPartsSettingsStrings.NoEqualItemSymbolsAllowedCaption,
-                            BuiltInPartsSettingsStrings.NoEqualItemSymbolsAllowed, NotifyButtonSet.OK);
+                            BuiltInPartsSettingsStrings.NoEqualItemSymbolsAllowed, NotifyButtonSet.Ok);
                     }
                 }
             }
@@ -517,7 +517,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             BuiltInPartsSettingsValueMapper valueMapper = new BuiltInPartsSettingsValueMapper(model);
             valueMapper.GetValues();
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.StrakonWide2, model, GetTitle(mode),
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, GetTitle(mode),
                 "BuiltInPartsSettings", false) == DialogResult.OK)
             {
                 valueMapper.PutValues();

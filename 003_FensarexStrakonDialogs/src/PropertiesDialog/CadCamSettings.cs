@@ -102,9 +102,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             strakonPropertiesModelBuilder.BoolField(out Data.HpglFiles, CadCamSettingsStrings.HpglFiles, CadCamSettingsStrings.HpglFilesHelp);
             // The indentation shows this device choice as a sub-option of the HPGL setting above
             // it, so keep the two lines next to each other.
-            strakonPropertiesModelBuilder.StrakonOutputDeviceField(out Data.Elementplan, CadCamSettingsStrings.Elementplan, CadCamSettingsStrings.ElementplanHelp, StrakonOutputDevice.Pdf).WithIndentation(indentationIsActive: true);
+            strakonPropertiesModelBuilder.StrakonOutputDeviceField(out Data.Elementplan, CadCamSettingsStrings.Elementplan, CadCamSettingsStrings.ElementplanHelp, StrakonOutputDevice.Pdf).WithIndentation(true);
             strakonPropertiesModelBuilder.BoolField(out Data.Pdf, CadCamSettingsStrings.Pdf, CadCamSettingsStrings.PdfHelp);
-            strakonPropertiesModelBuilder.BoolField(out Data.Color, CadCamSettingsStrings.Color, CadCamSettingsStrings.ColorHelp).WithIndentation(indentationIsActive: true);
+            strakonPropertiesModelBuilder.BoolField(out Data.Color, CadCamSettingsStrings.Color, CadCamSettingsStrings.ColorHelp).WithIndentation(true);
             strakonPropertiesModelBuilder.BoolField(out Data.CopyDocs, CadCamSettingsStrings.CopyDocs, CadCamSettingsStrings.CopyDocsHelp);
             strakonPropertiesModelBuilder.RootCategory(CadCamSettingsStrings.UniMan, CadCamSettingsStrings.UniMan);
             strakonPropertiesModelBuilder.SynonymField(out Data.LinkName, CadCamSettingsStrings.LinkName, CadCamSettingsStrings.LinkNameHelp, "unitech_man");
@@ -204,7 +204,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             CadCamSettings cadCamSettings = new CadCamSettings();
             CadCamSettingsValueMapper cadCamSettingsValueMapper = new CadCamSettingsValueMapper(cadCamSettings);
             cadCamSettingsValueMapper.GetValues();
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, cadCamSettings, Strings.CadCamSettingsDialog, "CadCamSettingsDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, cadCamSettings, Strings.CadCamSettingsDialog, "CadCamSettingsDialog") == System.Windows.Forms.DialogResult.OK)
             {
                 cadCamSettingsValueMapper.PutValues();
                 return true;

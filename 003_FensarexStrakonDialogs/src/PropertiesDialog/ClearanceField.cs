@@ -15,14 +15,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // Setting either landing recalculates the value; nothing is calculated until both are
             // set.
-            set { _lowerLevel = value; UpdateModel(PropertiesUpdateReason.Edit);  }
+            set { _lowerLevel = value; UpdateModel(PropertiesUpdateReason.Change);  }
             get { return _lowerLevel; }
         }
 
         private StairLandingLevelDialogTextField _upperLevel;
         public StairLandingLevelDialogTextField UpperLevel
         {
-            set { _upperLevel = value; UpdateModel(PropertiesUpdateReason.Edit); }
+            set { _upperLevel = value; UpdateModel(PropertiesUpdateReason.Change); }
             get { return _upperLevel; }
         }
 

@@ -38,7 +38,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             model.model.ControlTypeChanged += model.HandleControlTypeChanged;
             model.bindingModel = new BindingPropertiesModel() { Model = model.model };
 
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.StrakonAutomatic, model.bindingModel, ControlPropertiesStrings.Title, "ControlProperties");
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model.bindingModel, ControlPropertiesStrings.Title, "ControlProperties");
 
             // Only OK counts as accepted; Cancel or closing the window returns false.
             if ( result == System.Windows.Forms.DialogResult.OK )
@@ -112,7 +112,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = obj.InitializeModel( control );
             // CreateDialog only builds the dialog, so the handler can be attached to dialog.Model
             // before the modal ShowDialog call.
-            obj.dialog = StrakonPropertiesDialog.CreateDialog(PropertiesDialogStyle.StrakonAutomatic, model, ControlPropertiesStrings.Title, "ControlProperties");
+            obj.dialog = StrakonPropertiesDialog.CreateDialog(PropertiesDialogStyle.Pure, model, ControlPropertiesStrings.Title, "ControlProperties");
 
             (obj.dialog.Model as ModelBasic).ControlTypeChanged += obj.HandleControlTypeChanged;
 
@@ -189,7 +189,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = obj.InitializeModel( control );
             // No ControlTypeChanged handler is attached here, so a kind change in this dialog does
             // not replace the ModelB1 or ModelB2 instance.
-            obj.dialog = StrakonPropertiesDialog.CreateDialog(PropertiesDialogStyle.StrakonAutomatic, model, ControlPropertiesStrings.Title, "ControlProperties");
+            obj.dialog = StrakonPropertiesDialog.CreateDialog(PropertiesDialogStyle.Pure, model, ControlPropertiesStrings.Title, "ControlProperties");
 
             var result = obj.dialog.ShowDialog();
 

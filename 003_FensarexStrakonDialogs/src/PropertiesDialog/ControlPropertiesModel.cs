@@ -84,7 +84,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // model. The handler is attached afterwards through the dialog's Model property, so it
             // is bound to the object the dialog holds.
             container._dialog = StrakonPropertiesDialog.CreateDialog(
-                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.PropertyGrid, 
+                Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.Pure, 
                 model, 
                 ControlPropertiesStrings.Title, 
                 "ControlProperties");

@@ -85,7 +85,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     if (!_openingsInWallPlanViewsAllowed)
      return;
     var avi = new AdditionalViewInfo();
-    Services.Strakon.GetAdditionalViewInfo(ref mv, ref avi);
+    Services.Strakon.GetAdditionalViewInfo(ref mv, out avi);
     OpeningsInWallPlanViews.RepresentationDefinedByPartTypes.Value = avi.IsPartTypeView;
     PartTypeList ptl;
     Services.Strakon.GetPartTypeList(out ptl);

@@ -37,8 +37,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The representation is fetched per view because ToBuiltInParts needs the one that
                 // matches the CubeViewData it gets. The current view's representation goes with
                 // thisCubeViewData, and the base view's with baseCubeViewData.
-                Strakon.GetGraphicRepresentation(ref mvData, ref thisGraphicRepresentation);
-                Strakon.GetGraphicRepresentation(ref mvData2, ref baseGraphicRepresentation);
+                Strakon.GetGraphicRepresentation(ref mvData, out thisGraphicRepresentation);
+                Strakon.GetGraphicRepresentation(ref mvData2, out baseGraphicRepresentation);
                 // In correction mode the drawing kind comes from the stored view. That kind
                 // decides which group set, normal or reinforcement, receives the current view's
                 // values.

@@ -40,7 +40,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 mapper.PutValues();
                 // The model is refreshed after the write, so any field change that saving triggers
                 // shows in the dialog.
-                UpdateModel(PropertiesUpdateReason.Null);
+                UpdateModel(PropertiesUpdateReason.NotUpdate);
             }
         }
 
@@ -59,7 +59,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Values read from the file overwrite the current field values of this model.
                 // UpdateModel then refreshes the dialog so it shows them.
                 mapper.GetValues();
-                UpdateModel(PropertiesUpdateReason.Null);
+                UpdateModel(PropertiesUpdateReason.NotUpdate);
             }
         }
 
@@ -78,7 +78,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // objects take precedence over the stored ones.
             model.SetFieldValues(mvData, cubeviewdatascale, mvData2);
             if (StrakonPropertiesDialog.ShowDialog(
-                    PropertiesDialogStyle.TreeView,
+                    PropertiesDialogStyle.WithTree,
                     model,
                     CubeViewSettingsStrings.CubeViewSettingsDialog,
                     "CubeViewSettingsDialog",

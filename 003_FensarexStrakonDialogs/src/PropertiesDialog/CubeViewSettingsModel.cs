@@ -108,9 +108,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 		protected override void InitializeRootActionGroups()
 		{
-			RootActionsGroup1 = StandardLeftGroup(LeftGroupType.FILE, LoadSettingsFrom, null, SaveSettingsAs);
+			RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SaveSettingsAs);
 			// The right group shows only an OK action, with no cancel.
-			RootActionsGroup2 = StandardRightGroup(RightGroupType.OKONLY, null);
+			RootActionsGroup2 = StandardRightGroup(RightGroupType.Search, null);
 		}
 	}
 }

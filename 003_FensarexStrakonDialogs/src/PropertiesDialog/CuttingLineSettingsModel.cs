@@ -298,7 +298,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The dialog is shown in categorized style, and its identifying name is passed as a
             // fixed string.
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Categorized, model, GetTitle(mode), "CuttingLineSettingsDialog", false);
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, GetTitle(mode), "CuttingLineSettingsDialog", false);
 
             if (result == System.Windows.Forms.DialogResult.OK)
             {

@@ -34,7 +34,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		        new RootActionDescriptorDirectcall((IconId16X16) 1154, (Action) RootAction_SaveAs) {HelpText = Strings.SaveAs}
 			};
 	        RootActionsGroup2 =
-		        StandardRightGroup(RightGroupType.StandardAndHelp);
+		        StandardRightGroup(RightGroupType.Search);
         }
         private void RootAction_OpenFile()
         {
@@ -238,7 +238,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 	        DataVisualizationModel model = new DataVisualizationModel(metadataProvider, propertyHolder);
 	        model.SetDataVisualizations(dataVisualizations);
 
-	        if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.General, model, title, "DataVisualizationDialog") ==
+	        if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, "DataVisualizationDialog") ==
 	            System.Windows.Forms.DialogResult.OK)
 	        {
 		        model.GetDataVisualizations(ref dataVisualizations);

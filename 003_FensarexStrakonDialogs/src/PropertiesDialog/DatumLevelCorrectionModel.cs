@@ -131,11 +131,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// The selection-like modes read element defaults; Show only views the current element;
 			// Input, InputWithReferenceLevels and Correction edit the current element.
 			if (_mode == Mode.Selection || _mode == Mode.GlobalCorrection || _mode == Mode.LayerSelection)
-				groupType = PropertiesModel.RightGroupType.ReadElementDefaults;
+				groupType = PropertiesModel.RightGroupType.Search;
 			else if (_mode != Mode.Show)
-				groupType = PropertiesModel.RightGroupType.CurrentElementEditing;
+				groupType = PropertiesModel.RightGroupType.Search;
 			else
-				groupType = PropertiesModel.RightGroupType.CurrentModifyElement;
+				groupType = PropertiesModel.RightGroupType.Search;
 			// The right group fetches another marker's data through GetOtherDatumLevelData.
 			RootActionsGroup2 = StandardRightGroup(groupType, GetOtherDatumLevelData);
 		}
@@ -571,7 +571,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				valueMapper.GetValues();
 			else
 				model.SetFieldValues(data);
-			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Document, model,
+			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
 												   new DatumLevelCorrectionPreview(), null, GetTitle(mode), "DatumLevelCorrection") == DialogResult.OK)
 			{
 				if (mode == Mode.Input || mode == Mode.InputWithReferenceLevels)

@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             DatumLevelData data = datumLevelCorrectionModel.GetDatumLevelValues();
 
-            if (Strakon.GetDatumLevelWmf(ref data, ref path))
+            if (Strakon.GetDatumLevelWmf(ref data, out path))
             {
                 Location = path;
             }

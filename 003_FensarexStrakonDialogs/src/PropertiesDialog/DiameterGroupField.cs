@@ -1,5 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using static Fensarex.StrakonInterfaces.Services;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -58,13 +58,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       if (_type == DimensionSettingsType.Normal)
       {
         RootActionsGroup1 = null;
-        RootActionsGroup2 = StandardRightGroup(RightGroupType.AllAvailable, GetOtherDimensionData);
+        RootActionsGroup2 = StandardRightGroup(RightGroupType.Selection, GetOtherDimensionData);
         return;
       }
       if (_type == DimensionSettingsType.Reinforcement)
       {
         RootActionsGroup1 = null;
-        RootActionsGroup2 = StandardRightGroup(RightGroupType.AllAvailable, GetOtherDimensionData);
+        RootActionsGroup2 = StandardRightGroup(RightGroupType.Selection, GetOtherDimensionData);
         return;
       }
       base.InitializeRootActionGroups();
@@ -873,7 +873,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       DimensionsSettingsModel model = new DimensionsSettingsModel(dimensionType);
       DimensionsSettingsValueMapper valueMapper = new DimensionsSettingsValueMapper(model);
       valueMapper.GetValues();
-      if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Default, model, new DimensionSettingsPreview(), null, DimensionsSettingsStrings.DimensionsSettings, "DimensionsSettings") == DialogResult.OK)
+      if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, new DimensionSettingsPreview(), null, DimensionsSettingsStrings.DimensionsSettings, "DimensionsSettings") == DialogResult.OK)
       {
         valueMapper.PutValues();
         return true;

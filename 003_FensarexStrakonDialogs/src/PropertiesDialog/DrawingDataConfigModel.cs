@@ -162,7 +162,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // stored configuration.
             valueMapper.GetValues();
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.OkCancel,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
                 model, DrawingDataConfigStrings.DrawingDataSettings, "DrawingDataConfig", false)
                 == System.Windows.Forms.DialogResult.OK)
             {

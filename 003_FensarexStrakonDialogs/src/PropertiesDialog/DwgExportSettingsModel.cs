@@ -734,7 +734,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             // Field values are loaded after construction because the option lists they index are
             // built in the constructor.
             model.SetFieldValues(data);
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.DwgExportSettings, model,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
                 DwgExportSettingsStrings.DwgExportSettings, "DwgExportSettings", false) == DialogResult.OK) {
                 // Settings are written back only on OK; on cancel the data object is left
                 // untouched.
@@ -758,6 +758,33 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             ModelByFactor = 0,
             ModelScaled,            // Model space scaled
             LayoutByFactor,
+        };
+
+        /// <summary>
+        /// What the host does after the dialog: nothing, or remember the translation file used.
+        /// </summary>
+        public enum ExecuteResult {
+            NoResult = 0,
+            SaveLastUsedDtaFile = 1,
+        };
+
+        /// <summary>
+        /// Target area of the export, stored in StrakonToDxfSettings.TargetArea; the numbers are
+        /// those of UnitConversionKind.
+        /// </summary>
+        private enum TargetAreaConversionKind {
+            Model = UnitConversionKind.ModelByFactor,
+            ModelScaled = UnitConversionKind.ModelScaled,
+            Layout = UnitConversionKind.LayoutByFactor,
+        };
+
+        /// <summary>
+        /// How linear drawing elements are converted; the choices follow ElementsConversionKind.
+        /// </summary>
+        private enum DrawingElementsConversionKind {
+            Without = 0,
+            Deconstructed,
+            Object,
         };
 
         [Flags]

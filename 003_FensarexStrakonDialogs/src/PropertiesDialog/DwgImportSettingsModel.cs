@@ -482,7 +482,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             DwgImportSettingsModel model = new DwgImportSettingsModel(mode, userNumber);
             model.SetFieldValues(settings);
-            DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, model, DwgImportSettingsStrings.DwgImportSettings, "DwgImportSettings", false);
+            DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, DwgImportSettingsStrings.DwgImportSettings, "DwgImportSettings", false);
             if (result == DialogResult.OK)
             {
                 model.GetFieldValues(settings);

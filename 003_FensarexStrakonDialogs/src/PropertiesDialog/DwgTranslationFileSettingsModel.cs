@@ -83,7 +83,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // rejected name.
                 if (AssignmentFilePath != Path.GetDirectoryName(startFeName))
                 {
-                    NotifyDialog.ShowMessage(DwgTranslationFileSettingsStrings.Report, DwgTranslationFileSettingsStrings.ChangingDirectoryNotAllowed, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(DwgTranslationFileSettingsStrings.Report, DwgTranslationFileSettingsStrings.ChangingDirectoryNotAllowed, NotifyButtonSet.Ok);
                     RunOpenFileDialog();
                     return;
                 }
@@ -178,7 +178,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // the user confirms with OK.
             valueMapper.GetValues();
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.FocusOnList, model, DwgTranslationFileSettingsStrings.DwgExportSettings, "DwgExportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, DwgTranslationFileSettingsStrings.DwgExportSettings, "DwgExportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
             {
                 valueMapper.PutValues();
                 return true;
@@ -197,7 +197,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // afterwards.
             model.SetActialTranslationFile(Path.GetDirectoryName(dtaFilePath), actualDtaFileName);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.FocusOnList, model, DwgTranslationFileSettingsStrings.DwgImportSettings, "DwgImportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, DwgTranslationFileSettingsStrings.DwgImportSettings, "DwgImportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
             {
                 model.GetActualTranslationFilePath(out dtaFilePath, out actualDtaFileName);
                 return true;
@@ -222,7 +222,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = new DwgTranslationFileSettingsModel(TranslationMode.IMPORT, data);
             model.SetActialTranslationFile(Path.GetDirectoryName(dtaFilePath), actualDtaFileName);
             
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.FocusOnList, model, DwgTranslationFileSettingsStrings.DwgImportSettings, "DwgImportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, DwgTranslationFileSettingsStrings.DwgImportSettings, "DwgImportTranslationFileSettings", true) == System.Windows.Forms.DialogResult.OK)
             {
                 lineTranslations   = data.LineTranslations;
                 penTranslations    = data.PenTranslations;
@@ -278,7 +278,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // must not be edited here.
                 if (DwgTranslationFileSettingsModel.AssignmentFileName.Contains("standard." + fileEx))
                 {
-                    NotifyDialog.ShowMessage(DwgTranslationFileSettingsStrings.Report, DwgTranslationFileSettingsStrings.StandardFileCannotBeEdited, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(DwgTranslationFileSettingsStrings.Report, DwgTranslationFileSettingsStrings.StandardFileCannotBeEdited, NotifyButtonSet.Ok);
                     return;
                 }
                 

@@ -117,15 +117,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.Selection || _mode == Mode.GlobalCorrection 
                 || _mode == Mode.LayerSelection)
             {
-                mode = RightGroupType.OkCancelGetOtherElements;
+                mode = RightGroupType.Selection;
             }
             else if(_mode == Mode.Show)
             {
-                mode = RightGroupType.OkOnly;
+                mode = RightGroupType.Search;
             }
             else
             {
-                mode = RightGroupType.OkCancelPreview;
+                mode = RightGroupType.Search;
             }
 
             // Picking a template element is offered only in the multi-element modes; Show gets
@@ -482,7 +482,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Only pen and line type are sent to the preview; mark or layer changes do not refresh
             // it.
-            if (updateReason == PropertiesUpdateReason.Preview)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 if (GeneralSettings.LineType.Changed || GeneralSettings.Pen.Changed)
                 {
@@ -704,7 +704,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 title = GetTitle(mode, (ElementType) data.Type) + " (" + data.Name + ") ";
             }
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithPreview, model,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithImageBoxAndPreview, model,
                                                    new ElementPreview(), null, title,
                                                    "ElementDataCorrection") == System.Windows.Forms.DialogResult.OK)
             {

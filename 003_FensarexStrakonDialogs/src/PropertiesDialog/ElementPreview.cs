@@ -2,6 +2,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
 	/// <summary>
@@ -28,7 +29,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			base.Location = null;
 			string filename = null;
 			var elementData = dataCorrectionModel.GetElementValues();
-			if (Services.Strakon.GetElementWmf(ref elementData, ref filename)) {
+			if (Services.Strakon.GetElementWmf(ref elementData, out filename)) {
 				base.Location = filename;
 
 			}

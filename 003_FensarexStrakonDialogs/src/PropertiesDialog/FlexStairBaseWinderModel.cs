@@ -228,7 +228,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         protected void FillSmoothingFactorField(StrakonPropertiesModelBuilder builder)
         {
             builder.NumberField(
-                ref UndersideSmoothingFactor,
+                out UndersideSmoothingFactor,
                 StairSettingsStrings.UndersideSmoothingFactor,
                 StairSettingsStrings.UndersideSmoothingFactorHelp);
             // The smoothing factor is limited to whole steps between 3 and 60.
@@ -244,7 +244,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 };
 
             builder.ListField(
-                ref WalkingLineAccordingToDIN,
+                out WalkingLineAccordingToDIN,
                 StairSettingsStrings.WalkingLineAccordingToDIN,
                 StairSettingsStrings.WalkingLineAccordingToDINHelp,
                 options);
@@ -259,7 +259,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 };
 
             builder.ListField(
-                ref HandrailSide,
+                out HandrailSide,
                 StairSettingsStrings.HandrailSideSelection, 
                 StairSettingsStrings.HandrailSideSelectionHelp,
                 optionsHandrailSide);
@@ -289,7 +289,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 };
 
             builder.ListField(
-                ref WalkingAreaOuterRadiusSelection,
+                out WalkingAreaOuterRadiusSelection,
                 StairSettingsStrings.WalkingAreaOuterRadiusSelection,
                 StairSettingsStrings.WalkingAreaOuterRadiusSelectionHelp,
                 optionsOuterSelection);

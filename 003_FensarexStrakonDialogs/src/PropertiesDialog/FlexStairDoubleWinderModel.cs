@@ -127,7 +127,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             FlexStairDoubleWinderModel model = new FlexStairDoubleWinderModel(data, resultPath, ebd, applicationPtr);
             string title = string.Format("{0}: {1}", StairSettingsStrings.TitleFlexStair, System.IO.Path.GetFileName(resultPath));
-            bool showResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Combined, model, title, "FlexStairDoubleWinderDialog", simpleMode: false) == DialogResult.OK;
+            bool showResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, "FlexStairDoubleWinderDialog", simpleMode: false) == DialogResult.OK;
             if (showResult)
             {
                 // Only confirmed dialogs are written back and computed. On cancel the data and
@@ -328,7 +328,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public override void CalcPreview(StairPreviewType pt)
         {
-            if (!HasValidApplicationPtr(logWarningIfNotValid: true))
+            if (!HasValidApplicationPtr(true))
             {
                 return;
             }
@@ -409,7 +409,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public override void ActionSaveAs()
         {
-            if (!HasValidApplicationPtr(logWarningIfNotValid: true))
+            if (!HasValidApplicationPtr(true))
             {
                 return;
             }
@@ -563,7 +563,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
             // Take the dialog field values as base for our calculations.
-            if (updateReason == PropertiesUpdateReason.UpdateRequestByEnter)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 // Only an Enter request pulls field values into the data first. Other update
                 // reasons work on the data as it already stands.

@@ -115,12 +115,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string dialogTitle = string.Format("{0}: {1}", StairSettingsStrings.TitleFlexStair, 
                                 Path.GetFileName(resultPath));
             bool result = StrakonPropertiesDialog.ShowDialog(
-                    PropertiesDialogStyle.Chamfered, model, dialogTitle, "FlexStairSingleWinderDialog", false) == DialogResult.OK;
+                    PropertiesDialogStyle.Pure, model, dialogTitle, "FlexStairSingleWinderDialog", false) == DialogResult.OK;
             if (result == true)
             {
                 // An OK result does not count once the application pointer is invalid: nothing is
                 // computed or saved and false is returned.
-                if (!model.HasValidApplicationPtr(showDialogOnNull: true))
+                if (!model.HasValidApplicationPtr(true))
                 {
                     return false;
                 }
@@ -299,7 +299,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void CalcPreview(FlexStairGeneralTypeModel.StairPreviewType pt)
         {
-            if (!HasValidApplicationPtr(showDialogOnNull: true))
+            if (!HasValidApplicationPtr(true))
             {
                 return;
             }
@@ -352,7 +352,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                 ref StairWindingMethodManualData lastTreadData, 
                                 StairPlacementDataList firstLastTreadLocation)
         {
-            if (!HasValidApplicationPtr(showDialogOnNull: false))
+            if (!HasValidApplicationPtr(false))
             {
                 return;
             }
@@ -373,7 +373,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void ActionSaveAs()
         {
-            if (!HasValidApplicationPtr(showDialogOnNull: true))
+            if (!HasValidApplicationPtr(true))
             {
                 return;
             }
@@ -555,7 +555,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
-            if (updateReason == PropertiesUpdateReason.UpdateRequestedByUser)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 // Only a user request pulls field values into the data first; other reasons work
                 // on the data as it stands and push it back to the fields at the end.

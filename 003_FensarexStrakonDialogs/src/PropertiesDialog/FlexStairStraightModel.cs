@@ -85,7 +85,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             string title = string.Format("{0}: {1}", StairSettingsStrings.TitleFlexStair, Path.GetFileName(resultPath));
             bool okClicked = 
-                StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.NoActions, propertyModel, title,
+                StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, propertyModel, title,
                 "FlexStairStraightDialog") == System.Windows.Forms.DialogResult.OK;
 
             if (okClicked)
@@ -487,7 +487,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Edits from child fields are pulled into _data first. Otherwise the derivations below
             // would run on stale data, and FieldValuesFromData at the end would overwrite the
             // user's input.
-            if (updateReason == PropertiesUpdateReason.ChildPropertyChanged)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 FieldValuesToData(ref _data);
             }
@@ -559,7 +559,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void UpdateModelHead(PropertiesUpdateReason updateReason)
         {
 
-            if (updateReason.HasFlag(PropertiesUpdateReason.ChildPropertyChanged))
+            if (updateReason.HasFlag(PropertiesUpdateReason.Change))
             {
                 Head.SetNarrowestLastTread(TreadLength.Value);
             }

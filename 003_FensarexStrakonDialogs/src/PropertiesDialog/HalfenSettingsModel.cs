@@ -61,13 +61,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     HalfenSettingsStrings.PathsHelp);
 
                 builder.OpenFileDialogField(
-                    ref Path.ProgrammPath,
+                    out Path.ProgrammPath,
                     HalfenSettingsStrings.ProgrammPath,
                     HalfenSettingsStrings.ProgrammPathHelp,
                     HalfenSettingsStrings.ProgrammPathFilter);
 
                 builder.SaveFileDialogField(
-                    ref Path.TransferFile,
+                    out Path.TransferFile,
                     HalfenSettingsStrings.TransferFile,
                     HalfenSettingsStrings.TransferFileHelp,
                     HalfenSettingsStrings.TransferFileFilter);
@@ -82,7 +82,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // All four geometry values are in centimetres, limited to 0 to 100 with one decimal
             // place, e.g. 12.5 is accepted.
             builder.NumberField(
-                                           ref Geometry.CnomConture,
+                                           out Geometry.CnomConture,
                                            HalfenSettingsStrings.CnomConture,
                                            HalfenSettingsStrings.CnomContureHelp)
                 .WithUnit(Unit.Centimeter)
@@ -90,7 +90,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 .WithDecimalPlaces(1);
 
             builder.NumberField(
-                                           ref Geometry.WidthBaseSlab,
+                                           out Geometry.WidthBaseSlab,
                                            HalfenSettingsStrings.WidthBaseSlab,
                                            HalfenSettingsStrings.WidthBaseSlabHelp)
                 .WithUnit(Unit.Centimeter)
@@ -98,7 +98,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 .WithDecimalPlaces(1);
 
             builder.NumberField(
-                                           ref Geometry.WidthFacingSlab,
+                                           out Geometry.WidthFacingSlab,
                                            HalfenSettingsStrings.WidthFacingSlab,
                                            HalfenSettingsStrings.WidthFacingSlabHelp)
                 .WithUnit(Unit.Centimeter)
@@ -106,7 +106,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 .WithDecimalPlaces(1);
 
             builder.NumberField(
-                                           ref Geometry.WidthInsulation,
+                                           out Geometry.WidthInsulation,
                                            HalfenSettingsStrings.WidthInsulation,
                                            HalfenSettingsStrings.WidthInsulationHelp)
                 .WithUnit(Unit.Centimeter)
@@ -121,7 +121,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 HalfenSettingsStrings.MiscHelp);
 
             builder.ListField<int>(
-                                ref Misc.FacingSlabColor,
+                                out Misc.FacingSlabColor,
                                 HalfenSettingsStrings.FacingSlabColor,
                                 HalfenSettingsStrings.FacingSlabColorHelp,
                                 GetFacingSlabColorOptions());
@@ -195,7 +195,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             HalfenSettingsModel model = new HalfenSettingsModel();
             model.SetFieldValues(halfenData);
             if (StrakonPropertiesDialog.ShowDialog(
-                        PropertiesDialogStyle.SingleList,
+                        PropertiesDialogStyle.Pure,
                         model,
                         Strings.HalfenSettingsDialog,
                         @"HalfenSettingsDialog",

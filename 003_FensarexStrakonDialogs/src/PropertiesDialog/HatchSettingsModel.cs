@@ -150,11 +150,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Selection and GlobalCorrection get OK/Cancel, Show gets only Close, and every other
 			// mode gets OK/Esc.
 			if(_mode == Mode.Selection || _mode == Mode.GlobalCorrection)
-				rightGroupType = PropertiesModel.RightGroupType.OkCancel;
+				rightGroupType = PropertiesModel.RightGroupType.Search;
 			else if(_mode == Mode.Show)
-				rightGroupType = PropertiesModel.RightGroupType.Close;
+				rightGroupType = PropertiesModel.RightGroupType.Search;
 			else
-				rightGroupType = PropertiesModel.RightGroupType.OkEsc;
+				rightGroupType = PropertiesModel.RightGroupType.Search;
 			
 			RootActionsGroup2 = StandardRightGroup(rightGroupType, GetOtherHatchData);
 		}
@@ -616,7 +616,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// to avoid these, the distances must adapt with the factor
 			if(Design.SymbolFactor != null)
 			{
-				if(Design.SymbolFactor.Changed && updateReason == PropertiesUpdateReason.UserAction)
+				if(Design.SymbolFactor.Changed && updateReason == PropertiesUpdateReason.Change)
 					if(_lastFactor != 0 && Design.SymbolFactor.Value != 0) // check for senseful values, supposing valid values are never 0.0
 					{
 						// Scales the spacing in proportion to the factor change, so the pattern
@@ -632,7 +632,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			
 			// if the design was changed by the editbox, the distances will be changed and the infos must be read
-			if(Design.Name != null && Design.Name.Changed && updateReason == PropertiesUpdateReason.UserAction)
+			if(Design.Name != null && Design.Name.Changed && updateReason == PropertiesUpdateReason.Change)
 			{
 				double distX;
 				double distY;
@@ -676,11 +676,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				_hatchData.EnableColor = initialEnabling;
 			}
 			
-			if(General.Type.Changed || updateReason == PropertiesUpdateReason.Load)
+			if(General.Type.Changed || updateReason == PropertiesUpdateReason.Initialize)
 			{
 				// On load the stored enable states are applied. After a type change the states the
 				// user has set on screen are kept.
-				bool save = updateReason != PropertiesUpdateReason.Load;
+				bool save = updateReason != PropertiesUpdateReason.Initialize;
 				bool designModeActive = General.Type.Value == HatchType.Design;
 				bool standardModeActive = General.Type.Value == HatchType.Standard;
 				
@@ -823,13 +823,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// The design-painting variant has no preview and no Apply button.
 			if(mode != Mode.DesignHatchWhilePainting)
 				dialogResult = StrakonPropertiesDialog.ShowDialog(
-					PropertiesDialogStyle.ApplyOkCancelAll, model,
+					PropertiesDialogStyle.Pure, model,
 					new HatchPreview(),
 					StopHatchCalculation,
 					GetTitle(mode), "HatchSettingsDialog");
 			else
 				dialogResult = StrakonPropertiesDialog.ShowDialog(
-					PropertiesDialogStyle.OkCancel, model,
+					PropertiesDialogStyle.Pure, model,
 					HatchSettingsStrings.TitleModeDesignHatchWhilePainting, "DesignHatchSettingsDialog", false);
 
 			// Show mode never reports changes, even when the user presses OK.

@@ -10,6 +10,7 @@ using System.Xml;
 using Fensarex.StrakonUtil;
 using System;
 using System.ComponentModel;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
 	public class IfcMaterialModel : ImportTranslationFileDialog {

@@ -26,7 +26,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             InitFields();
             if (isCorrected)
             {
-                NotifyDialog.ShowMessage(Strings.Message, IfcPartTypeMappingStrings.IfcImportPartTypeTableCorrected, NotifyButtonSet.OK);
+                NotifyDialog.ShowMessage(Strings.Message, IfcPartTypeMappingStrings.IfcImportPartTypeTableCorrected, NotifyButtonSet.Ok);
             }
         }
 
@@ -128,7 +128,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
             // On dialog start, base.UpdateModel is skipped as well.
-            if (updateReason == PropertiesUpdateReason.DialogueStarts)
+            if (updateReason == PropertiesUpdateReason.Initialize)
             {
                 return;
             }
@@ -258,7 +258,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             IfcPartTypeMappingModel model = new IfcPartTypeMappingModel(partTypes);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Standard, model, IfcPartTypeMappingStrings.Title,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, IfcPartTypeMappingStrings.Title,
                                                    "IfcPartTypeMappingDialog", false)
                 == DialogResult.OK)
             {

@@ -103,7 +103,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             ImportPdfAttributesModel model = new ImportPdfAttributesModel(fileName);
 
             DialogResult result = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.Standard, model, PdfImportTranslationFileSettingsString.AssignmentFile,
+                PropertiesDialogStyle.Pure, model, PdfImportTranslationFileSettingsString.AssignmentFile,
                 "PdfImportSettings", true);
 
             // The out parameters are filled before the result check because C# requires them on

@@ -118,7 +118,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             valueMapper.GetValues();
             model.SetFieldValues(filename, lineTypeImport, colorImport, fontImport, layerImport);
             model.InitFieldValues(lineTypeImport, colorImport, fontImport, layerImport);
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Advanced, model, ImportingDwgAttributesStrings.DialogName, "ImportingDwgAttributes", false) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, ImportingDwgAttributesStrings.DialogName, "ImportingDwgAttributes", false) == System.Windows.Forms.DialogResult.OK)
             {
                 // On OK, only Import is written back to settings. The four attributes reach the
                 // caller through the ref parameters only. On cancel, the refs are left unchanged

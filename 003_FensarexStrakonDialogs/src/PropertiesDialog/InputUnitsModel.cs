@@ -91,34 +91,28 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private void InitFields(StrakonPropertiesModelBuilder builder)
         {
             // The builder assigns Reinforcement through out; until this runs the field is null.
-            builder
-                .RootCategory(InputUnitsStrings.Reinforcement)
-                    .StrakonReinforcementInputUnitsFields(out Reinforcement);
+            builder.RootCategory(InputUnitsStrings.Reinforcement);
+                    builder.StrakonReinforcementInputUnitsFields(out Reinforcement);
 
-            builder
-                .RootCategory(InputUnitsStrings.AdditionalPrograms)
-                    .ListField(out AdditionalPrograms.GeometryValues           , InputUnitsStrings. AddGeometryValues, InputUnitsStrings. AddGeometryValuesHelp, SetOptions())
-                    .ListField(out AdditionalPrograms.SpotElevations           , InputUnitsStrings.AddSpotElevations, InputUnitsStrings.AddSpotElevationsHelp, SetOptions());
+            builder.RootCategory(InputUnitsStrings.AdditionalPrograms);
+                    builder.ListField(out AdditionalPrograms.GeometryValues           , InputUnitsStrings. AddGeometryValues, InputUnitsStrings. AddGeometryValuesHelp, SetOptions());
+                    builder.ListField(out AdditionalPrograms.SpotElevations           , InputUnitsStrings.AddSpotElevations, InputUnitsStrings.AddSpotElevationsHelp, SetOptions());
 
-            builder
-                .RootCategory(InputUnitsStrings.Macros) 
-                    .ListField(out Macros.GeometryValues          , InputUnitsStrings.MGeometryValues     , InputUnitsStrings.MGeometryValuesHelp, SetOptions())
-                    .ListField(out Macros.SpotElevations          , InputUnitsStrings.MSpotElevations     , InputUnitsStrings.MSpotElevationsHelp, SetOptions());
+            builder.RootCategory(InputUnitsStrings.Macros);
+                    builder.ListField(out Macros.GeometryValues          , InputUnitsStrings.MGeometryValues     , InputUnitsStrings.MGeometryValuesHelp, SetOptions());
+                    builder.ListField(out Macros.SpotElevations          , InputUnitsStrings.MSpotElevations     , InputUnitsStrings.MSpotElevationsHelp, SetOptions());
 
-            builder
-                .RootCategory(InputUnitsStrings.BuiltInPartsFields) 
-                    .ListField(out BuiltInParts.GeometryValues          , InputUnitsStrings.BGeometryValues    , InputUnitsStrings.BGeometryValuesHelp, SetOptions())
-                    .ListField(out BuiltInParts.SpotElevations          , InputUnitsStrings.BSpotElevations    , InputUnitsStrings.BSpotElevationsHelp, SetOptions());
+            builder.RootCategory(InputUnitsStrings.BuiltInPartsFields);
+                    builder.ListField(out BuiltInParts.GeometryValues          , InputUnitsStrings.BGeometryValues    , InputUnitsStrings.BGeometryValuesHelp, SetOptions());
+                    builder.ListField(out BuiltInParts.SpotElevations          , InputUnitsStrings.BSpotElevations    , InputUnitsStrings.BSpotElevationsHelp, SetOptions());
 
-            builder
-                .RootCategory(InputUnitsStrings.ElementMesh)
-                    .ListField(out ElementMesh.GeometryValues          , InputUnitsStrings.ElGeometryValues   , InputUnitsStrings.ElGeometryValuesHelp, SetOptions())
-                    .ListField(out ElementMesh.SpotElevations          , InputUnitsStrings.ElSpotElevations   , InputUnitsStrings.ElSpotElevationsHelp, SetOptions());
+            builder.RootCategory(InputUnitsStrings.ElementMesh);
+                    builder.ListField(out ElementMesh.GeometryValues          , InputUnitsStrings.ElGeometryValues   , InputUnitsStrings.ElGeometryValuesHelp, SetOptions());
+                    builder.ListField(out ElementMesh.SpotElevations          , InputUnitsStrings.ElSpotElevations   , InputUnitsStrings.ElSpotElevationsHelp, SetOptions());
 
-            builder
-                .RootCategory(InputUnitsStrings.WallFittings)
-                    .ListField(out WallFittings.GeometryValues         , InputUnitsStrings.WGeometryValues    , InputUnitsStrings.WGeometryValuesHelp, SetOptions())
-                    .ListField(out WallFittings.SpotElevations         , InputUnitsStrings.WSpotElevations    , InputUnitsStrings.WSpotElevationsHelp, SetOptions());
+            builder.RootCategory(InputUnitsStrings.WallFittings);
+                    builder.ListField(out WallFittings.GeometryValues         , InputUnitsStrings.WGeometryValues    , InputUnitsStrings.WGeometryValuesHelp, SetOptions());
+                    builder.ListField(out WallFittings.SpotElevations         , InputUnitsStrings.WSpotElevations    , InputUnitsStrings.WSpotElevationsHelp, SetOptions());
         }
 
 
@@ -184,7 +178,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Values must be loaded before the dialog opens so it shows the stored settings rather
             // than empty fields.
             mapper.GetValues();
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.UnitsDialog,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
                                                    model,
                                                    InputUnitsStrings.DialogName,
                                                    "InputUnitDialog",

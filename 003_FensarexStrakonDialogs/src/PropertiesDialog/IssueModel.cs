@@ -230,7 +230,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // was passed. ShowDialog passes none, so that path stays silent.
                 if (num == 3 && !string.IsNullOrEmpty(message) && !string.IsNullOrWhiteSpace(message))
                 {
-                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, message, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(Strings.MessageBox_Hint, message, NotifyButtonSet.Ok);
                 }
             }
 
@@ -338,7 +338,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             model.General.Comments.LastCommentToView();
 
             var result = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.Default,
+                PropertiesDialogStyle.Pure,
                 model,
                 // name of dialog in MRU content
                 IssueModelStrings.DialogName,

@@ -132,7 +132,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The "SlabSettingsDialog" key is passed as a fixed literal for both modes, so the
             // plan and 3D variants share it.
             if (StrakonPropertiesDialog.ShowDialog(
-                    PropertiesDialogStyle.Regular,
+                    PropertiesDialogStyle.Pure,
                     model,
                     dialogTitle,
                     "SlabSettingsDialog",

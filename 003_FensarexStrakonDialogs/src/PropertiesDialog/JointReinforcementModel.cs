@@ -146,9 +146,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The selected kind chooses which of the groups below applies. All groups stay in the
             // model.
             builder.ListField<int>(
-                ref SteelBars.KindOfReinforcementrt,
+                out SteelBars.KindOfReinforcementrt,
                 label: JointReinforcementStrings.TypeOfReinforcement,
-                helpText: JointReinforcementStrings.TypeOfReinforcementHelp,
+                help: JointReinforcementStrings.TypeOfReinforcementHelp,
                 options: KindOfReinforcementSetOptions()
                 );
         }
@@ -162,39 +162,39 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             //Constructional reinforcement joint (Steel bars)
             builder.SubCategory(JointReinforcementStrings.SteelBarOnJoint, JointReinforcementStrings.SteelBarOnJointHelp);
             builder.ListField<string>(
-                ref SteelBars.SteelGrades,
+                out SteelBars.SteelGrades,
                 label: JointReinforcementStrings.SteelGrade,
-                helpText: JointReinforcementStrings.SteelGradeHelp,
+                help: JointReinforcementStrings.SteelGradeHelp,
                 options: SteelGradesSetOptions()
                 );
             // It starts with no options. UpdateModel fills the list from the chosen steel grade.
             builder.ListField<string>(
-                ref SteelBars.Diameters,
+                out SteelBars.Diameters,
                 label: JointReinforcementStrings.Diameter,
-                helpText: JointReinforcementStrings.DiameterHelp,
+                help: JointReinforcementStrings.DiameterHelp,
                 options: new ListFieldOptions<string>()
                 );
             // The distance is entered in centimetres with one decimal place and may not be
             // negative.
             builder.NumberField(
-                ref SteelBars.Distance,
+                out SteelBars.Distance,
                 label: JointReinforcementStrings.Distance,
-                helpText: JointReinforcementStrings.DistanceHelp
+                help: JointReinforcementStrings.DistanceHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, 2147483647).WithDecimalPlaces(1);
             builder.StrakonLayerField(
                 out SteelBars.LayerNumberSteelOnJoin,
                 label: JointReinforcementStrings.LayerNumber,
-                helpText: JointReinforcementStrings.LayerNumberHelp
+                help: JointReinforcementStrings.LayerNumberHelp
                 );
             builder.NumberField(
-                ref SteelBars.Length,
+                out SteelBars.Length,
                 label: JointReinforcementStrings.Length,
-                helpText: JointReinforcementStrings.LengthHelp
+                help: JointReinforcementStrings.LengthHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
             builder.NumberField(
-                ref SteelBars.EdgeDistance,
+                out SteelBars.EdgeDistance,
                 label: JointReinforcementStrings.EdgeDistance,
-                helpText: JointReinforcementStrings.EdgeDistanceHelp
+                help: JointReinforcementStrings.EdgeDistanceHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
 
             //Constructional reinforcement joint (Mats)
@@ -203,28 +203,28 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.StrakonMeshField(
                 out Mats.MatsType,
                 label: JointReinforcementStrings.MatsType,
-                helpText: JointReinforcementStrings.MatsTypeHelp,
+                help: JointReinforcementStrings.MatsTypeHelp,
                 _meshAdminPath
                 );
             builder.StrakonLayerField(
                 out Mats.LayerNumberMatsOnJoin,
                 label: JointReinforcementStrings.LayerNumber,
-                helpText: JointReinforcementStrings.LayerNumberHelp
+                help: JointReinforcementStrings.LayerNumberHelp
                 );
             builder.NumberField(
-                ref Mats.LengthMats,
+                out Mats.LengthMats,
                 label: JointReinforcementStrings.Length,
-                helpText: JointReinforcementStrings.LengthHelp
+                help: JointReinforcementStrings.LengthHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
             builder.NumberField(
-                ref Mats.EdgeDistanceMats,
+                out Mats.EdgeDistanceMats,
                 label: JointReinforcementStrings.EdgeDistance,
-                helpText: JointReinforcementStrings.EdgeDistanceHelp
+                help: JointReinforcementStrings.EdgeDistanceHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
             builder.ListField<int>(
-                ref Mats.LayingDirection,
+                out Mats.LayingDirection,
                 label: JointReinforcementStrings.LayingDirection,
-                helpText: JointReinforcementStrings.LayingDirectionHelp,
+                help: JointReinforcementStrings.LayingDirectionHelp,
                 options: LayingDirectionSetOptions()
                 );
         }
@@ -233,32 +233,32 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.RootCategory(Strings.SteelBarsOnCompleteArea, JointReinforcementStrings.SteelBarsOnCompleteAreaHelp);
 
             builder.ListField<string>(
-                ref CompleteField.SteelGrades,
+                out CompleteField.SteelGrades,
                 label: JointReinforcementStrings.SteelGrade,
-                helpText: JointReinforcementStrings.SteelGradeHelp,
+                help: JointReinforcementStrings.SteelGradeHelp,
                 options: SteelGradesSetOptions()
                 );
             // This also starts empty and is filled from CompleteField.SteelGrades in UpdateModel.
             builder.ListField<string>(
-                ref CompleteField.Diameters,
+                out CompleteField.Diameters,
                 label: JointReinforcementStrings.Diameter,
-                helpText: JointReinforcementStrings.DiameterHelp,
+                help: JointReinforcementStrings.DiameterHelp,
                 options: new ListFieldOptions<string>()
                 );
             builder.NumberField(
-                ref CompleteField.IntervalComplete,
+                out CompleteField.IntervalComplete,
                 label: JointReinforcementStrings.Distance,
-                helpText: JointReinforcementStrings.DistanceHelp
+                help: JointReinforcementStrings.DistanceHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
             builder.StrakonLayerField(
                 out CompleteField.LayerNumberComplete,
                 label: JointReinforcementStrings.LayerNumber,
-                helpText: JointReinforcementStrings.LayerNumberHelp
+                help: JointReinforcementStrings.LayerNumberHelp
                 );
             builder.NumberField(
-                ref CompleteField.EdgeDistanceComplete,
+                out CompleteField.EdgeDistanceComplete,
                 label: JointReinforcementStrings.EdgeDistance,
-                helpText: JointReinforcementStrings.EdgeDistanceHelp
+                help: JointReinforcementStrings.EdgeDistanceHelp
                 ).WithUnit(Unit.Centimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(1);
         }
         public override void UpdateModel(PropertiesUpdateReason updateReason)
@@ -337,7 +337,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             mapper.GetValues();
 
             var result = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.MainWindow,
+                PropertiesDialogStyle.Pure,
                 model,
                 JointReinforcementStrings.DialogName,
                 "JointReinforcementModel",

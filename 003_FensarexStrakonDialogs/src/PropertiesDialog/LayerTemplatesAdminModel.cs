@@ -122,7 +122,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // On the initial update, and whenever the name is blank, the first .dia file in the
             // folder is selected; First() throws if the folder holds no .dia files.
-            if (updateReason == PropertiesUpdateReason.Initial || string.IsNullOrWhiteSpace(LayerTemplateFile.FileName.Value))
+            if (updateReason == PropertiesUpdateReason.Initialize || string.IsNullOrWhiteSpace(LayerTemplateFile.FileName.Value))
             {
                 LayerTemplateFile.FileName.Value = GetDiaFiles().First().Value;
             }
@@ -164,7 +164,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             var model = new LayerTemplatesAdminModel();
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Simple, model, LayerTemplatesAdminStrings.LayerTemplatesAdmin, "LayerTemplatesAdminModel", true)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, LayerTemplatesAdminStrings.LayerTemplatesAdmin, "LayerTemplatesAdminModel", true)
                     == System.Windows.Forms.DialogResult.OK)
             {
                 return true;

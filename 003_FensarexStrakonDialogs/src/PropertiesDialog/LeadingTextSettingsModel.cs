@@ -1,6 +1,7 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonUtil;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog {
 	/// <summary>
@@ -69,7 +70,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 				return false;
 			}
 			var model = new LeadingTextSettingsModel();
-			if(StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CategoryDropdown, model, LeadingTextSettingsStrings.Title, "LeadingTextSettings", false) == System.Windows.Forms.DialogResult.OK) {
+			if(StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, LeadingTextSettingsStrings.Title, "LeadingTextSettings", false) == System.Windows.Forms.DialogResult.OK) {
 				return true;
 			}
 			return false;

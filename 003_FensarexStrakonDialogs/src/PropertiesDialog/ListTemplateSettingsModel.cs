@@ -171,8 +171,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         protected override void InitializeRootActionGroups()
         {
-            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Import, LoadSettingsFrom, null, SettingsSaveAs);
-            RootActionsGroup2 = StandardRightGroup(RightGroupType.Generate, null);
+            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SettingsSaveAs);
+            RootActionsGroup2 = StandardRightGroup(RightGroupType.Search, null);
         }
 
         #region Field Factory
@@ -314,7 +314,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // as they are while they are locked.
             mapper.GetValues();
             
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.ApplyCancelSave, model, ListTemplateSettingsStrings.SettingsForListTemplate, "ListTemplateSettings", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, ListTemplateSettingsStrings.SettingsForListTemplate, "ListTemplateSettings", false) == DialogResult.OK)
             {
                 // The write happens while the file is still locked, and the unlock only follows
                 // after it. Swapping these two lines would let another editor change the file

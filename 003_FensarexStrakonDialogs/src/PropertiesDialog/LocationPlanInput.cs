@@ -211,7 +211,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             // settings and itemMarkingInput unchanged.
             valueMapper.GetValues();
             model.SetFieldValues(itemMarkingInput);
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Horizontal, model, LocationPlanInputStrings.DialogName, "LocationPlanInputDialog", true) == System.Windows.Forms.DialogResult.OK) {
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, LocationPlanInputStrings.DialogName, "LocationPlanInputDialog", true) == System.Windows.Forms.DialogResult.OK) {
                 valueMapper.PutValues();
                 model.GetFieldValues(itemMarkingInput);
                 return true;

@@ -618,7 +618,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // item marking stay as they were.
             model.SetFieldValues(itemMarking);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.MinimalDialog, model, LocationPlanSettingsStrings.DialogName, "LocationPlanSettingsDialog", false) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Minimal, model, LocationPlanSettingsStrings.DialogName, "LocationPlanSettingsDialog", false) == System.Windows.Forms.DialogResult.OK)
             {
                 // Settings are stored before the item marking is filled, and both happen only
                 // after the dialog closed with OK.

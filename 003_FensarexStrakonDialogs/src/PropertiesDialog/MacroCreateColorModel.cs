@@ -29,7 +29,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
 		public static bool ShowDialog() {
 			var model = new MacroCreateColorModel();
-			return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CategoryDropdown, model, MacroCreateColorStrings.Title, "MacroCreateColorDialog", false)
+			return StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, MacroCreateColorStrings.Title, "MacroCreateColorDialog", false)
 				== System.Windows.Forms.DialogResult.OK;
 		}
 	}

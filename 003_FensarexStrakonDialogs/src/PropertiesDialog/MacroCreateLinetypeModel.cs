@@ -35,7 +35,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     public static bool ShowDialog()
     {
       MacroCreateLinetypeModel macroProp = new MacroCreateLinetypeModel();
-      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.single, macroProp, MacroCreateLinetypeStrings.Title, "MacroCreateLinetypeDialog");
+      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, macroProp, MacroCreateLinetypeStrings.Title, "MacroCreateLinetypeDialog");
       return result == DialogResult.OK;
     }
   }

@@ -200,7 +200,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // parameters and they are not set before that.
             model.SetFieldValues(data);
             System.Windows.Forms.DialogResult modalDialogWithFooter = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.Right,
+                PropertiesDialogStyle.Pure,
                 model, 
                 MaterialAndScaleDependentSettingsStrings.MaterialAndScaleDependentSettingsRepresentation,
                 "MaterialAndScaleDependentSettings",

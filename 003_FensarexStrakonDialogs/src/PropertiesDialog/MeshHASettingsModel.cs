@@ -218,7 +218,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             // checkboxes are used.
             model.SetAttributes(attribs);
 
-            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.DialogWithValues, model, Strings.MeshSettings,
+            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings,
                 nameof(MeshCvSettingsDialog));
             if (res == System.Windows.Forms.DialogResult.OK) {
                 model.GetFieldValues(attribs);
@@ -260,7 +260,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 model.InitCheckBoxes(attribs);
             model.SetAttributes(attribs);
 
-            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.DialogWithValues, model, "Test",
+            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, "Test",
                 "TestMeshHASettings");
             if (res == System.Windows.Forms.DialogResult.OK) {
                 model.GetFieldValues(attribs);

@@ -21,7 +21,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		public static bool ShowDialog(string[] modnamen, ref int[] modwert) {
 			MeshInputMode modeProp = new MeshInputMode();
 			modeProp.SetValues(modnamen, modwert);
-			DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.single, modeProp, MeshInputModeStrings.Title, "MeshInputMode");
+			DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, modeProp, MeshInputModeStrings.Title, "MeshInputMode");
 			if (result == DialogResult.OK)
 				modeProp.GetValues(modnamen, ref modwert);
 

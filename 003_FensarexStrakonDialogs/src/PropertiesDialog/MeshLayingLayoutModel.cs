@@ -453,7 +453,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ModelUpdated(this, new UpdateModelEventArgs { UpdateReason = updateReason });
             }
 
-            if (updateReason == PropertiesUpdateReason.UpdateFromUi)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 foreach (VariantData data in Variants)
                 {
@@ -474,7 +474,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             StrakonPropertiesModelBuilder builder = new StrakonPropertiesModelBuilder(cModel);
             cModel.InitFields(builder, layouts);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.FilteredExpandable, cModel, MeshLayingLayoutStrings.Title, "MeshCvSettingsDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, cModel, MeshLayingLayoutStrings.Title, "MeshCvSettingsDialog") == System.Windows.Forms.DialogResult.OK)
             {
                 cModel.GetFieldValues(layouts);
                 return true;

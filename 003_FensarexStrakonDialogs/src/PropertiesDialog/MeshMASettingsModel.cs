@@ -276,7 +276,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// objects the builder then replaces.
 			model.SetAttributes(attribs);
 			bool retval = false;
-			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Page, model, Strings.MeshSettings, "MeshCvSettingsDialog", false) == DialogResult.OK)
+			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings, "MeshCvSettingsDialog", false) == DialogResult.OK)
 			{
 				// Attributes are changed only on OK; on cancel the caller's object is left as it
 				// was.
@@ -314,7 +314,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				model.InitCheckBoxes(attribs);
 			}
 			model.SetAttributes(attribs);
-			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Page, model, "Test", "TestMeshMASettings", false) == DialogResult.OK)
+			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, "Test", "TestMeshMASettings", false) == DialogResult.OK)
 			{
 				model.GetFieldValues(attribs);
 			}

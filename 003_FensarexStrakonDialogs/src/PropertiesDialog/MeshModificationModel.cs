@@ -90,7 +90,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     public static bool ShowDialog(AllSettings allAttributes, bool withCheckboxes)
     {
       MeshModificationModel model=new MeshModificationModel(allAttributes, withCheckboxes);
-      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WideFourColumns,
+      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
         model, Strings.MeshSettings, "MeshCvModificationDialog", false);
       if (result == DialogResult.OK)
       {
@@ -153,7 +153,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       allAttributes.MA = ma;
       bool withCheckboxes = false;
       MeshModificationModel model = new MeshModificationModel(allAttributes, withCheckboxes);
-      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WideFourColumns,
+      DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
         model, "Test", "MeshModificationDialog", false);
       if (result == DialogResult.OK)
         model.GetFieldValues(allAttributes);

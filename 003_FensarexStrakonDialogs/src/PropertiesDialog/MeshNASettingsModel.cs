@@ -384,7 +384,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				meshNASettingsModel.InitCheckBoxes(attribs);
 			}
 			meshNASettingsModel.SetAttributes(attribs);
-			DialogResult dialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.TabBrowsersOnRight, meshNASettingsModel, Strings.MeshSettings, "MeshCvSettingsDialog", false);
+			DialogResult dialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, meshNASettingsModel, Strings.MeshSettings, "MeshCvSettingsDialog", false);
 			if (dialogResult == DialogResult.OK)
 			{
 				meshNASettingsModel.GetFieldValues(attribs);
@@ -433,7 +433,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				meshNASettingsModel.InitCheckBoxes(nAAttributes);
 			}
 			meshNASettingsModel.SetAttributes(nAAttributes);
-			DialogResult dialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.TabBrowsersOnRight, meshNASettingsModel, "Test", "TestMeshNASettings", false);
+			DialogResult dialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, meshNASettingsModel, "Test", "TestMeshNASettings", false);
 			if (dialogResult == DialogResult.OK)
 			{
 				meshNASettingsModel.GetFieldValues(nAAttributes);

@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
@@ -901,7 +902,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Values must be loaded before the dialog opens, because the dialog shows the model as
             // it stands at that moment.
             mapper.GetValues();
-            var retval = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CategorizedListWithFilterAbove, model, Strings.MeshSettings, "MeshSettingsDialog", checkBimTrimble: false);
+            var retval = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings, "MeshSettingsDialog", checkBimTrimble: false);
             if (retval == DialogResult.OK)
             {
                 // Only OK persists values. Cancel or closing the window leaves the stored settings

@@ -49,7 +49,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			MeshWeldPointSettings meshWeldPointSettings = new MeshWeldPointSettings();
 			MeshWeldPointSettingsValueMapper meshWeldPointSettingsValueMapper = new MeshWeldPointSettingsValueMapper(meshWeldPointSettings);
 			meshWeldPointSettingsValueMapper.GetValues();
-			bool dialogAccepted = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CategoryRootWithHelp, meshWeldPointSettings, Strings.MeshWeldPointSettingsDialog, "MeshWeldPointSettingsDialog", false) == DialogResult.OK;
+			bool dialogAccepted = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, meshWeldPointSettings, Strings.MeshWeldPointSettingsDialog, "MeshWeldPointSettingsDialog", false) == DialogResult.OK;
 			if (dialogAccepted)
 			{
 				meshWeldPointSettingsValueMapper.PutValues();

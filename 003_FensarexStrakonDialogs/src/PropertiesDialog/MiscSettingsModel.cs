@@ -51,7 +51,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // fields attr wins over whatever the mapper loaded.
             valueMapper.GetValues();
             model.SetFieldValues(attr);
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.General, model, MiscSettingsStrings.DialogName, "MiscSettingsDialog");
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, MiscSettingsStrings.DialogName, "MiscSettingsDialog");
             if (result == DialogResult.OK)
             {
                 // Write-back mirrors the load order. The mapper stores its values first, then the
@@ -87,7 +87,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Outside the student edition, only the two create checkboxes are set from device
                 // validity. The file ending and the output device fields are not changed in this
                 // branch.
-                Save.CreateHpglViewer.Enabled = Strakon.IsOutputDeviceValid(StrakonOutputDevice.HpglViewer);
+                Save.CreateHpglViewer.Enabled = Strakon.IsOutputDeviceValid(StrakonOutputDevice.Viewer);
                 Save.CreateHpglBetsy.Enabled = Strakon.IsOutputDeviceValid(StrakonOutputDevice.HpglBetsy);
             }
             // The design mesh factor can only be edited while BVBS Betsy output is off.
@@ -163,7 +163,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // stored as "1".
             builder.ListField(out DrawingElements.FactorStandardfont, MiscSettingsStrings.FactorStandardfont, MiscSettingsStrings.FactorStandardfontHelp, GetFactorStandardfontOptions());
             // The list text font may be bold but never italic.
-            builder.StrakonFontField(out DrawingElements.ListTextFont, MiscSettingsStrings.ListTextFont, MiscSettingsStrings.ListTextFont_Help, allowBoldChecked: true, allowItalicChecked: false);
+            builder.StrakonFontField(out DrawingElements.ListTextFont, MiscSettingsStrings.ListTextFont, MiscSettingsStrings.ListTextFont_Help);
             builder.BoolField(out DrawingElements.TextSearchPoint, MiscSettingsStrings.TextSearchPoint, MiscSettingsStrings.TextSearchPointHelp);
             builder.BoolField(out DrawingElements.HpglTextImport, MiscSettingsStrings.HpglTextImport, MiscSettingsStrings.HpglTextImportHelp);
             builder.BoolField(out DrawingElements.ShowHatchingsOnStartingHatchingInput, MiscSettingsStrings.ShowHatchingsOnStartingHatchingInput, MiscSettingsStrings.ShowHatchingsOnStartingHatchingInputHelp);
@@ -227,7 +227,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.FolderBrowserDialogField(out Save.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPath, MiscSettingsStrings.ThreeDPdfPathHelp).WithEditable(true);
             builder.TextField(out Save.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfName, MiscSettingsStrings.ThreeDPdfNameHelp);
             // Indented to show that it belongs to the 3D PDF export above it.
-            builder.BoolField(out Save.ThreeDPdfSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.Pdf3DcSaveReinforcementHelp).WithIndentation(indentation: true);
+            builder.BoolField(out Save.ThreeDPdfSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.Pdf3DcSaveReinforcementHelp).WithIndentation(true);
             builder.SubCategory(MiscSettingsStrings.IfcSave);
             builder.BoolField(out Save.CreateIfc, MiscSettingsStrings.CreateIfc, MiscSettingsStrings.CreateIfcHelp);
             builder.FolderBrowserDialogField(out Save.IfcPath, MiscSettingsStrings.IfcPath, MiscSettingsStrings.IfcPathHelp).WithEditable(true);
@@ -235,13 +235,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Stores an int code taken from GetIfcFormatOptions.
             builder.ListField(out Save.IfcFormat, MiscSettingsStrings.IfcVersion, MiscSettingsStrings.IfcVersionHelp, GetIfcFormatOptions());
             // The three IFC content options are indented under the IFC export.
-            builder.BoolField(out Save.IfcSaveBuiltInParts, MiscSettingsStrings.SaveBuiltInParts, MiscSettingsStrings.IfcSaveBuiltInPartsHelp).WithIndentation(indentation: true);
-            builder.BoolField(out Save.IfcSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.IfcSaveReinforcementHelp).WithIndentation(indentation: true);
-            builder.BoolField(out Save.IfcSaveDetailingObjects, MiscSettingsStrings.SaveDetailingObjects, MiscSettingsStrings.IfcSaveDetailingObjectsHelp).WithIndentation(indentation: true);
+            builder.BoolField(out Save.IfcSaveBuiltInParts, MiscSettingsStrings.SaveBuiltInParts, MiscSettingsStrings.IfcSaveBuiltInPartsHelp).WithIndentation(true);
+            builder.BoolField(out Save.IfcSaveReinforcement, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.IfcSaveReinforcementHelp).WithIndentation(true);
+            builder.BoolField(out Save.IfcSaveDetailingObjects, MiscSettingsStrings.SaveDetailingObjects, MiscSettingsStrings.IfcSaveDetailingObjectsHelp).WithIndentation(true);
             builder.SubCategory(MiscSettingsStrings.HpglViewer);
             builder.BoolField(out Save.CreateHpglViewer, MiscSettingsStrings.CreateHpglViewer, MiscSettingsStrings.CreateHpglViewerHelp);
             builder.TextField(out Save.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEnding, MiscSettingsStrings.HpglViewerFileEndingHelp);
-            builder.StrakonOutputDeviceField(out Save.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDeviceHelp, StrakonOutputDevice.HpglViewer);
+            builder.StrakonOutputDeviceField(out Save.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDevice, MiscSettingsStrings.HpglViewerOutputDeviceHelp, StrakonOutputDevice.Viewer);
             builder.SubCategory(MiscSettingsStrings.HpglBetsy);
             builder.BoolField(out Save.CreateHpglBetsy, MiscSettingsStrings.CreateHpglBetsy, MiscSettingsStrings.CreateHpglBetsyHelp);
             builder.StrakonOutputDeviceField(out Save.HpglBetsyOutputDevice, MiscSettingsStrings.HpglBetsyOutputDevice, MiscSettingsStrings.HpglBetsyOutputDeviceHelp, StrakonOutputDevice.HpglBetsy);
@@ -273,7 +273,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out DataOutput.PdfLayerModelds, MiscSettingsStrings.PdfLayerModelds, MiscSettingsStrings.PdfLayerModeldsHelp);
             // Indented because it only applies when PDF layers are enabled, as UpdateModel
             // enforces.
-            builder.BoolField(out DataOutput.PdfLayerModeldsOnlyExist, MiscSettingsStrings.PdfLayerModeldsOnlyExist, MiscSettingsStrings.PdfLayerModeldsOnlyExistHelp).WithIndentation(indentation: true);
+            builder.BoolField(out DataOutput.PdfLayerModeldsOnlyExist, MiscSettingsStrings.PdfLayerModeldsOnlyExist, MiscSettingsStrings.PdfLayerModeldsOnlyExistHelp).WithIndentation(true);
         }
 
         private void InitHelpWindowFields(StrakonPropertiesModelBuilder builder)
@@ -328,7 +328,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.NumberField(out Display.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight, MiscSettingsStrings.FivePixelToPenWeight_Help).WithUnit(Unit.Millimeter).WithDecimalPlaces(2);
             // Read-only row. It is disabled and only shows the Max text, so it never takes user
             // input.
-            builder.TextField(out Display.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight_Help).WithEnabled(enabled: false).Value = MiscSettingsStrings.Max;
+            builder.TextField(out Display.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight, MiscSettingsStrings.SevenPixelToPenWeight_Help).WithEnabled(false).Value = MiscSettingsStrings.Max;
         }
 
         /// <summary>

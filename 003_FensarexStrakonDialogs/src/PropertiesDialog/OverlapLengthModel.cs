@@ -87,7 +87,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The ref arguments are written back only on OK; on cancel the caller's variables keep
             // their values as they were passed in and false is returned.
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.PropertyGrid, model, OverlapLengthStrings.OverlapLength, "OverlapLength", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, OverlapLengthStrings.OverlapLength, "OverlapLength", false) == DialogResult.OK)
             {
                 model.GetValues(ref bearingJointInBearingDirection, ref bearingJointInCrossingDirection, ref spacerJoint, ref overlappingStyle);
 

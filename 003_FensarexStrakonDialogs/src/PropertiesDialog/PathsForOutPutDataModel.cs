@@ -286,7 +286,7 @@ public class PathsForOutPutDataModel : StrakonPropertiesModel
 		model.GetPtsAccessData();
 
 		// show the dialog
-		if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.ListWithListBox, model, PathsForOutPutDataStrings.Title, "PathsForOutPutData", false) == System.Windows.Forms.DialogResult.OK)
+		if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, PathsForOutPutDataStrings.Title, "PathsForOutPutData", false) == System.Windows.Forms.DialogResult.OK)
 		{
 			// write the resulting data from the model to the database
 			mapper.PutValues();

@@ -199,7 +199,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             valueMapper.GetValues();
 
-            DialogResult showDialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Compressed, model, PdfImportTranslationFileSettingsString.PdfImportTranslationFileSettings, "PdfImportTranslationFileSettings", true);
+            DialogResult showDialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, PdfImportTranslationFileSettingsString.PdfImportTranslationFileSettings, "PdfImportTranslationFileSettings", true);
 
             if (showDialogResult == DialogResult.OK) {
                 valueMapper.PutValues();
@@ -232,7 +232,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             valueMapper.GetValues();
 
-            DialogResult showDialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Compressed, model, PdfImportTranslationFileSettingsString.PdfImportTranslationFileSettings, "PdfImportTranslationFileSettings", true);
+            DialogResult showDialogResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, PdfImportTranslationFileSettingsString.PdfImportTranslationFileSettings, "PdfImportTranslationFileSettings", true);
 
             if (showDialogResult == DialogResult.OK) {
                 notSavedPsMap = NotSavedPSMap;
@@ -255,7 +255,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 // Any path containing "standard.pdi" is refused, which keeps the template copied
                 // by UpdateModel unchanged.
                 if (AssignmentFilePath.Contains("standard.pdi")) {
-                    NotifyDialog.ShowMessage(PdfImportTranslationFileSettingsString.Report, PdfImportTranslationFileSettingsString.FileStandardPdiCannotBeEdited, NotifyButtonSet.OK);
+                    NotifyDialog.ShowMessage(PdfImportTranslationFileSettingsString.Report, PdfImportTranslationFileSettingsString.FileStandardPdiCannotBeEdited, NotifyButtonSet.Ok);
                     return;
                 }
 

@@ -29,7 +29,7 @@ public class PdfPlotSettingsModel : StrakonPropertiesModel
 	    // than empty values.
 	    mapper.GetValues();
 
-	    var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.ThreeButtonsAndHelpSimpleGrid,
+	    var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
 		    model, PdfPlotSettingsStrings.PdfPlot, "PdfPlotSettingsDialog", false);
 
 	    if (result == System.Windows.Forms.DialogResult.OK)

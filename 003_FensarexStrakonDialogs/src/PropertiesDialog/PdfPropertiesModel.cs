@@ -151,7 +151,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // here.
             pdfPropertiesModel.SetFieldValues(pdfProperties);
             DialogResult result = StrakonPropertiesDialog.ShowDialog(
-                    PropertiesDialogStyle.Dialog, pdfPropertiesModel,
+                    PropertiesDialogStyle.Pure, pdfPropertiesModel,
                     PdfPropertiesStrings.PdfExportSettings, "PdfProperties", false);
 
             if (result == DialogResult.OK)

@@ -56,12 +56,12 @@ public class PolygonInputDialog : StrakonPropertiesModelWithApplication
     protected override void InitializeRootActionGroups()
     {
         RootActionsGroup1 = StandardLeftGroup(
-                                LeftGroupType.OpenTemplate_Preview_SaveAs,
+                                LeftGroupType.Open,
                                 ActionOpenTemplate,
                                 ActionPreview,
                                 ActionSaveAs);
 
-        RootActionsGroup2 = StandardRightGroup(RightGroupType.OkCancel);
+        RootActionsGroup2 = StandardRightGroup(RightGroupType.Search);
     }
 
     public void ActionPreview()
@@ -277,7 +277,7 @@ public void FieldValuesFromData(Polygon2D data)
         }
         // Every field edit redraws the preview, except for a single point, which has no shape to
         // draw.
-        if (updateReason == PropertiesUpdateReason.FieldValue && TypeOfPolygon != PolygonType.Exactly_One_Point)
+        if (updateReason == PropertiesUpdateReason.Change && TypeOfPolygon != PolygonType.Exactly_One_Point)
         {
             ActionPreview();
         }
@@ -359,7 +359,7 @@ public void FieldValuesFromData(Polygon2D data)
 
         // With AutoApply, field edits reach UpdateModel while the dialog is open, which drives the
         // live preview.
-        var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.AutoApply, this, caption, "Polygon2dInputDialog", false);
+        var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, this, caption, "Polygon2dInputDialog", false);
         // Any result other than OK counts as cancel.
         bool returnOk = result == DialogResult.OK;
 

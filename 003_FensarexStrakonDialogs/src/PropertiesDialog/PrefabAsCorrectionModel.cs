@@ -177,7 +177,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             model.SetFieldValues(values);
             // The configuration is written back only when the dialog returns OK; on cancel it
             // keeps its incoming values.
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Dialog,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
                 model,
                 GetTitle(mode),
                 "PrefabAsCorrection",

@@ -141,7 +141,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       if (_mode == Mode.PreFabSlab)
       {
         builder.NumberField(
-          ref Element.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPart)
+          out Element.ThicknessHalfFinishedPart, PrefabSettingsStrings.ThicknessHalfFinishedPart)
           .WithUnit(Unit.Centimeter)
           .WithDisplayedUnit(lengthUnit)
           .WithDecimalPlaces(decimalPlaces);
@@ -176,14 +176,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
       // JointThicknessParallelToLongDir
       builder.NumberField(
-        ref Element.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirection)
+        out Element.JointThicknessParallelToLongitudinalDirection, PrefabSettingsStrings.JointThicknessParallelToLongitudinalDirection)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces);
 
       // JointThicknessParallelToCrossDir
       builder.NumberField(
-        ref Element.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirection)
+        out Element.JointThicknessParallelToCrossingDirection, PrefabSettingsStrings.JointThicknessParallelToCrossingDirection)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces);
@@ -241,7 +241,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
       // ArrowLengthBearingDirection
       builder.NumberField(
-        ref Representation.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirection)
+        out Representation.ArrowLengthBearingDirection, PrefabSettingsStrings.ArrowLengthBearingDirection)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(Unit.Millimeter)
         .WithDecimalPlaces(1);
@@ -268,7 +268,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
       // ConcreteCover
       builder.NumberField(
-        ref Reinforcement.ConcreteCover, PrefabSettingsStrings.ConcreteCover)
+        out Reinforcement.ConcreteCover, PrefabSettingsStrings.ConcreteCover)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces)
@@ -280,7 +280,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
       // ReinforcementLap
       builder.NumberField(
-        ref Reinforcement.ReinforcementLap, PrefabSettingsStrings.ReinforcementLap)
+        out Reinforcement.ReinforcementLap, PrefabSettingsStrings.ReinforcementLap)
         .WithUnit(Unit.Centimeter)
         .WithDisplayedUnit(lengthUnit)
         .WithDecimalPlaces(decimalPlaces)
@@ -303,14 +303,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       }
       // LongitudinalDir
       builder.NumberField(
-        ref Reinforcement.LongitudinalDir, PrefabSettingsStrings.LongitudinalDir)
+        out Reinforcement.LongitudinalDir, PrefabSettingsStrings.LongitudinalDir)
         .WithUnit(Unit.SquareCentimeterPerMeter)
         .WithRange(0, 50)
         .WithDecimalPlaces(2);
 
       // CrossingDir
       builder.NumberField(
-        ref Reinforcement.CrossingDir, PrefabSettingsStrings.CrossingDir)
+        out Reinforcement.CrossingDir, PrefabSettingsStrings.CrossingDir)
         .WithUnit(Unit.SquareCentimeterPerMeter)
         .WithRange(0, 50)
         .WithDecimalPlaces(2);
@@ -323,14 +323,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         
         // LongitudinalDirTop
         builder.NumberField(
-          ref Reinforcement.LongitudinalDirTop, PrefabSettingsStrings.LongitudinalDir)
+          out Reinforcement.LongitudinalDirTop, PrefabSettingsStrings.LongitudinalDir)
           .WithUnit(Unit.SquareCentimeterPerMeter)
           .WithRange(0, 50)
           .WithDecimalPlaces(2);
 
         // CrossingDirTop
         builder.NumberField(
-          ref Reinforcement.CrossingDirTop, PrefabSettingsStrings.CrossingDir)
+          out Reinforcement.CrossingDirTop, PrefabSettingsStrings.CrossingDir)
           .WithUnit(Unit.SquareCentimeterPerMeter)
           .WithRange(0, 50)
           .WithDecimalPlaces(2);
@@ -785,7 +785,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       // The data record is written back only when the dialog closes with OK. On cancel or any
       // other result, the record keeps exactly the values it came in with, and the method returns
       // false.
-      if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.SingleFloating, model, GetTitle(mode), "PrefabCorrection") == System.Windows.Forms.DialogResult.OK)
+      if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, GetTitle(mode), "PrefabCorrection") == System.Windows.Forms.DialogResult.OK)
       {
         model.GetFieldValues(data);
         result = true;

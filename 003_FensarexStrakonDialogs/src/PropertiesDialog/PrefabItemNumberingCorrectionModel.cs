@@ -615,7 +615,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Fields are filled before the dialog opens, so the first UpdateModel pass sees the
             // stored values.
             model.FieldValuesFromData(data);
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.OkCancel, model, PrefabItemNumberingCorrectionStrings.Title, "PrefabItemNumberingInstance", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, PrefabItemNumberingCorrectionStrings.Title, "PrefabItemNumberingInstance", false) == DialogResult.OK)
             {
                 model.FieldValuesToData(data);
                 return true;

@@ -344,7 +344,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Values are loaded into the model before the dialog opens. They are written back only
             // on OK, so Cancel leaves the configuration untouched.
             values.GetValues();
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.BigAndResizeable, model,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
                 PrefabItemNumberingSettingsStrings.SettingsForPrefabItemNumbering, "PrefabItemNumberingSettings") == System.Windows.Forms.DialogResult.OK)
             {
                 values.PutValues();

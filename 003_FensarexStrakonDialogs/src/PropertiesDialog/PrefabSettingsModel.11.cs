@@ -8,6 +8,22 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     public partial class PrefabSettingsModel : StrakonPropertiesModel
     {
         /// <summary>
+        /// Element type the settings are shown for; the host passes its element type number.
+        /// PreFabSlab and SolidSlab carry the numbers of PrefabAsCorrectionModel.Mode.
+        /// </summary>
+        public enum Mode
+        {
+            GeneralLaying = 0x00,
+            PreFabSlab = 0x01,
+            HollowCoreSlab = 0x02,
+            SolidSlab = 0x02 + 0x01,
+            WallElement = 0x04,
+            SolidWall = 0x05,
+            ThermoWall = 0x06,
+            Prefab = 0x07,
+        }
+
+        /// <summary>
         /// Part type number, chosen in the host's part type administration.
         /// </summary>
         public class PartTypeAdministrationField : DialogField<int>

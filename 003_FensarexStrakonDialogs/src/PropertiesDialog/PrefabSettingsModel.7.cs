@@ -545,7 +545,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // "PrefabSettings" is passed next to the style and the title. The last argument is
             // false. Their effect lies inside StrakonPropertiesDialog, so keep them as they are
             // unless that dialog changes with them.
-            if ( StrakonPropertiesDialog.ShowDialog( PropertiesDialogStyle.PrefabSettings,
+            if ( StrakonPropertiesDialog.ShowDialog( PropertiesDialogStyle.Pure,
                 model, GetTitle( mode ), "PrefabSettings", false ) == DialogResult.OK )
             {
                 valueMapper.PutValues( );
@@ -610,7 +610,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             // Unlike in LoadSettingsFrom, this refresh runs even when the save dialog was
             // cancelled. It does not depend on a file having been written.
-            UpdateModel( PropertiesUpdateReason.Modified );
+            UpdateModel( PropertiesUpdateReason.Change );
         }
         /// <summary>
         /// Reads a .set file the user picks into this model and tells the host to load the same
@@ -637,7 +637,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 }
                 // Refreshes the dialog only after a successful load, so bound controls show the
                 // values just read.
-                UpdateModel( PropertiesUpdateReason.Modified );
+                UpdateModel( PropertiesUpdateReason.Change );
             }
         }
     }

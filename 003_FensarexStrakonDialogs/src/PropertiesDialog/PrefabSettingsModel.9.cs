@@ -13,7 +13,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         bool value;
         // One holder is reused for all three reads, and each value is copied out right after its
         // GetValue call, before the next mapping uses the holder.
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew", "1"), BoolTo10).GetValue();
         value = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat", "0"), BoolTo10).GetValue();
@@ -32,7 +32,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         bool value3;
         bool value2;
         bool value;
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_TW3", "1"), BoolTo10).GetValue();
         value = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_TW3", "0"), BoolTo10).GetValue();
@@ -47,7 +47,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         bool value3;
         bool value2;
         bool value;
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         // The fallbacks here are the general wall flags read by GetCurrentReinforcementSettings,
         // not fixed strings, so an unset double wall flag takes on the general setting.
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_DW", _takeRebar), BoolTo10).GetValue();
@@ -64,7 +64,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         bool value3;
         bool value2;
         bool value;
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_SW", _takeRebar), BoolTo10).GetValue();
         value = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_SW", _takeMesh), BoolTo10).GetValue();
@@ -79,7 +79,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         bool value3;
         bool value2;
         bool value;
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_TW", _takeRebar), BoolTo10).GetValue();
         value = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_TW", _takeMesh), BoolTo10).GetValue();
@@ -148,7 +148,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       {
         bool value2;
         bool value;
-        ValueHolder<bool> valueHolder = new ValueHolder<bool>(initValue: true);
+        ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", "Unitechnik_Gebogene_Eisen_nach_Extiron", "0"), BoolTo10).GetValue();
         value = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", "Unitechnik_NoStd_Biegeform_nach_Extiron", "0"), BoolTo10).GetValue();

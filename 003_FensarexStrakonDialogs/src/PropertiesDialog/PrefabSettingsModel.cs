@@ -78,8 +78,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // The left action group offers loading settings from a file and saving them under
             // another name. The right group only offers apply/show-window style actions.
-            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.OverrideDefaults, LoadSettingsFrom, null, SettingsSaveAs);
-            RootActionsGroup2 = StandardRightGroup(RightGroupType.NoneOrApplyShowWindow, null);
+            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SettingsSaveAs);
+            RootActionsGroup2 = StandardRightGroup(RightGroupType.Search, null);
         }
 
         private void InitFields()

@@ -466,7 +466,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The string passed here acts as a fixed key for the dialog, so renaming the class
             // does not change it.
             DialogResult result = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.Shared,
+                PropertiesDialogStyle.Pure,
                 printerDriverSettingsModel,
                 PrinterDriverSettingsStrings.DriverData,
                 "PrinterDriverSettingsModel",

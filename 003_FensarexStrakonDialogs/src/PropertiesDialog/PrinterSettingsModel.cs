@@ -757,33 +757,33 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             StrakonPropertiesModelBuilder strakonPropertiesModelBuilder = new StrakonPropertiesModelBuilder(this);
             PropertiesCategory featureCategory;
-            strakonPropertiesModelBuilder.RootCategory(out featureCategory, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.OutputDevice, null);
-            strakonPropertiesModelBuilder.TypedActionField<string>(out Printer.Name, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.DeviceName, null, ShowPrinterSelectionDialog);
-            strakonPropertiesModelBuilder.NumberField(out Printer.Id, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Id, null).WithReadOnly(true);
-            strakonPropertiesModelBuilder.TextField(out Printer.Description, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Description, null);
+            strakonPropertiesModelBuilder.RootCategory(out featureCategory, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.OutputDevice, null);
+            strakonPropertiesModelBuilder.TypedActionField<string>(out Printer.Name, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.DeviceName, null, ShowPrinterSelectionDialog);
+            strakonPropertiesModelBuilder.NumberField(out Printer.Id, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Id, null).WithReadOnly(true);
+            strakonPropertiesModelBuilder.TextField(out Printer.Description, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Description, null);
             ActionDescriptor settingsDialog = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PrinterDriverSettingsDialog));
             ActionDescriptor addPrinterDriver = new ActionDescriptor(IconId12X12.Document_Add, new Action(AddPrinterDriverDialog));
             List<ActionDescriptor> actions = new List<ActionDescriptor>() { settingsDialog, addPrinterDriver };
             // The driver is only picked from the list; the actions open that driver's settings or
             // add a driver from a template.
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.Driver, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.PrinterDriver, null, actions, GetPrinterDriverOptions()).WithEditable(false);
-            strakonPropertiesModelBuilder.ListField(out Printer.PrintToFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.OutputType, null, GetOutputTypes());
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.Driver, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.PrinterDriver, null, actions, GetPrinterDriverOptions()).WithEditable(false);
+            strakonPropertiesModelBuilder.ListField(out Printer.PrintToFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.OutputType, null, GetOutputTypes());
             ActionDescriptor settingsDialog2 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PageSettingsDialog));
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.WindowsDevice, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Device, null, settingsDialog2, GetWindowsDeviceTypes()).WithEditable(false).WithIndentation(true);
-            var category = strakonPropertiesModelBuilder.SubCategory(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.File);
-            strakonPropertiesModelBuilder.FolderBrowserDialogField(out Printer.PrintFilePath, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Path, null).WithEditable(true);
-            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileName, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Filename, null);
-            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileExt, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Extansion, null);
-            strakonPropertiesModelBuilder.BoolField(out Printer.UseSpoolFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.UseSpoolFile, null);
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.WindowsDevice, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Device, null, settingsDialog2, GetWindowsDeviceTypes()).WithEditable(false).WithIndentation(true);
+            var category = strakonPropertiesModelBuilder.SubCategory(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.File);
+            strakonPropertiesModelBuilder.FolderBrowserDialogField(out Printer.PrintFilePath, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Path, null).WithEditable(true);
+            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileName, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Filename, null);
+            strakonPropertiesModelBuilder.TextField(out Printer.PrintFileExt, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Extansion, null);
+            strakonPropertiesModelBuilder.BoolField(out Printer.UseSpoolFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.UseSpoolFile, null);
             ActionDescriptor settingsDialog3 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(EditSpoolFile));
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.SpoolFile, global::Fensarex.StrakonDialogs.PrinterSettingsStrings.SpoolFile, null, settingsDialog3, GetSpoolFileOptions()).WithIndentation(true);
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.SpoolFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.SpoolFile, null, settingsDialog3, GetSpoolFileOptions()).WithIndentation(true);
         }
 
         public static ListFieldOptions<bool> GetOutputTypes()
         {
             ListFieldOptions<bool> listFieldOptions = new ListFieldOptions<bool>();
-            listFieldOptions.Add(new ListFieldOption<bool>(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.Device, null, false));
-            listFieldOptions.Add(new ListFieldOption<bool>(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.File, null, true));
+            listFieldOptions.Add(new ListFieldOption<bool>(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Device, null, false));
+            listFieldOptions.Add(new ListFieldOption<bool>(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.File, null, true));
             return listFieldOptions;
         }
 
@@ -833,7 +833,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // _selectedId must point at a device in the list whenever the model is updated.
             StrakonPrinter selectedPrinter = _printers.Find(x => x.Id == _selectedId);
-            if (updateReason == PropertiesUpdateReason.ValueChanged)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 if (selectedPrinter.Driver.Type == StrakonPrinterDriver.PrinterType.Unknown)
                 {
@@ -862,7 +862,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 Printer.WindowsDevice.Enabled = !Printer.PrintToFile.Value;
                 return;
             }
-            if (updateReason == PropertiesUpdateReason.ObjectSelected)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 // A differing id means another device was selected, so the fields are filled from
                 // it; otherwise the user edited the current device.
@@ -1301,7 +1301,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // ReplaceFirstElement means a name was typed into the first row: an existing name
             // selects that device, and a new name becomes a copy of the current device with a
             // fresh id and empty description.
-            if (firstRowState == FirstRowStates.ReplaceFirstElement)
+            if (firstRowState == FirstRowStates.Normal)
             {
                 var printer = new StrakonPrinter();
                 if (_printers.Any(x => x.Name == printerNames[0]))
@@ -1330,14 +1330,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The "add device" row must be gone before any selection or deletion looks at the
             // list.
             RemoveDummyPrinter();
-            if (firstRowState == FirstRowStates.NonRemovableEntries)
+            if (firstRowState == FirstRowStates.Normal)
             {
                 _selectedId = (int)Printer.Id.Value;
             }
             // In Normal and AddFirstElement mode the first checked entry becomes the selection.
             if (selectedIdsArray.Length > 0)
             {
-                if (firstRowState == FirstRowStates.Normal || firstRowState == FirstRowStates.AddFirstElement)
+                if (firstRowState == FirstRowStates.Normal || firstRowState == FirstRowStates.Normal)
                 {
                     _selectedId = (int)selectedIdsArray.GetValue(0);
                 }
@@ -1420,12 +1420,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             StrakonPrinter printer = _printers.First(x => x.Id == printerId);
             List<string> messages = new List<string>();
-            messages.Add(string.Format(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.InUse, " \"" + printer.Name + "\" "));
+            messages.Add(string.Format(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.InUse, " \"" + printer.Name + "\" "));
             foreach (StrakonPrintModule n in matches)
             {
                 messages.Add(n.Module);
             }
-            new NotifyDialog(global::Fensarex.StrakonDialogs.PrinterSettingsStrings.CanNotDelete, messages.ToArray(), NotifyButtonSet.Ok, false).ShowDialog();
+            new NotifyDialog(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.CanNotDelete, messages.ToArray(), NotifyButtonSet.Ok, false).ShowDialog();
         }
 
         public static string GetPrintersAdministrationPath(string fileName)
@@ -1523,7 +1523,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             StrakonPrinterDriver.GetPrinterDriver(out drivers);
             var printerSettingsModel = new PrinterSettingsModel(printers, usedIds, drivers);
             printerSettingsModel.SetFieldValues(module);
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Small, printerSettingsModel, PrinterSettingsStrings.PrinterAdmin, "PrinterSettingsDialog") == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, printerSettingsModel, PrinterSettingsStrings.PrinterAdmin, "PrinterSettingsDialog") == DialogResult.OK)
             {
                 StrakonPrintModule printerModule = new StrakonPrintModule()
                 {

@@ -98,7 +98,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             mapper.GetValues();
             // Mapped values are written back only when the dialog returns OK; a cancelled dialog
             // leaves the stored settings untouched, and the method returns false.
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.AUTOMATIC, model, ProjectSteelSumSettingsStrings.ProjectSteelSumSettings, "ProjectSteelSumSettings", false) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, ProjectSteelSumSettingsStrings.ProjectSteelSumSettings, "ProjectSteelSumSettings", false) == System.Windows.Forms.DialogResult.OK)
             {
                 mapper.PutValues();
                 return true;

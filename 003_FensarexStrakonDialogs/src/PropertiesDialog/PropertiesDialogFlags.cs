@@ -44,6 +44,25 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         VariableLengthRebars,
     }
 
+    /// <summary>
+    /// Element types of the host's runtime editor (later StrakonToolboxElementTypes); only the
+    /// prefab type is asked for here.
+    /// </summary>
+    public enum RuntimeEditElementTypes
+    {
+        Prefab = 0x10,
+    }
+
+    /// <summary>
+    /// Numbers of the host's licensed functions (IStrakon.IsFunctionPartOfPackage); DWG output
+    /// is function 42, as the publishing settings ask for it.
+    /// </summary>
+    public static class StrakonFunction
+    {
+        public const int Dwg2d = 42;
+        public const int W_B_S = 108;
+    }
+
     public enum PMControlType
     {
         ComboBox,

@@ -151,7 +151,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         HelpText = PropertyDefinitionsModelStrings.ShowAll
                     });
 
-                RootActionsGroup2 = StandardRightGroup(RightGroupType.Options, null);
+                RootActionsGroup2 = StandardRightGroup(RightGroupType.Search, null);
             }
             else
             {
@@ -554,7 +554,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string caption = (mode == ViewMode.Instance) ? dialogCaption : PropertyDefinitionsModelStrings.Preview;
             string helpTopicId = (mode == ViewMode.Instance) ? "PropertyDefinitionSettings" : "PropertyDefinitionSettingsPreview";
 
-            DialogResult r = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.DropdownCategoryTabPages, model, caption, helpTopicId, false); 
+            DialogResult r = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, caption, helpTopicId, false); 
             if (r == DialogResult.OK)
             {
                 return true;

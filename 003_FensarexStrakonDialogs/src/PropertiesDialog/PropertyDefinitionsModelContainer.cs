@@ -112,7 +112,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             modelContainer._dialog = StrakonPropertiesDialog.CreateDialog(
-                PropertiesDialogStyle.DropdownCategoryTabPages,
+                PropertiesDialogStyle.Pure,
                 model,
                 dialogCaption,
                 "PropertyDefinitionSettings");

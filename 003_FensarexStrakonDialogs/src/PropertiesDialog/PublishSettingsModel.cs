@@ -56,7 +56,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             PublishingValueMapper mapper = new PublishingValueMapper(model, model.SysFileName);
             mapper.GetValues();
 
-            DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Panel, model, PublishSettingsStrings.Publish, "PublishMainDialog");
+            DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, PublishSettingsStrings.Publish, "PublishMainDialog");
 
             // The mapper is created again after the dialog closes, but values are written back to
             // the settings file only on OK; on Cancel the file stays as it was.
@@ -91,7 +91,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // This runs whether or not a file was saved, so enabled states and set counts match
             // the current field values.
-            UpdateModel(PropertiesUpdateReason.Unspecified);
+            UpdateModel(PropertiesUpdateReason.NotUpdate);
         }
 
         public void LoadSettingsFrom()
@@ -112,7 +112,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // The loaded counts may differ from the current sets, so the model is updated
                 // first, and then a replacement model is forced so the dialog shows the loaded
                 // state even if no count changed.
-                UpdateModel(PropertiesUpdateReason.Unspecified);
+                UpdateModel(PropertiesUpdateReason.NotUpdate);
                 _allowReturnReplacement = true;
             }
         }
@@ -520,8 +520,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         #region initialization
         protected override void InitializeRootActionGroups()
         {
-            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.LoadSave, LoadSettingsFrom, null, SettingsSaveAs);
-            RootActionsGroup2 = StandardRightGroup(RightGroupType.OkCancelHelp);
+            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SettingsSaveAs);
+            RootActionsGroup2 = StandardRightGroup(RightGroupType.Search);
         }
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)

@@ -61,7 +61,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 					break;
 				}
 				GeneralDimensionData generalData = dimensionValues;
-				if (Fensarex.StrakonInterfaces.Services.Strakon.GetDimensionWmf(ref generalData, ref loc))
+				if (Fensarex.StrakonInterfaces.Services.Strakon.GetDimensionWmf(ref generalData, out loc))
 				{
 					base.Location = loc;
 				}
@@ -104,11 +104,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// Selection, global correction and layer selection get the group whose fields can be
 			// enabled by hand; Show gets only Cancel.
 			if (_mode == Mode.Selection || _mode == Mode.GlobalCorrection || _mode == Mode.LayerSelection)
-				type = RightGroupType.ClosedWithManualEnabling;
+				type = RightGroupType.Search;
 			else if (_mode != Mode.Show)
-				type = RightGroupType.Standard;
+				type = RightGroupType.Search;
 			else
-				type = RightGroupType.CancelOnly;
+				type = RightGroupType.Search;
 			base.RootActionsGroup2 = StandardRightGroup(type, GetOtherDimensionData);
 		}
 
@@ -191,7 +191,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			// A unit change switches between metric and Anglo-American decimal places, so only the
 			// matching field is enabled; it stays read-only in Show mode.
-			if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.Initialization)
+			if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.Initialize)
 			{
 				bool flag = _mode == Mode.Show;
 				bool flag2 = _mode != Mode.Correction;
@@ -204,7 +204,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			// Reset restores the saved state itself, so the manual enable flag is not overwritten
 			// from it.
-			if (!DimensionParameter.DecimalPlaces.Changed && !DimensionParameter.AngloAmericanDecimalPlaces.Changed || updateReason == PropertiesUpdateReason.Reset)
+			if (!DimensionParameter.DecimalPlaces.Changed && !DimensionParameter.AngloAmericanDecimalPlaces.Changed || updateReason == PropertiesUpdateReason.Initialize)
 			{
 				return;
 			}
@@ -350,7 +350,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// must match a DimensionType member.
 			RadialDimensionCorrectionModel radialDimensionCorrectionModel = new RadialDimensionCorrectionModel(mode, (DimensionsSettingsModel.DimensionType)data.Parameter.DimensionType);
 			radialDimensionCorrectionModel.SetFieldValues(data);
-			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CommandLine, radialDimensionCorrectionModel, new RadialDimensionPreview(), null, GetTitle(mode, radialDimensionCorrectionModel.GetDimensionType()), "RadialDimensionCorrection") == DialogResult.OK)
+			if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, radialDimensionCorrectionModel, new RadialDimensionPreview(), null, GetTitle(mode, radialDimensionCorrectionModel.GetDimensionType()), "RadialDimensionCorrection") == DialogResult.OK)
 			{
 				// The data is only written back on OK; on Cancel it is left unchanged.
 				radialDimensionCorrectionModel.GetFieldValues(data);

@@ -194,7 +194,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // base class
             base.UpdateModel(updateReason);
-            if (updateReason == PropertiesUpdateReason.Initial || updateReason == PropertiesUpdateReason.Edit)
+            if (updateReason == PropertiesUpdateReason.Initialize || updateReason == PropertiesUpdateReason.Change)
             {
                 // Angles of a full turn or more are folded into whole coils plus a remainder, e.g.
                 // 750 becomes 2 coils and 30 degrees. Only done when the angle itself was edited,
@@ -283,7 +283,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             model.SetFieldValues(data);
 
             String titel = String.Format("{0}: {1}", RampInputString.Titel, Path.GetFileName(resultPath));
-            result = (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.ToolbarOkCancel, model, titel, "RampInput", true) == DialogResult.OK);
+            result = (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, titel, "RampInput", true) == DialogResult.OK);
             if (result)
             {
                 // Checked after OK, since the application handle may have become invalid while the
@@ -411,7 +411,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         #endregion
         protected override void InitializeRootActionGroups()
         {
-            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.ReadWriteSet, ActionOpenTemplate, ActionPreview, ActionSaveAs);
+            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, ActionOpenTemplate, ActionPreview, ActionSaveAs);
             RootActionsGroup2 = StandardRightGroup();
         }
     }

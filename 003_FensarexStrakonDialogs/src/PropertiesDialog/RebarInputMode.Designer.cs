@@ -19,7 +19,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             var model=new RebarInputMode();
             model.SetValues(modname, modwert);
-            var result=StrakonPropertiesDialog.ShowDialog(Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.MultiWindowMultiGroup, model, RebarInputModeStrings.Title, "RebarInputMode", false);
+            var result=StrakonPropertiesDialog.ShowDialog(Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle.Pure, model, RebarInputModeStrings.Title, "RebarInputMode", false);
             if (result==System.Windows.Forms.DialogResult.OK)
                 model.GetValues(modname, ref modwert);
             return result==System.Windows.Forms.DialogResult.OK;

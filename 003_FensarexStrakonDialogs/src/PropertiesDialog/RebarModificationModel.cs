@@ -562,7 +562,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             RebarModificationModel model = new RebarModificationModel(AllAttributes, withCheckBoxes);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CustomPropertiesDialog, model, Strings.RebarSettings, "RebarCvModificationDialog", false) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.RebarSettings, "RebarCvModificationDialog", false) == System.Windows.Forms.DialogResult.OK)
             {
                 model.GetFieldValues(AllAttributes);
 
@@ -628,7 +628,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             RebarModificationModel model = new RebarModificationModel(allAttributes, withCheckoxes);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.CustomPropertiesDialog, model, "Stabstahl", "RebarCvModificationDialog", false) == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, "Stabstahl", "RebarCvModificationDialog", false) == System.Windows.Forms.DialogResult.OK)
             {
                 model.GetFieldValues(allAttributes);
             }

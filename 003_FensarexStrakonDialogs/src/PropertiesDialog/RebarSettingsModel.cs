@@ -27,7 +27,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // defaults instead of the current settings.
             mapper.GetValues();
 
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Popup, model, Strings.RebarSettings,
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.RebarSettings,
                 "RebarSettingsDialog", false);
 
             if (result == DialogResult.OK)

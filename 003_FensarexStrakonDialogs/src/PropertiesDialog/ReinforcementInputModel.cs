@@ -374,7 +374,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Resizing is skipped on the initial pass, because the fields were already built from
             // the profile count. It is also skipped when the toggle changed in the same update.
             if (ConnectField.LineTypes.CountLineTypes.Changed &&
-                updateReason != PropertiesUpdateReason.INITIAL &&
+                updateReason != PropertiesUpdateReason.Initialize &&
                 !ConnectField.LineTypes.ToLinetype.Changed)
             {
                 UpdateCountLineTypes();
@@ -383,7 +383,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             if (ConnectField.PenSelects.CountPenSelects.Changed &&
-                updateReason != PropertiesUpdateReason.INITIAL &&
+                updateReason != PropertiesUpdateReason.Initialize &&
                 !ConnectField.PenSelects.ToPen.Changed)
             {
                 UpdateCountPenSelects();
@@ -567,7 +567,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             DialogResult result = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.RESIZABLE, model,
+                PropertiesDialogStyle.Pure, model,
                 ReinforcementInputModelStrings.DialogName,
                 "ReinforcementInputModelDialog", false);
 

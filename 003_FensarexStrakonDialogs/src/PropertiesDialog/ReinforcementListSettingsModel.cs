@@ -1061,7 +1061,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // profile and not from the builder defaults.
             valueMapper.GetValues();
             
-            var dialog = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.ThreeColumns, model, ReinforcementListSettingsStrings.ReinforcementListSettings,
+            var dialog = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, ReinforcementListSettingsStrings.ReinforcementListSettings,
                 "ReinforcementListSettings", false);
             if (dialog == DialogResult.OK)
             {

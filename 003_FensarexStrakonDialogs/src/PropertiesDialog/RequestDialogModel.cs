@@ -77,7 +77,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			RequestDialogModel model = new RequestDialogModel(requests, validators);
 			model.SetInitValues(initValues);
-			DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Full, model, title, 
+			DialogResult result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, 
 				typeof(RequestDialogModel).Name, true);
 
 			// The answers are written only on OK. On cancel, the caller's list is left untouched.

@@ -320,7 +320,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             // show dialog
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.TreeView, model, Roadway3DStrings.Axis3D, "Roadway3D", false);
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithTree, model, Roadway3DStrings.Axis3D, "Roadway3D", false);
 
             // get values
             if (result == System.Windows.Forms.DialogResult.OK)

@@ -106,7 +106,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Values must be read before the dialog opens, otherwise it would show the builder
             // defaults instead of the stored settings.
             mapper.GetValues();
-            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Tabbed, model,
+            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
                 string.Format(SandwichAnchor2DSettingsStrings.SandwichAnchor2DSettingsFor, GetProducerName(producer)), "SandwichAnchor2DSettings");
             if (res == DialogResult.OK)
             {

@@ -96,7 +96,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = new SandwichAnchor3DSettingsModel(producer);
             var mapper = new SandwichAnchor3DSettingsValueMapper(model);
             mapper.GetValues();
-            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Tabbed, model,
+            var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
                 string.Format(SandwichAnchor3DSettingsStrings.SandwichAnchor3DSettingsFor, GetProducerName(producer)), "SandwichAnchor3DSettings");
             if (res == DialogResult.OK)
             {

@@ -155,7 +155,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The ratio is fixed here before the dialog opens. A height of zero gives an infinite
             // or NaN ratio.
             model.whRatio = (double)width / height;
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Simple, model, SaveImage3DSettingsStrings.SaveImage, "SaveImage3DSettings", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, SaveImage3DSettingsStrings.SaveImage, "SaveImage3DSettings", false) == DialogResult.OK)
             {
                 mapper.PutValues();
                 // The cast truncates toward zero, so 1079.9 px becomes 1079.

@@ -215,8 +215,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         protected override void InitializeRootActionGroups()
         {
-            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Actions, LoadSettingsFrom, null, SettingsSaveAs);
-            RootActionsGroup2 = StandardRightGroup(RightGroupType.None);
+            RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SettingsSaveAs);
+            RootActionsGroup2 = StandardRightGroup(RightGroupType.Search);
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 var access = new ScheduleExportToExcelSettingsValueMapper(this, path);
                 access.PutValues();
             }
-            UpdateModel(PropertiesUpdateReason.Other);
+            UpdateModel(PropertiesUpdateReason.Change);
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 var access = new ScheduleExportToExcelSettingsValueMapper(this, path);
                 access.GetValues();
-                UpdateModel(PropertiesUpdateReason.Other);
+                UpdateModel(PropertiesUpdateReason.Change);
             }
         }
 
@@ -501,7 +501,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // file at that moment.
             var access = new ScheduleExportToExcelSettingsValueMapper(scheduleExportModel, scheduleExportModel._sysFilePath);
             access.GetValues();
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.AllGroups, scheduleExportModel, ScheduleExportToExcelSettingsStrings.Title, "ScheduleExportToExcelSettings", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, scheduleExportModel, ScheduleExportToExcelSettingsStrings.Title, "ScheduleExportToExcelSettings", false) == DialogResult.OK)
             {
                 // Writes the file while it is still locked. The unlock comes after the write on
                 // the OK path, and also on the cancel path below.

@@ -182,7 +182,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = new SchoeckComBARSettingsModel();
             model.SetFieldValues(SchoeckComBARData);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.List, model,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model,
                 Strings.SchoeckComBARSettingsDialog, "SchoeckComBARSettingsDialog", false) == System.Windows.Forms.DialogResult.OK)
             {
                 model.GetFieldValues(SchoeckComBARData);

@@ -239,7 +239,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             valueMapper.GetValues();
 
             if (StrakonPropertiesDialog.ShowDialog
-                (PropertiesDialogStyle.WideToggle, model, SelectSetsForNextDrawingStrings.Title,
+                (PropertiesDialogStyle.Pure, model, SelectSetsForNextDrawingStrings.Title,
                     "SelectSetsForNextDrawing", false) == System.Windows.Forms.DialogResult.OK)
             {
                 valueMapper.PutValues();

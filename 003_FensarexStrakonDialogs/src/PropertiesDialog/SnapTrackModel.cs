@@ -171,7 +171,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             SnapTrackModel model = new SnapTrackModel(config);
             model.SetFieldValues(config);
 
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Top, model, Strings.SnapTrackConfigDialog, "SnapTrackDialog", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.SnapTrackConfigDialog, "SnapTrackDialog", false) == DialogResult.OK)
             {
                 model.GetFieldValues(config);
                 return true;

@@ -191,36 +191,36 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // The page is refreshed and validated only when the dialog is confirmed with OK.
             // Cancel leaves the page as it was.
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, CorbelFoot, StairSettingsStrings.FootWithCorbel, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, CorbelFoot, StairSettingsStrings.FootWithCorbel, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
             {
-                UpdateModel(PropertiesUpdateReason.ValidationRequired);
+                UpdateModel(PropertiesUpdateReason.Change);
             }
             
         }
         
         public void ShowClubFoot(object sender, EventArgs e)
         {
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, ClubFoot, StairSettingsStrings.FootAsClub, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, ClubFoot, StairSettingsStrings.FootAsClub, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
             {
-                UpdateModel(PropertiesUpdateReason.ValidationRequired);
+                UpdateModel(PropertiesUpdateReason.Change);
             }
 
         }
 
         public void ShowNotchedFoot(object sender, EventArgs e)
         {
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, NotchedFoot, StairSettingsStrings.FootNotched, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, NotchedFoot, StairSettingsStrings.FootNotched, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
             {
-                UpdateModel(PropertiesUpdateReason.ValidationRequired);
+                UpdateModel(PropertiesUpdateReason.Change);
             }
 
         }
 
         public void ShowButtedFoot(object sender, EventArgs e)
         {
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal, ButtedFoot, StairSettingsStrings.FootButted, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, ButtedFoot, StairSettingsStrings.FootButted, "FlexStairFootTypeDialog") == System.Windows.Forms.DialogResult.OK)
             {
-                UpdateModel(PropertiesUpdateReason.ValidationRequired);
+                UpdateModel(PropertiesUpdateReason.Change);
             }
 
         }

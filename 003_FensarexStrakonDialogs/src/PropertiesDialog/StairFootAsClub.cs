@@ -89,7 +89,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
 
-            if (updateReason == PropertiesUpdateReason.Initial)
+            if (updateReason == PropertiesUpdateReason.Initialize)
             {
                 FieldValuesToData(ref _data);
             }

@@ -84,7 +84,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
     public override void UpdateModel(PropertiesUpdateReason updateReason)
     {
-      if (updateReason == PropertiesUpdateReason.GeneralSettingChanged)
+      if (updateReason == PropertiesUpdateReason.Change)
         FieldValuesToData(ref _data);
 
       var heightFixed = _data.EnterHeight;

@@ -92,7 +92,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     {
       // Only a general setting change pulls the edited field values into _data; other update
       // reasons recompute from the stored data as it is.
-      if (updateReason == PropertiesUpdateReason.GeneralSettingChanged)
+      if (updateReason == PropertiesUpdateReason.Change)
         FieldValuesToData(ref _data);
 
       

@@ -102,7 +102,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Field values are copied into _data only on the Initial update. For any other reason
             // the calculation below works from whatever _data already holds.
-            if (updateReason == PropertiesUpdateReason.Initial)
+            if (updateReason == PropertiesUpdateReason.Initialize)
             {
                 FieldValuesToData(ref _data);
             }

@@ -242,18 +242,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public void ShowCorbelHead(object sender, EventArgs e)
         {
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Document, CorbelHead,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, CorbelHead,
                     StairSettingsStrings.HeadWithCorbel, "FlexStairHeadTypeDialog") ==
                 DialogResult.OK)
-                UpdateModel(PropertiesUpdateReason.FieldValueChanged);
+                UpdateModel(PropertiesUpdateReason.Change);
         }
 
         public void ShowHeadButted(object sender, EventArgs e)
         {
-            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Document, ButtedHead,
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, ButtedHead,
                     StairSettingsStrings.HeadButted, "FlexStairHeadTypeDialog") ==
                 DialogResult.OK)
-                UpdateModel(PropertiesUpdateReason.FieldValueChanged);
+                UpdateModel(PropertiesUpdateReason.Change);
         }
 
         /// <summary>

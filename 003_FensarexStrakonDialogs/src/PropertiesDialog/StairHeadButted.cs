@@ -158,7 +158,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
-            if (updateReason == PropertiesUpdateReason.FieldValueChanged)
+            if (updateReason == PropertiesUpdateReason.Change)
                 FieldValuesToData(ref _data);
 
             // Head length always starts from zero and is always calculated. Head height is

@@ -159,19 +159,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 
             builder.NumberField(
-                ref CorbelHeight,
+                out CorbelHeight,
                 StairSettingsStrings.HeadWithCorbelCorbelHeight,
                 StairSettingsStrings.HeadWithCorbelCorbelHeightHelp
             ).WithStandardLengthUnitMeter();
             builder.NumberField(
-                ref CorbelNotchHeight,
+                out CorbelNotchHeight,
                 StairSettingsStrings.HeadWithCorbelCorbelNotchHeight,
                 StairSettingsStrings.HeadWithCorbelCorbelNotchHeightHelp
             ).WithStandardLengthUnitMeter().WithEnabled(false);
 
 
             builder.NumberField(
-                ref CorbelWidth,
+                out CorbelWidth,
                 StairSettingsStrings.HeadWithCorbelCorbelDepth,
                 StairSettingsStrings.HeadWithCorbelCorbelDepthHelp
             ).WithStandardLengthUnitMeter();
@@ -180,7 +180,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(StairSettingsStrings.AttatchedLanding, "");
 
             builder.NumberField(
-                ref ExitLength,
+                out ExitLength,
                 StairSettingsStrings.HeadWithCorbelExitLength,
                 StairSettingsStrings.HeadWithCorbelExitLengthHelp
             ).WithStandardLengthUnitMeter();
@@ -190,13 +190,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 StairSettingsStrings.EnterUndersideLandingLength,
                 StairSettingsStrings.EnterUndersideLandingLengthHelp);
             builder.NumberField(
-                ref UndersideLandingLength,
+                out UndersideLandingLength,
                 StairSettingsStrings.HeadWithCorbelUndersideLandingLength,
                 StairSettingsStrings.HeadWithCorbelUndersideLandingLengthHelp
             ).WithStandardLengthUnitMeter();
 
             builder.NumberField(
-                ref CalculatedThickness,
+                out CalculatedThickness,
                 StairSettingsStrings.HeadWithCorbelStairThickness,
                 StairSettingsStrings.HeadWithCorbelStairThicknessHelp
             ).WithStandardLengthUnitMeter().WithEnabled(false);
@@ -206,7 +206,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 StairSettingsStrings.EnsureSlabThicknessOnInnerEdge,
                 StairSettingsStrings.EnsureSlabThicknessOnInnerEdgeHelp);
             builder.NumberField(
-                ref AlternativeInnerTreadLength,
+                out AlternativeInnerTreadLength,
                 StairSettingsStrings.AlternativeInnerTreadLength,
                 StairSettingsStrings.AlternativeInnerTreadLengthHelp
             ).WithStandardLengthUnitMeter().WithEnabled(false);
@@ -219,32 +219,32 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 .WithHelpImage(HelpImageId.StairSettings_HeadWithCorbel_Gaps);
 
             builder.NumberField(
-                ref Gap1_VerticalUpper,
+                out Gap1_VerticalUpper,
                 StairSettingsStrings.HeadWithCorbelGap1_VerticalUpper,
                 StairSettingsStrings.HeadWithCorbelGap1_VerticalUpperHelp
             ).WithStandardLengthUnitMeter().WithRange(0.001, double.MaxValue).WithEnabled(HasStairwellLicense());
 
             builder.NumberField(
-                ref Gap2_Horizontal,
+                out Gap2_Horizontal,
                 StairSettingsStrings.HeadWithCorbelGap2_Horizontal,
                 StairSettingsStrings.HeadWithCorbelGap2_HorizontalHelp
             ).WithStandardLengthUnitMeter().WithRange(0.001, double.MaxValue).WithEnabled(HasStairwellLicense());
 
             builder.NumberField(
-                ref Gap3_VerticalLower,
+                out Gap3_VerticalLower,
                 StairSettingsStrings.HeadWithCorbelGap3_VerticalLower,
                 StairSettingsStrings.HeadWithCorbelGap3_VerticalLowerHelp
             ).WithStandardLengthUnitMeter().WithRange(0.001, double.MaxValue).WithEnabled(HasStairwellLicense());
 
             builder.NumberField(
-                ref Gap_Left,
+                out Gap_Left,
                 StairSettingsStrings.HeadWithCorbelGap_Left,
                 StairSettingsStrings.HeadWithCorbelGap_LeftHelp
             ).WithStandardLengthUnitMeter().WithRange(0.001, double.MaxValue).WithEnabled(HasStairwellLicense())
                 .WithHelpImage(HelpImageId.StairSettings_HeadWithCorbel_Gaps_L);
 
             builder.NumberField(
-                ref Gap_Right,
+                out Gap_Right,
                 StairSettingsStrings.HeadWithCorbelGap_Right,
                 StairSettingsStrings.HeadWithCorbelGap_RightHelp
             ).WithStandardLengthUnitMeter().WithRange(0.001, double.MaxValue).WithEnabled(HasStairwellLicense())
@@ -272,7 +272,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
-            if (updateReason == PropertiesUpdateReason.FromDialog)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 FieldValuesToData(ref _data);
             }

@@ -35,7 +35,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Data is copied back only on OK, so a cancelled dialog leaves the caller's struct
             // untouched. The copy happens through ref, so it reaches the caller's variable only if
             // the type is a struct passed on from here.
-            bool result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.SimpleWithHelpImage, this, title, "FlexStairLandingLevelDialog", false) == DialogResult.OK;
+            bool result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithImageBox, this, title, "FlexStairLandingLevelDialog", false) == DialogResult.OK;
             if (result)
                 FieldValuesToData(ref data);
             return result;
@@ -180,7 +180,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (returned)
             {
                 MessageValueNotRight(DatumFinishedFloor, minimumDatumFinishedFloor, _title);
-                UpdateModel(PropertiesUpdateReason.Reset);
+                UpdateModel(PropertiesUpdateReason.Initialize);
             }
             return returned;
         }

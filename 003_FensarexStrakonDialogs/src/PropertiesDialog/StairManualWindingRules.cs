@@ -334,7 +334,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The model is filled from data. Data is written back only on OK, so a cancel leaves
             // both data and appliesToFinishedEdges unchanged.
             StairManualWindingRules model = new StairManualWindingRules(data, unit, displayedUnit, decimalPlaces, ownedByStandardForm, lineOfDefinition, appliesToFinishedEdges);
-            bool result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Modal,
+            bool result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure,
                                                              model,
                                                              caption,
                                                              "FlexStairManualWindingRulesDialog",

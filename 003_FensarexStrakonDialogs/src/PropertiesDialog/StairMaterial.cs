@@ -79,7 +79,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         internal bool ShowDialog(StairMaterialData data)
         {
             bool dialogResultOK = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.NewundoneReset,
+                PropertiesDialogStyle.Pure,
                 this,
                 StairMaterialInputStrings.MaterialSelection,
                 "FlexStairMaterialDialog", false) == DialogResult.OK;

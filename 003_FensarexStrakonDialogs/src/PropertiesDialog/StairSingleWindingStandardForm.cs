@@ -159,7 +159,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public static bool ShowDialog(ref StairWMStdFormData data, Unit unit, Unit displayedUnit, int decimalPlaces,  int totalAmountTreads) {
             StairSingleWindingStandardForm pm = new StairSingleWindingStandardForm(data, unit, displayedUnit, decimalPlaces, totalAmountTreads);
 
-            bool returnOk = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Framed, pm, StairSettingsStrings.StdFormTitle, "FlexStairSingleWindingStandardFormDialog", false) == DialogResult.OK;
+            bool returnOk = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, pm, StairSettingsStrings.StdFormTitle, "FlexStairSingleWindingStandardFormDialog", false) == DialogResult.OK;
             if(returnOk) {
                 // Fields are copied back only on OK; on cancel the caller's data is left as it
                 // was.
@@ -208,7 +208,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             WinderSteps.WithRange(0, TotalAmountTreads.Value);
             StraightStepsFromFoot.WithRange(0, TotalAmountTreads.Value - WinderSteps.Value);
 
-            if(updateReason.HasFlag(PropertiesUpdateReason.FieldValuesChanged)) {
+            if(updateReason.HasFlag(PropertiesUpdateReason.Change)) {
                 FieldValuesToData(ref _data);
             }
             // Runs on every update, not only on value changes, so the winder list always has

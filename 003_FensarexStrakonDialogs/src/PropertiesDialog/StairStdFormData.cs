@@ -216,7 +216,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 
 
-            if (updateReason.HasFlag(PropertiesUpdateReason.FieldsToModel))
+            if (updateReason.HasFlag(PropertiesUpdateReason.Change))
                 FieldValuesToData(ref _data);
 
             // This runs on every update, not only on FieldsToModel, so the manual tread list
@@ -370,7 +370,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             base.InitializeRootActionGroups();
 
             RootActionsGroup1 = StandardLeftGroup(
-                PropertiesModel.LeftGroupType.OptionsOnly,
+                PropertiesModel.LeftGroupType.Open,
                 ActionOpenTemplate,
                 null,
                 ActionSaveAs
@@ -485,7 +485,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var model = new StairDoubleWindingStandardForm(data, unit, displayedUnit, decimalPlaces, totalAmountTreads);
 
             bool res = StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.Ribbon,
+                PropertiesDialogStyle.Pure,
                 model,
                 StairSettingsStrings.StdFormTitle,
                 "FlexStairDoubleWindingStandardFormDialog",

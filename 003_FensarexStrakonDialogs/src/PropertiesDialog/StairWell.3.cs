@@ -224,7 +224,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             bool recalc = false;
             bool causesViewUpdate = false;
-            if (updateReason.HasFlag(PropertiesUpdateReason.PropertiesUpdateReason_FieldChanged))
+            if (updateReason.HasFlag(PropertiesUpdateReason.Change))
             {
                 // Rebuild and preview checks run only when a field changed. Other update reasons
                 // just pass through to the flights.
@@ -753,7 +753,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                     // A field-changed update makes the parent check for a rebuild and a preview,
                     // the same as a user edit.
-                    ParentModel.UpdateModel(PropertiesUpdateReason.PropertiesUpdateReason_FieldChanged);
+                    ParentModel.UpdateModel(PropertiesUpdateReason.Change);
                 }
             }
 

@@ -137,7 +137,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             /// </summary>
             internal void UpdateModel(PropertiesUpdateReason updateReason)
             {
-                if (updateReason.HasFlag(PropertiesUpdateReason.UpdateAll) && Count.Changed)
+                if (updateReason.HasFlag(PropertiesUpdateReason.Change) && Count.Changed)
                 {
                     UpdateStorySets();
                 }
@@ -211,7 +211,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             /// </summary>
             private void CheckChangeInLowestLevel(PropertiesUpdateReason updateReason)
             {
-                if (updateReason.HasFlag(PropertiesUpdateReason.UpdateAll))
+                if (updateReason.HasFlag(PropertiesUpdateReason.Change))
                 {
                     SortedSet<StairLandingLevelDialogTextField> changeDomain = new SortedSet<StairLandingLevelDialogTextField>();
                     bool change = false;
@@ -300,7 +300,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             /// </summary>
             private void CheckChangeInClearance(PropertiesUpdateReason updateReason)
             {
-                if (updateReason.HasFlag(PropertiesUpdateReason.UpdateAll))
+                if (updateReason.HasFlag(PropertiesUpdateReason.Change))
                 {
                     List<StairLandingLevelDialogTextField> changeDomain = new List<StairLandingLevelDialogTextField>();
                     bool change = false;
@@ -394,7 +394,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 CheckChangeInLowestLevel(updateReason);
                 CheckChangeInClearance(updateReason);
-                if (updateReason.HasFlag(PropertiesUpdateReason.UpdateAll))
+                if (updateReason.HasFlag(PropertiesUpdateReason.Change))
                 {
                     List<StairLandingLevelDialogTextField> changeDomain = new List<StairLandingLevelDialogTextField>();
                     bool change = false;

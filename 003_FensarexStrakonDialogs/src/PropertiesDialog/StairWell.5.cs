@@ -344,7 +344,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     if (amountSets != SubStorySets.Count)
                     {
                         modified = true;
-                        UpdateModel(PropertiesUpdateReason.DimensionChanged);
+                        UpdateModel(PropertiesUpdateReason.Change);
                     }
 
                     // The compound assignment `|=` is used rather than a short-circuiting OR, so
@@ -364,7 +364,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // This runs only if something changed. When the flight count differed, the
                     // model is updated twice: once above for the new count and once here for the
                     // new dimensions.
-                    if (modified) UpdateModel(PropertiesUpdateReason.DimensionChanged);
+                    if (modified) UpdateModel(PropertiesUpdateReason.Change);
 
                     // The preview is refreshed on every run past the "none" check, including runs
                     // that changed nothing.

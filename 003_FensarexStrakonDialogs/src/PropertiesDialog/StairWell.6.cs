@@ -130,7 +130,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // option. The option must also have been set up in an earlier pass, because
                     // the flag is only written at the end of UpdateModel.
                     if (ParentStairFlights.ParentStairWell.HasValidApplicationPtr(false)
-                        && updateReason.HasFlag(PropertiesUpdateReason.User)
+                        && updateReason.HasFlag(PropertiesUpdateReason.Change)
                         && _standardLayoutWantedOptionActivatedAndInitialised
                         && StairWellStandardLayoutWanted.Changed
                         )
@@ -272,14 +272,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // The story riser count is only split up again when the user really changed
                     // its value. The same applies to the landing count below.
                     bool rev_calc_splitUpWanted =
-                        updateReason.HasFlag(PropertiesUpdateReason.User)
+                        updateReason.HasFlag(PropertiesUpdateReason.Change)
                         && AmountRisersInput.Enabled
                         && AmountRisersInStory.Changed
                         && AmountRisersInStory.ChangeKind.HasFlag(ChangeKinds.ValueChanged)
                         ;
 
                     bool rev_calc_splitUpLandingsWanted =
-                        updateReason.HasFlag(PropertiesUpdateReason.User)
+                        updateReason.HasFlag(PropertiesUpdateReason.Change)
                         && LandingsWanted.Value
                         && LandingsCount.Changed
                         && LandingsCount.ChangeKind.HasFlag(ChangeKinds.ValueChanged)

@@ -166,7 +166,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             //den flag müssen wir setzen in der P-Initialisierung
             //umgekehrt müssen wir aber noch beachten, dass man den Wert ja vielleicht selber geändert hat (alle anderen Werte sind aber gleich!)
-            if (updateReason.HasFlag(PropertiesUpdateReason.ConstructionDataToPropertiesField)
+            if (updateReason.HasFlag(PropertiesUpdateReason.Change)
               && ParentStory.AmountRisersInput.Value && AmountRisersField.Changed && AmountRisersField.ChangeKind.HasFlag(ChangeKinds.UserInput))
             {
               //dann kommt der Wert nicht aus stairdata, sondern vorher hier eingefügt, jenachdem, ob man das wollte

@@ -89,7 +89,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             var model = new SteelConstructionSettingsModel(penNames, penNumbers);
             if (StrakonPropertiesDialog.ShowDialog(
-                PropertiesDialogStyle.WideToggle,
+                PropertiesDialogStyle.Pure,
                 model,
                 SteelConstructionSettingsStrings.Title,
                 "SteelConstructionSettings",

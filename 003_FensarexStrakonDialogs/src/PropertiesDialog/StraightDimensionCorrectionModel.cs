@@ -58,11 +58,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // the read-only group, and Correction uses the other group.
             if (_mode == Mode.Selection || _mode == Mode.GlobalCorrection
                 || _mode == Mode.LayerSelection)
-                rg2 = PropertiesModel.RightGroupType.SELECTION;
+                rg2 = PropertiesModel.RightGroupType.Selection;
             else if (_mode != Mode.Show)
-                rg2 = PropertiesModel.RightGroupType.OTHER;
+                rg2 = PropertiesModel.RightGroupType.Search;
             else
-                rg2 = PropertiesModel.RightGroupType.SHOW;
+                rg2 = PropertiesModel.RightGroupType.Search;
             RootActionsGroup2 = StandardRightGroup(rg2, GetOtherDimensionData);
         }
 
@@ -136,7 +136,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             DimensionParameter.WriteUnitOnText.Enabled = DimensionParameter.Unit.Enabled;
             //Nachkommastellen Unit nach AngloAmerican setzen
             if (DimensionParameter.Unit.Changed && updateReason
-                                                      != PropertiesUpdateReason.DIALOG_INITIALIZING)
+                                                      != PropertiesUpdateReason.Initialize)
             {
                 bool isInfoMode = _mode == Mode.Show;
                 bool enableUpdateFlag = _mode != Mode.Correction;
@@ -151,7 +151,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Remembers the user's enable state of whichever decimal-place field can be
                 // toggled, so it can be restored when the unit switches to the other field. Enable
                 // changes made by the user are not recorded here.
-                if (updateReason != PropertiesUpdateReason.USER_SET_ENABLED)
+                if (updateReason != PropertiesUpdateReason.Change)
                 {
                     if (DimensionParameter.DecimalPlaces.CanBeDisabledManually)
                         _saveEnableDecimalPlaces = DimensionParameter.DecimalPlaces.Enabled;
@@ -281,7 +281,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             StraightDimensionCorrectionModel model = new StraightDimensionCorrectionModel(mode, layerSetName);
             model.SetFieldValues(data);
             if (StrakonPropertiesDialog.ShowDialog(
-                 PropertiesDialogStyle.PreviewBottomRight, model, new StraightDimensionPreview(),
+                 PropertiesDialogStyle.WithImageBoxAndPreview, model, new StraightDimensionPreview(),
                  null, GetTitle(mode),
                  "StraightDimensionCorrection")
                 == DialogResult.OK)
@@ -344,7 +344,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 data.Parameter.DimensionType = 1;
                 string wmf = null;
                 GeneralDimensionData dimensionData = data;
-                if (Strakon.GetDimensionWmf(ref dimensionData, ref wmf))
+                if (Strakon.GetDimensionWmf(ref dimensionData, out wmf))
                     this.Location = wmf;
                 _creatingPreview = false;
             }

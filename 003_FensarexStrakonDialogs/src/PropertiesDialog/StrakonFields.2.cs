@@ -353,7 +353,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			int prid = 0;
 			string name = null;
-			Strakon.ShowPartTypeAdministrationDialog(ref prid, ref name);
+			Strakon.ShowPartTypeAdministrationDialog(ref prid, out name);
 			// Whatever id the part type dialog leaves in prid is taken, and that is 0 when the
 			// dialog leaves it unchanged.
 			Value = (int)prid;

@@ -259,7 +259,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The copy is passed by ref, so the library call cannot change the caller's weight.
             double weight = lineWeight;
             penNumber = 0;
-            return Strakon.GetPenOfLineWeight( ref weight, ref penNumber );
+            return Strakon.GetPenOfLineWeight( ref weight, out penNumber );
         }
 
 

@@ -9,6 +9,7 @@ using Fensarex.Util;
 using Fensarex.Editor;
 using Fensarex.StrakonInterfaces.Geometry3D;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -44,7 +44,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             base.UpdateModel(updateReason);
             // Pen-based heights are only updated after user input, so loading values or
             // initializing the dialog never overwrites stored heights.
-            if (updateReason == PropertiesUpdateReason.USER_INPUT)
+            if (updateReason == PropertiesUpdateReason.Change)
                 UpdatePenSets();
         }
     }
@@ -59,7 +59,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
         public IntPtr ApplicationPtr { get { return _applicationPtr; } }
 
-        public bool HasValidApplicationPtr(bool warnIfNot)
+        public bool HasValidApplicationPtr(bool warnIfNot = true)
         {
             // The warning is shown only when asked for. Either way the result reports whether an
             // application pointer is set.

@@ -28,7 +28,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         #region Pen
 
-        public StrakonLineTypeField StrakonLineTypeField(out StrakonLineTypeField field, string label, string help)
+        public StrakonLineTypeField StrakonLineTypeField(out StrakonLineTypeField field, string label, string help = null)
         {
             // The last argument is null for line type, pen and layer fields alike.
             field = new StrakonLineTypeField(CurrentCategory, label, help, null);
@@ -36,13 +36,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         public StrakonRebarSteelGradeField StrakonRebarSteelGradeField(out StrakonRebarSteelGradeField field,
-            string label, string help)
+            string label, string help = null)
         {
             field = new StrakonRebarSteelGradeField(CurrentCategory, label, help);
             return field;
         }
 
-        public StrakonPenField StrakonPenField(out StrakonPenField field, string label, string help)
+        public StrakonPenField StrakonPenField(out StrakonPenField field, string label, string help = null)
         {
             field = new StrakonPenField(CurrentCategory, label, help, null);
             return field;
@@ -71,7 +71,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         #region AdditionalElements
 
         public StrakonAdditionalElementTextField StrakonAdditionalElementTextField(
-            out StrakonAdditionalElementTextField field, string label, string help)
+            out StrakonAdditionalElementTextField field, string label, string help = null)
         {
             // The extra constructor argument is always 0 from this builder.
             field = new StrakonAdditionalElementTextField(CurrentCategory, label, help, 0);
@@ -130,7 +130,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             return field;
         }
 
-        public StrakonLayerField StrakonLayerField(out StrakonLayerField field, string label, string help)
+        public StrakonLayerField StrakonLayerField(out StrakonLayerField field, string label, string help = null)
         {
             field = new StrakonLayerField(CurrentCategory, label, help, null);
             return field;
@@ -142,7 +142,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             return field;
         }
 
-        public StrakonMaterialField StrakonMaterialField(out StrakonMaterialField field, string label, string help)
+        public StrakonMaterialField StrakonMaterialField(out StrakonMaterialField field, string label, string help = null)
         {
             field = new StrakonMaterialField(CurrentCategory, label, help);
 
@@ -153,7 +153,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// Both filters default to false, which means every font is offered unless a caller
         /// restricts the list.
         /// </summary>
-        public StrakonFontField StrakonFontField(out StrakonFontField field, string label, string help, bool onlyFontsForList = false, bool onlyTTypeFonts = false)
+        public StrakonFontField StrakonFontField(out StrakonFontField field, string label, string help = null, bool onlyFontsForList = false, bool onlyTTypeFonts = false)
         {
             field = new StrakonFontField(CurrentCategory, label, help, onlyFontsForList, onlyTTypeFonts);
 
@@ -218,19 +218,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             return field;
         }
 
-        public StrakonInputUnitField StrakonInputUnitField(out StrakonInputUnitField field, string label, string help)
+        public StrakonInputUnitField StrakonInputUnitField(out StrakonInputUnitField field, string label, string help = null)
         {
             field = new StrakonInputUnitField(CurrentCategory, label, help);
             return field;
         }
 
-        public ReferencePointField ReferencePointField(out ReferencePointField field, string label, string help)
+        public ReferencePointField ReferencePointField(out ReferencePointField field, string label, string help = null)
         {
             field = new ReferencePointField(CurrentCategory, label, help);
             return field;
         }
 
-        public DimensionUnitField DimensionUnitField(out DimensionUnitField field, string label, string help)
+        public DimensionUnitField DimensionUnitField(out DimensionUnitField field, string label, string help = null)
         {
             field = new DimensionUnitField(CurrentCategory, label, help);
             return field;
@@ -240,7 +240,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// useAngleDialog defaults to false. StrakonDimensionParameterFields sets it only for angle
         /// dimensions.
         /// </summary>
-        public DecimalPlacesField DecimalPlacesField(out DecimalPlacesField field, string label, string help,
+        public DecimalPlacesField DecimalPlacesField(out DecimalPlacesField field, string label, string help = null,
             bool useAngleDialog = false)
         {
             field = new DecimalPlacesField(CurrentCategory, label, help, useAngleDialog);
@@ -272,7 +272,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         public TextWithTextManagerFieldNew TextWithTextManagerFieldNew(out TextWithTextManagerFieldNew field,
-            string label, string help)
+            string label, string help = null)
         {
             field = new TextWithTextManagerFieldNew(CurrentCategory, label, help, null);
 

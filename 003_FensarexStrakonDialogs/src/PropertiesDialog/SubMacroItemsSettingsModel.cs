@@ -105,7 +105,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			SubMacroItemsSettingsModel model = new SubMacroItemsSettingsModel();
 			SubMacroItemsSettingsModel.SubMacroItemsSettingsValueMapper mapper = new SubMacroItemsSettingsModel.SubMacroItemsSettingsValueMapper(model);
 			mapper.GetValues();
-			PropertiesDialogStyle style = PropertiesDialogStyle.ModalOkCancel;
+			PropertiesDialogStyle style = PropertiesDialogStyle.Pure;
 			if (StrakonPropertiesDialog.ShowDialog(style, model, SubMacroItemsSettingsStrings.SettingsForSubMacroItems, "SubMacroItemsSettings", false) == DialogResult.OK)
 			{
 				mapper.PutValues();

@@ -90,10 +90,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				out NAIllustration.HatchPen,
 				Strings.Pen, SupporterSettingsStrings.SupporterHatchPen_help).WithCanBeDisabledManually(withCheckBoxes);
 			builder.NumberField(
-				ref NAIllustration.HatchDistance,
+				out NAIllustration.HatchDistance,
 				Strings.Distance, SupporterSettingsStrings.SupporterHatchDistance_help).WithCanBeDisabledManually(withCheckBoxes).WithCanBeDisabledManually(withCheckBoxes);
 			builder.NumberField(
-				ref NAIllustration.HatchAngle,
+				out NAIllustration.HatchAngle,
 				Strings.Angle, SupporterSettingsStrings.SupporterHatchAngle_help).WithCanBeDisabledManually(withCheckBoxes);
 		}
 		public void InitEAFields(StrakonPropertiesModelBuilder builder, bool withCheckBoxes)
@@ -228,7 +228,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			SupporterSettingsModel model = new SupporterSettingsModel(allAttributes, withCheckBoxes);
 			if (StrakonPropertiesDialog.ShowDialog(
-				PropertiesDialogStyle.TreeView, model, SupporterSettingsStrings.SupporterSettings, "SupporterCvSettingsDialog") == DialogResult.OK)
+				PropertiesDialogStyle.WithTree, model, SupporterSettingsStrings.SupporterSettings, "SupporterCvSettingsDialog") == DialogResult.OK)
 			{
 				model.GetFieldValues(allAttributes);
 				return true;
@@ -263,7 +263,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			bool withCheckBoxes = true;
 			SupporterSettingsModel model = new SupporterSettingsModel(allAttributes, withCheckBoxes);
 			if (StrakonPropertiesDialog.ShowDialog(
-				PropertiesDialogStyle.TreeView, model, "Unterstützungskörbe", "TestSupporterCvSettings") == DialogResult.OK)
+				PropertiesDialogStyle.WithTree, model, "Unterstützungskörbe", "TestSupporterCvSettings") == DialogResult.OK)
 			{
 				model.GetFieldValues(allAttributes);
 			}

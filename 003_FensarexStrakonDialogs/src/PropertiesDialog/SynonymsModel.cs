@@ -129,9 +129,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		protected override void InitializeRootActionGroups()
 		{
 			// Only load and save-as are wired into the left group; the middle slot is left empty.
-			RootActionsGroup1 = StandardLeftGroup(LeftGroupType.PropertiesIO, LoadSettingsFrom, null, SettingsSaveAs);
+			RootActionsGroup1 = StandardLeftGroup(LeftGroupType.Open, LoadSettingsFrom, null, SettingsSaveAs);
 			// The right group offers just OK; ShowDialog treats any other result as no change.
-			RootActionsGroup2 = StandardRightGroup(RightGroupType.Ok, null);
+			RootActionsGroup2 = StandardRightGroup(RightGroupType.Search, null);
 		}
 		#endregion
 
@@ -319,7 +319,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 				// Refreshes the displayed fields only after all of them have been re-read, so the
 				// view is updated once with a consistent set of values.
-				UpdateModel(PropertiesUpdateReason.Other);
+				UpdateModel(PropertiesUpdateReason.Change);
 			}
 		}
 
@@ -335,7 +335,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			SynonymsModel form = new SynonymsModel();
 			// The ribbon style shows the root categories created in InitFields as groups; the
 			// string key identifies this dialog to the dialog framework.
-			var dlgRes = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Ribbon, form, SynonymStrings.DialogName, "SynonymModelDialog", false);
+			var dlgRes = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, form, SynonymStrings.DialogName, "SynonymModelDialog", false);
 			if (dlgRes == System.Windows.Forms.DialogResult.OK)
 			{
 				// The Settings.Settings field may carry a deferred action in its Tag; it runs only

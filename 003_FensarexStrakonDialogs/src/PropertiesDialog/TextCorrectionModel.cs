@@ -65,8 +65,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             // text.
             RootActionsGroup2 = StandardRightGroup(
                 (_mode == Mode.Selection || _mode == Mode.GlobalCorrection || _mode == Mode.LayerSelection)
-                    ? RightGroupType.OkCancelHelp
-                    : _mode != Mode.Show ? RightGroupType.ExecuteCancelHelp : RightGroupType.CloseHelp,
+                    ? RightGroupType.Search
+                    : _mode != Mode.Show ? RightGroupType.Search : RightGroupType.Search,
                 GetOtherTextData);
             }
 
@@ -245,7 +245,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
             // Only Correction mode pushes the current field values to the drawing preview when
             // Update is pressed.
-            if (updateReason==PropertiesUpdateReason.UpdatePressed && _mode == Mode.Correction) {
+            if (updateReason==PropertiesUpdateReason.Change && _mode == Mode.Correction) {
                 TextData td = new TextData();
                 GetFieldValues(td);
                 Strakon.UpdateTextPreview(ref td);
@@ -400,7 +400,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 }
             // Only DialogResult.OK counts as confirmed; Cancel and closing return false and
             // nothing is written back.
-            bool okPressed = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.OkCancelHelpApply, model, new TextCorrectionPreview(), null, 
+            bool okPressed = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, new TextCorrectionPreview(), null, 
                 GetTitle(mode), "TextCorrection")==System.Windows.Forms.DialogResult.OK;
 
             if (okPressed) {

@@ -23,7 +23,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             string location = null;
 
             var td = textModel.GetTextValues();
-            if (Strakon.GetTextWmf(ref td, ref location)) {
+            if (Strakon.GetTextWmf(ref td, out location)) {
                 Location = location;
                 }
 

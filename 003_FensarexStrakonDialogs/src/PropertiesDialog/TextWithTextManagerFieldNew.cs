@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Fensarex.StrakonUtil;
 using static Fensarex.StrakonInterfaces.Services;
+using Services = Fensarex.StrakonInterfaces.Services;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -179,7 +179,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // any other result, the ref arguments keep their input values and PutValues is not
             // called.
             if (StrakonPropertiesDialog.ShowDialog(
-                    PropertiesDialogStyle.TabbedWithOptionalFilters,
+                    PropertiesDialogStyle.Pure,
                     model,
                     ToolbarConfigSettingsStrings.ToolbarSettings,
                     "ToolbarConfigSettings",

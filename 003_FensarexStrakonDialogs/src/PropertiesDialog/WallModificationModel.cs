@@ -377,7 +377,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             model.SetFieldValues(wallData);
             // The dialog works on the model's own field values. wallData is written only on OK, so
             // Cancel leaves it unchanged and returns false.
-            var dialog = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Tree, model, Strings.WallModification, "WallModificationDialog", false);
+            var dialog = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithTree, model, Strings.WallModification, "WallModificationDialog", false);
             if (dialog == DialogResult.OK)
             {
                 model.GetFieldValues(wallData);

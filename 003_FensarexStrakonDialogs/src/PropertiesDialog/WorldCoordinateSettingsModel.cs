@@ -240,7 +240,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             mapper.GetValues();
 
             // The last argument is a fixed dialog identifier string.
-            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.FullTree, model, WorldCoordinateSettingsStrings.WorldCoordinate, "WorldCoordinateSettings");
+            var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.WithTree, model, WorldCoordinateSettingsStrings.WorldCoordinate, "WorldCoordinateSettings");
             // Values are written back only on OK. On any other result the store is left untouched,
             // even if template paths were refreshed from the sub-dialogs.
             if(result == System.Windows.Forms.DialogResult.OK)

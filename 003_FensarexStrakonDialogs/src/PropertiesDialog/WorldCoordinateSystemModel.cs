@@ -135,7 +135,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// The fields must be filled before the dialog opens, because the Inactive lock depends
 			// on the loaded type.
 			model.SetFieldValues(data);
-			var dlgResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Horizontal, model, WorldCoordinateSystemStrings.WorldCoordinateSystem, "WorldCoordinateSystem");
+			var dlgResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, WorldCoordinateSystemStrings.WorldCoordinateSystem, "WorldCoordinateSystem");
 			// On cancel the data object is left untouched and false is returned.
 			if (dlgResult == System.Windows.Forms.DialogResult.OK)
 			{

@@ -51,7 +51,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			base.UpdateModel(updateReason);
 			// Fires only for edits the user is making, not for other update reasons, so setting
 			// the value in code never triggers a type switch.
-			if (General.Control.Changed && updateReason == PropertiesUpdateReason.FieldValueEditing )
+			if (General.Control.Changed && updateReason == PropertiesUpdateReason.Change )
             {
 				OnControlTypeChanged();
             }

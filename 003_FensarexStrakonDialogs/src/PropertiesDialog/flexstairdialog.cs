@@ -76,7 +76,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // was already set in the constructor from the earlier value, so only the window
             // caption below follows a changed method.
             _data.WindingMethod = data.WindingMethod;
-            bool Result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.BeltAndSuspenders, this, caption, "FlexStairSingleWindingRulesDialog", false) == DialogResult.OK;
+            bool Result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, this, caption, "FlexStairSingleWindingRulesDialog", false) == DialogResult.OK;
             if (Result)
             {
                 // The values are written back only on OK. If the data type is a struct, data is a
@@ -171,7 +171,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 caption = StairSettingsStrings.WindingRuleCalculation;
             }
-            bool Result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.BeltAndSuspenders, this, caption, "FlexStairDoubleWindingRulesDialog", false) == DialogResult.OK;
+            bool Result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, this, caption, "FlexStairDoubleWindingRulesDialog", false) == DialogResult.OK;
             if (Result)
             {
                 // The values are written back only on OK. If the data type is a struct, data is a
@@ -415,8 +415,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         protected override void InitializeRootActionGroups()
         {
-            RootActionsGroup1 = StandardLeftGroup(PropertiesModel.LeftGroupType.Preview, ActionOpenTemplate, ActionPreview, ActionSaveAs);
-            RootActionsGroup2 = StandardRightGroup(PropertiesModel.RightGroupType.Ok, null);
+            RootActionsGroup1 = StandardLeftGroup(PropertiesModel.LeftGroupType.Open, ActionOpenTemplate, ActionPreview, ActionSaveAs);
+            RootActionsGroup2 = StandardRightGroup(PropertiesModel.RightGroupType.Search, null);
         }
 
         protected static StairHeadButtedData newStairHeadButtedData()

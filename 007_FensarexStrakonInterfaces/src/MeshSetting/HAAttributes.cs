@@ -257,7 +257,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
 		/// </summary>
 		public IntPtr SharedPtr { get { return this._sharedPtr; } }
 
-		public Fensarex.StrakonInterfaces.MeshItem.Item Item
+		public Fensarex.StrakonInterfaces.MeshSetting.Item Item
 		{
 			set
 			{
@@ -291,7 +291,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
 				if (ptr==IntPtr.Zero)
 					return null;
 				else
-					return new Fensarex.StrakonInterfaces.MeshItem.Item(ptr);
+					return new Fensarex.StrakonInterfaces.MeshSetting.Item(ptr);
 
 			}
 

@@ -98,7 +98,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         StairTypeSelectionData _data = new StairTypeSelectionData();
 
         public StairTypeSelectionAndActionField(PropertiesCategory category, string label, string help, string stairName, int storyIndex, int subStoryIndex) :
-                base(category, label, help, null)
+                base(category, label, help, (System.Collections.Generic.IList<ActionDescriptor>)null)
         {
             Favorites = StairTypeOptions();
             _stairName = stairName;
@@ -143,10 +143,10 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 // The parent file takes the model's initial file name with the .stm extension,
                 // placed in the same temp folder as the stair file.
                 string stairWellPath = Path.Combine(dir, System.IO.Path.GetFileName(System.IO.Path.ChangeExtension(model.InitialFileName, ".stm")));
-                stairWellData.WriteStairWellData(stairWellPath);
+                Fensarex.StrakonInterfaces.Services.Stairs.WriteStairWellData(ref stairWellData, stairWellPath);
                 parentData.ParentMultiStair = stairWellPath;
                 string stairFile = "";
-                StairWellDataStorySubStoryChanger.ExtractStairFileFromStairWellFile(stairWellPath, _storyIndex, _subStoryIndex, ref stairFile);
+                Fensarex.StrakonInterfaces.Services.Stairs.ExtractStairFileFromStairWellFile(stairWellPath, _storyIndex, _subStoryIndex, ref stairFile);
             }
 
             bool result;
@@ -156,14 +156,14 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             {
                 StairStraightData orig = _data.StraightStairData;
                 orig.ParentData = parentData;
-                orig.WriteStairStraightData(path);
+                Fensarex.StrakonInterfaces.Services.Stairs.WriteStairStraightData(ref orig, path);
                 // path is passed by ref, so the editor may change it. The data is therefore read
                 // back from the returned path with the .str extension.
                 result = FlexStairStraightModel.ShowDialog(ref path, true, data, model.ApplicationPtr);
                 if (result)
                 {
                     Changed = result;
-                    orig.ReadStairStraightData(Path.ChangeExtension(path, ".str"));
+                    Fensarex.StrakonInterfaces.Services.Stairs.ReadStairStraightData(ref orig, Path.ChangeExtension(path, ".str"));
                 }
 
                 // The data is assigned back even when the editor was cancelled, which keeps
@@ -173,24 +173,24 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             if (value == StrakonDialogs.PropertiesDialog.StairWellInputStrings.TitleFlexStairSingleWinder)
             {
                 StairSingleWinderData orig = _data.SingleWinderStairData;
-                orig.WriteStairSingleWinderData(path);
+                Fensarex.StrakonInterfaces.Services.Stairs.WriteStairSingleWinderData(ref orig, path);
                 result = FlexStairSingleWinderModel.ShowDialog(ref path, true, data, model.ApplicationPtr);
                 if (result)
                 {
                     Changed = result;
-                    orig.ReadStairSingleWinderData(Path.ChangeExtension(path, ".str"));
+                    Fensarex.StrakonInterfaces.Services.Stairs.ReadStairSingleWinderData(ref orig, Path.ChangeExtension(path, ".str"));
                 }
                 _data.SingleWinderStairData = orig;
             }
             if (value == StrakonDialogs.PropertiesDialog.StairWellInputStrings.TitleFlexStairDoubleWinder)
             {
                 StairDoubleWinderData orig = _data.DoubleWinderStairData;
-                orig.WriteStairDoubleWinderData(path);
+                Fensarex.StrakonInterfaces.Services.Stairs.WriteStairDoubleWinderData(ref orig, path);
                 result = FlexStairDoubleWinderModel.ShowDialog(ref path, true, data, model.ApplicationPtr);
                 if (result)
                 {
                     Changed = result;
-                    orig.ReadStairDoubleWinderData(Path.ChangeExtension(path, ".str"));
+                    Fensarex.StrakonInterfaces.Services.Stairs.ReadStairDoubleWinderData(ref orig, Path.ChangeExtension(path, ".str"));
                 }
                 _data.DoubleWinderStairData = orig;
             }
@@ -445,7 +445,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             if (_hasEmptyStairSelection())
                 return;
-            if(updateReason.HasFlag(PropertiesUpdateReason.STOREY_VISIBLE_CHANGED))
+            if(updateReason.HasFlag(PropertiesUpdateReason.Change))
             {
                 _stairSelectionUpdateModel(updateReason);
             }

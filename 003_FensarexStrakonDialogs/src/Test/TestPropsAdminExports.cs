@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.StrakonDialogs.Admin;
+using Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonInterfaces.DialogConfiguration;
+using Fensarex.StrakonInterfaces.DxfExportSetting;
+using NUnit.Framework;
+using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// Settings models and administration dialogs opened through the host's entry points, with the
+	/// stand-in services installed. Each modal dialog is answered by a timer, as a user would.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestPropsAdminExports
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null && ++ticks < 100)
+					return;
+				timer.Stop();
+				if (form != null)
+					answer(form);
+			};
+			timer.Start();
+		}
+
+		[Test]
+		public void MiscSettingsSavesEditedValueThroughHostAndReturnsOk()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				((MiscSettingsModel)dlg.Model).General.DrawingStatistics.Value = true;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowMiscSettingsDialog(new GraphicsSettings()));
+			Assert.AreEqual("1", StrakonInterfaces.Services.Profile.GetValue("L____VAL", "L_PLANSTATISTIK", "0"));
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				((MiscSettingsModel)dlg.Model).General.DrawingStatistics.Value = false;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowMiscSettingsDialog(new GraphicsSettings()));
+			Assert.AreEqual("1", StrakonInterfaces.Services.Profile.GetValue("L____VAL", "L_PLANSTATISTIK", "0"));
+		}
+
+		[Test]
+		public void DwgExportListsOnlyDxfWhileDwg2dIsNotLicensed()
+		{
+			string[] formats = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				ListField<int> targetFormat = dlg.Model.GetChildrenOfType<ListField<int>>()
+					.First(f => f.Label == DwgExportSettingsStrings.TargetFormat);
+				formats = targetFormat.GetOptions().Select(o => o.Label).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			int result = Exports.ShowDwgExportSettingsDialog((int)DwgExportSettingsModel.Mode.Export, new StrakonToDxfSettings(), false, 0, false);
+			Assert.AreEqual((int)DwgExportSettingsModel.ExecuteResult.NoResult, result);
+			CollectionAssert.AreEqual(new[] { "DXF" }, formats);
+		}
+
+		[Test]
+		public void AdminDialogOpensTheTypeAndListsTheHostEntries()
+		{
+			IAdminModel model = null;
+			Answer<AdminDialog>(dlg =>
+			{
+				model = dlg.AdminControl.DataSource;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string workspace = string.Empty;
+			int sourceType = 0;
+			Assert.IsFalse(Exports.ShowAdminDialog((int)AdministrationTypes.Symbols, (int)Admin.SelectionMode.FullSelection,
+				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
+			Assert.AreEqual(AdministrationTypes.Symbols, model.AdministrationType);
+			Assert.AreEqual(2500, model.Items.Count);
+			Assert.AreEqual("Entry1", ((IElementViewModel)model.Items[0]).Name);
+		}
+	}
+}
