@@ -6,16 +6,22 @@ namespace Fensarex.StrakonUtil
     /// </summary>
     public enum StrakonOutputDevice
     {
+        LocalPrinter = 8,
+        LocalFile = 16,
         AdminPrint = 24,
         EleDek = 50,
         EleWel = 51,
         HpglEle = 54,
         HpglEleList = 55,
+        HpglBetsy = 56,
+        PrefabElementationPlan = 57,
+        PrefabWallElementationPlan = 58,
         Viewer = 60,
         PublishHpglMono = 63,
         PublishHpglColor = 64,
         PublishPaper = 65,
-        Calculation = 70
+        Calculation = 70,
+        Pdf = 80
     }
 
 }

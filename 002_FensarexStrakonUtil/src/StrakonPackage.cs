@@ -10,10 +10,11 @@ namespace Fensarex.StrakonUtil
         Standard = 2,
         Premium = 4,
         Viewer = 8,
+        EBComposite = 16,
 
         /// <summary>
-        /// All is the union of every flag (15); a new package flag must be added here too.
+        /// All is the union of every flag (31); a new package flag must be added here too.
         /// </summary>
-        All = Light | Standard | Premium | StrakonPackage.Viewer,
+        All = Light | Standard | Premium | StrakonPackage.Viewer | EBComposite,
     }
 }

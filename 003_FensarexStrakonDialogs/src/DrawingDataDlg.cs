@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
@@ -78,11 +77,9 @@ namespace Fensarex.StrakonDialogs
 			{
 				_comboBoxFormat.Items.Add(new TaggedItem(format.Label, format.Value));
 			}
-			List<string> statusItems;
-			int separatorIndex;
-			GetStatusItems(out statusItems, out separatorIndex, true);
-			_comboBoxStatus.Items.Clear();
-			_comboBoxStatus.Items.AddRange(statusItems.ToArray());
+			// The designer's status items are the standard ones; the additions (read here, which also
+			// refreshes UseAdditions) are put above them by ComboBoxAdditions.
+			GetAdditions();
 			if (UseAdditions)
 			{
 				Services.Strakon.GetSystemPath(false, "vorein.000", "", out string additionsPath);

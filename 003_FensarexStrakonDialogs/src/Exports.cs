@@ -1143,7 +1143,7 @@ namespace Fensarex.StrakonDialogs
             StringSelectDialog dlg = new StringSelectDialog(title, id, texts, layout, widthInPercent, flags);
             if (y != null)
             {
-                if (flags.HasFlag(StringSelectionFlags.Null))
+                if (flags.HasFlag(StringSelectionFlags.RowSelect))
                 {
                     dlg.Lines = y;
                 }
@@ -1165,7 +1165,7 @@ namespace Fensarex.StrakonDialogs
                 x = y = null;
                 return false;
             }
-            if (flags.HasFlag(StringSelectionFlags.Null))
+            if (flags.HasFlag(StringSelectionFlags.RowSelect))
             {
                 y = dlg.Lines;
             }
@@ -1193,7 +1193,7 @@ namespace Fensarex.StrakonDialogs
         public static bool ShowStringSelectRowDialog(string title, string id,
                bool multiSelect, bool cancelAllowed, double[] widthInPercent, string[][] texts, ref int[] selectedRowIndices)
         {
-            var flags = StringSelectionFlags.Null;
+            var flags = StringSelectionFlags.RowSelect;
 
             if (multiSelect)
             {
@@ -1205,7 +1205,7 @@ namespace Fensarex.StrakonDialogs
             }
             // Without cancel the dialog is made modal.
             if (!cancelAllowed)
-                flags |= StringSelectionFlags.Null;
+                flags |= StringSelectionFlags.CancelNotAllowed;
 
             var layout = StringSelectDialog.ColumnsLayout.FillPercentWidth;
             if (widthInPercent == null || widthInPercent.Length == 0)

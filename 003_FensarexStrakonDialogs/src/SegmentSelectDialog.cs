@@ -68,8 +68,8 @@ namespace Fensarex.StrakonDialogs
             table.Rows = rows;
             var flags = StringSelectionFlags.Null|StringSelectionFlags.Null|StringSelectionFlags.Null;
             // Without cancel, the dialog is shown as a question type.
-            if (!cancelAllowed) flags |= StringSelectionFlags.Null;
-            if (!single) flags |= StringSelectionFlags.Null;
+            if (!cancelAllowed) flags |= StringSelectionFlags.CancelNotAllowed;
+            if (!single) flags |= StringSelectionFlags.MultiSelect;
             var columnratios = new double[] { 12, 73, 15 };
             var inout = selectedSegments;
             var out2 = new int[0];

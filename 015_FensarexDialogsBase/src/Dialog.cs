@@ -85,7 +85,7 @@ namespace Fensarex.DialogsBase
 
         private readonly FlowLayoutPanel _buttonPanel;
         private readonly PictureBox _logoPictureBox;
-        private readonly ToolTip _toolTip = new ToolTip();
+        protected ToolTip _toolTip = new ToolTip();
         private StandardButtonSets _buttonSet = StandardButtonSets.None;
         private bool _showLogo = true;
 

@@ -73,6 +73,10 @@ namespace Fensarex.DialogsBase
 			ControlBox = false;
 			LayoutMainControl(_textPanel);
 		}
+		public NotifyDialog(String caption, string[] messages, NotifyButtonSet buttonSet)
+			: this(caption, messages, buttonSet, false, "", false, false)
+		{
+		}
 		public NotifyDialog(String caption, string[] messages, NotifyButtonSet buttonSet, bool withInfoCheckbox, string infoText, bool infoChecked)
 			: this(caption, messages, buttonSet, withInfoCheckbox, infoText, infoChecked, false)
 		{
@@ -656,6 +660,10 @@ namespace Fensarex.DialogsBase
 		{
 			bool dummy = false;
 			return ShowMessage(caption, message, buttonSet, null, false, "", ref dummy);
+		}
+		public static NotifyDialogResult ShowMessage(string caption, string message)
+		{
+			return ShowMessage(caption, message, NotifyButtonSet.Ok);
 		}
 		public static NotifyDialogResult ShowMessage(string caption, string message, NotifyButtonSet buttonSet)
 		{

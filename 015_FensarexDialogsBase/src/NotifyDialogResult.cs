@@ -7,5 +7,8 @@ namespace Fensarex.DialogsBase {
 		Yes = 1,
 		No = 0,
 		Cancel = 999,
+		YesAll = 2,
+		NoAll = 3,
+		Escape = 999,
 	}
 }

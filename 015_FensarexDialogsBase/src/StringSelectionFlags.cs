@@ -20,6 +20,14 @@ namespace Fensarex.DialogsBase {
 		NavigateByKey = 128,
 		FocusOnFilter = 256,
 		DuplicateEntriesNotAllowed = 512,
+		Reorderable = 1024,
+		FixedSelectionListIndex = 2048,
+		ReadOnly = 4096,
+		SelectionReceiver = 8192,
+		ExcludeBreaksLines = 16384,
+		ForceSelectBoxEvenUnsorted = 32768,
+		SelectAll = MultiSelect,
+		SortIgnoreDuplicates = DuplicateEntriesNotAllowed,
 	}
 
 }

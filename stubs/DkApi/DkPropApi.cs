@@ -22,6 +22,7 @@ namespace DkPropApi
         DateTime = Date,
         Quantity = DecimalFormula,
         Code = StringFormula,
+        Invalid = -1,
     }
 
     public class UserPropertyId
@@ -85,6 +86,7 @@ namespace DkPropApi
         }
 
         public string formula() { return _formula; }
+        public string unitName() { return _unit; }
         public SyntaxErrorPair checkSyntax() { return Expressions.CheckBrackets(_formula); }
         public void correctCapitalization(UserPropertyRegistry registry) { _formula = Expressions.CorrectCapitalization(_formula, registry); }
     }
@@ -148,6 +150,45 @@ namespace DkPropApi
         public UserPropertyValue(string value) { _value = value; }
         public UserPropertyValue(QuantityExpression value) { _value = value; }
         public UserPropertyValue(StringExpression value) { _value = value; }
+        public UserPropertyValue(QuantityWithNamedUnit value) { _value = value; }
+        public UserPropertyValue(DkCoreApi.Date value) { _value = value; }
+
+        /// <summary>
+        /// The type follows the value the property was made with.
+        /// </summary>
+        public UserPropertyType type()
+        {
+            if (_value is bool) return UserPropertyType.Boolean;
+            if (_value is int) return UserPropertyType.Integer;
+            if (_value is QuantityWithNamedUnit) return UserPropertyType.DecimalNumber;
+            if (_value is DkCoreApi.Date) return UserPropertyType.Date;
+            if (_value is QuantityExpression) return UserPropertyType.DecimalFormula;
+            if (_value is StringExpression) return UserPropertyType.StringFormula;
+            return UserPropertyType.String;
+        }
+
+        public bool toBool() { return (bool)_value; }
+        public int toInt() { return (int)_value; }
+        public string toString() { return _value as string; }
+        public QuantityWithNamedUnit toQuantity() { return _value as QuantityWithNamedUnit; }
+        public DkCoreApi.Date toDate() { return _value as DkCoreApi.Date; }
+        public QuantityExpression toQuantityExpression() { return _value as QuantityExpression; }
+        public StringExpression toStringExpression() { return _value as StringExpression; }
+    }
+
+    public class QuantityWithNamedUnit
+    {
+        private readonly double _value;
+        private readonly string _unitName;
+
+        public QuantityWithNamedUnit(double value, string unitName)
+        {
+            _value = value;
+            _unitName = unitName ?? "";
+        }
+
+        public double value() { return _value; }
+        public string unitName() { return _unitName; }
     }
 
     public class UserPropertyDefinition

@@ -298,6 +298,15 @@ namespace Fensarex.StrakonDialogs.Admin {
 		}
 
 		/// <summary>
+		/// Offers the active project as the source; its workspace is the one the model was opened
+		/// with.
+		/// </summary>
+		protected void InitSourceTypeComboBox() {
+			_sourceTypeComboBox.Items.Add(new SourceTypeComboBoxExtendedItem<Func<string>>(SourceTypes.ActiveProject,
+				AdminControlStrings.ActiveProject, () => DataSource == null ? string.Empty : DataSource.Workspace));
+		}
+
+		/// <summary>
 		/// Returns the index of the first item with this source type, or -1 when none has it.
 		/// </summary>
 		protected int GetSourceTypeComboBoxIndex(SourceTypes srct) {

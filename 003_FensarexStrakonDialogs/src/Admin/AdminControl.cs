@@ -326,7 +326,7 @@ namespace Fensarex.StrakonDialogs.Admin
         /// Creates columns for DataGridView.
         /// </summary>
         /// <param name="columns">The columns.</param>
-        public virtual void InitDataGridViewColumns(DataGridViewColumn[] columns)
+        public virtual void InitDataGridViewColumns(params DataGridViewColumn[] columns)
         {
             // A null or empty array clears the columns and lets the grid generate them from the
             // data source.

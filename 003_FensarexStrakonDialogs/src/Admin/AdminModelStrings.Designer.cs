@@ -529,6 +529,12 @@ namespace Fensarex.StrakonDialogs.Admin {
             }
         }
         
+        internal static string FilterAddRow {
+            get {
+                return ResourceManager.GetString("FilterAddRow", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Model reference.
         /// </summary>

@@ -91,4 +91,13 @@ namespace Fensarex.StrakonDialogs.Admin
     {
         AdminRet_OK = (int)System.Windows.Forms.DialogResult.OK,
     }
+
+    /// <summary>
+    /// The host's profile editor modes (plain stand-in; the numbers are the host's).
+    /// </summary>
+    public enum EditorMode
+    {
+        SweepProfile = 0,
+        WallProfile = 1,
+    }
 }

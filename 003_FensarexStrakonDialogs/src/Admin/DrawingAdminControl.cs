@@ -1034,7 +1034,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 // Editing drawing data is available only outside read-only mode and only for the
                 // Config4 package. SwitchButtons applies the same rule per selection.
                 _optionButtonsPanel.SetEnabledButtonByName("modifyDrawingDataButton", !_readOnly &&
-                        Fensarex.StrakonUtil.Config.StrakonPackage == StrakonPackage.Config4);
+                        Fensarex.StrakonUtil.Config.StrakonPackage == StrakonPackage.Premium);
                 _optionButtonsPanel.SetEnabledButtonByName("unlockButton", !_readOnly);
                 _optionButtonsPanel.SetEnabledButtonByName("deleteButton", !_readOnly);
                 _optionButtonsPanel.SetEnabledButtonByName("copyButton", !_readOnly);
@@ -1203,7 +1203,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 (ParentForm as AdminDialog).SwitchOpenButton(false);
             }
 
-            if (!ReadOnly && Fensarex.StrakonUtil.Config.StrakonPackage == StrakonPackage.Config4)
+            if (!ReadOnly && Fensarex.StrakonUtil.Config.StrakonPackage == StrakonPackage.Premium)
             {
                 // For the selected rows, the edit button is disabled whenever the model reports a
                 // conditioned drawing among them.

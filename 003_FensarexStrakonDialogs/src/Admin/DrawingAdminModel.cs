@@ -375,7 +375,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			ListSortDirection prevSortDirection = Items.SortDirection;
 
 			Items.Clear();
-			foreach (Drawing drawing in _drawings.Items)
+			foreach (Drawing drawing in _drawings.Drawings)
 			{
 				var viewModel = new DrawingViewModel();
 				viewModel.DataSource = drawing;

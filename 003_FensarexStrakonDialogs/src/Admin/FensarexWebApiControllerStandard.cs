@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fensarex.StrakonDialogs.Admin.WebApi;
 using System.Net;
 using System.Threading.Tasks;
 using System;
@@ -71,7 +72,7 @@ namespace Fensarex.StrakonDialogs.Admin
 		{
 			// A profile value of "1" selects the internal service host; any other value, including
 			// the default "0", selects the public one.
-			var webservice = Profile.GetValue(tree: "L____VAL", key: "FENSAREX_WEB_SERVICE", defVal: "0");
+			var webservice = Profile.GetValue("L____VAL", "FENSAREX_WEB_SERVICE", "0");
 			if (webservice == "1")
 				_baseUrl = "https://api-intern.vendor.example";
 			else

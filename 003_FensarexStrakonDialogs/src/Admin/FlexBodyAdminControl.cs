@@ -381,14 +381,14 @@ namespace Fensarex.StrakonDialogs.Admin
 			// ActionKey NotDefined combined with a nonzero extension routes the action to
 			// FlexBodyAdminModel.HandlePerformAction; 1 means ModifyPart.
 			AdminControlActionEventArgs adminControlActionEventArgs = new AdminControlActionEventArgs(AdminControlActionKeys.NotDefined, 1);
-			adminControlActionEventArgs.Tag = GetRowIndexesOfSelectedCells(RequestRowOrderAscending: true);
+			adminControlActionEventArgs.Tag = GetRowIndexesOfSelectedCells();
 			OnPerformAction(adminControlActionEventArgs);
 		}
 
 		protected void modifyDataButton_Click(object sender, EventArgs e)
 		{
 			AdminControlActionEventArgs adminControlActionEventArgs = new AdminControlActionEventArgs(AdminControlActionKeys.NotDefined, 2);
-			adminControlActionEventArgs.Tag = GetRowIndexesOfSelectedCells(RequestRowOrderAscending: true);
+			adminControlActionEventArgs.Tag = GetRowIndexesOfSelectedCells();
 			OnPerformAction(adminControlActionEventArgs);
 		}
 

@@ -1,3 +1,4 @@
+using Fensarex.DialogsBase;
 using Fensarex.DialogsBase.Controls;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
@@ -98,7 +99,7 @@ namespace Fensarex.StrakonDialogs.Admin
             string[] message = { AdminModelStrings.ToFindMoreBuiltInParts };
             // The out value reports whether "don't show anymore" was ticked; storing its inverse
             // means a ticked box suppresses the message on later loads.
-            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelAfterLoadMessage", true, Strings.DontShowMessageAnymore, out showMessage);
+            NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelAfterLoadMessage", true, Strings.DontShowMessageAnymore, ref showMessage);
             (AdminModelSettings as FlexBuiltInPartsAdminModelSettings).ShowInfoMessageAfterLoad.Value = !showMessage;
         }
 
@@ -447,7 +448,7 @@ namespace Fensarex.StrakonDialogs.Admin
             if (!showMessage)
             {
                 string[] message = { AdminModelStrings.DownloadOf3DBuiltInParts };
-                NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, Strings.DontShowMessageAnymore, out showMessage);
+                NotifyDialog.ShowMessage(Strings.Message, message, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, Strings.DontShowMessageAnymore, ref showMessage);
                 (AdminModelSettings as FlexBuiltInPartsAdminModelSettings).ShowInfoMessageBeforeLoadFromWeb.Value = !showMessage;
             }
             OnPerformAction(new AdminControlActionEventArgs(AdminControlActionKeys.NotDefined, (ControlActionKeys)ControlActionKeyExtensions.LoadFromWeb));

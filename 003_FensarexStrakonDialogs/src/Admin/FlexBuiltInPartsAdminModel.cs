@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Fensarex.StrakonDialogs.Admin.WebApi;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
@@ -9,7 +10,7 @@ using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.Util;
 using Task = System.Threading.Tasks.Task;
-using Strings = Fensarex.StrakonInterfaces.TextManagement.DialogsBase_Strings;
+using Strings = Fensarex.StrakonDialogs.Strings;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -510,7 +511,7 @@ namespace Fensarex.StrakonDialogs.Admin
             if (!dontShowInfoMessageBeforeLoadFromWeb)
             {
                 string[] msg = new string[1] { AdminModelStrings.DownloadOf3DBuiltInParts };
-                NotifyDialog.ShowMessage(DialogsBase_Strings.Message, msg, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, DialogsBase_Strings.DontShowMessageAnymore, ref dontShowInfoMessageBeforeLoadFromWeb);
+                NotifyDialog.ShowMessage(Strings.Message, msg, NotifyButtonSet.Ok, "FlexBuiltInPartsAdminModelBeforeLoadFromWebMessage", true, Strings.DontShowMessageAnymore, ref dontShowInfoMessageBeforeLoadFromWeb);
                 currentSettings.SetBool("ShowInfoMessageBeforeLoadFromWeb", !dontShowInfoMessageBeforeLoadFromWeb);
                 // The choice is written only to a settings file that already exists. Without the
                 // file, the message shows again next time.

@@ -3,6 +3,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.Util;
 using System;
 using System.Collections.Generic;
+using Fensarex.StrakonDialogs.Admin.WebApi;
 using System.Windows.Forms;
 namespace Fensarex.StrakonDialogs.Admin
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fensarex.StrakonDialogs.Admin.WebApi;
 using System.Windows.Forms;
 namespace Fensarex.StrakonDialogs.Admin
 {

@@ -50,7 +50,7 @@ namespace Fensarex.StrakonDialogs.Admin
             // Sorted after DataSource is set. The category comparer also orders by name within
             // each category.
             _items.SortBy("category", ListSortDirection.Ascending);
-			DataGridView.BehaviorOnEnter = Controls.DataGridView.BehaviorKindsOnEnter.Standard;
+			DataGridView.BehaviorOnEnter = DialogsBase.Controls.DataGridView.BehaviorKindsOnEnter.Standard;
 			DataGridView.CellMouseDoubleClick += DataGridView_CellMouseDoubleClick;
 		}
 
@@ -70,10 +70,10 @@ namespace Fensarex.StrakonDialogs.Admin
 		public override void SetFilters()
 		{
 			DataGridViewFilter.SetDataGridViewAndRows(DataGridView, null);
-			var gridFilters = new List<Controls.GridFilter>();
+			var gridFilters = new List<DialogsBase.Controls.GridFilter>();
 			// Filter indexes 0 and 1 follow the column order: category, then product type.
-			gridFilters.Add(new Controls.GridFilter(Strings.Category, Strings.Category, 0));
-			gridFilters.Add(new Controls.GridFilter(AdminModelStrings.ProductType, AdminModelStrings.ProductType, 1));			
+			gridFilters.Add(new DialogsBase.Controls.GridFilter(Strings.Category, Strings.Category, 0));
+			gridFilters.Add(new DialogsBase.Controls.GridFilter(AdminModelStrings.ProductType, AdminModelStrings.ProductType, 1));			
 			DataGridViewFilter.SetFilters(gridFilters);
 			DataGridViewFilter.UpdateMenuItemsCheckedState();
 		}

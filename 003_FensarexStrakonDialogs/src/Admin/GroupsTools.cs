@@ -6,7 +6,6 @@ using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonDialogs;
 using System.Windows.Forms;
-using SmartPropertyGrid;
 
 namespace Fensarex.StrakonDialogs.Admin {
     /// <summary>
@@ -45,7 +44,7 @@ namespace Fensarex.StrakonDialogs.Admin {
             string text;
             bool originalDisplayAll = _displayGroups.DisplayAll;
             List<CatalogEntry> availableLanguages = CreateCatalogEntries(indexes, true);
-            var r = languageSelectDialog.ShowCatalogSelectDialog(
+            languageSelectDialog.ShowCatalogSelectDialog(
                     true,
                     availableLanguages,
                     _title,
@@ -87,7 +86,7 @@ namespace Fensarex.StrakonDialogs.Admin {
             string text;
             bool originalDisplayAll = _displayGroups.DisplayAll;
             List<CatalogEntry> availableLanguages = CreateCatalogEntries(indexes, true);
-            var r = languageSelectDialog.ShowCatalogSelectDialog(
+            languageSelectDialog.ShowCatalogSelectDialog(
                     true,
                     availableLanguages,
                     _title,
@@ -138,7 +137,7 @@ namespace Fensarex.StrakonDialogs.Admin {
             (_displayGroups.CatalogEntries as SortableBindingList<CatalogEntry>).SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
             string text;
             List<CatalogEntry> availableLanguages = _displayGroups.CatalogEntries.ToList<CatalogEntry>(); 
-            var r = languageSelectDialog.ShowCatalogSelectDialog(
+            languageSelectDialog.ShowCatalogSelectDialog(
                     true,
                     availableLanguages,
                     _title,

@@ -2,7 +2,7 @@ using Fensarex.DialogsBase.Controls;
 using Fensarex.StrakonDialogs.Controls;
 using System;
 using System.Windows.Forms;
-using Strings = Fensarex.StrakonDialogs.Properties.Strings;
+using Strings = Fensarex.StrakonDialogs.Strings;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

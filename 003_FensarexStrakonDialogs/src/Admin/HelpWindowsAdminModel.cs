@@ -4,7 +4,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonDialogs.Controls;
-using Strings = Fensarex.StrakonDialogs.Properties.Strings;
+using Strings = Fensarex.StrakonDialogs.Strings;
 using System.Security.Cryptography;
 
 namespace Fensarex.StrakonDialogs.Admin

@@ -50,6 +50,9 @@ namespace Fensarex.StrakonDialogs.Admin
     /// The control hosted by the <see cref="AdminDialog"/>; it raises PerformAction for every user
     /// action and lets the model do the work.
     /// </summary>
+    [Flags]
+    public enum ModelStates { None = 0, AllowCreateNewEntry = 1, AllowCreateNewLayer = 2, IsDirty = 4 }
+
     public interface IAdminControl
     {
         event EventHandler<AdminControlActionEventArgs> PerformAction;
@@ -58,8 +61,10 @@ namespace Fensarex.StrakonDialogs.Admin
         bool ReadOnly { get; set; }
         Control AutoFocusControl { get; }
         string DialogIdAdditions { get; }
+        bool InvokeRequired { get; }
 
         void OwnerShown();
+        object Invoke(Delegate method);
     }
 
     public interface IAdminControlSettingsContainer

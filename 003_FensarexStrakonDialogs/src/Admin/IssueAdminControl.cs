@@ -54,7 +54,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			if (_dataGridView.CurrentCell == null)
 				return;
 			var ea = new CurrentItemChangedEventArgs();
-			_dataGridView.SelectRows(_dataGridView.CurrentCell.RowIndex);
+			_dataGridView.SelectRows(new[] { _dataGridView.CurrentCell.RowIndex });
 			SwitchButtons();
 			ea.NewIndex = _dataGridView.CurrentCell.RowIndex;
 			OnPerformAction(ea);

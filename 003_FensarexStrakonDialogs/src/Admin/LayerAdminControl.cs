@@ -143,11 +143,11 @@ namespace Fensarex.StrakonDialogs.Admin
 		{
 			// Column 0 is Number and column 4 is Text. Both are checked only while the model
 			// allows creating new layers.
-			if (e.ColumnIndex == 0 && (DataSource as LayerAdminModel).State.HasFlag(LayerAdminModel.ModelStates.AllowCreateNewLayer))
+			if (e.ColumnIndex == 0 && (DataSource as LayerAdminModel).State.HasFlag(ModelStates.AllowCreateNewLayer))
 			{
 				ValidateLayerNumber(e.RowIndex, (String)e.FormattedValue, e);
 			}
-			else if (e.ColumnIndex == 4 && (DataSource as LayerAdminModel).State.HasFlag(LayerAdminModel.ModelStates.AllowCreateNewLayer))
+			else if (e.ColumnIndex == 4 && (DataSource as LayerAdminModel).State.HasFlag(ModelStates.AllowCreateNewLayer))
 			{
 				ValidateLayerText(e.RowIndex, (String)e.FormattedValue, e);
 			}
@@ -208,7 +208,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					if (rowIndex == _dataGridView.NewRowIndex)
 					{
 						string mainStr = AdminControlStrings.LayerTextEmptyCancelLayer;
-						DialogResult dlgResult = NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OkCancel);
+						NotifyDialogResult dlgResult = NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OkCancel);
 						if ((int)dlgResult == 999)
 						{
 							//letzte Zeile wird gelöscht
@@ -245,16 +245,16 @@ namespace Fensarex.StrakonDialogs.Admin
 		#region option buttons
 		protected void SetOptionButtons()
 		{
-			_optionButtonsPanel.AddButton("selectEmptyLayersButton", RefIconId20X20.ShowAllLayers, AdminControlStrings.SelectEmptyLayers, selectEmptyLayersButton_Click, true);
+			_optionButtonsPanel.AddButton("selectEmptyLayersButton", IconId20X20.MarkEmptyLayers, AdminControlStrings.SelectEmptyLayers, selectEmptyLayersButton_Click, true);
 			_optionButtonsPanel.AddButton("deleteButton", IconId20X20.Delete, AdminControlStrings.DeleteSelectedLayers, deleteButton_Click, true);
-			_optionButtonsPanel.AddButton("visibilitySwitchButton", RefIconId20X20.VisibilitySwitch, AdminControlStrings.SelectedLayersVisibilitySwitch, visibilitySwitchButton_Click, true);
+			_optionButtonsPanel.AddButton("visibilitySwitchButton", IconId20X20.ViewSelectedLayers, AdminControlStrings.SelectedLayersVisibilitySwitch, visibilitySwitchButton_Click, true);
 			_optionButtonsPanel.AddButton("activitySwitchButton", IconId20X20.LayerActive, AdminControlStrings.SelectedLayersActivitySwitch, activitySwitchButton_Click, true);
 			_optionButtonsPanel.AddButton("openLayerTemplateButton", IconId20X20.Open, AdminControlStrings.OpenLayerTemplate, openLayerSetButton_Click, true);
 			_optionButtonsPanel.AddButton("saveLayerTemplateButton", IconId20X20.Save, AdminControlStrings.SaveLayerTemplate, saveLayerSetButton_Click, true);
 			_optionButtonsPanel.AddButton("settingsButton", IconId20X20.OptionDialog, AdminControlStrings.Settings, settingsButton_Click, false);
 
-			_optionButtonsPanelR.AddButton("adminLayerGroups", RefIconId12X12.ClosedFolder, "", null, true);
-			_optionButtonsPanelR.AddButton("saveCurrentStateAsGroupButton", RefIconId12X12.Bullet, AdminControlStrings.SaveCurrentStateAsGroup, saveCurrentStateAsGroupButton_Click, true);
+			_optionButtonsPanelR.AddButton("adminLayerGroups", IconId12X12.Folder, "", null, true);
+			_optionButtonsPanelR.AddButton("saveCurrentStateAsGroupButton", IconId12X12.Save, AdminControlStrings.SaveCurrentStateAsGroup, saveCurrentStateAsGroupButton_Click, true);
 			// Controls[1] is saveCurrentStateAsGroupButton because adminLayerGroups was added
 			// first. LayerAdminControl_ModelInitialized depends on this order.
 			_optionButtonsPanelR.Controls[1].Margin = new Padding(5, 0, 0, 0);

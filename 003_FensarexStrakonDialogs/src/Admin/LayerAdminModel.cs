@@ -19,9 +19,6 @@ namespace Fensarex.StrakonDialogs.Admin
 	{
 		public enum LayerModelMode { REGULAR = 0, FORPRINT = 1, FORLAYERSETEDIT = 2 }
 
-		[Flags]
-		public enum ModelStates { None = 0, AllowCreateNewEntry = 1, AllowCreateNewLayer = 2, IsDirty = 4 }
-
 		/// <summary>
 		/// Layer 0 is the basic layer and can never be deleted.
 		/// </summary>

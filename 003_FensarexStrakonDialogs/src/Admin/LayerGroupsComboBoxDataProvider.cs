@@ -232,6 +232,22 @@ namespace Fensarex.StrakonDialogs.Admin
             return index;
         }
 
+        /// <summary>
+        /// Removes the group with this name from the list; UpdateData removes it from the host.
+        /// </summary>
+        public override void DeleteItem(object item)
+        {
+            string text = item as string;
+            for (int i = 0; i < Items.Count; i++)
+            {
+                if ((Items[i] as Item).LayerGroupName.ToUpper() == text.ToUpper())
+                {
+                    Items.RemoveAt(i);
+                    break;
+                }
+            }
+        }
+
         public void GetArrays(out string[] layerGroupNames)
         {
             layerGroupNames = new string[Items.Count];

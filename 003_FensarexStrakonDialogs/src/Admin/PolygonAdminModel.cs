@@ -157,7 +157,7 @@ namespace Fensarex.StrakonDialogs.Admin
                                               new string[]{ Strings.Area,areaSum.ToString("0.00000") + " m²" }
                                              };
             var flags = StringSelectionFlags.ReadOnly;
-			var columnsLayout = StringSelectDialog.ColumnsLayout.OneRow;
+			var columnsLayout = StringSelectDialog.ColumnsLayout.FillConstantWidth;
 			var dlg = new Fensarex.DialogsBase.StringSelectDialog(AdminControlStrings.SumAllDisplayedPolygons, "SumAllDisplayedPolygons", data, columnsLayout, null, flags);
 			dlg.ShowDialog();
 		}
@@ -194,7 +194,7 @@ namespace Fensarex.StrakonDialogs.Admin
                                                   new string[]{ Strings.Area,areaSum.ToString("0.00000") + " m²" }
                                              };
             var flags = StringSelectionFlags.ReadOnly;
-            var columnsLayout = StringSelectDialog.ColumnsLayout.OneRow;
+            var columnsLayout = StringSelectDialog.ColumnsLayout.FillConstantWidth;
             var dlg = new Fensarex.DialogsBase.StringSelectDialog(AdminControlStrings.SumSelectedGroup + $" {selectedGroup}", "SumSelectedPolygons", data, columnsLayout, null, flags);
             dlg.ShowDialog();
         }

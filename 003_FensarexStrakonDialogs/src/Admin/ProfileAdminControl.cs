@@ -12,7 +12,7 @@ using static Fensarex.StrakonInterfaces.Services;
 using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.Util;
-using Strings=Fensarex.StrakonDialogs.AdminControls.AdminControlStrings;
+using Strings = Fensarex.StrakonDialogs.Admin.AdminControlStrings;
 
 namespace Fensarex.StrakonDialogs.Admin
 {
@@ -58,8 +58,8 @@ namespace Fensarex.StrakonDialogs.Admin
 
             // The section name keys the persisted settings, so sweep and wall profiles keep
             // separate preview settings.
-            AdminModelSettings = new AdminModelSettingsWith3dPreview(sectionName: "ProfileModelSettings",
-                modelTitle: AdminModelStrings.SweepProfileAdmin);
+            AdminModelSettings = new AdminModelSettingsWith3dPreview(id: "ProfileModelSettings",
+                dialogTitle: AdminModelStrings.SweepProfileAdmin);
             AdminModelSettings.RequestBeforeRename.Value = true;
 
             _previewBoxBackgroundPanel.Panel2Collapsed = false;
@@ -97,13 +97,13 @@ namespace Fensarex.StrakonDialogs.Admin
             switch (adminType)
             {
                 case AdministrationTypes.WallProfile:
-                    AdminModelSettings = new AdminModelSettingsWith3dPreview(sectionName: "WallProfileModelSettings",
-                        modelTitle: AdminModelStrings.WallProfileAdmin);
+                    AdminModelSettings = new AdminModelSettingsWith3dPreview(id: "WallProfileModelSettings",
+                        dialogTitle: AdminModelStrings.WallProfileAdmin);
                     _toolTipTextModifyProfile = AdminControlStrings.ModifyWallProfile;
                     break;
                 default:
-                    AdminModelSettings = new AdminModelSettingsWith3dPreview(sectionName: "ProfileModelSettings",
-                        modelTitle: AdminModelStrings.SweepProfileAdmin);
+                    AdminModelSettings = new AdminModelSettingsWith3dPreview(id: "ProfileModelSettings",
+                        dialogTitle: AdminModelStrings.SweepProfileAdmin);
                     _toolTipTextModifyProfile = AdminControlStrings.ModifyProfile;
                     break;
             }

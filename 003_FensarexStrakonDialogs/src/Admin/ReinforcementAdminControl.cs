@@ -5,7 +5,7 @@ using Fensarex.Editor;
 using Fensarex.Imagery;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.Util;
-using Strings = Fensarex.StrakonDialogs.AdminControls.AdminControlStrings;
+using Strings = Fensarex.StrakonDialogs.Admin.AdminControlStrings;
 
 namespace Fensarex.StrakonDialogs.Admin
 {

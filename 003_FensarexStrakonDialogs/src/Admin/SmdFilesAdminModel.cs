@@ -53,7 +53,7 @@ namespace Fensarex.StrakonDialogs.Admin
         public void HandleElementViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
         }
-        public void HandlePerformAction(object sender, Fensarex.StrakonInterfaces.Controls.AdminControlActionEventArgs e)
+        public void HandlePerformAction(object sender, AdminControlActionEventArgs e)
         {
         }
         #endregion

@@ -108,7 +108,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
 			// Stack types have no distance to the outer edge, and palettes have only one type, so
 			// each hides the column it does not use.
-			if (DataSource.AdminType == StackAdminModel.AdminTypeEnum.StackType)
+			if (DataSource.AdminType == StackAdminModel.AdminTypeEnum.Stack)
 			{
 				_dataGridView.Columns[_spaceToOuterColumn.Index].Visible = false;
 			}
@@ -129,7 +129,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			_dataGridView.Columns[_stackWidthColumn.Index].DataPropertyName = "StackWidth";
 			_dataGridView.Columns[_stackHeightColumn.Index].DataPropertyName = "StackHeight";
 			_dataGridView.Columns[_stackTypeColumn.Index].DataPropertyName = "Type";
-			if (DataSource.AdminType == StackAdminModel.AdminTypeEnum.StackType)
+			if (DataSource.AdminType == StackAdminModel.AdminTypeEnum.Stack)
 			{
 				(_dataGridView.Columns[_stackTypeColumn.Index] as DataGridViewComboBoxColumn).DataSource = StackTypeEnum.GetAllStackTypes();
 			}
@@ -171,7 +171,7 @@ namespace Fensarex.StrakonDialogs.Admin
 		{
 			if (DataSource != null)
 			{
-				string fullPath = Strakon.GetSystemSynonymPath(_adminFileName, (_dataDirectoryComboBox.SelectedItem as DataDirectoryComboBoxDataProvider.Item).Synonym);
+				string fullPath = Strakon.GetSystemPathFromSynonym(_adminFileName, (_dataDirectoryComboBox.SelectedItem as DataDirectoryComboBoxDataProvider.Item).Synonym);
 				// Adds a trailing backslash so file names can be appended directly, e.g. "X:\Data"
 				// becomes "X:\Data\".
 				DataSource.Workspace = (fullPath.EndsWith("\\") ? fullPath : fullPath + "\\");
@@ -234,7 +234,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				string message = string.Empty;
 
-				if (_dataSource.AdminType == StackAdminModel.AdminTypeEnum.StackType)
+				if (_dataSource.AdminType == StackAdminModel.AdminTypeEnum.Stack)
 				{
 					message = StackAdminStrings.StackNameEmpty;
 				}

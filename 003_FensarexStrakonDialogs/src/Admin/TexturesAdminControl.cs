@@ -179,7 +179,7 @@ namespace Fensarex.StrakonDialogs.Admin
                     object drawingBackground = Strakon.GetDrawingBackground();
                     if (base._pictureBox.Visible)
                     {
-                        Bitmap image = null;
+                        System.Drawing.Image image = null;
                         // An empty path leaves the picture cleared.
                         if (!string.IsNullOrEmpty(actionArgs.Tag as string))
                         {

@@ -290,7 +290,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				// im Model befindet. (Abschließend war die Ursache wie hier versucht wird Items zu bearbeiten
 				// während es selbst updated)
 				bool original;
-				(this.Items as SortableBindingList<TextureView>).SetRaiseListChangedEvents(false, out original);
+				(this.Items as SortableBindingList<TextureView>).SetRaiseListChangedEvents(false, out original, null);
 				this.Items.RemoveAt(iItem);
 				(this.Items as SortableBindingList<TextureView>).SetRaiseListChangedEvents(original, new ListChangedEventArgs(ListChangedType.Reset, -1));
 			}
@@ -387,7 +387,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				this.DisplayGroups.CatalogEntries.Add(ce);
 			}
-			this.DisplayGroups.CatalogEntries.SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
+			(this.DisplayGroups.CatalogEntries as SortableBindingList<CatalogEntry>).SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
 
 			if (!haveSelected && this.DisplayGroups.CatalogEntries.Count > 0)
 			{
@@ -799,7 +799,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
 				this.DisplayGroups.CatalogEntries.Add(new CatalogEntry() { Name = sn });
 			}
-			this.DisplayGroups.CatalogEntries.SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
+			(this.DisplayGroups.CatalogEntries as SortableBindingList<CatalogEntry>).SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
 
 			int[] allofthem, ssel;
 			string[] sln;
@@ -851,7 +851,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			string newc;
 			string atassgncpt = AdminModelStrings.ChooseDrawings;
 			CatalogSelectDialog csd = new CatalogSelectDialog();
-			this.DisplayGroups.CatalogEntries.SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
+			(this.DisplayGroups.CatalogEntries as SortableBindingList<CatalogEntry>).SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
 
 			bool displayAll = this.DisplayGroups.DisplayAll;
 
@@ -898,7 +898,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			string newc;
 			string atassgncpt = AdminModelStrings.ChooseDrawings;
 			CatalogSelectDialog csd = new CatalogSelectDialog();
-			this.DisplayGroups.CatalogEntries.SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
+			(this.DisplayGroups.CatalogEntries as SortableBindingList<CatalogEntry>).SortBy("Name", System.ComponentModel.ListSortDirection.Ascending);
 
 			bool displayAll = this.DisplayGroups.DisplayAll;
 

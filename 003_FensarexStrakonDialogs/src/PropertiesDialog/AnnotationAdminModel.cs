@@ -69,7 +69,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string path = System.IO.Path.Combine(GetA3dFolderPath(), relativePath);
 
             string filter = string.Format("{0} (*.a3d)|*.a3d", AnnotationAdminStrings.Filter);
-            bool done = StrakonDialogs.FileDialogUtils.ShowOpenFileDialog(AnnotationAdminStrings.OpenA3dFile, ref path, filter);
+            bool done = FileDialogUtils.ShowOpenFileDialog(AnnotationAdminStrings.OpenA3dFile, ref path, filter);
 
             // - reload to update favorites
             AnnotationFile.FileName.Favorites = GetA3dFiles();
@@ -260,7 +260,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         //- choose the first existing file as suggestion
                         if(favorites.Count>0)
                         {
-                            AnnotationFile.FileName.Value = favorites[0].DisplayedValue;
+                            AnnotationFile.FileName.Value = favorites[0].Value;
                         }
                     }
                     else
@@ -326,7 +326,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             if (StrakonPropertiesDialog.ShowDialog(
                 PropertiesDialogStyle.Minimal,
-                model, AnnotationAdminStrings.AnnotationAdmin, "AnnotationAdminModel", standaloneTool: true)
+                model, AnnotationAdminStrings.AnnotationAdmin, "AnnotationAdminModel")
                 == DialogResult.OK)
             {
                 mapper.PutValues();

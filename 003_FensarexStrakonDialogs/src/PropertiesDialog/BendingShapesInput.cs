@@ -117,7 +117,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				{
 					if(MyFields.Lengths[i].Changed)
 					{
-						object o = MyFields.Lengths[i].ActiveFavorit;
+						object o = ((IFieldWithFavorites)MyFields.Lengths[i]).ActiveFavorit;
 						if(o == null)
 						{
 							// Identifier 0 means the leg uses no favourite; otherwise it holds the

@@ -1,7 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
-using StrakonInterfaces;
 using System;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

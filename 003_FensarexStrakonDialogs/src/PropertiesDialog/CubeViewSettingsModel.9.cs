@@ -50,8 +50,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string filter = GetFilter();
             if (FileDialogUtils.ShowOpenFileDialog(null,
                     ref defaultPath,
-                    filter,
-                    FileDialogUtils.OpenFileDialogMode.Normal))
+                    filter))
             {
                 // remember load path for next action
                 Profile.SetStringWithQuotes("cube_settingsPath", Path.GetDirectoryName(defaultPath));

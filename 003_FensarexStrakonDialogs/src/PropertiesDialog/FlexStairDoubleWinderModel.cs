@@ -127,7 +127,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             FlexStairDoubleWinderModel model = new FlexStairDoubleWinderModel(data, resultPath, ebd, applicationPtr);
             string title = string.Format("{0}: {1}", StairSettingsStrings.TitleFlexStair, System.IO.Path.GetFileName(resultPath));
-            bool showResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, "FlexStairDoubleWinderDialog", simpleMode: false) == DialogResult.OK;
+            bool showResult = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, "FlexStairDoubleWinderDialog") == DialogResult.OK;
             if (showResult)
             {
                 // Only confirmed dialogs are written back and computed. On cancel the data and
@@ -420,7 +420,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string initialFilename = Path.GetFileName(Path.ChangeExtension(InitialFileName, "str"));
             String filenameForSaveDialog = Strakon.GetDirectory(Path.Combine("elements-construction", "stairs", initialFilename), (int)StrakonDrive.WorkingCopy, false, false);
             Directory.CreateDirectory(Path.GetDirectoryName(filenameForSaveDialog));
-            if (FileDialogUtils.ShowSaveFileDialog(StairSettingsStrings.StairFileFilter, ref filenameForSaveDialog, checkPathExists: true))
+            if (FileDialogUtils.ShowSaveFileDialog(StairSettingsStrings.StairFileFilter, ref filenameForSaveDialog))
             {
                 IntPtr logArea;  // trigger interface to log file
                 Strakon.LogGet("Strakon.Stairs", out logArea);
@@ -463,7 +463,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             Directory.CreateDirectory(Path.GetDirectoryName(filenameForOpenDialog));
             // The open dialog keeps reappearing after a wrong-type, invalid or unreadable file,
             // and ends only on cancel or a successful load.
-            while (FileDialogUtils.ShowOpenFileDialog(StairSettingsStrings.OpenTemplate, ref filenameForOpenDialog, StairSettingsStrings.StairFileFilter, (int)FileDialogUtils.DialogStartMode.Last))
+            while (FileDialogUtils.ShowOpenFileDialog(StairSettingsStrings.OpenTemplate, ref filenameForOpenDialog, StairSettingsStrings.StairFileFilter))
             {
                 // The empty string only starts the value. GetFlexStairType fills it by reference.
                 string type = "";

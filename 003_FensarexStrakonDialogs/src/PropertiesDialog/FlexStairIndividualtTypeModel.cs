@@ -214,7 +214,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var ret = new ListFieldOptions<int>();
             // Right and left lifting anchor positions are only offered for straight stairs. Every
             // stair type gets the underside position.
-            if (GetStairType() == StairType.StraightStair)
+            if (GetStairType() == StairTypeEnum.straightStair)
             {
                 ret.Add(StairSettingsStrings.LiftingAnchorLocationRight, null, (int)CubePosition.TopRight);
                 ret.Add(StairSettingsStrings.LiftingAnchorLocationLeft, null, (int)CubePosition.TopLeft);

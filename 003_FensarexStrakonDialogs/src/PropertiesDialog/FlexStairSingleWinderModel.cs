@@ -427,7 +427,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             Directory.CreateDirectory(Path.GetDirectoryName(resultPath));
             // The open dialog repeats after each wrong type or read error until a valid template
             // loads or the user cancels.
-            while ((FileDialogUtils.ShowOpenFileDialog(StairSettingsStrings.OpenTemplate, ref resultPath, StairSettingsStrings.StairFileFilter, FileDialogUtils.FileDialogOpenFileMode.OPEN_SINGLE_FILE)))
+            while ((FileDialogUtils.ShowOpenFileDialog(StairSettingsStrings.OpenTemplate, ref resultPath, StairSettingsStrings.StairFileFilter)))
             {
                 string foundStairType = "";
                 string expectedType = GetStairTypeAsString();

@@ -198,8 +198,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         PropertiesDialogStyle.Pure,
                         model,
                         Strings.HalfenSettingsDialog,
-                        @"HalfenSettingsDialog",
-                        showHelpBtn: false) == DialogResult.OK)
+                        @"HalfenSettingsDialog") == DialogResult.OK)
             {
                 model.GetFieldValues(halfenData);
                 return true;

@@ -1,6 +1,7 @@
 using System;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
+using DialogConfiguration = Fensarex.StrakonInterfaces.DialogConfiguration;
 using static Fensarex.StrakonInterfaces.Services;
 using System.Xml.Serialization;
 
@@ -42,7 +43,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 this.Location = null;
                 DialogConfiguration.HatchData headervalues = hatchModel.GetHatchValues();
                 // The file is shown only when the call reports success.
-                if (Strakon.GetHatchWmf(ref headervalues, ref file))
+                if (Strakon.GetHatchWmf(ref headervalues, out file))
                     this.Location = file;
                 _creatingPreview = false;
             }

@@ -33,8 +33,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             ps.TextWithFavoritesAndActionsField(
                 out LayerTemplateFile.FileName,
                 LayerTemplatesAdminStrings.FileName,
-                data: new ActionDescriptor(IconId12X12.SearchFile, RunOpenFileDialog),
-                options: GetDiaFiles()
+                null,
+                new ActionDescriptor(IconId12X12.SearchFile, RunOpenFileDialog),
+                GetDiaFiles()
                 );
 
             ps.SubCategory(LayerTemplatesAdminStrings.OpenLayerAdmin).WithActionDescriptors(

@@ -139,7 +139,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 handler.GetValues();
                 // GetValues only fills the field objects, so the model is refreshed afterwards to
                 // make the loaded values visible.
-                UpdateModel();
+                UpdateModel(PropertiesUpdateReason.Change);
             }
         }
         #endregion

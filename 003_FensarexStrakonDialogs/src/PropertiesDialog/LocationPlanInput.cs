@@ -158,7 +158,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                     new ActionDescriptor(IconId12X12.ComboBoxFieldText, ShowTextManagerDialog),
                     new ActionDescriptor(IconId12X12.ComboBoxFieldText, ShowAdditionalElementTextDialog)
                 };
-                builder.TextWithFavoritesAndActionsField(out showAdditionalTextFields.AdditionalText, string.Format(LocationPlanInputStrings.AdditionalTextNumber, i + 1), actions: actions).WithIndentation();
+                builder.TextWithFavoritesAndActionsField(out showAdditionalTextFields.AdditionalText, string.Format(LocationPlanInputStrings.AdditionalTextNumber, i + 1), null, actions).WithIndentation();
                 // The actions are created before the builder assigns the text field through ref,
                 // so the Tag can only point at the field after that call.
                 foreach (var action in actions) {

@@ -7,7 +7,6 @@ using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using Fensarex.Geometry;
-using DisplayFormat = Fensarex.Util.DisplayFormat;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

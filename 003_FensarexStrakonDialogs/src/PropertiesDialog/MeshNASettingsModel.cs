@@ -232,58 +232,58 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			// The subcategories below are added in the order they are meant to appear under this
 			// root.
-			builder.RootCategory(MeshSettingsStrings.CountView, null).WithHelpImage(HelpImageId.MatrixSettings);
+			builder.RootCategory(Strings.CountView, null).WithHelpImage(HelpImageId.MatrixSettings);
 			if (NAattribs.Item != null)
 			{
-				builder.SubCategory(MeshSettingsStrings.Item, null);
+				builder.SubCategory(Strings.Item, null);
 				if (NAattribs.Item.PenPosMark != 0)
 				{
-					builder.StrakonPenField(out this.ItemNumber.PenPosMark, MeshSettingsStrings.PenItemRectangle, MeshSettingsStrings.PenItemRectangle_help);
+					builder.StrakonPenField(out this.ItemNumber.PenPosMark, Strings.PenItemRectangle, MeshSettingsStrings.PenItemRectangle_help);
 				}
 				if (NAattribs.Item.HeightPosMark != 0.0)
 				{
 					// Item rectangle dimension: one decimal place, 0.0 to 99.9 mm.
-					builder.NumberField(out this.ItemNumber.HeightPosMark, MeshSettingsStrings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
+					builder.NumberField(out this.ItemNumber.HeightPosMark, Strings.DimensionsItemRectangle, MeshSettingsStrings.DimensionsItemRectangle_help).WithDecimalPlaces(1).WithRange(0.0, 99.9).WithUnit(Unit.Millimeter);
 				}
 				if (NAattribs.Item.ItemText.Pen != 0)
 				{
-					builder.StrakonPenField(out this.ItemNumber.PenNumber, MeshSettingsStrings.PenItemNumber, MeshSettingsStrings.PenItemNumber_help);
+					builder.StrakonPenField(out this.ItemNumber.PenNumber, Strings.PenItemNumber, MeshSettingsStrings.PenItemNumber_help);
 				}
 				if (NAattribs.Item.ItemText.Height != 0.0)
 				{
 					// Item number height: two decimals, no practical upper limit
 					// (double.MaxValue).
-					builder.NumberField(out this.ItemNumber.HeightNumber, MeshSettingsStrings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, 1.7976931348623157E+308)
+					builder.NumberField(out this.ItemNumber.HeightNumber, Strings.HeightItemNumber, MeshSettingsStrings.HeightItemNumber_help).WithUnit(Unit.Millimeter).WithRange(0.0, 1.7976931348623157E+308)
 						.WithDecimalPlaces(2);
 				}
 				// Added whenever Item exists, whatever the font index is, unlike the pen and
 				// height fields above.
-				builder.StrakonFontField(out this.ItemNumber.FontIndex, MeshSettingsStrings.FontItemNumber, MeshSettingsStrings.FontItemNumber_help, false, false);
+				builder.StrakonFontField(out this.ItemNumber.FontIndex, Strings.FontItemNumber, MeshSettingsStrings.FontItemNumber_help, false, false);
 			}
 			if (NAattribs.Text.Type != null)
 			{
-				builder.SubCategory(MeshSettingsStrings.ReinforcementText, null);
-				builder.StrakonTextPenSet(out this.TypeText, MeshSettingsStrings.FontItemText, MeshSettingsStrings.FontItemText_help, MeshSettingsStrings.Pen, MeshSettingsStrings.ReinforcementText_Pen_help, MeshSettingsStrings.Height, MeshSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
+				builder.SubCategory(Strings.ReinforcementText, null);
+				builder.StrakonTextPenSet(out this.TypeText, Strings.FontItemText, MeshSettingsStrings.FontItemText_help, Strings.Pen, MeshSettingsStrings.ReinforcementText_Pen_help, Strings.Height, MeshSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
 			}
 			if (NAattribs.Text.Measurement != null)
 			{
-				builder.SubCategory(MeshSettingsStrings.DimensionText, null);
-				builder.StrakonTextPenSet(out this.MeasurementText, MeshSettingsStrings.FontDimensionText, MeshSettingsStrings.FontDimensionText_help, MeshSettingsStrings.PenDimensionText, MeshSettingsStrings.PenItemText_help, MeshSettingsStrings.HeightDimensionText, MeshSettingsStrings.HeightItemText_help, Unit.Millimeter);
+				builder.SubCategory(Strings.DimensionText, null);
+				builder.StrakonTextPenSet(out this.MeasurementText, Strings.FontDimensionText, MeshSettingsStrings.FontDimensionText_help, Strings.PenDimensionText, MeshSettingsStrings.PenItemText_help, Strings.HeightDimensionText, MeshSettingsStrings.HeightItemText_help, Unit.Millimeter);
 			}
 			if (NAattribs.MeshDisplay.Border != null)
 			{
-				builder.SubCategory(MeshSettingsStrings.Representation, null);
-				builder.StrakonPenField(out this.Representation.PenMeshBorder, MeshSettingsStrings.PenMeshRepresentation, MeshSettingsStrings.PenMeshRepresentation_help);
-				builder.StrakonLineTypeField(out this.Representation.LtMeshBorder, MeshSettingsStrings.LineTypeMeshRepresentation, MeshSettingsStrings.LineTypeMeshRepresentation_help);
+				builder.SubCategory(Strings.Representation, null);
+				builder.StrakonPenField(out this.Representation.PenMeshBorder, Strings.PenMeshRepresentation, MeshSettingsStrings.PenMeshRepresentation_help);
+				builder.StrakonLineTypeField(out this.Representation.LtMeshBorder, Strings.LineTypeMeshRepresentation, MeshSettingsStrings.LineTypeMeshRepresentation_help);
 			}
 			if (NAattribs.MeshDisplay.Diagonal != null)
 			{
-				builder.StrakonPenField(out this.Representation.PenMeshDiagonal, MeshSettingsStrings.PenMeshDiagonal, MeshSettingsStrings.PenMeshDiagonal_help);
+				builder.StrakonPenField(out this.Representation.PenMeshDiagonal, Strings.PenMeshDiagonal, MeshSettingsStrings.PenMeshDiagonal_help);
 			}
 			if (NAattribs.Other != null)
 			{
-				builder.SubCategory(MeshSettingsStrings.Other, null);
-				builder.ListField(out this.OtherAttrib.LayingRepresentation, MeshSettingsStrings.RepresentationKind, MeshSettingsStrings.AdditionalRepresentation_help, MeshNASettingsModel.GetRepresentationOptions()).WithHelpImage(HelpImageId.MeshNaLaying);
+				builder.SubCategory(Strings.Other, null);
+				builder.ListField(out this.OtherAttrib.LayingRepresentation, Strings.RepresentationKind, MeshSettingsStrings.AdditionalRepresentation_help, MeshNASettingsModel.GetRepresentationOptions()).WithHelpImage(HelpImageId.MeshNaLaying);
 			}
 		}
 		/// <summary>

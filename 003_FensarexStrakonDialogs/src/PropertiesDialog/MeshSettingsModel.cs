@@ -902,7 +902,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Values must be loaded before the dialog opens, because the dialog shows the model as
             // it stands at that moment.
             mapper.GetValues();
-            var retval = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings, "MeshSettingsDialog", checkBimTrimble: false);
+            var retval = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings, "MeshSettingsDialog");
             if (retval == DialogResult.OK)
             {
                 // Only OK persists values. Cancel or closing the window leaves the stored settings

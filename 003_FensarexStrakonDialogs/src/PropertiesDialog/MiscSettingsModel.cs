@@ -87,8 +87,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Outside the student edition, only the two create checkboxes are set from device
                 // validity. The file ending and the output device fields are not changed in this
                 // branch.
-                Save.CreateHpglViewer.Enabled = Strakon.IsOutputDeviceValid(StrakonOutputDevice.Viewer);
-                Save.CreateHpglBetsy.Enabled = Strakon.IsOutputDeviceValid(StrakonOutputDevice.HpglBetsy);
+                Save.CreateHpglViewer.Enabled = Strakon.IsOutputDeviceValid((int)StrakonOutputDevice.Viewer);
+                Save.CreateHpglBetsy.Enabled = Strakon.IsOutputDeviceValid((int)StrakonOutputDevice.HpglBetsy);
             }
             // The design mesh factor can only be edited while BVBS Betsy output is off.
             DataOutput.BvbsFactorDesignMesh.Enabled = !DataOutput.BvbsBetsy.Value;

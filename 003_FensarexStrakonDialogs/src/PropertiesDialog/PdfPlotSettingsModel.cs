@@ -53,7 +53,7 @@ public class PdfPlotSettingsModel : StrakonPropertiesModel
     {
         // Both conditions must hold. Any other package, or a package without W_B_S, gets a
         // disabled category.
-        bool enabled = Config.StrakonPackage == StrakonPackage.PAK3 &&
+        bool enabled = Config.StrakonPackage == StrakonPackage.Premium &&
                        Strakon.IsFunctionPartOfPackage(StrakonFunction.W_B_S);
         builder.RootCategory(out PdfData.Category, PdfPlotSettingsStrings.PdfHeadline, PdfPlotSettingsStrings.PdfHeadlineHelp)
 	        .WithEnabled(enabled);

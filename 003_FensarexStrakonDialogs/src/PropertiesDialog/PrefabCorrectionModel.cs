@@ -221,7 +221,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         PrefabSettingsStrings.ItemNumberFont, null,
         PrefabSettingsStrings.ItemNumberPen, null,
         PrefabSettingsStrings.ItemNumberHeight, null,
-        heightUnit: Unit.Centimeter);
+        unit: Unit.Centimeter);
 
       // AngleItemTextAutomatic
       builder.BoolField(out Representation.AngleItemTextAutomatic, PrefabSettingsStrings.AngleItemTextAutomatic);
@@ -350,7 +350,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         PrefabSettingsStrings.Font, null,
         PrefabSettingsStrings.Pen, null,
         PrefabSettingsStrings.Height, null,
-        heightUnit: Unit.Centimeter);
+        unit: Unit.Centimeter);
       // The builder does not indent the sub-fields, so each one is indented here to show it under
       // the lap label checkbox.
       ReinforcementLap.TextPenSet.Font.WithIndentation(true);
@@ -392,7 +392,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         out Other.AdditionalTextPenSet,
         PrefabSettingsStrings.AdditionalTextPen, null,
         PrefabSettingsStrings.AdditionalTextHeight, null,
-        heightUnit: Unit.Centimeter);
+        unit: Unit.Centimeter);
       // The pen and height are indented here so they appear under the EnableAdditionalText
       // checkbox that controls them.
       Other.AdditionalTextPenSet.Pen.WithIndentation(true);

@@ -447,7 +447,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // Settings.GetString reports its status through the out parameter, and the cached
                 // value is only taken when that status is 0. Otherwise prefabItemGroups stays
                 // null, and an empty display is shown.
-                string tempPrefabItemGroups = Settings.GetString("ALLGELE", "POSGRUPPEN", out dummy);
+                string tempPrefabItemGroups = Fensarex.StrakonInterfaces.Services.Settings.GetString("ALLGELE", "POSGRUPPEN", out dummy);
                 if (dummy == 0)
                 {
                     prefabItemGroups = tempPrefabItemGroups;
@@ -495,7 +495,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 Strakon.ShowPrefabItemGroupsDialog();
                 int dummy = 0;
-                string tempPrefabItemGroups = Settings.GetString("ALLGELE", "POSGRUPPEN", out dummy);
+                string tempPrefabItemGroups = Fensarex.StrakonInterfaces.Services.Settings.GetString("ALLGELE", "POSGRUPPEN", out dummy);
                 if (dummy == 0)
                 {
                     prefabItemGroups = tempPrefabItemGroups;

@@ -24,6 +24,41 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         /// <summary>
+        /// Reinforcement shown in element plans (host numbers, plain stand-in).
+        /// </summary>
+        public enum Reinforcement
+        {
+            None = 0,
+            Rebar = 1,
+            Mesh = 2,
+            RebarAndMesh = 3,
+            DesignedMesh = 4,
+        }
+
+        /// <summary>
+        /// Bending shapes of prefab rebars (host numbers, plain stand-in).
+        /// </summary>
+        public enum BendingShape
+        {
+            bsStraight = 0,
+            bsStirrup = 1,
+            bsBentOpen = 2,
+            bsOblique = 3,
+            bsEndHook = 4,
+        }
+
+        /// <summary>
+        /// How a segment conflict of the DGN output is resolved (host numbers, plain stand-in).
+        /// </summary>
+        public enum SegmentConflictResolvement
+        {
+            scRequest = 0,
+            scSaveScaleAndDim = 1,
+            scSaveScale = 2,
+            scSaveDim = 3,
+        }
+
+        /// <summary>
         /// Part type number, chosen in the host's part type administration.
         /// </summary>
         public class PartTypeAdministrationField : DialogField<int>

@@ -81,10 +81,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             return new ListFieldOptions<int>
                        {
-                           { PrefabSettingsStrings.SegmentConflictRequest, null, (int)StrakonInterfaces.Dgn.Strakon.SegmentConflictResolvement.scRequest },
-                           { PrefabSettingsStrings.SegmentConflictSaveScaleAndDim, null, (int) StrakonInterfaces.Dgn.Strakon.SegmentConflictResolvement.scSaveScaleAndDim },
-                           { PrefabSettingsStrings.SegmentConflictSaveScale, null, (int) StrakonInterfaces.Dgn.Strakon.SegmentConflictResolvement.scSaveScale },
-                           { PrefabSettingsStrings.SegmentConflictSaveDim, null, (int) StrakonInterfaces.Dgn.Strakon.SegmentConflictResolvement.scSaveDim }
+                           { PrefabSettingsStrings.SegmentConflictRequest, null, (int)SegmentConflictResolvement.scRequest },
+                           { PrefabSettingsStrings.SegmentConflictSaveScaleAndDim, null, (int) SegmentConflictResolvement.scSaveScaleAndDim },
+                           { PrefabSettingsStrings.SegmentConflictSaveScale, null, (int) SegmentConflictResolvement.scSaveScale },
+                           { PrefabSettingsStrings.SegmentConflictSaveDim, null, (int) SegmentConflictResolvement.scSaveDim }
                        };
         }
         #endregion

@@ -231,7 +231,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			builder.TextWithFavoritesAndActionsField(out OutPutData.UnitechnikRelease, PrefabSettingsStrings.UnitechnikRelease, PrefabSettingsStrings.UnitechnikReleaseHelp, new ActionDescriptor[1], CadCamSettings.GetUnitechnikVersions());
 			// "unitech_autom" is the value passed as the synonym default. Whitespace is rejected
 			// in the entered value.
-			builder.SynonymField(out OutPutData.LinkName, PrefabSettingsStrings.LinkName, PrefabSettingsStrings.LinkNameHelp, "unitech_autom", allowWhitespaceInValue: false);
+			builder.SynonymField(out OutPutData.LinkName, PrefabSettingsStrings.LinkName, PrefabSettingsStrings.LinkNameHelp, "unitech_autom");
 			builder.TextField(out OutPutData.FileName, PrefabSettingsStrings.FileName, PrefabSettingsStrings.FileNameHelp);
 			builder.BoolField(out OutPutData.HpglFiles, PrefabSettingsStrings.HpglFiles, PrefabSettingsStrings.HpglFilesHelp);
 			// The indented device fields sit visually under HpglFiles, so keep them directly after

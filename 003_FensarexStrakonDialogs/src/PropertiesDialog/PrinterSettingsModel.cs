@@ -1425,7 +1425,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 messages.Add(n.Module);
             }
-            new NotifyDialog(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.CanNotDelete, messages.ToArray(), NotifyButtonSet.Ok, false).ShowDialog();
+            new NotifyDialog(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.CanNotDelete, messages.ToArray(), NotifyButtonSet.Ok, false, "", false).ShowDialog();
         }
 
         public static string GetPrintersAdministrationPath(string fileName)

@@ -6,7 +6,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Editor;
 using Fensarex.Util;
 
-using Options = Fensarex.DialogsBase.PrefsDialog.Options;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
@@ -126,7 +125,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 
 			builder.NumberWithFavoritesAndActionsField(out field, _metadataProvider.GetDisplayName(property),
-				property.GetPropertyDescription(), null, optsf)
+				property.GetPropertyDescription(), (ActionDescriptor)null, optsf)
 				.WithUnit(unit)
 				.WithDecimalPlaces(0)
 				.WithReadOnly(!editable);
@@ -157,7 +156,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 
 			builder.NumberWithFavoritesAndActionsField(out field, _metadataProvider.GetDisplayName(property),
-				description, null, GetFavorites(property))
+				description, (ActionDescriptor)null, GetFavorites(property))
 				.WithUnit(unit)
 				.WithDecimalPlaces(3)
 				.WithReadOnly(!editable);
@@ -186,7 +185,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			TextWithFavoritesAndActionsField field;
 			builder.TextWithFavoritesAndActionsField(out field, _metadataProvider.GetDisplayName(property),
-				property.GetPropertyDescription(), null, GetFavorites(property))
+				property.GetPropertyDescription(), (ActionDescriptor)null, GetFavorites(property))
 				.WithReadOnly(!editable);
 			field.Editable = editable;
 			field.Value = property.GetValue();

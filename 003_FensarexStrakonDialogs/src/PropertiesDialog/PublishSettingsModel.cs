@@ -10,7 +10,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using static Fensarex.StrakonInterfaces.Services;
 using Drawing = System.Drawing;
 using DialogsBase = Fensarex.DialogsBase;
-using UniFlex = Fensarex.Grape.ComponentWrapper.UniFlex;
 using System.Reflection;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
@@ -224,7 +223,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                         Pdf3dPath = new FolderBrowserDialogField(Category, PublishSettingsStrings.Pdf3dPath) { Editable = true };
                         Pdf3dName = new TextField(Category, PublishSettingsStrings.Pdf3dName);
-                        SaveReinforcement = new BoolField(Category, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.Pdf3DcSaveReinforcementHelp) { Indentation = true };
+                        SaveReinforcement = new BoolField(Category, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.Pdf3DcSaveReinforcementHelp) { UseIndentation = true };
                     }
                 }
 
@@ -280,9 +279,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         IfcPath = new FolderBrowserDialogField(Category, PublishSettingsStrings.IfcPath) { Editable = true };
                         IfcName = new TextField(Category, PublishSettingsStrings.IfcName);
                         IfcFormat = new ListField<int>(Category, MiscSettingsStrings.IfcVersion, MiscSettingsStrings.IfcVersionHelp, MiscSettingsModel.GetIfcFormatOptions());
-                        SaveBuiltInParts = new BoolField(Category, MiscSettingsStrings.SaveBuiltInParts, MiscSettingsStrings.IfcSaveBuiltInPartsHelp) { Indentation = true };
-                        SaveReinforcement = new BoolField(Category, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.IfcSaveReinforcementHelp) { Indentation = true };
-                        SaveDetailingObjects = new BoolField(Category, MiscSettingsStrings.SaveDetailingObjects, MiscSettingsStrings.IfcSaveDetailingObjectsHelp) { Indentation = true };
+                        SaveBuiltInParts = new BoolField(Category, MiscSettingsStrings.SaveBuiltInParts, MiscSettingsStrings.IfcSaveBuiltInPartsHelp) { UseIndentation = true };
+                        SaveReinforcement = new BoolField(Category, MiscSettingsStrings.SaveReinforcement, MiscSettingsStrings.IfcSaveReinforcementHelp) { UseIndentation = true };
+                        SaveDetailingObjects = new BoolField(Category, MiscSettingsStrings.SaveDetailingObjects, MiscSettingsStrings.IfcSaveDetailingObjectsHelp) { UseIndentation = true };
                     }
                 }
 
@@ -329,8 +328,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         HpglName = new TextField(Category, PublishSettingsStrings.HpglName, PublishSettingsStrings.HpglNameHelp);
                         FileNameExtension = new ListField<string>(Category, PublishSettingsStrings.HpglExtension, PublishSettingsStrings.HpglExtensionHelp, GetOptionsFromText(PublishSettingsStrings.HpglExtensionOptions));
                         HpglColor = new BoolField(Category, PublishSettingsStrings.HpglColor, PublishSettingsStrings.HpglColorHelp);
-                        HpglOutputDeviceMono = new StrakonOutputDeviceField(Category, PublishSettingsStrings.HpglDeviceMono, PublishSettingsStrings.HpglDeviceMonoHelp, StrakonOutputDevice.ADEVPLNREQ) { Indentation = true };
-                        HpglOutputDeviceColor = new StrakonOutputDeviceField(Category, PublishSettingsStrings.HpglDeviceColor, PublishSettingsStrings.HpglDeviceColorHelp, StrakonOutputDevice.ADEVPLNREQCOLOR) { Indentation = true };
+                        HpglOutputDeviceMono = new StrakonOutputDeviceField(Category, PublishSettingsStrings.HpglDeviceMono, PublishSettingsStrings.HpglDeviceMonoHelp, StrakonOutputDevice.PublishHpglMono) { UseIndentation = true };
+                        HpglOutputDeviceColor = new StrakonOutputDeviceField(Category, PublishSettingsStrings.HpglDeviceColor, PublishSettingsStrings.HpglDeviceColorHelp, StrakonOutputDevice.PublishHpglColor) { UseIndentation = true };
                     }
                 }
 
@@ -625,14 +624,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // The DWG group is shown in all other versions but can be edited only in the
                 // Professional package when function 42 is part of the package.
-                bool enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(42);
+                bool enabled = Config.StrakonPackage == StrakonPackage.Premium && Strakon.IsFunctionPartOfPackage(42);
                 builder.SubCategory(out DwgData.Category, PublishSettingsStrings.Dwg, PublishSettingsStrings.DwgHelp).WithEnabled(enabled);
                 builder.FolderBrowserDialogField(out DwgData.TargetPath, PublishSettingsStrings.DwgPath, PublishSettingsStrings.DwgPathHelp).WithEditable(true);
                 builder.TextField(out DwgData.FileName, PublishSettingsStrings.DwgName, PublishSettingsStrings.DwgNameHelp);
                 builder.StrakonDwgSettingsField(out DwgData.DwgSettings, PublishSettingsStrings.DwgOptions, PublishSettingsStrings.DwgOptionsHelp);
                 builder.BoolField(out DwgData.ETransmit, PublishSettingsStrings.ETransmit, PublishSettingsStrings.ETransmitHelp);
 
-                enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(24);
+                enabled = Config.StrakonPackage == StrakonPackage.Premium && Strakon.IsFunctionPartOfPackage(24);
                 builder.SubCategory(out DxfData.Category, PublishSettingsStrings.Dxf, PublishSettingsStrings.DxfHelp).WithEnabled(enabled);
                 builder.FolderBrowserDialogField(out DxfData.TargetPath, PublishSettingsStrings.DxfPath, PublishSettingsStrings.DxfPathHelp).WithEditable(true);
                 builder.TextField(out DxfData.FileName, PublishSettingsStrings.DxfName, PublishSettingsStrings.DxfNameHelp);
@@ -879,7 +878,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.BoolField(out OutputData.OuterBorder, PublishSettingsStrings.OuterBorder, PublishSettingsStrings.OuterBorderHelp);
             builder.ListField(out OutputData.WwwLine, PublishSettingsStrings.WwwLine, PublishSettingsStrings.WwwLineHelp, GetOptionsFromString(PublishSettingsStrings.WwwLineOptions));
 
-            bool enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(108);
+            bool enabled = Config.StrakonPackage == StrakonPackage.Premium && Strakon.IsFunctionPartOfPackage(108);
             builder.SubCategory(out OutputData.PdfSettings.Category, PublishSettingsStrings.PdfHeadline, PublishSettingsStrings.PdfHeadlineHelp).WithEnabled(enabled);
             builder.NumberField(out OutputData.PdfSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.PdfFactorHelp);
 
@@ -887,13 +886,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // field. The real sets are built later by UpdateModel once the loaded count is known.
             UpdatePdfSets(builder);
 
-            enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(108);
+            enabled = Config.StrakonPackage == StrakonPackage.Premium && Strakon.IsFunctionPartOfPackage(108);
             builder.SubCategory(out OutputData.Pdf3dSettings.Category, PublishSettingsStrings.Pdf3dHeadline, PublishSettingsStrings.Pdf3dHeadlineHelp).WithEnabled(enabled);
             // Unlike the PDF and HPGL groups, this group and the IFC group get no initial Update
             // call, so their sets come only from UpdateModel.
             builder.NumberField(out OutputData.Pdf3dSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.Pdf3dFactorHelp);
 
-            enabled = Config.StrakonPackage == StrakonPackage.Professional && Strakon.IsFunctionPartOfPackage(108);
+            enabled = Config.StrakonPackage == StrakonPackage.Premium && Strakon.IsFunctionPartOfPackage(108);
             builder.SubCategory(out OutputData.PdfEpaData.Category, PublishSettingsStrings.PdfEpaHeadline, PublishSettingsStrings.PdfEpaHeadlineHelp).WithEnabled(enabled);
             builder.FolderBrowserDialogField(out OutputData.PdfEpaData.TargetPath, PublishSettingsStrings.PdfPath, PublishSettingsStrings.PdfPathHelp).WithEditable(true);
             builder.TextField(out OutputData.PdfEpaData.FileName, PublishSettingsStrings.PdfName, PublishSettingsStrings.PdfNameHelp);
@@ -901,7 +900,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.StrakonPdfSettingsField(out OutputData.PdfEpaData.PdfSettings, PublishSettingsStrings.PdfSettings, PublishSettingsStrings.PdfSettingsHelp);
             builder.BoolField(out OutputData.PdfEpaData.PDF_InEineDatei, PublishSettingsStrings.PDF_InEineDatei, PublishSettingsStrings.PDF_InEineDateiHelp);
 
-            enabled = Config.StrakonPackage == StrakonPackage.Professional;
+            enabled = Config.StrakonPackage == StrakonPackage.Premium;
             builder.SubCategory(out OutputData.IfcSettings.Category, PublishSettingsStrings.IfcHeadline, PublishSettingsStrings.IfcHeadlineHelp).WithEnabled(enabled);
             builder.NumberField(out OutputData.IfcSettings.Count, PublishSettingsStrings.PaperFactor, PublishSettingsStrings.IfcFactorHelp);
 
@@ -919,7 +918,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // Scaling is limited to the range 0.01 to 1.0, shown with three decimal places.
             builder.NumberField(out OutputData.PaperData.Scaling, PublishSettingsStrings.Scaling, PublishSettingsStrings.ScalingHelp).WithRange(0.01, 1.0).WithDecimalPlaces(3);
             builder.BoolField(out OutputData.PaperData.Print, PublishSettingsStrings.PaperPrint, PublishSettingsStrings.PaperPrintHelp);
-            builder.StrakonOutputDeviceField(out OutputData.PaperData.PaperOutputDevice, PublishSettingsStrings.PaperDevice, PublishSettingsStrings.PaperDeviceHelp, StrakonOutputDevice.ALLPAPERVARIANTS).WithIndentation(true);
+            builder.StrakonOutputDeviceField(out OutputData.PaperData.PaperOutputDevice, PublishSettingsStrings.PaperDevice, PublishSettingsStrings.PaperDeviceHelp, StrakonOutputDevice.PublishPaper).WithIndentation(true);
         }
 
         private void InitSteelListDataFields(StrakonPropertiesModelBuilder builder)

@@ -375,7 +375,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             // The open dialog is shown again after any wrong or unreadable file; it ends on a
             // successful load or when the user cancels.
-            while (FileDialogUtils.ShowOpenFileDialog(RampInputString.OpenTemplate, ref filePath, RampInputString.RampFileFilter, FileDialogFlags.FilePathMustExist))
+            while (FileDialogUtils.ShowOpenFileDialog(RampInputString.OpenTemplate, ref filePath, RampInputString.RampFileFilter))
             {
                 string type = "";
                 string typeHelix = "helixRamp"; // type

@@ -151,17 +151,17 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.SubCategory(Strings.ReinforcementText);
             builder.StrakonTextPenSet(out HAText,
-                Strings.Font,   Strings.ReinforcementText_Font_help,
-                Strings.Pen,    Strings.ReinforcementText_Pen_help,
-                Strings.Height, Strings.ReinforcementText_Height_help, Unit.Millimeter);
+                Strings.Font,   RebarSettingsStrings.ReinforcementText_Font_help,
+                Strings.Pen,    RebarSettingsStrings.ReinforcementText_Pen_help,
+                Strings.Height, RebarSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
             // The three flags apply to font, pen and height in turn. With withCheckBoxes false no
             // field can be switched off, and every field stays as the Set method left it.
             HAText.SetCanBeDisabledManually(withCheckBoxes, withCheckBoxes, withCheckBoxes);
 
             builder.SubCategory(Strings.Representation);
-            builder.StrakonPenField(out HAIllustration.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.StrakonLineTypeField(out HAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.ListField(out HAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonPenField(out HAIllustration.Pen, Strings.Pen, RebarSettingsStrings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonLineTypeField(out HAIllustration.Linetyp, Strings.LineType, RebarSettingsStrings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.ListField(out HAIllustration.RepresentationKind, Strings.FullSize, RebarSettingsStrings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
         }
 
         public void InitNAFields(StrakonPropertiesModelBuilder builder, bool eisen, bool point, bool withCheckBoxes)
@@ -170,9 +170,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.SubCategory(Strings.ReinforcementText);
             builder.StrakonTextPenSet(out NAText,
-                Strings.Font,   Strings.ReinforcementText_Font_help,
-                Strings.Pen,    Strings.ReinforcementText_Pen_help,
-                Strings.Height, Strings.ReinforcementText_Height_help, Unit.Millimeter);
+                Strings.Font,   RebarSettingsStrings.ReinforcementText_Font_help,
+                Strings.Pen,    RebarSettingsStrings.ReinforcementText_Pen_help,
+                Strings.Height, RebarSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
             NAText.SetCanBeDisabledManually(withCheckBoxes, withCheckBoxes, withCheckBoxes);
 
 
@@ -180,15 +180,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if(eisen)
             {
                 builder.SubSubCategory(Strings.Rebar);
-                builder.StrakonPenField(out NAIllustration.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
-                builder.StrakonLineTypeField(out NAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-                builder.ListField(out NAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+                builder.StrakonPenField(out NAIllustration.Pen, Strings.Pen, RebarSettingsStrings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
+                builder.StrakonLineTypeField(out NAIllustration.Linetyp, Strings.LineType, RebarSettingsStrings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
+                builder.ListField(out NAIllustration.RepresentationKind, Strings.FullSize, RebarSettingsStrings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
             }
             if(point)
             {
                 builder.SubSubCategory(Strings.Point);
-                builder.ListField(out NAPoint.Symbol, Strings.Symbol, Strings.Point_Symbol_help, GetNAPointOptions()).WithCanBeDisabledManually(withCheckBoxes);
-                builder.StrakonPenField(out NAPoint.Pen, Strings.Pen, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
+                builder.ListField(out NAPoint.Symbol, Strings.Symbol, RebarSettingsStrings.Point_Symbol_help, GetNAPointOptions()).WithCanBeDisabledManually(withCheckBoxes);
+                builder.StrakonPenField(out NAPoint.Pen, Strings.Pen, RebarSettingsStrings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
             }
         }
 
@@ -198,16 +198,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             builder.SubCategory(Strings.ReinforcementText);
             builder.StrakonTextPenSet(out EAText,
-                Strings.Font,   Strings.ReinforcementText_Font_help,
-                Strings.Pen,    Strings.ReinforcementText_Pen_help,
-                Strings.Height, Strings.ReinforcementText_Height_help, Unit.Millimeter);
+                Strings.Font,   RebarSettingsStrings.ReinforcementText_Font_help,
+                Strings.Pen,    RebarSettingsStrings.ReinforcementText_Pen_help,
+                Strings.Height, RebarSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
             EAText.SetCanBeDisabledManually(withCheckBoxes, withCheckBoxes, withCheckBoxes);
 
 
             builder.SubCategory(Strings.Representation);
-            builder.StrakonPenField(out EAIllustration.Pen, Strings.Representation, Strings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.StrakonLineTypeField(out EAIllustration.Linetyp, Strings.LineType, Strings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.ListField(out EAIllustration.RepresentationKind, Strings.FullSize, Strings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonPenField(out EAIllustration.Pen, Strings.Representation, RebarSettingsStrings.Pen_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonLineTypeField(out EAIllustration.Linetyp, Strings.LineType, RebarSettingsStrings.LineType_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.ListField(out EAIllustration.RepresentationKind, Strings.FullSize, RebarSettingsStrings.FullSize_help, GetRepresentationOptions()).WithCanBeDisabledManually(withCheckBoxes);
         }
 
         /// <summary>
@@ -217,13 +217,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public void InitTabFields(StrakonPropertiesModelBuilder builder, bool withCheckBoxes)
         {
             builder.SubCategory(Strings.BrTable);
-            builder.StrakonFontField(out EATabelle.FontTabText, Strings.FontListEntries, Strings.FontListEntries_help, false, false).WithCanBeDisabledManually(withCheckBoxes);
-            builder.StrakonPenField(out EATabelle.PenTabText, Strings.PenListEntries, Strings.PenListEntries_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonFontField(out EATabelle.FontTabText, Strings.FontListEntries, RebarSettingsStrings.FontListEntries_help, false, false).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonPenField(out EATabelle.PenTabText, Strings.PenListEntries, RebarSettingsStrings.PenListEntries_help).WithCanBeDisabledManually(withCheckBoxes);
             // Height is limited to zero or more with two decimals; a value entered as 0 is still
             // written back while the field is enabled.
-            builder.NumberField(out EATabelle.HeightTabText, Strings.Height, Strings.HeightListEntries_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2).WithCanBeDisabledManually(withCheckBoxes);
-            builder.StrakonPenField(out EATabelle.PenSurround, Strings.PenBorder, Strings.PenBorder_help).WithCanBeDisabledManually(withCheckBoxes);
-            builder.StrakonPenField(out EATabelle.PenSeparationLines, Strings.PenDividingLines, Strings.PenDividingLines_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.NumberField(out EATabelle.HeightTabText, Strings.Height, RebarSettingsStrings.HeightListEntries_help).WithUnit(Unit.Millimeter).WithRange(0, double.MaxValue).WithDecimalPlaces(2).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonPenField(out EATabelle.PenSurround, Strings.PenBorder, RebarSettingsStrings.PenBorder_help).WithCanBeDisabledManually(withCheckBoxes);
+            builder.StrakonPenField(out EATabelle.PenSeparationLines, Strings.PenDividingLines, RebarSettingsStrings.PenDividingLines_help).WithCanBeDisabledManually(withCheckBoxes);
         }
 
         //Necessary for the first launch of the dialog. There is made a difference between withCheckBoxes, because during the first launch of the dialog, 

@@ -27,7 +27,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			mapper.GetValues();
 			// The dialog runs between the two mapper calls: GetValues fills the fields from the
 			// stored settings first, so the dialog opens on the current values.
-			var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, viewModel, ReferenceViewStrings.Capture, "ReferenceViewDialog", readOnly: false);
+			var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, viewModel, ReferenceViewStrings.Capture, "ReferenceViewDialog");
 			// PutValues runs whatever the dialog returned, Cancel included. The stored settings
 			// are written back from the field values after every close.
 			mapper.PutValues();

@@ -156,7 +156,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder
                 .BoolField(out ConnectField.SymbolLine,
                     ReinforcementInputModelStrings.SymbolLine,
-                    ReinforcementInputModelStrings.SymbolLineHelp)
+                    ReinforcementInputModelStrings.SymbolLineHelp);
+            builder
                 .BoolField(out ConnectField.EbtLine,
                     ReinforcementInputModelStrings.EbtLine,
                     ReinforcementInputModelStrings.EbtLineHelp);

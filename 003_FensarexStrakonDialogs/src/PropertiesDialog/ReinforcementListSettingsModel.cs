@@ -143,7 +143,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // does not own (1, 5 and 6) are written back unchanged. Only slots 0, 2, 3, 4
                     // and 7 are overwritten.
                     List<int> stlistausgabe = new List<int>();
-                    string value = Profile.GetValue("I*2__VAL", "STAHL_DRSARS");
+                    string value = Profile.GetValue("I*2__VAL", "STAHL_DRSARS", "");
 
                     if (value != "")
                     {
@@ -288,7 +288,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 base.GetValues();
                 if(_model._mode == Mode.AllSettings)
                 {
-                    string value = Profile.GetValue("I*2__VAL", "STAHL_DRSARS");
+                    string value = Profile.GetValue("I*2__VAL", "STAHL_DRSARS", "");
                     if (value != "")
                     {
                         string[] values = value.Split(' ');

@@ -22,7 +22,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       private int _decimalPlaces;
 
       public StairDoubleWindingRulesDialogField(PropertiesCategory category, string label, string help, StairDoubleWindingRulesData data, Unit unit, Unit displayedUnit, int decimalPlaces)
-         : base(category, label, help, null)
+         : base(category, label, help, (ActionDescriptor)null)
       {
          _unit = unit;
          _displayedUnit = displayedUnit;

@@ -3,7 +3,6 @@ using System;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using SmartPropertyGrid;
 using sysbase = System;
 
 using badis = Fensarex.DialogsBase.PropertiesDialog;

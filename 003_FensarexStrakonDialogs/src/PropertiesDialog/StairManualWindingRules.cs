@@ -178,7 +178,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             bool unused = false; // irrelevant here, even if this is not owned by standard form
             this.FieldValuesToData(ref modelData, ref unused);
             string file = Path.GetFileName(Path.ChangeExtension(InitialFileName(), FileExtension()));
-            string initialFile = Services.Strakon.GetDirectory(Path.Combine("elements-construction", "stairs", file));
+            string initialFile = Services.Strakon.GetDirectory(Path.Combine("elements-construction", "stairs", file), (int)StrakonDrive.WorkingCopy, false, false);
             // The stairs folder is created first so the save dialog can start inside it.
             Directory.CreateDirectory(Path.GetDirectoryName(initialFile));
             if (FileDialogUtils.ShowSaveFileDialog(StairSettingsStrings.WindingMethodManualFileFilter,
@@ -193,7 +193,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string file = Path.GetFileName(Path.ChangeExtension(InitialFileName(), FileExtension()));
             // The path starts at the stairs folder itself. Its parent is what gets created, and
             // the file name computed above is not passed on.
-            string initialFile = Services.Strakon.GetDirectory(Path.Combine("elements-construction", "stairs"));
+            string initialFile = Services.Strakon.GetDirectory(Path.Combine("elements-construction", "stairs"), (int)StrakonDrive.WorkingCopy, false, false);
             Directory.CreateDirectory(Path.GetDirectoryName(initialFile));
             string filter = string.Join("|", new string[] {
               StairSettingsStrings.WindingMethodManualFileFilter,

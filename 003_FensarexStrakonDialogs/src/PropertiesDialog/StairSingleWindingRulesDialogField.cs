@@ -24,7 +24,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       private int _decimalPlaces;
 
       public StairSingleWindingRulesDialogField(PropertiesCategory category, string label, string help, StairSingleWindingRulesData data, Unit unit, Unit displayedUnit, int decimalPlaces)
-         : base(category, label, help, null)
+         : base(category, label, help, (ActionDescriptor)null)
       {
          _unit = unit;
          _displayedUnit = displayedUnit;

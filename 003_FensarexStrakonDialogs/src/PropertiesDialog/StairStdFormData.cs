@@ -145,7 +145,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 StairSettingsStrings.StdFormLineOfDefinitionHelp,
                 optionsWidthDefinition);
 
-            ManualTreads = subCategory.TextWithFavoritesAndActionsField(
+            ManualTreads = new TextWithFavoritesAndActionsField(subCategory,
                 StairSettingsStrings.StdFormManualWinding,
                 StairSettingsStrings.StdFormManualWindingHelp,
                 ManualWindingAction());
@@ -421,8 +421,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             while (FileDialogUtils.ShowOpenFileDialog(
                 StairSettingsStrings.OpenTemplate,
                 ref initialPath,
-                StairSettingsStrings.StdFormFileFilter,
-                Fensarex.DialogsBase.FileDialogUtils.ImportExportDialogType.ImportData))
+                StairSettingsStrings.StdFormFileFilter))
             {
                 var data = new StairWMStdDoubleFormData();
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using System.Dynamic;
 
-using SmartPropertyGrid.CustomUITypeEditor;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog

@@ -181,8 +181,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             /// </summary>
             private bool CheckStairNamesUnique()
             {
-                Set<string> taken = new Set<string>();
-                Set<string> bad = new Set<string>();
+                HashSet<string> taken = new HashSet<string>();
+                HashSet<string> bad = new HashSet<string>();
                 foreach (var story in Sets)
                 {
                     foreach (var subStory in story.SubStorySets)

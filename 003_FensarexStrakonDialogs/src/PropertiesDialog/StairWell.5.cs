@@ -94,7 +94,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         .WithIndentation(true);
 
                     ApplyStairWidthToStory = new BoolField(levelCategory, StairWellInputStrings.ApplyStairWidthToStory, StairWellInputStrings.ApplyStairWidthToStoryHelp);
-                    StoryStairWidth = levelCategory.MeasurementFieldLength(StairWellInputStrings.StairWidth, StairWellInputStrings.StairWidthHelp)
+                    StoryStairWidth = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.StairWidth, StairWellInputStrings.StairWidthHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true);
 
@@ -105,31 +105,31 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         { StairWellInputStrings.TreadThickness, StairWellInputStrings.RiserThickness, StairWellInputStrings.Nosing, StairWellInputStrings.RiserSlanted});
                     ApplyFinishingDataToStory = new BoolField(levelCategory,  StairWellInputStrings.ApplyFinishingToStory, applyFinishingStoryHelp);
 
-                    StoryTreadThickness = levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThickness, StairWellInputStrings.TreadThicknessHelp)
+                    StoryTreadThickness = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThickness, StairWellInputStrings.TreadThicknessHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairTreadThickness);
-                    StoryRiserThickness = levelCategory.MeasurementFieldLength(StairWellInputStrings.RiserThickness, StairWellInputStrings.RiserThicknessHelp)
+                    StoryRiserThickness = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.RiserThickness, StairWellInputStrings.RiserThicknessHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairTreadThickness);
-                    StoryNosing = levelCategory.MeasurementFieldLength(StairWellInputStrings.Nosing, StairWellInputStrings.NosingHelp)
+                    StoryNosing = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.Nosing, StairWellInputStrings.NosingHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairTreadThickness);
-                    StoryRiserSlanted = levelCategory.MeasurementFieldLength(StairWellInputStrings.RiserSlanted, StairWellInputStrings.RiserSlantedHelp)
+                    StoryRiserSlanted = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.RiserSlanted, StairWellInputStrings.RiserSlantedHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairTreadThickness);
-                    StoryTreadThicknessAtFoot = levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtFoot, StairWellInputStrings.TreadThicknessAtFootHelp)
+                    StoryTreadThicknessAtFoot = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtFoot, StairWellInputStrings.TreadThicknessAtFootHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairDifferentTreadThickness);
-                    StoryTreadThicknessAtFootExceedAllowed = levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtFootExceedAllowed, StairWellInputStrings.TreadThicknessAtFootExceedAllowedHelp)
+                    StoryTreadThicknessAtFootExceedAllowed = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtFootExceedAllowed, StairWellInputStrings.TreadThicknessAtFootExceedAllowedHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairTreadThickness);
-                    StoryTreadThicknessAtHead = levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtHead, StairWellInputStrings.TreadThicknessAtHeadHelp)
+                    StoryTreadThicknessAtHead = (MeasurementField)levelCategory.MeasurementFieldLength(StairWellInputStrings.TreadThicknessAtHead, StairWellInputStrings.TreadThicknessAtHeadHelp)
                         .WithRange(0, double.MaxValue)
                         .WithIndentation(true)
                         .WithHelpImage(HelpImageId.Basic_StairDifferentTreadThickness);
@@ -146,7 +146,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     StairWellStandardLayoutTurningDirection.WithIndentation(true);
                     // No action is passed; the preset is chosen only from the favorites list, and
                     // the assistant runs from the apply field further down.
-                    StairWellStandardLayoutType = new TextWithFavoritesAndActionsField(levelCategory, StairWellInputStrings.StairWellAssistantLayoutSelection, StairWellInputStrings.StairWellAssistantLayoutSelectionHelp, null)
+                    StairWellStandardLayoutType = new TextWithFavoritesAndActionsField(levelCategory, StairWellInputStrings.StairWellAssistantLayoutSelection, StairWellInputStrings.StairWellAssistantLayoutSelectionHelp, (ActionDescriptor)null)
                     {
                         Favorites = StairWellLayoutTypeOptions()
                     };

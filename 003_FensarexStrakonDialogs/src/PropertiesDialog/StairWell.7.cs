@@ -3,7 +3,6 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonUtil;
 using Fensarex.Imagery;
-using SmartPropertyGrid.BrowserObjects;
 using Fensarex.Geometry;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 

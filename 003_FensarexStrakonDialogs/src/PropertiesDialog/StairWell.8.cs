@@ -12,7 +12,6 @@ using Fensarex.StrakonInterfaces.DialogConfiguration;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
-    using F = PropertiesFlags;
     using Polygon2D = Fensarex.StrakonInterfaces.Geometry2D.Polygon2D;
 
     public partial class StairWell : FlexStairGeneralTypeModel

@@ -59,7 +59,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
               new CategoryActionDescriptor[] {
                 new CategoryActionDescriptor(
                   IconId12X12.SameSettingsAsPreviousStair,
-                  onExecute:ActionCopyStairFrom)
+                  action:ActionCopyStairFrom)
                   {
                     Enabled = true,
                     HelpText = StairWellInputStrings.CopyStairSameAsToolTip

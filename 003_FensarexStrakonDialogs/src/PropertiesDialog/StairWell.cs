@@ -6,6 +6,7 @@ using System.IO;
 
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces;
+using DialogConfiguration = Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonUtil;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.Geometry2D;

@@ -95,7 +95,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
         private void InitParameterFields(StrakonPropertiesModelBuilder builder, string layerSetName)
         {
-            builder.StrakonDimensionParameterFields(out DimensionParameter, DimensionsSettingsModel.DimensionType.Straight)
+            builder.StrakonDimensionParameterFields(out DimensionParameter, DimensionsSettingsModel.DimensionType.Straight, true)
                    .WithEnabled(_mode != Mode.Show)
                    .WithCanBeDisabledManually(_mode != Mode.Correction && _mode != Mode.Show);
             if (_mode == Mode.LayerSelection)

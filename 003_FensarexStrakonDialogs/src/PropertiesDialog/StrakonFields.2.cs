@@ -280,7 +280,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		public string Alias { get { return _alias; } set { _alias = value; } }
 
 		public StrakonFileTypeDialogField(PropertiesCategory category, string label, string help, FileType fileType)
-			: base(category, label, help, null)
+			: base(category, label, help, (ActionDescriptor)null)
 		{
 			_fileType = fileType;
 			_path = "";
@@ -413,7 +413,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		Point3D _passiveOffset = new Point3D();
 
 		public StrakonAddElementsInCubeDialogField(PropertiesCategory category, string label, string help, FileType fileType, FlexStairGeneralTypeModel owningStairModel, string elementTypeToAdd)
-			: base(category, label, help, null)
+			: base(category, label, help, (ActionDescriptor)null)
 		{
 			_fileType = fileType;
 			_activeElements = "";
@@ -541,7 +541,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		
 		public StrakonPlaceElementsInCubeDialogField(PropertiesCategory category, string label, string help, FileType fileType, FlexStairGeneralTypeModel owningStairModel, string nameFlexpart,
             Unit unit, Unit displayedUnit, int decimalPlaces)
-			: base(category, label, help, null)
+			: base(category, label, help, (ActionDescriptor)null)
 		{
 			_fileType = fileType;
 			_activeElements = "";
@@ -733,7 +733,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 		public StrakonMoveTreadElementsInCubeDialogField(PropertiesCategory category, string label, string help, FileType fileType, FlexStairBaseWinderModel owningStairModel, string nameFlexpart,
             Unit unit, Unit displayedUnit, int decimalPlaces)
-			: base(category, label, help, null)
+			: base(category, label, help, (ActionDescriptor)null)
 		{
 			_fileType = fileType;
 			_activeElements = "";

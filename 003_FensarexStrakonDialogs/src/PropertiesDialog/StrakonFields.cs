@@ -580,7 +580,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             return this;
         }
 
-        public StrakonLayerField AdditionalAllowed( bool allowed )
+        public StrakonLayerField AdditionalAllowed( bool allowed = true )
         {
             _additionalAllowed = allowed;
             return this;

@@ -20,6 +20,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public enum PrinterType
         {
+            Unknown = -1,
             Strakon = 0,
             Windrv = 1,
             Excel = 2,

@@ -7,7 +7,7 @@ using Fensarex.Util;
 using static Fensarex.DialogsBase.PropertiesDialog.PropertiesDialogStyle;
 using static Fensarex.StrakonDialogs.PropertiesDialog.ThermoWallSettingsModel.Mode;
 using static Fensarex.StrakonDialogs.PropertiesDialog.ThermoWallSettingsStrings;
-using static Fensarex.StrakonDialogs.PropertiesDialog.Strings;
+using static Fensarex.StrakonDialogs.Strings;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {
@@ -73,7 +73,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     .WithDecimalPlaces(lengthPlaces)
                     .WithEnabled(false);
             }
-            builder.StrakonMaterialField(out DoubleWall.LeftShellMaterial, Material, LeftShellMaterial_Help);
+            builder.StrakonMaterialField(out DoubleWall.LeftShellMaterial, ThermoWallSettingsStrings.Material, LeftShellMaterial_Help);
             builder.SubCategory(RightShell);
             if (_mode == Input)
             {
@@ -90,7 +90,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     .WithDecimalPlaces(lengthPlaces)
                     .WithEnabled(false);
             }
-            builder.StrakonMaterialField(out DoubleWall.RightShellMaterial, Material, RightShellMaterial_Help);
+            builder.StrakonMaterialField(out DoubleWall.RightShellMaterial, ThermoWallSettingsStrings.Material, RightShellMaterial_Help);
 
             builder.RootCategory(ThermoWallSettingsStrings.Insulation);
             if (_mode == Input)
@@ -243,7 +243,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // Values are loaded before the dialog opens so the fields show current data, and
             // written back only after OK.
-            if (StrakonPropertiesDialog.ShowDialog(Modal, model, GetTitel(mode), "ThermoWallSettings", false) == DialogResult.OK)
+            if (StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, GetTitel(mode), "ThermoWallSettings", false) == DialogResult.OK)
             {
                 if (mode == Input)
                 {

@@ -152,8 +152,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // fn starts as the current value, so the dialog opens on it. The field changes only
             // when the dialog reports success; cancelling leaves it untouched.
             if (FileDialogUtils.ShowOpenFileDialog(
-                ToolbarConfigSettingsStrings.AssignTlbFile, ref fn, filter,
-                FileDialogUtils.Flags.PathMustExist))
+                ToolbarConfigSettingsStrings.AssignTlbFile, ref fn, filter))
             {
                 favourite.FileName.Value = fn;
             }        

@@ -1,5 +1,6 @@
 using Fensarex.Util;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -10,9 +11,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     /// </summary>
     public class UniqueFileNameValidator : FileNameValidator
     {
-        private Set<string> alreadyUsedNames = new Set<string>();
+        private HashSet<string> alreadyUsedNames = new HashSet<string>();
 
-        public void SetTakenNames(Set<string> takenNames)
+        public void SetTakenNames(HashSet<string> takenNames)
         {
             // The taken set is replaced, not merged, so names from an earlier call no longer
             // count.

@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
 using Fensarex.StrakonDialogs.TableSelect;
+using Fensarex.StrakonInterfaces.Commands;
+using Fensarex.StrakonInterfaces.DrawingData;
 using NUnit.Framework;
 
 namespace Fensarex.StrakonDialogs.Test
@@ -90,6 +94,87 @@ namespace Fensarex.StrakonDialogs.Test
 			Exports.FinishReportDialog();
 			Assert.IsTrue(progress.IsDisposed || !progress.Visible);
 			Assert.IsFalse(Application.OpenForms.OfType<ReportDialog>().Any());
+		}
+
+		[Test]
+		public void ProposedFileNameCountsPastExistingFiles()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "TestMainExports" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string plan = Path.Combine(dir, "plan.kon");
+			Assert.AreEqual(plan, Exports.GetProposedFileName(plan));
+			File.WriteAllText(plan, "");
+			File.WriteAllText(Path.Combine(dir, "plan (1).kon"), "");
+			Assert.AreEqual(Path.Combine(dir, "plan (2).kon"), Path.GetFullPath(Exports.GetProposedFileName(plan)));
+		}
+
+		[Test]
+		public void DrawingStatusAdditionIsKeptAfterTheStandardItems()
+		{
+			// The host's path for "vorein.000" is the relative "Test": the additions file goes there.
+			string dir = Path.Combine(Path.GetTempPath(), "TestMainExports" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(dir, "Test"));
+			string cwd = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(dir);
+			try
+			{
+				Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
+				Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
+				Assert.AreEqual(0, Exports.CheckDrawingStatusItem("Never added", false));
+				string[] items;
+				int count, separator;
+				Exports.GetDrawingStatusItems(out items, out count, out separator);
+				Assert.AreEqual("Checked by test", items[0]);
+				Assert.AreEqual(1, separator);
+				Assert.AreEqual(count, items.Length);
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+		}
+
+		[Test]
+		public void LayerSelectionReturnsChosenLayerNumber()
+		{
+			var layers = new LayerList { Items = new List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" } } };
+			Answer<LayerSelectionDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[1].Value == 7).Cells[1];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			int number = 3;
+			Assert.IsTrue(Exports.ShowLayerSelectionDialog("Layer", layers, ref number));
+			Assert.AreEqual(7, number);
+		}
+
+		[Test]
+		public void RtfTextAppendWritesAlignedRtf()
+		{
+			var input = new TextData { Data = "Centered words" };
+			var output = new TextData();
+			Exports.RtfTextAppend(input, output, "Arial", 10, 255, 0, 0, 2);
+			StringAssert.StartsWith(@"{\rtf", output.Data);
+			StringAssert.Contains("Centered words", output.Data);
+			StringAssert.Contains(@"\qc", output.Data);
+			Assert.AreEqual((int)RichTextLexer.StreamType.Rtf, output.Type);
+		}
+
+		[Test]
+		public void CommandsAreFoundByIdAndNumber()
+		{
+			CommandList commands;
+			Exports.GetCommandList(out commands);
+			Command byId, byNumber;
+			Exports.FindCommandById("Draw.Unit", out byId);
+			Exports.FindCommandByNumber(byId.Number, out byNumber);
+			Assert.AreEqual("Draw.Unit", byNumber.Id);
+			Assert.AreEqual(7, byId.Images.Count);
+			Exports.FindCommandById("No.Such.Command", out byId);
+			Assert.IsNull(byId);
+			Assert.IsTrue(commands.Commands.Any(c => c.Id == "Debug.Test" && c.Number == 0x7fff));
 		}
 	}
 }

@@ -9,6 +9,10 @@ namespace Fensarex.DialogsBase.PropertiesDialog {
         NoChanges = 0,
         Visibility = 1,
         Enabled = 2,
-        Other = 4
+        Other = 4,
+        Visual = 8,
+        ValueChanged = 16,
+        UserInput = 32,
+        ControlsInput = UserInput
     }
 }

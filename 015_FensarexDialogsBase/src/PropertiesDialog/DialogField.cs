@@ -43,5 +43,11 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         {
             Editable = true;
         }
+
+        public EditableDialogField<T> WithEditable(bool editable)
+        {
+            Editable = editable;
+            return this;
+        }
     }
 }

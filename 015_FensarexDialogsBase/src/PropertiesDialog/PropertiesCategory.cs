@@ -10,7 +10,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
     /// A category of the properties model: an ordered list of sub categories and fields. A root
     /// category adds itself to the model, a sub category to its parent.
     /// </summary>
-    public class PropertiesCategory : PropertiesObject
+    public class PropertiesCategory : PropertiesObject, IValueAccessor<bool>
     {
         private readonly List<PropertiesObject> _children = new List<PropertiesObject>();
         private bool _enabled = true;
@@ -53,6 +53,21 @@ namespace Fensarex.DialogsBase.PropertiesDialog
                 _checked = value;
                 Changed = true;
             }
+        }
+
+        /// <summary>
+        /// The check state, for value mappers.
+        /// </summary>
+        public bool Value
+        {
+            get { return Checked; }
+            set { Checked = value; }
+        }
+
+        public PropertiesCategory WithEnabled(bool enabled)
+        {
+            Enabled = enabled;
+            return this;
         }
 
         public bool Expanded
@@ -118,6 +133,11 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             foreach (CategoryActionDescriptor descriptor in actionDescriptors)
                 descriptor.Owner = this;
             return this;
+        }
+
+        public PropertiesCategory WithActionDescriptors(params CategoryActionDescriptor[] actionDescriptors)
+        {
+            return WithActionDescriptors((IList<CategoryActionDescriptor>)actionDescriptors);
         }
 
         public new PropertiesCategory WithHelpImage(Image image)

@@ -115,7 +115,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 	public class FolderBrowserDialogField : EditableDialogField<string>
 	{
 
-		public FolderBrowserDialogField(PropertiesCategory category, string label, string help)
+		public FolderBrowserDialogField(PropertiesCategory category, string label, string help = null)
 			: base(category, label, help)
 		{
 			

@@ -1055,6 +1055,8 @@ namespace Fensarex.DialogsBase.PropertiesDialog
     {
       var field = GetField(e.PropertyEnum);
       GetFieldHandler(field).OnPropertyChanged(field, e.PropertyEnum);
+      if (field.Changed)
+        field.SetChanged(true, ChangeKinds.UserInput);
       UpdatePropertyGrid(PropertiesUpdateReason.Change);
       base.OnPropertyChanged(e);
     }

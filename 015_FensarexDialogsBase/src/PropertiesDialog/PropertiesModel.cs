@@ -295,7 +295,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// Search always comes first. A Search type gets nothing more. The action is only
         /// dereferenced for the Format types, so it may be null for Search and Selection.
         /// </summary>
-        protected List<BasicRootActionDescriptor> StandardRightGroup(RightGroupType type, Action action)
+        protected List<BasicRootActionDescriptor> StandardRightGroup(RightGroupType type = RightGroupType.Search, Action action = null)
         {
             List<BasicRootActionDescriptor> actions = new List<BasicRootActionDescriptor>();
 

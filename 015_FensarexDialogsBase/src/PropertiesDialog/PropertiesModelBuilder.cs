@@ -107,28 +107,33 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// The out parameter and the return value are the same instance. This lets callers keep a
         /// reference and still chain calls.
         /// </summary>
-        public TextField TextField(out TextField field, string label, string help)
+        public TextField TextField(out TextField field, string label, string help = null)
         {
             field = new TextField(CurrentCategory, label, help);
             return field;
         }
 
-        public BoolField BoolField(out BoolField field, string label, string help)
+        public BoolField BoolField(out BoolField field, string label, string help = null)
         {
             field = new BoolField(CurrentCategory, label, help);
             return field;
         }
 
-        public NumberField NumberField(out NumberField field, string label, string help)
+        public NumberField NumberField(out NumberField field, string label, string help = null)
         {
             field = new NumberField(CurrentCategory, label, help);
             return field;
         }
 
-        public ListField<T> ListField<T>(out ListField<T> field, string label, string help, ListFieldOptions<T> options)
+        public ListField<T> ListField<T>(out ListField<T> field, string label, string help = null, ListFieldOptions<T> options = null)
         {
             field = new ListField<T>(CurrentCategory, label, help, options);
             return field;
+        }
+
+        public ListField<T> ListField<T>(out ListField<T> field, string label, ListFieldOptions<T> options)
+        {
+            return ListField(out field, label, null, options);
         }
 
         /// <summary>
@@ -164,14 +169,14 @@ namespace Fensarex.DialogsBase.PropertiesDialog
             return field;
         }
 
-        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<string> favorites)
+        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, ActionDescriptor actionDescriptor, ListFieldOptions<string> favorites = null)
         {
             // The favorites list is attached as given, not copied.
             field = new TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptor) { Favorites = favorites };
             return field;
         }
 
-        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<string> favorites)
+        public TextWithFavoritesAndActionsField TextWithFavoritesAndActionsField(out TextWithFavoritesAndActionsField field, string label, string help, System.Collections.Generic.IList<ActionDescriptor> actionDescriptors, ListFieldOptions<string> favorites = null)
         {
             field = new TextWithFavoritesAndActionsField(CurrentCategory, label, help, actionDescriptors) { Favorites = favorites };
             return field;

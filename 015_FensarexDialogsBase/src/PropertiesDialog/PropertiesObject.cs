@@ -90,7 +90,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// <summary>
         /// Like the Changed setter, but it records a specific kind instead of Other.
         /// </summary>
-        protected void SetChanged(bool value, ChangeKinds changeKind = ChangeKinds.Other)
+        protected internal void SetChanged(bool value, ChangeKinds changeKind = ChangeKinds.Other)
         {
             _changed = value;
 

@@ -5,7 +5,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
     /// </summary>
     public class TextField : TypedField<string, TextField>
     {
-        public TextField(PropertiesCategory category, string label, string help)
+        public TextField(PropertiesCategory category, string label, string help = null)
             : base(category, label, help)
         {
         }

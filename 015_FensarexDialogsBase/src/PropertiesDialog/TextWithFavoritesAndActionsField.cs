@@ -115,7 +115,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         /// <summary>
         /// Returns this, so the call can be chained onto the builder's result.
         /// </summary>
-        public TextWithFavoritesAndActionsField WithEditable(bool value)
+        public TextWithFavoritesAndActionsField WithEditable(bool value = true)
         {
             Editable = value;
             return this;

@@ -31,7 +31,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
                 if (EqualityComparer<T>.Default.Equals(_value, value))
                     return;
                 _value = value;
-                Changed = true;
+                SetChanged(true, ChangeKinds.Other | ChangeKinds.ValueChanged);
             }
         }
 
