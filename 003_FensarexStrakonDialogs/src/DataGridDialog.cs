@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using Fensarex.Editor;
 using Fensarex.DialogsBase;
+using StandardButtonSets = Fensarex.DialogsBase.Dialog.StandardButtonSets;
 
 namespace Fensarex.StrakonDialogs
 {

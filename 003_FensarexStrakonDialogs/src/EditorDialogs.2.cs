@@ -34,6 +34,27 @@ namespace Fensarex.StrakonDialogs
                 target.Changed = source.IsChanged();
             }
 
+            /// <summary>
+            /// What every field takes from its model field: label, help text, change flag and
+            /// enabling. The model's buttons become the field's actions; a click goes back to the model.
+            /// </summary>
+            private void CopyFromField(PropertiesField target, PropertiesDialogField source)
+            {
+                CopyFromObject(target, source);
+                target.Enabled = source.IsEnabled();
+                IFieldWithActions withActions = target as IFieldWithActions;
+                if (withActions != null && source.GetButtons().Count > 0)
+                {
+                    var actions = new List<ActionDescriptor>();
+                    foreach (PropertiesDialogButtonInfo button in source.GetButtons())
+                    {
+                        PropertiesDialogButtonInfo clicked = button;
+                        actions.Add(new ActionDescriptor((Fensarex.Imagery.IconId12X12)button.IconId(), new Action(() => OnButtonClick(target, source, clicked))) { HelpText = button.ToolTip() });
+                    }
+                    withActions.ActionDescriptors = actions;
+                }
+            }
+
             private void OnButtonClick(PropertiesField dialogField, PropertiesDialogField modelField, PropertiesDialogButtonInfo button)
             {
                 // The grid field is refreshed only when the model reports that the button changed
@@ -348,7 +369,7 @@ namespace Fensarex.StrakonDialogs
                 // favorites gets the simpler NumberField. Unknown types return null.
                 if ((field is PropertiesDialogOptionalTextField) || (field is PropertiesDialogTextField))
                 {
-                    result = new TextWithFavoritesAndActionsField(parent, "", "");
+                    result = new TextWithFavoritesAndActionsField(parent, "", "", new List<ActionDescriptor>());
                 }
                 if (field is PropertiesDialogBoolField)
                 {
@@ -368,7 +389,7 @@ namespace Fensarex.StrakonDialogs
                     }
                     else
                     {
-                        result = new NumberWithFavoritesAndActionsField(parent, "", "");
+                        result = new NumberWithFavoritesAndActionsField(parent, "", "", new List<ActionDescriptor>());
                     }
                 }
                 else if (field is PropertiesDialogNumberField)
@@ -379,7 +400,7 @@ namespace Fensarex.StrakonDialogs
                     }
                     else
                     {
-                        result = new NumberWithFavoritesAndActionsField(parent, "", "");
+                        result = new NumberWithFavoritesAndActionsField(parent, "", "", new List<ActionDescriptor>());
                     }
                 }
 

@@ -468,7 +468,7 @@ namespace Fensarex.StrakonDialogs
             ref bool infoChecked)
         {
             return NotifyDialog.ShowNotifyMyButtons(caption, messages, buttonTexts, countButtonInRow, acceptButton,
-                cancelButton, withInfoCheckbox, infoText, ref infoChecked);
+                cancelButton, withInfoCheckbox, infoText, ref infoChecked, null);
         }
 
         public static int ShowNotifyMyButtons2(string caption, string[] messages, string[] buttonTexts,
@@ -477,7 +477,7 @@ namespace Fensarex.StrakonDialogs
         {
             return NotifyDialog.ShowNotifyMyButtons(caption, messages, buttonTexts, countButtonInRow, acceptButton,
                 cancelButton, withInfoCheckbox, infoText, ref infoChecked, withInfoCheckbox2, infoText2,
-                ref infoChecked2);
+                ref infoChecked2, null);
         }
         #endregion
 

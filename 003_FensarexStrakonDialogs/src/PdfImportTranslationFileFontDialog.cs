@@ -59,7 +59,7 @@ namespace Fensarex.StrakonDialogs
 
                 // Only this mode reads the mapping file. Otherwise _defaultPSMap stays null and
                 // every font is listed.
-                if(_flag == AssignmentsRangeFlag.ONLY_UNASSIGNED)
+                if(_flag == AssignmentsRangeFlag.ObserveDifference)
                 {
                     _defaultPSMap = PdfStrakonMapType.FromXml(_pdiFilePath);
                 }

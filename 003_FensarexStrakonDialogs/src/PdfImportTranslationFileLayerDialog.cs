@@ -90,9 +90,9 @@ namespace Fensarex.StrakonDialogs
 			if (_psMapForAssignment != null && _psMapForAssignment.LayerItems != null)
 			{
 				_bindingList.Clear();
-				// Only document-range settings reload the .pdi file as a default map. Rows that
+				// Only when differences are observed is the .pdi file reloaded as a default map. Rows that
 				// are already in that map are left out of the grid. Other ranges show every row.
-				if (_flag == PropertiesDialog.AssignmentsRangeFlag.doc) 
+				if (_flag == PropertiesDialog.AssignmentsRangeFlag.ObserveDifference) 
 				{
 					_defaultPSMap = PdfStrakonMapType.FromXml(_pdiFilePath);
 				}

@@ -89,7 +89,7 @@ namespace Fensarex.StrakonDialogs
 
 				// As in the layer dialog, only document-range settings reload the .pdi file, and
 				// rows found in it are skipped.
-				if (_flag == PropertiesDialog.AssignmentsRangeFlag.doc) 
+				if (_flag == PropertiesDialog.AssignmentsRangeFlag.ObserveDifference) 
 				{
 					_defaultPSMap = PdfStrakonMapType.FromXml(_pdiFilePath);
 				}

@@ -70,7 +70,7 @@ namespace Fensarex.StrakonDialogs
             {
                 _bindingList.Clear();
                 
-                if(_flag == AssignmentsRangeFlag.Alle)
+                if(_flag == AssignmentsRangeFlag.ObserveDifference)
                 {
                     _defaultPSMap = PdfStrakonMapType.FromXml(_pdiFilePath);
                 }

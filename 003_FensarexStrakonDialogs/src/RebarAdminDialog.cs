@@ -545,7 +545,7 @@ public class RebarAdminDialog : Dialog
         if (numberOfSteelGrades > 1000)
         {
             string message = string.Format(Strings.PleaseDeleteSurplusSteelGrades, 1000);
-            NotifyDialog.ShowMessage(Strings.SteelGradeAdministration, message.Split('\n'));
+            NotifyDialog.ShowMessage(Strings.SteelGradeAdministration, message.Split('\n'), NotifyButtonSet.Ok);
             return false;
         }
         return true;

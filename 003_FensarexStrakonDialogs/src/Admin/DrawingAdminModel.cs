@@ -523,8 +523,10 @@ namespace Fensarex.StrakonDialogs.Admin
 			string[] message = { string.Empty, string.Empty, string.Empty };
 			string[] buttons = { Strings.No + " " + Strings.All, Strings.Yes + " " + Strings.All, Strings.No, Strings.Yes };
 			bool allSelected = false;
+			// The dialog answers with the 1-based position of the button in buttons.
+			const int noAll = 1, yesAll = 2, no = 3, yes = 4;
 
-			int result = (int)NotifyDialogResult.Yes;
+			int result = yes;
 
 			foreach (DrawingViewModel ov in Items)
 			{
@@ -536,8 +538,8 @@ namespace Fensarex.StrakonDialogs.Admin
 
 			    switch (result)
 			    {
-                    case (int)NotifyDialogResult.No:
-			        case (int)NotifyDialogResult.Yes:
+                    case no:
+			        case yes:
 			            {
 			                message[0] = AdminModelStrings.NamedRequestForDeletingOfDrawing1;
 			                message[1] = ov.Name;
@@ -553,14 +555,14 @@ namespace Fensarex.StrakonDialogs.Admin
 			    }
                 switch (result)
                 {
-                    case (int)NotifyDialogResult.YesAll:
-                    case (int)NotifyDialogResult.Yes:
+                    case yesAll:
+                    case yes:
                         {
                             od.Marked = true;
                             break;
                         }
-                    case (int)NotifyDialogResult.NoAll:
-                    case (int)NotifyDialogResult.No:
+                    case noAll:
+                    case no:
                         {
                             od.Marked = false;
                             break;

@@ -1,5 +1,6 @@
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonInterfaces.CuttingLineData;
+using CuttingLineData = Fensarex.StrakonInterfaces.CuttingLineData;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -188,7 +188,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             HeightFinished.Value = _data.StandardGeometry.HeightFinished;
             MaterialField.FieldValuesFromData(_data.MaterialData);
             FieldValuesFromData_Finishing(_data.Finishing);
-            WindingRulesField.FieldValuesFromData(_data.WindingRules, localNumberOfRisers: _data.StandardGeometry.AmountRisers);
+            WindingRulesField.FieldValuesFromData(_data.WindingRules, amountRisers: _data.StandardGeometry.AmountRisers);
             // Winder geometry is not used when following W47 or W57
             bool winderDataHidden = _data.WindingRules.WindingMethod == "standardForm";
             TurnDirection.Value = _data.WinderGeometry.TurnDirection;        // Umlaufsteigung, Drehrichtung

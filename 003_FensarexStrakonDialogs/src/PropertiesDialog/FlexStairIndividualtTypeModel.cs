@@ -71,7 +71,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             return ExternallyBlocked.PreviousEditorDialogBlocked;
         }
 
-        internal override Fensarex.DialogsBase.CubeRibbonDialog AlternativePreviousEditorDialog()
+        internal override CubeRibbonDialog AlternativePreviousEditorDialog()
         {
             return ExternallyBlocked.AlternativePreviousEditorDialog;
         }

@@ -160,7 +160,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             Foot = new StairFoot(_data.Foot, _data.LowerLandingLevel, _data.Finishing,
                                  _data.StandardGeometry,name);
             Head = new StairHead(_data.Head, _data.UpperLandingLevel, _data.Finishing,
-                                 _data.StandardGeometry, name, extendEndOfStair: true);    
+                                 _data.StandardGeometry, name, parentIsWinderStair: true);    
             var builder = new StrakonPropertiesModelBuilder(this);
             Fill(builder);
             FieldValuesFromData();
@@ -510,7 +510,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             PropertiesCategory geometry = builder.SubSubCategory(StairSettingsStrings.Geometry, StairSettingsStrings.GeoemtryHelp);
             ListFieldOptions<string> turnDirOptions = new ListFieldOptions<string>()
-                    { { StairSettingsStrings.Left,     "left"  }, { StairSettingsStrings.Right,    "right" } }; 
+                    { { StairSettingsStrings.Left, null, "left" }, { StairSettingsStrings.Right, null, "right" } }; 
             builder.ListField(out TurnDirection, StairSettingsStrings.TurnDirection, StairSettingsStrings.TurnDirectionHelp, turnDirOptions);
             LengthLeg1 = geometry.MeasurementFieldLength(StairSettingsStrings.LengthLeg1, StairSettingsStrings.LengthLeg1Help);
             LengthLeg1.WithHelpImage(HelpImageId.STEP_LEG1);

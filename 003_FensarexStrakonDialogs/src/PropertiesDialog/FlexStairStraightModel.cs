@@ -154,7 +154,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             string stairId = Path.GetFileNameWithoutExtension(InitialFileName);
             Foot = new StairFoot(_data.Foot, _data.LowerLandingLevel, _data.Finishing, _data.StandardGeometry, stairId);
-            Head = new StairHead(_data.Head, _data.UpperLandingLevel, _data.Finishing, _data.StandardGeometry, stairId);
+            Head = new StairHead(_data.Head, _data.UpperLandingLevel, _data.Finishing, _data.StandardGeometry, stairId, false);
             StrakonPropertiesModelBuilder builder = new StrakonPropertiesModelBuilder(this);
 
             Fill(builder);

@@ -31,5 +31,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
     public enum StairMaterialType { StairMaterialTypeCast }
 
-    public enum StrakonDrive { WorkingCopy }
+    public enum StrakonDrive { UserConfig = 1, WorkingCopy = 3 }
+
+    public enum DxfDwgSettings { Dxf = 1, Dwg = 2 }
 }

@@ -10,6 +10,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     using Fensarex.Imagery;
     using Fensarex.StrakonUtil.Settings;
     using Fensarex.StrakonInterfaces;
+    using BcfData = Fensarex.StrakonInterfaces.BcfData;
     using static Fensarex.StrakonInterfaces.Services;
     using System.Windows.Forms;
 

@@ -120,7 +120,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         private void ShowAdditionalElementTextDialog(object sender, EventArgs e) {
             var textField = sender as TextWithFavoritesAndActionsField;
             string txt = textField.Value;
-            Strakon.ShowAdditionalElementText(OwnerWindow, ref txt);
+            Strakon.ShowAdditionalElementText((int)StrakonInterfaces.View.Strakon.BlockType.Item, ref txt);
             textField.Value = txt;
         }
 

@@ -194,9 +194,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             var textField = sender as TextWithFavoritesAndActionsField;
             string text = textField.Value;
 
-            // The text is passed by reference and taken over only when the dialog reports success.
-            if (Services.Strakon.ShowAdditionalElementText((int)StrakonInterfaces.View.Strakon.BlockType.Item, ref text))
-                textField.Value = text;
+            Services.Strakon.ShowAdditionalElementText((int)StrakonInterfaces.View.Strakon.BlockType.Item, ref text);
+            textField.Value = text;
 
         }
 

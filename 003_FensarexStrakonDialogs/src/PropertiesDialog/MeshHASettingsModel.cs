@@ -219,7 +219,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             model.SetAttributes(attribs);
 
             var res = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, Strings.MeshSettings,
-                nameof(MeshCvSettingsDialog));
+                "MeshCvSettingsDialog");
             if (res == System.Windows.Forms.DialogResult.OK) {
                 model.GetFieldValues(attribs);
                 return true;

@@ -1007,7 +1007,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             builder.SubCategory(out ProcessData.UniFlexData.Category, PublishSettingsStrings.UniFlexHeadline, PublishSettingsStrings.UniFlexHeadlineHelp).WithEnabled(enabled);
             // The version field offers the fixed Unitechnik version list plus a favourites action;
             // its value is text, not a list index.
-            builder.TextWithFavoritesAndActionsField(out ProcessData.UniFlexData.Version, PublishSettingsStrings.Version, PublishSettingsStrings.VersionHelp, new ActionDescriptor[1] { FavoriteEntriesAction() }, GetUnitechnikVersions());
+            builder.TextWithFavoritesAndActionsField(out ProcessData.UniFlexData.Version, PublishSettingsStrings.Version, PublishSettingsStrings.VersionHelp, new ActionDescriptor[1], GetUnitechnikVersions());
 
             builder.FolderBrowserDialogField(out ProcessData.UniFlexData.TargetPath, PublishSettingsStrings.UniFlexPath, PublishSettingsStrings.UniFlexPathHelp).WithEditable(true);
             builder.TextField(out ProcessData.UniFlexData.FileName, PublishSettingsStrings.UniFlexName, PublishSettingsStrings.UniFlexNameHelp);

@@ -27,7 +27,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 {
                     // Only a missing file is caught and reported to the user. Any other load
                     // failure is passed on to the caller.
-                    _assembly = Assembly.LoadFrom(Strakon.GetDirectory("CaldeBex.dll", Strakon.Directory.UserConfig, true, false));
+                    _assembly = Assembly.LoadFrom(Strakon.GetDirectory("CaldeBex.dll", (int)StrakonDrive.UserConfig, true, false));
                 }
                 catch (FileNotFoundException)
                 {

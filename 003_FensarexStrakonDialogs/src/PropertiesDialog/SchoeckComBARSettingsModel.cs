@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
+using Geometry2D = Fensarex.StrakonInterfaces.Geometry2D;
 
 namespace Fensarex.StrakonDialogs.PropertiesDialog
 {

@@ -300,9 +300,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             double dataHeightTmp = _data.Height;
 
             StairHead.WhatToCalculate whatToCalculate = StairHead.WtcFromFlags(
-                enterHeadWidth: !_showCalculatedThickness,
-                enterNotHeadHeightButHeadWidth: !_data.EnterHeight,
-                enterNotHeadLengthButHeadHeightAndHeadWidthThickness: _showCalculatedThickness);
+                !_showCalculatedThickness,
+                !_data.EnterHeight,
+                _showCalculatedThickness);
 
             double plateThickness = _standardGeometryData.Thickness;
             double tmpLength = _data.UndersideLandingLength;

@@ -397,7 +397,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             FieldValuesToData(ref data);
 
             var initialFileName = Path.GetFileName(Path.ChangeExtension(InitialFileName(), FileExtension()));
-            var initialPath = Fensarex.StrakonInterfaces.Services.Strakon.GetDirectory(Path.Combine(StairSettingsStrings.WindingMethodType, "stairs", initialFileName), 3, false, false);
+            var initialPath = Fensarex.StrakonInterfaces.Services.Strakon.GetDirectory(Path.Combine("elements-construction", "stairs", initialFileName), 3, false, false);
 
             Directory.CreateDirectory(Path.GetDirectoryName(initialPath));
 

@@ -174,7 +174,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     StairWellStandardLayoutApplyValues.Value = StairWellInputStrings.StairWellStandardLayoutApplyValuesValue;
                     // "additionalWallElements" is the key this field uses in the model. It must
                     // stay the same to find the walls already stored there.
-                    WallsAsFlexParts = new StrakonAddElementsInCubeDialogField(levelCategory, StairWellInputStrings.WallsAsFlexParts, StairWellInputStrings.WallsAsFlexPartsHelp, Editor.FileType.FiletypeFlexStair, Model, "additionalWallElements");
+                    WallsAsFlexParts = new StrakonAddElementsInCubeDialogField(levelCategory, StairWellInputStrings.WallsAsFlexParts, StairWellInputStrings.WallsAsFlexPartsHelp, Editor.FileType.FiletypeFlexStair, ParentStairFlights.ParentStairWell, "additionalWallElements");
 
                     LandingsWanted = new BoolField(levelCategory, StairWellInputStrings.LandingsWanted, StairWellInputStrings.LandingsWantedHelp);
                     LandingsCount = new NumberField(levelCategory, StairWellInputStrings.CountLandings, StairWellInputStrings.CountLandingsHelp);

@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string[] lines = Value.Split(StrakonSubstitutionCharacters.LineBreak[0]);
             // The lines are edited in place; the value is rebuilt only when the dialog reports
             // success.
-            if (Services.Strakon.ShowTextManagerDialog(0, ref lines, 10000))
+            if (Exports.ShowTextManagerDialog(0, ref lines, 10000))
             {
                 Value = "";
 

@@ -397,6 +397,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public abstract void ActionSaveAs();
         public abstract void ActionOpenTemplate();
 
+        protected virtual double StairLegWidth(int legNr) { return 0.0; }
+        internal virtual StairPlacementDataList GetPlacementData() { return new StairPlacementDataList(); }
+        internal virtual bool UpdatePlacementData(StairPlacementDataList spdl) { return false; }
+        internal virtual StairPlacementDataList GetTreadPlacementData(bool onlyEditable) { return new StairPlacementDataList(); }
+        internal virtual bool UpdateTreadPlacementData(StairPlacementDataList tpdl) { return false; }
+
         /// <summary>
         /// An editor that is missing or disposed is created first, and the preview type becomes
         /// Initial so that CalcPreview can tell a first run from a refresh.

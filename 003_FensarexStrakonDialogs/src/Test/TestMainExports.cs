@@ -108,15 +108,30 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(Path.Combine(dir, "plan (2).kon"), Path.GetFullPath(Exports.GetProposedFileName(plan)));
 		}
 
-		[Test]
-		public void DrawingStatusAdditionIsKeptAfterTheStandardItems()
+		/// <summary>
+		/// The host stand-in answers the system paths it does not know with the relative "Test":
+		/// the files such a path names are made in a fresh working folder.
+		/// </summary>
+		private static void InHostTestFolder(Action<string> run)
 		{
-			// The host's path for "vorein.000" is the relative "Test": the additions file goes there.
 			string dir = Path.Combine(Path.GetTempPath(), "TestMainExports" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(dir, "Test"));
 			string cwd = Directory.GetCurrentDirectory();
 			Directory.SetCurrentDirectory(dir);
 			try
+			{
+				run(Path.Combine(dir, "Test"));
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+		}
+
+		[Test]
+		public void DrawingStatusAdditionIsKeptAfterTheStandardItems()
+		{
+			InHostTestFolder(folder =>
 			{
 				Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
 				Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
@@ -127,11 +142,35 @@ namespace Fensarex.StrakonDialogs.Test
 				Assert.AreEqual("Checked by test", items[0]);
 				Assert.AreEqual(1, separator);
 				Assert.AreEqual(count, items.Length);
-			}
-			finally
+			});
+		}
+
+		[Test]
+		public void CranePropertiesReadRadiusLoadPairs()
+		{
+			InHostTestFolder(folder =>
 			{
-				Directory.SetCurrentDirectory(cwd);
-			}
+				File.WriteAllLines(Path.Combine(folder, "Tower.kra"), new[] { "12 3400", "", "20 1800 5", "30  900" });
+				double[] radii, loads;
+				Exports.ReadCraneProperties("Tower", out radii, out loads);
+				CollectionAssert.AreEqual(new[] { 12.0, 30.0 }, radii);
+				CollectionAssert.AreEqual(new[] { 3400.0, 900.0 }, loads);
+				Exports.ReadCraneProperties("Missing", out radii, out loads);
+				Assert.IsEmpty(radii);
+			});
+		}
+
+		[Test]
+		public void DiameterGroupsComeBackOnOkOnly()
+		{
+			double[] defaults = { 6, 8, 10, 12, 14, 16, 20, 25, 28 };
+			double[] groups = { 6, 12, 14, 28 };
+			Answer<DiameterGroupsDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowDiameterGroupsDialog(ref groups, defaults));
+			CollectionAssert.AreEqual(new double[] { 6, 12, 14, 28 }, groups);
+
+			Answer<DiameterGroupsDialog>(dlg => dlg.Close());
+			Assert.IsFalse(Exports.ShowDiameterGroupsDialog(ref groups, defaults));
 		}
 
 		[Test]

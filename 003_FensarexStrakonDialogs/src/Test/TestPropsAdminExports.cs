@@ -78,6 +78,21 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void FlexStairStraightShowsTheStairDataAndHandsItToTheStairModule()
+		{
+			double risers = 0;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				risers = dlg.Model.GetChildrenOfType<NumberField>().First(f => f.Label == StairSettingsStrings.AmountRisers).Value;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TestStair.smd");
+			// DummyStairs builds no geometry, so OK ends with false after the data went to it.
+			Assert.IsFalse(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
+			Assert.AreEqual(17, risers);
+		}
+
+		[Test]
 		public void AdminDialogOpensTheTypeAndListsTheHostEntries()
 		{
 			IAdminModel model = null;

@@ -16,6 +16,11 @@ namespace Fensarex.StrakonInterfaces.DrawingData
     public class ItemMarking : Core.Object, IEquatable<ItemMarking>, IHasSharedPtr, ICloneable
     {
         /// <summary>
+        /// The symbol drawn around the item number (ItemSymbol); numbered as the built-in parts' item symbols.
+        /// </summary>
+        public enum UmkettMode { OhneSymbol = 0, Rechteck = 1, Sechseck = 2, Kreis = 6, SegelSymbol = 7, KreisMitSchlitz = 8 }
+
+        /// <summary>
         /// Value equality over all marking settings, each fetched live from the native object. It
         /// returns false at the first differing setting. Double settings are compared exactly, so a
         /// height of 2.5 and one of 2.5000001 count as different.

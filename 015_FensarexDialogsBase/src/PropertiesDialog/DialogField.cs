@@ -19,6 +19,19 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 
         public abstract void ShowDialog();
 
+        /// <summary>
+        /// Runs when the field's button is clicked; the sender is the grid's field handler.
+        /// </summary>
+        protected virtual void Target(object sender, EventArgs e)
+        {
+            ShowDialog();
+        }
+
+        void IDialogField.Target(object sender, EventArgs e)
+        {
+            Target(sender, e);
+        }
+
         protected override void SetFieldValueByActiveFavorit()
         {
             var favorit = ((IFieldWithFavorites)this).ActiveFavorit as ListFieldOption<string>;

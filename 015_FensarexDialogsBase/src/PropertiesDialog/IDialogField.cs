@@ -4,6 +4,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog {
     /// </summary>
     public interface IDialogField {
         void ShowDialog();
+        void Target(object sender, System.EventArgs e);
         bool Editable { get; set; }
     }
 }

@@ -196,7 +196,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 
     public override void OnPropertyButtonClicked(PropertiesField field, PropertyButtonClickedEventArgs e)
     {
-      (field as IDialogField).ShowDialog();
+      (field as IDialogField).Target(this, EventArgs.Empty);
     }
   }
 
