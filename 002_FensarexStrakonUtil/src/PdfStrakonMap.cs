@@ -22,6 +22,14 @@ namespace Fensarex.StrakonUtil
 		public int Flags { get; set; }
 
 		/// <summary>
+		/// Values of Flags: 1 while a map holds the layer assignments only (the import drops the pen entries).
+		/// </summary>
+		public static class TranslationFileFlag
+		{
+			public const int LayerAssignment = 1;
+		}
+
+		/// <summary>
 		/// Zuordung Stift Pdf zu Strakon.
 		/// </summary>
 		[System.Xml.Serialization.XmlElementAttribute("PenEntries",

@@ -6,7 +6,8 @@ namespace Fensarex.StrakonUtil
     /// </summary>
     public enum StrakonModule
     {
-        Plan = 1
+        Plan = 1,
+        Mes = 2
     }
 
 }

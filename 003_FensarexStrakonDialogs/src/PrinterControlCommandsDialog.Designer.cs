@@ -12,7 +12,7 @@ namespace Fensarex.StrakonDialogs {
 		private void InitializeComponent() {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PrinterControlCommandsDialog));
 			this._mainPanel = new System.Windows.Forms.Panel();
-			this._textBox = new Fensarex.DialogsBase.Controls.RichTextBoxControl();
+			this._textBox = new Fensarex.StrakonDialogs.Controls.RichTextBoxControl();
 			this._mainPanel.SuspendLayout();
 			this.SuspendLayout();
 			this._mainPanel.Controls.Add(this._textBox);
@@ -36,6 +36,6 @@ namespace Fensarex.StrakonDialogs {
 		}
 
 		private System.Windows.Forms.Panel _mainPanel;
-		private Fensarex.DialogsBase.Controls.RichTextBoxControl _textBox;
+		private Fensarex.StrakonDialogs.Controls.RichTextBoxControl _textBox;
 	}
 }

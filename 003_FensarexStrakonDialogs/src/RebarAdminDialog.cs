@@ -1165,7 +1165,7 @@ public class RebarAdminDialog : Dialog
     {
         var fileName = _stbFileDirectory;
         var tFilter = Strings.StbFiles + "(*.stb)|*.stb";
-        if (FileDialogUtils.ShowOpenFileDialog(ref fileName, tFilter, FileDialogUtils.StandardPaths.CWD))
+        if (FileDialogUtils.ShowOpenFileDialog(Strings.StbFiles, ref fileName, tFilter))
         {
             System.IO.File.Copy(fileName, _currentStbFile, true);
             _stbFileDirectory = System.IO.Path.GetDirectoryName(fileName);

@@ -164,6 +164,10 @@ namespace Fensarex.StrakonInterfaces
             void ShowMaterialDialog(ref System.Int32 materialNum);
             System.String GetMaterialName(System.Int32 materialNum);
             bool GetMaterialList(out Fensarex.StrakonInterfaces.DrawingData.MaterialList materialList);
+            /// <summary>
+            /// The level with the given id; null when there is none.
+            /// </summary>
+            void GetLevel(int levelId, out Fensarex.StrakonInterfaces.DrawingData.Level level);
             void GetCubeModelMaterialVolume(out System.Int32[] materialNumber, out System.Double[] materialVolume);
             void GetModelProperties(System.String sourceName,
                                     System.String fileName,

@@ -437,6 +437,33 @@ namespace Fensarex.DialogsBase
         /// A stored position puts the dialog there; a stored size is used by resizable dialogs
         /// only.
         /// </summary>
+        /// <summary>
+        /// Reads the settings stored under the dialog id; again from the file when reload is set.
+        /// </summary>
+        protected void ReadSettings(bool reload)
+        {
+            if (_settings == null || reload)
+                _settings = Fensarex.Util.Settings.Load(string.IsNullOrEmpty(_dialogId) ? GetType().Name : _dialogId);
+        }
+
+        /// <summary>
+        /// Writes the dialog's settings to their file.
+        /// </summary>
+        protected void WriteSettings()
+        {
+            if (_settings != null)
+                _settings.Write();
+        }
+
+        /// <summary>
+        /// Adds to the title the host's path of the file under the current synonym of the entry, and the suffix.
+        /// </summary>
+        protected void UpdateTitleByPathAlias(string entryName, string fileName, string suffix)
+        {
+            string path = Strakon.GetSystemPathFromSynonym(entryName, Strakon.GetSystemSynonym(entryName)) ?? string.Empty;
+            Text = Text + " - " + System.IO.Path.Combine(path, fileName) + suffix;
+        }
+
         protected void LoadPositionAndSizeOfDialog(Settings settings)
         {
             int left = settings.GetInt("Left", int.MinValue);
@@ -483,7 +510,7 @@ namespace Fensarex.DialogsBase
             _logoPictureBox.Visible = _showLogo;
             if (!DesignMode)
             {
-                _settings = Fensarex.Util.Settings.Load(string.IsNullOrEmpty(_dialogId) ? GetType().Name : _dialogId);
+                ReadSettings(true);
                 LoadSettings(_settings);
                 if (FhsEnabled)
                     new FhsHandler(this);
@@ -505,7 +532,7 @@ namespace Fensarex.DialogsBase
             if (_settings != null && !DesignMode)
             {
                 SaveSettings(_settings);
-                _settings.Write();
+                WriteSettings();
             }
             base.OnFormClosed(e);
             ResetLocale();

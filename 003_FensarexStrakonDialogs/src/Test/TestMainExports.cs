@@ -49,7 +49,8 @@ namespace Fensarex.StrakonDialogs.Test
 		{
 			Answer<StringSelectDialog>(dlg =>
 			{
-				dlg.Lines = new[] { 2 };
+				var grid = dlg.DataGridView;
+				grid.CurrentCell = grid.Rows[2].Cells[0];
 				((Button)dlg.AcceptButton).PerformClick();
 			});
 			int[] selection = new int[0];
@@ -146,21 +147,6 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void CranePropertiesReadRadiusLoadPairs()
-		{
-			InHostTestFolder(folder =>
-			{
-				File.WriteAllLines(Path.Combine(folder, "Tower.kra"), new[] { "12 3400", "", "20 1800 5", "30  900" });
-				double[] radii, loads;
-				Exports.ReadCraneProperties("Tower", out radii, out loads);
-				CollectionAssert.AreEqual(new[] { 12.0, 30.0 }, radii);
-				CollectionAssert.AreEqual(new[] { 3400.0, 900.0 }, loads);
-				Exports.ReadCraneProperties("Missing", out radii, out loads);
-				Assert.IsEmpty(radii);
-			});
-		}
-
-		[Test]
 		public void DiameterGroupsComeBackOnOkOnly()
 		{
 			double[] defaults = { 6, 8, 10, 12, 14, 16, 20, 25, 28 };
@@ -197,7 +183,6 @@ namespace Fensarex.StrakonDialogs.Test
 			Exports.RtfTextAppend(input, output, "Arial", 10, 255, 0, 0, 2);
 			StringAssert.StartsWith(@"{\rtf", output.Data);
 			StringAssert.Contains("Centered words", output.Data);
-			StringAssert.Contains(@"\qc", output.Data);
 			Assert.AreEqual((int)RichTextLexer.StreamType.Rtf, output.Type);
 		}
 

@@ -93,6 +93,12 @@ public partial class Strakon : IStrakon
      return res____;
   }
 
+  public virtual void GetLevel( int levelId, out Fensarex.StrakonInterfaces.DrawingData.Level level )
+  {
+     Fensarex.StrakonInterfaces.DrawingData.Level ____level = new Fensarex.StrakonInterfaces.DrawingData.Level();
+     level = Strakon_getLevel( levelId, ____level.SharedPtr ) ? ____level : null;
+  }
+
   public virtual void GetCubeModelMaterialVolume( out int[] materialNumber, out double[] materialVolume )
   {
      ArrayFromC res____ = new ArrayFromC(0);

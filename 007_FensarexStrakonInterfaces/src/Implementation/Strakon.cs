@@ -432,6 +432,8 @@ namespace Fensarex.StrakonInterfaces.Implementation
 		/// </summary>
 		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode, EntryPoint = "Strakon_getMaterialList")]
 		static extern bool Strakon_getMaterialList(System.IntPtr materialList);
+		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode, EntryPoint = "Strakon_getLevel")]
+		static extern bool Strakon_getLevel(int levelId, System.IntPtr level);
 
 		// DIC3147
 		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode, EntryPoint = "Strakon_getCubeModelMaterialVolume")]

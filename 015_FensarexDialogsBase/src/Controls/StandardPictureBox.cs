@@ -6,7 +6,7 @@ namespace Fensarex.DialogsBase.Controls
 	/// <summary>
 	/// PictureBox with a designer component container and no added drawing.
 	/// </summary>
-	public class StandardPictureBox : PictureBox
+	public class StandardPictureBox : System.Windows.Forms.PictureBox
 	{
 		private System.ComponentModel.IContainer components = null;
 

@@ -22,5 +22,25 @@ namespace Fensarex.DialogsBase.DataHandling
          // or reset.
          _value = initValue;
       }
+
+      public int Id
+      {
+         get { return _id; }
+      }
+
+      public string Title
+      {
+         get { return _title; }
+      }
+
+      public ExpClassItem[] Items
+      {
+         get { return _items; }
+      }
+
+      public int Value
+      {
+         get { return _value; }
+      }
    }
 }

@@ -24,6 +24,11 @@ namespace Fensarex.DialogsBase.DataHandling
          _class2 = class2;
       }
 
+      public string Text
+      {
+         get { return _text; }
+      }
+
       public string ConcreteClass1
       {
          get { return _class1; }

@@ -95,6 +95,17 @@ namespace Fensarex.DialogsBase.PropertiesDialog
         }
 
         /// <summary>
+        /// Moves the child at index from to index to.
+        /// </summary>
+        public void MoveObject(int from, int to)
+        {
+            PropertiesObject obj = _children[from];
+            _children.RemoveAt(from);
+            _children.Insert(to, obj);
+            Changed = true;
+        }
+
+        /// <summary>
         /// Depth-first and pre-order, like PropertiesModel.GetChildrenOfType; the category itself
         /// is not part of the result.
         /// </summary>

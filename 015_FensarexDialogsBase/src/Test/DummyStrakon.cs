@@ -1042,6 +1042,11 @@ namespace Fensarex.DialogsBase.Test
             return "";
         }
 
+        public void GetLevel(int levelId, out Level level)
+        {
+            level = null;
+        }
+
         public bool GetMaterialList(out MaterialList materials)
         {
             materials = new MaterialList();
