@@ -21,7 +21,7 @@ for p in $(dotnet sln Fensarex.sln list | grep '\.csproj$'); do
 done
 mkdir -p out/test-results
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" "${tests[@]}" --skipnontestassemblies --noheader --inprocess \
+MONO_IOMAP=all xvfb-run -a mono "$runner" "${tests[@]}" --skipnontestassemblies --noheader --inprocess --timeout=120000 \
   --work=out/test-results --result=TestResult.xml
 rc=$?
 set -e

@@ -31,6 +31,13 @@ namespace Fensarex.StrakonDialogs.Test
 			int ticks = 0;
 			timer.Tick += (s, e) =>
 			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 				if (form == null && ++ticks < 100)
 					return;
