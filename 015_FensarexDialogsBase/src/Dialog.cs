@@ -287,6 +287,9 @@ namespace Fensarex.DialogsBase
 
         public void AddButtons(StandardButtonSets buttonSet)
         {
+            // This style always shows OK and Cancel, whatever set the dialog names.
+            if (_buttonStyle == ButtonStyle.OkCancel && buttonSet != StandardButtonSets.None)
+                buttonSet = StandardButtonSets.OkCancel;
             switch (buttonSet)
             {
                 case StandardButtonSets.Ok:

@@ -10,9 +10,9 @@ namespace Fensarex.DialogsBase.Controls
 {
 	/// <summary>
 	/// Text cell that can draw an action button and a dropdown button at its right edge. Clone
-	/// copies GetOptions, Action, WithOptions and AllowActionsIfReadOnly, but not Icon or
-	/// FormattedEmptyValue. Paint and GetFormattedValue read those two from the column's
-	/// CellTemplate, so set them there.
+	/// copies GetOptions, Action, WithOptions, AllowActionsIfReadOnly and Icon, but not
+	/// FormattedEmptyValue. Paint and GetFormattedValue read Icon and FormattedEmptyValue from the
+	/// column's CellTemplate, which Mono's column holds as a clone of the cell it is given.
 	/// </summary>
 	public class DataGridViewTextBoxWithOptionsAndActionsCellT1 : DataGridViewTextBoxCell
 	{
@@ -244,6 +244,7 @@ namespace Fensarex.DialogsBase.Controls
 			clone.Action = this.Action;
 			clone.WithOptions = this.WithOptions;
 			clone.AllowActionsIfReadOnly = this.AllowActionsIfReadOnly;
+			clone.Icon = this.Icon;
 			return clone;
 		}
 	}

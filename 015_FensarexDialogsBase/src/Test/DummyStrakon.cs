@@ -1992,9 +1992,8 @@ namespace Fensarex.DialogsBase.Test
                     item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = dummy1Text }, new StringStruct { Text = dummy2Text } });
                 }
 
-                // Types 3 and 4 keep these three fields. Types 6, 7, 8 and 15 also enter the next
-                // block, which replaces this list. Those types end up with only the dimension and
-                // text fields.
+                // Types 3 and 4 keep these three fields. Types 6, 7, 8 and 15 get two more in the
+                // next block.
                 if (type == 15 || type == 8 || type == 7 || type == 6 || type == 4 || type == 3)
                 {
                     var fields = new List<StringPair>();
@@ -2004,11 +2003,10 @@ namespace Fensarex.DialogsBase.Test
                     item.Fields = fields;
                 }
 
-                // Assigns a new list rather than adding to the previous one. Whichever of these
-                // blocks runs last decides the fields an entry has.
+                // Adds to the fields of the block above: these types read all five.
                 if (type == 15 || type == 8 || type == 7 || type == 6)
                 {
-                    var fields = new List<StringPair>();
+                    var fields = new List<StringPair>(item.Fields);
                     fields.Add(new StringPair("dimensionFile", "value ABM " + (i + 1)));
                     fields.Add(new StringPair("textFile", "value MTX " + (i + 1)));
                     item.Fields = fields;
