@@ -50,8 +50,10 @@ namespace Fensarex.StrakonDialogs
 
             Controls.Add(table);
             Controls.Add(buttons);
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // Sized to the preferred sizes: an auto-sized form with docked children shrinks to nothing under Mono.
+            Size tableSize = table.GetPreferredSize(Size.Empty);
+            Size buttonsSize = buttons.GetPreferredSize(Size.Empty);
+            ClientSize = new Size(System.Math.Max(tableSize.Width, buttonsSize.Width), tableSize.Height + buttonsSize.Height);
         }
 
         /// <summary>
