@@ -215,9 +215,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         /// <summary>
-        /// Spacer types written to the Unitechnik output, typed in as a number.
+        /// Spacer types written to the Unitechnik output, typed in as text.
         /// </summary>
-        public class ApstaTypeField : TypedField<int, ApstaTypeField>
+        public class ApstaTypeField : TextField
         {
             public ApstaTypeField(PropertiesCategory category, string label, string help)
                 : base(category, label, help)
@@ -242,12 +242,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         /// <summary>
-        /// Labeling style number, typed in.
+        /// Labeling style, chosen from the reinforcement label styles.
         /// </summary>
-        public class LabelingStyleNaField : TypedField<int, LabelingStyleNaField>
+        public class LabelingStyleNaField : ListField<int>
         {
             public LabelingStyleNaField(PropertiesCategory category, string label, string help)
-                : base(category, label, help)
+                : base(category, label, help, ReinforcementSettingsModel.GetLabelStyleOptions())
             {
             }
         }

@@ -85,6 +85,69 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ImportingDwgAttributesHandsTheTickedOptionsBackOnOkOnly()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var model = (ImportingDwgAttributesModel)dlg.Model;
+				model.Attributes.Import.Value = true;
+				model.Attributes.Font.Value = true;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			bool lineType = true, color = false, font = false, layer = false;
+			Assert.IsTrue(Exports.ShowImportingDwgAttributes("plan.dwg", ref lineType, ref color, ref font, ref layer));
+			Assert.AreEqual(new[] { true, false, true, false }, new[] { lineType, color, font, layer });
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				((ImportingDwgAttributesModel)dlg.Model).Attributes.Layer.Value = true;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowImportingDwgAttributes("plan.dwg", ref lineType, ref color, ref font, ref layer));
+			Assert.AreEqual(new[] { true, false, true, false }, new[] { lineType, color, font, layer });
+		}
+
+		[Test]
+		public void LineSettingsSaveTheMarkThroughHostOnOkOnly()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<BoolField>().First(f => f.Label == ElementDataCorrectionStrings.Arrow).Value = true;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowLineSettingsDialog());
+			Assert.AreEqual("1", StrakonInterfaces.Services.Profile.GetValue("L____VAL", "LPFEIL", "0"));
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<BoolField>().First(f => f.Label == ElementDataCorrectionStrings.Arrow).Value = false;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowLineSettingsDialog());
+			Assert.AreEqual("1", StrakonInterfaces.Services.Profile.GetValue("L____VAL", "LPFEIL", "0"));
+		}
+
+		[Test]
+		public void PrefabSettingsKeepTheEditedThicknessForTheNextOpening()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				((PrefabSettingsModel)dlg.Model).Element.ThicknessHalfFinishedPart.Value = 0.07;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowPrefabSettingsDialog((int)PrefabSettingsModel.Mode.PreFabSlab));
+
+			double thickness = 0;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				thickness = ((PrefabSettingsModel)dlg.Model).Element.ThicknessHalfFinishedPart.Value;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowPrefabSettingsDialog((int)PrefabSettingsModel.Mode.PreFabSlab));
+			Assert.AreEqual(0.07, thickness, 1e-9);
+		}
+
+		[Test]
 		public void FlexStairStraightShowsTheStairDataAndHandsItToTheStairModule()
 		{
 			double risers = 0;
@@ -97,6 +160,20 @@ namespace Fensarex.StrakonDialogs.Test
 			// DummyStairs builds no geometry, so OK ends with false after the data went to it.
 			Assert.IsFalse(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
 			Assert.AreEqual(17, risers);
+		}
+
+		[Test]
+		public void RampUpdateWithUnreadableDataOpensWithTheDefaults()
+		{
+			double outerRadius = 0;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				outerRadius = ((RampInput)dlg.Model).Ramp.OuterRadius.Value;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TestRamp.smd");
+			Assert.IsFalse(Exports.ShowRampDialogExp(ref path, true, new IntPtr(1)));
+			Assert.AreEqual(7000.0, outerRadius);
 		}
 
 		[Test]
