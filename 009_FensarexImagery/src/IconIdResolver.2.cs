@@ -673,6 +673,8 @@ namespace Fensarex.Imagery
                         case IconId.PivotStirrupLockMode3: return Icons20X20.PivotStirrupLockMode3;
                         case IconId.PivotStirrupLockMode4: return Icons20X20.PivotStirrupLockMode4;
                         case IconId.Placeholder: return Icons20X20.Placeholder;
+                        // No art in the tree for the cube dialogs' paint-brush cursor: a blank placeholder.
+                        case IconId.PEN: return Icons20X20.Placeholder;
                         case IconId.PlacementOnChord: return Icons20X20.PlacementOnChord;
                         case IconId.PlacementOnPath: return Icons20X20.PlacementOnPath;
                         case IconId.PlacementOrthogonalToPath: return Icons20X20.PlacementOrthogonalToPath;
@@ -1973,6 +1975,8 @@ namespace Fensarex.Imagery
                         case IconId.PasteFromClipboard3D: return Icons16X16.PasteFromClipboard3D;
                         case IconId.PasteFromProjectClipboard3D: return Icons16X16.PasteFromProjectClipboard3D;
                         case IconId.Placeholder: return Icons16X16.Placeholder;
+                        // No art in the tree for the cube dialogs' paint-brush cursor: a blank placeholder.
+                        case IconId.Win_UI_8: return Icons16X16.Placeholder;
                         case IconId.PlusCopy: return Icons16X16.PlusCopy;
                         case IconId.PositionStirrupLock: return Icons16X16.PositionStirrupLock;
                         case IconId.PrefabSlab: return Icons16X16.PrefabSlab;

@@ -11,9 +11,6 @@ namespace Fensarex.Imagery
         Size16X16,
         Size12X12,
         Size40X40,
-        Small,
-        Normal,
-        Large,
         Standard,
         Size24x24,
         small,
@@ -25,6 +22,9 @@ namespace Fensarex.Imagery
         Small16 = Size16X16,
         large16 = Size16X16,
         Large20 = Size20X20,
-        _12x12 = Size12X12
+        _12x12 = Size12X12,
+        Small = Size16X16,
+        Normal = Size20X20,
+        Large = Size32X32
     }
 }

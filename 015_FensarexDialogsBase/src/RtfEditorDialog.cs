@@ -25,6 +25,7 @@ namespace Fensarex.DialogsBase
             
             InitializeComponent();
 
+            ButtonSet = StandardButtonSets.OkCancel;
             LayoutMainControl(_rtfEditor);
         }
  
