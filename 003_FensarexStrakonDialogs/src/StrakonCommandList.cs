@@ -14,9 +14,8 @@ namespace Fensarex.StrakonDialogs
     public static class StrakonCommandList
     {
         /// <summary>
-        /// Stays null until Instance is first read. FindCommandById and FindCommandByNumber
-        /// dereference it directly, so calling either before Instance throws a
-        /// NullReferenceException.
+        /// Stays null until Instance is first read; the lookups read the catalogue through
+        /// Instance.
         /// </summary>
         static CommandList _instance;
 
@@ -124,7 +123,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public static Command FindCommandById(string id)
         {
-            foreach (Command command in _instance.Commands)
+            foreach (Command command in Instance.Commands)
             {
                 if (command.Id == id)
                 {
@@ -141,7 +140,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public static Command FindCommandByNumber(int number)
         {
-            foreach (Command command in _instance.Commands)
+            foreach (Command command in Instance.Commands)
             {
                 if (command.Number == number)
                 {

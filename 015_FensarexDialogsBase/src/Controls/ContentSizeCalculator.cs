@@ -101,6 +101,7 @@ namespace Fensarex.DialogsBase.Controls
 				_richTextBox.AppendText(cur.Data);
 				_richTextBox.ContentsResized -= _richTextBox_ContentsResized;
 			}
+			RtfEditorUtilities.RaiseContentsResizedOnMono(_richTextBox, _richTextBox_ContentsResized);
 
 			// An infinite cached height is replaced by the box's own height converted back to
 			// millimetres.
@@ -286,6 +287,7 @@ namespace Fensarex.DialogsBase.Controls
 			_richTextBox.ContentsResized += _richTextBox_ContentsResized;
 			_richTextBox.Rtf = rtfText;
 			_richTextBox.ContentsResized -= _richTextBox_ContentsResized;
+			RtfEditorUtilities.RaiseContentsResizedOnMono(_richTextBox, _richTextBox_ContentsResized);
 			Graphics g = Graphics.FromHwnd(_richTextBox.Handle);
 
 			rtfTextW = 0;

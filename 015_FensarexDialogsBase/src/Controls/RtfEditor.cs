@@ -832,6 +832,7 @@ namespace Fensarex.DialogsBase.Controls
             // Loading the expanded RTF raises ContentsResized, which stores the height this method
             // reads next. The measurement must come after the Width and Height assignments above.
             this._rtbTemp.Rtf = rtf_expanded.Data;
+            RtfEditorUtilities.RaiseContentsResizedOnMono(this._rtbTemp, this._rtbTemp_ContentsResized);
 
             // Only proposedHeight is written back; proposedWidth keeps the caller's value. If the
             // stored height is infinite, the box's own pixel height is converted back instead,

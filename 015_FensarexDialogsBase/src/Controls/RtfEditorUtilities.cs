@@ -59,6 +59,28 @@ namespace Fensarex.DialogsBase.Controls
             return result;
         }
 
+        /// <summary>
+        /// Mono's RichTextBox raises no ContentsResized: on Mono the handler is handed the rectangle
+        /// of the text just loaded, down to the foot of its last line. Mono lays text out only in a
+        /// box with a window handle, and creating the handle drops the loaded formatting, so a box
+        /// without one is loaded again.
+        /// </summary>
+        public static void RaiseContentsResizedOnMono(RichTextBox richTextBox, ContentsResizedEventHandler handler)
+        {
+            if (System.Type.GetType("Mono.Runtime") == null)
+                return;
+            if (!richTextBox.IsHandleCreated)
+            {
+                string rtf = richTextBox.Rtf;
+                richTextBox.CreateControl();
+                richTextBox.Rtf = rtf;
+            }
+            int last = System.Math.Max(richTextBox.TextLength - 1, 0);
+            richTextBox.Select(last, richTextBox.TextLength > 0 ? 1 : 0);
+            int bottom = richTextBox.GetPositionFromCharIndex(last).Y + richTextBox.SelectionFont.Height;
+            handler(richTextBox, new ContentsResizedEventArgs(new Rectangle(0, 0, richTextBox.ClientSize.Width, bottom)));
+        }
+
         private static Font GetSelectionFont(RichTextBox richTextBox)
         {
             WidenEmptySelection(richTextBox);

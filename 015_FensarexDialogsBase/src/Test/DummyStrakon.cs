@@ -282,7 +282,8 @@ namespace Fensarex.DialogsBase.Test
 
         public void GetDrawingDataLeadingTexts(out string[] leadingtexts)
         {
-            leadingtexts = new string[1];
+            // One text per leading-text label of the drawing data dialog (25).
+            leadingtexts = new string[25];
             leadingtexts[0] = string.Empty;
             System.Windows.Forms.MessageBox.Show("GetDrawingDataLeadingTexts");
         }
@@ -1471,6 +1472,9 @@ namespace Fensarex.DialogsBase.Test
                     break;
                 case "Spool.Dir":
                     path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "Spool.Dir\\" + fileName);
+                    break;
+                case "cranes":
+                    path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "cranes\\" + fileName);
                     break;
                 default:
                     path = "Test";
@@ -3310,6 +3314,9 @@ namespace Fensarex.DialogsBase.Test
         {
             width = 0.0;
             height = 0.0;
+            // The sample drawing has no text variables: the expanded text is the text itself.
+            textDataExpd.Type = textData.Type;
+            textDataExpd.Data = textData.Data;
         }
 
         public void LogGet(string loggerName, out IntPtr loggerPointer)

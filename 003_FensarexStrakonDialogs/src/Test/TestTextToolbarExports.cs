@@ -1,0 +1,223 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.StrakonInterfaces.Commands;
+using Fensarex.StrakonInterfaces.DrawingData;
+using Fensarex.StrakonUtil;
+using NUnit.Framework;
+using Settings = Fensarex.StrakonInterfaces.DrawingData.Settings;
+using SysFile = Fensarex.StrakonUtil.Settings.SysFile;
+using RtfEditorDialog = Fensarex.DialogsBase.RtfEditorDialog;
+using StringSelectDialog = Fensarex.DialogsBase.StringSelectDialog;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// Rich text, toolbars, the action bar, the hotline and info windows, crane selection and the
+	/// drawing data dialog, opened through the host's entry points with the stand-in services.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestTextToolbarExports
+	{
+		private const string Rtf = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 Hello world\par second line\par}";
+
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		/// <summary>
+		/// Answers the first visible form of type T as a user would, posted to it so that the
+		/// host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
+		/// </summary>
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			bool answered = false;
+			timer.Tick += (s, e) =>
+			{
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (answered || form == null)
+				{
+					if ((answered && form == null) || (!answered && ++ticks >= 100))
+						timer.Stop();
+					return;
+				}
+				answered = true;
+				form.BeginInvoke(new Action(() => answer(form)));
+			};
+			timer.Start();
+		}
+
+		private static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true).Single();
+		}
+
+		/// <summary>
+		/// Runs the call in the host folder, as the host runs in its program folder: the relative
+		/// paths the code and the stand-in use (toolbar.tlb, "Test") resolve there.
+		/// </summary>
+		private static void InHostFolder(Action run)
+		{
+			string cwd = Directory.GetCurrentDirectory();
+			Directory.SetCurrentDirectory(Config.StrakonDirectory);
+			try
+			{
+				run();
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+		}
+
+		[Test]
+		public void RtfEditorOkHandsBackEditedTextAndItsHeight()
+		{
+			Answer<RtfEditorDialog>(dlg =>
+			{
+				Find<RichTextBox>(dlg, "_richTextBox").AppendText(" typed");
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			var text = new TextData { Type = 1, Data = Rtf };
+			double width = 100, height = 50;
+			Assert.IsTrue(Exports.ShowRtfEditorDialog(ref text, ref width, ref height));
+			StringAssert.Contains("typed", text.Data);
+			StringAssert.Contains("Hello world", text.Data);
+			Assert.Greater(height, 0);
+		}
+
+		[Test]
+		public void ContentIsMeasuredAndCharactersArePlaced()
+		{
+			var text = new TextData { Type = 1, Data = Rtf };
+			double width = 100, height = 50;
+			Exports.CalculateContentSize(text, ref width, ref height);
+			Assert.Greater(height, 0);
+			double contentWidth, contentHeight;
+			Exports.MeasureContent(text, out contentWidth, out contentHeight);
+			Assert.Greater(contentWidth, 0);
+			Assert.Greater(contentHeight, 0);
+			int[] xs = new int[0], ys = new int[0];
+			Assert.IsTrue(Exports.GetCharacterPositions(Rtf, 100, 50, 96, ref xs, ref ys));
+			Assert.GreaterOrEqual(xs.Length, "Hello worldsecond line".Length);
+			Assert.AreEqual(xs.Length, ys.Length);
+			Assert.Greater(ys.Max(), 0);
+		}
+
+		[Test]
+		public void ToolbarConfigWritesTheAddedCommandOnOk()
+		{
+			string current = Path.Combine(Config.StrakonDirectory, "toolbar.tlb");
+			File.WriteAllText(current, "<Toolbar LargeIcons=\"false\" Columns=\"2\"><ButtonGroup /></Toolbar>");
+			Command lines = StrakonCommandList.Instance.Commands.Single(c => c.Id == "Draw.Lines");
+			Answer<ToolbarConfigDialog>(dlg =>
+			{
+				Find<System.Windows.Forms.ComboBox>(dlg, "_commandGroupComboBox").SelectedItem = lines.Group;
+				var available = Find<ListView>(dlg, "_availableCmdsListView");
+				available.Items.Cast<ListViewItem>().Single(i => ((Command)i.Tag).Id == lines.Id).Selected = true;
+				Find<Button>(dlg, "_rightButton").PerformClick();
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowToolbarConfigDialog(Config.StrakonDirectory, current));
+			Toolbar toolbar;
+			Assert.IsTrue(Exports.LoadToolbar(current, out toolbar));
+			CollectionAssert.AreEqual(new[] { "Draw.Lines" }, toolbar.ButtonGroups.SelectMany(g => g.CommandIds).Select(c => c.Id).ToArray());
+		}
+
+		[Test]
+		public void FavouriteToolbarBecomesTheCurrentOne()
+		{
+			string favourite = Path.Combine(Config.StrakonDirectory, "favourite.tlb");
+			File.WriteAllText(favourite, "<Toolbar LargeIcons=\"true\" Columns=\"3\"><ButtonGroup><Command Id=\"Draw.Circles\" /></ButtonGroup></Toolbar>");
+			StrakonInterfaces.Services.Profile.SetString("Tlb_File_4", "\"" + favourite + "\"");
+			InHostFolder(() => Exports.ToolbarUserLoad(4));
+			Toolbar toolbar;
+			Assert.IsTrue(Exports.LoadToolbar(Path.Combine(Config.StrakonDirectory, "toolbar.tlb"), out toolbar));
+			Assert.AreEqual(3, toolbar.Columns);
+			Assert.AreEqual("Draw.Circles", toolbar.ButtonGroups.Single().CommandIds.Single().Id);
+			var uniman = new SysFile();
+			uniman.Read(Path.Combine(Config.StrakonDirectory, "uniman.dat"));
+			Assert.AreEqual(favourite, uniman.GetValue("*.tlb", "current_file"));
+		}
+
+		[Test]
+		public void ActionBarShowsTakesStatusAndCloses()
+		{
+			Answer<AdditionalActionBar>(bar => { });
+			Exports.ShowAdditionalActionBar();
+			AdditionalActionBar shown = Application.OpenForms.OfType<AdditionalActionBar>().Single();
+			Exports.SetStatusAdditionalActionBar(false, true, false);
+			Assert.IsFalse(Find<Control>(shown, "_fromFile").Enabled);
+			Assert.IsTrue(Find<Control>(shown, "_intoFile").Enabled);
+			Assert.IsFalse(Find<Control>(shown, "_fromPos").Enabled);
+			Exports.CloseAdditionalActionBar();
+			Assert.IsTrue(shown.IsDisposed);
+		}
+
+		[Test]
+		public void HotlineAndInfoShowTheirTextsAndCloseOnOk()
+		{
+			string hotline = null, program = null;
+			Answer<StrakonHotlineDialog>(dlg =>
+			{
+				hotline = Find<RichTextBox>(dlg, "_textBox").Text;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Exports.ShowStrakonHotlineDialog();
+			StringAssert.Contains("https://www.vendor.example/", hotline);
+
+			Answer<StrakonInfoDialog>(dlg =>
+			{
+				program = Find<Control>(dlg, "_textBoxStrakonExe").Text;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Exports.ShowStrakonInfoDialog();
+			Assert.AreEqual(Config.StrakonExeDirectory, program);
+		}
+
+		[Test]
+		public void CraneSelectionReturnsTheChosenCrane()
+		{
+			Answer<StringSelectDialog>(dlg =>
+			{
+				dlg.DataGridView.CurrentCell = dlg.DataGridView.Rows[0].Cells[0];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			string crane = "unknown";
+			Assert.IsTrue(Exports.ShowCraneSelectionDialog(ref crane));
+			Assert.AreEqual("Crane", crane);
+		}
+
+		[Test]
+		public void DrawingDataOkHandsBackTheEditedDescription()
+		{
+			Answer<DrawingDataDlg>(dlg =>
+			{
+				Find<Control>(dlg, "_comboBoxContent").Text = "Ground floor";
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			var data = new Data { Description = "Old" };
+			data.ResizeCustomer(3);
+			data.ResizeProject(3);
+			data.ResizeAuthor(4);
+			var grafic = new Grafic { CaptionPen = 1, SheetPen = 2, Scale = 50 };
+			var settings = new Settings();
+			int result = 0;
+			InHostFolder(() => result = Exports.ShowDrawingDataDialog(new DataDlgConfig(), ref data, ref grafic, new DataList(), ref settings, Config.StrakonWorkDirDirectory));
+			Assert.AreEqual(0, result);
+			Assert.AreEqual("Ground floor", data.Description);
+		}
+	}
+}
