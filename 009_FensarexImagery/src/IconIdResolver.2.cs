@@ -2285,6 +2285,7 @@ namespace Fensarex.Imagery
                         case IconId.ShowAllCatalogs: return Icons12X12.ShowAllCatalogs;
                         case IconId.ShowSingleCatalog: return Icons12X12.ShowSingleCatalog;
                         // No 12x12 art in the tree for these action-cell icons: a blank placeholder.
+                        case (IconId)IconId12X12.Edit:
                         case (IconId)IconId12X12.Folder:
                         case (IconId)IconId12X12.OpenFile:
                         case (IconId)IconId12X12.Options:

@@ -341,6 +341,8 @@ namespace Fensarex.StrakonDialogs.Controls
 		{
 			_dataGridView.Columns.Clear();
 			_dataGridView.AutoGenerateColumns = false;
+			// No new row while columns are added: Mono sizes an AllCells column over the new row before that row has the column's cell.
+			_dataGridView.AllowUserToAddRows = false;
 
 			_colName = new DataGridViewTextBoxColumn()
 			{

@@ -3569,8 +3569,8 @@ namespace Fensarex.DialogsBase.Test
 
         public void GetGraphicRepresentation(ref ModelView modelView, out GraphicRepresentation graphicRepr)
         {
-            // Returns null, so callers must be ready for a missing representation.
-            graphicRepr = null;
+            // An empty representation, as the host's out parameter always holds an object.
+            graphicRepr = new GraphicRepresentation();
         }
 
         public void ShowPartsViewSettingsModelDialog(IntPtr editorPointer, string[] fileNames)
@@ -3679,8 +3679,8 @@ namespace Fensarex.DialogsBase.Test
 
         public void GetAdditionalViewInfo(ref ModelView modelView, out AdditionalViewInfo additionalViewInfo)
         {
-            // Returns null, so callers must be ready for missing view information.
-            additionalViewInfo = null;
+            // Empty view information, as the host's out parameter always holds an object.
+            additionalViewInfo = new AdditionalViewInfo();
         }
 
         public bool DeleteFlexPartGenFile(IntPtr editor, int type, string path)
