@@ -35,6 +35,7 @@ namespace Fensarex.StrakonDialogs
         private AnnotationEditor(PropertyMetadataProvider metadataProvider)
         {
             InitializeComponent();
+            ButtonSet = StandardButtonSets.OkCancel;
             LayoutMainControl(_annotationEditorControl);
             _annotationEditorControl.MetadataProvider = metadataProvider;
         }

@@ -244,7 +244,10 @@ namespace Fensarex.Editor
             return new List<Property>();
         }
 
-        public List<Property> GetPropertyEntries() { return new List<Property>(_entries); }
+        /// <summary>
+        /// Copies of the entries, as the native pool hands them out: edits reach the pool only through AddPropertyEntry.
+        /// </summary>
+        public List<Property> GetPropertyEntries() { return _entries.ConvertAll(p => p.Copy()); }
         public void AddPropertyEntry(Property property) { _entries.Add(property); }
         public void Clear() { _entries.Clear(); }
     }

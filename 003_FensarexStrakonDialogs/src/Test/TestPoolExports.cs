@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -87,6 +88,75 @@ namespace Fensarex.StrakonDialogs.Test
 			Exports.ShowPropertiesTemplateDefinitionDialog(IntPtr.Zero);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, columns);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, inputRowCells);
+		}
+
+		[Test]
+		public void PropertyPoolAdminListsThePoolAndWritesItBackOnOkOnly()
+		{
+			IntPtr poolPointer = new IntPtr(4711);
+			PropertyPool pool = PropertyPool.FromRawPointer(poolPointer);
+			pool.AddPropertyEntry(new PropertyFor<double>("Width", "m", 2.5));
+			pool.AddPropertyEntry(new PropertyFor<string>("Maker", null, "ACME"));
+			string[] names = null;
+			Answer<PropertyPoolAdminDialog>(dlg =>
+			{
+				var grid = (System.Windows.Forms.DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				names = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["_nameColumn"].Value).ToArray();
+				grid.Rows[0].Cells["_visibleColumn"].Value = false;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowPropertyPoolAdminDialog(IntPtr.Zero, poolPointer));
+			CollectionAssert.AreEqual(new[] { "Width", "Maker" }, names);
+			Assert.IsFalse(pool.GetPropertyEntries()[0].IsVisible());
+
+			Answer<PropertyPoolAdminDialog>(dlg =>
+			{
+				var grid = (System.Windows.Forms.DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Rows[1].Cells["_visibleColumn"].Value = false;
+				((Button)dlg.CancelButton).PerformClick();
+			});
+			Assert.IsFalse(Exports.ShowPropertyPoolAdminDialog(IntPtr.Zero, poolPointer));
+			Assert.IsTrue(pool.GetPropertyEntries()[1].IsVisible());
+		}
+
+		[Test]
+		public void AnnotationEditorPutsAChosenPoolEntryIntoTheTemplateOnOk()
+		{
+			IntPtr poolPointer = new IntPtr(4712);
+			PropertyPool pool = PropertyPool.FromRawPointer(poolPointer);
+			pool.AddPropertyEntry(new PropertyFor<double>("Width", "m", 2.5));
+			pool.AddPropertyEntry(new PropertyFor<string>("Maker", null, "ACME"));
+			// An annotation file that already exists, as the host's file store holds it.
+			string file;
+			StrakonInterfaces.Services.Strakon.GetSystemPath(true, "annotation", "beams.a3d", out file);
+			Dialogs.writeDataOfAnnotationEditorDialog(file, new Dictionary<Editor.PartType, string>());
+			string[] offered = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<TextWithFavoritesAndActionsField>().Single().Value = "beams";
+				dlg.Model.GetChildrenOfType<BoolField>().Single().Value = false;
+				Answer<AnnotationEditor>(editor =>
+				{
+					Answer<PropertyPoolAdminDialog>(selection =>
+					{
+						var grid = (System.Windows.Forms.DataGridView)selection.Controls.Find("_dataGridView", true).Single();
+						offered = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["_nameColumn"].Value).ToArray();
+						grid.ClearSelection();
+						grid.Rows[1].Selected = true;
+						((Button)selection.AcceptButton).PerformClick();
+					});
+					editor.Controls.Find("_toolStrip", true).Cast<ToolStrip>().First().Items["PutAnnotationButton"].PerformClick();
+					((Button)editor.AcceptButton).PerformClick();
+				});
+				((AnnotationAdminModel)dlg.Model).OpenEditor();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowAnnotationAdminDialog(IntPtr.Zero, poolPointer);
+			CollectionAssert.AreEqual(new[] { "Width", "Maker" }, offered);
+			var annotations = new Dictionary<Editor.PartType, string>();
+			var partTypes = new List<Editor.PartType>();
+			Assert.IsTrue(Dialogs.readDataForAnnotationEditorDialog(file, ref annotations, ref partTypes));
+			StringAssert.Contains("%Maker%", annotations.Values.Single());
 		}
 	}
 }
