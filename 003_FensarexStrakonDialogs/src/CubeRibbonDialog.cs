@@ -1409,7 +1409,7 @@ namespace Fensarex.StrakonDialogs
             {
                 Editor.Editor.OnCancelReaction cancelReaction = _editor.OnCancel();
 
-                if (cancelReaction == Editor.Editor.OnCancelReaction.Rejected)
+                if (cancelReaction == Editor.Editor.OnCancelReaction.Accepted)
                 {
                     cancel = true;
                 }

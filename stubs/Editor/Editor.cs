@@ -1,7 +1,8 @@
 // Stand-in for the host editor's managed face (Fensarex.Editor.Editor, EditorDialog, View, IViewControl:
 // C++/CLI wrappers of the native 3D editor). The editor keeps what it is given (views, title, mode,
-// ribbon, commands, tree views, dynabar controls); the callbacks record the dialog's input. No native
-// editor stands behind it.
+// ribbon, commands, tree views, dynabar controls); given none, it has the host's plain ribbon whose
+// OK, Cancel and Calculate commands go back to its dialog. The callbacks record the dialog's input.
+// No native editor stands behind it.
 using System;
 using System.Collections.Generic;
 using DkEdApi;
@@ -125,12 +126,36 @@ namespace Fensarex.Editor
                 _views.Add(new View());
             _title = title ?? "";
             _editorMode = editorMode;
-            _ribbon = ribbon ?? new Gui.Ribbon(null, null);
-            _commands = new List<Command>(commands ?? new Command[0]);
+            _ribbon = ribbon ?? StandardRibbon();
+            _commands = new List<Command>(commands ?? DialogCommands());
             _spatialStructureTreeView = spatialStructureTreeView;
             _subModelTreeView = subModelTreeView;
             _modelRefTreeView = modelRefTreeView;
             _viewModelTreeView = viewModelTreeView;
+        }
+
+        /// <summary>
+        /// The commands every host editor hands its dialog back: the dialog runs them itself.
+        /// </summary>
+        private IEnumerable<Command> DialogCommands()
+        {
+            foreach (string id in new[] { "Menu.OK", "Menu.Cancel", "Start.Calculate" })
+            {
+                string commandId = id;
+                yield return new Command(commandId, commandId.Substring(commandId.IndexOf('.') + 1), commandId, 0,
+                                         () => { if (_editorDialog != null) _editorDialog.ExecuteDialogCommand(commandId); });
+            }
+        }
+
+        /// <summary>
+        /// The host's plain ribbon: a Start tab with Calculate, and the menu tab with OK and Cancel.
+        /// </summary>
+        private static Gui.Ribbon StandardRibbon()
+        {
+            const int large = 4;
+            return new Gui.Ribbon(
+                new[] { new Gui.RibbonTab("Start", new[] { new Gui.RibbonGroup("Start", 0, new[] { new Gui.RibbonCommand("Start.Calculate", large) }) }) },
+                new Gui.RibbonTab("Menu", new[] { new Gui.RibbonGroup("Menu", 0, new[] { new Gui.RibbonCommand("Menu.OK", large), new Gui.RibbonCommand("Menu.Cancel", large) }) }));
         }
 
         public static Editor Create()
@@ -216,9 +241,13 @@ namespace Fensarex.Editor
                 _editorDialog.UpdateCommandState();
         }
 
+        /// <summary>
+        /// Accepted: the editor takes the cancel itself (it ends its running command) and its dialog stays
+        /// open; Rejected: nothing to cancel, the dialog closes. No command runs in this stand-in.
+        /// </summary>
         public OnCancelReaction OnCancel()
         {
-            return OnCancelReaction.Accepted;
+            return OnCancelReaction.Rejected;
         }
 
         public void OnClosed()

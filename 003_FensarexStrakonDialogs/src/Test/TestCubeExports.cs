@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.DialogsBase.Controls;
+using Fensarex.StrakonDialogs.Admin;
+using Fensarex.StrakonInterfaces.DialogConfiguration;
+using NUnit.Framework;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// The 3D cube editor's entry points and the administrations with an editor view, as the host calls
+	/// them, with the stand-in services and the stand-in editor. Each modal dialog is answered by a
+	/// timer, as a user would answer it.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestCubeExports
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null && ++ticks < 100)
+					return;
+				timer.Stop();
+				if (form != null)
+					answer(form);
+			};
+			timer.Start();
+		}
+
+		private static IEnumerable<Control> Walk(Control control)
+		{
+			yield return control;
+			foreach (Control child in control.Controls)
+				foreach (Control c in Walk(child))
+					yield return c;
+		}
+
+		private static RibbonItem RibbonItem(Form form, string text)
+		{
+			Ribbon ribbon = Walk(form).OfType<Ribbon>().First();
+			return ribbon.OrbDropDown.MenuItems.Concat(ribbon.Tabs.SelectMany(t => t.Panels).SelectMany(p => p.Items))
+				.First(i => i.Text == text);
+		}
+
+		[Test]
+		public void ModalCubeShowsTheEditorViewAndOkFromTheMenuEndsIt()
+		{
+			bool viewShown = false;
+			Answer<CubeRibbonDialog>(dlg =>
+			{
+				viewShown = Walk(dlg).OfType<EditorViewControl>().Single().View != null;
+				RibbonItem(dlg, "OK").PerformClick();
+			});
+			Assert.AreEqual((int)PublishResult.Handled, Exports.ShowCubeDialogModal(new IntPtr(7001), true));
+			Assert.IsTrue(viewShown);
+		}
+
+		[Test]
+		public void NonModalCubeHidesShowsTakesAnotherEditorAndCloses()
+		{
+			Exports.ShowCubeDialog(new IntPtr(7002));
+			CubeRibbonDialog cube = CubeRibbonDialog.MainCubeInstance;
+			Assert.IsNotNull(cube);
+			Assert.IsTrue(cube.Visible);
+			Exports.HideExistingNonModalCubeDialog(true);
+			Assert.IsFalse(cube.Visible);
+			Exports.HideExistingNonModalCubeDialog(false);
+			cube.WindowState = FormWindowState.Minimized;
+			Exports.ShowExistingCubeDialog();
+			Assert.AreEqual(FormWindowState.Normal, cube.WindowState);
+			Exports.SetEditorOfCubeDialog(new IntPtr(7003), 0);
+			Assert.AreEqual(new IntPtr(7003), cube.GetEditor().GetRawPointer());
+			Exports.CloseCubeDialog();
+			Assert.IsNull(CubeRibbonDialog.MainCubeInstance);
+			Assert.IsTrue(cube.IsDisposed);
+		}
+
+		[Test]
+		public void CalculateListsTheVolumesWithTheirTotal()
+		{
+			var rows = new List<CubeCalculate> { new CubeCalculate("C25", "Beton", 1.5, 37.5), new CubeCalculate("C30", "Beton", 2.0, 50.0) };
+			double totalVolume = 0;
+			Answer<CubeCalculateDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<System.Windows.Forms.DataGridView>().Single();
+				totalVolume = Convert.ToDouble(grid.Rows[2].Cells[3].Value);
+				((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowCubeCalculateDialog(rows));
+			Assert.AreEqual(3.5, totalVolume);
+		}
+
+		[Test]
+		public void FlexBodyAdministrationOpensWithItsEditorView()
+		{
+			bool viewShown = false;
+			Answer<AdminDialog>(dlg =>
+			{
+				viewShown = Walk(dlg).OfType<EditorViewControl>().Single().View != null;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string workspace = string.Empty;
+			int sourceType = 0;
+			Assert.IsFalse(Exports.ShowAdminDialog((int)AdministrationTypes.FlexBody, (int)Admin.SelectionMode.FullSelection,
+				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
+			Assert.IsTrue(viewShown);
+		}
+	}
+}

@@ -1,0 +1,9 @@
+/* Stand-in for the two device-context calls of the Windows user32.dll that the editor view control
+ * (015 Controls/EditorViewControl) makes before it hands a window to the host's renderer. The renderer and the
+ * Windows device context are not rebuilt: GetDC answers the window handle itself as the device context, and
+ * ReleaseDC reports it released. Built into out/user32.dll, the name Mono looks for beside the assemblies. */
+#include <stdint.h>
+
+intptr_t GetDC(intptr_t hWnd) { return hWnd; }
+
+int ReleaseDC(intptr_t hWnd, intptr_t hdc) { (void)hWnd; (void)hdc; return 1; }
