@@ -77,7 +77,8 @@ namespace Fensarex.StrakonDialogs.Admin
                 case AdministrationTypes.Profile:
                 case AdministrationTypes.WallProfile: return ProfileAdminControl.ActivateProfileAdminControl(administrationType);
                 case AdministrationTypes.ModelReference: return new ModelReferenceAdminControl();
-                case AdministrationTypes.Reinforcement: return new ReinforcementAdminControl();
+                case AdministrationTypes.Reinforcement:
+                case AdministrationTypes.ReinforcementLibrary: return new ReinforcementAdminControl();
                 case AdministrationTypes.SpecialMeshes: return new SpecialMeshesAdminControl();
                 case AdministrationTypes.OpeningProfiles: return new OpeningProfilesAdminControl();
                 case AdministrationTypes.Drawing: return new DrawingAdminControl();

@@ -125,5 +125,21 @@ namespace Fensarex.StrakonDialogs.Test
 				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
 			Assert.IsTrue(viewShown);
 		}
+
+		[Test]
+		public void ReinforcementAdministrationOpensItsOwnControl()
+		{
+			IAdminModel model = null;
+			Answer<AdminDialog>(dlg =>
+			{
+				model = dlg.AdminControl.DataSource;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string workspace = string.Empty;
+			int sourceType = 0;
+			Assert.IsFalse(Exports.ShowAdminDialog((int)AdministrationTypes.Reinforcement, (int)Admin.SelectionMode.FullSelection,
+				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
+			Assert.IsInstanceOf<ReinforcementAdminModel>(model);
+		}
 	}
 }
