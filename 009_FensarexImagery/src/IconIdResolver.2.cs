@@ -2285,11 +2285,13 @@ namespace Fensarex.Imagery
                         case IconId.ShowAllCatalogs: return Icons12X12.ShowAllCatalogs;
                         case IconId.ShowSingleCatalog: return Icons12X12.ShowSingleCatalog;
                         // No 12x12 art in the tree for these action-cell icons: a blank placeholder.
+                        case (IconId)IconId12X12.Delete:
                         case (IconId)IconId12X12.Edit:
                         case (IconId)IconId12X12.Folder:
+                        case (IconId)IconId12X12.FolderOpen:
+                        case (IconId)IconId12X12.Hide:
                         case (IconId)IconId12X12.OpenFile:
-                        case (IconId)IconId12X12.Options:
-                        case (IconId)IconId12X12.View_Filter: return Icons12X12.Placeholder;
+                        case (IconId)IconId12X12.Text: return Icons12X12.Placeholder;
                     }
                     // Reached when the id has no 12x12 picture.
                     return null;

@@ -38,6 +38,11 @@ namespace Fensarex.StrakonDialogs.Admin
             Text = string.IsNullOrEmpty(title) ? administrationType.ToString() : title;
 
             AddButtons(StandardButtonSets.OkCancel);
+            // The entry preview is rendered at the size of the other admin previews (128 x 68).
+            if (AdminControlPreviewImageManager.ImageLimits.IsEmpty)
+            {
+                AdminControlPreviewImageManager.ImageLimits = new Size(128, 68);
+            }
             if (_adminControl.Size.IsEmpty || _adminControl.Size == new Size(150, 150))
             {
                 _adminControl.Size = new Size(800, 500);

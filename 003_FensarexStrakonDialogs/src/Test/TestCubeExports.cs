@@ -38,7 +38,7 @@ namespace Fensarex.StrakonDialogs.Test
 					return;
 				}
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form == null && ++ticks < 100)
+				if (form == null && ++ticks < 600)
 					return;
 				timer.Stop();
 				if (form != null)

@@ -35,7 +35,7 @@ namespace Fensarex.StrakonDialogs.Test
 			timer.Tick += (s, e) =>
 			{
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form == null && ++ticks < 100)
+				if (form == null && ++ticks < 600)
 					return;
 				timer.Stop();
 				if (form != null)

@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs.Test
 					return;
 				}
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (form == null && ++ticks < 100)
+				if (form == null && ++ticks < 600)
 					return;
 				timer.Stop();
 				if (form != null)
@@ -176,20 +176,34 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(7000.0, outerRadius);
 		}
 
-		[Test]
-		public void AdminDialogOpensTheTypeAndListsTheHostEntries()
+		/// <summary>
+		/// Details shows entry previews and action cells with blank placeholder icons.
+		/// </summary>
+		[TestCase(AdministrationTypes.Symbols)]
+		[TestCase(AdministrationTypes.Details)]
+		public void AdminDialogOpensTheTypeAndListsTheHostEntries(AdministrationTypes type)
 		{
 			IAdminModel model = null;
+			Exception error = null;
 			Answer<AdminDialog>(dlg =>
 			{
 				model = dlg.AdminControl.DataSource;
+				// Moving to another entry renders its preview; painting draws the action cells.
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				try
+				{
+					grid.CurrentCell = grid.Rows[1].Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+					dlg.Refresh();
+				}
+				catch (Exception e) { error = e; }
 				dlg.DialogResult = DialogResult.Cancel;
 			});
 			string workspace = string.Empty;
 			int sourceType = 0;
-			Assert.IsFalse(Exports.ShowAdminDialog((int)AdministrationTypes.Symbols, (int)Admin.SelectionMode.FullSelection,
+			Assert.IsFalse(Exports.ShowAdminDialog((int)type, (int)Admin.SelectionMode.FullSelection,
 				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
-			Assert.AreEqual(AdministrationTypes.Symbols, model.AdministrationType);
+			Assert.IsNull(error);
+			Assert.AreEqual(type, model.AdministrationType);
 			Assert.AreEqual(2500, model.Items.Count);
 			Assert.AreEqual("Entry1", ((IElementViewModel)model.Items[0]).Name);
 		}

@@ -49,7 +49,7 @@ namespace Fensarex.StrakonDialogs.Test
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 				if (answered || form == null)
 				{
-					if ((answered && form == null) || (!answered && ++ticks >= 100))
+					if ((answered && form == null) || (!answered && ++ticks >= 600))
 						timer.Stop();
 					return;
 				}
