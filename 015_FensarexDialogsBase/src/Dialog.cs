@@ -356,8 +356,13 @@ namespace Fensarex.DialogsBase
 
         public int GetButtonPanelHeight()
         {
-            return _buttonPanel.Visible ? _buttonPanel.Height : 0;
+            return ShowsButtonBar ? _buttonPanel.Height : 0;
         }
+
+        /// <summary>
+        /// Whether the button bar shows: the panel's Visible reads false until the form is shown.
+        /// </summary>
+        private bool ShowsButtonBar => _buttonPanel.Controls.Count > 1 || _showLogo;
 
         /// <summary>
         /// Buttons added after this call go into a new row above the previous ones.
@@ -399,8 +404,8 @@ namespace Fensarex.DialogsBase
             control.Dock = DockStyle.Fill;
             control.BringToFront();
             Padding = new Padding(padding.Left, padding.Top, padding.Right, 0);
-            _buttonPanel.Visible = _buttonPanel.Controls.Count > 1 || _showLogo;
-            int buttonBarHeight = _buttonPanel.Visible ? _buttonPanel.Height : padding.Bottom;
+            _buttonPanel.Visible = ShowsButtonBar;
+            int buttonBarHeight = ShowsButtonBar ? _buttonPanel.Height : padding.Bottom;
             ClientSize = new Size(size.Width + padding.Left + padding.Right, size.Height + padding.Top + buttonBarHeight);
             if (control.MinimumSize != Size.Empty)
                 MinimumSize = new Size(Width - size.Width + control.MinimumSize.Width, Height - size.Height + control.MinimumSize.Height);
