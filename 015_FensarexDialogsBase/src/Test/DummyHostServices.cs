@@ -37,13 +37,14 @@ namespace Fensarex.DialogsBase.Test
 	}
 
 	/// <summary>
-	/// Colour schemes kept by name in memory; the standard ambience is one more entry.
+	/// Colour schemes kept by name in memory, from the start the scheme "Standard", selected as in
+	/// the host; the standard ambience is one more entry.
 	/// </summary>
 	public class DummyAmbience : IAmbience
 	{
-		private Dictionary<string, Ambience> _ambiences = new Dictionary<string, Ambience>(StringComparer.OrdinalIgnoreCase);
+		private Dictionary<string, Ambience> _ambiences = new Dictionary<string, Ambience>(StringComparer.OrdinalIgnoreCase) { { "Standard", new Ambience() } };
 		private Ambience _standard;
-		private string _selected;
+		private string _selected = "Standard";
 
 		public bool GetStandardAmbience(ref Ambience ambience)
 		{

@@ -1053,7 +1053,6 @@ namespace Fensarex.DialogsBase.Test
             materials = new MaterialList();
 
             var items = new List<Material>();
-            materials.Items = items;
 
 
             var material = new Material();
@@ -1345,7 +1344,7 @@ namespace Fensarex.DialogsBase.Test
 
             items.Add(material);
 
-
+            materials.Items = items;
 
             return true;
         }

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// The colour configuration, the big printer dialog and the cube's material calculation, opened
+	/// through the host's entry points with the stand-in services. Each modal dialog is answered by
+	/// a timer, as a user would answer it.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestMiscExports
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null && ++ticks < 600)
+					return;
+				timer.Stop();
+				if (form != null)
+					answer(form);
+			};
+			timer.Start();
+		}
+
+		private static IEnumerable<Control> Walk(Control control)
+		{
+			yield return control;
+			foreach (Control child in control.Controls)
+				foreach (Control c in Walk(child))
+					yield return c;
+		}
+
+		[Test]
+		public void ColorConfigurationOkActivatesTheSavedScheme()
+		{
+			string scheme = null;
+			Answer<ColorConfigurationDialog>(dlg =>
+			{
+				scheme = dlg.Controls.Find("_schemaSelector", true).Single().Text;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowColorConfigurationDialog());
+			Assert.AreEqual("Standard", scheme);
+			Assert.AreEqual("color.sys", StrakonInterfaces.Services.Ambience.GetSelectedSchemaName());
+		}
+
+		[Test]
+		public void BigPrinterOkHandsBackTheSettings()
+		{
+			// The host keeps the stack plot settings in its application data folder and the device
+			// list in the plotter folder.
+			string root = Path.Combine(Path.GetTempPath(), "TestMiscExports" + Guid.NewGuid().ToString("N"));
+			string appdata = Path.Combine(root, "appdata") + Path.DirectorySeparatorChar;
+			string plotter = Path.Combine(root, "plotter") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(appdata);
+			Directory.CreateDirectory(plotter);
+			File.WriteAllText(appdata + "yymar.kex", "Anzahl_Plaene=0\r\nAnzahl_Ebenen=0\r\nE001=\"  0,1,1,Layer\"\r\nAnzahl_Segmente=0\r\n");
+			File.WriteAllText(plotter + "sysfplot.ini", "");
+
+			Answer<BigPrinterDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			int isteu = 0, idrehen = 0, ibewlis = 0, istapel = 0, ianzcopy = 1, gernum;
+			double fc = 1.0;
+			int[] irand = new int[7];
+			string plotfilename;
+			Assert.AreEqual(1, Exports.ShowBigPrinterDialog(ref isteu, 1, 1.0, 841, 594, ref idrehen, ref fc, ref irand,
+				ref ibewlis, plotter, plotter, ref istapel, out gernum, ref ianzcopy, appdata, root, out plotfilename));
+			Assert.AreEqual(0, isteu);
+			Assert.AreEqual(0, istapel);
+			Assert.AreEqual(7, irand.Length);
+			Assert.IsTrue(File.Exists(appdata + "BlattFormate.dat"));
+		}
+
+		[Test]
+		public void CubeCalculateListsTheModelMaterials()
+		{
+			string[] materials = null;
+			Answer<CubeRibbonDialog>(cube =>
+			{
+				Answer<CubeCalculateDialog>(dlg =>
+				{
+					var grid = Walk(dlg).OfType<DataGridView>().Single();
+					materials = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray();
+					((Button)dlg.AcceptButton).PerformClick();
+				});
+				Ribbon ribbon = Walk(cube).OfType<Ribbon>().First();
+				ribbon.Tabs.SelectMany(t => t.Panels).SelectMany(p => p.Items).First(i => i.Text == "Calculate").PerformClick();
+				ribbon.OrbDropDown.MenuItems.First(i => i.Text == "OK").PerformClick();
+			});
+			Exports.ShowCubeDialogModal(new IntPtr(7101), true);
+			// The model holds materials 2, 4 and 1, listed in the order of the host's material list;
+			// the totals row follows them.
+			CollectionAssert.AreEqual(new[] { "Beton 1", "Mäteriäl möt Ümläüten und ßonderzeichen", "Material 4",
+				CubeCalculateDialogStrings.TotalOfSelected }, materials);
+		}
+	}
+}
