@@ -129,7 +129,7 @@ namespace Fensarex.StrakonDialogs
             }
 
             // Fallback preview. It is replaced only when the host reports a rendered file.
-            _previewImage.ImageLocation = Config.DataDirectory + @"\test\rebarsettings\strareinf_ltype_GAS_LINE.wmf";
+            string previewLocation = Config.DataDirectory + @"\test\rebarsettings\strareinf_ltype_GAS_LINE.wmf";
             double[] P = new double[3];
             string ImagePath ="";
             
@@ -139,8 +139,11 @@ namespace Fensarex.StrakonDialogs
             // The host takes the one-based line type number.
             if (Services.Strakon.GetLineTypeWmf(index + 1, P, ref LinetypeWithTextData, out ImagePath))
             {
-                _previewImage.ImageLocation = ImagePath;
+                previewLocation = ImagePath;
             }
+            // Mono starts loading a location as soon as it is set, and throws when one is set again before that load ends.
+            if (_previewImage.ImageLocation != previewLocation)
+                _previewImage.ImageLocation = previewLocation;
         }
 
         private void HandleOkButtonClick(object sender, EventArgs e)

@@ -234,7 +234,8 @@ namespace Fensarex.StrakonDialogs
 			this._updateIsRunning = true;
 
 			int referenceLine = GetReferenceLine();
-			if (this._dataGridView != null && this._dataGridView.Rows.Count != 0)
+			// Styled only once the grid shows the list: before Load, Mono's grid already counts its new-row line.
+			if (this._dataGridView != null && this._dataGridView.DataSource == this._multiLineDataList)
 			{
 				for (int rowIndex = 0; rowIndex < this._multiLineDataList.Count; rowIndex++)
 				{

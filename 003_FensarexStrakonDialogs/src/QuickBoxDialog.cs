@@ -56,7 +56,8 @@ namespace Fensarex.StrakonDialogs
 				quickBox.DoActivation = false;
 
 				IWin32Window hwnd = StrakonHwndWrapper.GetStrakonHwnd ();
-				int nr = Strakon.GetScreenNumberByHwnd (hwnd.Handle);
+				// Without a host window (checked below) there is no handle to ask for its screen.
+				int nr = hwnd != null ? Strakon.GetScreenNumberByHwnd (hwnd.Handle) : 0;
 				Profile.SetValue ("I*2__VAL", "QuickBoxParent", nr.ToString ());
 				
 				if (hwnd != null)

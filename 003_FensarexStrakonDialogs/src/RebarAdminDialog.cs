@@ -101,6 +101,8 @@ public class RebarAdminDialog : Dialog
         LayoutMainControl(_mainPanel);
         _processColumnChangeEvents = true;
         _currentStbFile = currentStbFile;
+        // Mono's DataGrid takes a current row only once its window exists.
+        IntPtr gridHandle = _steelGradeGrid.Handle;
         ReadCurrentStbFile();
         _stbFileDirectory = stbFileDirectory;
 
@@ -879,7 +881,8 @@ public class RebarAdminDialog : Dialog
         {
             try
             {
-                var x = grid[i, 0];
+                // The bound list past its end throws, as the grid does on .NET; Mono's grid answers an empty value there.
+                var x = ((CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember]).List[i];
             }
             catch (IndexOutOfRangeException)
             {
@@ -1069,8 +1072,8 @@ public class RebarAdminDialog : Dialog
         FormatShortText();
 
         // Default assignments
-        _steelGradeGrid.DataSource = _dataSet;
-        _steelGradeGrid.DataMember = "SteelGrade";
+        // Source and member are set together: Mono binds the designer's member to a new source at once.
+        _steelGradeGrid.SetDataBinding(_dataSet, "SteelGrade");
 
         // Shift Diameter Table
         if (USImperialMode)
@@ -1080,8 +1083,7 @@ public class RebarAdminDialog : Dialog
         // Sort Diameter table by NomDS ascending prior to binding to the DataGrid
         SortDataTable(_dataSet.Diameter, "NomDS ASC");
 
-        _diameterDataGrid.DataSource = _dataSet;
-        _diameterDataGrid.DataMember = "SteelGrade.SteelGrade_Diameter";
+        _diameterDataGrid.SetDataBinding(_dataSet, "SteelGrade.SteelGrade_Diameter");
 
         // Select currently used SteelGrade
         int tPrioritizedSteelGrade = _dataSet.SteelGradeSet[0].PrioritizedSteelGrade;

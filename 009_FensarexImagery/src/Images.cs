@@ -55,7 +55,8 @@ namespace Fensarex.Imagery
 
     public static Bitmap GetIcon(IconId16X16 id)
     {
-      return GetIcon(IconSize.Size16X16, (IconId)id);
+      // The names added for the dialogs (from 100000 up) have no art in the tree: a blank placeholder.
+      return GetIcon(IconSize.Size16X16, (IconId)id) ?? GetIcon(IconSize.Size16X16, IconId.Placeholder);
     }
 
     public static Bitmap GetIcon(IconId20X20 id)

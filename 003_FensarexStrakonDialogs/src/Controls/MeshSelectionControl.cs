@@ -35,7 +35,7 @@ namespace Fensarex.StrakonDialogs.Controls
     public MeshType TabMeshType
     {
       get { return _tabMeshType; }
-      set { _tabMeshType = value; }
+      set { _tabMeshType = value; _viewModel = new MeshAdminControlDataViewModel(_tabMeshType); }
     }
 
     /// <summary>

@@ -135,7 +135,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 		private void InitParameterFields(StrakonPropertiesModelBuilder builder)
 		{
-			bool init = _mode == Mode.GlobalCorrection;
+			bool init = _mode != Mode.Correction && _mode != Mode.Show;
 			builder.StrakonDimensionParameterFields(out DimensionParameter, _dimensionType, init)
 				.WithEnabled(_mode != Mode.Show)
 				.WithCanBeDisabledManually(_mode != Mode.Correction && _mode != Mode.Show);

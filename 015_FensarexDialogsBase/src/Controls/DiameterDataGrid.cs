@@ -161,6 +161,9 @@ namespace Fensarex.DialogsBase.Controls
 					System.Windows.Forms.DataGrid grid = new System.Windows.Forms.DataGrid() ;
 					FieldInfo fieldInfo = grid.GetType().GetField("headerFontHeight",
 											BindingFlags.Instance | BindingFlags.NonPublic);
+					// Mono's DataGrid has no such field: there the header height follows the header font.
+					if (fieldInfo == null)
+						return;
 					int defaultValue = (int)fieldInfo.GetValue(this);
 					if (ColumnHeaderHeight >= 0)
 						fieldInfo.SetValue(this, ColumnHeaderHeight);

@@ -3161,8 +3161,9 @@ namespace Fensarex.DialogsBase.Test
 
         public string GetDirectory(string exe, int location, bool checkPathExists, bool omitPlatformSuffix)
         {
-            // Returns null, not an empty string, for every executable.
-            return null;
+            // A file beside the hosted assemblies (the plug-in CaldeBex.dll) is found there; for any other, null.
+            string path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(DummyStrakon).Assembly.Location), exe);
+            return System.IO.File.Exists(path) ? path : null;
         }
 
         public string GetFlexPartsPath()

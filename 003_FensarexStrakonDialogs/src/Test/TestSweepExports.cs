@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonInterfaces.DialogConfiguration;
+using Fensarex.StrakonInterfaces.Geometry2D;
+using Fensarex.StrakonUtil;
+using NUnit.Framework;
+using Button = System.Windows.Forms.Button;
+using ItemMarkingInput = Fensarex.StrakonInterfaces.DrawingData.ItemMarkingInput;
+using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// Entry points called with data as the host hands it, with the stand-in services installed.
+	/// Each modal dialog is answered by a timer, as a user would answer it.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestSweepExports
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null && ++ticks < 100)
+					return;
+				timer.Stop();
+				if (form != null)
+					answer(form);
+			};
+			timer.Start();
+		}
+
+		private static Point2D Point(double x, double y)
+		{
+			return new Point2D { X = x, Y = y };
+		}
+
+		[Test]
+		public void RadialDimensionSelectionOpensAndCancelKeepsTheData()
+		{
+			bool shown = false;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				shown = true;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			var data = new RadialDimensionData();
+			data.Parameter.DimensionType = (int)DimensionsSettingsModel.DimensionType.Radius;
+			Assert.IsFalse(Exports.ShowRadialDimensionCorrectionDialog((int)RadialDimensionCorrectionModel.Mode.Selection, data));
+			Assert.IsTrue(shown);
+		}
+
+		[Test]
+		public void LocationPlanInputOpensAndCancelKeepsTheData()
+		{
+			bool shown = false;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				shown = true;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowLocationPlanInputDialog(new ItemMarkingInput(), (int)LocationPlanInput.Mode.Input));
+			Assert.IsTrue(shown);
+		}
+
+		[Test]
+		public void SchoeckComBarCalculationAddsTheAnchorsOfThePlugIn()
+		{
+			var data = new SchoeckComBARData { GridX = 400, GridY = 400, MinCoverX = 100, MinCoverY = 100, MinDist2OpeningX = 100, MinDist2OpeningY = 100, MaxDist2Opening = 300 };
+			data.InnerSlab = new Polygon2D { Vertex = new List<Point2D> { Point(0, 0), Point(1000, 0), Point(1000, 750), Point(0, 750) } };
+			data.OuterSlab = new Polygon2D { Vertex = new List<Point2D> { Point(0, 0), Point(1000, 0), Point(1000, 750), Point(0, 750) } };
+			data.Openings = new Line2DList { Lines = new List<Line2D> { new Line2D { StartPoint = Point(400, 275), EndPoint = Point(600, 475) } } };
+			Assert.IsTrue(Exports.SchoeckComBARCalculation(ref data));
+			List<string> anchors = data.ThermoAnchors.Vertex.Select(p => p.X + "," + p.Y).ToList();
+			Assert.AreEqual(10, anchors.Count);
+			CollectionAssert.Contains(anchors, "300,375");
+		}
+
+		[Test]
+		public void MultiLineDataOkHandsBackTheLines()
+		{
+			Answer<MultiLineDataDialog>(dlg => dlg.DialogResult = DialogResult.OK);
+			int count = 3;
+			int reference = 2;
+			int[] linetype = { 1, 1, 2 };
+			int[] pen = { 1, 2, 3 };
+			double[] distance = { 0, 10, 20 };
+			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
+			Assert.AreEqual(3, count);
+			Assert.AreEqual(2, reference);
+			CollectionAssert.AreEqual(new[] { 1, 2, 3 }, pen);
+		}
+
+		[Test]
+		public void RebarAdminOkWritesTheGradesBackToTheStbFile()
+		{
+			string stbFile = Path.Combine(Config.StrakonWorkDirDirectory, "sweep.stb");
+			File.WriteAllText(stbFile, "NORM=1\r\n[B500A]\r\nStahlart=0\r\nKurztext=B500A\r\n8.0=0.395 1400 32\r\n10.0=0.617 1400 40\r\n[B500B]\r\nStahlart=0\r\nKurztext=B500B\r\n12.0=0.888 1400 48\r\n");
+			Answer<RebarAdminDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			string directory = Config.StrakonWorkDirDirectory;
+			int steelGrade = 2;
+			Assert.IsTrue(Exports.ShowRebarAdminDialog(stbFile, ref directory, ref steelGrade));
+			string written = File.ReadAllText(stbFile);
+			StringAssert.Contains("[B500A]", written);
+			StringAssert.Contains("[B500B]", written);
+		}
+
+		[Test]
+		public void MeshSelectionOkHandsBackThePreselectedMesh()
+		{
+			Answer<MeshSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			string mesh = "Q377";
+			Assert.IsTrue(Exports.ShowMeshSelectionDialog(ref mesh));
+			Assert.AreEqual("Q377", mesh);
+		}
+
+		[Test]
+		public void QuickBoxShowsAndStops()
+		{
+			Exports.ShowQuickBox("", Config.StrakonDirectory);
+			try
+			{
+				Assert.IsTrue(Exports.QuickBoxIsRunning());
+				Assert.IsTrue(Application.OpenForms.OfType<QuickBoxDialog>().Any(f => f.Visible));
+			}
+			finally
+			{
+				Exports.StopQuickBox();
+			}
+			Assert.IsFalse(Exports.QuickBoxIsRunning());
+		}
+	}
+}
