@@ -43,6 +43,7 @@ namespace Fensarex.Editor
     /// </summary>
     public interface IDialogs
     {
+        bool ShowPropertiesDialog(string name, string dlgId, PropertyMetadataProvider metadataProvider, PropertiesDialogModel model, PropertiesDlgStyle dlgStyle, bool firstReadyToInput);
     }
 
     public class Dialogs
@@ -54,6 +55,8 @@ namespace Fensarex.Editor
         {
             _dialogs = dialogs;
         }
+
+        public static IDialogs Instance { get { return _dialogs; } }
 
         private static void Store(string path, params object[] data)
         {
@@ -323,6 +326,8 @@ namespace Fensarex.Editor
         {
             _dialog = dialog;
         }
+
+        public static IDataGridDialog Instance { get { return _dialog; } }
     }
 
     /// <summary>
@@ -345,6 +350,8 @@ namespace Fensarex.Editor
         {
             _builder = builder;
         }
+
+        public static IDataGridViewModelBuilder Instance { get { return _builder; } }
     }
 
     public class DataGridViewModelHolder

@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DkPropApi;
+using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.Editor;
+using NUnit.Framework;
+using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// The callbacks the host editor makes into this side, through the slots Exports.Initialize
+	/// registers them in, with the stand-in services installed. Each modal dialog is answered by a
+	/// timer, as a user would answer it.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestEditorCallbacks
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+			Exports.Initialize();
+		}
+
+		/// <summary>
+		/// Runs answer on the first open form of type T once it shows up.
+		/// </summary>
+		private static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			timer.Tick += (s, e) =>
+			{
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (form == null && ++ticks < 600)
+					return;
+				timer.Stop();
+				if (form != null)
+					answer(form);
+			};
+			timer.Start();
+		}
+
+		[Test]
+		public void EditorPropertiesDialogWritesEditsBackOnOkOnly()
+		{
+			var height = new PropertiesDialogNumberField("Height", "", 2.5, "m");
+			var model = new PropertiesDialogModel(new[] { new PropertiesDialogCategory("General", "", new PropertiesDialogObject[] { height }) });
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<NumberField>().Single().Value = 3.0;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowPropertiesDialog("Wall", "TestEditorProps", new PropertyMetadataProvider(), model, PropertiesDlgStyle.Pure, false));
+			Assert.AreEqual(3.0, height.GetValue());
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<NumberField>().Single().Value = 4.0;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Dialogs.Instance.ShowPropertiesDialog("Wall", "TestEditorProps", new PropertyMetadataProvider(), model, PropertiesDlgStyle.Pure, false));
+			Assert.AreEqual(3.0, height.GetValue());
+		}
+
+		[Test]
+		public void PropertySetDialogOpensForAKnownSetAndReportsOk()
+		{
+			var registry = new UserPropertyRegistry();
+			registry.addPropertySetDefinition(new PropertySetDefinition(new PropertySetId("Pset_Wall"), "Wall"));
+			string title = null;
+
+			Answer<PropertySetSpecificationDialog>(dlg =>
+			{
+				title = dlg.Text;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(DkEdApi.Services.getInstance().showPropertySetDefinitionDialog(new PropertySetId("Pset_Wall"), "Wall", registry));
+			StringAssert.Contains("Pset_Wall", title);
+
+			Answer<PropertySetSpecificationDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
+			Assert.IsFalse(DkEdApi.Services.getInstance().showPropertySetDefinitionDialog(new PropertySetId("Pset_Wall"), "Wall", registry));
+		}
+
+		[Test]
+		public void DataGridDialogHandsBackSelectionOnOk()
+		{
+			var holder = new DataGridViewModelHolder();
+			Assert.IsTrue(Editor.DataGridViewModelBuilder.Instance.CreateDataGridViewModel(holder));
+			var model = (DataGridViewModel)holder.DataGridViewModel;
+			int stringType = 4, order = 0;
+			bool readOnly = true, browsable = true;
+			model.AddItemProperty("Name", ref stringType, ref readOnly, "Name", ref browsable, ref order);
+			foreach (string name in new[] { "A", "B", "C" })
+				model.SetPropertyValue(model.AddNewItem(), "Name", name);
+			var buttons = new DataGridDialogOptionButtonsHolder();
+			int[] selectedAtClose = null;
+			buttons.ClosingDialog += (s, e) => selectedAtClose = model.SelectedItemIndicies();
+
+			Answer<UniversalDataSelectDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid.Rows[2].Cells[0];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Editor.DataGridDialog.Instance.ShowDialog("TestEditorGrid", "Rows", holder, false, buttons, (int)Fensarex.DialogsBase.Dialog.StandardButtonSets.OkCancel, ""));
+			CollectionAssert.AreEqual(new[] { 2 }, selectedAtClose);
+
+			Answer<UniversalDataSelectDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
+			Assert.IsFalse(Editor.DataGridDialog.Instance.ShowDialog("TestEditorGrid", "Rows", holder, false, buttons, (int)Fensarex.DialogsBase.Dialog.StandardButtonSets.OkCancel, ""));
+		}
+	}
+}
