@@ -44,6 +44,7 @@ namespace Fensarex.Editor
     public interface IDialogs
     {
         bool ShowPropertiesDialog(string name, string dlgId, PropertyMetadataProvider metadataProvider, PropertiesDialogModel model, PropertiesDlgStyle dlgStyle, bool firstReadyToInput);
+        bool ShowTreeViewDialog(ref Gui.TreeView treeView, ref string title, bool withDragAndDrop, bool withEnableOk);
     }
 
     public class Dialogs

@@ -1,9 +1,20 @@
 /* Stand-in for the two device-context calls of the Windows user32.dll that the editor view control
  * (015 Controls/EditorViewControl) makes before it hands a window to the host's renderer. The renderer and the
  * Windows device context are not rebuilt: GetDC answers the window handle itself as the device context, and
- * ReleaseDC reports it released. Built into out/user32.dll, the name Mono looks for beside the assemblies. */
+ * ReleaseDC reports it released. Built into out/user32.dll, the name Mono looks for beside the assemblies.
+ * The focus calls of 015's FocusRestorer keep the window last given the focus (none at first), and kernel32's
+ * GetLastError, which it reads when SetFocus answers no previous window, reports no error; the same file is built
+ * into out/kernel32.dll for that. */
 #include <stdint.h>
 
 intptr_t GetDC(intptr_t hWnd) { return hWnd; }
 
 int ReleaseDC(intptr_t hWnd, intptr_t hdc) { (void)hWnd; (void)hdc; return 1; }
+
+static intptr_t focus;
+
+intptr_t GetFocus(void) { return focus; }
+
+intptr_t SetFocus(intptr_t hWnd) { intptr_t previous = focus; focus = hWnd; return previous; }
+
+uint32_t GetLastError(void) { return 0; }

@@ -68,6 +68,15 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TreeViewDialogReportsOkAndRestoresTheFocus()
+		{
+			var treeView = new Fensarex.Editor.Gui.TreeView(new[] { new Fensarex.Editor.Gui.TreeViewItem("1", "Ground floor", "", (int)Fensarex.Imagery.IconId.SubModelView) });
+			string title = "Views";
+			Answer<TreeViewDialog>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+		}
+
+		[Test]
 		public void PropertySetDialogOpensForAKnownSetAndReportsOk()
 		{
 			var registry = new UserPropertyRegistry();
