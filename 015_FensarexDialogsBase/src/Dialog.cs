@@ -24,8 +24,9 @@ namespace Fensarex.DialogsBase
         {
             None,
             Ok,
-            Cancel,
+            // 2 is the Ok/Cancel set (the designer of PropertiesDefinitionDialog sets it by number).
             OkCancel,
+            Cancel,
             OkCancelHelp,
             OkHelp,
             OkAbort,

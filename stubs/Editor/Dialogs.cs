@@ -45,6 +45,7 @@ namespace Fensarex.Editor
     {
         bool ShowPropertiesDialog(string name, string dlgId, PropertyMetadataProvider metadataProvider, PropertiesDialogModel model, PropertiesDlgStyle dlgStyle, bool firstReadyToInput);
         bool ShowTreeViewDialog(ref Gui.TreeView treeView, ref string title, bool withDragAndDrop, bool withEnableOk);
+        bool ShowPropertyDefinitionEditDialog(PropertyMetadataProvider metadataProvider, ref PropertyHolder propertyHolder, ref PropertyHolder instanceHolder, PropertyPool propertyPool, DataType dataType);
     }
 
     public class Dialogs

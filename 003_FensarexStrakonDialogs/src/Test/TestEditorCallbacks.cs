@@ -77,6 +77,15 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void PropertyDefinitionEditDialogReportsOk()
+		{
+			var partProperties = new PropertyHolder();
+			PropertyHolder instanceProperties = null;
+			Answer<PropertiesDefinitionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Dialogs.Instance.ShowPropertyDefinitionEditDialog(new PropertyMetadataProvider(), ref partProperties, ref instanceProperties, new PropertyPool(), DataType.Part));
+		}
+
+		[Test]
 		public void PropertySetDialogOpensForAKnownSetAndReportsOk()
 		{
 			var registry = new UserPropertyRegistry();
