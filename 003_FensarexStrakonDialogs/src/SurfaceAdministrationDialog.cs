@@ -878,7 +878,7 @@ namespace Fensarex.StrakonDialogs
 			// On the new row, focus is moved back to the name column so a name is entered first.
 			// BeginInvoke defers this because WinForms does not allow changing CurrentCell from
 			// inside CellEnter.
-			if (_dataGridView.Rows[e.RowIndex].IsNewRow)
+			if (_dataGridView.Rows[e.RowIndex].IsNewRow && _dataGridView.IsHandleCreated)
 				if (e.ColumnIndex != _surfaceColumn.Index)
 					_dataGridView.BeginInvoke(new Action<int, int>(SetAsCurrent), _surfaceColumn.Index, e.RowIndex);
 		}

@@ -46,6 +46,8 @@ namespace Fensarex.Editor
         bool ShowPropertiesDialog(string name, string dlgId, PropertyMetadataProvider metadataProvider, PropertiesDialogModel model, PropertiesDlgStyle dlgStyle, bool firstReadyToInput);
         bool ShowTreeViewDialog(ref Gui.TreeView treeView, ref string title, bool withDragAndDrop, bool withEnableOk);
         bool ShowPropertyDefinitionEditDialog(PropertyMetadataProvider metadataProvider, ref PropertyHolder propertyHolder, ref PropertyHolder instanceHolder, PropertyPool propertyPool, DataType dataType);
+        bool ShowSurfaceSelectionDialog(ref int select);
+        bool ShowIfcMaterialDialog(List<string> ifcMaterials, ref List<int> materialIds, ref int defaultMaterial);
     }
 
     public class Dialogs

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,6 +36,13 @@ namespace Fensarex.StrakonDialogs.Test
 			int ticks = 0;
 			timer.Tick += (s, e) =>
 			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 				if (form == null && ++ticks < 600)
 					return;
@@ -102,6 +111,35 @@ namespace Fensarex.StrakonDialogs.Test
 
 			Answer<PropertySetSpecificationDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
 			Assert.IsFalse(DkEdApi.Services.getInstance().showPropertySetDefinitionDialog(new PropertySetId("Pset_Wall"), "Wall", registry));
+		}
+
+		[Test]
+		public void SurfaceSelectionHandsBackThePickedSurface()
+		{
+			File.WriteAllText(SurfaceAdministrationDialog.GetSurfaceAdministrationPath(), "[1]\r\nName=Concrete\r\n[2]\r\nName=Brick\r\n");
+			int select = 1;
+			Answer<SurfaceAdministrationDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				DataGridViewRow brick = grid.Rows.Cast<DataGridViewRow>().Single(r => "Brick".Equals(r.Cells["_surfaceColumn"].Value));
+				grid.CurrentCell = brick.Cells["_surfaceColumn"];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowSurfaceSelectionDialog(ref select));
+			Assert.AreEqual(2, select);
+		}
+
+		[Test]
+		public void IfcMaterialDialogGivesUntranslatedNamesTheDefaultAndSavesInTheHostFolder()
+		{
+			var materialIds = new List<int> { 9 };
+			int defaultMaterial = 5;
+			Answer<Fensarex.StrakonDialogs.PropertiesDialog.IfcMaterialModel>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Dialogs.Instance.ShowIfcMaterialDialog(new List<string> { "Concrete", "Steel" }, ref materialIds, ref defaultMaterial));
+			CollectionAssert.AreEqual(new[] { 5, 5 }, materialIds);
+			string directory;
+			StrakonInterfaces.Services.Strakon.GetSystemPath(false, "material.sys", "", out directory);
+			FileAssert.Exists(Path.Combine(directory, "ifcmaterial.xml"));
 		}
 
 		[Test]
