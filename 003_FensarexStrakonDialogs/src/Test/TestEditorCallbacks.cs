@@ -43,7 +43,7 @@ namespace Fensarex.StrakonDialogs.Test
 					hostMessage.DialogResult = DialogResult.OK;
 					return;
 				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Enabled);
 				if (form == null && ++ticks < 600)
 					return;
 				timer.Stop();

@@ -41,7 +41,7 @@ namespace Fensarex.StrakonDialogs.Test
 					hostMessage.DialogResult = DialogResult.OK;
 					return;
 				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Enabled);
 				if (form == null && ++ticks < 100)
 					return;
 				timer.Stop();

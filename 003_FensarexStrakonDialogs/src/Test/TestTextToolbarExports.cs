@@ -32,6 +32,7 @@ namespace Fensarex.StrakonDialogs.Test
 		/// <summary>
 		/// Answers the first visible form of type T as a user would, posted to it so that the
 		/// host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
+		/// A T under such a message box is disabled and ignores clicks: it is answered once enabled.
 		/// </summary>
 		private static void Answer<T>(Action<T> answer) where T : Form
 		{
@@ -47,14 +48,14 @@ namespace Fensarex.StrakonDialogs.Test
 					return;
 				}
 				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (answered || form == null)
+				if (answered || form == null || !form.Enabled)
 				{
 					if ((answered && form == null) || (!answered && ++ticks >= 600))
 						timer.Stop();
 					return;
 				}
 				answered = true;
-				form.BeginInvoke(new Action(() => answer(form)));
+				form.BeginInvoke(new Action(() => { if (form.Enabled) answer(form); else answered = false; }));
 			};
 			timer.Start();
 		}
