@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
+using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
 {
@@ -20,37 +21,6 @@ namespace Fensarex.StrakonDialogs.Test
 		public void SetUp()
 		{
 			Exports.SetupDummyServices();
-		}
-
-		private static void Answer<T>(Action<T> answer) where T : Form
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			int ticks = 0;
-			timer.Tick += (s, e) =>
-			{
-				// The host stand-in names each host request in a message box: acknowledge it as a user would.
-				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-				if (hostMessage != null)
-				{
-					hostMessage.DialogResult = DialogResult.OK;
-					return;
-				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Enabled);
-				if (form == null && ++ticks < 600)
-					return;
-				timer.Stop();
-				if (form != null)
-					answer(form);
-			};
-			timer.Start();
-		}
-
-		private static IEnumerable<Control> Walk(Control control)
-		{
-			yield return control;
-			foreach (Control child in control.Controls)
-				foreach (Control c in Walk(child))
-					yield return c;
 		}
 
 		[Test]

@@ -9,6 +9,7 @@ using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.DxfExportSetting;
 using NUnit.Framework;
 using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
 {
@@ -23,29 +24,6 @@ namespace Fensarex.StrakonDialogs.Test
 		public void SetUp()
 		{
 			Exports.SetupDummyServices();
-		}
-
-		private static void Answer<T>(Action<T> answer) where T : Form
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			int ticks = 0;
-			timer.Tick += (s, e) =>
-			{
-				// The host stand-in names each host request in a message box: acknowledge it as a user would.
-				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-				if (hostMessage != null)
-				{
-					hostMessage.DialogResult = DialogResult.OK;
-					return;
-				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Enabled);
-				if (form == null && ++ticks < 600)
-					return;
-				timer.Stop();
-				if (form != null)
-					answer(form);
-			};
-			timer.Start();
 		}
 
 		[Test]

@@ -12,6 +12,7 @@ using NUnit.Framework;
 using Button = System.Windows.Forms.Button;
 using ItemMarkingInput = Fensarex.StrakonInterfaces.DrawingData.ItemMarkingInput;
 using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
 {
@@ -26,29 +27,6 @@ namespace Fensarex.StrakonDialogs.Test
 		public void SetUp()
 		{
 			Exports.SetupDummyServices();
-		}
-
-		private static void Answer<T>(Action<T> answer) where T : Form
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			int ticks = 0;
-			timer.Tick += (s, e) =>
-			{
-				// The host stand-in names each host request in a message box: acknowledge it as a user would.
-				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-				if (hostMessage != null)
-				{
-					hostMessage.DialogResult = DialogResult.OK;
-					return;
-				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Enabled);
-				if (form == null && ++ticks < 100)
-					return;
-				timer.Stop();
-				if (form != null)
-					answer(form);
-			};
-			timer.Start();
 		}
 
 		private static Point2D Point(double x, double y)

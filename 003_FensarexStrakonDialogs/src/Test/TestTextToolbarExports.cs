@@ -11,6 +11,7 @@ using Settings = Fensarex.StrakonInterfaces.DrawingData.Settings;
 using SysFile = Fensarex.StrakonUtil.Settings.SysFile;
 using RtfEditorDialog = Fensarex.DialogsBase.RtfEditorDialog;
 using StringSelectDialog = Fensarex.DialogsBase.StringSelectDialog;
+using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
 {
@@ -27,37 +28,6 @@ namespace Fensarex.StrakonDialogs.Test
 		public void SetUp()
 		{
 			Exports.SetupDummyServices();
-		}
-
-		/// <summary>
-		/// Answers the first visible form of type T as a user would, posted to it so that the
-		/// host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
-		/// A T under such a message box is disabled and ignores clicks: it is answered once enabled.
-		/// </summary>
-		private static void Answer<T>(Action<T> answer) where T : Form
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			int ticks = 0;
-			bool answered = false;
-			timer.Tick += (s, e) =>
-			{
-				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-				if (hostMessage != null)
-				{
-					hostMessage.DialogResult = DialogResult.OK;
-					return;
-				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (answered || form == null || !form.Enabled)
-				{
-					if ((answered && form == null) || (!answered && ++ticks >= 600))
-						timer.Stop();
-					return;
-				}
-				answered = true;
-				form.BeginInvoke(new Action(() => { if (form.Enabled) answer(form); else answered = false; }));
-			};
-			timer.Start();
 		}
 
 		private static T Find<T>(Form form, string name) where T : Control

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// Answers the dialogs that the host's entry points open, as a user would, for the tests that call them.
+	/// </summary>
+	internal static class HostDialogs
+	{
+		/// <summary>
+		/// Answers the first visible form of type T as a user would, posted to it so that the
+		/// host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
+		/// A T under such a message box is disabled and ignores clicks: it is answered once enabled.
+		/// </summary>
+		public static void Answer<T>(Action<T> answer) where T : Form
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			int ticks = 0;
+			bool answered = false;
+			timer.Tick += (s, e) =>
+			{
+				// The host stand-in names each host request in a message box: acknowledge it as a user would.
+				Form hostMessage = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (hostMessage != null)
+				{
+					hostMessage.DialogResult = DialogResult.OK;
+					return;
+				}
+				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (answered || form == null || !form.Enabled)
+				{
+					if ((answered && form == null) || (!answered && ++ticks >= 600))
+						timer.Stop();
+					return;
+				}
+				answered = true;
+				form.BeginInvoke(new Action(() => { if (form.Enabled) answer(form); else answered = false; }));
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// The control and all controls below it.
+		/// </summary>
+		public static IEnumerable<Control> Walk(Control control)
+		{
+			yield return control;
+			foreach (Control child in control.Controls)
+				foreach (Control c in Walk(child))
+					yield return c;
+		}
+	}
+}
