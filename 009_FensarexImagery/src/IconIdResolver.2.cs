@@ -2284,14 +2284,6 @@ namespace Fensarex.Imagery
                         case IconId.SaveAs: return Icons12X12.SaveAs;
                         case IconId.ShowAllCatalogs: return Icons12X12.ShowAllCatalogs;
                         case IconId.ShowSingleCatalog: return Icons12X12.ShowSingleCatalog;
-                        // No 12x12 art in the tree for these action-cell icons: a blank placeholder.
-                        case (IconId)IconId12X12.Delete:
-                        case (IconId)IconId12X12.Edit:
-                        case (IconId)IconId12X12.Folder:
-                        case (IconId)IconId12X12.FolderOpen:
-                        case (IconId)IconId12X12.Hide:
-                        case (IconId)IconId12X12.OpenFile:
-                        case (IconId)IconId12X12.Text: return Icons12X12.Placeholder;
                     }
                     // Reached when the id has no 12x12 picture.
                     return null;

@@ -50,7 +50,8 @@ namespace Fensarex.Imagery
     /// </summary>
     public static Bitmap GetIcon(IconId12X12 id)
     {
-      return GetIcon(IconSize.Size12X12, (IconId)id);
+      // Most 12x12 names the dialogs use have no art in the tree: a blank placeholder.
+      return GetIcon(IconSize.Size12X12, (IconId)id) ?? GetIcon(IconSize.Size12X12, IconId.Placeholder);
     }
 
     public static Bitmap GetIcon(IconId16X16 id)
