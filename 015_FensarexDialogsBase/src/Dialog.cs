@@ -443,10 +443,6 @@ namespace Fensarex.DialogsBase
         }
 
         /// <summary>
-        /// A stored position puts the dialog there; a stored size is used by resizable dialogs
-        /// only.
-        /// </summary>
-        /// <summary>
         /// Reads the settings stored under the dialog id; again from the file when reload is set.
         /// </summary>
         protected void ReadSettings(bool reload)
@@ -473,6 +469,10 @@ namespace Fensarex.DialogsBase
             Text = Text + " - " + System.IO.Path.Combine(path, fileName) + suffix;
         }
 
+        /// <summary>
+        /// A stored position puts the dialog there; a stored size is used by resizable dialogs
+        /// only.
+        /// </summary>
         protected void LoadPositionAndSizeOfDialog(Settings settings)
         {
             int left = settings.GetInt("Left", int.MinValue);
