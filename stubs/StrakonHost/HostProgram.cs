@@ -2,13 +2,16 @@
 // no more: it installs the host services through the hosted code's own Exports.SetupDummyServices(), calls
 // Exports.Initialize() as the host does at start, then calls the entry points named on its command line
 // (Namespace.Exports.Method arg ...), or listed one call a line in a file given as the only argument, and prints the
-// return value and every ref/out value after each call.
+// return value, every ref/out value and every data-object argument after each call (data objects as JSON; an
+// argument that starts with { or [ is read as JSON). It runs in the host folder, as the host program runs in its own.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace StrakonHost
 {
@@ -36,6 +39,8 @@ namespace StrakonHost
             {
                 Invoke(dialogs, "SetupDummyServices", new List<string>(), false);
                 Invoke(dialogs, "Initialize", new List<string>(), false);
+                Type config = FindType("Fensarex.StrakonUtil.Config");
+                Environment.CurrentDirectory = (string)config.GetProperty("StrakonDirectory").GetValue(null);
             }
 
             int failed = 0;
@@ -123,7 +128,7 @@ namespace StrakonHost
                 {
                     Console.WriteLine(methodName + " returned " + (method.ReturnType == typeof(void) ? "(void)" : Show(result)));
                     for (int i = 0; i < parameters.Length; i++)
-                        if (parameters[i].ParameterType.IsByRef)
+                        if (parameters[i].ParameterType.IsByRef || IsDataObject(parameters[i].ParameterType))
                             Console.WriteLine("  " + parameters[i].Name + " = " + Show(values[i]));
                 }
                 return true;
@@ -167,7 +172,56 @@ namespace StrakonHost
             }
             if (type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+            if (text.StartsWith("{") || text.StartsWith("["))
+                return JsonConvert.DeserializeObject(text, type, Json);
             return Activator.CreateInstance(type);
+        }
+
+        private static bool IsDataObject(Type type)
+        {
+            return !type.IsByRef && !type.IsPrimitive && !type.IsEnum && !type.IsArray && type != typeof(string)
+                && type != typeof(decimal) && type != typeof(IntPtr);
+        }
+
+        // Data objects as JSON of their public properties: no native handles, no property that throws, and the
+        // read-only list wrappers of the data classes read from an array.
+        private static readonly JsonSerializerSettings Json = new JsonSerializerSettings
+        {
+            ContractResolver = new DataResolver(),
+            Converters = { new ListWrapperConverter() },
+            ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+            Error = (sender, e) => e.ErrorContext.Handled = true,
+        };
+
+        private class DataResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty property = base.CreateProperty(member, memberSerialization);
+                if (property.PropertyType == typeof(IntPtr)) property.Ignored = true;
+                return property;
+            }
+        }
+
+        private class ListWrapperConverter : JsonConverter
+        {
+            public override bool CanWrite => false;
+
+            public override bool CanConvert(Type type)
+            {
+                return type.IsGenericType && type.GetGenericTypeDefinition().FullName == "Fensarex.StrakonInterfaces.ListWrapper`1";
+            }
+
+            public override object ReadJson(JsonReader reader, Type type, object existing, JsonSerializer serializer)
+            {
+                Type list = typeof(List<>).MakeGenericType(type.GetGenericArguments());
+                return Activator.CreateInstance(type, serializer.Deserialize(reader, list));
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                throw new NotSupportedException();
+            }
         }
 
         private static string Show(object value)
@@ -175,6 +229,7 @@ namespace StrakonHost
             if (value == null) return "null";
             if (value is string) return "\"" + value + "\"";
             if (value is Array array) return "[" + string.Join("|", array.Cast<object>().Select(Show)) + "]";
+            if (IsDataObject(value.GetType())) return JsonConvert.SerializeObject(value, Json);
             return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
