@@ -11,7 +11,7 @@ namespace Fensarex.Imagery
             var bmp = Images.GetIconWithTransparencyConvertedToMagenta((IconSize)imageSize, (IconId)imageId);
             // Each call creates a new GDI bitmap handle, which the native caller then owns and
             // must free.
-            return bmp == null ? IntPtr.Zero : (IntPtr)bmp.GetHbitmap().ToInt32();
+            return bmp == null ? IntPtr.Zero : bmp.GetHbitmap();
         }
 
     }

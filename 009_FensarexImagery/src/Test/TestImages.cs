@@ -17,7 +17,8 @@ namespace Fensarex.Imagery.Test
             Assert.IsNotNull(Images.GetImage(HelpImageId.Arrow));
             Assert.IsNotNull(Images.GetImage(MiscImageId.Placeholder));
 
-            Assert.AreNotEqual(IntPtr.Zero, Exports.GetBitmap((int)IconSize.Size16X16, (int)IconId.Settings));
+            var hbitmap = Exports.GetBitmap((int)IconSize.Size16X16, (int)IconId.Settings);
+            Assert.AreEqual(new Size(16, 16), Image.FromHbitmap(hbitmap).Size);
         }
 
         [Test]
