@@ -305,10 +305,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 yield return Mapping(_model.ElementplanLabel.Text, SdbpodDat(_elementplanChapter, "SEGTEX"), null);
                 yield return Mapping(_model.ElementplanLabel.TextPlacement, SdbpodDat(_elementplanChapter, "SEGTEXLAGE"), IntNumber);
                 // The view texts depend on the mode. TEXT1 and the text pens apply to all modes
-                // but GeneralLaying. TEXT2 and TEXT3 also need a mode other than PreFabSlab.
+                // but GeneralLaying. TEXT2 and TEXT3 are built for SolidSlab, HollowCoreSlab and
+                // WallElement only.
                 if (_model._mode != Mode.GeneralLaying)
                 {
-                    if (_model._mode != Mode.PreFabSlab)
+                    if (_model._mode == Mode.SolidSlab || _model._mode == Mode.HollowCoreSlab || _model._mode == Mode.WallElement)
                     {
                         yield return Mapping(_model.LabelViews.TextView2, SdbpodDat(_elementplanChapter, "TEXT2"), null);
                         yield return Mapping(_model.LabelViews.TextView3, SdbpodDat(_elementplanChapter, "TEXT3"), null);

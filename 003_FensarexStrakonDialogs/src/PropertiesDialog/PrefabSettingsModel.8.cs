@@ -123,7 +123,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     _elementplanChapter = "MASSIVDECELEMENT";
                     _pkap = "ELE_MD_";
                 }
-                else if (_model._mode == Mode.WallElement)
+                else if (_model._mode == Mode.WallElement || _model._mode == Mode.SolidWall || _model._mode == Mode.ThermoWall)
                 {
                     _layingChapter = "WAND";
                     _elementplanChapter = "WANDELEMENT";
@@ -136,7 +136,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     _elementplanChapter = "HOHLDIELENELEMENT";
                     _pkap = "ELE_HDL_";
                 }
-                else if (_model._mode == Mode.GeneralLaying)
+                else if (_model._mode == Mode.GeneralLaying || _model._mode == Mode.Prefab)
                 {
                     _layingChapter = "ALLGELE";
                     _elementplanChapter = "ALLGELE";

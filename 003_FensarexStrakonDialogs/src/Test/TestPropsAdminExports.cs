@@ -126,6 +126,18 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void PrefabSettingsOfTheHostsPrefabTypeKeepTheThicknessInTheGeneralElementsChapter()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				((PrefabSettingsModel)dlg.Model).Element.ThicknessFinishedSlab.Value = 25;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowPrefabSettingsDialog((int)RuntimeEditElementTypes.Prefab));
+			Assert.AreEqual("25", StrakonInterfaces.Services.Settings.GetString("ALLGELE", "GESAMT_DICKE", out int position));
+		}
+
+		[Test]
 		public void FlexStairStraightShowsTheStairDataAndHandsItToTheStairModule()
 		{
 			double risers = 0;
