@@ -76,6 +76,9 @@ namespace Fensarex.StrakonDialogs.Test
 			double width = 100, height = 50;
 			Exports.CalculateContentSize(text, ref width, ref height);
 			Assert.Greater(height, 0);
+			double lowHeight = 5;
+			Exports.CalculateContentSize(text, ref width, ref lowHeight);
+			Assert.AreEqual(height, lowHeight, 0.01);
 			double contentWidth, contentHeight;
 			Exports.MeasureContent(text, out contentWidth, out contentHeight);
 			Assert.Greater(contentWidth, 0);

@@ -61,7 +61,8 @@ namespace Fensarex.DialogsBase.Controls
 
         /// <summary>
         /// Mono's RichTextBox raises no ContentsResized: on Mono the handler is handed the rectangle
-        /// of the text just loaded, down to the foot of its last line. Mono lays text out only in a
+        /// of the text just loaded, from its first line (selecting the last character scrolls a low
+        /// box) down to the foot of its last line. Mono lays text out only in a
         /// box with a window handle, and creating the handle drops the loaded formatting, so a box
         /// without one is loaded again.
         /// </summary>
@@ -77,7 +78,7 @@ namespace Fensarex.DialogsBase.Controls
             }
             int last = System.Math.Max(richTextBox.TextLength - 1, 0);
             richTextBox.Select(last, richTextBox.TextLength > 0 ? 1 : 0);
-            int bottom = richTextBox.GetPositionFromCharIndex(last).Y + richTextBox.SelectionFont.Height;
+            int bottom = richTextBox.GetPositionFromCharIndex(last).Y - richTextBox.GetPositionFromCharIndex(0).Y + richTextBox.SelectionFont.Height;
             handler(richTextBox, new ContentsResizedEventArgs(new Rectangle(0, 0, richTextBox.ClientSize.Width, bottom)));
         }
 
