@@ -2661,11 +2661,11 @@ namespace Fensarex.StrakonDialogs
         public static void RtfTextAppend(TextData inputText, TextData outputText, string fontName, double fontSize, int fontR, int fontG, int fontB, int alignmentH)
         {
             var rtfBox = new RichTextBox();
-            rtfBox.ForeColor = Color.FromArgb(fontR, fontG, fontB);
             rtfBox.Font = new Font(fontName, (float)fontSize);
             rtfBox.AppendText(inputText.Data);
 
             rtfBox.SelectAll();
+            rtfBox.SelectionColor = Color.FromArgb(fontR, fontG, fontB);
             switch (alignmentH)
             {
                 case 1:
@@ -2681,6 +2681,10 @@ namespace Fensarex.StrakonDialogs
             }
 
             outputText.Data = rtfBox.Rtf;
+            // Mono's RTF writer writes no alignment and no \cf for the first colour of its table:
+            // both are added after its one \pard.
+            if (Type.GetType("Mono.Runtime") != null)
+                outputText.Data = outputText.Data.Replace(@"\pard", @"\pard" + (alignmentH == 1 ? @"\qr" : alignmentH == 2 ? @"\qc" : "") + @"\cf0");
             outputText.Type = (int)RichTextLexer.StreamType.Rtf;
         }
 

@@ -183,6 +183,9 @@ namespace Fensarex.StrakonDialogs.Test
 			Exports.RtfTextAppend(input, output, "Arial", 10, 255, 0, 0, 2);
 			StringAssert.StartsWith(@"{\rtf", output.Data);
 			StringAssert.Contains("Centered words", output.Data);
+			StringAssert.Contains(@"\qc", output.Data);
+			StringAssert.Contains(@"\red255\green0\blue0", output.Data);
+			StringAssert.IsMatch(@"\\cf\d", output.Data);
 			Assert.AreEqual((int)RichTextLexer.StreamType.Rtf, output.Type);
 		}
 
