@@ -2489,7 +2489,13 @@ namespace Fensarex.StrakonDialogs
             // A missing source file is ignored silently and no PNG is written.
             if (!File.Exists(pathToWmf)) return;
             var im = Image.FromFile(pathToWmf);
-            im.Save(pathToPng, System.Drawing.Imaging.ImageFormat.Png);
+            // The metafile is drawn onto a bitmap of its size, which is saved: libgdiplus cannot
+            // encode a metafile itself.
+            using (var bmp = new Bitmap(im.Width, im.Height))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.DrawImage(im, 0, 0, im.Width, im.Height);
+                bmp.Save(pathToPng, System.Drawing.Imaging.ImageFormat.Png);
+            }
             im.Dispose();
         }
 
