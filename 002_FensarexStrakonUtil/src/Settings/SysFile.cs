@@ -107,7 +107,9 @@ namespace Fensarex.StrakonUtil.Settings
                     sb.Append("\r\n");
                 }
             }
-            File.WriteAllText(path, sb.ToString(), Encoding.Default);
+            // The bytes of the code page the file is read with, without the byte-order mark that
+            // File.WriteAllText puts before UTF-8 (Mono's Encoding.Default).
+            File.WriteAllBytes(path, Encoding.Default.GetBytes(sb.ToString()));
         }
 
         /// <summary>

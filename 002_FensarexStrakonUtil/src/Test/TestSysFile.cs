@@ -18,6 +18,7 @@ namespace Fensarex.StrakonUtil.Test
 				file.SetValue("Geraet_Nr_1", "Name_Geraet", "PDF");
 				file.SetValue("Geraet_Nr_1", "Beschreibung", "a=b\r\n[not a chapter]");
 				file.Write(path);
+				Assert.AreEqual((byte)'A', File.ReadAllBytes(path)[0]);
 
 				SysFile read = new SysFile(path);
 				CollectionAssert.AreEqual(new[] { "", "Geraet_Nr_1" }, read.Chapters);
