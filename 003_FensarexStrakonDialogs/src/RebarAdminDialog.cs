@@ -101,8 +101,10 @@ public class RebarAdminDialog : Dialog
         LayoutMainControl(_mainPanel);
         _processColumnChangeEvents = true;
         _currentStbFile = currentStbFile;
-        // Mono's DataGrid takes a current row only once its window exists.
+        // Mono's DataGrid takes a current row only once its window exists (the diameter grid's
+        // follows the steel grade's).
         IntPtr gridHandle = _steelGradeGrid.Handle;
+        IntPtr diameterGridHandle = _diameterDataGrid.Handle;
         ReadCurrentStbFile();
         _stbFileDirectory = stbFileDirectory;
 

@@ -146,10 +146,13 @@ namespace Fensarex.StrakonDialogs.Test
 				risers = dlg.Model.GetChildrenOfType<NumberField>().First(f => f.Label == StairSettingsStrings.AmountRisers).Value;
 				dlg.DialogResult = DialogResult.OK;
 			});
-			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TestStair.smd");
-			// DummyStairs builds no geometry, so OK ends with false after the data went to it.
-			Assert.IsFalse(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
+			string path = System.IO.Path.Combine(StrakonUtil.Config.StrakonWorkDirDirectory, "TestStair.smd");
+			// The stair module writes the model and the stair file beside it, which tells its type.
+			Assert.IsTrue(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
 			Assert.AreEqual(17, risers);
+			string type = "";
+			Assert.IsTrue(Exports.GetFlexStairType(System.IO.Path.ChangeExtension(path, "str"), ref type));
+			Assert.AreEqual("straightStair", type);
 		}
 
 		[Test]

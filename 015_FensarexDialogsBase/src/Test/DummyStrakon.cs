@@ -1021,13 +1021,12 @@ namespace Fensarex.DialogsBase.Test
 
         public void ShowMaterialDialog(ref int materialNum)
         {
-            // Precondition: materialNum must be 0 to 5. Any other value throws at the array access
-            // below, before the ref is changed. Steps through the names and wraps, so 5 ("Stahl")
-            // goes to 0 ("Stein").
+            // materialNum is 0 to 5, or -1 for no material chosen yet, which picks 0 ("Stein").
+            // Steps through the names and wraps, so 5 ("Stahl") goes to 0 ("Stein").
             int newMaterialNum = (materialNum + 1) % _materials.Length;
             // Built before materialNum is overwritten, so the message shows the old and new name
             // in that order.
-            string message = string.Format("{0} -> {1}", _materials[materialNum], _materials[newMaterialNum]);
+            string message = string.Format("{0} -> {1}", materialNum < 0 ? "-" : _materials[materialNum], _materials[newMaterialNum]);
             materialNum = newMaterialNum;
             System.Windows.Forms.MessageBox.Show(message, "Materialverwaltung");
         }
@@ -1475,6 +1474,9 @@ namespace Fensarex.DialogsBase.Test
                 case "cranes":
                     path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "cranes\\" + fileName);
                     break;
+                case "plotter.ger":
+                    path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, fileName);
+                    break;
                 default:
                     path = "Test";
                     break;
@@ -1662,8 +1664,8 @@ namespace Fensarex.DialogsBase.Test
         {
             const int method = 0;
             // Four layers with scattered numbers (124, 332, 876, 877). Only the second is active,
-            // and the last two start hidden.
-            if (_layerList.Items == null && method == 0)
+            // and the last two start hidden. An unset list reads back empty from the data library.
+            if ((_layerList.Items == null || _layerList.Items.Count == 0) && method == 0)
             {
                 var list = new List<Layer>();
 
@@ -1695,7 +1697,7 @@ namespace Fensarex.DialogsBase.Test
                 _layerList.Items = list;
                 return _layerList;
             }
-            else if (_layerList.Items == null && method == 1)
+            else if ((_layerList.Items == null || _layerList.Items.Count == 0) && method == 1)
             {
                 var list = new List<Layer>();
 
@@ -2136,6 +2138,7 @@ namespace Fensarex.DialogsBase.Test
 
         public void GetWorkingDir(ref string workingDir)
         {
+            workingDir = StrakonUtil.Config.StrakonWorkDirDirectory;
             System.Windows.Forms.MessageBox.Show("GetWorkingDir");
         }
 
@@ -2146,6 +2149,7 @@ namespace Fensarex.DialogsBase.Test
 
         public void GetAdminDrawingDir(ref string workingDir)
         {
+            workingDir = StrakonUtil.Config.StrakonWorkDirDirectory;
             System.Windows.Forms.MessageBox.Show("GetAdminDrawingDir");
         }
 
@@ -3132,9 +3136,21 @@ namespace Fensarex.DialogsBase.Test
 
         public void FillDrawingList(string pfad, ref DrawingList drawingList)
         {
-            // The drawing list is replaced with an empty one before the message, so callers always
-            // get an empty, non-null list.
-            drawingList.Drawings = new List<Drawing>();
+            // The drawings are the drawing files (*.drw) of the folder: their name, record number and
+            // eleven free texts, and the text fields their lines name (Drawingnumber=..., Description=...).
+            var drawings = new List<Drawing>();
+            string[] files = System.IO.Directory.Exists(pfad) ? System.IO.Directory.GetFiles(pfad, "*.drw") : new string[0];
+            Array.Sort(files);
+            foreach (string file in files)
+            {
+                var drawing = new Drawing { Name = System.IO.Path.GetFileNameWithoutExtension(file), Record = drawings.Count + 1 };
+                drawing.ResizeFreeTexts(11);
+                var header = new StrakonUtil.Settings.SysFile(file);
+                foreach (string entry in header.GetEntries(""))
+                    typeof(Drawing).GetProperty(entry)?.SetValue(drawing, header.GetValue("", entry));
+                drawings.Add(drawing);
+            }
+            drawingList.Drawings = drawings;
 
             System.Windows.Forms.MessageBox.Show("FillDrawingList");
         }
@@ -3161,9 +3177,10 @@ namespace Fensarex.DialogsBase.Test
 
         public string GetDirectory(string exe, int location, bool checkPathExists, bool omitPlatformSuffix)
         {
-            // A file beside the hosted assemblies (the plug-in CaldeBex.dll) is found there; for any other, null.
+            // A file beside the hosted assemblies (the plug-in CaldeBex.dll) is found there; any other
+            // (the stair and ramp folders) in the host folder.
             string path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(DummyStrakon).Assembly.Location), exe);
-            return System.IO.File.Exists(path) ? path : null;
+            return System.IO.File.Exists(path) ? path : System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, exe);
         }
 
         public string GetFlexPartsPath()
