@@ -109,9 +109,16 @@ namespace Fensarex.StrakonDialogs.Test
 		{
 			var materialIds = new List<int> { 9 };
 			int defaultMaterial = 5;
-			Answer<Fensarex.StrakonDialogs.PropertiesDialog.IfcMaterialModel>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Answer<Fensarex.StrakonDialogs.PropertiesDialog.IfcMaterialModel>(dlg =>
+			{
+				// A click on Concrete's material cell asks the host's material dialog, which picks the first material.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["_strakonMaterialColumn"].Index, 0) });
+				((Button)dlg.AcceptButton).PerformClick();
+			});
 			Assert.IsTrue(Dialogs.Instance.ShowIfcMaterialDialog(new List<string> { "Concrete", "Steel" }, ref materialIds, ref defaultMaterial));
-			CollectionAssert.AreEqual(new[] { 5, 5 }, materialIds);
+			CollectionAssert.AreEqual(new[] { 0, 5 }, materialIds);
 			string directory;
 			StrakonInterfaces.Services.Strakon.GetSystemPath(false, "material.sys", "", out directory);
 			FileAssert.Exists(Path.Combine(directory, "ifcmaterial.xml"));

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.StrakonDialogs.Admin;
+using Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonInterfaces.DrawingData;
+using Fensarex.StrakonInterfaces.Mesh;
+using Fensarex.StrakonUtil;
+using NUnit.Framework;
+using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
+using static Fensarex.StrakonDialogs.Test.HostDialogs;
+
+namespace Fensarex.StrakonDialogs.Test
+{
+	/// <summary>
+	/// Jobs that read the host folder's files and the host stand-ins' answers, through the host's
+	/// entry points; each dialog is answered as a user would.
+	/// </summary>
+	[TestFixture, Apartment(ApartmentState.STA)]
+	public class TestHostFolderExports
+	{
+		[OneTimeSetUp]
+		public void SetUp()
+		{
+			Exports.SetupDummyServices();
+		}
+
+		[Test]
+		public void PrinterSettingsShowTheModuleDevice()
+		{
+			string device = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				device = dlg.Model.GetChildrenOfType<TypedActionField<string>>().Single(f => f.Label == PrinterSettingsStrings.DeviceName).Value;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowPrinterSettingsDialog(1));
+			Assert.AreEqual("Office printer", device);
+		}
+
+		[Test]
+		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
+		{
+			Tuple<int, int> standardMeshes = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				standardMeshes = ((MeshSettingsModel)dlg.Model).GeneralSettings.ItemRepresentation.StandardMeshes.Value;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowMeshSettingsDialogNew();
+			Assert.AreEqual(Tuple.Create(1, 1), standardMeshes);
+		}
+
+		[Test]
+		public void ElementAssignmentKeepsTheHostLayers()
+		{
+			int[] layers = { 124, 332, 876 }, specifics = { 0, 0, 0 };
+			Answer<ElementsAssignmentDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowElementAssignmentDialog(ref layers, ref specifics));
+			CollectionAssert.AreEqual(new[] { 124, 332, 876 }, layers);
+		}
+
+		[Test]
+		public void StairWellOkWritesTheWellWhoseStoriesAndStairsReadBack()
+		{
+			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
+			string path = Path.Combine(Config.StrakonWorkDirDirectory, "TestWell.smd");
+			Assert.IsTrue(Exports.ShowFlexStairWellDialogExp(ref path, false, new IntPtr(1)));
+			string[] names, storyPaths, stairPaths;
+			double[] offsets, heights;
+			Assert.IsTrue(Exports.GetFlexMultiStairStories(path, out names, out storyPaths, out offsets, out heights));
+			Assert.AreEqual(3, names.Length);
+			Assert.AreEqual(2.8, heights[0], 1e-9);
+			Assert.IsTrue(Exports.GetFlexMultiStairChildren(path, out stairPaths));
+			string type = "";
+			Assert.IsTrue(Exports.GetFlexStairType(stairPaths[0], ref type));
+			Assert.AreEqual("straightStair", type);
+		}
+
+		[Test]
+		public void JointReinforcementOffersTheDiametersOfTheSteelTable()
+		{
+			string[] diameters = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				diameters = dlg.Model.GetChildrenOfType<ListField<string>>().First(f => f.Label == JointReinforcementStrings.Diameter).GetOptions().Select(o => o.Label).ToArray();
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowJointReinforcementModelDialog(Config.StrakonWorkDirDirectory));
+			CollectionAssert.AreEqual(new[] { "10.0", "12.0", "16.0", "20.0" }, diameters);
+		}
+
+		[Test]
+		public void DesignMeshReadsTheMeshDefinitionOfTheFolder()
+		{
+			var definition = new DesignMeshDefinition { DiameterMainDir = 10, DiameterAuxDir = 8, DistanceMainDir = 150, DistanceAuxDir = 250, MeasurementMainDir = 230, MeasurementAuxDir = 500 };
+			var bars = new DesignMeshBars();
+			Answer<DesignMeshCreateDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowDesignMeshCreateDialog(Config.StrakonWorkDirDirectory + Path.DirectorySeparatorChar, ref definition, ref bars, 1));
+		}
+
+		[Test]
+		public void DrawingAdminListsTheDrawingsOfTheWorkFolderAndHandsBackTheChosenOne()
+		{
+			var drawings = new DrawingList();
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = Walk(dlg).OfType<DataGridView>().First(g => g.Name == "_dataGridView");
+				DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DrawingAdminModel.DrawingViewModel)r.DataBoundItem).Name == "Plan102");
+				grid.CurrentCell = row.Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.AreEqual(0, Exports.ShowDrawingAdminDialog(0, 0, false, true, true, true, ref drawings, 15));
+			Assert.AreEqual("First floor slab", drawings.Drawings.Single().Description);
+		}
+	}
+}
