@@ -73,10 +73,11 @@ namespace Fensarex.DialogsBase
         protected override void ChangeDialogDimensions()
         {
             // The whole window size, not just the client area, is taken from the table's minimum
-            // size.
+            // size. Windows keeps the form at its MinimumSize (the table's plus the frame, set by
+            // LayoutMainControl), so every row shows; Mono does not, so it is kept here.
             System.Drawing.Size size = _tableSelect.MinimumSize;
-            this.Height = size.Height;
-            this.Width = size.Width;
+            this.Height = Math.Max(size.Height, MinimumSize.Height);
+            this.Width = Math.Max(size.Width, MinimumSize.Width);
         }
 
         /// <summary>

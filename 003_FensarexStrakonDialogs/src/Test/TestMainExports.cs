@@ -61,14 +61,19 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void TablePickerReturnsPickedTagAndCancelKeepsValue()
 		{
+			bool allRowsShow = false;
 			Answer<DimensionUnitDialog>(dlg =>
 			{
+				System.Drawing.Rectangle client = dlg.RectangleToScreen(dlg.ClientRectangle);
+				allRowsShow = HostDialogs.Walk(dlg.TableSelect).OfType<Fensarex.DialogsBase.Controls.HoverPictureBox>()
+					.All(item => client.Contains(item.RectangleToScreen(item.ClientRectangle)));
 				dlg.SelectedTags = new object[] { 5 };
 				dlg.DialogResult = DialogResult.OK;
 			});
 			int selected = 1;
 			Assert.IsTrue(Exports.ShowDimensionUnitDialog(ref selected));
 			Assert.AreEqual(5, selected);
+			Assert.IsTrue(allRowsShow);
 			Assert.IsTrue(DimensionUnitDialog.IsDimensionAngloAmerican(selected));
 
 			Answer<DimensionUnitDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
