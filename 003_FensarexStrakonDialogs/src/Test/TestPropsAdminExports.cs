@@ -138,6 +138,20 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void PdfImportTranslationSettingsOfferTheHostsTranslationFiles()
+		{
+			string[] files = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				files = dlg.Model.GetChildrenOfType<TextWithFavoritesAndActionsField>()
+					.First(f => f.Label == PdfImportTranslationFileSettingsString.FileName).Favorites.Select(o => o.Value).ToArray();
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowPdfImportTranslationFileSettingsDialog());
+			CollectionAssert.AreEqual(new[] { "standard" }, files);
+		}
+
+		[Test]
 		public void FlexStairStraightShowsTheStairDataAndHandsItToTheStairModule()
 		{
 			double risers = 0;
