@@ -10,6 +10,7 @@ namespace Fensarex.StrakonDialogs.Test
 		{
 			Assert.AreEqual("Press 'ESC' to clear the content of the filter text box.", ArticleDialogStrings.FontFilter);
 			Assert.AreEqual("Na", ReinforcementListStrings.Na);
+			Assert.AreEqual("Grid X", PropertiesDialog.SchoeckComBARSettingsStrings.GridX);
 		}
 	}
 }

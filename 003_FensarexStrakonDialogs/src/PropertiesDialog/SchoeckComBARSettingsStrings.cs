@@ -6,7 +6,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class IxlavioComBARSettingsStrings {
+    internal class SchoeckComBARSettingsStrings {
         
         /// <summary>
         /// Created on first access and kept for the life of the process; every property below reads
@@ -21,7 +21,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         private static global::System.Globalization.CultureInfo resourceCulture;
 
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal IxlavioComBARSettingsStrings() {
+        internal SchoeckComBARSettingsStrings() {
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                     // The base name must match the embedded resource's full name, namespace
                     // included; if the class or namespace is renamed without the resource, every
                     // lookup fails at run time with a MissingManifestResourceException.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Fensarex.StrakonDialogs.PropertiesDialog.IxlavioComBARSettingsStrings", typeof(IxlavioComBARSettingsStrings).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Fensarex.StrakonDialogs.PropertiesDialog.SchoeckComBARSettingsStrings", typeof(SchoeckComBARSettingsStrings).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
