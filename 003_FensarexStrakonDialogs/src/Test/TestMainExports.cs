@@ -147,6 +147,7 @@ namespace Fensarex.StrakonDialogs.Test
 				Exports.GetDrawingStatusItems(out items, out count, out separator);
 				Assert.AreEqual("Checked by test", items[0]);
 				Assert.AreEqual(1, separator);
+				Assert.AreEqual("Status 1", items[separator + 1]);
 				Assert.AreEqual(count, items.Length);
 			});
 		}

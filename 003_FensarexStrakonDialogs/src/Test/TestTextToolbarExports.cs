@@ -177,8 +177,11 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void DrawingDataOkHandsBackTheEditedDescription()
 		{
+			bool fitsScreen = false;
 			Answer<DrawingDataDlg>(dlg =>
 			{
+				System.Drawing.Rectangle screen = Screen.FromControl(dlg).WorkingArea;
+				fitsScreen = dlg.Width <= screen.Width && dlg.Height <= screen.Height;
 				Find<Control>(dlg, "_comboBoxContent").Text = "Ground floor";
 				((Button)dlg.AcceptButton).PerformClick();
 			});
@@ -192,6 +195,7 @@ namespace Fensarex.StrakonDialogs.Test
 			InHostFolder(() => result = Exports.ShowDrawingDataDialog(new DataDlgConfig(), ref data, ref grafic, new DataList(), ref settings, Config.StrakonWorkDirDirectory));
 			Assert.AreEqual(0, result);
 			Assert.AreEqual("Ground floor", data.Description);
+			Assert.IsTrue(fitsScreen);
 		}
 	}
 }
