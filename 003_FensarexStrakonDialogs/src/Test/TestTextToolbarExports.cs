@@ -96,8 +96,11 @@ namespace Fensarex.StrakonDialogs.Test
 			string current = Path.Combine(Config.StrakonDirectory, "toolbar.tlb");
 			File.WriteAllText(current, "<Toolbar LargeIcons=\"false\" Columns=\"2\"><ButtonGroup /></Toolbar>");
 			Command lines = StrakonCommandList.Instance.Commands.Single(c => c.Id == "Draw.Lines");
+			bool buttonsApart = false;
 			Answer<ToolbarConfigDialog>(dlg =>
 			{
+				var buttons = Walk(dlg).OfType<DialogsBase.Controls.IconButtonLarge>().Select(b => b.RectangleToScreen(b.ClientRectangle)).ToList();
+				buttonsApart = buttons.Count == 8 && buttons.All(a => buttons.Count(b => b.IntersectsWith(a)) == 1);
 				Find<System.Windows.Forms.ComboBox>(dlg, "_commandGroupComboBox").SelectedItem = lines.Group;
 				var available = Find<ListView>(dlg, "_availableCmdsListView");
 				available.Items.Cast<ListViewItem>().Single(i => ((Command)i.Tag).Id == lines.Id).Selected = true;
@@ -105,6 +108,7 @@ namespace Fensarex.StrakonDialogs.Test
 				((Button)dlg.AcceptButton).PerformClick();
 			});
 			Assert.IsTrue(Exports.ShowToolbarConfigDialog(Config.StrakonDirectory, current));
+			Assert.IsTrue(buttonsApart);
 			Toolbar toolbar;
 			Assert.IsTrue(Exports.LoadToolbar(current, out toolbar));
 			CollectionAssert.AreEqual(new[] { "Draw.Lines" }, toolbar.ButtonGroups.SelectMany(g => g.CommandIds).Select(c => c.Id).ToArray());
