@@ -115,6 +115,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TextManagerHandsBackTheEditedLinesOnOk()
+		{
+			bool apart = false;
+			Answer<TextManagerDialog>(dlg =>
+			{
+				var parts = new[] { "_open", "_save", "_specialCharacters", "_textInput", "_chapters", "_textManager" }.Select(n => Find<Control>(dlg, n)).Append(dlg.AcceptButton as Control)
+					.Select(c => c.RectangleToScreen(c.ClientRectangle)).ToList();
+				apart = parts.All(a => parts.Count(b => b.IntersectsWith(a)) == 1);
+				Find<RichTextBox>(dlg, "_textInput").AppendText("third");
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			string[] texts = { "first", "second" };
+			Assert.IsTrue(Exports.ShowTextManagerDialog(0, ref texts, 40));
+			CollectionAssert.AreEqual(new[] { "first", "secondthird" }, texts);
+			Assert.IsTrue(apart);
+		}
+
+		[Test]
 		public void FavouriteToolbarBecomesTheCurrentOne()
 		{
 			string favourite = Path.Combine(Config.StrakonDirectory, "favourite.tlb");
