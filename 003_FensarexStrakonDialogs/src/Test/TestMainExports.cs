@@ -82,6 +82,22 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void OriginalDrawingChoicesReadApartAndOkHandsBackTheChoice()
+		{
+			string[] texts = null;
+			Answer<OriginalDrawingDialog>(dlg =>
+			{
+				texts = new[] { "_radioButton1", "_radioButton2", "_radioButton3", "_checkBox1" }.Select(n => dlg.Controls.Find(n, true).Single().Text).ToArray();
+				((RadioButton)dlg.Controls.Find("_radioButton2", true).Single()).Checked = true;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			int selAction = -2;
+			Assert.IsTrue(Exports.ShowOriginalDrawingDialog(ref selAction, "Plan-12.kon"));
+			Assert.AreEqual(-3, selAction);
+			Assert.AreEqual(4, texts.Where(t => t != "").Distinct().Count());
+		}
+
+		[Test]
 		public void ReportDialogRunsShowUpdateFinish()
 		{
 			string text = "first";
