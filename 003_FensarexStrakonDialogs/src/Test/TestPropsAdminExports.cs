@@ -183,6 +183,21 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(7000.0, outerRadius);
 		}
 
+		[Test]
+		public void DrawingAdminButtonsStandApartFromTheDrawingGrid()
+		{
+			bool apart = false;
+			Answer<AdminDialog>(dlg =>
+			{
+				Control grid = dlg.Controls.Find("_dataGridView", true).First(), buttons = dlg.Controls.Find("_optionButtonsPanel", true).First();
+				apart = buttons.Controls.Count == 15 && !grid.RectangleToScreen(grid.ClientRectangle).IntersectsWith(buttons.RectangleToScreen(buttons.ClientRectangle));
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			var drawings = new StrakonInterfaces.DrawingData.DrawingList();
+			Exports.ShowDrawingAdminDialog(0, 0, false, false, false, true, ref drawings, 1);
+			Assert.IsTrue(apart);
+		}
+
 		/// <summary>
 		/// Details shows entry previews and action cells with blank placeholder icons.
 		/// </summary>
