@@ -98,6 +98,28 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ReinforcementListShowsEveryRowOfTheTable()
+		{
+			int rows = 0, columns = 0;
+			Answer<ReinforcementListDialog>(dlg =>
+			{
+				var grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().Single();
+				rows = grid.DisplayedRowCount(false);
+				columns = grid.DisplayedColumnCount(false);
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			var table = new StrakonInterfaces.DialogConfiguration.Table();
+			table.ResizeColumnHeaders(12);
+			table.ResizeRows(3);
+			foreach (var row in table.Rows)
+				row.ResizeCells(12);
+			double payload = 2.5;
+			Exports.ShowReinforcementListDialog(table, ref payload);
+			Assert.AreEqual(3, rows);
+			Assert.GreaterOrEqual(columns, 3);
+		}
+
+		[Test]
 		public void ReportDialogRunsShowUpdateFinish()
 		{
 			string text = "first";
