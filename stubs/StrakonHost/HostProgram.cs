@@ -11,7 +11,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Serialization;
 
 namespace StrakonHost
 {
@@ -173,7 +172,7 @@ namespace StrakonHost
             if (type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
             if (text.StartsWith("{") || text.StartsWith("["))
-                return JsonConvert.DeserializeObject(text, type, Json);
+                return JsonConvert.DeserializeObject(text, type, DataJson.Settings);
             return Activator.CreateInstance(type);
         }
 
@@ -183,53 +182,12 @@ namespace StrakonHost
                 && type != typeof(decimal) && type != typeof(IntPtr);
         }
 
-        // Data objects as JSON of their public properties: no native handles, no property that throws, and the
-        // read-only list wrappers of the data classes read from an array.
-        private static readonly JsonSerializerSettings Json = new JsonSerializerSettings
-        {
-            ContractResolver = new DataResolver(),
-            Converters = { new ListWrapperConverter() },
-            ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
-            Error = (sender, e) => e.ErrorContext.Handled = true,
-        };
-
-        private class DataResolver : DefaultContractResolver
-        {
-            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-            {
-                JsonProperty property = base.CreateProperty(member, memberSerialization);
-                if (property.PropertyType == typeof(IntPtr)) property.Ignored = true;
-                return property;
-            }
-        }
-
-        private class ListWrapperConverter : JsonConverter
-        {
-            public override bool CanWrite => false;
-
-            public override bool CanConvert(Type type)
-            {
-                return type.IsGenericType && type.GetGenericTypeDefinition().FullName == "Fensarex.StrakonInterfaces.ListWrapper`1";
-            }
-
-            public override object ReadJson(JsonReader reader, Type type, object existing, JsonSerializer serializer)
-            {
-                Type list = typeof(List<>).MakeGenericType(type.GetGenericArguments());
-                return Activator.CreateInstance(type, serializer.Deserialize(reader, list));
-            }
-
-            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-            {
-                throw new NotSupportedException();
-            }
-        }
-
         private static string Show(object value)
         {
             if (value == null) return "null";
             if (value is string) return "\"" + value + "\"";
             if (value is Array array) return "[" + string.Join("|", array.Cast<object>().Select(Show)) + "]";
-            if (IsDataObject(value.GetType())) return JsonConvert.SerializeObject(value, Json);
+            if (IsDataObject(value.GetType())) return JsonConvert.SerializeObject(value, DataJson.Settings);
             return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
         }
     }

@@ -7,12 +7,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Serialization;
 
 namespace Fensarex.DialogsBase.Test
 {
@@ -157,7 +155,7 @@ namespace Fensarex.DialogsBase.Test
 		private static bool Write(string path, string type, object data)
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
-			File.WriteAllText(path, JsonConvert.SerializeObject(new { Type = type, Data = data }, Formatting.Indented, Json));
+			File.WriteAllText(path, JsonConvert.SerializeObject(new { Type = type, Data = data }, Formatting.Indented, StrakonHost.DataJson.Settings));
 			return true;
 		}
 
@@ -166,7 +164,7 @@ namespace Fensarex.DialogsBase.Test
 			JObject file = ReadFile(path);
 			if (file == null || (string)file["Type"] != type)
 				return false;
-			data = file["Data"].ToObject<T>(JsonSerializer.Create(Json));
+			data = file["Data"].ToObject<T>(JsonSerializer.Create(StrakonHost.DataJson.Settings));
 			return true;
 		}
 
@@ -174,47 +172,6 @@ namespace Fensarex.DialogsBase.Test
 		{
 			try { return File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : null; }
 			catch (JsonException) { return null; }
-		}
-
-		// The data classes as JSON of their public properties: no native handles, no property that throws, and
-		// the read-only list wrappers read from an array.
-		private static readonly JsonSerializerSettings Json = new JsonSerializerSettings
-		{
-			ContractResolver = new DataResolver(),
-			Converters = { new ListWrapperConverter() },
-			ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
-			Error = (sender, e) => e.ErrorContext.Handled = true,
-		};
-
-		private class DataResolver : DefaultContractResolver
-		{
-			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-			{
-				JsonProperty property = base.CreateProperty(member, memberSerialization);
-				if (property.PropertyType == typeof(IntPtr)) property.Ignored = true;
-				return property;
-			}
-		}
-
-		private class ListWrapperConverter : JsonConverter
-		{
-			public override bool CanWrite => false;
-
-			public override bool CanConvert(Type type)
-			{
-				return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ListWrapper<>);
-			}
-
-			public override object ReadJson(JsonReader reader, Type type, object existing, JsonSerializer serializer)
-			{
-				Type list = typeof(List<>).MakeGenericType(type.GetGenericArguments());
-				return Activator.CreateInstance(type, serializer.Deserialize(reader, list));
-			}
-
-			public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-			{
-				throw new NotSupportedException();
-			}
 		}
 	}
 }
