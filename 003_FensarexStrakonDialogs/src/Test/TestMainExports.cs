@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Fensarex.DialogsBase;
+using TitledPictureBox = Fensarex.DialogsBase.Controls.TitledPictureBox;
 using Fensarex.StrakonDialogs.TableSelect;
 using Fensarex.StrakonInterfaces.Commands;
 using Fensarex.StrakonInterfaces.DrawingData;
@@ -201,6 +202,16 @@ namespace Fensarex.StrakonDialogs.Test
 
 			Answer<DiameterGroupsDialog>(dlg => dlg.Close());
 			Assert.IsFalse(Exports.ShowDiameterGroupsDialog(ref groups, defaults));
+		}
+
+		[Test]
+		public void DrawingSelectReturnsTheClickedDrawing()
+		{
+			// A tile's text is its window caption, so the tiles must exist before it is set; a click checks the tile.
+			Answer<DrawingSelectDialog>(dlg => HostDialogs.Walk(dlg).OfType<TitledPictureBox>().Single(b => b.Text == "Two").Checked = true);
+			int[] selected = { 1 };
+			Exports.ShowDrawingSelectDialog(100, 80, 0, false, new[] { "a.png", "b.png" }, new[] { "One", "Two" }, new[] { "", "" }, new[] { 1, 2 }, ref selected);
+			CollectionAssert.AreEqual(new[] { 2 }, selected);
 		}
 
 		[Test]

@@ -358,7 +358,7 @@ namespace Fensarex.DialogsBase.Controls
 	/// <summary>
 	/// a PictureBox with Selection- and HoverOver effects
 	/// </summary>
-	public class HoverPictureBox : PictureBox, IMarkableBoxControl
+	public class HoverPictureBox : PictureBox, IMarkableBoxControl, INotifyPropertyChanged
 	{
 		protected bool _selected;
 		protected bool _mouseHover;
@@ -661,7 +661,8 @@ namespace Fensarex.DialogsBase.Controls
 		{
 			get
 			{
-				return _label;
+				// Never null, as Control.Text: the window is made with this caption (Mono throws on null).
+				return _label ?? string.Empty;
 			}
 			set
 			{
