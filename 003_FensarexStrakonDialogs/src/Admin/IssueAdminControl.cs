@@ -225,7 +225,8 @@ namespace Fensarex.StrakonDialogs.Admin
 		/// </summary>
 		protected virtual void ExecuteForDataGridViewOnControlLoad()
 		{
-			int cnt = _dataGridView.Rows.Count;
+			// The items, not the grid's rows: an editable administration's grid ends in the new-entry row, which has no item.
+			int cnt = DataSource.Items.Count;
 
 			DataSource.AllowRaisePropertyChanged = false;
 
@@ -236,7 +237,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				for (int n = 0; n < cnt; n++)
 				{
-					// Assumes grid rows and model items share the same order and count.
+					// Assumes grid rows and model items share the same order.
 					bool flag = (DataSource.Items[n] as IssueView).DataSource.Index == i.Index;
 					_dataGridView.Rows[n].Selected = flag;
 					if (_dataGridView.Rows[n].Selected)

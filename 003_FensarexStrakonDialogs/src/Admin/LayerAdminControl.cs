@@ -604,8 +604,13 @@ namespace Fensarex.StrakonDialogs.Admin
 						(_dataSource as LayerAdminModel).ModelInitialized -= LayerAdminControl_ModelInitialized;
 						(_dataSource as LayerAdminModel).IsReadyToCreate -= LastRowReadyToCreate;
 					}
-					// The grid is bound before subscribing to the model's events.
+					// The grid is bound before subscribing to the model's events. Its new-entry row is offered
+					// once it is bound: Mono binds the grid once without a source when it gets its binding
+					// context, makes the new-entry row current and replaces it, and the next binding fails on it.
+					bool allowUserToAddRows = _dataGridView.AllowUserToAddRows;
+					_dataGridView.AllowUserToAddRows = false;
 					_dataGridView.DataSource = _dataSource.Items;
+					_dataGridView.AllowUserToAddRows = allowUserToAddRows;
 					if (_dataSource != null && _dataSource.Items != null)
 					{
 						_dataSource.Items.ListChanged += Items_ListChanged;

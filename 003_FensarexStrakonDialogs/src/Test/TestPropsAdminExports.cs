@@ -5,7 +5,9 @@ using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs.Admin;
 using Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonInterfaces.BcfData;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
+using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.DxfExportSetting;
 using NUnit.Framework;
 using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
@@ -196,6 +198,46 @@ namespace Fensarex.StrakonDialogs.Test
 			var drawings = new StrakonInterfaces.DrawingData.DrawingList();
 			Exports.ShowDrawingAdminDialog(0, 0, false, false, false, true, ref drawings, 1);
 			Assert.IsTrue(apart);
+		}
+
+		[Test]
+		public void LayerAdminListsTheHostLayersWithTheNewEntryRow()
+		{
+			StrakonInterfaces.Services.Strakon.GetLayerList().Items = new System.Collections.Generic.List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" } };
+			string[] names = null;
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				names = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Text"].FormattedValue).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowLayerAdminDialogCustom(0, 0, out int rtn);
+			Assert.AreEqual(1, rtn);
+			CollectionAssert.AreEqual(new[] { "Walls", "Slabs", "" }, names);
+		}
+
+		[Test]
+		public void IssueAdminOpensTheChosenIssueOfAnEditableList()
+		{
+			var issues = new IssueList { Items = new System.Collections.Generic.List<Issue> {
+				new Issue { Index = 0, Title = "Crack", Date = "2024-05-01", DueDate = "2024-06-01" },
+				new Issue { Index = 1, Title = "Gap", Date = "2024-05-02", DueDate = "2024-06-02" } } };
+			string title = null;
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				grid.CurrentCell = grid.Rows[1].Cells[2];
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				title = dlg.Model.GetChildrenOfType<TextField>().First().Value;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowIssueAdminDialog(out int index, issues, false));
+			Assert.AreEqual(1, index);
+			Assert.AreEqual("Gap", title);
 		}
 
 		/// <summary>
