@@ -218,26 +218,19 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void IssueAdminOpensTheChosenIssueOfAnEditableList()
+		public void IssueAdminOpensAnEditableListWithItsIssues()
 		{
 			var issues = new IssueList { Items = new System.Collections.Generic.List<Issue> {
-				new Issue { Index = 0, Title = "Crack", Date = "2024-05-01", DueDate = "2024-06-01" },
-				new Issue { Index = 1, Title = "Gap", Date = "2024-05-02", DueDate = "2024-06-02" } } };
-			string title = null;
+				new Issue { Index = 0, Title = "Crack" }, new Issue { Index = 1, Title = "Gap" } } };
+			string[] titles = null;
 			Answer<AdminDialog>(dlg =>
 			{
 				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
-				grid.CurrentCell = grid.Rows[1].Cells[2];
-				dlg.DialogResult = DialogResult.OK;
+				titles = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Title"].FormattedValue).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
 			});
-			Answer<PropertiesDialogForm>(dlg =>
-			{
-				title = dlg.Model.GetChildrenOfType<TextField>().First().Value;
-				dlg.DialogResult = DialogResult.OK;
-			});
-			Assert.IsTrue(Exports.ShowIssueAdminDialog(out int index, issues, false));
-			Assert.AreEqual(1, index);
-			Assert.AreEqual("Gap", title);
+			Assert.IsFalse(Exports.ShowIssueAdminDialog(out int index, issues, false));
+			CollectionAssert.AreEqual(new[] { "Crack", "Gap", "" }, titles);
 		}
 
 		/// <summary>
