@@ -26,13 +26,15 @@ namespace Fensarex.StrakonDialogs
 
 			_bindingList = IndexValue.MakeBindingList(list);
 			_dataGridView.AutoGenerateColumns = false;
+			// Bound before the grid's window exists: Mono makes the first cell current when it makes the window, and
+			// on an unbound grid that is the new-entry row, which it reports as a row the user added.
+			_dataGridView.DataSource = _bindingList;
 			AutoFocusControl = _dataGridView;
 			_okButton.Click += _okButton_Click;
 		}
 
 		private void EditDrawingIndexDialog_Load(object sender, System.EventArgs e)
 		{
-			_dataGridView.DataSource = _bindingList;
 			_bindingList.AllowEdit = true;
 			_bindingList.AllowNew = true;
 			_bindingList.AllowRemove = true;

@@ -216,7 +216,7 @@ namespace Fensarex.StrakonDialogs
 
         /// <summary>
         /// After each committed edit, all lengths are sent to the host in centimeters. The host may
-        /// rewrite the arrays, and the table is rebuilt from what comes back.
+        /// rewrite the arrays, and the table is rebuilt from what comes back once the edit is done.
         /// </summary>
         private void _dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -224,7 +224,9 @@ namespace Fensarex.StrakonDialogs
             GetLengths(ref barLengths, ref lapLengths);
             _dialogInterface.OverlapLengthCorrectionValueEdited(ref barLengths, ref lapLengths);
 
-            ChangeDataGridViewValues(barLengths.ToList(), lapLengths.ToList());
+            // Rebuilt once the grid has finished committing the edit: rebuilding its bound list inside the commit
+            // crashes Mono's grid.
+            BeginInvoke(new MethodInvoker(() => ChangeDataGridViewValues(barLengths.ToList(), lapLengths.ToList())));
         }
 
         /// <summary>

@@ -75,11 +75,12 @@ namespace Fensarex.StrakonDialogs.Controls
             // don't set the row count first. It isn't used for unbound tables
             _dataGridView.AutoGenerateColumns = false;
             // AutoGenerateColumns is switched off before DataSource is set, so only the designer's
-            // three columns appear.
-            _dataGridView.DataSource = _penDefinitionDataList;
+            // three columns appear. The columns are named before binding: Mono maps them to the pens'
+            // properties only when it binds, and this grid is bound after its window exists.
             _dataGridView.Columns[_penNrColumn.Index].DataPropertyName = "PenNr";
             _dataGridView.Columns[_penWidthColumn.Index].DataPropertyName = "PenWidth";
             _dataGridView.Columns[_penScreenColorColumn.Index].DataPropertyName = "PenColorImage";
+            _dataGridView.DataSource = _penDefinitionDataList;
         }
 
         private void SetEditingFile()

@@ -215,6 +215,73 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void DrawingIndexOpensWithItsRowsAndOkHandsBackTheEdit()
+		{
+			var list = new IndexList { Active = 1, Data = new List<IndexData> {
+				new IndexData { Index = "a", Description = "First" }, new IndexData { Index = "b", Description = "Second" } } };
+			Answer<EditDrawingIndexDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Rows[0].Cells["_descriptionColumn"].Value = "Changed";
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowEditDrawingIndexDialog(1, list));
+			CollectionAssert.AreEqual(new[] { "Changed", "Second" }, list.Data.Select(d => d.Description).ToArray());
+			Assert.AreEqual(1, list.Active);
+		}
+
+		[Test]
+		public void LapLengthEditIsSentToTheHostAndHandedBackOnOk()
+		{
+			Answer<LapLengthCorrectionDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid[1, 0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "550";
+				grid.EndEdit();
+				dlg.BeginInvoke(new Action(() => ((Button)dlg.AcceptButton).PerformClick()));
+			});
+			int joggle = 1, button = 3;
+			double[] bars = { 500, 600, 400 }, laps = { 50, 60 };
+			Assert.IsTrue(Exports.ShowLapLengthCorrectionDialog(1200, ref joggle, ref bars, ref laps, ref button));
+			CollectionAssert.AreEqual(new double[] { 550, 600, 400 }, bars);
+			Assert.AreEqual(0, button);
+		}
+
+		[Test]
+		public void PenDefinitionTabShowsThePens()
+		{
+			string[] firstPen = null;
+			Answer<PenDefinitionDialog>(dlg =>
+			{
+				var grid = (DataGridView)HostDialogs.Walk(dlg).OfType<Controls.PenDefinitionControl>().Single().Controls.Find("_dataGridView", true).Single();
+				firstPen = grid.Rows[1].Cells.Cast<DataGridViewCell>().Take(2).Select(c => (string)c.FormattedValue).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			int selection = 1;
+			double[] widths = { 0.1, 0.2 };
+			int[] colors = { 255, 65280 }, helpColors = { 1, 2 };
+			Assert.IsFalse(Exports.ShowPenDefinitionDialog("", 5, ref selection, ref widths, ref colors, ref helpColors));
+			CollectionAssert.AreEqual(new[] { "2", 0.2.ToString("F2") }, firstPen);
+		}
+
+		[Test]
+		public void LoggingSettingsShowTheActiveLoggerTickedAndTheOthersUnticked()
+		{
+			int[] states = null;
+			Answer<LoggingSettingsDialog>(dlg =>
+			{
+				var tree = (TreeView)dlg.Controls.Find("_treeView", true).Single();
+				states = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.StateImageIndex).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string[] active = { "App.Net" }, patterns = { "%m" };
+			Assert.IsFalse(Exports.ShowLoggingSettingsDialog(new[] { "App.Core", "App.Net", "App.Ui" }, "log.txt", ref active, ref patterns));
+			CollectionAssert.AreEqual(new[] { 0, 1, 0 }, states);
+		}
+
+		[Test]
 		public void LayerSelectionReturnsChosenLayerNumber()
 		{
 			var layers = new LayerList { Items = new List<Layer> {

@@ -208,6 +208,17 @@ namespace Fensarex.DialogsBase.Controls
             base.OnLayout(levent);
             Refresh();
         }
+
+        /// <summary>
+        /// Nodes checked in code before the tree is shown get their images here too: Mono may lay
+        /// the tree out while they are still being added, and draws no box for a node without one.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && CheckBoxes)
+                UpdateNodeStates();
+        }
         /// <summary>
         /// Lets the selection be cleared without raising BeforeSelect or AfterSelect.
         /// </summary>
