@@ -208,7 +208,13 @@ namespace VisualHint.SmartPropertyGrid
             object converted;
             _value = TryConvert(value, out converted) ? converted : value;
             if (Grid != null)
+            {
                 Grid.InvalidateGrid();
+                // The in-place control editing this value shows the value set.
+                var inPlace = Grid.InPlaceControl as IInPlaceControl;
+                if (inPlace != null && inPlace.OwnerPropertyEnumerator != null && inPlace.OwnerPropertyEnumerator.Property == _property)
+                    inPlace.OwnerPropertyEnumerator = inPlace.OwnerPropertyEnumerator;
+            }
         }
 
         internal string ToText(object value)

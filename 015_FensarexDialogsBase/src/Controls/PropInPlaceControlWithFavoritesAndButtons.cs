@@ -313,7 +313,10 @@ namespace Fensarex.DialogsBase.Controls
                 if (ctrlClientRect.Width > 0)
                 {
                     // The text box margins from EM_GETMARGINS give the minimum usable width; at or
-                    // below that width the text box is hidden.
+                    // below that width the text box is hidden. This control's window is made
+                    // first, as Mono leaves a text box window made before its parent's outside it.
+                    if (!IsHandleCreated)
+                        CreateHandle();
                     int mCurrentMargins = Win32Calls.LoWord(Win32Calls.SendMessage(mEdit.Handle, (int)WindowsMessages.EM_GETMARGINS, IntPtr.Zero, IntPtr.Zero));
                     int mEditMinWidth = Win32Calls.LoWord(mCurrentMargins) + Win32Calls.HiWord(mCurrentMargins);
 

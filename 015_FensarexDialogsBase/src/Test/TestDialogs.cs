@@ -57,6 +57,9 @@ namespace Fensarex.DialogsBase.Test
 			options.Add("Large", null, 2);
 			ListField<int> size;
 			builder.ListField(out size, "Size", null, options).WithValue(2);
+			NumberWithFavoritesAndActionsField length;
+			builder.NumberWithFavoritesAndActionsField(out length, "Length", null, new ActionDescriptor(Imagery.IconId12X12.Measure, null), null)
+				.WithDecimalPlaces(0).WithValue(50);
 
 			PropertiesDialog.PropertiesDialog dialog = PropertiesDialog.PropertiesDialog.CreateDialog(
 				PropertiesDialogStyle.Minimal, model, "Test", "TestDialogs", null, null, null);
@@ -82,6 +85,19 @@ namespace Fensarex.DialogsBase.Test
 				grid.InPlaceControl.Text = "200";
 				Assert.IsTrue(PropertyValue.IsErrorCode(editor.CommitChanges(true)));
 				Assert.AreEqual(305.0, width.Value, 1e-9);
+
+				// A field with favourites and actions: its text box lies over the field, where the
+				// user types, and shows a value set by code.
+				grid.SelectProperty(FindProperty(grid, length));
+				Application.DoEvents();
+				var lengthEditor = (Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				Assert.AreEqual(lengthEditor.PointToScreen(lengthEditor.TextBox.Location), lengthEditor.TextBox.PointToScreen(System.Drawing.Point.Empty));
+				lengthEditor.TextBox.Text = "120";
+				lengthEditor.CommitChanges(true);
+				Assert.AreEqual(120.0, length.Value, 1e-9);
+				length.Value = 200;
+				grid.UpdatePropertyGrid(PropertiesUpdateReason.Change);
+				Assert.AreEqual("200", lengthEditor.TextBox.Text);
 			}
 			finally
 			{
