@@ -11,6 +11,7 @@ using Fensarex.StrakonUtil;
 using NUnit.Framework;
 using Button = System.Windows.Forms.Button;
 using ItemMarkingInput = Fensarex.StrakonInterfaces.DrawingData.ItemMarkingInput;
+using Material = Fensarex.StrakonInterfaces.DrawingData.Material;
 using PropertiesDialogForm = Fensarex.DialogsBase.PropertiesDialog.PropertiesDialog;
 using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
@@ -102,6 +103,30 @@ namespace Fensarex.StrakonDialogs.Test
 			string written = File.ReadAllText(stbFile);
 			StringAssert.Contains("[B500A]", written);
 			StringAssert.Contains("[B500B]", written);
+		}
+
+		[Test]
+		public void MaterialDataOkHandsBackOnlyTheMaterialsEntered()
+		{
+			var materials = new Fensarex.StrakonInterfaces.DrawingData.MaterialList();
+			materials.Items = (Fensarex.StrakonInterfaces.ListWrapper<Material>)new[] { "Concrete", "Brick" }
+				.Select((name, i) => new Material { NumberOfChapter = i + 1, ShortName = name }).ToList();
+			Answer<MaterialDataDialog>(dlg =>
+			{
+				// Entering the new row and leaving it adds nothing; a name typed into it is taken.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				int name = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "Name").Index;
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[name];
+				grid.CurrentCell = grid.Rows[0].Cells[name];
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[name];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "Wood";
+				grid.CurrentCell = grid.Rows[0].Cells[name];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowMaterialDataDialog(materials, new HatchData(), new MaterialAndScaleData(), new MaterialAndScaleData(), new MaterialAndScaleData(), new MaterialAndScaleData()));
+			CollectionAssert.AreEqual(new[] { "Concrete", "Brick", "Wood" }, materials.Items.Select(m => m.ShortName));
+			Assert.Greater(materials.Items.Last().NumberOfChapter, 2);
 		}
 
 		[Test]

@@ -417,6 +417,94 @@ namespace Fensarex.DialogsBase.Controls
 			base.OnCurrentCellDirtyStateChanged(e);
 		}
 
+		#region New row of a bound grid on Mono
+		// Mono's grid adds the item of a bound new row when the row is entered, as .NET's does, but
+		// it also enters the new row by itself (on opening and binding, and from inside its own
+		// commit, cancel and add of that row), moves inside the row as if it left it and takes the
+		// entered row away while it is current: each added or cancelled one item too many (blank
+		// rows in the list) or threw. The grid's own moves do not enter the new row and only the
+		// user's entry adds an item; Mono's flag for the added row (absent on .NET) stays set.
+		private static readonly System.Reflection.FieldInfo NewRowEditing = typeof(System.Windows.Forms.DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		private int _movingCurrentCell, _noNewRowItem;
+		private bool _endedEditInNewRow, _addingNewRowItem;
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			_noNewRowItem++;
+			try { base.OnHandleCreated(e); }
+			finally { _noNewRowItem--; }
+		}
+
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			_noNewRowItem++;
+			try { base.OnBindingContextChanged(e); }
+			finally { _noNewRowItem--; }
+		}
+
+		protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+		{
+			base.OnCellEndEdit(e);
+			_endedEditInNewRow = e.RowIndex == NewRowIndex;
+		}
+
+		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+		{
+			bool gridsOwnMove = _movingCurrentCell > 0 || _noNewRowItem > 0 || _endedEditInNewRow;
+			_endedEditInNewRow = false;
+			if (gridsOwnMove && NewRowEditing != null && rowIndex >= 0 && rowIndex == NewRowIndex && Rows.SharedRow(rowIndex).DataBoundItem == null)
+				return false;
+			bool keepNewRow = NewRowEditing != null && (_addingNewRowItem || rowIndex >= 0 && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex) && (bool)NewRowEditing.GetValue(this);
+			if (keepNewRow)
+			{
+				NewRowEditing.SetValue(this, false);
+				_noNewRowItem++;
+			}
+			_movingCurrentCell++;
+			try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+			finally
+			{
+				_movingCurrentCell--;
+				if (keepNewRow)
+				{
+					_noNewRowItem--;
+					if (_addingNewRowItem || rowIndex == NewRowIndex)
+						NewRowEditing.SetValue(this, true);
+				}
+			}
+		}
+
+		protected override void OnRowEnter(DataGridViewCellEventArgs e)
+		{
+			base.OnRowEnter(e);
+			// Mono raises no DefaultValuesNeeded: the added row gets it here, before UserAddedRow,
+			// as on .NET.
+			if (_addingNewRowItem && NewRowEditing != null && e.RowIndex == NewRowIndex)
+				OnDefaultValuesNeeded(new DataGridViewRowEventArgs(Rows[e.RowIndex]));
+		}
+
+		protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+		{
+			if (_noNewRowItem > 0 || _movingCurrentCell > 1)
+				return;
+			int column = CurrentCellAddress.X;
+			_noNewRowItem++;
+			_addingNewRowItem = true;
+			try { base.OnUserAddedRow(e); }
+			finally
+			{
+				_noNewRowItem--;
+				_addingNewRowItem = false;
+			}
+			if (NewRowEditing != null)
+			{
+				NewRowEditing.SetValue(this, true);
+				if (CurrentCellAddress.X != column && CurrentCellAddress.Y == NewRowIndex)
+					SetCurrentCellAddressCore(column, NewRowIndex, true, false, false);
+			}
+		}
+		#endregion
+
 		#region Clipboard
 
 		/// <summary>
