@@ -130,6 +130,26 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void SegmentDataRefusesAScaleOfZero()
+		{
+			var segments = new Fensarex.StrakonInterfaces.DrawingData.SegmentList();
+			segments.Items = (Fensarex.StrakonInterfaces.ListWrapper<Fensarex.StrakonInterfaces.DrawingData.Segment>)new[] { false, true }
+				.Select((empty, i) => new Fensarex.StrakonInterfaces.DrawingData.Segment { Number = i + 1, Scale = 50, ScaleToDrawingFactor = 1, Empty = empty }).ToList();
+			Answer<SegmentDataDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				int scale = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "Scale").Index;
+				grid.CurrentCell = grid.Rows[1].Cells[scale];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "0";
+				grid.CurrentCell = grid.Rows[0].Cells[scale];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowSegmentDataDialog(segments));
+			Assert.AreEqual(50, segments.Items[1].Scale);
+		}
+
+		[Test]
 		public void MeshSelectionOkHandsBackThePreselectedMesh()
 		{
 			Answer<MeshSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());

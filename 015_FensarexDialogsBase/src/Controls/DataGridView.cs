@@ -474,6 +474,16 @@ namespace Fensarex.DialogsBase.Controls
 			}
 		}
 
+		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
+		{
+			bool editing = IsCurrentCellInEditMode;
+			base.OnCellValidating(e);
+			// A handler rejects a value by cancelling the edit, which on .NET restores the cell's
+			// value; Mono ends the edit and still takes the value it parsed before: it is refused.
+			if (editing && !IsCurrentCellInEditMode && NewRowEditing != null)
+				e.Cancel = true;
+		}
+
 		protected override void OnRowEnter(DataGridViewCellEventArgs e)
 		{
 			base.OnRowEnter(e);
