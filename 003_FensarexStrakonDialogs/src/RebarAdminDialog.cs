@@ -538,6 +538,8 @@ public class RebarAdminDialog : Dialog
         WriteCurrentStbFile();
         DialogResult = DialogResult.OK;
         _okClicked = true;
+        // Mono raises Closed as soon as a dialog result is set, before this handler has run.
+        _steelGradeIndex = _steelGradeGrid.CurrentRowIndex + 1;
         Close();
     }
 

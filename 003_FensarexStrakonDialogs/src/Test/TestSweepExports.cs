@@ -100,6 +100,7 @@ namespace Fensarex.StrakonDialogs.Test
 			string directory = Config.StrakonWorkDirDirectory;
 			int steelGrade = 2;
 			Assert.IsTrue(Exports.ShowRebarAdminDialog(stbFile, ref directory, ref steelGrade));
+			Assert.AreEqual(2, steelGrade);
 			string written = File.ReadAllText(stbFile);
 			StringAssert.Contains("[B500A]", written);
 			StringAssert.Contains("[B500B]", written);
