@@ -56,6 +56,10 @@ namespace Fensarex.StrakonDialogs
             ButtonSet = StandardButtonSets.OkCancel;
             _buttonStyle = ButtonStyle.Ribbon;
 
+            // Mono's tool tip makes the window of its button at once: the tab control's window is
+            // made before, else Mono leaves the tab page outside it, unshown and unsized (the views
+            // sized from it below were then too small to be zoomed).
+            IntPtr tabControlHandle = _tabControl.Handle;
             this.SetToolTip(_copyButton, Strings.Copy);
             this.SetToolTip(_auxCopyButton, Strings.Copy);
 

@@ -521,7 +521,9 @@ namespace Fensarex.StrakonDialogs
             double gap = 0;
             foreach (DesignMeshData barData in barList)
             {
-                _dataGridView.Rows.Add(barData.GetRowParams2Grid(rn++, gap));
+                // The auxiliary grid has no short-bar columns: only as many values as columns are
+                // given (Mono refuses extra ones, .NET ignores them).
+                _dataGridView.Rows.Add(barData.GetRowParams2Grid(rn++, gap).Take(_dataGridView.ColumnCount).ToArray());
                 _dataGridView.Rows[rn - 1].Tag = barData;
                 gap = barData.Distance.Value;
                 // Short-bar cells are editable only for TwinInOne bars in the main direction; the

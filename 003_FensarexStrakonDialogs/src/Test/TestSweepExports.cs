@@ -5,8 +5,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Fensarex.StrakonDialogs.PropertiesDialog;
+using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.StrakonInterfaces.Geometry2D;
+using Fensarex.StrakonInterfaces.Mesh;
 using Fensarex.StrakonUtil;
 using NUnit.Framework;
 using Button = System.Windows.Forms.Button;
@@ -110,7 +112,7 @@ namespace Fensarex.StrakonDialogs.Test
 		public void MaterialDataOkHandsBackOnlyTheMaterialsEntered()
 		{
 			var materials = new Fensarex.StrakonInterfaces.DrawingData.MaterialList();
-			materials.Items = (Fensarex.StrakonInterfaces.ListWrapper<Material>)new[] { "Concrete", "Brick" }
+			materials.Items = (ListWrapper<Material>)new[] { "Concrete", "Brick" }
 				.Select((name, i) => new Material { NumberOfChapter = i + 1, ShortName = name }).ToList();
 			Answer<MaterialDataDialog>(dlg =>
 			{
@@ -134,7 +136,7 @@ namespace Fensarex.StrakonDialogs.Test
 		public void SegmentDataRefusesAScaleOfZero()
 		{
 			var segments = new Fensarex.StrakonInterfaces.DrawingData.SegmentList();
-			segments.Items = (Fensarex.StrakonInterfaces.ListWrapper<Fensarex.StrakonInterfaces.DrawingData.Segment>)new[] { false, true }
+			segments.Items = (ListWrapper<Fensarex.StrakonInterfaces.DrawingData.Segment>)new[] { false, true }
 				.Select((empty, i) => new Fensarex.StrakonInterfaces.DrawingData.Segment { Number = i + 1, Scale = 50, ScaleToDrawingFactor = 1, Empty = empty }).ToList();
 			Answer<SegmentDataDialog>(dlg =>
 			{
@@ -148,6 +150,27 @@ namespace Fensarex.StrakonDialogs.Test
 			});
 			Assert.IsTrue(Exports.ShowSegmentDataDialog(segments));
 			Assert.AreEqual(50, segments.Items[1].Scale);
+		}
+
+		[Test]
+		public void DesignMeshCreateOpensWithMainAndAuxiliaryBars()
+		{
+			string folder = Path.Combine(Config.StrakonWorkDirDirectory, "mesh") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(folder + "zmatdef.sys", "[1]\r\n\u00dc1_6_Min:=2\r\n\u00dc1_6_Max:=30\r\nDurchmesser:=6 8\r\nGewichte:=0.222 0.395\r\nMaxLaenge=6\r\nMinLaenge=1\r\nMaxBreite=2.5\r\n");
+			Func<double, Bar> bar = at => new Bar { XStartBar = 0, YStartBar = at, XEndBar = 500, YEndBar = at, Diameter = 8 };
+			var bars = new DesignMeshBars { MainBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(20) }, AuxBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(25) } };
+			var definition = new DesignMeshDefinition { DiameterMainDir = 8, DiameterAuxDir = 6, DistanceMainDir = 15, DistanceAuxDir = 20, MeasurementMainDir = 2.5, MeasurementAuxDir = 5 };
+			bool shown = false;
+			Answer<DesignMeshCreateDialog>(dlg =>
+			{
+				// The bars are shown: the tab page lies where its tab control places it.
+				TabPage page = Walk(dlg).OfType<TabPage>().First();
+				shown = page.Parent.PointToScreen(page.Location) == page.PointToScreen(System.Drawing.Point.Empty);
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowDesignMeshCreateDialog(folder, ref definition, ref bars, 1));
+			Assert.IsTrue(shown);
 		}
 
 		[Test]
