@@ -112,8 +112,6 @@ namespace Fensarex.StrakonDialogs
            // The grids sit below the copy button. Its minimum and maximum size hold the button at
            // 30 px, so the offset is 40.
            Point gridEditorLocation = new System.Drawing.Point(0, editorOffset );
-           // Mono's TabControl gives its pages their size only once its window exists.
-           IntPtr tabHandle = _tabControl.Handle;
            int contributorsViewWidth = _tabControl.TabPages[0].Width;
            // With a page height of 400 this gives 200 - 40 + 7 = 167. The grid then ends at 207,
            // just above the view that starts at 212.
