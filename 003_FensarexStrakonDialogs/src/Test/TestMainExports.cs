@@ -215,7 +215,7 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void DrawingIndexOpensWithItsRowsAndOkHandsBackTheEdit()
+		public void DrawingIndexOpensWithItsRowsAndOkHandsBackTheEditAndTheAddedRow()
 		{
 			var list = new IndexList { Active = 1, Data = new List<IndexData> {
 				new IndexData { Index = "a", Description = "First" }, new IndexData { Index = "b", Description = "Second" } } };
@@ -223,11 +223,42 @@ namespace Fensarex.StrakonDialogs.Test
 			{
 				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
 				grid.Rows[0].Cells["_descriptionColumn"].Value = "Changed";
+				// A row added by typing its index; its other cells are open once the index is typed.
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["_indexColumn"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "c";
+				grid.CurrentCell = grid.Rows[2].Cells["_descriptionColumn"];
+				if (grid.BeginEdit(true))
+					grid.EditingControl.Text = "Third";
+				grid.CurrentCell = grid.Rows[0].Cells["_indexColumn"];
 				dlg.DialogResult = DialogResult.OK;
 			});
 			Assert.IsTrue(Exports.ShowEditDrawingIndexDialog(1, list));
-			CollectionAssert.AreEqual(new[] { "Changed", "Second" }, list.Data.Select(d => d.Description).ToArray());
+			CollectionAssert.AreEqual(new[] { "Changed", "Second", "Third" }, list.Data.Select(d => d.Description).ToArray());
 			Assert.AreEqual(1, list.Active);
+		}
+
+		[Test]
+		public void WorldCoordinatesOkHandsBackThePointTypedIntoTheNewRow()
+		{
+			HostDialogs.Answer<WorldCoordinatesDialog>(dlg =>
+			{
+				// 10, 20, 30 typed into the new row cell by cell, as with Tab, which then enters the next new row.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Focus();
+				foreach (var cell in new[] { "10", "20", "30" }.Select((text, i) => new { text, column = grid.Columns["_xColumn"].Index + i }))
+				{
+					grid.CurrentCell = grid[cell.column, cell.column == grid.Columns["_xColumn"].Index ? grid.NewRowIndex : 0];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = cell.text;
+				}
+				grid.CurrentCell = grid[0, grid.NewRowIndex];
+				((Button)dlg.AcceptButton).Focus();
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			double[] x = { 1, 2, 3 }, y = { 4, 5, 6 }, z = { 7, 8, 9 };
+			Assert.IsTrue(Exports.ShowWorldCoordinatesDialog(ref x, ref y, ref z));
+			CollectionAssert.AreEqual(new double[][] { new double[] { 10 }, new double[] { 20 }, new double[] { 30 } }, new[] { x, y, z });
 		}
 
 		[Test]

@@ -218,6 +218,27 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TexturesAdminSavesATextureTypedIntoTheNewEntryRow()
+		{
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				try
+				{
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Name"];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "Brick";
+					grid.CurrentCell = grid.Rows[0].Cells["Description"];
+				}
+				finally { dlg.DialogResult = DialogResult.OK; }
+			});
+			Assert.IsTrue(Exports.ShowTexturesAdminDialog());
+			TextureList textures = null;
+			Exports.GetTextureList(ref textures);
+			CollectionAssert.AreEqual(new[] { "Brick" }, textures.Items.Select(t => t.Name));
+		}
+
+		[Test]
 		public void IssueAdminOpensAnEditableListWithItsIssues()
 		{
 			var issues = new IssueList { Items = new System.Collections.Generic.List<Issue> {

@@ -425,6 +425,8 @@ namespace Fensarex.DialogsBase.Controls
 		// rows in the list) or threw. The grid's own moves do not enter the new row and only the
 		// user's entry adds an item; Mono's flag for the added row (absent on .NET) stays set.
 		private static readonly System.Reflection.FieldInfo NewRowEditing = typeof(System.Windows.Forms.DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		private static readonly System.Reflection.FieldInfo CurrentCellDirty = typeof(System.Windows.Forms.DataGridView).GetField("isCurrentCellDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		private static readonly object UserAddedRowKey = typeof(System.Windows.Forms.DataGridView).GetField("UserAddedRowEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null);
 		private int _movingCurrentCell, _noNewRowItem;
 		private bool _endedEditInNewRow, _addingNewRowItem;
 
@@ -450,10 +452,25 @@ namespace Fensarex.DialogsBase.Controls
 
 		protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 		{
-			bool gridsOwnMove = _movingCurrentCell > 0 || _noNewRowItem > 0 || _endedEditInNewRow;
+			bool endedEditInNewRow = _endedEditInNewRow, gridsOwnMove = _movingCurrentCell > 0 || _noNewRowItem > 0 || endedEditInNewRow;
 			_endedEditInNewRow = false;
 			if (gridsOwnMove && NewRowEditing != null && rowIndex >= 0 && rowIndex == NewRowIndex && Rows.SharedRow(rowIndex).DataBoundItem == null)
+			{
+				// Mono adds the new row below a row the user has filled in without RowsAdded and
+				// UserAddedRow, which .NET raises at the first keystroke in that row, with the current
+				// row dirty and the row added below.
+				if (endedEditInNewRow && CurrentCellDirty != null && UserAddedRowKey != null)
+				{
+					CurrentCellDirty.SetValue(this, true);
+					try
+					{
+						OnRowsAdded(new DataGridViewRowsAddedEventArgs(rowIndex, 1));
+						(Events[UserAddedRowKey] as DataGridViewRowEventHandler)?.Invoke(this, new DataGridViewRowEventArgs(Rows[rowIndex]));
+					}
+					finally { CurrentCellDirty.SetValue(this, false); }
+				}
 				return false;
+			}
 			bool keepNewRow = NewRowEditing != null && (_addingNewRowItem || rowIndex >= 0 && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex) && (bool)NewRowEditing.GetValue(this);
 			if (keepNewRow)
 			{
@@ -484,6 +501,24 @@ namespace Fensarex.DialogsBase.Controls
 				e.Cancel = true;
 		}
 
+		protected override void OnCurrentCellChanged(EventArgs e)
+		{
+			// Mono makes the new row of a bound grid current before it adds its item (.NET adds it on
+			// entering the row): the change is raised once the item is there, when the grid moves to it.
+			if (NewRowEditing != null && DataSource != null && CurrentCellAddress.Y >= 0 && CurrentCellAddress.Y == NewRowIndex && Rows.SharedRow(CurrentCellAddress.Y).DataBoundItem == null)
+				return;
+			base.OnCurrentCellChanged(e);
+		}
+
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			// .NET leaves an entered new row the user has not edited when the grid loses the focus,
+			// which takes its item out again; Mono kept it (a blank entry handed back on OK).
+			if (NewRowEditing != null && (bool)NewRowEditing.GetValue(this) && !IsCurrentCellInEditMode && CurrentCellAddress.Y > 0 && CurrentCellAddress.Y == NewRowIndex)
+				SetCurrentCellAddressCore(CurrentCellAddress.X, CurrentCellAddress.Y - 1, true, false, false);
+			base.OnValidating(e);
+		}
+
 		protected override void OnRowEnter(DataGridViewCellEventArgs e)
 		{
 			base.OnRowEnter(e);
@@ -498,6 +533,11 @@ namespace Fensarex.DialogsBase.Controls
 			if (_noNewRowItem > 0 || _movingCurrentCell > 1)
 				return;
 			int column = CurrentCellAddress.X;
+			// Mono raises UserAddedRow as the new row is entered, with that row: it is raised once
+			// the user has filled it in, as on .NET (see SetCurrentCellAddressCore).
+			Delegate userAddedRow = NewRowEditing != null && UserAddedRowKey != null ? Events[UserAddedRowKey] : null;
+			if (userAddedRow != null)
+				Events.RemoveHandler(UserAddedRowKey, userAddedRow);
 			_noNewRowItem++;
 			_addingNewRowItem = true;
 			try { base.OnUserAddedRow(e); }
@@ -505,6 +545,8 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				_noNewRowItem--;
 				_addingNewRowItem = false;
+				if (userAddedRow != null)
+					Events.AddHandler(UserAddedRowKey, userAddedRow);
 			}
 			if (NewRowEditing != null)
 			{
