@@ -20,6 +20,7 @@ namespace Fensarex.StrakonDialogs
         private readonly ComboBox _catalogBox = new ComboBox();
         private readonly System.Windows.Forms.DataGridView _grid = new System.Windows.Forms.DataGridView();
         private bool _edited;
+        private Catalog _shown;
 
         public CustomTextsDialog(Catalogs catalogs)
         {
@@ -95,8 +96,9 @@ namespace Fensarex.StrakonDialogs
 
         private void ShowEntries()
         {
+            TakeEntries();
             _grid.Rows.Clear();
-            Catalog catalog = SelectedCatalog;
+            Catalog catalog = _shown = SelectedCatalog;
             _grid.Enabled = catalog != null;
             if (catalog == null)
                 return;
@@ -113,7 +115,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private void TakeEntries()
         {
-            Catalog catalog = SelectedCatalog;
+            Catalog catalog = _shown;
             if (catalog == null)
                 return;
             List<StringPair> entries = new List<StringPair>();
@@ -128,7 +130,10 @@ namespace Fensarex.StrakonDialogs
 
         private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (e.ColumnIndex != 0 || _grid.Rows[e.RowIndex].IsNewRow || _grid.Columns[0].ReadOnly)
+            // Only a new row left untyped is skipped: Mono still marks the row being typed into as the
+            // new row, which .NET adds at the first keystroke.
+            bool typed = _grid.EditingControl is IDataGridViewEditingControl editing && editing.EditingControlValueChanged;
+            if (e.ColumnIndex != 0 || _grid.Rows[e.RowIndex].IsNewRow && !typed || _grid.Columns[0].ReadOnly)
                 return;
             string key = Convert.ToString(e.FormattedValue);
             string message = null;

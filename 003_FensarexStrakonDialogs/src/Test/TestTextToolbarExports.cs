@@ -5,12 +5,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Fensarex.StrakonInterfaces.Commands;
 using Fensarex.StrakonInterfaces.DrawingData;
+using Fensarex.StrakonInterfaces.TextManagement;
 using Fensarex.StrakonUtil;
 using NUnit.Framework;
 using Settings = Fensarex.StrakonInterfaces.DrawingData.Settings;
 using SysFile = Fensarex.StrakonUtil.Settings.SysFile;
 using RtfEditorDialog = Fensarex.DialogsBase.RtfEditorDialog;
 using StringSelectDialog = Fensarex.DialogsBase.StringSelectDialog;
+using NotifyDialog = Fensarex.DialogsBase.NotifyDialog;
 using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
@@ -112,6 +114,49 @@ namespace Fensarex.StrakonDialogs.Test
 			Toolbar toolbar;
 			Assert.IsTrue(Exports.LoadToolbar(current, out toolbar));
 			CollectionAssert.AreEqual(new[] { "Draw.Lines" }, toolbar.ButtonGroups.SelectMany(g => g.CommandIds).Select(c => c.Id).ToArray());
+		}
+
+		[Test]
+		public void CustomTextsHandBackTheEditsOfEveryCatalogAndRefuseDuplicateAndEmptyKeysInTheNewRow()
+		{
+			var catalogs = new Catalogs();
+			foreach (string name in new[] { "A", "B" })
+			{
+				var catalog = new Catalog(name, true);
+				catalog.Add(new StringPair(name + "1", "one"));
+				catalog.Add(new StringPair(name + "2", "two"));
+				catalogs.Add(catalog);
+			}
+			var refused = new System.Collections.Generic.List<string>();
+			Action<NotifyDialog> refuse = n =>
+			{
+				refused.Add(string.Join(" ", Walk(n).OfType<Label>().Select(l => l.Text)));
+				n.DialogResult = DialogResult.OK;
+			};
+			Answer<CustomTextsDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<DataGridView>().Single();
+				var catalogBox = Walk(dlg).OfType<System.Windows.Forms.ComboBox>().Single();
+				grid.Rows[0].Cells[1].Value = "changed";
+				catalogBox.SelectedIndex = 1;
+				grid.Rows[1].Cells[1].Value = "altered";
+				// Keys typed into the new row: a duplicate, then none, then a new one.
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+				grid.BeginEdit(true);
+				foreach (string key in new[] { "B1", "", "B3" })
+				{
+					Answer(refuse);
+					if (grid.IsCurrentCellInEditMode)
+						grid.EditingControl.Text = key;
+					grid.CurrentCell = grid.Rows[0].Cells[1];
+				}
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowCustomTextsDialog(catalogs));
+			CollectionAssert.AreEqual(new[] { "A1=changed", "A2=two", "B1=one", "B2=altered", "B3=" },
+				catalogs._items.SelectMany(c => c._translations).Select(p => p._key + "=" + p._value).ToArray());
+			CollectionAssert.AreEqual(new[] { "The key B1 already exists", "Empty keys are not allowed" }, refused);
 		}
 
 		[Test]
