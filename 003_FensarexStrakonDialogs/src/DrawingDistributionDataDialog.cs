@@ -45,7 +45,9 @@ namespace Fensarex.StrakonDialogs
                 DataGridViewCheckBoxColumn column = new DataGridViewCheckBoxColumn();
                 column.DataPropertyName = _flagColumns[i, 0];
                 column.HeaderText = _flagColumns[i, 1];
-                column.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+                // Mono gives the fill column the grid's width without taking off header-sized columns,
+                // which it pushes out of sight; sized to all cells, a check box column is as wide as its header.
+                column.AutoSizeMode = Type.GetType("Mono.Runtime") != null ? DataGridViewAutoSizeColumnMode.AllCells : DataGridViewAutoSizeColumnMode.ColumnHeader;
                 _grid.Columns.Add(column);
             }
             _grid.DataSource = _rows;

@@ -4,15 +4,17 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Fensarex.DialogsBase;
+using Fensarex.StrakonInterfaces.DrawingData;
 using NUnit.Framework;
 using static Fensarex.StrakonDialogs.Test.HostDialogs;
 
 namespace Fensarex.StrakonDialogs.Test
 {
 	/// <summary>
-	/// The colour configuration, the big printer dialog and the cube's material calculation, opened
-	/// through the host's entry points with the stand-in services. Each modal dialog is answered by
-	/// a timer, as a user would answer it.
+	/// The colour configuration, the big printer dialog, the cube's material calculation and the
+	/// drawing distribution, opened through the host's entry points with the stand-in services. Each
+	/// modal dialog is answered by a timer, as a user would answer it.
 	/// </summary>
 	[TestFixture, Apartment(ApartmentState.STA)]
 	public class TestMiscExports
@@ -84,6 +86,41 @@ namespace Fensarex.StrakonDialogs.Test
 			// the totals row follows them.
 			CollectionAssert.AreEqual(new[] { "Beton 1", "Mäteriäl möt Ümläüten und ßonderzeichen", "Material 4",
 				CubeCalculateDialogStrings.TotalOfSelected }, materials);
+		}
+
+		[Test]
+		public void DrawingDistributionShowsTheFormatsOfTheRecipientsAndHandsBackEach()
+		{
+			string file = Path.Combine(StrakonUtil.Config.StrakonDirectory, "address", "StandardAddress.xml");
+			AddressDatas.SaveAddressFile(file, new AddressDatas { Items = new[] { "Miller", "Stone", "Precast" }.Select(n => new AddressData { Name = n }).ToList() });
+			bool formatsShow = false;
+			Answer<DrawingDistributionDataDialog>(dlg =>
+			{
+				// Mono's open file dialog (a DialogForm) offers the address file: it is opened, all its addresses are taken.
+				var timer = new System.Windows.Forms.Timer { Interval = 100 };
+				timer.Tick += (s, e) =>
+				{
+					Form files = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+					if (files != null)
+					{
+						timer.Stop();
+						((Button)files.AcceptButton).PerformClick();
+					}
+				};
+				timer.Start();
+				Answer<StringSelectDialog>(select => { select.DataGridView.SelectAll(); ((Button)select.AcceptButton).PerformClick(); });
+				Walk(dlg).OfType<Button>().Single(b => b.Text == "...").PerformClick();
+				var grid = Walk(dlg).OfType<DataGridView>().Single();
+				formatsShow = grid.RowHeadersWidth + grid.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) <= grid.ClientSize.Width;
+				grid.Rows[1].Cells[2].Value = true;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			DistributionList distributions;
+			Assert.IsTrue(Exports.ShowDrawingDistributionDataDialog(ref file, true, false, false, true, false, false, false, false, false, out distributions));
+			Assert.IsTrue(formatsShow, "the nine format columns fit beside the names");
+			CollectionAssert.AreEqual(new[] { "Miller", "Stone", "Precast" }, distributions.Items.Select(d => d.Recipient.Name).ToArray());
+			CollectionAssert.AreEqual(new[] { false, true, false }, distributions.Items.Select(d => d.Dwg).ToArray());
+			Assert.IsTrue(distributions.Items.All(d => d.Kon && d.Pdf && !d.Dxf));
 		}
 	}
 }
