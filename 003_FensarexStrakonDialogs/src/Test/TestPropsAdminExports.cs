@@ -153,6 +153,61 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { "standard" }, files);
 		}
 
+		/// <summary>
+		/// The host stand-in, noting the synonyms it is asked to save.
+		/// </summary>
+		private class SynonymHost : DialogsBase.Test.DummyStrakon, StrakonInterfaces.IStrakon
+		{
+			public string Entry;
+			public int Active;
+
+			public new void SetAllSynonyms(string entryName, string[] names, string[] paths, int activeIndex)
+			{
+				Entry = entryName;
+				Active = activeIndex;
+			}
+		}
+
+		[Test]
+		public void SynonymsClickOnAFieldChangesItsCurrentSynonymThroughTheHost()
+		{
+			StrakonInterfaces.IStrakon strakon = StrakonInterfaces.Services.Strakon;
+			var host = new SynonymHost();
+			StrakonInterfaces.Services.Strakon = host;
+			try
+			{
+				// The field's action lists the entry's synonyms: the second is made current.
+				Answer<SynonymDataDialog>(dlg =>
+				{
+					var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+					typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["_imageRadio"].Index, 1) });
+					dlg.DialogResult = DialogResult.OK;
+				});
+				// A click on the first field's text reaches the window that lies there, as X gives it.
+				Answer<PropertiesDialogForm>(dlg =>
+				{
+					var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+					grid.SelectFirst();
+					Application.DoEvents();
+					var field = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+					System.Drawing.Point text = field.RectangleToScreen(field.TextBox.Bounds).Location + new System.Drawing.Size(2, 2);
+					Control target = field.TextBox.RectangleToScreen(field.TextBox.ClientRectangle).Contains(text) ? field.TextBox : field;
+					System.Drawing.Point at = target.PointToClient(text);
+					typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(target, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+					dlg.DialogResult = DialogResult.OK;
+				});
+				Assert.IsTrue(Exports.ShowSynonymsModelDialog());
+				Assert.AreEqual("drawing_library", host.Entry);
+				Assert.AreEqual(2, host.Active);
+			}
+			finally
+			{
+				StrakonInterfaces.Services.Strakon = strakon;
+			}
+		}
+
 		[Test]
 		public void FlexStairStraightShowsTheStairDataAndHandsItToTheStairModule()
 		{
