@@ -54,18 +54,29 @@ namespace Fensarex.StrakonDialogs.Test
 		public void TemplateDefinitionOpensBothPropertyGridsWithAnInputRow()
 		{
 			int[] columns = null, inputRowCells = null;
+			bool[] inputRowShown = null, buttonsBelowGrid = null;
 			Answer<PropertiesTemplateDefinitionDialog>(dlg =>
 			{
-				var grids = new[] { "_userFlexDataCtrl", "_userInstanceDataCtrl" }
-					.Select(name => (System.Windows.Forms.DataGridView)dlg.Controls.Find(name, true).Single().Controls.Find("_dataGridView", true).Single())
+				var controls = new[] { "_userFlexDataCtrl", "_userInstanceDataCtrl" }
+					.Select(name => dlg.Controls.Find(name, true).Single()).ToArray();
+				var grids = controls
+					.Select(c => (System.Windows.Forms.DataGridView)c.Controls.Find("_dataGridView", true).Single())
 					.ToArray();
 				columns = grids.Select(g => g.Columns.Count).ToArray();
 				inputRowCells = grids.Select(g => g.Rows[g.NewRowIndex].Cells.Count).ToArray();
+				// The input row shows whole, and the up/down buttons sit between the grid's bottom
+				// edge and the control's.
+				inputRowShown = grids.Select(g => g.DisplayedRowCount(false) > 0).ToArray();
+				buttonsBelowGrid = controls.Select((c, i) => new[] { "_upButton", "_downButton" }
+					.Select(name => c.Controls.Find(name, true).Single())
+					.All(b => b.Visible && b.Top >= grids[i].Bottom && b.Bottom <= c.ClientSize.Height)).ToArray();
 				dlg.DialogResult = DialogResult.Cancel;
 			});
 			Exports.ShowPropertiesTemplateDefinitionDialog(IntPtr.Zero);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, columns);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, inputRowCells);
+			CollectionAssert.AreEqual(new[] { true, true }, inputRowShown);
+			CollectionAssert.AreEqual(new[] { true, true }, buttonsBelowGrid);
 		}
 
 		[Test]
