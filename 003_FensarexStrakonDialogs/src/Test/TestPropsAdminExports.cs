@@ -294,6 +294,29 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ArticlesSaveAnArticleTypedIntoTheNewRowBesideTheOthers()
+		{
+			string file = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "articles.sys");
+			System.IO.File.WriteAllText(file, "[ARTIKEL]\r\nBolt=1001\r\nNut=1002\r\nWasher=1003\r\n");
+			Answer<ArticleDialog>(dlg =>
+			{
+				// Name and number typed into the new row cell by cell, as with Tab, then OK.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["_articleName"];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "Screw";
+				grid.CurrentCell = grid.Rows[3].Cells["_articleNumber"];
+				if (grid.BeginEdit(true))
+					grid.EditingControl.Text = "1004";
+				((System.Windows.Forms.Button)dlg.AcceptButton).Focus();
+				((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowArticleDialog(file, "Articles"));
+			Assert.AreEqual("[ARTIKEL]\r\nBolt=1001\r\nNut=1002\r\nWasher=1003\r\nScrew=1004\r\n", System.IO.File.ReadAllText(file));
+		}
+
+		[Test]
 		public void IssueAdminOpensAnEditableListWithItsIssues()
 		{
 			var issues = new IssueList { Items = new System.Collections.Generic.List<Issue> {

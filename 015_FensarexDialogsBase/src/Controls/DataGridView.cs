@@ -429,6 +429,7 @@ namespace Fensarex.DialogsBase.Controls
 		private static readonly object UserAddedRowKey = typeof(System.Windows.Forms.DataGridView).GetField("UserAddedRowEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null);
 		private int _movingCurrentCell, _noNewRowItem;
 		private bool _endedEditInNewRow, _addingNewRowItem;
+		private DataGridViewCellEventArgs _newRowValueChanged;
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
@@ -458,7 +459,7 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				// Mono adds the new row below a row the user has filled in without RowsAdded and
 				// UserAddedRow, which .NET raises at the first keystroke in that row, with the current
-				// row dirty and the row added below.
+				// row dirty and the row added below; the value change held back for it follows.
 				if (endedEditInNewRow && CurrentCellDirty != null && UserAddedRowKey != null)
 				{
 					CurrentCellDirty.SetValue(this, true);
@@ -468,6 +469,9 @@ namespace Fensarex.DialogsBase.Controls
 						(Events[UserAddedRowKey] as DataGridViewRowEventHandler)?.Invoke(this, new DataGridViewRowEventArgs(Rows[rowIndex]));
 					}
 					finally { CurrentCellDirty.SetValue(this, false); }
+					if (_newRowValueChanged != null)
+						base.OnCellValueChanged(_newRowValueChanged);
+					_newRowValueChanged = null;
 				}
 				return false;
 			}
@@ -499,6 +503,16 @@ namespace Fensarex.DialogsBase.Controls
 			// value; Mono ends the edit and still takes the value it parsed before: it is refused.
 			if (editing && !IsCurrentCellInEditMode && NewRowEditing != null)
 				e.Cancel = true;
+		}
+
+		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+		{
+			// Mono takes a value typed into the new row while that row, whose cells read empty until
+			// then, is still the new row: the change is raised once the row is added below, as on .NET.
+			if (NewRowEditing != null && IsCurrentCellInEditMode && e.RowIndex == NewRowIndex && Rows.SharedRow(e.RowIndex).DataBoundItem != null)
+				_newRowValueChanged = e;
+			else
+				base.OnCellValueChanged(e);
 		}
 
 		protected override void OnCurrentCellChanged(EventArgs e)
