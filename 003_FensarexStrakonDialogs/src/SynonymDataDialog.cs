@@ -395,9 +395,11 @@ namespace Fensarex.StrakonDialogs
          if (_dataGridView.Rows[e.RowIndex].IsNewRow)
          {
             // The working-area and path cells stay locked on the new-entry row until a synonym is
-            // entered. CellValueChanged unlocks them.
+            // entered. CellValueChanged unlocks them. Nothing below applies to that row (no synonym
+            // yet, the radio column skips it); on Mono its cells read null while it is the new row.
             _dataGridView.Rows[e.RowIndex].Cells[_inWorkingDirectory.Index].ReadOnly = true;
             _dataGridView.Rows[e.RowIndex].Cells[_pathCell.Index].ReadOnly = true;
+            return;
          }
 
          // The folder browser opens only for rows outside the working area that have a non-empty

@@ -159,11 +159,14 @@ namespace Fensarex.StrakonDialogs.Test
 		private class SynonymHost : DialogsBase.Test.DummyStrakon, StrakonInterfaces.IStrakon
 		{
 			public string Entry;
+			public string[] Names, Paths;
 			public int Active;
 
 			public new void SetAllSynonyms(string entryName, string[] names, string[] paths, int activeIndex)
 			{
 				Entry = entryName;
+				Names = names;
+				Paths = paths;
 				Active = activeIndex;
 			}
 		}
@@ -176,13 +179,27 @@ namespace Fensarex.StrakonDialogs.Test
 			StrakonInterfaces.Services.Strakon = host;
 			try
 			{
-				// The field's action lists the entry's synonyms: the second is made current.
+				// The field's action lists the entry's synonyms: one is added in the new row, clicked
+				// into as Mono's mouse-down does (current cell, then the click); the second is made current.
 				Answer<SynonymDataDialog>(dlg =>
 				{
 					var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
-					typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-						.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["_imageRadio"].Index, 1) });
-					dlg.DialogResult = DialogResult.OK;
+					var cellClick = typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					// OK whatever happens: a click that throws fails the test instead of leaving the dialog open.
+					try
+					{
+						grid.Focus();
+						grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["_synonymCell"];
+						cellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.NewRowIndex) });
+						grid.BeginEdit(true);
+						grid.EditingControl.Text = "matte-3";
+						grid.CurrentCell = grid.Rows[2].Cells["_pathCell"];
+						if (grid.BeginEdit(true))
+							grid.EditingControl.Text = @"c:\data\m3";
+						grid.CurrentCell = grid.Rows[0].Cells["_synonymCell"];
+						cellClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["_imageRadio"].Index, 1) });
+					}
+					finally { dlg.DialogResult = DialogResult.OK; }
 				});
 				// A click on the first field's text reaches the window that lies there, as X gives it.
 				Answer<PropertiesDialogForm>(dlg =>
@@ -200,6 +217,8 @@ namespace Fensarex.StrakonDialogs.Test
 				});
 				Assert.IsTrue(Exports.ShowSynonymsModelDialog());
 				Assert.AreEqual("drawing_library", host.Entry);
+				CollectionAssert.AreEqual(new[] { "matte-1", "matte-2", "matte-3" }, host.Names);
+				Assert.AreEqual(@"c:\data\m3", host.Paths[2]);
 				Assert.AreEqual(2, host.Active);
 			}
 			finally
