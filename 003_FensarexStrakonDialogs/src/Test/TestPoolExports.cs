@@ -55,6 +55,9 @@ namespace Fensarex.StrakonDialogs.Test
 		{
 			int[] columns = null, inputRowCells = null;
 			bool[] inputRowShown = null, buttonsBelowGrid = null;
+			string[] loaded = null;
+			string file = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "template.spt");
+			System.IO.File.Delete(file);
 			Answer<PropertiesTemplateDefinitionDialog>(dlg =>
 			{
 				var controls = new[] { "_userFlexDataCtrl", "_userInstanceDataCtrl" }
@@ -70,13 +73,55 @@ namespace Fensarex.StrakonDialogs.Test
 				buttonsBelowGrid = controls.Select((c, i) => new[] { "_upButton", "_downButton" }
 					.Select(name => c.Controls.Find(name, true).Single())
 					.All(b => b.Visible && b.Top >= grids[i].Bottom && b.Bottom <= c.ClientSize.Height)).ToArray();
-				dlg.DialogResult = DialogResult.Cancel;
+				// A property typed into the first grid is saved and a second one typed below it: the
+				// template loaded back into the grid that holds both leaves the saved one alone.
+				try
+				{
+					foreach (string name in new[] { "Alpha", "Beta" })
+					{
+						grids[0].Focus();
+						grids[0].CurrentCell = grids[0].Rows[grids[0].NewRowIndex].Cells[0];
+						grids[0].BeginEdit(true);
+						grids[0].EditingControl.Text = name;
+						grids[0].CurrentCell = grids[0].Rows[0].Cells[2];
+						if (name == "Alpha")
+						{
+							AnswerFileDialog(file);
+							((Button)dlg.Controls.Find("_saveTemplateButton", true).Single()).PerformClick();
+						}
+					}
+					// The host keeps the template; the file dialog opens only files on disk.
+					System.IO.File.WriteAllText(file, "");
+					AnswerFileDialog(file);
+					((Button)dlg.Controls.Find("_loadTemplateButton", true).Single()).PerformClick();
+					loaded = grids[0].Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[0].FormattedValue).ToArray();
+				}
+				finally { dlg.DialogResult = DialogResult.Cancel; }
 			});
 			Exports.ShowPropertiesTemplateDefinitionDialog(IntPtr.Zero);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, columns);
 			CollectionAssert.AreEqual(new[] { 9, 9 }, inputRowCells);
 			CollectionAssert.AreEqual(new[] { true, true }, inputRowShown);
 			CollectionAssert.AreEqual(new[] { true, true }, buttonsBelowGrid);
+			CollectionAssert.AreEqual(new[] { "Alpha" }, loaded);
+		}
+
+		/// <summary>
+		/// Answers the next file dialog with the given file, as a user types its name and confirms.
+		/// </summary>
+		private static void AnswerFileDialog(string file)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+				if (dialog == null)
+					return;
+				timer.Stop();
+				Walk(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				((Button)dialog.AcceptButton).PerformClick();
+			};
+			timer.Start();
 		}
 
 		[Test]

@@ -475,6 +475,11 @@ namespace Fensarex.DialogsBase.Controls
 				}
 				return false;
 			}
+			// Mono follows the list's position to an item added to it before it adds the item's row,
+			// onto the new row, and took that for the user's entry (adding a blank item and moving
+			// past the rows): .NET stays off the new row until the row is there.
+			if (NewRowEditing != null && _noNewRowItem == 0 && rowIndex >= 0 && rowIndex == NewRowIndex && !(bool)NewRowEditing.GetValue(this) && Rows.SharedRow(rowIndex).DataBoundItem != null)
+				return false;
 			bool keepNewRow = NewRowEditing != null && (_addingNewRowItem || rowIndex >= 0 && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex) && (bool)NewRowEditing.GetValue(this);
 			if (keepNewRow)
 			{
