@@ -238,15 +238,17 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(1, list.Active);
 		}
 
-		[Test]
-		public void WorldCoordinatesOkHandsBackThePointTypedIntoTheNewRow()
+		// Nothing typed: the new row of the empty grid is only entered, and no point comes back.
+		[TestCase(new object[] { new[] { "10", "20", "30" } })]
+		[TestCase(new object[] { new string[0] })]
+		public void WorldCoordinatesOkHandsBackThePointTypedIntoTheNewRow(string[] typed)
 		{
 			HostDialogs.Answer<WorldCoordinatesDialog>(dlg =>
 			{
 				// 10, 20, 30 typed into the new row cell by cell, as with Tab, which then enters the next new row.
 				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
 				grid.Focus();
-				foreach (var cell in new[] { "10", "20", "30" }.Select((text, i) => new { text, column = grid.Columns["_xColumn"].Index + i }))
+				foreach (var cell in typed.Select((text, i) => new { text, column = grid.Columns["_xColumn"].Index + i }))
 				{
 					grid.CurrentCell = grid[cell.column, cell.column == grid.Columns["_xColumn"].Index ? grid.NewRowIndex : 0];
 					grid.BeginEdit(true);
@@ -258,7 +260,7 @@ namespace Fensarex.StrakonDialogs.Test
 			});
 			double[] x = { 1, 2, 3 }, y = { 4, 5, 6 }, z = { 7, 8, 9 };
 			Assert.IsTrue(Exports.ShowWorldCoordinatesDialog(ref x, ref y, ref z));
-			CollectionAssert.AreEqual(new double[][] { new double[] { 10 }, new double[] { 20 }, new double[] { 30 } }, new[] { x, y, z });
+			CollectionAssert.AreEqual(typed.Select(double.Parse), x.Concat(y).Concat(z));
 		}
 
 		[Test]

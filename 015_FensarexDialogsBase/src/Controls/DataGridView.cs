@@ -426,6 +426,7 @@ namespace Fensarex.DialogsBase.Controls
 		// user's entry adds an item; Mono's flag for the added row (absent on .NET) stays set.
 		private static readonly System.Reflection.FieldInfo NewRowEditing = typeof(System.Windows.Forms.DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 		private static readonly System.Reflection.FieldInfo CurrentCellDirty = typeof(System.Windows.Forms.DataGridView).GetField("isCurrentCellDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		private static readonly System.Reflection.MethodInfo PrepareEditingRow = typeof(System.Windows.Forms.DataGridView).GetMethod("PrepareEditingRow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 		private static readonly object UserAddedRowKey = typeof(System.Windows.Forms.DataGridView).GetField("UserAddedRowEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.GetValue(null);
 		private int _movingCurrentCell, _noNewRowItem;
 		private bool _endedEditInNewRow, _addingNewRowItem;
@@ -533,8 +534,19 @@ namespace Fensarex.DialogsBase.Controls
 		{
 			// .NET leaves an entered new row the user has not edited when the grid loses the focus,
 			// which takes its item out again; Mono kept it (a blank entry handed back on OK).
-			if (NewRowEditing != null && (bool)NewRowEditing.GetValue(this) && !IsCurrentCellInEditMode && CurrentCellAddress.Y > 0 && CurrentCellAddress.Y == NewRowIndex)
-				SetCurrentCellAddressCore(CurrentCellAddress.X, CurrentCellAddress.Y - 1, true, false, false);
+			if (NewRowEditing != null && (bool)NewRowEditing.GetValue(this) && !IsCurrentCellInEditMode && CurrentCellAddress.Y >= 0 && CurrentCellAddress.Y == NewRowIndex)
+			{
+				if (CurrentCellAddress.Y > 0)
+					SetCurrentCellAddressCore(CurrentCellAddress.X, CurrentCellAddress.Y - 1, true, false, false);
+				// With no row above, the item is taken out as Mono's CancelEdit does, short of its move
+				// back onto the new row, which throws: the current cell has gone with the item's row.
+				else if (DataSource != null && PrepareEditingRow != null)
+				{
+					BindingContext[DataSource, DataMember].CancelCurrentEdit();
+					NewRowEditing.SetValue(this, false);
+					PrepareEditingRow.Invoke(this, new object[] { false, false });
+				}
+			}
 			base.OnValidating(e);
 		}
 
