@@ -43,6 +43,26 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		/// <summary>
+		/// Answers the next file dialog (Mono's DialogForm) as a user confirms it: with the given file typed
+		/// in, or with the file it offers when none is given.
+		/// </summary>
+		public static void AnswerFileDialog(string file = null)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+				if (dialog == null)
+					return;
+				timer.Stop();
+				if (file != null)
+					Walk(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				((Button)dialog.AcceptButton).PerformClick();
+			};
+			timer.Start();
+		}
+
+		/// <summary>
 		/// The control and all controls below it.
 		/// </summary>
 		public static IEnumerable<Control> Walk(Control control)

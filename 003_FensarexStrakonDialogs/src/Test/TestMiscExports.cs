@@ -97,17 +97,7 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<DrawingDistributionDataDialog>(dlg =>
 			{
 				// Mono's open file dialog (a DialogForm) offers the address file: it is opened, all its addresses are taken.
-				var timer = new System.Windows.Forms.Timer { Interval = 100 };
-				timer.Tick += (s, e) =>
-				{
-					Form files = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-					if (files != null)
-					{
-						timer.Stop();
-						((Button)files.AcceptButton).PerformClick();
-					}
-				};
-				timer.Start();
+				AnswerFileDialog();
 				Answer<StringSelectDialog>(select => { select.DataGridView.SelectAll(); ((Button)select.AcceptButton).PerformClick(); });
 				Walk(dlg).OfType<Button>().Single(b => b.Text == "...").PerformClick();
 				var grid = Walk(dlg).OfType<DataGridView>().Single();

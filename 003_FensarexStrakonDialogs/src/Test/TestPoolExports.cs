@@ -106,24 +106,6 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { "Alpha" }, loaded);
 		}
 
-		/// <summary>
-		/// Answers the next file dialog with the given file, as a user types its name and confirms.
-		/// </summary>
-		private static void AnswerFileDialog(string file)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			timer.Tick += (s, e) =>
-			{
-				Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-				if (dialog == null)
-					return;
-				timer.Stop();
-				Walk(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-				((Button)dialog.AcceptButton).PerformClick();
-			};
-			timer.Start();
-		}
-
 		[Test]
 		public void PropertyPoolAdminListsThePoolAndWritesItBackOnOkOnly()
 		{
