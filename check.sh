@@ -8,6 +8,10 @@ command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
 command -v gcc >/dev/null || need+=(gcc)
+# the Excel ODBC driver stand-in (stubs/ExcelOdbc) hands on to the SQLite ODBC driver; its parts workbook is made with sqlite3
+command -v isql >/dev/null || need+=(unixodbc)
+ls /usr/lib/*/odbc/libsqlite3odbc.so >/dev/null 2>&1 || need+=(libsqliteodbc)
+command -v sqlite3 >/dev/null || need+=(sqlite3)
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y "${need[@]}"
