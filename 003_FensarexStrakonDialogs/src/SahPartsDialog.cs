@@ -1028,6 +1028,10 @@ namespace Fensarex.StrakonDialogs
 			// Set before Close because the Closed handler reads it to decide whether to collect
 			// the parts.
 			_ok = true;
+			// Mono raises Closed as soon as the OK button sets the dialog result, before this handler has run:
+			// the parts are collected again.
+			if (Type.GetType("Mono.Runtime") != null)
+				SahPartsDialog_Closed(this, EventArgs.Empty);
 			DialogResult = DialogResult.OK;
 			Close() ;
 		}

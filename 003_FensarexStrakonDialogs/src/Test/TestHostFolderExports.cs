@@ -116,5 +116,20 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(0, Exports.ShowDrawingAdminDialog(0, 0, false, true, true, true, ref drawings, 15));
 			Assert.AreEqual("First floor slab", drawings.Drawings.Single().Description);
 		}
+
+		[Test]
+		public void SahPartsOkHandsBackThePartsOfTheChosenModel()
+		{
+			Answer<SahPartsDialog>(dlg =>
+			{
+				Walk(dlg).OfType<ComboBox>().Single(c => c.Name == "typeComboBox").SelectedItem = "Bar with position coupler";
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			int kind = 1, lockNut;
+			bool canceled;
+			Assert.AreEqual("SP1112,SP2012,SP3012", Exports.ShowSahPartsDialog(ref kind, 12, "", out lockNut, out canceled));
+			Assert.AreEqual(1, lockNut);
+			Assert.IsFalse(canceled);
+		}
 	}
 }
