@@ -1211,25 +1211,26 @@ namespace Fensarex.StrakonDialogs
 
 
 				// An empty or missing file name falls back to the placeholder image in the same
-				// folder. The placeholder itself must exist, or Image.FromFile throws.
+				// folder. The placeholder itself must exist, or Image.FromFile throws. The full path, as Mono's GDI+
+				// takes no '\' for a folder.
 				if (File.Exists(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString()))
 				{
-					_overviewPictureBox.Image = Image.FromFile(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString());
+					_overviewPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString()));
 				}
 				else
 				{
-					_overviewPictureBox.Image = Image.FromFile(_dataDirectory + "images\\NoOverviewImage.gif");
+					_overviewPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\NoOverviewImage.gif"));
 				}
 
 				if (_kind != "End Anchorage Bar")
 				{
 					if (File.Exists(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString()))
 					{
-						_barEndPictureBox.Image = Image.FromFile(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString());
+						_barEndPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString()));
 					}
 					else
 					{
-						_barEndPictureBox.Image = Image.FromFile(_dataDirectory + "images\\NoBarEndImage.gif");	
+						_barEndPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\NoBarEndImage.gif"));	
 					}
 				}
 				else
@@ -1572,22 +1573,22 @@ namespace Fensarex.StrakonDialogs
 
 				if (File.Exists(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString()))
 				{
-					_overviewPictureBox.Image = Image.FromFile(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString());
+					_overviewPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\" + currentRow.ItemArray[11].ToString()));
 				}
 				else
 				{
-					_overviewPictureBox.Image = Image.FromFile(_dataDirectory + "images\\NoOverviewImage.gif");
+					_overviewPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\NoOverviewImage.gif"));
 				}
 
 				if (_kind != "End Anchorage Bar")
 				{
 					if (File.Exists(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString()))
 					{
-						_barEndPictureBox.Image = Image.FromFile(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString());
+						_barEndPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\" + currentRow.ItemArray[12].ToString()));
 					}
 					else
 					{
-						_barEndPictureBox.Image = Image.FromFile(_dataDirectory + "images\\NoBarEndImage.gif");	
+						_barEndPictureBox.Image = Image.FromFile(Path.GetFullPath(_dataDirectory + "images\\NoBarEndImage.gif"));	
 					}
 				}
 				else
