@@ -48,6 +48,7 @@ namespace Fensarex.Editor
         bool ShowPropertyDefinitionEditDialog(PropertyMetadataProvider metadataProvider, ref PropertyHolder propertyHolder, ref PropertyHolder instanceHolder, PropertyPool propertyPool, DataType dataType);
         bool ShowSurfaceSelectionDialog(ref int select);
         bool ShowIfcMaterialDialog(List<string> ifcMaterials, ref List<int> materialIds, ref int defaultMaterial);
+        bool ShowDataVisualizationDialog(PropertyMetadataProvider metadataProvider, string title, PropertyHolder propertyHolder, ref List<DataVisualization> dataVisualizations);
     }
 
     public class Dialogs

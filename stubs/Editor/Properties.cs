@@ -179,7 +179,10 @@ namespace Fensarex.Editor
     {
         private readonly List<Property> _properties = new List<Property>();
 
-        public List<Property> GetProperties() { return _properties; }
+        /// <summary>
+        /// Copies of the properties, as the native container hands them out: edits reach it only through ReplaceOrAdd.
+        /// </summary>
+        public List<Property> GetProperties() { return _properties.ConvertAll(p => p.Copy()); }
 
         /// <summary>
         /// Replaces the property of the same name, or adds it.
@@ -212,7 +215,17 @@ namespace Fensarex.Editor
     {
         private readonly PropertyContainer _properties = new PropertyContainer();
 
-        public PropertyContainer GetProperties() { return _properties; }
+        /// <summary>
+        /// A copy of the holder's properties, as the native holder hands them out: edits reach the holder only through
+        /// SetProperty and RemoveProperty.
+        /// </summary>
+        public PropertyContainer GetProperties()
+        {
+            var copy = new PropertyContainer();
+            _properties.GetProperties().ForEach(copy.ReplaceOrAdd);
+            return copy;
+        }
+
         public void SetProperty(Property property) { _properties.ReplaceOrAdd(property.Copy()); }
         public void RemoveProperty(Property property) { _properties.Remove(property); }
     }

@@ -61,12 +61,40 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void PropertyDefinitionEditDialogReportsOk()
+		public void PropertyDefinitionEditDialogHandsBackARowTypedIn()
 		{
 			var partProperties = new PropertyHolder();
-			PropertyHolder instanceProperties = null;
-			Answer<PropertiesDefinitionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			partProperties.SetProperty(new PropertyFor<double>("Length", "mm", 2500));
+			var instanceProperties = new PropertyHolder();
+			instanceProperties.SetProperty(new PropertyFor<int>("Count", null, 3));
+			Answer<PropertiesDefinitionDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_userFlexDataControl", true).Single().Controls.Find("_dataGridView", true).Single();
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = "Height";
+				grid.CurrentCell = grid.Rows[0].Cells[0];
+				((Button)dlg.AcceptButton).PerformClick();
+			});
 			Assert.IsTrue(Dialogs.Instance.ShowPropertyDefinitionEditDialog(new PropertyMetadataProvider(), ref partProperties, ref instanceProperties, new PropertyPool(), DataType.Part));
+			CollectionAssert.AreEqual(new[] { "Length", "Height" }, partProperties.GetProperties().GetProperties().Select(p => p.GetName()));
+		}
+
+		[Test]
+		public void DataVisualizationRulesOnOnePropertyKeepTheirValuesAndTheHolderItsOwn()
+		{
+			var holder = new PropertyHolder();
+			holder.SetProperty(new PropertyFor<double>("Length", "mm", 2500));
+			var rules = new List<DataVisualization>
+			{
+				new DataVisualization { Prop = new PropertyFor<double>("Length", "mm", 1000), Operator = Operator.OP_GREATER, Clr = System.Drawing.Color.Red },
+				new DataVisualization { Prop = new PropertyFor<double>("Length", "mm", 500), Operator = Operator.OP_LESS, Clr = System.Drawing.Color.Blue },
+			};
+			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(Dialogs.Instance.ShowDataVisualizationDialog(new PropertyMetadataProvider(), "Rules", holder, ref rules));
+			CollectionAssert.AreEqual(new[] { 1000.0, 500.0 }, rules.Select(r => ((PropertyFor<double>)r.Prop).GetValue()));
+			Assert.AreEqual(2500.0, ((PropertyFor<double>)holder.GetProperties().GetProperties().Single()).GetValue());
 		}
 
 		[Test]
