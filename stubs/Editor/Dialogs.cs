@@ -48,6 +48,8 @@ namespace Fensarex.Editor
         bool ShowPropertyDefinitionEditDialog(PropertyMetadataProvider metadataProvider, ref PropertyHolder propertyHolder, ref PropertyHolder instanceHolder, PropertyPool propertyPool, DataType dataType);
         bool ShowSurfaceSelectionDialog(ref int select);
         bool ShowIfcMaterialDialog(List<string> ifcMaterials, ref List<int> materialIds, ref int defaultMaterial);
+        bool ShowPropertyDialog(string name, PropertyMetadataProvider metadataProvider, PropertyHolder propertyHolder, string displayedUnit, bool firstReadyToInput);
+        bool ShowPropertyInstanceDialog(PropertyMetadataProvider metadataProvider, ref PropertyHolder partProperties, ref PropertyHolder instancePropertyDefinitions, string displayedLengthUnit, PartType partType, DataType dataType, bool readOnlyMode);
         bool ShowDataVisualizationDialog(PropertyMetadataProvider metadataProvider, string title, PropertyHolder propertyHolder, ref List<DataVisualization> dataVisualizations);
     }
 

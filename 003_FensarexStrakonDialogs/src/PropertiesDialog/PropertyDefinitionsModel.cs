@@ -566,5 +566,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         #endregion
+
+        /// <summary>
+        /// A value the user entered goes into the property of its field and so into the property's holder.
+        /// </summary>
+        public override void UpdateModel(PropertiesUpdateReason updateReason)
+        {
+            base.UpdateModel(updateReason);
+            foreach (var field in GetFields().Where(f => f.ChangeKind.HasFlag(ChangeKinds.UserInput) && f.Tag != null))
+            {
+                var tag = (Tuple<Property, PropertyHolder>)field.Tag;
+                SetProperty(field, tag.Item1, tag.Item2);
+            }
+        }
     }
 }

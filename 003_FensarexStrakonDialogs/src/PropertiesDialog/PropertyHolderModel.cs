@@ -315,6 +315,20 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			else propertyT.SetValue(fieldT.Value);
 		}
+
+		/// <summary>
+		/// Writes the value the user entered in the field into its property and hands the property to its holder.
+		/// </summary>
+		public void SetProperty(PropertiesField field, Property property, PropertyHolder holder)
+		{
+			if (property is PropertyFor<bool>) SetProperty<bool>(field, property);
+			else if (property is PropertyFor<int>) SetProperty<int>(field, property);
+			else if (property is PropertyFor<double>) SetProperty<double>(field, property);
+			else if (property is PropertyFor<string>) SetProperty<string>(field, property);
+			else if (property is PropertyFor<DateTime>) SetProperty<DateTime>(field, property);
+			else if (property is PropertyFor<PartType>) SetProperty<PartType>(field, property);
+			holder.SetProperty(property);
+		}
 	}
 
 	class PropertyHolderModel : PropertyHolderModelBase
@@ -354,6 +368,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		IEnumerable<string> GetCategories()
 		{
 			yield return PropertyHolderModelStrings.General;
+		}
+
+		public override void UpdateModel(PropertiesUpdateReason updateReason)
+		{
+			base.UpdateModel(updateReason);
+			foreach (var field in GetFields().Where(f => f.ChangeKind.HasFlag(ChangeKinds.UserInput) && f.Tag is Property))
+				SetProperty(field, (Property)field.Tag, _propertyHolder);
 		}
 	}
 }

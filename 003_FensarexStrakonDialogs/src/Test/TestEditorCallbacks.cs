@@ -61,6 +61,32 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void PropertyDialogsWriteTheValueTypedInToTheHolders()
+		{
+			var partProperties = new PropertyHolder();
+			partProperties.SetProperty(new PropertyFor<double>("Length", "mm", 2500));
+			var instanceProperties = new PropertyHolder();
+			instanceProperties.SetProperty(new PropertyFor<int>("Count", null, 3));
+			// The value is typed into the last field (Length, then the instance's Count) and OK clicked.
+			Action<string> typeIntoLastField = text => Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				grid.SelectProperty(grid.LastProperty);
+				Application.DoEvents();
+				var field = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				field.TextBox.Text = text;
+				field.CommitChanges(true);
+				dlg.DialogResult = DialogResult.OK;
+			});
+			typeIntoLastField("3100");
+			Assert.IsTrue(Dialogs.Instance.ShowPropertyDialog("Wall", new PropertyMetadataProvider(), partProperties, "mm", true));
+			typeIntoLastField("7");
+			Assert.IsTrue(Dialogs.Instance.ShowPropertyInstanceDialog(new PropertyMetadataProvider(), ref partProperties, ref instanceProperties, "mm", new PartType(), DataType.Part, false));
+			Assert.AreEqual(3100.0, ((PropertyFor<double>)partProperties.GetProperties().GetProperties().Single()).GetValue());
+			Assert.AreEqual(7, ((PropertyFor<int>)instanceProperties.GetProperties().GetProperties().Single()).GetValue());
+		}
+
+		[Test]
 		public void PropertyDefinitionEditDialogHandsBackARowTypedIn()
 		{
 			var partProperties = new PropertyHolder();
