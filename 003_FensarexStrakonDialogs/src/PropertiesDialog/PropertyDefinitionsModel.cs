@@ -568,7 +568,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         #endregion
 
         /// <summary>
-        /// A value the user entered goes into the property of its field and so into the property's holder.
+        /// A value the user entered goes into the property of its field; OK hands it to the property's holder.
         /// </summary>
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {

@@ -316,8 +316,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			else propertyT.SetValue(fieldT.Value);
 		}
 
+		private readonly Dictionary<Property, PropertyHolder> _edits = new Dictionary<Property, PropertyHolder>();
+
 		/// <summary>
-		/// Writes the value the user entered in the field into its property and hands the property to its holder.
+		/// Writes the value the user entered in the field into its property; OK hands the property to its holder.
 		/// </summary>
 		public void SetProperty(PropertiesField field, Property property, PropertyHolder holder)
 		{
@@ -327,7 +329,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			else if (property is PropertyFor<string>) SetProperty<string>(field, property);
 			else if (property is PropertyFor<DateTime>) SetProperty<DateTime>(field, property);
 			else if (property is PropertyFor<PartType>) SetProperty<PartType>(field, property);
-			holder.SetProperty(property);
+			_edits[property] = holder;
+		}
+
+		public override Fensarex.DialogsBase.PropertiesDialog.KeepDialogOpen OnConfirm()
+		{
+			foreach (var edit in _edits)
+				edit.Value.SetProperty(edit.Key);
+			return base.OnConfirm();
 		}
 	}
 

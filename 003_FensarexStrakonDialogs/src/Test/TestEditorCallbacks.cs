@@ -67,8 +67,8 @@ namespace Fensarex.StrakonDialogs.Test
 			partProperties.SetProperty(new PropertyFor<double>("Length", "mm", 2500));
 			var instanceProperties = new PropertyHolder();
 			instanceProperties.SetProperty(new PropertyFor<int>("Count", null, 3));
-			// The value is typed into the last field (Length, then the instance's Count) and OK clicked.
-			Action<string> typeIntoLastField = text => Answer<PropertiesDialogForm>(dlg =>
+			// The value is typed into the last field (Length, then the instance's Count) and OK or Cancel clicked.
+			Action<string, DialogResult> typeIntoLastField = (text, result) => Answer<PropertiesDialogForm>(dlg =>
 			{
 				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
 				grid.SelectProperty(grid.LastProperty);
@@ -76,11 +76,13 @@ namespace Fensarex.StrakonDialogs.Test
 				var field = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
 				field.TextBox.Text = text;
 				field.CommitChanges(true);
-				dlg.DialogResult = DialogResult.OK;
+				dlg.DialogResult = result;
 			});
-			typeIntoLastField("3100");
+			typeIntoLastField("3100", DialogResult.OK);
 			Assert.IsTrue(Dialogs.Instance.ShowPropertyDialog("Wall", new PropertyMetadataProvider(), partProperties, "mm", true));
-			typeIntoLastField("7");
+			typeIntoLastField("4200", DialogResult.Cancel);
+			Assert.IsFalse(Dialogs.Instance.ShowPropertyDialog("Wall", new PropertyMetadataProvider(), partProperties, "mm", true));
+			typeIntoLastField("7", DialogResult.OK);
 			Assert.IsTrue(Dialogs.Instance.ShowPropertyInstanceDialog(new PropertyMetadataProvider(), ref partProperties, ref instanceProperties, "mm", new PartType(), DataType.Part, false));
 			Assert.AreEqual(3100.0, ((PropertyFor<double>)partProperties.GetProperties().GetProperties().Single()).GetValue());
 			Assert.AreEqual(7, ((PropertyFor<int>)instanceProperties.GetProperties().GetProperties().Single()).GetValue());
