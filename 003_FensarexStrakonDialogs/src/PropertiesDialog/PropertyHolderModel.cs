@@ -315,6 +315,29 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			else propertyT.SetValue(fieldT.Value);
 		}
+
+		private readonly Dictionary<Property, PropertyHolder> _edits = new Dictionary<Property, PropertyHolder>();
+
+		/// <summary>
+		/// Writes the value the user entered in the field into its property; OK hands the property to its holder.
+		/// </summary>
+		public void SetProperty(PropertiesField field, Property property, PropertyHolder holder)
+		{
+			if (property is PropertyFor<bool>) SetProperty<bool>(field, property);
+			else if (property is PropertyFor<int>) SetProperty<int>(field, property);
+			else if (property is PropertyFor<double>) SetProperty<double>(field, property);
+			else if (property is PropertyFor<string>) SetProperty<string>(field, property);
+			else if (property is PropertyFor<DateTime>) SetProperty<DateTime>(field, property);
+			else if (property is PropertyFor<PartType>) SetProperty<PartType>(field, property);
+			_edits[property] = holder;
+		}
+
+		public override Fensarex.DialogsBase.PropertiesDialog.KeepDialogOpen OnConfirm()
+		{
+			foreach (var edit in _edits)
+				edit.Value.SetProperty(edit.Key);
+			return base.OnConfirm();
+		}
 	}
 
 	class PropertyHolderModel : PropertyHolderModelBase
@@ -354,6 +377,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		IEnumerable<string> GetCategories()
 		{
 			yield return PropertyHolderModelStrings.General;
+		}
+
+		public override void UpdateModel(PropertiesUpdateReason updateReason)
+		{
+			base.UpdateModel(updateReason);
+			foreach (var field in GetFields().Where(f => f.ChangeKind.HasFlag(ChangeKinds.UserInput) && f.Tag is Property))
+				SetProperty(field, (Property)field.Tag, _propertyHolder);
 		}
 	}
 }
