@@ -2,6 +2,7 @@
 // HostStairs, which compiles this file too) read and write the data classes of 007 as JSON.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -11,7 +12,8 @@ namespace StrakonHost
     internal static class DataJson
     {
         // The data classes as JSON of their public properties: no native handles, no property that throws, and
-        // the read-only list wrappers read from an array.
+        // the read-only list wrappers read from an array. A class without a parameterless constructor is built
+        // through its constructor with the most parameters, taken from the JSON by name.
         public static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
         {
             ContractResolver = new DataResolver(),
@@ -27,6 +29,20 @@ namespace StrakonHost
                 JsonProperty property = base.CreateProperty(member, memberSerialization);
                 if (property.PropertyType == typeof(IntPtr)) property.Ignored = true;
                 return property;
+            }
+
+            protected override JsonObjectContract CreateObjectContract(Type type)
+            {
+                JsonObjectContract contract = base.CreateObjectContract(type);
+                ConstructorInfo[] constructors = type.GetConstructors();
+                if (contract.DefaultCreator == null && constructors.Length > 1)
+                {
+                    ConstructorInfo constructor = constructors.OrderBy(c => c.GetParameters().Length).Last();
+                    contract.OverrideCreator = args => constructor.Invoke(args);
+                    foreach (JsonProperty parameter in CreateConstructorParameters(constructor, contract.Properties))
+                        contract.CreatorParameters.Add(parameter);
+                }
+                return contract;
             }
         }
 

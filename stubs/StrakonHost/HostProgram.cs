@@ -171,9 +171,13 @@ namespace StrakonHost
             }
             if (type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
-            if (text.StartsWith("{") || text.StartsWith("["))
-                return JsonConvert.DeserializeObject(text, type, DataJson.Settings);
-            return Activator.CreateInstance(type);
+            if (!text.StartsWith("{") && !text.StartsWith("["))
+            {
+                if (type.GetConstructor(Type.EmptyTypes) != null)
+                    return Activator.CreateInstance(type);
+                text = "{}";
+            }
+            return JsonConvert.DeserializeObject(text, type, DataJson.Settings);
         }
 
         private static bool IsDataObject(Type type)
