@@ -3,13 +3,17 @@
 // Exports.Initialize() as the host does at start, then calls the entry points named on its command line
 // (Namespace.Exports.Method arg ...), or listed one call a line in a file given as the only argument, and prints the
 // return value, every ref/out value and every data-object argument after each call (data objects as JSON; an
-// argument that starts with { or [ is read as JSON). It runs in the host folder, as the host program runs in its own.
+// argument that starts with { or [ is read as JSON). A callback that the hosted code registered with the host editor
+// (Namespace.Type.Method arg ..., e.g. Fensarex.Editor.Dialogs.ShowPropertyDefinitionDialog) is called as the host
+// calls it, on the instance registered in that type's slot; a host object with a raw pointer (a property pool) is
+// given as its pointer's number. It runs in the host folder, as the host program runs in its own.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 
 namespace StrakonHost
@@ -24,6 +28,7 @@ namespace StrakonHost
             if (args.Length == 0)
             {
                 Console.Error.WriteLine("usage: StrakonHost Namespace.Exports.Method arg ... [Namespace.Exports.Method arg ...]");
+                Console.Error.WriteLine("       StrakonHost Namespace.Type.Callback arg ...   (a callback registered in Type)");
                 Console.Error.WriteLine("       StrakonHost calls.txt   (one call a line)");
                 return 1;
             }
@@ -54,7 +59,8 @@ namespace StrakonHost
                     failed++;
                     continue;
                 }
-                if (!Invoke(type, name.Substring(dot + 1), call.Skip(1).ToList(), true))
+                object target = Registered(type, name.Substring(dot + 1));
+                if (!Invoke(target?.GetType() ?? type, name.Substring(dot + 1), call.Skip(1).ToList(), true, target))
                     failed++;
             }
             return failed;
@@ -65,7 +71,7 @@ namespace StrakonHost
             var calls = new List<List<string>>();
             foreach (string arg in args)
             {
-                if (calls.Count == 0 || arg.Contains(".Exports."))
+                if (calls.Count == 0 || Regex.IsMatch(arg, @"^\w+(\.\w+)+$") && FindType(arg.Substring(0, arg.LastIndexOf('.'))) != null)
                     calls.Add(new List<string>());
                 calls[calls.Count - 1].Add(arg);
             }
@@ -106,9 +112,20 @@ namespace StrakonHost
             return null;
         }
 
-        private static bool Invoke(Type type, string methodName, List<string> args, bool print)
+        // The instance the hosted code registered in the type's slot (a static field of it) when the type itself has no
+        // static method of the name: the host calls its editor's callbacks on that instance.
+        private static object Registered(Type type, string methodName)
         {
-            foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name == methodName))
+            if (type.GetMethods(BindingFlags.Public | BindingFlags.Static).Any(m => m.Name == methodName))
+                return null;
+            return type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Select(f => f.GetValue(null))
+                .FirstOrDefault(v => v != null && v.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Any(m => m.Name == methodName));
+        }
+
+        private static bool Invoke(Type type, string methodName, List<string> args, bool print, object target = null)
+        {
+            BindingFlags kind = target == null ? BindingFlags.Static : BindingFlags.Instance;
+            foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | kind).Where(m => m.Name == methodName))
             {
                 ParameterInfo[] parameters = method.GetParameters();
                 if (parameters.Count(p => !p.IsOut) != args.Count)
@@ -117,7 +134,7 @@ namespace StrakonHost
                 try { values = ConvertArguments(parameters, args); }
                 catch (FormatException) { continue; }
                 object result;
-                try { result = method.Invoke(null, values); }
+                try { result = method.Invoke(target, values); }
                 catch (TargetInvocationException e)
                 {
                     Console.WriteLine(methodName + " threw " + e.InnerException);
@@ -171,6 +188,9 @@ namespace StrakonHost
             }
             if (type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+            MethodInfo fromPointer = type.GetMethod("FromRawPointer", new[] { typeof(IntPtr) });
+            if (fromPointer != null && long.TryParse(text, out long pointer))
+                return fromPointer.Invoke(null, new object[] { new IntPtr(pointer) });
             if (!text.StartsWith("{") && !text.StartsWith("["))
             {
                 if (type.GetConstructor(Type.EmptyTypes) != null)
