@@ -194,6 +194,15 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void UnsetFavouriteToolbarIsRefusedWithAHint()
+		{
+			bool hinted = false;
+			Answer<NotifyDialog>(n => { hinted = true; n.DialogResult = DialogResult.OK; });
+			InHostFolder(() => Exports.ToolbarUserLoad(2));
+			Assert.IsTrue(hinted);
+		}
+
+		[Test]
 		public void ActionBarShowsTakesStatusAndCloses()
 		{
 			Answer<AdditionalActionBar>(bar => { });

@@ -300,10 +300,11 @@ namespace Fensarex.DialogsBase.Test
             ReadStrasysVor();
             string val = _strasysVor.GetValue(chapter, entryName);
 
-            // A null from the file means the entry is absent, and only then is the default used;
-            // an empty value is returned as it stands.
+            // A null from the file means the entry is absent, and only then is the default used,
+            // less its trailing blanks as the host's Windows profile API gives it; an empty value
+            // is returned as it stands.
             if (val == null)
-                return defaultValue;
+                return defaultValue?.TrimEnd(' ');
 
             return val;
         }
