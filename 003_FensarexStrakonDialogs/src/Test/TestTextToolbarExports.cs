@@ -196,10 +196,10 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void UnsetFavouriteToolbarIsRefusedWithAHint()
 		{
-			bool hinted = false;
-			Answer<NotifyDialog>(n => { hinted = true; n.DialogResult = DialogResult.OK; });
+			string current = Path.Combine(Config.StrakonDirectory, "toolbar.tlb"), before = File.ReadAllText(current);
+			Answer<NotifyDialog>(n => n.DialogResult = DialogResult.OK);
 			InHostFolder(() => Exports.ToolbarUserLoad(2));
-			Assert.IsTrue(hinted);
+			Assert.AreEqual(before, File.ReadAllText(current));
 		}
 
 		[Test]
