@@ -63,6 +63,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		/// <summary>
+		/// Runs the call in the host folder, as the host runs in its program folder: the relative
+		/// paths the code uses (toolbar.tlb) resolve there.
+		/// </summary>
+		public static void InHostFolder(Action run)
+		{
+			string cwd = System.IO.Directory.GetCurrentDirectory();
+			System.IO.Directory.SetCurrentDirectory(StrakonUtil.Config.StrakonDirectory);
+			try
+			{
+				run();
+			}
+			finally
+			{
+				System.IO.Directory.SetCurrentDirectory(cwd);
+			}
+		}
+
+		/// <summary>
 		/// The control and all controls below it.
 		/// </summary>
 		public static IEnumerable<Control> Walk(Control control)

@@ -42,6 +42,25 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ListTemplateSettingsKeepTheEditedTemplate()
+		{
+			string shown = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<OpenFileDialogField>().First().Value = "Title.xml";
+				dlg.DialogResult = DialogResult.OK;
+			});
+			InHostFolder(() => Assert.IsTrue(Exports.ShowListTemplateSettingsDialog()));
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				shown = dlg.Model.GetChildrenOfType<OpenFileDialogField>().First().Value;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowListTemplateSettingsDialog();
+			Assert.AreEqual("Title.xml", shown);
+		}
+
+		[Test]
 		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
 		{
 			Tuple<int, int> standardMeshes = null;

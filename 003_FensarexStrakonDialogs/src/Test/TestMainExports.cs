@@ -153,42 +153,19 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(Path.Combine(dir, "plan (2).kon"), Path.GetFullPath(Exports.GetProposedFileName(plan)));
 		}
 
-		/// <summary>
-		/// The host stand-in answers the system paths it does not know with the relative "Test":
-		/// the files such a path names are made in a fresh working folder.
-		/// </summary>
-		private static void InHostTestFolder(Action<string> run)
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "TestMainExports" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(Path.Combine(dir, "Test"));
-			string cwd = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(dir);
-			try
-			{
-				run(Path.Combine(dir, "Test"));
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
-		}
-
 		[Test]
 		public void DrawingStatusAdditionIsKeptAfterTheStandardItems()
 		{
-			InHostTestFolder(folder =>
-			{
-				Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
-				Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
-				Assert.AreEqual(0, Exports.CheckDrawingStatusItem("Never added", false));
-				string[] items;
-				int count, separator;
-				Exports.GetDrawingStatusItems(out items, out count, out separator);
-				Assert.AreEqual("Checked by test", items[0]);
-				Assert.AreEqual(1, separator);
-				Assert.AreEqual("Status 1", items[separator + 1]);
-				Assert.AreEqual(count, items.Length);
-			});
+			Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
+			Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
+			Assert.AreEqual(0, Exports.CheckDrawingStatusItem("Never added", false));
+			string[] items;
+			int count, separator;
+			Exports.GetDrawingStatusItems(out items, out count, out separator);
+			Assert.AreEqual("Checked by test", items[0]);
+			Assert.AreEqual(1, separator);
+			Assert.AreEqual("Status 1", items[separator + 1]);
+			Assert.AreEqual(count, items.Length);
 		}
 
 		[Test]

@@ -37,24 +37,6 @@ namespace Fensarex.StrakonDialogs.Test
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
-		/// <summary>
-		/// Runs the call in the host folder, as the host runs in its program folder: the relative
-		/// paths the code and the stand-in use (toolbar.tlb, "Test") resolve there.
-		/// </summary>
-		private static void InHostFolder(Action run)
-		{
-			string cwd = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(Config.StrakonDirectory);
-			try
-			{
-				run();
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
-		}
-
 		[Test]
 		public void RtfEditorOkHandsBackEditedTextAndItsHeight()
 		{

@@ -1453,7 +1453,7 @@ namespace Fensarex.DialogsBase.Test
         {
             // The file name is joined with a backslash inside the second argument before
             // Path.Combine. An absolute or rooted file name is therefore not recognised as one.
-            // Every unknown entry yields "Test", and the result is always true.
+            // Every other entry lies in the host folder's "Test", and the result is always true.
             switch (entryName)
             {
                 case "publish":
@@ -1478,7 +1478,7 @@ namespace Fensarex.DialogsBase.Test
                     path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, fileName);
                     break;
                 default:
-                    path = "Test";
+                    path = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "Test", fileName ?? "");
                     break;
             }
             return true;
