@@ -61,6 +61,20 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void RebarSettingsShowTheSteelGradeOfTheBarSettings()
+		{
+			string grade = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var field = ((RebarSettingsModel)dlg.Model).GeneralSettings.ReinforcementSettings.SteelGrade;
+				grade = field.GetOptions().SingleOrDefault(o => o.Value == field.Value)?.Label;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowRebarSettingsDialogNew();
+			Assert.AreEqual("B500A", grade);
+		}
+
+		[Test]
 		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
 		{
 			Tuple<int, int> standardMeshes = null;
