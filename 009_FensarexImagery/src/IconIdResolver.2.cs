@@ -1975,6 +1975,8 @@ namespace Fensarex.Imagery
                         case IconId.PasteFromClipboard3D: return Icons16X16.PasteFromClipboard3D;
                         case IconId.PasteFromProjectClipboard3D: return Icons16X16.PasteFromProjectClipboard3D;
                         case IconId.Placeholder: return Icons16X16.Placeholder;
+                        // No art in the tree for the measurement fields' button (EditPage): a blank placeholder.
+                        case IconId.EditPage: return Icons16X16.Placeholder;
                         // No art in the tree for the cube dialogs' paint-brush cursor: a blank placeholder.
                         case IconId.Win_UI_8: return Icons16X16.Placeholder;
                         case IconId.PlusCopy: return Icons16X16.PlusCopy;

@@ -11,7 +11,6 @@ namespace Fensarex.Imagery
         Size16X16,
         Size12X12,
         Size40X40,
-        Standard,
         Size24x24,
         small,
         medium,
@@ -25,6 +24,8 @@ namespace Fensarex.Imagery
         _12x12 = Size12X12,
         Small = Size16X16,
         Normal = Size20X20,
-        Large = Size32X32
+        Large = Size32X32,
+        // The in-place buttons of the property grid: a 16 px icon, as their paint code centres it.
+        Standard = Size16X16
     }
 }

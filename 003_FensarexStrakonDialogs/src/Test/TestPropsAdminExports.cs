@@ -246,6 +246,27 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void FlexStairWidthEditedInItsMeasurementFieldReachesTheStairFile()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				MeasurementField width = dlg.Model.GetChildrenOfType<MeasurementField>().First(f => f.Label == StairSettingsStrings.StairWidth);
+				// Clicked as a user does: the row is selected and its in-place button drawn. OK whatever happens.
+				try
+				{
+					grid.SelectProperty(Enumerable.Range(1, 1000).Select(grid.FindProperty).First(p => p != null && p.Property.Tag == width));
+					grid.InPlaceControl.DrawToBitmap(new System.Drawing.Bitmap(200, 20), new System.Drawing.Rectangle(0, 0, 200, 20));
+					width.Value = 1.25;
+				}
+				finally { dlg.DialogResult = DialogResult.OK; }
+			});
+			string path = System.IO.Path.Combine(StrakonUtil.Config.StrakonWorkDirDirectory, "WidthStair.smd");
+			Assert.IsTrue(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
+			StringAssert.Contains("\"StairWidth\": 1.25", System.IO.File.ReadAllText(System.IO.Path.ChangeExtension(path, "str")));
+		}
+
+		[Test]
 		public void RampUpdateWithUnreadableDataOpensWithTheDefaults()
 		{
 			double outerRadius = 0;
