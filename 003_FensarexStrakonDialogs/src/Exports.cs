@@ -2686,11 +2686,7 @@ namespace Fensarex.StrakonDialogs
                     break;
             }
 
-            outputText.Data = rtfBox.Rtf;
-            // Mono's RTF writer writes no alignment and no \cf for the first colour of its table:
-            // both are added after its one \pard.
-            if (Type.GetType("Mono.Runtime") != null)
-                outputText.Data = outputText.Data.Replace(@"\pard", @"\pard" + (alignmentH == 1 ? @"\qr" : alignmentH == 2 ? @"\qc" : "") + @"\cf0");
+            outputText.Data = RtfEditor.GetRtf(rtfBox);
             outputText.Type = (int)RichTextLexer.StreamType.Rtf;
         }
 

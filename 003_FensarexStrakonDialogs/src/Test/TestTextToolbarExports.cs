@@ -54,6 +54,25 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void RtfEditorKeepsTheParagraphsAndTheirAlignmentWhenReopened()
+		{
+			var text = new TextData { Type = 1, Data = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\colortbl ;\red255\green0\blue0;\red0\green0\blue255;}\pard\qc\cf1 Centred red\par\pard\qr\cf2 Right blue\par}" };
+			double width = 100, height = 50;
+			Answer<RtfEditorDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowRtfEditorDialog(ref text, ref width, ref height));
+			string shown = null;
+			Answer<RtfEditorDialog>(dlg =>
+			{
+				var box = Find<RichTextBox>(dlg, "_richTextBox");
+				int start = 0;
+				shown = string.Join("|", box.Text.Split('\n').Select(line => { box.Select(start, 0); start += line.Length + 1; return box.SelectionAlignment + " " + line; }));
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Exports.ShowRtfEditorDialog(ref text, ref width, ref height);
+			Assert.AreEqual("Center Centred red|Right Right blue", shown);
+		}
+
+		[Test]
 		public void ContentIsMeasuredAndCharactersArePlaced()
 		{
 			var text = new TextData { Type = 1, Data = Rtf };

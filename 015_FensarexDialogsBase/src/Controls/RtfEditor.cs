@@ -230,9 +230,31 @@ namespace Fensarex.DialogsBase.Controls
             TextData textData = new TextData
             {
                 Type = RtfTextType,
-                Data = this._richTextBox.Rtf
+                Data = GetRtf(this._richTextBox)
             };
             return textData;
+        }
+
+        /// <summary>
+        /// The box's RTF. Mono's RTF writer writes no paragraph alignment and no \cf for the first
+        /// colour of its table: on Mono each paragraph's alignment is added after its one \pard and
+        /// after each \par, and \cf0 after the \pard.
+        /// </summary>
+        public static string GetRtf(RichTextBox box)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+                return box.Rtf;
+            int selectionStart = box.SelectionStart, selectionLength = box.SelectionLength, start = 0, paragraph = 0;
+            var alignments = new List<string>();
+            foreach (string line in box.Text.Split('\n'))
+            {
+                box.Select(start, 0);
+                alignments.Add(box.SelectionAlignment == HorizontalAlignment.Right ? @"\qr" : box.SelectionAlignment == HorizontalAlignment.Center ? @"\qc" : "");
+                start += line.Length + 1;
+            }
+            box.Select(selectionStart, selectionLength);
+            return Regex.Replace(box.Rtf, @"(?<!\\)\\par(d|\b)", m => m.Value == @"\pard" ? m.Value + alignments[0] + @"\cf0"
+                : ++paragraph < alignments.Count ? m.Value + @"\pard" + alignments[paragraph] : m.Value);
         }
 
         public void SetTextData(TextData value)
@@ -248,6 +270,13 @@ namespace Fensarex.DialogsBase.Controls
             if (value.Type == RtfTextType)
             {
                 this._richTextBox.Rtf = value.Data;
+                // Mono's RTF reader makes the \par closing the last paragraph an empty paragraph of its
+                // own, which .NET's does not: it is taken out again.
+                if (Type.GetType("Mono.Runtime") != null && this._richTextBox.Text.EndsWith("\n"))
+                {
+                    this._richTextBox.Select(this._richTextBox.TextLength - 1, 1);
+                    this._richTextBox.SelectedText = "";
+                }
             }
             else
             {
