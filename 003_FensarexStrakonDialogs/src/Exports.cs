@@ -2493,7 +2493,14 @@ namespace Fensarex.StrakonDialogs
             // encode a metafile itself.
             using (var bmp = new Bitmap(im.Width, im.Height))
             {
-                using (var g = Graphics.FromImage(bmp)) g.DrawImage(im, 0, 0, im.Width, im.Height);
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    // libgdiplus draws a metafile at its physical size, whatever the rectangle: on
+                    // Mono it is scaled from that size to the bitmap's.
+                    if (Type.GetType("Mono.Runtime") != null)
+                        g.ScaleTransform(im.HorizontalResolution / g.DpiX, im.VerticalResolution / g.DpiY);
+                    g.DrawImage(im, 0, 0, im.Width, im.Height);
+                }
                 bmp.Save(pathToPng, System.Drawing.Imaging.ImageFormat.Png);
             }
             im.Dispose();
