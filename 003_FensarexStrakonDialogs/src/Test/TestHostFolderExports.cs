@@ -42,6 +42,39 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ListTemplateSettingsKeepTheEditedTemplate()
+		{
+			string shown = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<OpenFileDialogField>().First().Value = "Title.xml";
+				dlg.DialogResult = DialogResult.OK;
+			});
+			InHostFolder(() => Assert.IsTrue(Exports.ShowListTemplateSettingsDialog()));
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				shown = dlg.Model.GetChildrenOfType<OpenFileDialogField>().First().Value;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowListTemplateSettingsDialog();
+			Assert.AreEqual("Title.xml", shown);
+		}
+
+		[Test]
+		public void RebarSettingsShowTheSteelGradeOfTheBarSettings()
+		{
+			string grade = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var field = ((RebarSettingsModel)dlg.Model).GeneralSettings.ReinforcementSettings.SteelGrade;
+				grade = field.GetOptions().SingleOrDefault(o => o.Value == field.Value)?.Label;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowRebarSettingsDialogNew();
+			Assert.AreEqual("B500A", grade);
+		}
+
+		[Test]
 		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
 		{
 			Tuple<int, int> standardMeshes = null;

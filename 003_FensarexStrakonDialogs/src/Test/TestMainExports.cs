@@ -153,42 +153,19 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(Path.Combine(dir, "plan (2).kon"), Path.GetFullPath(Exports.GetProposedFileName(plan)));
 		}
 
-		/// <summary>
-		/// The host stand-in answers the system paths it does not know with the relative "Test":
-		/// the files such a path names are made in a fresh working folder.
-		/// </summary>
-		private static void InHostTestFolder(Action<string> run)
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "TestMainExports" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(Path.Combine(dir, "Test"));
-			string cwd = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(dir);
-			try
-			{
-				run(Path.Combine(dir, "Test"));
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
-		}
-
 		[Test]
 		public void DrawingStatusAdditionIsKeptAfterTheStandardItems()
 		{
-			InHostTestFolder(folder =>
-			{
-				Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
-				Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
-				Assert.AreEqual(0, Exports.CheckDrawingStatusItem("Never added", false));
-				string[] items;
-				int count, separator;
-				Exports.GetDrawingStatusItems(out items, out count, out separator);
-				Assert.AreEqual("Checked by test", items[0]);
-				Assert.AreEqual(1, separator);
-				Assert.AreEqual("Status 1", items[separator + 1]);
-				Assert.AreEqual(count, items.Length);
-			});
+			Assert.AreEqual(2, Exports.CheckDrawingStatusItem("Checked by test", true));
+			Assert.AreEqual(1, Exports.CheckDrawingStatusItem("Checked by test", false));
+			Assert.AreEqual(0, Exports.CheckDrawingStatusItem("Never added", false));
+			string[] items;
+			int count, separator;
+			Exports.GetDrawingStatusItems(out items, out count, out separator);
+			Assert.AreEqual("Checked by test", items[0]);
+			Assert.AreEqual(1, separator);
+			Assert.AreEqual("Status 1", items[separator + 1]);
+			Assert.AreEqual(count, items.Length);
 		}
 
 		[Test]
@@ -342,6 +319,23 @@ namespace Fensarex.StrakonDialogs.Test
 			StringAssert.Contains(@"\red255\green0\blue0", output.Data);
 			StringAssert.IsMatch(@"\\cf\d", output.Data);
 			Assert.AreEqual((int)RichTextLexer.StreamType.Rtf, output.Type);
+		}
+
+		[Test]
+		public void WmfBecomesAPngHoldingThePictureAtFullSize()
+		{
+			// A placeable WMF of 1600 x 1000 units at 1440 an inch: a red rectangle over all of it.
+			var words = new List<int> { 0xCDD7, 0x9AC6, 0, 0, 0, 1600, 1000, 1440, 0, 0 };
+			words.Add(words.Aggregate((a, w) => a ^ w));
+			words.AddRange(new[] { 1, 9, 0x300, 30, 0, 1, 7, 0, 0, 7, 0, 0x02FC, 0, 0xFF, 0, 0, 4, 0, 0x012D, 0, 7, 0, 0x041B, 1000, 1600, 0, 0, 3, 0, 0 });
+			string wmf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wmf"), png = Path.ChangeExtension(wmf, "png");
+			File.WriteAllBytes(wmf, words.SelectMany(w => BitConverter.GetBytes((ushort)w)).ToArray());
+			Exports.ConvertWmfToPng(wmf, png);
+			using (var picture = new System.Drawing.Bitmap(png))
+			{
+				Assert.AreEqual(new System.Drawing.Size(1600, 1000), picture.Size);
+				Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), picture.GetPixel(1500, 900).ToArgb());
+			}
 		}
 
 		[Test]

@@ -37,24 +37,6 @@ namespace Fensarex.StrakonDialogs.Test
 			return (T)form.Controls.Find(name, true).Single();
 		}
 
-		/// <summary>
-		/// Runs the call in the host folder, as the host runs in its program folder: the relative
-		/// paths the code and the stand-in use (toolbar.tlb, "Test") resolve there.
-		/// </summary>
-		private static void InHostFolder(Action run)
-		{
-			string cwd = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(Config.StrakonDirectory);
-			try
-			{
-				run();
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
-		}
-
 		[Test]
 		public void RtfEditorOkHandsBackEditedTextAndItsHeight()
 		{
@@ -69,6 +51,25 @@ namespace Fensarex.StrakonDialogs.Test
 			StringAssert.Contains("typed", text.Data);
 			StringAssert.Contains("Hello world", text.Data);
 			Assert.Greater(height, 0);
+		}
+
+		[Test]
+		public void RtfEditorKeepsTheParagraphsAndTheirAlignmentWhenReopened()
+		{
+			var text = new TextData { Type = 1, Data = @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}{\colortbl ;\red255\green0\blue0;\red0\green0\blue255;}\pard\qc\cf1 Centred red\par\pard\qr\cf2 Right blue\par}" };
+			double width = 100, height = 50;
+			Answer<RtfEditorDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowRtfEditorDialog(ref text, ref width, ref height));
+			string shown = null;
+			Answer<RtfEditorDialog>(dlg =>
+			{
+				var box = Find<RichTextBox>(dlg, "_richTextBox");
+				int start = 0;
+				shown = string.Join("|", box.Text.Split('\n').Select(line => { box.Select(start, 0); start += line.Length + 1; return box.SelectionAlignment + " " + line; }));
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Exports.ShowRtfEditorDialog(ref text, ref width, ref height);
+			Assert.AreEqual("Center Centred red|Right Right blue", shown);
 		}
 
 		[Test]
@@ -191,6 +192,15 @@ namespace Fensarex.StrakonDialogs.Test
 			var uniman = new SysFile();
 			uniman.Read(Path.Combine(Config.StrakonDirectory, "uniman.dat"));
 			Assert.AreEqual(favourite, uniman.GetValue("*.tlb", "current_file"));
+		}
+
+		[Test]
+		public void UnsetFavouriteToolbarIsRefusedWithAHint()
+		{
+			string current = Path.Combine(Config.StrakonDirectory, "toolbar.tlb"), before = File.ReadAllText(current);
+			Answer<NotifyDialog>(n => n.DialogResult = DialogResult.OK);
+			InHostFolder(() => Exports.ToolbarUserLoad(2));
+			Assert.AreEqual(before, File.ReadAllText(current));
 		}
 
 		[Test]
