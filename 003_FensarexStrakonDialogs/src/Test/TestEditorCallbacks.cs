@@ -61,6 +61,38 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TreeViewDialogKeepsTheClickedNodeSelected()
+		{
+			var treeView = Floors(false);
+			string title = "Views", selected = null;
+			Answer<TreeViewDialog>(dlg =>
+			{
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				Click(tree, tree.Nodes[1].Bounds.Left + 2, tree.Nodes[1].Bounds.Top + 2);
+				selected = tree.SelectedNode?.Text;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.AreEqual("First floor", selected);
+		}
+
+		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
+		{
+			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>
+				new Fensarex.Editor.Gui.TreeViewItem(name, name, "", (int)Fensarex.Imagery.IconId.SubModelView)), withCheckBoxes);
+		}
+
+		/// <summary>
+		/// A left click at the point, as the control gets it from the window system.
+		/// </summary>
+		private static void Click(Control control, int x, int y)
+		{
+			var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { click });
+		}
+
+		[Test]
 		public void PropertyDefinitionEditDialogReportsOk()
 		{
 			var partProperties = new PropertyHolder();

@@ -29,6 +29,7 @@ namespace Fensarex.DialogsBase.Controls
 
         private bool _drawDark;
         private bool _themed;
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         public TreeView()
         {
@@ -267,13 +268,24 @@ namespace Fensarex.DialogsBase.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (_mouseEventsFlag == 0)
+            if (_mouseEventsFlag == 0 && !(IsMono && IsOnNodeItem(e.Location)))
             {
                 _allowRaiseNodeSelectEvents = false;
                 SelectedNode = null;
                 _allowRaiseNodeSelectEvents = true;
             }
         }
+
+        #region Node clicks on Mono
+        // Windows selects a node clicked on its icon or text after MouseUp, so the clear above
+        // leaves it selected; Mono selects it before MouseUp returns, and the clear took it away.
+        private bool IsOnNodeItem(Point location)
+        {
+            TreeNode node = GetNodeAt(location);
+            int imageWidth = ImageList == null ? 0 : ImageList.ImageSize.Width;
+            return node != null && location.X >= node.Bounds.Left - imageWidth && location.X <= node.Bounds.Right;
+        }
+        #endregion
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
