@@ -76,6 +76,22 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual("First floor", selected);
 		}
 
+		[Test]
+		public void TreeViewDialogHandsBackATickedNode()
+		{
+			var treeView = Floors(true);
+			string title = "Views";
+			Answer<TreeViewDialog>(dlg =>
+			{
+				// The tick box sits left of the node's 18 px icon.
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				Click(tree, tree.Nodes[1].Bounds.Left - 26, tree.Nodes[1].Bounds.Top + 2);
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.IsTrue(treeView.GetTreeViewItems()[1].IsChecked());
+		}
+
 		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
 		{
 			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>

@@ -76,10 +76,23 @@ namespace Fensarex.DialogsBase.Controls
 			base.OnAfterSelect(e);
 		}
 
+		/// <summary>
+		/// The node whose check box the user is clicking. The tree ticks it and the nodes its tick
+		/// changes in code, so every AfterCheck says Unknown: only this node's tick is the user's.
+		/// </summary>
+		private TreeNode _clickedNode;
+
+		protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
+		{
+			_clickedNode = e.Node;
+			try { base.OnNodeMouseClick(e); }
+			finally { _clickedNode = null; }
+		}
+
 		protected override void OnAfterCheck(TreeViewEventArgs e)
 		{
 			base.OnAfterCheck(e);
-			if (e.Action == TreeViewAction.Unknown)
+			if (e.Node != _clickedNode)
 				return;
 			List<TreeNode> affected = _selectedNodes.Contains(e.Node) ? new List<TreeNode>(_selectedNodes) : new List<TreeNode> { e.Node };
 			if (!ChangeAffectedCheckboxesIsHandledByModel)
