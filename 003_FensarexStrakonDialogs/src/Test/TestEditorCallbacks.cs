@@ -92,6 +92,32 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.IsTrue(treeView.GetTreeViewItems()[1].IsChecked());
 		}
 
+		[Test]
+		public void TreeViewDialogHighlightsTheSelectedNodeOfTheFocusedTree()
+		{
+			var treeView = Floors(false);
+			string title = "Views";
+			int highlighted = 0;
+			Answer<TreeViewDialog>(dlg =>
+			{
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				tree.Focus();
+				tree.SelectedNode = tree.Nodes[1];
+				Assert.IsTrue(tree.Focused);
+				using (var bitmap = new System.Drawing.Bitmap(tree.Width, tree.Height))
+				{
+					tree.DrawToBitmap(bitmap, tree.ClientRectangle);
+					System.Drawing.Rectangle node = tree.SelectedNode.Bounds;
+					for (int x = node.Left; x < node.Right; x++)
+						for (int y = node.Top; y < node.Bottom; y++)
+							highlighted += bitmap.GetPixel(x, y).ToArgb() == System.Drawing.SystemColors.Highlight.ToArgb() ? 1 : 0;
+				}
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.Greater(highlighted, 0);
+		}
+
 		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
 		{
 			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>

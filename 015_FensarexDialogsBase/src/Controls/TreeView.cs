@@ -160,9 +160,11 @@ namespace Fensarex.DialogsBase.Controls
                 return;
             }
             bool selected = (e.State & TreeNodeStates.Selected) == TreeNodeStates.Selected;
-            // The highlight is drawn by hand only for a selected node while the tree lacks focus.
-            // In every other case the base draws the node.
-            bool focused = !e.Node.TreeView.Focused;
+            // The highlight is drawn by hand for a selected node while the tree lacks focus, and on
+            // Mono while it has it too: Mono draws the text of the default selected node in the
+            // highlight text colour without the highlight (white on white). In every other case
+            // the base draws the node.
+            bool focused = !e.Node.TreeView.Focused || IsMono;
 
             // Node colours are rewritten on every draw, overriding colours set elsewhere; only a
             // changed colour is set, since setting one repaints the node (on Mono even an equal one).
