@@ -41,6 +41,7 @@ namespace Fensarex.DialogsBase
         private TextBoxCellStringDigitsComparer _sdgc = new TextBoxCellStringDigitsComparer(CultureInfo.InvariantCulture);
         private bool _cancelAllowed = true;
         private bool _isFormLoaded;
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// Selection requested before load, applied by OnLoad through _setSelectedValues.
         /// </summary>
@@ -317,6 +318,14 @@ namespace Fensarex.DialogsBase
             }
             set
             {
+                // Mono's grid moves to its first cell when it gets its window, which drops a
+                // selection made before: on Mono the lines are selected once the form is loaded.
+                if (IsMono && !_isFormLoaded)
+                {
+                    _selectedValues = value;
+                    _setSelectedValues = lines => Lines = (int[])lines;
+                    return;
+                }
                 if (_dataGridView.MultiSelect)
                 {
                     _dataGridView.ClearSelection();
@@ -332,6 +341,10 @@ namespace Fensarex.DialogsBase
                 else
                 {
                     if (value == null || value.Length == 0) return;
+                    // .NET makes a cell selected without multi-select current, which leaves it
+                    // the only one selected; Mono keeps the current cell selected beside it.
+                    if (IsMono)
+                        _dataGridView.CurrentCell = _dataGridView[0, value[0]];
                     foreach (DataGridViewCell cell in _dataGridView.Rows[value[0]].Cells)
                     {
                         cell.Selected = true;

@@ -60,6 +60,15 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void StringSelectHandsBackThePreselectedRowOnOk()
+		{
+			Answer<StringSelectDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			int[] selection = { 2 };
+			Assert.IsTrue(Exports.ShowStringSelectDialog("Pick", "TestMainPick", new[] { "a", "b", "c" }, 0, ref selection));
+			CollectionAssert.AreEqual(new[] { 2 }, selection);
+		}
+
+		[Test]
 		public void TablePickerReturnsPickedTagAndCancelKeepsValue()
 		{
 			bool allRowsShow = false;
