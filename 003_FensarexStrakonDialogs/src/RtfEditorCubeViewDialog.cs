@@ -38,8 +38,10 @@ namespace Fensarex.StrakonDialogs
         private void RtfEditorCubeViewDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Only a user close notifies the tool here; closes started from code, by Windows
-            // shutdown or by the task manager skip this call.
-            if(e.CloseReason==CloseReason.UserClosing)
+            // shutdown or by the task manager skip this call. Mono reports the close that follows
+            // a DialogResult set by the editor's buttons as a user close too, the result set.
+            bool closedByResult = System.Type.GetType("Mono.Runtime") != null && DialogResult != DialogResult.None;
+            if(e.CloseReason==CloseReason.UserClosing && !closedByResult)
             {                                               // if user closes the window by hitting the "X"
                 _toolInterface.EditorCloseEvent(false);     // make sure the RTF data gets saved away to the string provider
             }

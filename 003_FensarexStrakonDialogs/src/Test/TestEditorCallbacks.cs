@@ -118,6 +118,34 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.Greater(highlighted, 0);
 		}
 
+		[Test]
+		public void CubeViewTextEditorKeepsItsParagraphsAndReportsOkOnce()
+		{
+			var tool = new RtfEditorDialogInterface();
+			var closed = new List<bool>();
+			tool.EditorClosed += (s, accepted) => closed.Add(accepted);
+			string rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 Hello cube\par}";
+			var color = System.Drawing.Color.White;
+			double lineSpacing = 1.0;
+			bool textBox = false;
+			int linesBefore = 0, linesAfter = 0;
+			Answer<RtfEditorCubeViewDialog>(dlg =>
+			{
+				var box = Walk(dlg).OfType<RichTextBox>().Single();
+				linesBefore = box.Lines.Length;
+				foreach (string typed in new[] { "a", "b", "c" })
+				{
+					box.Select(box.Lines[0].Length, 0);
+					box.SelectedText = typed;
+				}
+				linesAfter = box.Lines.Length;
+				Walk(dlg).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "_okButton").PerformClick();
+			});
+			((EditorDialogs)Dialogs.Instance).showRtfEditorDialogInCubeView(ref tool, ref rtf, ref color, ref lineSpacing, ref textBox);
+			Assert.AreEqual(linesBefore, linesAfter);
+			CollectionAssert.AreEqual(new[] { true }, closed);
+		}
+
 		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
 		{
 			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>

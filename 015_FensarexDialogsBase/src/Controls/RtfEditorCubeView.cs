@@ -282,7 +282,7 @@ namespace Fensarex.DialogsBase.Controls
                     // recursively.
                     _cleaningInProgress = true;
 
-                    string rtf = _toolInterface.CleanRtf(_richTextBox.Rtf);
+                    string rtf = _toolInterface.CleanRtf(RtfOf(_richTextBox));
                     tempRichTextbox.Rtf = ToRtfUnicodeEscapedString(rtf);
 
                     // you cannot set the text attributes
@@ -293,12 +293,12 @@ namespace Fensarex.DialogsBase.Controls
                     {
                         tempRichTextbox.SelectAll();
                         tempRichTextbox.SelectionColor = _toolInterface.GetPenColor();
-                        rtf = _toolInterface.CleanRtf(tempRichTextbox.Rtf);
+                        rtf = _toolInterface.CleanRtf(RtfOf(tempRichTextbox));
                         tempRichTextbox.Rtf = ToRtfUnicodeEscapedString(rtf);
                     }
                     // The finished RTF is assigned to the visible box in a single step, so it
                     // raises only one more TextChanged, which the flag swallows.
-                    _richTextBox.Rtf = tempRichTextbox.Rtf;
+                    _richTextBox.Rtf = RtfOf(tempRichTextbox);
 					
                     _richTextBox.Select(selStart, selLen);
 
@@ -310,6 +310,19 @@ namespace Fensarex.DialogsBase.Controls
                     _cleaningInProgress = false;
                 }
             }
+        }
+
+        /// <summary>
+        /// The box's RTF as it is set again. Mono writes a \par after every line, the empty last
+        /// one too, and starts a new line after the final \par it is given, where .NET ends the
+        /// text there: each pass of the text through Rtf (two on every keystroke) added an empty
+        /// paragraph. On Mono the \par of an empty last line is left out.
+        /// </summary>
+        private static string RtfOf(RichTextBox box)
+        {
+            if (Type.GetType("Mono.Runtime") == null || !box.Text.EndsWith("\n"))
+                return box.Rtf;
+            return System.Text.RegularExpressions.Regex.Replace(box.Rtf, @"\\par(?=[\s}]*$)", "");
         }
 
         /// <summary>
