@@ -60,6 +60,23 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void StringSelectShowsTheRowsMatchingTheTextTypedIntoItsFilter()
+		{
+			int shown = 0;
+			Answer<StringSelectDialog>(dlg =>
+			{
+				var filter = HostDialogs.Walk(dlg).OfType<Fensarex.DialogsBase.Controls.DataGridViewFilter>().Single();
+				filter.TextBox.Focus();
+				filter.TextBox.Text = "ga";
+				shown = dlg.DataGridView.Rows.Count;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			int[] selection = new int[0];
+			Assert.IsTrue(Exports.ShowStringSelectDialog("Pick", "TestMainFilter", new[] { "Alpha", "Beta", "Gamma" }, (int)StringSelectionFlags.WithFilter, ref selection));
+			Assert.AreEqual(1, shown);
+		}
+
+		[Test]
 		public void StringSelectHandsBackThePreselectedRowOnOk()
 		{
 			Answer<StringSelectDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());

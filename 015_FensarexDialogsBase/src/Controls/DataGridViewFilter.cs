@@ -368,9 +368,11 @@ namespace Fensarex.DialogsBase.Controls
 		{
 			// Entering through the reset button, or a first entry into the text box or the
 			// selection button, clears the gray hint and marks the control as visited. Any other
-			// entry sends focus to the grid and clears Visited.
-			if (_resetFilter.Focused ||
-				(!Visited && (_editFilter.Focused || _filterSelection.Focused)))
+			// entry sends focus to the grid and clears Visited. Mono raises Enter before it gives
+			// the entered control the focus: there it is the active control already.
+			Func<Control, bool> entered = c => c.Focused || (Type.GetType("Mono.Runtime") != null && ActiveControl == c);
+			if (entered(_resetFilter) ||
+				(!Visited && (entered(_editFilter) || entered(_filterSelection))))
 			{
 				_editFilter.Text = "";
 				_editFilter.ForeColor = _originalColor;
