@@ -98,12 +98,13 @@ namespace Fensarex.StrakonDialogs.Test
 			var treeView = Floors(false);
 			string title = "Views";
 			int highlighted = 0;
+			bool focused = false;
 			Answer<TreeViewDialog>(dlg =>
 			{
 				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
 				tree.Focus();
 				tree.SelectedNode = tree.Nodes[1];
-				Assert.IsTrue(tree.Focused);
+				focused = tree.Focused;
 				using (var bitmap = new System.Drawing.Bitmap(tree.Width, tree.Height))
 				{
 					tree.DrawToBitmap(bitmap, tree.ClientRectangle);
@@ -115,6 +116,7 @@ namespace Fensarex.StrakonDialogs.Test
 				dlg.DialogResult = DialogResult.OK;
 			});
 			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.IsTrue(focused);
 			Assert.Greater(highlighted, 0);
 		}
 
