@@ -39,7 +39,8 @@ namespace Fensarex.StrakonDialogs
         {
             // Only a user close notifies the tool here; closes started from code, by Windows
             // shutdown or by the task manager skip this call. Mono reports the close that follows
-            // a DialogResult set by the editor's buttons as a user close too, the result set.
+            // a DialogResult set by the editor's buttons as a user close too; only then is the
+            // result already set.
             bool closedByResult = System.Type.GetType("Mono.Runtime") != null && DialogResult != DialogResult.None;
             if(e.CloseReason==CloseReason.UserClosing && !closedByResult)
             {                                               // if user closes the window by hitting the "X"
