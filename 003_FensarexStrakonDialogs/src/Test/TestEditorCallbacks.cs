@@ -61,6 +61,110 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TreeViewDialogKeepsTheClickedNodeSelected()
+		{
+			var treeView = Floors(false);
+			string title = "Views", selected = null;
+			Answer<TreeViewDialog>(dlg =>
+			{
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				Click(tree, tree.Nodes[1].Bounds.Left + 2, tree.Nodes[1].Bounds.Top + 2);
+				selected = tree.SelectedNode?.Text;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.AreEqual("First floor", selected);
+		}
+
+		[Test]
+		public void TreeViewDialogHandsBackATickedNode()
+		{
+			var treeView = Floors(true);
+			string title = "Views";
+			Answer<TreeViewDialog>(dlg =>
+			{
+				// The tick box sits left of the node's 18 px icon.
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				Click(tree, tree.Nodes[1].Bounds.Left - 26, tree.Nodes[1].Bounds.Top + 2);
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.IsTrue(treeView.GetTreeViewItems()[1].IsChecked());
+		}
+
+		[Test]
+		public void TreeViewDialogHighlightsTheSelectedNodeOfTheFocusedTree()
+		{
+			var treeView = Floors(false);
+			string title = "Views";
+			int highlighted = 0;
+			bool focused = false;
+			Answer<TreeViewDialog>(dlg =>
+			{
+				var tree = Walk(dlg).OfType<System.Windows.Forms.TreeView>().Single();
+				tree.Focus();
+				tree.SelectedNode = tree.Nodes[1];
+				focused = tree.Focused;
+				using (var bitmap = new System.Drawing.Bitmap(tree.Width, tree.Height))
+				{
+					tree.DrawToBitmap(bitmap, tree.ClientRectangle);
+					System.Drawing.Rectangle node = tree.SelectedNode.Bounds;
+					for (int x = node.Left; x < node.Right; x++)
+						for (int y = node.Top; y < node.Bottom; y++)
+							highlighted += bitmap.GetPixel(x, y).ToArgb() == System.Drawing.SystemColors.Highlight.ToArgb() ? 1 : 0;
+				}
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowTreeViewDialog(ref treeView, ref title, false, false));
+			Assert.IsTrue(focused);
+			Assert.Greater(highlighted, 0);
+		}
+
+		[Test]
+		public void CubeViewTextEditorKeepsItsParagraphsAndReportsOkOnce()
+		{
+			var tool = new RtfEditorDialogInterface();
+			var closed = new List<bool>();
+			tool.EditorClosed += (s, accepted) => closed.Add(accepted);
+			string rtf = @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0 Hello cube\par}";
+			var color = System.Drawing.Color.White;
+			double lineSpacing = 1.0;
+			bool textBox = false;
+			int linesBefore = 0, linesAfter = 0;
+			Answer<RtfEditorCubeViewDialog>(dlg =>
+			{
+				var box = Walk(dlg).OfType<RichTextBox>().Single();
+				linesBefore = box.Lines.Length;
+				foreach (string typed in new[] { "a", "b", "c" })
+				{
+					box.Select(box.Lines[0].Length, 0);
+					box.SelectedText = typed;
+				}
+				linesAfter = box.Lines.Length;
+				Walk(dlg).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "_okButton").PerformClick();
+			});
+			((EditorDialogs)Dialogs.Instance).showRtfEditorDialogInCubeView(ref tool, ref rtf, ref color, ref lineSpacing, ref textBox);
+			Assert.AreEqual(linesBefore, linesAfter);
+			CollectionAssert.AreEqual(new[] { true }, closed);
+		}
+
+		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
+		{
+			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>
+				new Fensarex.Editor.Gui.TreeViewItem(name, name, "", (int)Fensarex.Imagery.IconId.SubModelView)), withCheckBoxes);
+		}
+
+		/// <summary>
+		/// A left click at the point, as the control gets it from the window system.
+		/// </summary>
+		private static void Click(Control control, int x, int y)
+		{
+			var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { click });
+		}
+
+		[Test]
 		public void PropertyDialogsWriteTheValueTypedInToTheHolders()
 		{
 			var partProperties = new PropertyHolder();

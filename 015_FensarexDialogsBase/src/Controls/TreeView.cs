@@ -29,6 +29,7 @@ namespace Fensarex.DialogsBase.Controls
 
         private bool _drawDark;
         private bool _themed;
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         public TreeView()
         {
@@ -159,9 +160,11 @@ namespace Fensarex.DialogsBase.Controls
                 return;
             }
             bool selected = (e.State & TreeNodeStates.Selected) == TreeNodeStates.Selected;
-            // The highlight is drawn by hand only for a selected node while the tree lacks focus.
-            // In every other case the base draws the node.
-            bool focused = !e.Node.TreeView.Focused;
+            // The highlight is drawn by hand for a selected node while the tree lacks focus, and on
+            // Mono while it has it too: Mono draws the text of the default selected node in the
+            // highlight text colour without the highlight (white on white). In every other case
+            // the base draws the node.
+            bool focused = !e.Node.TreeView.Focused || IsMono;
 
             // Node colours are rewritten on every draw, overriding colours set elsewhere; only a
             // changed colour is set, since setting one repaints the node (on Mono even an equal one).
@@ -267,13 +270,24 @@ namespace Fensarex.DialogsBase.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            if (_mouseEventsFlag == 0)
+            if (_mouseEventsFlag == 0 && !(IsMono && IsOnNodeItem(e.Location)))
             {
                 _allowRaiseNodeSelectEvents = false;
                 SelectedNode = null;
                 _allowRaiseNodeSelectEvents = true;
             }
         }
+
+        #region Node clicks on Mono
+        // Windows selects a node clicked on its icon or text after MouseUp, so the clear above
+        // leaves it selected; Mono selects it before MouseUp returns, and the clear took it away.
+        private bool IsOnNodeItem(Point location)
+        {
+            TreeNode node = GetNodeAt(location);
+            int imageWidth = ImageList == null ? 0 : ImageList.ImageSize.Width;
+            return node != null && location.X >= node.Bounds.Left - imageWidth && location.X <= node.Bounds.Right;
+        }
+        #endregion
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
