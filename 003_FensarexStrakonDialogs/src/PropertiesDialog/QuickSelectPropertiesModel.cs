@@ -329,7 +329,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // Out-of-band updates are ignored, so that only user edits trigger rebuilding options
             // or writing values back.
-            if (updateReason == PropertiesUpdateReason.Change)
+            if (updateReason == PropertiesUpdateReason.NotUpdate)
             {
                 return;
             }

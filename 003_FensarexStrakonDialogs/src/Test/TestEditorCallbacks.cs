@@ -151,5 +151,37 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<UniversalDataSelectDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
 			Assert.IsFalse(Editor.DataGridDialog.Instance.ShowDialog("TestEditorGrid", "Rows", holder, false, buttons, (int)Fensarex.DialogsBase.Dialog.StandardButtonSets.OkCancel, ""));
 		}
+
+		[Test]
+		public void QuickSelectOnATextPropertyComparesItsText()
+		{
+			var holder = new PropertyHolder();
+			holder.SetProperty(new PropertyFor<double>("Length", "mm", 2500.0));
+			holder.SetProperty(new PropertyFor<string>("Label", "", "W1"));
+			holder.SetProperty(new PropertyFor<int>("Count", "", 3));
+			Property property = null;
+			Operator op = Operator.Equals;
+			SelectionBehavior behavior = SelectionBehavior.SelectionReplace;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				// The property, then the operator and value it offers, each chosen or typed in its row.
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				foreach (var entry in new[] { Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Properties, "Label"),
+					Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Operators, StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Contain), Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Value, "W9") })
+				{
+					var row = grid.LastProperty;
+					while (PropertiesGrid.GetField(row)?.Label != entry.Item1 || !PropertiesGrid.GetField(row).Visible)
+						row.MovePrev();
+					grid.SelectProperty(row);
+					Application.DoEvents();
+					grid.InPlaceControl.Text = entry.Item2;
+					((VisualHint.SmartPropertyGrid.IInPlaceControl)grid.InPlaceControl).CommitChanges(true);
+				}
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(((EditorDialogs)Dialogs.Instance).ShowQuickSelectPropertiesDialog(new PropertyMetadataProvider(), "Select", holder, ref property, ref op, ref behavior));
+			Assert.AreEqual("W9", ((PropertyFor<string>)property).GetValue());
+			Assert.AreEqual(Operator.Contains, op);
+		}
 	}
 }
