@@ -833,7 +833,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // _selectedId must point at a device in the list whenever the model is updated.
             StrakonPrinter selectedPrinter = _printers.Find(x => x.Id == _selectedId);
-            if (updateReason == PropertiesUpdateReason.Change)
+            if (updateReason == PropertiesUpdateReason.Initialize)
             {
                 if (selectedPrinter.Driver.Type == StrakonPrinterDriver.PrinterType.Unknown)
                 {

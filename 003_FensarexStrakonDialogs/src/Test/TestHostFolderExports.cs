@@ -29,16 +29,37 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void PrinterSettingsShowTheModuleDevice()
+		public void PrinterSettingsShowTheModuleDeviceThenAPickedOneAndWriteItsEdits()
 		{
-			string device = null;
+			string device = null, description = null;
 			Answer<PropertiesDialogForm>(dlg =>
 			{
 				device = dlg.Model.GetChildrenOfType<TypedActionField<string>>().Single(f => f.Label == PrinterSettingsStrings.DeviceName).Value;
-				dlg.DialogResult = DialogResult.OK;
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				Func<string, Control> select = label =>
+				{
+					var row = grid.LastProperty;
+					while (PropertiesGrid.GetField(row)?.Label != label)
+						row.MovePrev();
+					grid.SelectProperty(row);
+					Application.DoEvents();
+					return grid.InPlaceControl;
+				};
+				// PDF picked in the device list that the device name's button opens, then its description edited.
+				Answer<DialogsBase.StringSelectDialog>(list => { list.DataGridView.CurrentCell = list.DataGridView.Rows[2].Cells[0]; ((Button)list.AcceptButton).PerformClick(); });
+				Control name = select(PrinterSettingsStrings.DeviceName);
+				typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(name, new object[] { new MouseEventArgs(MouseButtons.Left, 1, name.Width - 2, name.Height / 2, 0) });
+				Control text = select(PrinterSettingsStrings.Description);
+				description = text.Text;
+				text.Text = "PDF plans";
+				((VisualHint.SmartPropertyGrid.IInPlaceControl)text).CommitChanges(true);
+				((Button)dlg.AcceptButton).PerformClick();
 			});
 			Assert.IsTrue(Exports.ShowPrinterSettingsDialog(1));
 			Assert.AreEqual("Office printer", device);
+			Assert.AreEqual("PDF file", description);
+			StringAssert.Contains("Beschreibung=PDF plans\r\n", File.ReadAllText(Path.Combine(Config.StrakonDirectory, "plotter.ger")));
 		}
 
 		[Test]
