@@ -205,7 +205,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // A unit change re-decides which decimal field is usable. Only one of the two is
                 // enabled, depending on whether the unit is anglo-american. This is skipped on OK
                 // so that closing the dialog does not rearrange the fields.
-                if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.Change)
+                if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.NotUpdate)
                 {
                     bool disableFields = _mode == Mode.Show;
                     bool enableManually = _mode != Mode.Correction;
@@ -233,7 +233,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             else
             {
-                if (DimensionParameter.UnitList.Changed && updateReason != PropertiesUpdateReason.Change)
+                if (DimensionParameter.UnitList.Changed && updateReason != PropertiesUpdateReason.NotUpdate)
                 {
                     bool disableFields = _mode == Mode.Show;
                     bool enableManually = _mode != Mode.Correction;

@@ -260,6 +260,34 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ArcDimensionCorrectionOffersTheAngloAmericanDecimalPlacesOnceSuchAUnitIsPicked()
+		{
+			var data = new ArcDimensionData();
+			data.Parameter.DimensionType = (int)DimensionsSettingsModel.DimensionType.Arc;
+			data.Parameter.EnableUnit = data.Parameter.EnableDecimalPlaces = true;
+			bool metricDecimalPlaces = true;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				// ft-in picked in the table that a click on the unit opens.
+				Answer<TableSelect.DimensionUnitDialog>(units => { units.SelectedTags = new object[] { 5 }; units.DialogResult = DialogResult.OK; });
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				var row = grid.LastProperty;
+				while (!(PropertiesGrid.GetField(row) is DimensionUnitField))
+					row.MovePrev();
+				grid.SelectProperty(row);
+				Application.DoEvents();
+				var unit = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(unit.TextBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+				metricDecimalPlaces = dlg.Model.GetChildrenOfType<DecimalPlacesField>().Single().Enabled;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowArcDimensionCorrectionDialog((int)ArcDimensionCorrectionModel.Mode.GlobalCorrection, data));
+			Assert.AreEqual(5, data.Parameter.Unit);
+			Assert.IsFalse(metricDecimalPlaces);
+		}
+
+		[Test]
 		public void DrawingAdminButtonsStandApartFromTheDrawingGrid()
 		{
 			bool apart = false;
