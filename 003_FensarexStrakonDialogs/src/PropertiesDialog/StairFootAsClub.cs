@@ -88,7 +88,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
 
-            if (updateReason == PropertiesUpdateReason.Initialize)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 FieldValuesToData(ref _data);
             }

@@ -100,9 +100,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         public override void UpdateModel(PropertiesUpdateReason updateReason)
         {
 
-            // Field values are copied into _data only on the Initial update. For any other reason
+            // Field values are copied into _data only on a user edit (Change). For any other reason
             // the calculation below works from whatever _data already holds.
-            if (updateReason == PropertiesUpdateReason.Initialize)
+            if (updateReason == PropertiesUpdateReason.Change)
             {
                 FieldValuesToData(ref _data);
             }

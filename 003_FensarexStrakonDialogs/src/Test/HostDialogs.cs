@@ -11,8 +11,8 @@ namespace Fensarex.StrakonDialogs.Test
 	internal static class HostDialogs
 	{
 		/// <summary>
-		/// Answers the first visible form of type T as a user would, posted to it so that the
-		/// host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
+		/// Answers a visible form of type T as a user would (of several, one that takes input), posted to it so that
+		/// the host stand-in's message boxes the answer raises are acknowledged too, as long as a T is open.
 		/// A T under such a message box is disabled and ignores clicks: it is answered once enabled.
 		/// </summary>
 		public static void Answer<T>(Action<T> answer) where T : Form
@@ -29,7 +29,7 @@ namespace Fensarex.StrakonDialogs.Test
 					hostMessage.DialogResult = DialogResult.OK;
 					return;
 				}
-				T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				T form = Application.OpenForms.OfType<T>().Where(f => f.Visible).OrderByDescending(f => f.Enabled).FirstOrDefault();
 				if (answered || form == null || !form.Enabled)
 				{
 					if ((answered && form == null) || (!answered && ++ticks >= 600))

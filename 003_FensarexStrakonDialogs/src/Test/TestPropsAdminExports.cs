@@ -246,6 +246,39 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void FlexStairFootWithCorbelKeepsTheDepthTypedIntoItsDialog()
+		{
+			Func<PropertiesDialogForm, string, Control> select = (dlg, label) =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				var row = grid.LastProperty;
+				while (PropertiesGrid.GetField(row)?.Label != label)
+					row.MovePrev();
+				grid.SelectProperty(row);
+				Application.DoEvents();
+				return grid.InPlaceControl;
+			};
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				Control type = select(dlg, StairSettingsStrings.FootType);
+				// The foot's own dialog, opened by the foot type's button, takes the typed depth.
+				Answer<PropertiesDialogForm>(foot =>
+				{
+					Control depth = select(foot, StairSettingsStrings.FootWithCorbelCorbelDepth);
+					depth.Text = "0.35";
+					((VisualHint.SmartPropertyGrid.IInPlaceControl)depth).CommitChanges(true);
+					foot.DialogResult = DialogResult.OK;
+				});
+				typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(type, new object[] { new MouseEventArgs(MouseButtons.Left, 1, type.Width - 2, type.Height / 2, 0) });
+				dlg.DialogResult = DialogResult.OK;
+			});
+			string path = System.IO.Path.Combine(StrakonUtil.Config.StrakonWorkDirDirectory, "TestFoot.smd");
+			Assert.IsTrue(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
+			StringAssert.Contains("\"CorbelWidth\": 0.35,", System.IO.File.ReadAllText(System.IO.Path.ChangeExtension(path, "str")));
+		}
+
+		[Test]
 		public void RampUpdateWithUnreadableDataOpensWithTheDefaults()
 		{
 			double outerRadius = 0;
