@@ -255,7 +255,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 if(existing==false)
                 {
-                    if(updateReason==PropertiesUpdateReason.Change)
+                    if(updateReason==PropertiesUpdateReason.NotUpdate)
                     {
                         //- choose the first existing file as suggestion
                         if(favorites.Count>0)

@@ -63,6 +63,33 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void AnnotationAdminMakesANewFileOfTheStandardForANameTyped()
+		{
+			string folder;
+			StrakonInterfaces.Services.Strakon.GetSystemPath(false, "annotation", "", out folder);
+			folder = Path.Combine(Config.StrakonDirectory, folder);
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "beams.a3d"), "");
+			Directory.CreateDirectory(Path.Combine(Config.StrakonDirectory, "annotation"));
+			File.WriteAllText(Path.Combine(Config.StrakonDirectory, "annotation", "standard.a3d"), "standard");
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				var row = grid.LastProperty;
+				while (PropertiesGrid.GetField(row)?.Label != AnnotationAdminStrings.FileName)
+					row.MovePrev();
+				grid.SelectProperty(row);
+				Application.DoEvents();
+				var name = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				name.TextBox.Text = "walls";
+				name.CommitChanges(true);
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Exports.ShowAnnotationAdminDialog(IntPtr.Zero, IntPtr.Zero);
+			Assert.AreEqual("standard", File.ReadAllText(Path.Combine(folder, "walls.a3d")));
+		}
+
+		[Test]
 		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
 		{
 			Tuple<int, int> standardMeshes = null;
