@@ -267,6 +267,39 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void FlexStairFootWithCorbelKeepsTheDepthTypedIntoItsDialog()
+		{
+			Func<PropertiesDialogForm, string, Control> select = (dlg, label) =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				var row = grid.LastProperty;
+				while (PropertiesGrid.GetField(row)?.Label != label)
+					row.MovePrev();
+				grid.SelectProperty(row);
+				Application.DoEvents();
+				return grid.InPlaceControl;
+			};
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				Control type = select(dlg, StairSettingsStrings.FootType);
+				// The foot's own dialog, opened by the foot type's button, takes the typed depth.
+				Answer<PropertiesDialogForm>(foot =>
+				{
+					Control depth = select(foot, StairSettingsStrings.FootWithCorbelCorbelDepth);
+					depth.Text = "0.35";
+					((VisualHint.SmartPropertyGrid.IInPlaceControl)depth).CommitChanges(true);
+					foot.DialogResult = DialogResult.OK;
+				});
+				typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(type, new object[] { new MouseEventArgs(MouseButtons.Left, 1, type.Width - 2, type.Height / 2, 0) });
+				dlg.DialogResult = DialogResult.OK;
+			});
+			string path = System.IO.Path.Combine(StrakonUtil.Config.StrakonWorkDirDirectory, "TestFoot.smd");
+			Assert.IsTrue(Exports.ShowFlexStairStraightDialogExp(ref path, false, new IntPtr(1)));
+			StringAssert.Contains("\"CorbelWidth\": 0.35,", System.IO.File.ReadAllText(System.IO.Path.ChangeExtension(path, "str")));
+		}
+
+		[Test]
 		public void RampUpdateWithUnreadableDataOpensWithTheDefaults()
 		{
 			double outerRadius = 0;
@@ -278,6 +311,34 @@ namespace Fensarex.StrakonDialogs.Test
 			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TestRamp.smd");
 			Assert.IsFalse(Exports.ShowRampDialogExp(ref path, true, new IntPtr(1)));
 			Assert.AreEqual(7000.0, outerRadius);
+		}
+
+		[Test]
+		public void ArcDimensionCorrectionOffersTheAngloAmericanDecimalPlacesOnceSuchAUnitIsPicked()
+		{
+			var data = new ArcDimensionData();
+			data.Parameter.DimensionType = (int)DimensionsSettingsModel.DimensionType.Arc;
+			data.Parameter.EnableUnit = data.Parameter.EnableDecimalPlaces = true;
+			bool metricDecimalPlaces = true;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				// ft-in picked in the table that a click on the unit opens.
+				Answer<TableSelect.DimensionUnitDialog>(units => { units.SelectedTags = new object[] { 5 }; units.DialogResult = DialogResult.OK; });
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				var row = grid.LastProperty;
+				while (!(PropertiesGrid.GetField(row) is DimensionUnitField))
+					row.MovePrev();
+				grid.SelectProperty(row);
+				Application.DoEvents();
+				var unit = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(unit.TextBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+				metricDecimalPlaces = dlg.Model.GetChildrenOfType<DecimalPlacesField>().Single().Enabled;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Exports.ShowArcDimensionCorrectionDialog((int)ArcDimensionCorrectionModel.Mode.GlobalCorrection, data));
+			Assert.AreEqual(5, data.Parameter.Unit);
+			Assert.IsFalse(metricDecimalPlaces);
 		}
 
 		[Test]
