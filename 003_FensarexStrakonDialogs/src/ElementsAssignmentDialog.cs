@@ -181,7 +181,7 @@ namespace Fensarex.StrakonDialogs
                         {
                             foreach (DataGridViewRow row in this._dataGridView.SelectedRows)
                             {
-                                row.Cells[_layerNumberColumn.Index].Value = this._model.Layers.Items[newIndex].Number;
+                                row.Cells[_layerNumberColumn.Index].Value = this._model.Layers.Items[newIndex].Number.ToString();
                             }
                         }
                     }

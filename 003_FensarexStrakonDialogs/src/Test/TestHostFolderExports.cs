@@ -64,6 +64,32 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ElementAssignmentTakesTheLayerPickedForARow()
+		{
+			int[] layers = { 124, 332, 876 }, specifics = { 0, 0, 0 };
+			Answer<ElementsAssignmentDialog>(dlg =>
+			{
+				// A click on Circles' layer number opens the layer selection, where layer 877 is picked.
+				Answer<LayerSelectionDialog>(select =>
+				{
+					var layerGrid = (DataGridView)select.Controls.Find("_dataGridView", true).Single();
+					layerGrid.CurrentCell = layerGrid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[1].Value == 877).Cells[1];
+					((Button)select.AcceptButton).PerformClick();
+				});
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["LayerNumber"].Value == "876").Index;
+				try
+				{
+					typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["LayerNumber"].Index, row) });
+				}
+				finally { ((Button)dlg.AcceptButton).PerformClick(); }
+			});
+			Assert.IsTrue(Exports.ShowElementAssignmentDialog(ref layers, ref specifics));
+			CollectionAssert.AreEqual(new[] { 124, 332, 877 }, layers);
+		}
+
+		[Test]
 		public void StairWellOkWritesTheWellWhoseStoriesAndStairsReadBack()
 		{
 			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
