@@ -331,6 +331,17 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void LayerSelectionOpensOnTheGivenLayer()
+		{
+			var layers = new LayerList { Items = new List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" }, new Layer { Number = 9, Text = "Columns" } } };
+			Answer<LayerSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			int number = 7;
+			Assert.IsTrue(Exports.ShowLayerSelectionDialog("Layer", layers, ref number));
+			Assert.AreEqual(7, number);
+		}
+
+		[Test]
 		public void RtfTextAppendWritesAlignedRtf()
 		{
 			var input = new TextData { Data = "Centered words" };

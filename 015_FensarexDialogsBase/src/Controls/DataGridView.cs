@@ -432,19 +432,24 @@ namespace Fensarex.DialogsBase.Controls
 		private bool _endedEditInNewRow, _addingNewRowItem;
 		private DataGridViewCellEventArgs _newRowValueChanged;
 
-		protected override void OnHandleCreated(EventArgs e)
+		// Mono rebinds as the window is made and as the form's binding context is set, which moves an
+		// unbound grid onto its first row: .NET keeps the current cell set before.
+		private void Rebind(Action rebind)
 		{
+			Point current = CurrentCellAddress;
 			_noNewRowItem++;
-			try { base.OnHandleCreated(e); }
+			try
+			{
+				rebind();
+				if (NewRowEditing != null && DataSource == null && current.Y >= 0 && current != CurrentCellAddress && current.Y < RowCount && current.X < ColumnCount)
+					CurrentCell = Rows[current.Y].Cells[current.X];
+			}
 			finally { _noNewRowItem--; }
 		}
 
-		protected override void OnBindingContextChanged(EventArgs e)
-		{
-			_noNewRowItem++;
-			try { base.OnBindingContextChanged(e); }
-			finally { _noNewRowItem--; }
-		}
+		protected override void OnHandleCreated(EventArgs e) => Rebind(() => base.OnHandleCreated(e));
+
+		protected override void OnBindingContextChanged(EventArgs e) => Rebind(() => base.OnBindingContextChanged(e));
 
 		protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
 		{
