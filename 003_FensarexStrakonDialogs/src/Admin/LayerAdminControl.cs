@@ -145,7 +145,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			// allows creating new layers.
 			if (e.ColumnIndex == 0 && (DataSource as LayerAdminModel).State.HasFlag(ModelStates.AllowCreateNewLayer))
 			{
-				ValidateLayerNumber(e.RowIndex, (String)e.FormattedValue, e);
+				ValidateLayerNumber(e.RowIndex, Convert.ToString(e.FormattedValue), e);
 			}
 			else if (e.ColumnIndex == 4 && (DataSource as LayerAdminModel).State.HasFlag(ModelStates.AllowCreateNewLayer))
 			{

@@ -292,6 +292,31 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void LayerAdminOpensWithNoCellInEditAndTakesANumberTypedIntoTheNewRow()
+		{
+			StrakonInterfaces.Services.Strakon.GetLayerList().Items = new System.Collections.Generic.List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" } };
+			bool editingAtOpen = true;
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				editingAtOpen = grid.IsCurrentCellInEditMode;
+				try
+				{
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Number"];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "500";
+					typeof(DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+				}
+				finally { dlg.DialogResult = DialogResult.OK; }
+			});
+			Exports.ShowLayerAdminDialogCustom(0, 0, out int rtn);
+			Assert.AreEqual(0, rtn);
+			Assert.IsFalse(editingAtOpen);
+			CollectionAssert.AreEqual(new[] { 3, 7, 500 }, StrakonInterfaces.Services.Strakon.GetLayerList().Items.Select(l => l.Number));
+		}
+
+		[Test]
 		public void TexturesAdminSavesATextureTypedIntoTheNewEntryRow()
 		{
 			Answer<AdminDialog>(dlg =>

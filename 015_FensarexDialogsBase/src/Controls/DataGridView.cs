@@ -431,6 +431,7 @@ namespace Fensarex.DialogsBase.Controls
 		private int _movingCurrentCell, _noNewRowItem;
 		private bool _endedEditInNewRow, _addingNewRowItem;
 		private DataGridViewCellEventArgs _newRowValueChanged;
+		private object _newRowValue;
 
 		// Mono rebinds as the window is made and as the form's binding context is set, which moves an
 		// unbound grid onto its first row: .NET keeps the current cell set before.
@@ -465,7 +466,8 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				// Mono adds the new row below a row the user has filled in without RowsAdded and
 				// UserAddedRow, which .NET raises at the first keystroke in that row, with the current
-				// row dirty and the row added below; the value change held back for it follows.
+				// row dirty and the row added below, before it takes the value: the value change held
+				// back for it follows, and a value their handlers changed is the typed one again.
 				if (endedEditInNewRow && CurrentCellDirty != null && UserAddedRowKey != null)
 				{
 					CurrentCellDirty.SetValue(this, true);
@@ -475,7 +477,10 @@ namespace Fensarex.DialogsBase.Controls
 						(Events[UserAddedRowKey] as DataGridViewRowEventHandler)?.Invoke(this, new DataGridViewRowEventArgs(Rows[rowIndex]));
 					}
 					finally { CurrentCellDirty.SetValue(this, false); }
-					if (_newRowValueChanged != null)
+					DataGridViewCell typed = _newRowValueChanged == null ? null : Rows[_newRowValueChanged.RowIndex].Cells[_newRowValueChanged.ColumnIndex];
+					if (typed != null && !Equals(typed.Value, _newRowValue))
+						typed.Value = _newRowValue;
+					else if (typed != null)
 						base.OnCellValueChanged(_newRowValueChanged);
 					_newRowValueChanged = null;
 				}
@@ -509,6 +514,8 @@ namespace Fensarex.DialogsBase.Controls
 		protected override void OnCellValidating(DataGridViewCellValidatingEventArgs e)
 		{
 			bool editing = IsCurrentCellInEditMode;
+			// Mono validates the value it parsed, which it then takes (see OnCellValueChanged).
+			_newRowValue = e.FormattedValue;
 			base.OnCellValidating(e);
 			// A handler rejects a value by cancelling the edit, which on .NET restores the cell's
 			// value; Mono ends the edit and still takes the value it parsed before: it is refused.
@@ -524,6 +531,19 @@ namespace Fensarex.DialogsBase.Controls
 				_newRowValueChanged = e;
 			else
 				base.OnCellValueChanged(e);
+		}
+
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			// Mono adds the rows of the list it binds without RowsAdded, which .NET raises for the
+			// first row and then for the others.
+			if (NewRowEditing != null && e.ListChangedType == ListChangedType.Reset && Rows.Count > 0)
+			{
+				OnRowsAdded(new DataGridViewRowsAddedEventArgs(0, 1));
+				if (Rows.Count > 1)
+					OnRowsAdded(new DataGridViewRowsAddedEventArgs(1, Rows.Count - 1));
+			}
+			base.OnDataBindingComplete(e);
 		}
 
 		protected override void OnCurrentCellChanged(EventArgs e)
