@@ -513,8 +513,11 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private void FillDataGridView(List<DesignMeshData> barList)
         {
-            // clear the current grid
-            if (_dataGridView.Rows.Count > 0)
+            // clear the current grid; on Mono rows as many as the bars are filled in place: a key
+            // that ends an edit (Tab, Enter) has Mono take the cell it moves to before the edit's
+            // CellEndEdit fills the rows, and a cell of a row cleared away threw.
+            bool inPlace = Type.GetType("Mono.Runtime") != null && _dataGridView.Rows.Count - (_dataGridView.AllowUserToAddRows ? 1 : 0) == barList.Count;
+            if (_dataGridView.Rows.Count > 0 && !inPlace)
                 _dataGridView.Rows.Clear();
 
             int rn = 0;                 // rowNumber, 0 based Index in DataGridView
@@ -523,7 +526,11 @@ namespace Fensarex.StrakonDialogs
             {
                 // The auxiliary grid has no short-bar columns: only as many values as columns are
                 // given (Mono refuses extra ones, .NET ignores them).
-                _dataGridView.Rows.Add(barData.GetRowParams2Grid(rn++, gap).Take(_dataGridView.ColumnCount).ToArray());
+                object[] values = barData.GetRowParams2Grid(rn++, gap).Take(_dataGridView.ColumnCount).ToArray();
+                if (inPlace)
+                    _dataGridView.Rows[rn - 1].SetValues(values);
+                else
+                    _dataGridView.Rows.Add(values);
                 _dataGridView.Rows[rn - 1].Tag = barData;
                 gap = barData.Distance.Value;
                 // Short-bar cells are editable only for TwinInOne bars in the main direction; the

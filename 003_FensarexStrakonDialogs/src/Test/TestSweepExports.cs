@@ -174,6 +174,32 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void DesignMeshTakesAPositionEndedWithTabAndSortsTheBars()
+		{
+			Func<double, Bar> bar = at => new Bar { XStartBar = at, YStartBar = 0, XEndBar = at, YEndBar = 500, Diameter = 8 };
+			var bars = new DesignMeshBars { MainBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(20), bar(40) }, AuxBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(25) } };
+			var definition = new DesignMeshDefinition { DiameterMainDir = 8, DiameterAuxDir = 6, DistanceMainDir = 15, DistanceAuxDir = 20, MeasurementMainDir = 2.5, MeasurementAuxDir = 5 };
+			string[] positions = null;
+			Answer<DesignMeshCreateDialog>(dlg =>
+			{
+				// The first bar's position 50 becomes 300, ended with Tab as a user would.
+				var grid = Walk(dlg).OfType<DataGridView>().First();
+				try
+				{
+					grid.CurrentCell = grid.Rows[0].Cells["Distance"];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "300";
+					typeof(DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+					positions = grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Distance"].Value.ToString()).ToArray();
+				}
+				finally { ((Button)dlg.AcceptButton).PerformClick(); }
+			});
+			Assert.IsTrue(Exports.ShowDesignMeshCreateDialog(Config.StrakonWorkDirDirectory + Path.DirectorySeparatorChar, ref definition, ref bars, 1));
+			CollectionAssert.AreEqual(new[] { "200", "300", "400" }, positions);
+			CollectionAssert.AreEquivalent(new[] { 200.0, 300.0, 400.0 }, bars.MainBars.Select(b => b.YStartBar));
+		}
+
+		[Test]
 		public void MeshSelectionOkHandsBackThePreselectedMesh()
 		{
 			Answer<MeshSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
