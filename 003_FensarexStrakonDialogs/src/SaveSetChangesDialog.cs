@@ -461,6 +461,11 @@ namespace Fensarex.StrakonDialogs
             // 
             this._acceptColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
             resources.ApplyResources(this._acceptColumn, "_acceptColumn");
+            // Mono gives the fill column the grid's width without taking off header-sized columns,
+            // which it pushes out of sight; sized to all cells once it has its header text, a check
+            // box column is as wide as its header.
+            if (Type.GetType("Mono.Runtime") != null)
+                this._acceptColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this._acceptColumn.Name = "_acceptColumn";
             // 
             // _infoBox

@@ -89,6 +89,23 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void SetChangesShowTheAcceptColumnBesideTheChapters()
+		{
+			bool acceptShows = false;
+			AnswerFileDialog(Path.Combine(StrakonUtil.Config.StrakonDirectory, "vorein", "standard.set"));
+			Answer<Fensarex.DialogsBase.NotifyDialog>(n => n.DialogResult = DialogResult.OK);
+			Answer<SaveSetChangesDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<DataGridView>().Single();
+				DataGridViewColumn accept = grid.Columns.Cast<DataGridViewColumn>().Last();
+				acceptShows = accept.Width >= accept.HeaderCell.ContentBounds.Width && grid.RowHeadersWidth + grid.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width) <= grid.ClientSize.Width;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowOpenSetDialog();
+			Assert.IsTrue(acceptShows, "the accept column fits beside the chapter names");
+		}
+
+		[Test]
 		public void DrawingDistributionShowsTheFormatsOfTheRecipientsAndHandsBackEach()
 		{
 			string file = Path.Combine(StrakonUtil.Config.StrakonDirectory, "address", "StandardAddress.xml");
