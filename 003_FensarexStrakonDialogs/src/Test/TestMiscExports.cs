@@ -106,6 +106,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void AddressDataGivesTheNamesTheirRoom()
+		{
+			// As a new user opens it, with no size or column widths of its own saved.
+			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FENSAREX_Systeme_GmbH", "Strakon", "Settings", "AddressDataDialog.xml"));
+			int nameWidth = 0, otherWidth = 0;
+			Answer<AddressDataDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<DataGridView>().Single();
+				nameWidth = grid.Columns[0].Width;
+				otherWidth = grid.Columns.Cast<DataGridViewColumn>().Skip(1).Max(c => c.Width);
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string file = "";
+			Exports.ShowAddressDataDialog(ref file);
+			Assert.GreaterOrEqual(nameWidth, otherWidth, "the name column is as wide as the others");
+		}
+
+		[Test]
 		public void DrawingDistributionShowsTheFormatsOfTheRecipientsAndHandsBackEach()
 		{
 			string file = Path.Combine(StrakonUtil.Config.StrakonDirectory, "address", "StandardAddress.xml");
