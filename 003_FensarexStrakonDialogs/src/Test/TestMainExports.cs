@@ -342,6 +342,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ConcreteClassLabelsTheCoverFieldsAndTakesTheUnitPickedByName()
+		{
+			var config = new StrakonInterfaces.DialogConfiguration.ConcreteClassDialogConfig();
+			string[] unlabelled = null;
+			Answer<ConcreteClassDialog>(dlg =>
+			{
+				Control cover = dlg.Controls.Find("minimumConcreteCoverageGroupBox", true).Single();
+				var labels = cover.Controls.OfType<Label>().Where(l => l.Visible && l.Text != "").ToList();
+				unlabelled = cover.Controls.OfType<TextBox>().Where(t => !labels.Any(l => Math.Abs(l.Top - t.Top) < 5 && l.Right <= t.Left)).Select(t => t.Name).ToArray();
+				dlg.Controls.Find("_unitSelector", true).OfType<ComboBox>().Single().SelectedItem = "cm";
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowConcreteClassDialog(config));
+			CollectionAssert.IsEmpty(unlabelled);
+			Assert.IsTrue(config._useCentimeters);
+		}
+
+		[Test]
 		public void RtfTextAppendWritesAlignedRtf()
 		{
 			var input = new TextData { Data = "Centered words" };
