@@ -202,7 +202,8 @@ namespace VisualHint.SmartPropertyGrid
                 _grid.EnableProperty(new PropertyEnumerator(_grid, property), !property.Enabled);
                 return;
             }
-            _grid.Select(property);
+            // A click on a value gives the editor it opens the keyboard focus.
+            _grid.SelectAndFocusProperty(new PropertyEnumerator(_grid, property), e.X > LabelColumnWidth);
             if (!property.IsCategory && property.Value != null && e.X > LabelColumnWidth && property.Feel != null
                 && property.Feel.DontShowInPlaceCtrl(new PropertyEnumerator(_grid, property)) && property.Value.UnderlyingType == typeof(bool))
                 _grid.ToggleCheckbox(property);

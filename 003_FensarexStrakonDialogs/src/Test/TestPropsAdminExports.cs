@@ -275,6 +275,29 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void MiscSettingsFieldOpenedByAClickTakesTheKeyboardFocus()
+		{
+			bool focused = false;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				VisualHint.SmartPropertyGrid.PropertyEnumerator editor = grid.LastProperty;
+				while (PropertiesGrid.GetField(editor) != ((MiscSettingsModel)dlg.Model).General.Editor)
+					editor.MovePrev();
+				// A click where the Editor field shows its value (where its editor opens), the editor closed.
+				grid.SelectProperty(editor);
+				System.Drawing.Rectangle value = grid.InPlaceControl.Bounds;
+				grid.SelectProperty(editor.Parent);
+				typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid.InternalGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, value.X + 4, value.Y + value.Height / 2, 0) });
+				focused = grid.InPlaceControl != null && grid.InPlaceControl.ContainsFocus;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowMiscSettingsDialog(new GraphicsSettings());
+			Assert.IsTrue(focused, "the field's editor has the keyboard focus");
+		}
+
+		[Test]
 		public void LayerAdminListsTheHostLayersWithTheNewEntryRow()
 		{
 			StrakonInterfaces.Services.Strakon.GetLayerList().Items = new System.Collections.Generic.List<Layer> {
