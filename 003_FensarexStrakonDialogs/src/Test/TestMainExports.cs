@@ -334,6 +334,35 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void LayerSelectionOpensOnTheGivenLayer()
+		{
+			var layers = new LayerList { Items = new List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" }, new Layer { Number = 9, Text = "Columns" } } };
+			Answer<LayerSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			int number = 7;
+			Assert.IsTrue(Exports.ShowLayerSelectionDialog("Layer", layers, ref number));
+			Assert.AreEqual(7, number);
+		}
+
+		[Test]
+		public void ConcreteClassLabelsTheCoverFieldsAndTakesTheUnitPickedByName()
+		{
+			var config = new StrakonInterfaces.DialogConfiguration.ConcreteClassDialogConfig();
+			string[] unlabelled = null;
+			Answer<ConcreteClassDialog>(dlg =>
+			{
+				Control cover = dlg.Controls.Find("minimumConcreteCoverageGroupBox", true).Single();
+				var labels = cover.Controls.OfType<Label>().Where(l => l.Visible && l.Text != "").ToList();
+				unlabelled = cover.Controls.OfType<TextBox>().Where(t => !labels.Any(l => Math.Abs(l.Top - t.Top) < 5 && l.Right <= t.Left)).Select(t => t.Name).ToArray();
+				dlg.Controls.Find("_unitSelector", true).OfType<ComboBox>().Single().SelectedItem = "cm";
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowConcreteClassDialog(config));
+			CollectionAssert.IsEmpty(unlabelled);
+			Assert.IsTrue(config._useCentimeters);
+		}
+
+		[Test]
 		public void RtfTextAppendWritesAlignedRtf()
 		{
 			var input = new TextData { Data = "Centered words" };

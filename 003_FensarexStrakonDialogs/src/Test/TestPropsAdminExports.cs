@@ -357,6 +357,29 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void MiscSettingsFieldOpenedByAClickTakesTheKeyboardFocus()
+		{
+			bool focused = false;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				VisualHint.SmartPropertyGrid.PropertyEnumerator editor = grid.LastProperty;
+				while (PropertiesGrid.GetField(editor) != ((MiscSettingsModel)dlg.Model).General.Editor)
+					editor.MovePrev();
+				// A click where the Editor field shows its value (where its editor opens), the editor closed.
+				grid.SelectProperty(editor);
+				System.Drawing.Rectangle value = grid.InPlaceControl.Bounds;
+				grid.SelectProperty(editor.Parent);
+				typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid.InternalGrid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, value.X + 4, value.Y + value.Height / 2, 0) });
+				focused = grid.InPlaceControl != null && grid.InPlaceControl.ContainsFocus;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowMiscSettingsDialog(new GraphicsSettings());
+			Assert.IsTrue(focused, "the field's editor has the keyboard focus");
+		}
+
+		[Test]
 		public void LayerAdminListsTheHostLayersWithTheNewEntryRow()
 		{
 			StrakonInterfaces.Services.Strakon.GetLayerList().Items = new System.Collections.Generic.List<Layer> {
@@ -371,6 +394,31 @@ namespace Fensarex.StrakonDialogs.Test
 			Exports.ShowLayerAdminDialogCustom(0, 0, out int rtn);
 			Assert.AreEqual(1, rtn);
 			CollectionAssert.AreEqual(new[] { "Walls", "Slabs", "" }, names);
+		}
+
+		[Test]
+		public void LayerAdminOpensWithNoCellInEditAndTakesANumberTypedIntoTheNewRow()
+		{
+			StrakonInterfaces.Services.Strakon.GetLayerList().Items = new System.Collections.Generic.List<Layer> {
+				new Layer { Number = 3, Text = "Walls" }, new Layer { Number = 7, Text = "Slabs" } };
+			bool editingAtOpen = true;
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				editingAtOpen = grid.IsCurrentCellInEditMode;
+				try
+				{
+					grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["Number"];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "500";
+					typeof(DataGridView).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+				}
+				finally { dlg.DialogResult = DialogResult.OK; }
+			});
+			Exports.ShowLayerAdminDialogCustom(0, 0, out int rtn);
+			Assert.AreEqual(0, rtn);
+			Assert.IsFalse(editingAtOpen);
+			CollectionAssert.AreEqual(new[] { 3, 7, 500 }, StrakonInterfaces.Services.Strakon.GetLayerList().Items.Select(l => l.Number));
 		}
 
 		[Test]
