@@ -81,6 +81,30 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		/// <summary>
+		/// Selects the last row of the properties dialog's grid whose field fits, as a click on it does, and hands back
+		/// the in-place control that edits it.
+		/// </summary>
+		public static Control SelectField(Form dialog, Func<Fensarex.DialogsBase.PropertiesDialog.PropertiesField, bool> fits)
+		{
+			var grid = Walk(dialog).OfType<Fensarex.DialogsBase.PropertiesDialog.PropertiesGrid>().Single();
+			var row = grid.LastProperty;
+			while (!fits(Fensarex.DialogsBase.PropertiesDialog.PropertiesGrid.GetField(row)))
+				row.MovePrev();
+			grid.SelectProperty(row);
+			Application.DoEvents();
+			return grid.InPlaceControl;
+		}
+
+		/// <summary>
+		/// A click on the button at the right end of an in-place control.
+		/// </summary>
+		public static void ClickButton(Control inPlaceControl)
+		{
+			typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(inPlaceControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, inPlaceControl.Width - 2, inPlaceControl.Height / 2, 0) });
+		}
+
+		/// <summary>
 		/// The control and all controls below it.
 		/// </summary>
 		public static IEnumerable<Control> Walk(Control control)

@@ -325,17 +325,12 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<PropertiesDialogForm>(dlg =>
 			{
 				// The property, then the operator and value it offers, each chosen or typed in its row.
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
 				foreach (var entry in new[] { Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Properties, "Label"),
 					Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Operators, StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Contain), Tuple.Create(StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Value, "W9") })
 				{
-					var row = grid.LastProperty;
-					while (PropertiesGrid.GetField(row)?.Label != entry.Item1 || !PropertiesGrid.GetField(row).Visible)
-						row.MovePrev();
-					grid.SelectProperty(row);
-					Application.DoEvents();
-					grid.InPlaceControl.Text = entry.Item2;
-					((VisualHint.SmartPropertyGrid.IInPlaceControl)grid.InPlaceControl).CommitChanges(true);
+					Control field = SelectField(dlg, f => f?.Label == entry.Item1 && f.Visible);
+					field.Text = entry.Item2;
+					((VisualHint.SmartPropertyGrid.IInPlaceControl)field).CommitChanges(true);
 				}
 				((Button)dlg.AcceptButton).PerformClick();
 			});

@@ -35,21 +35,10 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<PropertiesDialogForm>(dlg =>
 			{
 				device = dlg.Model.GetChildrenOfType<TypedActionField<string>>().Single(f => f.Label == PrinterSettingsStrings.DeviceName).Value;
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
-				Func<string, Control> select = label =>
-				{
-					var row = grid.LastProperty;
-					while (PropertiesGrid.GetField(row)?.Label != label)
-						row.MovePrev();
-					grid.SelectProperty(row);
-					Application.DoEvents();
-					return grid.InPlaceControl;
-				};
+				Func<string, Control> select = label => SelectField(dlg, f => f?.Label == label);
 				// PDF picked in the device list that the device name's button opens, then its description edited.
 				Answer<DialogsBase.StringSelectDialog>(list => { list.DataGridView.CurrentCell = list.DataGridView.Rows[2].Cells[0]; ((Button)list.AcceptButton).PerformClick(); });
-				Control name = select(PrinterSettingsStrings.DeviceName);
-				typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(name, new object[] { new MouseEventArgs(MouseButtons.Left, 1, name.Width - 2, name.Height / 2, 0) });
+				ClickButton(select(PrinterSettingsStrings.DeviceName));
 				Control text = select(PrinterSettingsStrings.Description);
 				description = text.Text;
 				text.Text = "PDF plans";
@@ -74,13 +63,7 @@ namespace Fensarex.StrakonDialogs.Test
 			File.WriteAllText(Path.Combine(Config.StrakonDirectory, "annotation", "standard.a3d"), "standard");
 			Answer<PropertiesDialogForm>(dlg =>
 			{
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
-				var row = grid.LastProperty;
-				while (PropertiesGrid.GetField(row)?.Label != AnnotationAdminStrings.FileName)
-					row.MovePrev();
-				grid.SelectProperty(row);
-				Application.DoEvents();
-				var name = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				var name = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)SelectField(dlg, f => f?.Label == AnnotationAdminStrings.FileName);
 				name.TextBox.Text = "walls";
 				name.CommitChanges(true);
 				((Button)dlg.AcceptButton).PerformClick();

@@ -269,29 +269,18 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void FlexStairFootWithCorbelKeepsTheDepthTypedIntoItsDialog()
 		{
-			Func<PropertiesDialogForm, string, Control> select = (dlg, label) =>
-			{
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
-				var row = grid.LastProperty;
-				while (PropertiesGrid.GetField(row)?.Label != label)
-					row.MovePrev();
-				grid.SelectProperty(row);
-				Application.DoEvents();
-				return grid.InPlaceControl;
-			};
 			Answer<PropertiesDialogForm>(dlg =>
 			{
-				Control type = select(dlg, StairSettingsStrings.FootType);
+				Control type = SelectField(dlg, f => f?.Label == StairSettingsStrings.FootType);
 				// The foot's own dialog, opened by the foot type's button, takes the typed depth.
 				Answer<PropertiesDialogForm>(foot =>
 				{
-					Control depth = select(foot, StairSettingsStrings.FootWithCorbelCorbelDepth);
+					Control depth = SelectField(foot, f => f?.Label == StairSettingsStrings.FootWithCorbelCorbelDepth);
 					depth.Text = "0.35";
 					((VisualHint.SmartPropertyGrid.IInPlaceControl)depth).CommitChanges(true);
 					foot.DialogResult = DialogResult.OK;
 				});
-				typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-					.Invoke(type, new object[] { new MouseEventArgs(MouseButtons.Left, 1, type.Width - 2, type.Height / 2, 0) });
+				ClickButton(type);
 				dlg.DialogResult = DialogResult.OK;
 			});
 			string path = System.IO.Path.Combine(StrakonUtil.Config.StrakonWorkDirDirectory, "TestFoot.smd");
@@ -324,13 +313,7 @@ namespace Fensarex.StrakonDialogs.Test
 			{
 				// ft-in picked in the table that a click on the unit opens.
 				Answer<TableSelect.DimensionUnitDialog>(units => { units.SelectedTags = new object[] { 5 }; units.DialogResult = DialogResult.OK; });
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
-				var row = grid.LastProperty;
-				while (!(PropertiesGrid.GetField(row) is DimensionUnitField))
-					row.MovePrev();
-				grid.SelectProperty(row);
-				Application.DoEvents();
-				var unit = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				var unit = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)SelectField(dlg, f => f is DimensionUnitField);
 				typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(unit.TextBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
 				metricDecimalPlaces = dlg.Model.GetChildrenOfType<DecimalPlacesField>().Single().Enabled;
