@@ -174,10 +174,7 @@ namespace Fensarex.StrakonDialogs.Test
 			// The value is typed into the last field (Length, then the instance's Count) and OK or Cancel clicked.
 			Action<string, DialogResult> typeIntoLastField = (text, result) => Answer<PropertiesDialogForm>(dlg =>
 			{
-				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
-				grid.SelectProperty(grid.LastProperty);
-				Application.DoEvents();
-				var field = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)grid.InPlaceControl;
+				var field = (DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)SelectField(dlg, f => f != null);
 				field.TextBox.Text = text;
 				field.CommitChanges(true);
 				dlg.DialogResult = result;
