@@ -105,6 +105,16 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		/// <summary>
+		/// A left click at the point, as the control gets it from the window system.
+		/// </summary>
+		public static void Click(Control control, int x, int y)
+		{
+			var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { click });
+		}
+
+		/// <summary>
 		/// The control and all controls below it.
 		/// </summary>
 		public static IEnumerable<Control> Walk(Control control)

@@ -154,16 +154,6 @@ namespace Fensarex.StrakonDialogs.Test
 				new Fensarex.Editor.Gui.TreeViewItem(name, name, "", (int)Fensarex.Imagery.IconId.SubModelView)), withCheckBoxes);
 		}
 
-		/// <summary>
-		/// A left click at the point, as the control gets it from the window system.
-		/// </summary>
-		private static void Click(Control control, int x, int y)
-		{
-			var click = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
-			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-				typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { click });
-		}
-
 		[Test]
 		public void PropertyDialogsWriteTheValueTypedInToTheHolders()
 		{
