@@ -179,6 +179,10 @@ namespace Fensarex.StrakonDialogs
                         // Every selected row gets that layer, not just the clicked one.
                         if (this._model.ValidateLayerNumber(currentIndex, out newIndex))
                         {
+                            // Mono opens the current cell's editor at this click's mouse-down: its old text would be saved
+                            // over the picked layer when the edit ends.
+                            if (Type.GetType("Mono.Runtime") != null)
+                                this._dataGridView.EndEdit();
                             foreach (DataGridViewRow row in this._dataGridView.SelectedRows)
                             {
                                 row.Cells[_layerNumberColumn.Index].Value = this._model.Layers.Items[newIndex].Number.ToString();

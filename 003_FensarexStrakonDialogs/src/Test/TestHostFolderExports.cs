@@ -134,12 +134,7 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<ElementsAssignmentDialog>(dlg =>
 			{
 				// A click on Circles' layer number opens the layer selection, where layer 877 is picked.
-				Answer<LayerSelectionDialog>(select =>
-				{
-					var layerGrid = (DataGridView)select.Controls.Find("_dataGridView", true).Single();
-					layerGrid.CurrentCell = layerGrid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[1].Value == 877).Cells[1];
-					((Button)select.AcceptButton).PerformClick();
-				});
+				PickLayer(877);
 				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
 				int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["LayerNumber"].Value == "876").Index;
 				try
@@ -151,6 +146,38 @@ namespace Fensarex.StrakonDialogs.Test
 			});
 			Assert.IsTrue(Exports.ShowElementAssignmentDialog(ref layers, ref specifics));
 			CollectionAssert.AreEqual(new[] { 124, 332, 877 }, layers);
+		}
+
+		[Test]
+		public void ElementAssignmentTakesTheLayerPickedInTheCurrentCell()
+		{
+			int[] layers = { 124, 332, 876 }, specifics = { 0, 0, 0 };
+			Answer<ElementsAssignmentDialog>(dlg =>
+			{
+				// A click on Circles' layer number, the current cell (as after a pick), picks layer 877; the click on
+				// OK takes the focus from the grid.
+				PickLayer(877);
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["LayerNumber"].Value == "876").Cells["LayerNumber"];
+				var cell = grid.GetCellDisplayRectangle(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex, false);
+				try { Click(grid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2); }
+				finally { ((Button)dlg.AcceptButton).Focus(); ((Button)dlg.AcceptButton).PerformClick(); }
+			});
+			Assert.IsTrue(Exports.ShowElementAssignmentDialog(ref layers, ref specifics));
+			CollectionAssert.AreEqual(new[] { 124, 332, 877 }, layers);
+		}
+
+		/// <summary>
+		/// Picks the layer of the given number in the next layer selection and confirms it.
+		/// </summary>
+		private static void PickLayer(int number)
+		{
+			Answer<LayerSelectionDialog>(select =>
+			{
+				var layerGrid = (DataGridView)select.Controls.Find("_dataGridView", true).Single();
+				layerGrid.CurrentCell = layerGrid.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[1].Value == number).Cells[1];
+				((Button)select.AcceptButton).PerformClick();
+			});
 		}
 
 		[Test]
