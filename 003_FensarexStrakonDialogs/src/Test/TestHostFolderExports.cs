@@ -181,6 +181,18 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void FontMultiSelectionOpensOnTheGivenFonts()
+		{
+			string fonts = Path.Combine(Config.StrakonDirectory, "DCFont.sys"), oneFont = File.ReadAllText(fonts);
+			File.WriteAllText(fonts, string.Concat(Enumerable.Range(1, 4).Select(n => $"[Font_{n}]\r\nFont-Disp=T\r\nDisplay-Name=Font {n}\r\nDisplay-Abb=F{n}\r\nFont-File=font{n}.ttf\r\n")));
+			int[] selected = { 2, 4 };
+			Answer<FontSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			try { Assert.IsTrue(Exports.ShowFontMultiSelectionDialog(ref selected, 4)); }
+			finally { File.WriteAllText(fonts, oneFont); }
+			CollectionAssert.AreEqual(new[] { 2, 4 }, selected);
+		}
+
+		[Test]
 		public void StairWellOkWritesTheWellWhoseStoriesAndStairsReadBack()
 		{
 			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);

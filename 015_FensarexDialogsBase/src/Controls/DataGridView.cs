@@ -434,16 +434,24 @@ namespace Fensarex.DialogsBase.Controls
 		private object _newRowValue;
 
 		// Mono rebinds as the window is made and as the form's binding context is set, which moves an
-		// unbound grid onto its first row: .NET keeps the current cell set before.
+		// unbound grid onto its first row and selects it: .NET keeps the current cell and the rows
+		// selected before.
 		private void Rebind(Action rebind)
 		{
 			Point current = CurrentCellAddress;
+			DataGridViewRow[] selected = SelectedRows.Cast<DataGridViewRow>().ToArray();
 			_noNewRowItem++;
 			try
 			{
 				rebind();
 				if (NewRowEditing != null && DataSource == null && current.Y >= 0 && current != CurrentCellAddress && current.Y < RowCount && current.X < ColumnCount)
 					CurrentCell = Rows[current.Y].Cells[current.X];
+				if (NewRowEditing != null && DataSource == null && selected.Length > 0 && (SelectedRows.Count != selected.Length || selected.Any(row => !row.Selected)))
+				{
+					ClearSelection();
+					foreach (DataGridViewRow row in selected)
+						row.Selected = true;
+				}
 			}
 			finally { _noNewRowItem--; }
 		}
