@@ -6,7 +6,9 @@
 // argument that starts with { or [ is read as JSON). A callback that the hosted code registered with the host editor
 // (Namespace.Type.Method arg ..., e.g. Fensarex.Editor.Dialogs.ShowPropertyDefinitionDialog) is called as the host
 // calls it, on the instance registered in that type's slot; a host object with a raw pointer (a property pool) is
-// given as its pointer's number. It runs in the host folder, as the host program runs in its own.
+// given as its pointer's number. It runs in the host folder, as the host program runs in its own. After its calls
+// it keeps the message loop running while a window that they left open (a modeless dialog) is still shown, and ends
+// when the last one closes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +16,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 
 namespace StrakonHost
@@ -62,6 +65,11 @@ namespace StrakonHost
                 object target = Registered(type, name.Substring(dot + 1));
                 if (!Invoke(target?.GetType() ?? type, name.Substring(dot + 1), call.Skip(1).ToList(), true, target))
                     failed++;
+            }
+            while (Application.OpenForms.Cast<Form>().Any(f => f.Visible))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
             }
             return failed;
         }
