@@ -223,6 +223,17 @@ namespace Fensarex.StrakonDialogs
                     underModal = true;
                 }
             };
+            // Mono's modal loop disables every form that has a window handle, hidden or not, once the modal dialog
+            // is shown: the panel is enabled again from inside that loop.
+            if (Type.GetType("Mono.Runtime") != null)
+                modalDialog.Shown += (sender, args) => modalDialog.BeginInvoke(new Action(() =>
+                {
+                    if (cubeQuickBox != null && !cubeQuickBox.IsDisposed)
+                    {
+                        cubeQuickBox.Enabled = false;
+                        cubeQuickBox.Enabled = true;
+                    }
+                }));
             modalDialog.FormClosing += (sender, args) => 
             {
                 if (cubeQuickBox != null && !cubeQuickBox.IsDisposed)

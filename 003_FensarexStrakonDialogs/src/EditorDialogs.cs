@@ -672,8 +672,9 @@ namespace Fensarex.StrakonDialogs
 
                 CubeRibbonDialog f = SaveActiveEditorWindowHandle();
 
-                // Lets the quick box keep working while this modal editor window is open.
+                // Lets the quick box and the error feedback dialog keep working while this modal editor window is open.
                 CubeQuickBoxDialog.SetAccessFromUnderModal(cewindow);
+                ErrorFeedbackDialog.SetAccessFromUnderModal(cewindow);
 
                 if (f != null)
                 {

@@ -74,6 +74,23 @@ namespace Fensarex.StrakonDialogs
         }
 
         /// <summary>
+        /// Keeps an open dialog usable under the modal editor: Mono's modal loop disables every form that has a window
+        /// handle once the modal dialog is shown, so the dialog is enabled again from inside that loop.
+        /// </summary>
+        public static void SetAccessFromUnderModal(Form modalDialog)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                modalDialog.Shown += (sender, args) => modalDialog.BeginInvoke(new Action(() =>
+                {
+                    if (Instance != null)
+                    {
+                        Instance.Enabled = false;
+                        Instance.Enabled = true;
+                    }
+                }));
+        }
+
+        /// <summary>
         /// Unhooks the handler and drops the instance so the closed form is not reused.
         /// </summary>
         static void Instance_FormClosed(object sender, FormClosedEventArgs e)

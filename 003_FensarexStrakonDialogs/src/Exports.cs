@@ -1761,6 +1761,7 @@ namespace Fensarex.StrakonDialogs
 
             if (Services.Strakon == null) BaseFixture.SetupServices();
             var cube = new CubeRibbonDialog(Editor.Editor.FromRawPointer(editorPtr), true, zoomAll);
+            ErrorFeedbackDialog.SetAccessFromUnderModal(cube);
             cube.ShowDialog();
 
             // NotSet is returned for anything but OK. On OK the command that closed the cube

@@ -148,6 +148,28 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { true }, closed);
 		}
 
+		[Test]
+		public void QuickBoxAndErrorFeedbackTakeInputUnderTheModalEditor()
+		{
+			var dialogs = (EditorDialogs)Dialogs.Instance;
+			var treeView = Floors(false);
+			dialogs.ShowCubeQuickBox("Quick", "TestQuickBox", ref treeView);
+			dialogs.ShowErrorFeedbackDialog(new IntPtr(7004), "Errors", new List<Editor.ErrorFeedback.MessageInfo> { new Editor.ErrorFeedback.MessageInfo { Description = "Wall too thin" } });
+			var modeless = Application.OpenForms.Cast<Form>().Where(f => f is CubeQuickBoxDialog || f is ErrorFeedbackDialog).ToList();
+			var takesInput = new List<bool>();
+			Answer<CubeRibbonDialog>(dlg =>
+			{
+				// The window system drops the input of a window that Mono's modal loop disabled.
+				takesInput.AddRange(modeless.Select(f => (bool)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")
+					.GetMethod("IsEnabled", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { f.Handle })));
+				dlg.DialogResult = DialogResult.OK;
+			});
+			string command = null;
+			dialogs.ShowModalDialog(Editor.Editor.FromRawPointer(new IntPtr(7004)), true, ref command);
+			modeless.ForEach(f => f.Close());
+			CollectionAssert.AreEqual(new[] { true, true }, takesInput);
+		}
+
 		private static Fensarex.Editor.Gui.TreeView Floors(bool withCheckBoxes)
 		{
 			return new Fensarex.Editor.Gui.TreeView(new[] { "Ground floor", "First floor" }.Select(name =>
