@@ -455,7 +455,7 @@ namespace Fensarex.DialogsBase
 				// Each line of a message gets its own label, spaced nextRow apart.
 				if (message.Contains("\n"))
 				{
-					string[] messageTemp = message.Split("\n".ToCharArray());
+					string[] messageTemp = message.Replace("\r", "").Split("\n".ToCharArray());
 					foreach (string msg in messageTemp)
 					{
 						LabelCreator(msg);
@@ -668,7 +668,7 @@ namespace Fensarex.DialogsBase
 		public static NotifyDialogResult ShowMessage(string caption, string message, NotifyButtonSet buttonSet)
 		{
 			// Each line of the text becomes its own message entry.
-			string[] msg = message.Split(("\n").ToCharArray());
+			string[] msg = message.Replace("\r", "").Split(("\n").ToCharArray());
 			return ShowMessage(caption, msg, buttonSet);
 		}
 	}

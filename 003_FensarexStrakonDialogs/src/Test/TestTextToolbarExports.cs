@@ -204,6 +204,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void HintsOfTwoCrLfLinesShowOneLineUnderTheOther()
+		{
+			var apart = new System.Collections.Generic.List<bool>();
+			Action<NotifyDialog> look = n =>
+			{
+				var lines = Walk(n).OfType<Label>().Where(l => l.Visible).Select(l => l.RectangleToScreen(l.ClientRectangle)).ToList();
+				apart.Add(lines.Count == 2 && lines.All(a => lines.Count(b => b.IntersectsWith(a)) == 1));
+				n.DialogResult = DialogResult.OK;
+			};
+			Answer(look);
+			InHostFolder(() => Exports.ToolbarUserLoad(2));
+			Answer(look);
+			bool infoChecked = false;
+			Exports.ShowNotify("Hint", new[] { "first line\r\nsecond line" }, 1, false, "", ref infoChecked);
+			CollectionAssert.AreEqual(new[] { true, true }, apart);
+		}
+
+		[Test]
 		public void ActionBarShowsTakesStatusAndCloses()
 		{
 			Answer<AdditionalActionBar>(bar => { });
