@@ -29,6 +29,9 @@ namespace Fensarex.DialogsBase
       // Required for Windows Form Designer support
       //
       InitializeComponent();
+      // Mono's calendar leaves out each day name and number whose text line is taller than its cell, one font height high: at 9.5 pt they fit.
+      if (Type.GetType("Mono.Runtime") != null)
+        _calendar.Font = new System.Drawing.Font(_calendar.Font.FontFamily, 9.5f);
       LayoutMainControl(_mainPanel);
 
       AutoFocusControl = _calendar;

@@ -106,6 +106,30 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void DateSelectionShowsTheDayNumbersAndHandsBackTheDayClicked()
+		{
+			int inkOnTheFourteenth = 0;
+			Answer<DateSelectionDialog>(dlg =>
+			{
+				var calendar = Walk(dlg).OfType<MonthCalendar>().Single();
+				var cell = Enumerable.Range(0, calendar.Width * calendar.Height).Select(i => new System.Drawing.Point(i % calendar.Width, i / calendar.Width))
+					.Where(p => calendar.HitTest(p).HitArea == MonthCalendar.HitArea.Date && calendar.HitTest(p).Time == new DateTime(2024, 2, 14)).ToList();
+				using (var shot = new System.Drawing.Bitmap(calendar.Width, calendar.Height))
+				{
+					calendar.DrawToBitmap(shot, calendar.ClientRectangle);
+					inkOnTheFourteenth = cell.Count(p => shot.GetPixel(p.X, p.Y).GetBrightness() < 0.5f);
+				}
+				var click = new MouseEventArgs(MouseButtons.Left, 1, cell[cell.Count / 2].X, cell[cell.Count / 2].Y, 0);
+				foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+					typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(calendar, new object[] { click });
+			});
+			string date = "01.02.2024";
+			Assert.IsTrue(Exports.ShowDateSelectionDialog(ref date));
+			Assert.AreEqual("14.02.2024", date);
+			Assert.Greater(inkOnTheFourteenth, 0, "the 14th shows its number");
+		}
+
+		[Test]
 		public void AddressDataGivesTheNamesTheirRoom()
 		{
 			// As a new user opens it, with no size or column widths of its own saved.
