@@ -363,6 +363,23 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ConcreteClassNamesTheCheckBoxesThatChangeCVor()
+		{
+			var config = new StrakonInterfaces.DialogConfiguration.ConcreteClassDialogConfig { _increaseCvor = 5 };
+			string[] texts = null;
+			Answer<ConcreteClassDialog>(dlg =>
+			{
+				Control cVor = dlg.Controls.Find("_cVorCalculated", true).Single();
+				texts = HostDialogs.Walk(dlg).OfType<CheckBox>().Where(c => { string before = cVor.Text; c.Checked = !c.Checked; return cVor.Text != before; })
+					.Select(c => c.Text).ToArray();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowConcreteClassDialog(config));
+			Assert.AreEqual(2, texts.Length);
+			CollectionAssert.DoesNotContain(texts, "");
+		}
+
+		[Test]
 		public void RtfTextAppendWritesAlignedRtf()
 		{
 			var input = new TextData { Data = "Centered words" };
