@@ -141,13 +141,14 @@ namespace Fensarex.StrakonDialogs.Test
 				grid.Rows[0].Cells[1].Value = "changed";
 				catalogBox.SelectedIndex = 1;
 				grid.Rows[1].Cells[1].Value = "altered";
-				// Keys typed into the new row: a duplicate, then none, then a new one.
+				// Keys typed into the new row: a duplicate, then none, then a new one (which raises no refusal to answer).
 				grid.Focus();
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
 				grid.BeginEdit(true);
 				foreach (string key in new[] { "B1", "", "B3" })
 				{
-					Answer(refuse);
+					if (key != "B3")
+						Answer(refuse);
 					if (grid.IsCurrentCellInEditMode)
 						grid.EditingControl.Text = key;
 					grid.CurrentCell = grid.Rows[0].Cells[1];
