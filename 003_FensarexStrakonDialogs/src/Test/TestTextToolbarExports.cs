@@ -141,13 +141,14 @@ namespace Fensarex.StrakonDialogs.Test
 				grid.Rows[0].Cells[1].Value = "changed";
 				catalogBox.SelectedIndex = 1;
 				grid.Rows[1].Cells[1].Value = "altered";
-				// Keys typed into the new row: a duplicate, then none, then a new one.
+				// Keys typed into the new row: a duplicate, then none, then a new one (which raises no refusal to answer).
 				grid.Focus();
 				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
 				grid.BeginEdit(true);
 				foreach (string key in new[] { "B1", "", "B3" })
 				{
-					Answer(refuse);
+					if (key != "B3")
+						Answer(refuse);
 					if (grid.IsCurrentCellInEditMode)
 						grid.EditingControl.Text = key;
 					grid.CurrentCell = grid.Rows[0].Cells[1];
@@ -201,6 +202,24 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<NotifyDialog>(n => n.DialogResult = DialogResult.OK);
 			InHostFolder(() => Exports.ToolbarUserLoad(2));
 			Assert.AreEqual(before, File.ReadAllText(current));
+		}
+
+		[Test]
+		public void HintsOfTwoCrLfLinesShowOneLineUnderTheOther()
+		{
+			var apart = new System.Collections.Generic.List<bool>();
+			Action<NotifyDialog> look = n =>
+			{
+				var lines = Walk(n).OfType<Label>().Where(l => l.Visible).Select(l => l.RectangleToScreen(l.ClientRectangle)).ToList();
+				apart.Add(lines.Count == 2 && lines.All(a => lines.Count(b => b.IntersectsWith(a)) == 1));
+				n.DialogResult = DialogResult.OK;
+			};
+			Answer(look);
+			InHostFolder(() => Exports.ToolbarUserLoad(2));
+			Answer(look);
+			bool infoChecked = false;
+			Exports.ShowNotify("Hint", new[] { "first line\r\nsecond line" }, 1, false, "", ref infoChecked);
+			CollectionAssert.AreEqual(new[] { true, true }, apart);
 		}
 
 		[Test]
