@@ -2495,10 +2495,10 @@ namespace Fensarex.StrakonDialogs
             {
                 using (var g = Graphics.FromImage(bmp))
                 {
-                    // libgdiplus draws a metafile at its physical size, whatever the rectangle: on
-                    // Mono it is scaled from that size to the bitmap's.
+                    // libgdiplus plays a WMF in twips (1440 units an inch) at the screen's resolution,
+                    // whatever its own units an inch and the rectangle: on Mono a unit is scaled back to a pixel.
                     if (Type.GetType("Mono.Runtime") != null)
-                        g.ScaleTransform(im.HorizontalResolution / g.DpiX, im.VerticalResolution / g.DpiY);
+                        g.ScaleTransform(1440 / g.DpiX, 1440 / g.DpiY);
                     g.DrawImage(im, 0, 0, im.Width, im.Height);
                 }
                 bmp.Save(pathToPng, System.Drawing.Imaging.ImageFormat.Png);

@@ -376,20 +376,21 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual((int)RichTextLexer.StreamType.Rtf, output.Type);
 		}
 
-		[Test]
-		public void WmfBecomesAPngHoldingThePictureAtFullSize()
+		[TestCase(96), TestCase(600), TestCase(1440), TestCase(2540)]
+		public void WmfBecomesAPngHoldingThePictureAtFullSize(int unitsAnInch)
 		{
-			// A placeable WMF of 1600 x 1000 units at 1440 an inch: a red rectangle over all of it.
-			var words = new List<int> { 0xCDD7, 0x9AC6, 0, 0, 0, 1600, 1000, 1440, 0, 0 };
+			// A placeable WMF of 1600 x 1000 units: a red rectangle over its left half.
+			var words = new List<int> { 0xCDD7, 0x9AC6, 0, 0, 0, 1600, 1000, unitsAnInch, 0, 0 };
 			words.Add(words.Aggregate((a, w) => a ^ w));
-			words.AddRange(new[] { 1, 9, 0x300, 30, 0, 1, 7, 0, 0, 7, 0, 0x02FC, 0, 0xFF, 0, 0, 4, 0, 0x012D, 0, 7, 0, 0x041B, 1000, 1600, 0, 0, 3, 0, 0 });
+			words.AddRange(new[] { 1, 9, 0x300, 30, 0, 1, 7, 0, 0, 7, 0, 0x02FC, 0, 0xFF, 0, 0, 4, 0, 0x012D, 0, 7, 0, 0x041B, 1000, 800, 0, 0, 3, 0, 0 });
 			string wmf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wmf"), png = Path.ChangeExtension(wmf, "png");
 			File.WriteAllBytes(wmf, words.SelectMany(w => BitConverter.GetBytes((ushort)w)).ToArray());
 			Exports.ConvertWmfToPng(wmf, png);
 			using (var picture = new System.Drawing.Bitmap(png))
 			{
 				Assert.AreEqual(new System.Drawing.Size(1600, 1000), picture.Size);
-				Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), picture.GetPixel(1500, 900).ToArgb());
+				Assert.AreEqual(System.Drawing.Color.Red.ToArgb(), picture.GetPixel(790, 990).ToArgb());
+				Assert.AreNotEqual(System.Drawing.Color.Red.ToArgb(), picture.GetPixel(810, 10).ToArgb());
 			}
 		}
 
