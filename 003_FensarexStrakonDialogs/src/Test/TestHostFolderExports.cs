@@ -171,6 +171,39 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void StairWellMovesTheFirstStoryUpToTheClearanceTyped()
+		{
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
+				// The first story's clearance applied (its box ticked with Space), then 2.7 typed over its 2.55.
+				BoolField apply = dlg.Model.GetChildrenOfType<BoolField>().First(f => f.Label == StairWellInputStrings.ApplyStoryClearance);
+				SelectField(dlg, f => f == apply);
+				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid.InternalGrid, new object[] { new KeyEventArgs(Keys.Space) });
+				var clearance = (VisualHint.SmartPropertyGrid.PropInPlaceButton)SelectField(dlg, f => f == dlg.Model.GetChildrenOfType<ClearanceField>().First());
+				clearance.TextBox.Text = "2.7";
+				clearance.CommitChanges(true);
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			string path = Path.Combine(Config.StrakonWorkDirDirectory, "TestClearance.smd");
+			try
+			{
+				Assert.IsTrue(Exports.ShowFlexStairWellDialogExp(ref path, false, new IntPtr(1)));
+			}
+			finally
+			{
+				// The next new well would open with this one's stories.
+				File.Delete(Path.Combine(Config.TempDirectory, "lastMultipleStair.stm"));
+			}
+			string[] names, storyPaths;
+			double[] offsets, heights;
+			Assert.IsTrue(Exports.GetFlexMultiStairStories(path, out names, out storyPaths, out offsets, out heights));
+			// 2.7 clear, the upper slab 0.2 and its screed 0.05.
+			Assert.AreEqual(2.95, heights[0], 1e-9);
+		}
+
+		[Test]
 		public void JointReinforcementOffersTheDiametersOfTheSteelTable()
 		{
 			string[] diameters = null;

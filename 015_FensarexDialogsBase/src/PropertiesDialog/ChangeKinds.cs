@@ -13,6 +13,6 @@ namespace Fensarex.DialogsBase.PropertiesDialog {
         Visual = 8,
         ValueChanged = 16,
         UserInput = 32,
-        ControlsInput = UserInput
+        ControlsInput = Other | ValueChanged | UserInput
     }
 }
