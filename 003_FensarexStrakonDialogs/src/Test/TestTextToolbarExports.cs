@@ -73,6 +73,37 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void RtfEditorTakesAReturnAndTextTypedAtTheEndOfAnOpenedText()
+		{
+			var text = new TextData { Type = 1, Data = Rtf };
+			double width = 100, height = 50;
+			Exception thrown = null;
+			Answer<RtfEditorDialog>(dlg =>
+			{
+				var box = Find<RichTextBox>(dlg, "_richTextBox");
+				// A click right of the last line, then Return and x as the keyboard sends them (WM_CHAR).
+				System.Drawing.Point end = box.GetPositionFromCharIndex(box.TextLength - 1);
+				var click = new MouseEventArgs(MouseButtons.Left, 1, end.X + 40, end.Y + 2, 0);
+				try
+				{
+					foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+						typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, new object[] { click });
+					foreach (char key in "\rx")
+						typeof(RichTextBox).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+							.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+				}
+				catch (System.Reflection.TargetInvocationException e)
+				{
+					thrown = e.InnerException;
+				}
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowRtfEditorDialog(ref text, ref width, ref height));
+			Assert.IsNull(thrown);
+			StringAssert.IsMatch(@"second line\s*\\par\\pard\s*x\s*\\par\s*}", text.Data);
+		}
+
+		[Test]
 		public void ContentIsMeasuredAndCharactersArePlaced()
 		{
 			var text = new TextData { Type = 1, Data = Rtf };

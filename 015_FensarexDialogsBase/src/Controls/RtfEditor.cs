@@ -271,12 +271,10 @@ namespace Fensarex.DialogsBase.Controls
             {
                 this._richTextBox.Rtf = value.Data;
                 // Mono's RTF reader makes the \par closing the last paragraph an empty paragraph of its
-                // own, which .NET's does not: it is taken out again.
+                // own, which .NET's does not: the RTF is loaded again without that \par (taking the
+                // paragraph out of the box afterwards left a last line at whose end Return failed).
                 if (Type.GetType("Mono.Runtime") != null && this._richTextBox.Text.EndsWith("\n"))
-                {
-                    this._richTextBox.Select(this._richTextBox.TextLength - 1, 1);
-                    this._richTextBox.SelectedText = "";
-                }
+                    this._richTextBox.Rtf = Regex.Replace(value.Data, @"\\par(?=[\s}]*$)", "");
             }
             else
             {
