@@ -411,6 +411,14 @@ namespace VisualHint.SmartPropertyGrid
             return PropertyValue.ValueValidationResult.Validated;
         }
 
+        // What is typed into the field goes to its text box.
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (_edit != null)
+                _edit.Focus();
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);

@@ -212,6 +212,7 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void StairWellMovesTheFirstStoryUpToTheClearanceTyped()
 		{
+			TextBox typedInto = null;
 			Answer<PropertiesDialogForm>(dlg =>
 			{
 				var grid = Walk(dlg).OfType<PropertiesGrid>().Single();
@@ -220,8 +221,14 @@ namespace Fensarex.StrakonDialogs.Test
 				SelectField(dlg, f => f == apply);
 				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.Invoke(grid.InternalGrid, new object[] { new KeyEventArgs(Keys.Space) });
+				// The clearance opened by a click on its value, where its editor shows.
 				var clearance = (VisualHint.SmartPropertyGrid.PropInPlaceButton)SelectField(dlg, f => f == dlg.Model.GetChildrenOfType<ClearanceField>().First());
-				clearance.TextBox.Text = "2.7";
+				System.Drawing.Rectangle value = clearance.Bounds;
+				SelectField(dlg, f => f == apply);
+				Click(grid.InternalGrid, value.X + 4, value.Y + value.Height / 2);
+				typedInto = Walk(dlg).OfType<TextBox>().SingleOrDefault(box => box.Focused);
+				if (typedInto != null)
+					typedInto.Text = "2.7";
 				clearance.CommitChanges(true);
 				((Button)dlg.AcceptButton).PerformClick();
 			});
@@ -235,6 +242,7 @@ namespace Fensarex.StrakonDialogs.Test
 				// The next new well would open with this one's stories.
 				File.Delete(Path.Combine(Config.TempDirectory, "lastMultipleStair.stm"));
 			}
+			Assert.IsNotNull(typedInto, "the clearance's text box has the keyboard focus");
 			string[] names, storyPaths;
 			double[] offsets, heights;
 			Assert.IsTrue(Exports.GetFlexMultiStairStories(path, out names, out storyPaths, out offsets, out heights));
