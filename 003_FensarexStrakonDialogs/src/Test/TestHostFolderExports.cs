@@ -186,10 +186,17 @@ namespace Fensarex.StrakonDialogs.Test
 			string fonts = Path.Combine(Config.StrakonDirectory, "DCFont.sys"), oneFont = File.ReadAllText(fonts);
 			File.WriteAllText(fonts, string.Concat(Enumerable.Range(1, 4).Select(n => $"[Font_{n}]\r\nFont-Disp=T\r\nDisplay-Name=Font {n}\r\nDisplay-Abb=F{n}\r\nFont-File=font{n}.ttf\r\n")));
 			int[] selected = { 2, 4 };
-			Answer<FontSelectionDialog>(dlg => ((Button)dlg.AcceptButton).PerformClick());
-			try { Assert.IsTrue(Exports.ShowFontMultiSelectionDialog(ref selected, 4)); }
+			bool tooMany = true;
+			Answer<FontSelectionDialog>(dlg =>
+			{
+				tooMany = Walk(dlg).Single(c => c.Name == "_tooManyEntriesLabel").Visible;
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			// No limit on the number of fonts.
+			try { Assert.IsTrue(Exports.ShowFontMultiSelectionDialog(ref selected, 0)); }
 			finally { File.WriteAllText(fonts, oneFont); }
 			CollectionAssert.AreEqual(new[] { 2, 4 }, selected);
+			Assert.IsFalse(tooMany, "too many entries shown");
 		}
 
 		[Test]
