@@ -119,9 +119,7 @@ namespace Fensarex.StrakonDialogs.Test
 					calendar.DrawToBitmap(shot, calendar.ClientRectangle);
 					inkOnTheFourteenth = cell.Count(p => shot.GetPixel(p.X, p.Y).GetBrightness() < 0.5f);
 				}
-				var click = new MouseEventArgs(MouseButtons.Left, 1, cell[cell.Count / 2].X, cell[cell.Count / 2].Y, 0);
-				foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
-					typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(calendar, new object[] { click });
+				Click(calendar, cell[cell.Count / 2].X, cell[cell.Count / 2].Y);
 			});
 			string date = "01.02.2024";
 			Assert.IsTrue(Exports.ShowDateSelectionDialog(ref date));
