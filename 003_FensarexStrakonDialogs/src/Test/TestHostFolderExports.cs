@@ -106,6 +106,20 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void RebarSettingsShowTheRoundingOfRunningMetresOfTheBarSettings()
+		{
+			string rounding = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var field = ((RebarSettingsModel)dlg.Model).GeneralSettings.Other.RunningMetersRoundedTo;
+				rounding = field.GetOptions().SingleOrDefault(o => o.Value == field.Value)?.Label;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Exports.ShowRebarSettingsDialogNew();
+			Assert.AreEqual("cm", rounding);
+		}
+
+		[Test]
 		public void MeshSettingsShowTheItemRepresentationOfTheStandardSettings()
 		{
 			Tuple<int, int> standardMeshes = null;
