@@ -322,6 +322,24 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void QuickSelectOnALengthShowsItsOperatorAsText()
+		{
+			var holder = new PropertyHolder();
+			holder.SetProperty(new PropertyFor<double>("Length", "mm", 2500.0));
+			Property property = null;
+			Operator op = Operator.Equals;
+			SelectionBehavior behavior = SelectionBehavior.SelectionReplace;
+			string shown = null;
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				shown = SelectField(dlg, f => f?.Label == StrakonDialogs.PropertiesDialog.QuickSelectPropertiesStrings.Operators).Text;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(((EditorDialogs)Dialogs.Instance).ShowQuickSelectPropertiesDialog(new PropertyMetadataProvider(), "Select", holder, ref property, ref op, ref behavior));
+			Assert.AreEqual("Gleich", shown);
+		}
+
+		[Test]
 		public void QuickSelectOnATextPropertyComparesItsText()
 		{
 			var holder = new PropertyHolder();
