@@ -167,6 +167,29 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { 124, 332, 877 }, layers);
 		}
 
+		[Test]
+		public void ElementAssignmentGivesTheLayerPickedOnACtrlClickToTheRowsSelected()
+		{
+			int[] layers = { 124, 332, 876 }, specifics = { 0, 0, 0 };
+			Answer<ElementsAssignmentDialog>(dlg =>
+			{
+				// Lines is selected on opening; a click on Circles' layer number with Ctrl held adds Circles, the hint is
+				// acknowledged and layer 877 picked for both rows.
+				Answer<Fensarex.DialogsBase.NotifyDialog>(n => n.DialogResult = DialogResult.OK);
+				PickLayer(877);
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				var cell = grid.GetCellDisplayRectangle(grid.Columns["LayerNumber"].Index, grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["LayerNumber"].Value == "876").Index, false);
+				// Ctrl held, as Mono's keyboard state has it from the window system.
+				object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+				var keys = (byte[])keyboard.GetType().GetField("key_state_table", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(keyboard);
+				keys[(int)Keys.ControlKey] |= 0x80;
+				try { Click(grid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2); }
+				finally { keys[(int)Keys.ControlKey] &= 0x7f; ((Button)dlg.AcceptButton).Focus(); ((Button)dlg.AcceptButton).PerformClick(); }
+			});
+			Assert.IsTrue(Exports.ShowElementAssignmentDialog(ref layers, ref specifics));
+			CollectionAssert.AreEqual(new[] { 877, 332, 877 }, layers);
+		}
+
 		/// <summary>
 		/// Picks the layer of the given number in the next layer selection and confirms it.
 		/// </summary>

@@ -505,11 +505,20 @@ namespace Fensarex.DialogsBase.Controls
 				NewRowEditing.SetValue(this, false);
 				_noNewRowItem++;
 			}
+			// Mono moves the list's position to a clicked row of a bound grid and, following that move, selects the row
+			// alone, which Ctrl then unselects: the rows selected before a Ctrl click are kept, as on .NET.
+			DataGridViewRow[] selected = NewRowEditing != null && throughMouseClick && DataSource != null && SelectionMode == DataGridViewSelectionMode.FullRowSelect && (ModifierKeys & Keys.Control) != 0 ? SelectedRows.Cast<DataGridViewRow>().ToArray() : null;
 			_movingCurrentCell++;
 			try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
 			finally
 			{
 				_movingCurrentCell--;
+				if (selected != null && (SelectedRows.Count != selected.Length || selected.Any(row => !row.Selected)))
+				{
+					ClearSelection();
+					foreach (DataGridViewRow row in selected)
+						row.Selected = true;
+				}
 				if (keepNewRow)
 				{
 					_noNewRowItem--;
