@@ -446,14 +446,20 @@ namespace Fensarex.DialogsBase.Controls
 				rebind();
 				if (NewRowEditing != null && DataSource == null && current.Y >= 0 && current != CurrentCellAddress && current.Y < RowCount && current.X < ColumnCount)
 					CurrentCell = Rows[current.Y].Cells[current.X];
-				if (NewRowEditing != null && DataSource == null && selected.Length > 0 && (SelectedRows.Count != selected.Length || selected.Any(row => !row.Selected)))
-				{
-					ClearSelection();
-					foreach (DataGridViewRow row in selected)
-						row.Selected = true;
-				}
+				if (NewRowEditing != null && DataSource == null && selected.Length > 0)
+					SelectAgain(selected);
 			}
 			finally { _noNewRowItem--; }
+		}
+
+		// Selects those rows again, and no others, where Mono's selection has moved away from them.
+		private void SelectAgain(DataGridViewRow[] selected)
+		{
+			if (SelectedRows.Count == selected.Length && selected.All(row => row.Selected))
+				return;
+			ClearSelection();
+			foreach (DataGridViewRow row in selected)
+				row.Selected = true;
 		}
 
 		protected override void OnHandleCreated(EventArgs e) => Rebind(() => base.OnHandleCreated(e));
@@ -513,12 +519,8 @@ namespace Fensarex.DialogsBase.Controls
 			finally
 			{
 				_movingCurrentCell--;
-				if (selected != null && (SelectedRows.Count != selected.Length || selected.Any(row => !row.Selected)))
-				{
-					ClearSelection();
-					foreach (DataGridViewRow row in selected)
-						row.Selected = true;
-				}
+				if (selected != null)
+					SelectAgain(selected);
 				if (keepNewRow)
 				{
 					_noNewRowItem--;
