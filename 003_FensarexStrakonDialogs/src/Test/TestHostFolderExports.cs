@@ -92,30 +92,18 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void RebarSettingsShowTheSteelGradeOfTheBarSettings()
+		public void RebarSettingsShowTheSteelGradeAndTheRoundingOfRunningMetresOfTheBarSettings()
 		{
-			string grade = null;
+			string grade = null, rounding = null;
 			Answer<PropertiesDialogForm>(dlg =>
 			{
-				var field = ((RebarSettingsModel)dlg.Model).GeneralSettings.ReinforcementSettings.SteelGrade;
-				grade = field.GetOptions().SingleOrDefault(o => o.Value == field.Value)?.Label;
+				var general = ((RebarSettingsModel)dlg.Model).GeneralSettings;
+				grade = general.ReinforcementSettings.SteelGrade.GetOptions().SingleOrDefault(o => o.Value == general.ReinforcementSettings.SteelGrade.Value)?.Label;
+				rounding = general.Other.RunningMetersRoundedTo.GetOptions().SingleOrDefault(o => o.Value == general.Other.RunningMetersRoundedTo.Value)?.Label;
 				dlg.DialogResult = DialogResult.Cancel;
 			});
 			Exports.ShowRebarSettingsDialogNew();
 			Assert.AreEqual("B500A", grade);
-		}
-
-		[Test]
-		public void RebarSettingsShowTheRoundingOfRunningMetresOfTheBarSettings()
-		{
-			string rounding = null;
-			Answer<PropertiesDialogForm>(dlg =>
-			{
-				var field = ((RebarSettingsModel)dlg.Model).GeneralSettings.Other.RunningMetersRoundedTo;
-				rounding = field.GetOptions().SingleOrDefault(o => o.Value == field.Value)?.Label;
-				dlg.DialogResult = DialogResult.Cancel;
-			});
-			Exports.ShowRebarSettingsDialogNew();
 			Assert.AreEqual("cm", rounding);
 		}
 
