@@ -153,7 +153,7 @@ namespace Fensarex.StrakonUtil
                 // standard_pdf_m
                 File.Copy(folder + "\\standard\\plotrei\\standard_pdf_m.drv", driverDir + "\\standard_pdf_m.use", true);
                 // The same template is installed under both the .use and .drv names. Copy errors
-                // are swallowed, so a missing template still lets the patch continue.
+                // are passed on, so a missing template stops the patch before plotter.ger changes.
                 File.Copy(folder + "\\standard\\plotrei\\standard_pdf_m.drv", driverDir + "\\standard_pdf_m.drv", true);
                 // standard_pdf_c
                 File.Copy(folder + "\\standard\\plotrei\\standard_pdf_c.drv", driverDir + "\\standard_pdf_c.use", true);
@@ -161,6 +161,7 @@ namespace Fensarex.StrakonUtil
             }
             catch
             {
+                throw;
             }
             // plotterger is called with the trimmed driverDir, so the driver lookups in search use
             // the same folder the files were just placed in.
