@@ -251,6 +251,10 @@ namespace Fensarex.StrakonUtil
             string chapname = string.Format(@"Geraet_Nr_{0}", chapter);
             ini.SetValue(chapname, @"Name_Plotdatei", plonam);
             ini.Write(pName);
+            if (_chapter == chapter)
+            {
+                Flush();
+            }
             return true;
         }
 
