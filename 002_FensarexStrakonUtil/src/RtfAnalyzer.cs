@@ -183,9 +183,9 @@ namespace Fensarex.StrakonUtil
 				// their widths.
 				if (txeT.RTFDomParagraph.Format.Align == RTFAlignment.Right && xPointI == 0)
 				{
-					// For right alignment, width 400, line width 300 and indent 10 give x = 110
-					// (times factor).
-					xPointI += _rtfW * factor - line.Width * factor + line.LeftIndent * factor;
+					// For right alignment the line ends at the right edge: width 400 and line width
+					// 300 give x = 100 (times factor); the left indent only narrows the line.
+					xPointI += _rtfW * factor - line.Width * factor;
 				}
 				else if (txeT.RTFDomParagraph.Format.Align == RTFAlignment.Center && xPointI == 0)
 				{
@@ -295,8 +295,8 @@ namespace Fensarex.StrakonUtil
 					limWidI = wideI - paragraph.Format.ParagraphFirstLineIndent / 15;
 					break;
 				case RTFAlignment.Right :
-					wideI += paragraph.Format.LeftIndent / 15;
-					limWidI = wideI + paragraph.Format.ParagraphFirstLineIndent / 15;
+					wideI -= paragraph.Format.LeftIndent / 15;
+					limWidI = wideI - paragraph.Format.ParagraphFirstLineIndent / 15;
 					break;
 				case RTFAlignment.Center :
 					// For centred text only half the indent is taken off, because the line is
@@ -338,14 +338,15 @@ namespace Fensarex.StrakonUtil
 								limWidI = wideI - paragraph.Format.ParagraphFirstLineIndent / 15;
 								break;
 							case RTFAlignment.Right:
-								wideI += paragraph.Format.LeftIndent / 15;
-								limWidI = wideI + paragraph.Format.ParagraphFirstLineIndent / 15;
+								wideI -= paragraph.Format.LeftIndent / 15;
+								limWidI = wideI - paragraph.Format.ParagraphFirstLineIndent / 15;
 								break;
 							case RTFAlignment.Center:
 								wideI -= paragraph.Format.LeftIndent / (2 * 15);
 								limWidI = wideI - paragraph.Format.ParagraphFirstLineIndent / (2 * 15);
 								break;
 						}
+						_currentLineP.LeftIndent = _rtfW - limWidI;
 					}
 				}
 			}
@@ -498,7 +499,7 @@ namespace Fensarex.StrakonUtil
 						}
 						else
 						{// exact common case, cut the last char
-							subTexts.Add(cutFunc(sb.Length - 1, 1, c));
+							subTexts.Add(sb.Length == 1 ? cutFunc(1, 0, null) : cutFunc(sb.Length - 1, 1, c));
 						}
 
 						restLimWidth = limWidth;
@@ -513,13 +514,16 @@ namespace Fensarex.StrakonUtil
 				// Recursion continues while text is left over after the cut; every call shortens
 				// the text by at least one emitted piece.
 				if (text.Length > sb.Length)
-					SplitText(sb.ToString(), ref subTexts, ref restLimWidth, limWidth, rtfDomP, rtfDomT);
-				//trim leading whitespaces due to wordwrap
-				for (int i = 1; i < subTexts.Count; i++)
 				{
-					// Every piece after the first loses one leading space, because a space carried
+					//trim leading whitespaces due to wordwrap
+					// The text carried to the next line loses one leading space, because a space carried
 					// to the next line by word wrap should not take width at the line start.
-					subTexts[i].TrimFirstWhiteSpace();
+					if (sb.Length > 1 && sb[0] == ' ')
+					{
+						sb.Remove(0, 1);
+						_currentPositionT++;
+					}
+					SplitText(sb.ToString(), ref subTexts, ref restLimWidth, limWidth, rtfDomP, rtfDomT);
 				}
 			}
 		}
