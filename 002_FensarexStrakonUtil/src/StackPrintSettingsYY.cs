@@ -406,13 +406,16 @@ namespace Fensarex.StrakonUtil
 			if (0 < _nrkapitel)
 			{
 				val = string.Empty;
-				// Throws when no Plan_Rand_Daten key was read and Irand was never set.
-				for (int i = 0; i < _Plan_Rand_Daten.Length; ++i)
+				// Skipped when no Plan_Rand_Daten key was read and Irand was never set.
+				if (_Plan_Rand_Daten != null)
 				{
-					val += string.Format("{0} ", _Plan_Rand_Daten[i]);
+					for (int i = 0; i < _Plan_Rand_Daten.Length; ++i)
+					{
+						val += string.Format("{0} ", _Plan_Rand_Daten[i]);
+					}
+					val = val.Trim();
+					sysfile.SetValue(kapitel, "Plan_Rand_Daten", val);
 				}
-				val = val.Trim();
-				sysfile.SetValue(kapitel, "Plan_Rand_Daten", val);
 
 				sysfile.SetValue(kapitel, "Geraete_Nummer", _gernum.ToString());
 				sysfile.SetValue(kapitel, "Faktor_Zeichnung", _fc.ToString());
