@@ -47,8 +47,8 @@ namespace Fensarex.StrakonUtil
 
 		public static int GetDecimalPlacesForReinforcementLengthUnit(ILengthUnit unit)
 		{
-			// One decimal place fewer than millimetre precision.
-			return unit.GetDecimalPlacesForPrecisionOf(MetricLengthUnit.Millimeter) - 1;
+			// One decimal place fewer than millimetre precision, but never below zero.
+			return Math.Max(0, unit.GetDecimalPlacesForPrecisionOf(MetricLengthUnit.Millimeter) - 1);
 		}
 
 		/// <summary>
