@@ -133,6 +133,7 @@ namespace Fensarex.StrakonUtil
             string chapname = GetKapitelname(modul);
             if (!ini.Chapters.Contains(chapname)) return false;
 
+            Flush();
             string value = ini.GetValue(chapname, @"Geraete_Nummer");
             // Device number, border flag and reinforcement list are required; a bad value makes
             // the read fail.
