@@ -93,6 +93,7 @@ namespace Fensarex.StrakonDialogs {
 				if (!DuplicateDriverNameMessage(_textBoxDriverName.Text)) {
 					return;
 				}
+				_driverName = _textBoxDriverName.Text;
 			}
 
 			String strFile;
