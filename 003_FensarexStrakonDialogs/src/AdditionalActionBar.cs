@@ -72,6 +72,13 @@ namespace Fensarex.StrakonDialogs
             if (_dlgAdditionalActionBar == null)
             {
                 _dlgAdditionalActionBar = new AdditionalActionBar();
+                _dlgAdditionalActionBar.FormClosed += delegate(object s, FormClosedEventArgs e)
+                {
+                    if (_dlgAdditionalActionBar == s)
+                    {
+                        _dlgAdditionalActionBar = null;
+                    }
+                };
                 System.Windows.Forms.IWin32Window owner = StrakonHwndWrapper.GetStrakonHwnd();
                 // Owned by the host window when its handle is found; otherwise shown without an
                 // owner.

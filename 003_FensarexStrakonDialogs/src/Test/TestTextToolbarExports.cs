@@ -268,6 +268,23 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ActionBarClosedByItsCloseButtonShowsAgain()
+		{
+			Answer<AdditionalActionBar>(bar => { });
+			Exports.ShowAdditionalActionBar();
+			Application.OpenForms.OfType<AdditionalActionBar>().Single().Close();
+			Exports.ShowAdditionalActionBar();
+			try
+			{
+				Assert.IsTrue(Application.OpenForms.OfType<AdditionalActionBar>().Any(f => f.Visible));
+			}
+			finally
+			{
+				Exports.CloseAdditionalActionBar();
+			}
+		}
+
+		[Test]
 		public void HotlineAndInfoShowTheirTextsAndCloseOnOk()
 		{
 			string hotline = null, program = null;
