@@ -48,7 +48,10 @@ namespace Fensarex.StrakonDialogs
             selectedAddress = null;
             if (addressFile == "")
             {
-                SelectAddressFile(ref addressFile);
+                if (SelectAddressFile(ref addressFile) != DialogResult.OK)
+                {
+                    return false;
+                }
             }
             if (addressFile == "")
             {
