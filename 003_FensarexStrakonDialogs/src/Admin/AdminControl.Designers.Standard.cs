@@ -163,7 +163,7 @@ namespace Fensarex.StrakonDialogs.Admin {
 				// workspace becomes the alternate path stored for _adminFileName.
 				if ((_dataDirectoryComboBox.DataProvider as DataDirectoryComboBoxDataProvider).ActiveIndex >= 0) {
 					_dataDirectoryComboBox.SelectedIndex = (_dataDirectoryComboBox.DataProvider as DataDirectoryComboBoxDataProvider).ActiveIndex;
-				} else {
+				} else if (DataSource != null) {
 					var path = Strakon.GetSystemSynonymAlternatePath(this._adminFileName);
 					DataSource.Workspace = path;
 				}
@@ -352,7 +352,7 @@ namespace Fensarex.StrakonDialogs.Admin {
 
 			OnPerformAction(aaea);
 			//restore the selected cells
-			this._dataGridView.Rows[0].Cells[0].Selected = false;
+			this._dataGridView.ClearSelection();
 			foreach (string entryName in entries) {
 				int row = GetRowIndexByEntryName(entryName);
 				if (row != -1 && columnsPerEntry.ContainsKey(entryName)) {
