@@ -451,6 +451,11 @@ namespace Fensarex.StrakonDialogs.Admin
                 {
                     _dataSource.ResetFilter -= _dataSource_ResetFilter;
                     _dataSource.UpdatePreview -= _dataSource_UpdatePreview;
+                    if (_dataSource.Items != null)
+                    {
+                        _dataSource.Items.ListChanged -= Items_ListChanged;
+                    }
+                    _dataSource.PropertyChanged -= _dataSource_PropertyChanged;
                 }
                 this._dataSource = value;
                 if(_dataSource != null)
