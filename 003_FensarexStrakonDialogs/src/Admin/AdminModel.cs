@@ -525,6 +525,7 @@ namespace Fensarex.StrakonDialogs.Admin
             }
 
             Regex chars = new Regex(pattern);
+            value = value ?? string.Empty;
 
             // Only a null or empty value sets flag 2. A name made only of spaces passes this test.
             if (string.IsNullOrEmpty(value) && string.IsNullOrWhiteSpace(value))
