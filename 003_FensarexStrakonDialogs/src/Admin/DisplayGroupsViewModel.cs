@@ -71,6 +71,7 @@ namespace Fensarex.StrakonDialogs.Admin
             {
                 _displayAll = value;
                 OnPropertyChanged("DisplayAll");
+                OnPropertyChanged("Text");
             }
         }
 
