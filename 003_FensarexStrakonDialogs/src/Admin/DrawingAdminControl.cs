@@ -181,6 +181,10 @@ namespace Fensarex.StrakonDialogs.Admin
                 // Home and End are handled on key-up, after the grid's own navigation. The row is
                 // the first selected row, and GetFirstRow returns -1 when no row is selected.
                 int rowIndex = _dataGridView.Rows.GetFirstRow(DataGridViewElementStates.Selected);
+                if (rowIndex < 0)
+                {
+                    return;
+                }
                 int colIndex;
      
                 if (e.KeyCode == Keys.End)
@@ -966,7 +970,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 // Free-text headers come from leading texts 14 and up. FreeText1 uses texte[14].
                 // For that guard the array length must be greater than i + 14; a length equal to i
                 // + 14 would index past the end.
-                string ts = texte == null || texte.Length < (i + 14) ? ColumnNames.FreeText + (i + 1).ToString() : texte[i + 14];
+                string ts = texte == null || texte.Length <= (i + 14) ? ColumnNames.FreeText + (i + 1).ToString() : texte[i + 14];
                 column = CreateDataGridViewColumn(
                     ColumnNames.FreeText + (i + 1).ToString(), ColumnNames.FreeText + (i + 1).ToString(), ts, -1);
                 columnList.Add(column);
