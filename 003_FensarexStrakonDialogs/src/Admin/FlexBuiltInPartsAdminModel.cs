@@ -165,7 +165,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
             if (readOnly && !ReadOnly)
             {
-                ReadOnly = false;
+                ReadOnly = true;
             }
 
             // The user catalog is read after the list reload. The display groups are checked and
