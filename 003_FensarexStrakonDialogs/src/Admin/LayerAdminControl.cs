@@ -133,7 +133,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
 		private void _dataGridView_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
 		{
-			if (!_dataGridView.Rows[e.RowIndex].IsNewRow && _dataSource.Items.Count < e.RowIndex)
+			if (!_dataGridView.Rows[e.RowIndex].IsNewRow && e.RowIndex < _dataSource.Items.Count)
 			{
 				ValidateLayerText(e.RowIndex, (String)_dataGridView.Rows[e.RowIndex].Cells["Text"].FormattedValue, e);
 			}
