@@ -97,9 +97,9 @@ namespace Fensarex.StrakonDialogs.Admin
                 DataSource.Description = this.Description;
                 DataSource.Date = this.Date;
 
-                // Each comma-separated name is appended to the groups the entry already holds.
+                // The groups are rebuilt from the comma-separated names.
                 string[] catalogs = this.Catalogs.Split(",".ToCharArray());
-                List<StringStruct> strs = DataSource.Groups.ToList();
+                List<StringStruct> strs = new List<StringStruct>();
                 foreach (string cat in catalogs)
                 {
                     strs.Add(new StringStruct { Text = cat });
