@@ -131,7 +131,7 @@ namespace Fensarex.StrakonDialogs.Admin
             if (disposing)
             {
                 _cubeView.Dispose();
-                _editor.Dispose();
+                if (null != _editor) _editor.Dispose();
             }
 
             base.Dispose(disposing);
