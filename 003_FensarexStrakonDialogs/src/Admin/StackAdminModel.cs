@@ -121,6 +121,14 @@ namespace Fensarex.StrakonDialogs.Admin
                 }
                 item.FromViewToModel();
             }
+            var keptEntries = Items.Cast<StackDataView>().Select(view => view.DataSource).ToList();
+            foreach (var stackData in this._stackDataList.Items.ToList())
+            {
+                if (!keptEntries.Contains(stackData))
+                {
+                    this._stackDataList.Items.Remove(stackData);
+                }
+            }
             StackDataList.ToXml(this.AdminType == AdminTypeEnum.Stack ? Path.Combine(_workspace, "stack.xml") : Path.Combine(_workspace, "palette.xml"), _stackDataList);
         }
 
