@@ -79,8 +79,8 @@ namespace Fensarex.StrakonDialogs.Admin
         }
 
         /// <summary>
-        /// Overwrites the file. Serialization and I/O errors are caught and not reported, so the
-        /// caller cannot tell whether the write succeeded.
+        /// Overwrites the file. Serialization and I/O errors are passed on to the caller after
+        /// the writer is closed.
         /// </summary>
         public static void ToXml(string fileName, StackDataList data)
         {
@@ -98,6 +98,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 {
                     writer.Close();
                 }
+                throw;
             }
         }
 
