@@ -272,7 +272,9 @@ namespace Fensarex.StrakonDialogs.Admin
 
 		public void CancelNewEntry()
 		{
-			if (this.State.HasFlag(ModelStates.IsDirty))
+			// A new row that was never committed has no texture to drop, and a row removed by
+			// DeleteElement takes its own texture with it.
+			if (this.State.HasFlag(ModelStates.IsDirty) || this.DeletionRun)
 			{
 				return;
 			}
@@ -658,7 +660,7 @@ namespace Fensarex.StrakonDialogs.Admin
 
 		private void _adminDialog_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			if (this._adminDialog.DialogResult == DialogResult.OK)
+			if (!this.ReadOnly && this._adminDialog.DialogResult == DialogResult.OK)
 			{
 				this.SaveTextures();
 			}
@@ -697,8 +699,8 @@ namespace Fensarex.StrakonDialogs.Admin
 
 			if (selindexs != null && selindexs.Length > 0)
 			{
-				// In read-only mode a pick is the result. The dialog closes with OK, which
-				// triggers SaveTextures through FormClosed, and _adminDialog is left null.
+				// In read-only mode a pick is the result. The dialog closes with OK, nothing
+				// is saved, and _adminDialog is left null.
 				if (!ReadOnly)
 				{
 					this._currentIndex = selindexs[0];
@@ -1037,7 +1039,9 @@ namespace Fensarex.StrakonDialogs.Admin
 		protected bool DeleteElement(TextureView tv)
 		{
 			int cntb = this._textures.Items.Count;
+			this.DeletionRun = true;
 			this.Items.Remove(tv);
+			this.DeletionRun = false;
 
 			List<Texture> l = this._textures.Items.ToList();
 			l.Remove(tv.DataSource);

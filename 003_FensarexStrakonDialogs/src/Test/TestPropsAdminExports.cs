@@ -426,6 +426,28 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void TexturesAdminDeletesOnlyTheChosenTexture()
+		{
+			string file = TexturesAdminModel.GetTexturesAdministrationPath("texture.sys");
+			System.IO.File.WriteAllText(file, "[1]\r\nName=A\r\n[2]\r\nName=B\r\n[3]\r\nName=C\r\n");
+			Answer<AdminDialog>(dlg =>
+			{
+				DataGridView grid = dlg.Controls.Find("_dataGridView", true).OfType<DataGridView>().First();
+				try
+				{
+					grid.CurrentCell = grid.Rows[0].Cells["Name"];
+					((System.Windows.Forms.Button)dlg.Controls.Find("deleteButton", true).First()).PerformClick();
+				}
+				finally { dlg.DialogResult = DialogResult.OK; }
+			});
+			Assert.IsTrue(Exports.ShowTexturesAdminDialog());
+			TextureList textures = null;
+			Exports.GetTextureList(ref textures);
+			System.IO.File.Delete(file);
+			CollectionAssert.AreEqual(new[] { "B", "C" }, textures.Items.Select(t => t.Name));
+		}
+
+		[Test]
 		public void ArticlesSaveAnArticleTypedIntoTheNewRowBesideTheOthers()
 		{
 			string file = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "articles.sys");
