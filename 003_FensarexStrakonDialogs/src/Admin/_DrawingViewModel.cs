@@ -419,19 +419,19 @@ namespace Fensarex.StrakonDialogs.Admin
         public string Author2
         {
             get { return _author2; }
-            set { _author2 = value; OnPropertyChanged("Autor2"); }
+            set { _author2 = value; OnPropertyChanged("Author2"); }
         }
 
         public string Author3
         {
             get { return _author3; }
-            set { _author3 = value; OnPropertyChanged("Autor3"); }
+            set { _author3 = value; OnPropertyChanged("Author3"); }
         }
 
         public string Author4
         {
             get { return _author4; }
-            set { _author4 = value; OnPropertyChanged("Autor4"); }
+            set { _author4 = value; OnPropertyChanged("Author4"); }
         }
 
 		/// <summary>
