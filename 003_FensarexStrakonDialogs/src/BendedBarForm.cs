@@ -392,16 +392,12 @@ namespace Fensarex.StrakonDialogs
                     if (accumulatedLength >= formDistance)
                     {
                         Arc2D arc = GetCircularLegGeometry(leg);
-                        // The difference is the arc length still left after the point, and
-                        // dividing by the radius turns it into radians: 5 left on radius 10 is
-                        // 0.5. It is applied from the target angle when the source angle is
-                        // larger, otherwise from the source angle.
-                        double  arcAngle = (accumulatedLength- formDistance )/ (arc.Circle.Radius);
+                        // The difference is the arc length already covered up to the point, and
+                        // dividing by the radius turns it into radians: 5 covered on radius 10 is
+                        // 0.5. It is applied from the source angle in the arc's turning direction.
+                        double  arcAngle = (formDistance - (accumulatedLength - arc.GetLength()))/ (arc.Circle.Radius);
                         int orient = (int)arc.Orientation;
-                        if (arc.SourceAngle > arc.TargetAngle)
-                        { arcAngle = arc.TargetAngle - arcAngle;}
-                        else
-                        { arcAngle = arc.SourceAngle + arcAngle; }
+                        arcAngle = arc.SourceAngle + orient * arcAngle;
 
                         pointOnForm = arc.Circle.GetPoint(arcAngle);
                         return legNumber;
