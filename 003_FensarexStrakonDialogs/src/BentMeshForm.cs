@@ -146,9 +146,9 @@ namespace Fensarex.StrakonDialogs
                         // Twin bars are first pulled back half a bar diameter along the leg, so
                         // the pair ends up centred on the distance point.
                         transVec *= (-diamBar * 0.5);
-                        // cBar appears twice in this product; with cBar = -1 the two factors
-                        // cancel on the bar-radius term.
-                        transVec += (straightLeg.GetDirection().ToVector().GetOrthogonal() *cBar * (this.GetRelativeDiameterToBoldDrawStyle(this.DiameterBentForm*0.5) + 0.5 * diamBar * cBar));
+                        // cBar sets the side for both the outline term and the bar-radius
+                        // term.
+                        transVec += (straightLeg.GetDirection().ToVector().GetOrthogonal() *cBar * (this.GetRelativeDiameterToBoldDrawStyle(this.DiameterBentForm*0.5) + 0.5 * diamBar));
                         
                     }
                     else
@@ -191,9 +191,10 @@ namespace Fensarex.StrakonDialogs
                 if (twinBars)
                 {
 
-                    // This uses straightLeg even when the bar sits on an arc leg, where
-                    // straightLeg is null.
-                    Vector2D transVec = straightLeg.GetDirection().ToVector() * diamBar;                    
+                    // On an arc leg the tangent at the point is used instead of the leg
+                    // direction.
+                    Vector2D legVec = straightLeg != null ? straightLeg.GetDirection().ToVector() : new Direction2D(pt.X - arc.Circle.Center.X, pt.Y - arc.Circle.Center.Y).ToVector().GetOrthogonal();
+                    Vector2D transVec = legVec * diamBar;
                     Transformation2D tr = Transformation2D.Translation(transVec);
                     pt = pt.Transform(tr);
 
@@ -266,7 +267,7 @@ namespace Fensarex.StrakonDialogs
                     if (twinBars)
                     {
                         transVec *= (-diamBar * 0.5);
-                        transVec += (straightLeg.GetDirection().ToVector().GetOrthogonal() * cBar * (this.GetRelativeDiameterToBoldDrawStyle(this.DiameterBentForm * 0.5) + 0.5 * diamBar * cBar));
+                        transVec += (straightLeg.GetDirection().ToVector().GetOrthogonal() * cBar * (this.GetRelativeDiameterToBoldDrawStyle(this.DiameterBentForm * 0.5) + 0.5 * diamBar));
 
                     }
                     else
@@ -305,7 +306,8 @@ namespace Fensarex.StrakonDialogs
                 if (twinBars)
                 {
 
-                    Vector2D transVec = straightLeg.GetDirection().ToVector() * diamBar;
+                    Vector2D legVec = straightLeg != null ? straightLeg.GetDirection().ToVector() : new Direction2D(pt.X - arc.Circle.Center.X, pt.Y - arc.Circle.Center.Y).ToVector().GetOrthogonal();
+                    Vector2D transVec = legVec * diamBar;
                     Transformation2D tr = Transformation2D.Translation(transVec);
                     pt = pt.Transform(tr);
 
