@@ -139,7 +139,7 @@ namespace Fensarex.StrakonDialogs {
         {
             _dataGridView.Rows[e.RowIndex].ErrorText = null;
             if (_dataGridView.Rows[e.RowIndex].IsNewRow) { return; }
-            string name = _dataGridView.Rows[e.RowIndex].Cells[_catalogNameColumn.Index].Value.ToString();
+            string name = Convert.ToString(_dataGridView.Rows[e.RowIndex].Cells[_catalogNameColumn.Index].Value);
             string trimmedName = name.Trim();
             // The trimmed value is written back, so stored names never have surrounding spaces,
             // matching how CellValidating compares them.
