@@ -127,9 +127,9 @@ namespace Fensarex.StrakonDialogs
             Exports.ShowStringSelectValueIDialog(CatalogDataDialogStrings.SingleSelectCatalog, "CatalogSelectDialog", values, names, (int)flags, ref selected, ref deleted);
 
             _displayText = DisplaytextFromSelection(names, selected);
-            // The first selected index is used without checking the dialog result, and an empty
-            // selection makes this index out of range.
-            return names[selected[0]];
+            // The first selected index is used without checking the dialog result; an empty
+            // selection returns an empty string.
+            return selected != null && selected.Length > 0 ? names[selected[0]] : string.Empty;
         }
 
         public void ShowCatalogSelectDialog(bool multiselect, string[] names, ref int[] selected, out string displayText)
