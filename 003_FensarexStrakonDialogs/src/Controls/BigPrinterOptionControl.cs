@@ -352,11 +352,11 @@ namespace Fensarex.StrakonDialogs.Controls
                     {
                         if (_dimensions.Hoehe > _dimensions.Breite)
                         {
-                            _rotateDrawing.Checked = (_paperOrientation[_ykex.IndexBlattFormat].ToUpper() == "L") ? true : false;
+                            _rotateDrawing.Checked = (_paperOrientation[_reductionRatio.SelectedIndex].ToUpper() == "L") ? true : false;
                         }
                         else
                         {
-                            _rotateDrawing.Checked = (_paperOrientation[_ykex.IndexBlattFormat].ToUpper() == "P") ? true : false;
+                            _rotateDrawing.Checked = (_paperOrientation[_reductionRatio.SelectedIndex].ToUpper() == "P") ? true : false;
                         }
                     }
                 }
@@ -909,8 +909,8 @@ namespace Fensarex.StrakonDialogs.Controls
 
         private Choice SegmentAuswahl()
         {
-            // Rows are prechecked from the current mode. Every Plot flag is then cleared so that
-            // only rows confirmed in the dialog are set again.
+            // Rows are prechecked from the current mode. Once rows are confirmed, every Plot flag
+            // is cleared so that only rows confirmed in the dialog are set again.
             int count = _ykex.AnzSegmente;
             MySegmente[] seg = _ykex.Seg;
             string[][] segments = new string[count][];
@@ -927,8 +927,6 @@ namespace Fensarex.StrakonDialogs.Controls
                     checkedSegments.Add(s);
                 }
                 else if (seg[s].Plot == 1) checkedSegments.Add(s);
-
-                seg[s].Plot = 0;
             }
             int[] intResult = checkedSegments.ToArray();
             if (Exports.ShowStringSelectRowDialog(BigPrinterOptionControlStrings.SelectSegments, "2DA", true, true, new double[0], segments, ref intResult))
@@ -937,6 +935,10 @@ namespace Fensarex.StrakonDialogs.Controls
                 {
                     MyNotifyDialog(BigPrinterOptionControlStrings.Message, BigPrinterOptionControlStrings.Error001, NotifyButtonSet.Ok);
                     return Choice.Cancel;
+                }
+                for (int s = 0; s < count; s++)
+                {
+                    seg[s].Plot = 0;
                 }
                 foreach (int selectet in intResult)
                 {
