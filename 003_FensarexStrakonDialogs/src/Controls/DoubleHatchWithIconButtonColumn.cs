@@ -83,8 +83,7 @@ namespace Fensarex.StrakonDialogs.Controls
 		}
 
 		/// <summary>
-		/// Neither SecondHatchVisible nor DataProperty2Name is copied, so a clone starts with them
-		/// at their defaults.
+		/// SecondHatchVisible and DataProperty2Name are copied along with the other settings.
 		/// </summary>
 		public override object Clone()
 		{
@@ -94,6 +93,8 @@ namespace Fensarex.StrakonDialogs.Controls
 			hatchColumn.Action = _action;
 			hatchColumn.TogglePropertyName1 = TogglePropertyName1;
 			hatchColumn.TogglePropertyName2 = TogglePropertyName2;
+			hatchColumn.SecondHatchVisible = SecondHatchVisible;
+			hatchColumn.DataProperty2Name = DataProperty2Name;
 			return hatchColumn;
 		}
 	}
