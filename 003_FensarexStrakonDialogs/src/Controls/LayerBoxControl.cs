@@ -421,7 +421,7 @@ namespace Fensarex.StrakonDialogs.Controls
 					{
 						break;
 					}
-					radioButtonColumn.InitRadioButtonOn(this._dataGridView.Rows[indexNewInputLayer]);
+					radioButtonColumn.InitRadioButtonOn(this._dataGridView.Rows[num]);
 					break;
 				}
 			}
