@@ -682,8 +682,8 @@ namespace Fensarex.StrakonDialogs.Controls
          if (TabMeshType != MeshType.DesignedMesh)
             return;
 
-         // Throws if the list is empty, since GetFrirstFromSelectedItems then returns null.
-         MeshData mesh = GetFrirstFromSelectedItems(true).DataSource as MeshData;
+         // An empty list makes GetFrirstFromSelectedItems return null, which leaves mesh null.
+         MeshData mesh = GetFrirstFromSelectedItems(true)?.DataSource as MeshData;
          if (mesh == null)
             return;
 
