@@ -189,7 +189,10 @@ namespace Fensarex.StrakonDialogs.Controls
     private void _dataGridView_Sorted(object sender, EventArgs e)
     {
       // Moves to the first row reselected by SortEnd, or to row 0 when none was.
-      _dataGridView.CurrentCell = _dataGridView.Rows[selectedInDataGrid].Cells[0];
+      if (_dataGridView.Rows.Count > selectedInDataGrid)
+      {
+        _dataGridView.CurrentCell = _dataGridView.Rows[selectedInDataGrid].Cells[0];
+      }
     }
 
     private void Items_SortBegin(object sender, EventArgs e)
