@@ -118,6 +118,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
         private void dataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == _penScreenColorColumn.Index)
             {
                 if (!_dataGridView.MultiselectPrep(e.RowIndex)) return;
