@@ -243,7 +243,8 @@ namespace Fensarex.StrakonDialogs.Controls
         {
             string newDriverFile = _editingFile;
             // Starts with the current file name as the default for the new name.
-            RequestDialogModel.ShowDialog(Strings.SaveAs, PenDefinitionDialogString.DriverSaveAsText, "", new FileNameValidator(), ref newDriverFile);
+            if(!RequestDialogModel.ShowDialog(Strings.SaveAs, PenDefinitionDialogString.DriverSaveAsText, "", new FileNameValidator(), ref newDriverFile))
+                return;
             // _editingFile and listeners change only when the save succeeds, so a failed Save As
             // keeps the previous file.
             if(SavePrinterDriverColor(newDriverFile))
