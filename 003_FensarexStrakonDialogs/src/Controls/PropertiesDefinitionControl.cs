@@ -184,8 +184,8 @@ namespace Fensarex.StrakonDialogs.Controls
 			}
 
 			names.Insert(0, Strings.FreeInput);
-			// Id -1 marks the free input entry. The other ids are combobox indices, so a positive
-			// selection maps straight back to SelectedIndex.
+			// Id -1 marks the free input entry. The other ids are combobox indices, so a selection of 0
+			// or more maps straight back to SelectedIndex.
 			strings.Insert(0, -1);
 			int[] selection = new int[0];
 			int[] previous = new int[0];
@@ -213,7 +213,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				}
 				else
 				{
-					if (selection[0] > 0)
+					if (selection[0] >= 0)
 					{  // existing value was selected. Set combobox to this.
 						_unitAbbrevECtrl.SelectedIndex = selection[0];
 					}
@@ -813,7 +813,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
 		private void _dataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (_colDefaultValueButton != null && e.ColumnIndex == _colDefaultValueButton.Index)
+			if (_colDefaultValueButton != null && e.ColumnIndex == _colDefaultValueButton.Index && e.RowIndex >= 0)
 			{
 				if (_items[e.RowIndex].Type == PropertiesDefinitionDialog.FieldType.DoubleFormula)
 				{
