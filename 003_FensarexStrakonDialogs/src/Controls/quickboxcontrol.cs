@@ -268,7 +268,7 @@ namespace Fensarex.StrakonDialogs.Controls {
 
 
         void CreateFavoriteIcon() {
-            if (IsFavoriteFile(_treeView.SelectedNode)) {
+            if (_treeView.SelectedNode != null && IsFavoriteFile(_treeView.SelectedNode)) {
                 string currentPath = GetCurrentDirectory(_treeView.SelectedNode);
                 if (Strakon2.CreateFavoriteIcon(currentPath, out string filePath)) {
                     if (File.Exists(filePath)) {
@@ -554,11 +554,11 @@ namespace Fensarex.StrakonDialogs.Controls {
             TreeNode newNode = new TreeNode(name, 0, 0);
             newNode.Name = name;
             newNode.Tag = path;
+            // A new folder cannot go under a favorite, so it goes under the favorite's parent.
+            if (node != null && IsFavoriteFile(node)) {
+                node = node.Parent;
+            }
             if (node != null) {
-                // A new folder cannot go under a favorite, so it goes under the favorite's parent.
-                if (IsFavoriteFile(node)) {
-                    node = node.Parent;
-                }
                 node.Nodes.Add(newNode);
                 node.Expand();
             } else {
@@ -775,9 +775,19 @@ namespace Fensarex.StrakonDialogs.Controls {
                     e.Node.Text = Path.GetFileName(newFavoriteDirectory);
                     e.Node.Name = Path.GetFileName(newFavoriteDirectory);
                     e.Node.Tag = newFavoriteDirectory;
+                    UpdateChildPaths(e.Node, newFavoriteDirectory);
                     _treeView.Sort();
                     e.CancelEdit = true;
                 }
+            }
+        }
+
+
+        static void UpdateChildPaths(TreeNode parent, string parentPath) {
+            foreach (TreeNode child in parent.Nodes) {
+                string childPath = Path.Combine(parentPath, Path.GetFileName((string)child.Tag));
+                child.Tag = childPath;
+                UpdateChildPaths(child, childPath);
             }
         }
 
