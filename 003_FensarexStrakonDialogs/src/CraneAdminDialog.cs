@@ -179,6 +179,7 @@ namespace Fensarex.StrakonDialogs
 		{
 			// Starts empty so the grid has a list even when no crane file exists.
 			_bindingList = new SortableBindingList<CraneProperty>();
+			_craneLoads.DataSource = _bindingList;
 			Fensarex.StrakonInterfaces.Services.Strakon.GetSystemPath(false, "cranes", "", out _path);
 			// With no cranes directory the combo stays empty, and Save and Delete then return
 			// early.
@@ -327,6 +328,7 @@ namespace Fensarex.StrakonDialogs
 				plotLines.Add(aLine);
 			}
 			// Overwrites an existing file with the same name.
+			Directory.CreateDirectory(_path);
 			File.WriteAllLines(_path+"\\"+craneName+"."+FileExtension, plotLines);
 		}
 
