@@ -177,7 +177,7 @@ namespace Fensarex.StrakonDialogs
 			_cubeCalculateList = calcData;
 			if (ShowDialog() == DialogResult.OK)
 			{
-				calcData = _cubeCalculateList.GetRange(0, _totalsRowIndex);
+				_cubeCalculateList.RemoveRange(_totalsRowIndex, _cubeCalculateList.Count - _totalsRowIndex);
 				return true;
 			}
 			return false;
@@ -188,7 +188,7 @@ namespace Fensarex.StrakonDialogs
 			// The totals row goes after the data rows, so its index equals the number of data
 			// rows.
 			_totalsRowIndex = _cubeCalculateList.Count;
-			// The row is added to the caller's list, which afterwards holds this extra totals row.
+			// The row is added to the caller's list and is removed again when the dialog is confirmed.
 			_cubeCalculateList.Add(new CubeCalculate(CubeCalculateDialogStrings.TotalOfSelected, " ", 0, 0));
 			_dataGridView.DataSource = _cubeCalculateList;
 			// Everything is selected at first, so the totals start as the sum of all rows.

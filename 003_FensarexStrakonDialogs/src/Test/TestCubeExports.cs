@@ -78,6 +78,8 @@ namespace Fensarex.StrakonDialogs.Test
 			});
 			Assert.IsTrue(Exports.ShowCubeCalculateDialog(rows));
 			Assert.AreEqual(3.5, totalVolume);
+			// The totals row is the dialog's own: the caller's list keeps its two rows.
+			Assert.AreEqual(2, rows.Count);
 		}
 
 		[Test]
