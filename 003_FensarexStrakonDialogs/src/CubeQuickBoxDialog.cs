@@ -180,9 +180,8 @@ namespace Fensarex.StrakonDialogs
         }
 
         /// <summary>
-        /// Detaches the panel from its owner but keeps its position and size. It is hidden first so
-        /// the owner can be changed. The Visible state from before the call decides whether it
-        /// stays hidden.
+        /// Detaches the panel from its owner but keeps its position and size. It is hidden so the
+        /// owner can be changed, and stays hidden until a caller shows it with its new owner.
         /// </summary>
         private void ResetOwner()
         {
@@ -243,9 +242,9 @@ namespace Fensarex.StrakonDialogs
             };
             modalDialog.FormClosed += (sender, args) =>
             {
-                // When no ribbon window is left, the panel stays detached, but underModal is still
-                // reset.
-                if (cubeQuickBox != null && !cubeQuickBox.IsDisposed && QuickBoxOwner != null)
+                // When no ribbon window is left, the panel is shown again detached, without an
+                // owner.
+                if (cubeQuickBox != null && !cubeQuickBox.IsDisposed)
                 {
                     if (cubeQuickBox.Visible)
                     {
