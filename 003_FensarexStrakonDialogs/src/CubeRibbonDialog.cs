@@ -926,7 +926,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     UiLog("Update Dynabar (rebuild)");
                     ReleaseDynamicToolBar();
-                    if (controls.Count > 0)
+                    if (controls != null && controls.Count > 0)
                         InitializeDynamicToolBar(controls);
                 }
             }
