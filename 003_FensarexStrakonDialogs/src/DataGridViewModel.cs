@@ -74,9 +74,9 @@ namespace Fensarex.StrakonDialogs
 
         public int Size()
         {
-            // Returns Int32.MaxValue, not zero, while no row exists.
+            // Returns zero while no row exists.
             if (_bindingList == null)
-                return Int32.MaxValue;
+                return 0;
             return _bindingList.Count;
         }
 
