@@ -77,7 +77,7 @@ namespace Fensarex.StrakonDialogs.DataHandling {
         internal static readonly ExpClassItem[] _xs = {
             new ExpClassItem(Strings.none_feminine, 10, 10,  12,  "C12/15",   "LC12/13"),     // None
             new ExpClassItem(Strings.XS1,          40, 15,   30,   "C30/37",   "LC30/33"),     // XS1
-            new ExpClassItem(Strings.XS2,          40, 15,   30,   "C35/45",   "LC35/38"),     // XS2
+            new ExpClassItem(Strings.XS2,          40, 15,   35,   "C35/45",   "LC35/38"),     // XS2
             new ExpClassItem(Strings.XS3,          40, 15,   35,   "C35/45",   "LC35/38")      // XS3
         };
 	
