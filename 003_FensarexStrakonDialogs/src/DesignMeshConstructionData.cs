@@ -345,6 +345,8 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         public bool TestBeginBarMeasurement(double beginBarMeasurement, ref double barLength, double maxBarLength)
         {
+            if (beginBarMeasurement < 0.0)
+                return false;
             if (beginBarMeasurement >= 0.0 && beginBarMeasurement + barLength <= maxBarLength)
                 return true;
             else
