@@ -178,15 +178,15 @@ namespace Fensarex.StrakonDialogs
             DataGridViewCellCollection cells = gridRow.Cells;
             // Cells are unboxed with direct casts, so each value must hold exactly the cast type.
             // A null or a boxed int where a double is expected throws.
-            _barLength = (double)cells[5].Value;
-            _barZCoord = (double)cells[6].Value;
-            _diameter = (double)cells[3].Value;
-            _distance = (Distance)cells[2].Value;
-            _kindOfBar =(KindOfBarEnum)cells[4].Value;
-            if (cells.Count > 6)
+            _barLength = (double)cells[6].Value;
+            _barZCoord = (double)cells[7].Value;
+            _diameter = (double)cells[5].Value;
+            _distance = new Distance((double)cells[2].Value);
+            _kindOfBar = GetKindOfBarEnum(GetIntKindOfBar((string)cells[3].Value));
+            if (cells.Count > 9)
             {
-                _beginShortBar = (double)cells[7].Value;
-                _lengthShortBar = (double)cells[8].Value;
+                _beginShortBar = (double)cells[8].Value;
+                _lengthShortBar = (double)cells[9].Value;
             }
         }
         /// <summary>
