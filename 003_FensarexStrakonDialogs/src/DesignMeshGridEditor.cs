@@ -112,8 +112,8 @@ namespace Fensarex.StrakonDialogs
         /// <summary>
         /// Rebuilds rows from existing bars of the chosen direction. Coordinates are multiplied by
         /// 10 and rounded, so the bar data is taken to be in a unit ten times the grid's
-        /// millimetres. Example: YStartBar 1.5 and YEndBar 31.5 give position x 15, z 15 and length
-        /// 300.
+        /// millimetres. Example: YStartBar 2, XStartBar 1.5 and XEndBar 31.5 give position 20,
+        /// z 15 and length 300.
         /// </summary>
         private List<DesignMeshData> MakePredefiniedList(DesignMeshCreateDialog.BarDirectionName barDirection, DesignMeshBars meshBars)
         {
@@ -137,9 +137,9 @@ namespace Fensarex.StrakonDialogs
                     bar = meshBars.AuxBars[i];
                 }
 
-                double barMeasurement = Math.Round((bar.YEndBar - bar.YStartBar) * 10, 0);
-                double xPos = Math.Round(bar.XStartBar * 10, 0);
-                double yPos = Math.Round(bar.YStartBar * 10, 0);
+                double barMeasurement = Math.Round((bar.XEndBar - bar.XStartBar) * 10, 0);
+                double xPos = Math.Round(bar.YStartBar * 10, 0);
+                double yPos = Math.Round(bar.XStartBar * 10, 0);
                 // Bar.KindOfBar is stored one lower than the enum value, so 1 is added here.
                 DesignMeshData.KindOfBarEnum kobe = (DesignMeshData.KindOfBarEnum)(bar.KindOfBar + 1);
 
@@ -300,6 +300,7 @@ namespace Fensarex.StrakonDialogs
                 SortDataGridView(col.Name, out sortedBarList, out lastBarIndex);
 
                 FillDataGridView(sortedBarList);
+                FireGridChanged();
 
                 double tmpValue = 0;
                 // Each spacing is measured from the previous bar, and the first one from 0.
@@ -849,7 +850,8 @@ namespace Fensarex.StrakonDialogs
 
         /// <summary>
         /// Builds Bar records from the list in list order. The position goes into both YStartBar
-        /// and YEndBar, so each bar runs along X from BarZCoord to BarZCoord + BarLength.
+        /// and YEndBar, so each bar runs along X from BarZCoord to BarZCoord + BarLength. Values are
+        /// divided by 10 and the kind lowered by one, the reverse of MakePredefiniedList.
         /// </summary>
         public void GetDesignMeshDataFromList(DesignMeshCreateDialog.BarDirectionName dirName, ref DesignMeshBars barDescription)
         {
@@ -858,14 +860,14 @@ namespace Fensarex.StrakonDialogs
             {
                 Bar bar = new Bar();
 
-                bar.XEndBar = _designMeshDirectionDataList[i].BarZCoord + _designMeshDirectionDataList[i].BarLength;
-                bar.YEndBar = _designMeshDirectionDataList[i].Distance.Value;
+                bar.XEndBar = (_designMeshDirectionDataList[i].BarZCoord + _designMeshDirectionDataList[i].BarLength) / 10;
+                bar.YEndBar = _designMeshDirectionDataList[i].Distance.Value / 10;
                 bar.Diameter = _designMeshDirectionDataList[i].Diameter;
-                bar.KindOfBar = (int)_designMeshDirectionDataList[i].KindOfBar;
-                bar.XStartBar = _designMeshDirectionDataList[i].BarZCoord;
-                bar.YStartBar = _designMeshDirectionDataList[i].Distance.Value;
-                bar.StartShortBar = _designMeshDirectionDataList[i].BeginShortBar;
-                bar.LengthShortBar = _designMeshDirectionDataList[i].LengthShortBar;
+                bar.KindOfBar = (int)_designMeshDirectionDataList[i].KindOfBar - 1;
+                bar.XStartBar = _designMeshDirectionDataList[i].BarZCoord / 10;
+                bar.YStartBar = _designMeshDirectionDataList[i].Distance.Value / 10;
+                bar.StartShortBar = _designMeshDirectionDataList[i].BeginShortBar / 10;
+                bar.LengthShortBar = _designMeshDirectionDataList[i].LengthShortBar / 10;
                 bars.Add(bar);
             }
             if (dirName == DesignMeshCreateDialog.BarDirectionName.MainDirection)
@@ -1006,6 +1008,7 @@ namespace Fensarex.StrakonDialogs
             newBarList = new List<DesignMeshData>();
             lastBarIndex = 0;
             double lastAddedBarDistance = 0;
+            DesignMeshData editedBar = null;
             if (gridColumnName.CompareTo("Distance") == 0)
             {
                 List<double> barDistances = new List<double>();
@@ -1019,6 +1022,8 @@ namespace Fensarex.StrakonDialogs
                         double d = barData.Distance.Value;
                         barDistances.Add(d);
                         lastAddedBarDistance = d;
+                        if (row == _dataGridView.CurrentRow)
+                            editedBar = barData;
                     }
                 }
                 barDistances.Sort();
@@ -1028,10 +1033,10 @@ namespace Fensarex.StrakonDialogs
                     foreach (DesignMeshData barData in barList)
                     {
                         double d = barData.Distance.Value;
-                        if (d == dist)
+                        if (d == dist && !newBarList.Contains(barData))
                         {
                             newBarList.Add(barData);
-                            if (d == lastAddedBarDistance)
+                            if (barData == editedBar)
                                 lastBarIndex = newBarList.Count - 1;
                             break;
                         }

@@ -176,7 +176,7 @@ namespace Fensarex.StrakonDialogs.Test
 		[Test]
 		public void DesignMeshTakesAPositionEndedWithTabAndSortsTheBars()
 		{
-			Func<double, Bar> bar = at => new Bar { XStartBar = at, YStartBar = 0, XEndBar = at, YEndBar = 500, Diameter = 8 };
+			Func<double, Bar> bar = at => new Bar { XStartBar = 0, YStartBar = at, XEndBar = 500, YEndBar = at, Diameter = 8 };
 			var bars = new DesignMeshBars { MainBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(20), bar(40) }, AuxBars = (ListWrapper<Bar>)new List<Bar> { bar(5), bar(25) } };
 			var definition = new DesignMeshDefinition { DiameterMainDir = 8, DiameterAuxDir = 6, DistanceMainDir = 15, DistanceAuxDir = 20, MeasurementMainDir = 2.5, MeasurementAuxDir = 5 };
 			string[] positions = null;
@@ -196,7 +196,7 @@ namespace Fensarex.StrakonDialogs.Test
 			});
 			Assert.IsTrue(Exports.ShowDesignMeshCreateDialog(Config.StrakonWorkDirDirectory + Path.DirectorySeparatorChar, ref definition, ref bars, 1));
 			CollectionAssert.AreEqual(new[] { "200", "300", "400" }, positions);
-			CollectionAssert.AreEquivalent(new[] { 200.0, 300.0, 400.0 }, bars.MainBars.Select(b => b.YStartBar));
+			CollectionAssert.AreEquivalent(new[] { 20.0, 30.0, 40.0 }, bars.MainBars.Select(b => b.YStartBar));
 		}
 
 		[Test]
