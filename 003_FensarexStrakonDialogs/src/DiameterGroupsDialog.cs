@@ -242,9 +242,9 @@ namespace Fensarex.StrakonDialogs
                 }
                 else // Midway Elements or Last Element
                 {
-                    //  If prevValue.TO is less than val.From, move val.From to the next default diameter after prevValue.TO and keep the row
+                    //  If prevValue.TO is less than val.To, move val.From to the next default diameter after prevValue.TO and keep the row
                     nextFrom = this.GetNextDefaultDiameter(prevValue.GetTo());
-                    if(!(prevValue.GetTo() >= val.GetFrom()) /* i.e. prevValue.To < val.From */)
+                    if(prevValue.GetTo() < val.GetTo())
                     {
                         // Moves From up to the next standard diameter rather than to the previous
                         // To, so neighbouring groups never share a diameter.
