@@ -37,8 +37,8 @@ namespace Fensarex.StrakonDialogs
 		#region Linked data
 
 		private BindingList<DrawingSendToData> _drawingSendToDataList;
-		private List<DrawingSendToData> _unboundDrawingSendToDataList ;
-		private List<string> _header;
+		private List<DrawingSendToData> _unboundDrawingSendToDataList = new List<DrawingSendToData>();
+		private List<string> _header = new List<string>();
 
 		#endregion Linked data
 
@@ -79,6 +79,13 @@ namespace Fensarex.StrakonDialogs
 			_lastXmlPath = Path.GetDirectoryName(_lastXmlFile);
 			if (!ReadSendToFile(_lastXmlFile, out _myListXml))
 			{
+				DialogResult = DialogResult.Cancel;
+				Close();
+				return false;
+			}
+			if (!TryReadSendToFile(_lastXmlFile, out _myListXml))
+			{
+				Strakon.SoftUnlock(_lastXmlFile);
 				DialogResult = DialogResult.Cancel;
 				Close();
 				return false;
@@ -188,6 +195,7 @@ namespace Fensarex.StrakonDialogs
 					// The argument order matches the designer columns: name, index, description,
 					// number, date.
 					row.SetValues(item.DrawingName, item.DrawingIndex, item.DrawingDescription, item.DrawingNumber, item.DrawingDate);
+					row.Tag = _myListXml.Items[_unboundDrawingSendToDataList.IndexOf(item)];
 					int i = 0;
 					foreach (var item1 in item.Texts)
 					{
@@ -347,10 +355,10 @@ namespace Fensarex.StrakonDialogs
 			}
 			else
 			{
-				// A negative index is skipped here so that RemoveAt is not called with it; the
+				// A negative index is skipped here so that no item is removed for it; the
 				// data is still marked as edited.
 				if (e.Row.Index >= 0)
-					_myListXml.Items.RemoveAt(e.Row.Index);
+					_myListXml.Items.Remove((DrawingSendToXml)e.Row.Tag);
 				_edited = true;
 			}
 		}
@@ -395,6 +403,27 @@ namespace Fensarex.StrakonDialogs
 			return true;
 		}
 
+		private static bool TryReadSendToFile(string fileName, out DrawingSendToXmlList sendTos)
+		{
+			sendTos = new DrawingSendToXmlList();
+			if (!File.Exists(fileName))
+			{
+				return true;
+			}
+			try
+			{
+				using (TextReader reader = new StreamReader(fileName))
+				{
+					sendTos = (DrawingSendToXmlList)new XmlSerializer(typeof(DrawingSendToXmlList)).Deserialize(reader);
+				}
+				return true;
+			}
+			catch
+			{
+				return false;
+			}
+		}
+
 		private void DrawingSendToDialog_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// The lock is also released when the form is closed by any route other than the Show
@@ -408,15 +437,15 @@ namespace Fensarex.StrakonDialogs
 			{
 				// Dates are compared in their sortable form. Name and index use a logical
 				// comparison, and all other columns use a plain string comparison.
-				e.SortResult = string.Compare(StringTool.SortableDate((string)e.CellValue1.ToString()), StringTool.SortableDate((string)e.CellValue2.ToString()));
+				e.SortResult = string.Compare(StringTool.SortableDate(Convert.ToString(e.CellValue1)), StringTool.SortableDate(Convert.ToString(e.CellValue2)));
 			}
 			else if (e.Column.DataPropertyName == "DrawingName" || e.Column.DataPropertyName == "DrawingIndex")
 			{
-				e.SortResult = StringTool.StringCompareLogical(e.CellValue1.ToString(), e.CellValue2.ToString());
+				e.SortResult = StringTool.StringCompareLogical(Convert.ToString(e.CellValue1), Convert.ToString(e.CellValue2));
 			}
 			else
 			{
-				e.SortResult = string.Compare((string)e.CellValue1.ToString(), e.CellValue2.ToString());
+				e.SortResult = string.Compare(Convert.ToString(e.CellValue1), Convert.ToString(e.CellValue2));
 			}
 			// This suppresses the grid's default comparison.
 			e.Handled = true;
