@@ -41,6 +41,9 @@ namespace Fensarex.StrakonDialogs
         //this bool checks, if the edit of the Combobox has to be rejected
         private bool _editRejected;
 
+        //True if the last color selection dialog was closed with OK
+        private bool _colorSelectionAccepted;
+
         #endregion ClassAttributes
        
         #region Initialize
@@ -111,7 +114,7 @@ namespace Fensarex.StrakonDialogs
 
             for(int i = 0; i < _dataGridView.Rows.Count; i++)
             {
-                UpdateReadOnlyCells(i);
+                _dataGridView[_autoCadLineStrengthColumn.Index, i].ReadOnly = !_bindingList[i].SetLayerProperties;
             }
         }
 
@@ -138,6 +141,10 @@ namespace Fensarex.StrakonDialogs
                 // Color, line type and strength open a picker only while SetLayerProperties is on.
                 // The picked value goes to every selected row, not just the clicked one.
                 ShowAutoCadColorNumberSelectionDialog(_bindingList[e.RowIndex].Color, out color);
+                if (!_colorSelectionAccepted)
+                {
+                    return;
+                }
 
                 //Multiselect
                 foreach (DataGridViewRow row in _dataGridView.SelectedRows)
@@ -621,10 +628,12 @@ namespace Fensarex.StrakonDialogs
 
             // On cancel the old color is returned unchanged.
             newSelectedColor = oldSelectedColor;
+            _colorSelectionAccepted = false;
 
             if (Exports.ShowStringSelectDialog(DwgExportTranslationFilePenStrings.AutoCadColorNumberSelection, "AutoCadColorNumberSelection", colorNameList.ToArray(), ((int)StringSelectionFlags.Null), ref allIndizes))
             {
                 newSelectedColor = colorNameList[allIndizes[0]];
+                _colorSelectionAccepted = true;
             }
         }
         
