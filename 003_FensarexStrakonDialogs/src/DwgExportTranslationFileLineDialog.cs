@@ -151,9 +151,9 @@ namespace Fensarex.StrakonDialogs
                 {
                     foreach (DataGridViewRow r in _dataGridView.SelectedRows)
                     {
-                        // The suffix is the grid row position plus one, not Number. For example,
-                        // the third row gets STRAKON_Linetype_3.
-                        _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + (r.Index + 1);
+                        // The suffix is the line's Number, not its grid position. For example,
+                        // line type 3 gets STRAKON_Linetype_3.
+                        _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + _bindingList[r.Index].Number;
                         _bindingList[r.Index].UseStrakon = true;
                         _bindingList[r.Index].FromLayer = false;
                     }
@@ -179,7 +179,7 @@ namespace Fensarex.StrakonDialogs
                     {
                         if (_bindingList[e.RowIndex].AutoCadLineType.Contains("STRAKON"))
                         {
-                            _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + (r.Index + 1);
+                            _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + _bindingList[r.Index].Number;
                         }
                         else
                         {
@@ -231,7 +231,7 @@ namespace Fensarex.StrakonDialogs
                     {
                         if (_bindingList[e.RowIndex].AutoCadLineType.Contains("STRAKON"))
                         {
-                            _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + (r.Index + 1);
+                            _bindingList[r.Index].AutoCadLineType = "STRAKON_Linetype_" + _bindingList[r.Index].Number;
                         }
                         else
                         {
