@@ -18,7 +18,7 @@ namespace Fensarex.StrakonDialogs
 		public DynamicViewPropertyDescriptor(string propertyName, Attribute[] attributes)
 			: base(propertyName, attributes ?? new Attribute[] { })
 		{
-			// Both delegates are always set, so IsReadOnly is always false; read-only behaviour
+			// Both delegates are always set; read-only behaviour
 			// comes only from the ReadOnlyAttribute passed in.
 			setter = DynamicView.SetValue;
 			getter = DynamicView.GetValue<TProperty>;
@@ -60,7 +60,7 @@ namespace Fensarex.StrakonDialogs
 
 		public override bool IsReadOnly
 		{
-			get { return setter == null; }
+			get { return setter == null || Attributes.Contains(ReadOnlyAttribute.Yes); }
 		}
 
 		public override Type PropertyType
