@@ -692,8 +692,8 @@ namespace Fensarex.StrakonDialogs
                 // New fields are appended, so the returned count is the new field's index.
                 PropertiesField ns = AddField(parent, field);
 
-                // When AddField returns null, ns is still used here to set the help image.
-                if (fieldHelpImageId.HasValue)
+                // The help image is set only when AddField created a grid field.
+                if (ns != null && fieldHelpImageId.HasValue)
                 {
                     if (!Enum.IsDefined(typeof(Fensarex.Imagery.HelpImageId), fieldHelpImageId))
                     {
@@ -715,35 +715,43 @@ namespace Fensarex.StrakonDialogs
             private void UpdateFromCategory(PropertiesCategory target, PropertiesDialogCategory source)
             {
                 var modelChildren = source.GetChildren();
+                int skipped = 0;
 
                 // Children are aligned with the model in order: each model child is found or
-                // created, then moved to position i before it is updated.
+                // created, then moved to its position before it is updated.
                 for (int i = 0; i < modelChildren.Count(); i += 1)
                 {
                     PropertiesDialogObject modelChild = source.GetChildren()[i];
+                    int pos = i - skipped;
 
                     int? hr = null;
 
                     if (modelChild is PropertiesDialogCategory)
                     {
-                        hr = FindOrAssignCategory(target, modelChild as PropertiesDialogCategory, i);
+                        hr = FindOrAssignCategory(target, modelChild as PropertiesDialogCategory, pos);
                     }
                     else if (modelChild is PropertiesDialogField)
                     {
-                        hr = FindOrAssignField(target, modelChild as PropertiesDialogField, i);
+                        hr = FindOrAssignField(target, modelChild as PropertiesDialogField, pos);
                     }
 
-                    if (hr.HasValue && (hr.Value != i))
+                    if (!hr.HasValue)
                     {
-                        target.MoveObject(hr.Value, i);
+                        skipped += 1;
+                        continue;
+                    }
+
+                    if (hr.Value != pos)
+                    {
+                        target.MoveObject(hr.Value, pos);
                         _forcedRebuild = true;
                     }
-                    UpdateFromObject(target.Children.ElementAt(i), modelChild);
+                    UpdateFromObject(target.Children.ElementAt(pos), modelChild);
                 }
 
                 // Extra grid children beyond the model's count are trimmed from the end; they are
                 // the ones not matched above.
-                while (target.Children.Count() > modelChildren.Count)
+                while (target.Children.Count() > modelChildren.Count - skipped)
                 {
                     target.RemoveObject(target.Children.ElementAt(target.Children.Count() - 1));
                     _forcedRebuild = true;

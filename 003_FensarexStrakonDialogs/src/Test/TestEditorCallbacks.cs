@@ -52,6 +52,22 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void EditorPropertiesDialogOpensPastAFieldWithoutAGridField()
+		{
+			var index = new PropertiesDialogStrakonIndexField("Index", "", PropertiesDialogStrakonIndexField.Type.NONE, 1);
+			var height = new PropertiesDialogNumberField("Height", "", 2.5, "m");
+			var model = new PropertiesDialogModel(new[] { new PropertiesDialogCategory("General", "", new PropertiesDialogObject[] { index, height }) });
+
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				dlg.Model.GetChildrenOfType<NumberField>().Single().Value = 3.0;
+				dlg.DialogResult = DialogResult.OK;
+			});
+			Assert.IsTrue(Dialogs.Instance.ShowPropertiesDialog("Wall", "TestEditorProps", new PropertyMetadataProvider(), model, PropertiesDlgStyle.Pure, false));
+			Assert.AreEqual(3.0, height.GetValue());
+		}
+
+		[Test]
 		public void TreeViewDialogReportsOkAndRestoresTheFocus()
 		{
 			var treeView = new Fensarex.Editor.Gui.TreeView(new[] { new Fensarex.Editor.Gui.TreeViewItem("1", "Ground floor", "", (int)Fensarex.Imagery.IconId.SubModelView) });
