@@ -84,6 +84,7 @@ namespace Fensarex.StrakonDialogs
 			}
 			// Goes through the validator, so a rejected layer leaves the row unchanged.
 			LayerNumberAsInt = _dataSource.Layer;
+			AssignmentName = _dataSource.Name;
 		}
 
 	}
