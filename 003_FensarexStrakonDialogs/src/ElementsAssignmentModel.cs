@@ -287,7 +287,7 @@ namespace Fensarex.StrakonDialogs
 			{
 				if (!IndexFromLayer(data.Layer, out index))
 				{
-					index = _layers.Items.Count - 1;
+					index = 0;
 				}
 				ElementSpecificAssignmentDataView item = new ElementSpecificAssignmentDataView(
 						data.Layer,
@@ -409,6 +409,7 @@ namespace Fensarex.StrakonDialogs
 			{
 				items.RemoveRange(_specificBindingList.Count, _specificAssignmentItems.Items.Count - _specificBindingList.Count);
 			}
+			_specificAssignmentItems.Items = items;
 
 			if (Mode == UserMode.REGULAR)
 			{
@@ -418,7 +419,6 @@ namespace Fensarex.StrakonDialogs
 			{
 				Strakon.SetElementSpecificAssignmentsForSet(_layerSetName, ElementType.ToInt(), ref _specificAssignmentItems);
 			}
-			_specificAssignmentItems.Items = items;
 		}
 
 		/// <summary>
