@@ -96,7 +96,7 @@ namespace Fensarex.StrakonDialogs
             {
                 // Column 0 is the Visibility checkbox column, as ordered in the column array built
                 // by ShowEntityLayersDialog.
-                if (e.ColumnIndex == 0)
+                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
                 {
                     // The cast throws if the visibility cell holds null or a non-bool; the value
                     // is read before any toggle, so every selected row ends up with the inverse of
