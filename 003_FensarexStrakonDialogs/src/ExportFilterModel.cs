@@ -133,6 +133,8 @@ namespace Fensarex.StrakonDialogs
 			}
 			// Filter nicht gefunden -> neuen Filter anlegen
 			_actualFilter = new PropertyExportFilter(filterName);
+			_exportFilterRegistry.addFilter(_actualFilter);
+			_actualFilter = _exportFilterRegistry.filters().LastOrDefault((f) => f.name().Equals(filterName)) ?? _actualFilter;
 			this.UsePSetDescriptionsAsExportNames = false;
 			FillViewList();
 		}
