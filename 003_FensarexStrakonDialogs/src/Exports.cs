@@ -1755,11 +1755,11 @@ namespace Fensarex.StrakonDialogs
         {
 
             IntPtr logHandle;
+            if (Services.Strakon == null) BaseFixture.SetupServices();
             Services.Strakon.LogGet("Dotnet.CubeInit", out logHandle);
             Services.Strakon.LogDebug(logHandle, "Info: ShowCubeRibbonDialogModal");
 
 
-            if (Services.Strakon == null) BaseFixture.SetupServices();
             var cube = new CubeRibbonDialog(Editor.Editor.FromRawPointer(editorPtr), true, zoomAll);
             ErrorFeedbackDialog.SetAccessFromUnderModal(cube);
             cube.ShowDialog();
