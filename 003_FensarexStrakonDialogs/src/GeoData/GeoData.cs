@@ -199,6 +199,7 @@ namespace Fensarex.StrakonDialogs.GeoData
             : this(null, null, null, null, null, null, null, null, null, null)
         {
             _name = "";
+            if (texts == null) texts = new List<string>();
             if (texts.Count > 1) _name = texts[1] + " " + numericPostfix.ToString();
             switch (mode)
             {
