@@ -595,8 +595,10 @@ namespace Fensarex.StrakonDialogs.GeoData {
 			foreach(ParametricSegment s in other._segments) {
 				_segments.Add(new ParametricSegment(s));
 			}
-			// The point set, the properties cache, the updated-points list and Prisms are not
-			// copied here. The copied segments still refer to the other set's point set.
+			// The point set and Prisms are shared with the other set. The properties cache and the
+			// updated-points list are not copied here. The copied segments still refer to the other set's point set.
+			_pointset = other._pointset;
+			this.Prisms = other.Prisms;
 			_coplanars = new ParametricPlaneSet(other._coplanars);
 			_displayTrafo = other._displayTrafo;
 			_texts = other._texts;
