@@ -159,6 +159,10 @@ namespace Fensarex.StrakonDialogs
             {
                 _oldValueForDelete = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerNumberAsInt;
             }
+            else
+            {
+                _oldValueForDelete = -1;
+            }
         }
 
         private void _dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -205,11 +209,11 @@ namespace Fensarex.StrakonDialogs
                     (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).NewLayer = true;
                     _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
                     // The row moved from one created layer to another, so the one it had before is
-                    // removed from _newLayers.
+                    // removed from _newLayers once no row uses it.
                     if (_oldValueForDelete > -1)
                     {
                         Layer toDelete = _newLayers.Find(l => l.Number == _oldValueForDelete);
-                        if (toDelete != null)
+                        if (toDelete != null && !_bindingList.Cast<ImportTranslationFileLayerView>().Any(v => v.StrakonLayerNumberAsInt == _oldValueForDelete))
                         {
                             _newLayers.Remove(toDelete);
                             _oldValueForDelete = -1;
@@ -223,6 +227,7 @@ namespace Fensarex.StrakonDialogs
                     _dataGridView.SetReadOnlyCellStyle(DataGridView.ReadOnlyCellType.Reset, _dataGridView[_strakonLayerNameColumn.Index, e.RowIndex]);
                     _newLayers.Add(new Layer() { Text = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerName, Number = (_bindingList[e.RowIndex] as ImportTranslationFileLayerView).StrakonLayerNumberAsInt });
                 }
+                _oldValueForDelete = -1;
             }
             else if (e.ColumnIndex == _strakonLayerNameColumn.Index)
             {
