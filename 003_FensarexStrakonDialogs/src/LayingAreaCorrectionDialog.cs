@@ -432,7 +432,8 @@ namespace Fensarex.StrakonDialogs
         private void _dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (e.ColumnIndex == _calculateLengthColumn.Index || e.ColumnIndex == _calculateIronDistanceColumn.Index ||
-                e.ColumnIndex == _calculateIronCountColumn.Index)
+                e.ColumnIndex == _calculateIronCountColumn.Index || e.ColumnIndex == _crossSectionPerDistanceColumn.Index ||
+                e.ColumnIndex == _crossSectionOverallColumn.Index)
             {
                 return;
             }
