@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using Fensarex.DialogsBase;
 using static Fensarex.StrakonInterfaces.Services;
 
@@ -13,6 +14,7 @@ namespace Fensarex.StrakonDialogs
   public class LineAttribute
   {
     #region Properties
+    private int _order;//position of the row when made by MakeList
     private string _name;
     public string Name
     {
@@ -104,13 +106,15 @@ namespace Fensarex.StrakonDialogs
       list.AllowEdit = true;
       for (int i = 0; i < names.Count; i++)
       {
-        list.Add(new LineAttribute(names[i], descriptions[i], pens[i], lineTypes[i]));
+        LineAttribute attribute = new LineAttribute(names[i], descriptions[i], pens[i], lineTypes[i]);
+        attribute._order = i;
+        list.Add(attribute);
       }
       return list;
     }
 
     /// <summary>
-    /// Copies back in list order, and names are not copied. Each output list is cleared first, so
+    /// Copies back in the order the rows were made, and names are not copied. Each output list is cleared first, so
     /// its previous content is lost.
     /// </summary>
     public static void GetDataFromList(SortableBindingList<LineAttribute> bindingList, ref List<string> descriptions, ref List<int> pens, ref List<int> lineTypes)
@@ -118,11 +122,12 @@ namespace Fensarex.StrakonDialogs
        descriptions.Clear();
        pens.Clear();
        lineTypes.Clear();
-       for (int i = 0; i < bindingList.Count; i++)
+       List<LineAttribute> ordered = bindingList.OrderBy(a => a._order).ToList();
+       for (int i = 0; i < ordered.Count; i++)
        {
-          descriptions.Add(bindingList[i].Description);
-          pens.Add( bindingList[i].Pen );
-          lineTypes.Add(bindingList[i].LineType);
+          descriptions.Add(ordered[i].Description);
+          pens.Add( ordered[i].Pen );
+          lineTypes.Add(ordered[i].LineType);
        }
     }
     #endregion

@@ -26,6 +26,22 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void LineAttributesSortedByNameComeBackInTheHostsOrder()
+		{
+			Answer<LineAttributesDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Sort(grid.Columns[0], System.ComponentModel.ListSortDirection.Ascending);
+				dlg.DialogResult = DialogResult.OK;
+			});
+			string[] descriptions = { "beam", "axis" };
+			int[] pens = { 1, 2 }, lineTypes = { 1, 2 };
+			Assert.IsTrue(Exports.ShowLineAttributesDialogNew(0, "", false, 0, new[] { "Beam", "Axis" }, ref descriptions, ref pens, ref lineTypes));
+			CollectionAssert.AreEqual(new[] { "beam", "axis" }, descriptions);
+			CollectionAssert.AreEqual(new[] { 1, 2 }, pens);
+		}
+
+		[Test]
 		public void ColorConfigurationOkActivatesTheSavedScheme()
 		{
 			string scheme = null;
