@@ -63,9 +63,8 @@ namespace Fensarex.StrakonDialogs
         /// <returns>True if the dialog has been confirmed using OK</returns>
         public bool ShowLineTypeDataDialog(ref int preselLineType, int[] noOfParameters, ref double[] p1, ref double[] p2, ref double[] p3, ref IList<LinetypeWithTextData> extDatas)
         {           
-            // Values at or below 1 or above the maximum fall back to 2, so line type 1 can never
-            // be preselected.
-            if (  preselLineType <=1 || preselLineType > Config.MaxStrakonLineType)  preselLineType = 2;
+            // Values below 1 or above the maximum fall back to 2.
+            if (  preselLineType <1 || preselLineType > Config.MaxStrakonLineType)  preselLineType = 2;
             _selLineType = preselLineType-1;
 
             // Built before ShowDialog because the Load handler binds and indexes this list.
