@@ -658,7 +658,7 @@ namespace Fensarex.StrakonDialogs
             this._colQuantity.DataPropertyName = "Quantity";
             resources.ApplyResources(this._colQuantity, "_colQuantity");
             this._colQuantity.Name = "_colQuantity";
-            this._colQuantity.ReadOnly = true;
+            this._colQuantity.ReadOnly = false;
             // 
             // _colParttypeDescription
             // 
