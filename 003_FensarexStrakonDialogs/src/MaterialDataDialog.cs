@@ -877,7 +877,10 @@ namespace Fensarex.StrakonDialogs
             {
                 int color3D;
                 color3D = _materialDataList[e.RowIndex].Color3d;
-                Exports.ShowColorDialog(ref color3D);
+                if (!Exports.ShowColorDialog(ref color3D))
+                {
+                    return;
+                }
 
                 // Unlike the hatch columns, a plain click does not clear the selection. The
                 // clicked row is added, and the colour goes to every selected row.
@@ -978,7 +981,7 @@ namespace Fensarex.StrakonDialogs
                 // gives grid coordinates for the menu.
                 _dgContextMenu.Show(_dataGridView, rectangle.X + e.X, rectangle.Y + e.Y);
             }
-            else if (e.ColumnIndex == -1 && e.Button == MouseButtons.Right)
+            else if (e.ColumnIndex == -1 && e.RowIndex >= 0 && e.Button == MouseButtons.Right)
             {
                 // Column index -1 is the row header. Right-clicking there offers copy, paste and
                 // delete for the selected rows.
