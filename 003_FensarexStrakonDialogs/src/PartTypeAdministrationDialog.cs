@@ -74,7 +74,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private void _dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (e.ColumnIndex == PartTypeColumnIndex)
+            if (e.ColumnIndex == PartTypeColumnIndex && !_dataGridView.Rows[e.RowIndex].IsNewRow)
             {
                 ValidatePartTypeType(e.RowIndex, (string)e.FormattedValue, e);
             }
