@@ -76,6 +76,7 @@ namespace Fensarex.StrakonDialogs
       LayerList strakonLayers = Services.Strakon.GetLayerList();
       // A layer to be imported whose caption has no match in the program's layer list is flagged
       // as new, so it is created instead of mapped.
+      if (pitd.layerEntries != null)
       foreach(LayerEntryType layerEntry in pitd.layerEntries.Items.Where(x => x.Import && (!strakonLayers.Items.Exists(y => y.Text.Equals(x.PdfLayer.Caption)) && !x.NewLayer)))
       {
           layerEntry.NewLayer = true;
@@ -373,7 +374,7 @@ namespace Fensarex.StrakonDialogs
     /// Transfer the Strakon Number to the new PSMap
     public void FillNewPSMapDefaultPenValues()
     {
-      if (FilePSMapping.PenItems == null)
+      if (FilePSMapping.PenItems == null || NewPSMapping.PenItems == null)
         return;
       // Only the number is copied; a new entry without a file match keeps its own values.
       foreach (PenEntryType xmlPen in NewPSMapping.PenItems.Items)
@@ -392,7 +393,7 @@ namespace Fensarex.StrakonDialogs
     /// Transfer the Strakon Number to the new PSMap
     public void FillNewPSMapDefaultLineValues()
     {
-      if (FilePSMapping.LineItems == null)
+      if (FilePSMapping.LineItems == null || NewPSMapping.LineItems == null)
         return;
       foreach (LineEntryType xmlLine in NewPSMapping.LineItems.Items)
       {
@@ -408,7 +409,7 @@ namespace Fensarex.StrakonDialogs
     /// Transfer the Strakon Number to the new PSMap
     public void FillNewPSMapDefaultFontValues()
     {
-      if (FilePSMapping.FontItems == null)
+      if (FilePSMapping.FontItems == null || NewPSMapping.FontItems == null)
         return;
       foreach (FontEntryType xmlFont in NewPSMapping.FontItems.Items)
       {
@@ -424,7 +425,7 @@ namespace Fensarex.StrakonDialogs
     /// Transfer the Strakon Number to the new PSMap
     public void FillNewPSMapDefaultLayerValues()
     {
-      if (FilePSMapping.LayerItems == null)
+      if (FilePSMapping.LayerItems == null || NewPSMapping.LayerItems == null)
         return;
       foreach (LayerEntryType xmlLayer in NewPSMapping.LayerItems.Items)
       {
