@@ -111,7 +111,7 @@ namespace Fensarex.StrakonDialogs
 				foreach (LayerEntryType xmlLayer in _psMapForAssignment.LayerItems.Items)
 				{
 					bool existsInDefaultMap = false;
-					if (_defaultPSMap != null && _defaultPSMap.LayerItems != null)
+					if (_defaultPSMap != null && _defaultPSMap.LayerItems != null && _defaultPSMap.LayerItems.Items != null)
 					{
 						// The caption comparison is ordinal and case-sensitive.
 						existsInDefaultMap = _defaultPSMap.LayerItems.Items.Exists(x => x.PdfLayer.Caption.Equals(xmlLayer.PdfLayer.Caption));
