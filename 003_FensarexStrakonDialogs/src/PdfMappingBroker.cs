@@ -43,7 +43,7 @@ namespace Fensarex.StrakonDialogs
       int[] selectedIndex = new int[0];
       StringSelectionFlags flags = StringSelectionFlags.DuplicateEntriesNotAllowed;
       Exports.ShowStringSelectDialog(PdfImportTranslationDialogsStrings.PageSelect, "PdfImportPageSelect", pages.ToArray(), (int)flags, ref selectedIndex);
-      pageIndex = selectedIndex[0];
+      pageIndex = selectedIndex.Length > 0 ? selectedIndex[0] : -1;
     }
 
     /// <summary>

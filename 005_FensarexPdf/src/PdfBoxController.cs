@@ -83,9 +83,9 @@ namespace Fensarex.Pdf
             FullFileName = fullFileName;
             int retVal = DocumentAnalyzer.GetInstance().LoadAndPrepareDocument(fullFileName);
 
-            // For a missing or corrupt file both out arrays are null and the loading code is
-            // returned unchanged.
-            if (retVal == (int)LoadingEnum.LneNotExist || retVal == (int)LoadingEnum.LneCorrupted)
+            // For a missing or corrupt file, or no page chosen, both out arrays are null and the
+            // loading code is returned unchanged.
+            if (retVal == (int)LoadingEnum.LneNotExist || retVal == (int)LoadingEnum.LneCorrupted || retVal == (int)LoadingEnum.Cancelled)
             {
                 layerNames = null;
                 layerCaptions = null;

@@ -153,6 +153,15 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { "standard" }, files);
 		}
 
+		[Test]
+		public void PdfPageSelectionCancelledChoosesNoPage()
+		{
+			Answer<DialogsBase.StringSelectDialog>(dlg => dlg.DialogResult = DialogResult.Cancel);
+			int page;
+			StrakonUtil.PdfMappingBroker.SelectPageIndex(3, out page);
+			Assert.AreEqual(-1, page);
+		}
+
 		/// <summary>
 		/// The host stand-in, noting the synonyms it is asked to save.
 		/// </summary>

@@ -53,7 +53,7 @@ namespace Fensarex.Pdf.PDFBox
         /// <summary>
         /// Opens the file and takes the page PdfMappingBroker.SelectPageIndex chooses. Returns a
         /// LoadingEnum value: LneNotExist for a missing file, LneCorrupted for one that is no
-        /// readable PDF or has no pages.
+        /// readable PDF or has no pages, Cancelled when no page was chosen.
         /// </summary>
         public int LoadAndPrepareDocument(string fullFileName)
         {
@@ -89,6 +89,10 @@ namespace Fensarex.Pdf.PDFBox
 
             int pageIndex;
             PdfMappingBroker.SelectPageIndex(pagesCount, out pageIndex);
+            if (pageIndex < 0)
+            {
+                return (int)LoadingEnum.Cancelled;
+            }
             _page = _doc.getPage(pageIndex);
             return (int)LoadingEnum.LneOK;
         }
