@@ -42,7 +42,7 @@ namespace Fensarex.StrakonDialogs {
 			DialogResult = DialogResult.OK;
 			_text = _textBox.Text;
 			// Empty and whitespace-only lines are dropped; an empty box yields an empty list.
-			var splitStrings = _text.Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+			var splitStrings = _text.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 			_texts = splitStrings.Where(x => !string.IsNullOrWhiteSpace(x)).ToList<string>();
 			Close();
 		}
