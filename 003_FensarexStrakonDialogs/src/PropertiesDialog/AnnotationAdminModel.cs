@@ -250,7 +250,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 ListFieldOptions<string> favorites = AnnotationFile.FileName.Favorites;
                 foreach(Fensarex.DialogsBase.PropertiesDialog.ListFieldOption<string> item in favorites)
                 {
-                    existing |= (AnnotationFile.FileName.Value == item.Value);
+                    existing |= string.Equals(AnnotationFile.FileName.Value, item.Value, StringComparison.OrdinalIgnoreCase);
                 }
 
                 if(existing==false)
