@@ -359,6 +359,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             };
             // The current values are read first, so data the pick does not replace is kept.
             GetFieldValues(currentData);
+            if (TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
+                DimensionParameter.TerminatorType.Value--;
 
             // Input switches to the drawing only for the pick. Leaving the using block switches
             // back, even if an exception is thrown.
