@@ -20,7 +20,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 		private string _bendingShape;
 		/// <summary>
-		/// This is the caller's list itself. UpdateModel writes into it by leg index, so it needs
+		/// This is a copy of the caller's list, handed back only on OK. UpdateModel writes into it by leg index, so it needs
 		/// at least as many entries as there are lengths.
 		/// </summary>
 		private List<int> _identifiers;
@@ -30,7 +30,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		public BendingShapesInput(string bendingShape, List<double> lengths, List<int> identifiers, ListFieldOptions<double> favorites)
 		{
 			_bendingShape = bendingShape;
-			_identifiers = identifiers;
+			_identifiers = identifiers != null ? new List<int>(identifiers) : null;
 			InitFields(lengths, favorites);
 		}
 
