@@ -425,9 +425,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     /// </summary>
     void SetFieldValues(DimensionParameter parameter, DimensionTextParameter textParameter)
     {
-      // Taken as read, so an even code here is not lowered by one as it is in the mapper's
-      // GetValues. The diameter flag is taken from the same code further down.
-      DimensionRepresentation.TerminatorType.Value = parameter.TerminatorType;
+      // An even code is lowered by one, as in the mapper's GetValues. The diameter flag is taken
+      // from the same code further down.
+      DimensionRepresentation.TerminatorType.Value = (parameter.TerminatorType % 2) == 0 ? parameter.TerminatorType - 1 : parameter.TerminatorType;
       DimensionRepresentation.TerminatorPen.Value = parameter.TerminatorPen;
       DimensionRepresentation.LinesPen.Value = parameter.LinePen;
 
@@ -445,6 +445,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
           {
             DimensionUnit.DimensionUnitSlope.Value = parameter.Unit;
             DimensionUnit.DecimalPlacesSlope.Value = parameter.DecimalPlaces;
+            DimensionTexts.SlopeTextPosition.Value = textParameter.Text1Position;
           }
           break;
         case (int)DimensionType.Angle:
@@ -454,11 +455,6 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         default:
           DimensionUnit.Unit.Value = parameter.Unit;
           DimensionUnit.DecimalPlaces.Value = parameter.DecimalPlaces;
-          // SlopeTextPosition is only built for Normal.
-          if (_type != DimensionSettingsType.Reinforcement)
-          {
-            DimensionTexts.SlopeTextPosition.Value = textParameter.Text1Position;
-          }
           break;
       }
       DimensionUnit.WriteUnitOnDimensionText.Value = parameter.WriteUnitOnDimensionText;
