@@ -617,7 +617,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             if (unitIndex < 0) {
                 return 1;
             } else if (unitIndex >= ConversionValue.Length) {
-                return _initialUnitAsFactor;
+                return Output.UnitAsFactor.Value;
             }
             // Example: index 6 (M) gives 1 / 1e3 = 0.001, index 0 (In) gives 1 / 2.54 ≈ 0.394.
             return 1 / ConversionValue[unitIndex];
