@@ -388,7 +388,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             if (_mode == Mode.Import)
             {
-                settings.ImportFile.Name = GeneralSettings.FileName.Value;
+                string fileName = GeneralSettings.FileName.Value;
+                string extension = settings.ImportFile.Extension ?? "";
+                settings.ImportFile.Name = fileName.EndsWith(extension, StringComparison.Ordinal) ? fileName.Substring(0, fileName.Length - extension.Length) : fileName;
             }
 
             settings.DtaFile.Name = GeneralSettings.AssignmentFile.Value;
