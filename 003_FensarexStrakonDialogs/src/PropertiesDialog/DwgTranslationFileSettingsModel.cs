@@ -156,6 +156,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             AssignmentFileName = Path.Combine(dtaFilePath, dtaFileName);
             AssignmentFilePath = dtaFilePath;
             AssignmentFile.FileName.Value = Path.GetFileNameWithoutExtension(dtaFileName);
+            AssignmentFile.FileName.Favorites = GetTranslationFiles();
         }
 
         public void GetActualTranslationFilePath(out string dtaFilePath, out string dtaFileName)
