@@ -223,7 +223,7 @@ public class StrakonDimensionParameterFields {
             parameter.DecimalPlaces = SlopeDecimalPlaces.Value;
         } else if (DimType == DimensionsSettingsModel.DimensionType.Angle) {
             parameter.DecimalPlaces = DecimalPlaces.Value;
-        } else if (DimensionUnitDialog.IsDimensionAngloAmerican(Unit.Value)) {
+        } else if (DimensionUnitDialog.IsDimensionAngloAmerican(parameter.Unit) && AngloAmericanDecimalPlaces != null) {
             parameter.DecimalPlaces = AngloAmericanDecimalPlaces.Value;
         } else {
             parameter.DecimalPlaces = DecimalPlaces.Value;
@@ -236,9 +236,9 @@ public class StrakonDimensionParameterFields {
             parameter.EnableUnit = LessUnits ? UnitList.Enabled : Unit.Enabled;
             if (DecimalPlaces != null) {
                 bool b = DecimalPlaces.Enabled;
-                // The choice here follows parameter.Unit, already written above, while the value
-                // branch follows Unit.Value; with LessUnits the two can disagree.
-                if (DimensionUnitDialog.IsDimensionAngloAmerican(parameter.Unit)) {
+                // The choice here follows parameter.Unit, already written above, as does the value
+                // branch.
+                if (DimensionUnitDialog.IsDimensionAngloAmerican(parameter.Unit) && AngloAmericanDecimalPlaces != null) {
                     b = AngloAmericanDecimalPlaces.Enabled;
                 }
 
