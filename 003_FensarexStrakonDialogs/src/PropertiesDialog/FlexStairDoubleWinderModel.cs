@@ -206,9 +206,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             EqualWidths.Value = _data.WinderGeometry.EqualWidths;
             StairWidth1.Value = _data.WinderGeometry.StairWidth1;
             StairWidth2.Value = _data.WinderGeometry.StairWidth2;
-            StairWidth2.Enabled = !_data.WinderGeometry.EqualWidths;
+            StairWidth2.Enabled = !_data.WinderGeometry.EqualWidths && !ExternallyBlocked.StairWidthBlocked && !ExternallyBlocked.StairWidthFootHeadBlocked;
             StairWidth3.Value = _data.WinderGeometry.StairWidth3;
-            StairWidth3.Enabled = !_data.WinderGeometry.EqualWidths;
+            StairWidth3.Enabled = !_data.WinderGeometry.EqualWidths && !ExternallyBlocked.StairWidthBlocked && !ExternallyBlocked.StairWidthFootHeadBlocked;
             FieldValuesFromData_FirstLastTread(_data.WinderGeometry);
             Thickness.Value = _data.StandardGeometry.Thickness;     // Dicke
             AmountRisersInput.Value = _data.StandardGeometry.AmountRisersInput;
