@@ -334,7 +334,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 StairPreviewType type = StairPreviewType.StairPreviewType_None;
                 // Generating the geometry saves the files and may change the directory to where
                 // they were actually written. The chosen path is kept in originalFileName.
-                Services.Stairs.ShowStairStraightGeometry(ref _data, ref directory, FlexStairGeneralTypeModel.StairPreviewTypeAsInt(type), GetEditorRawPointer(type), this.ApplicationPtr);
+                if (!Services.Stairs.ShowStairStraightGeometry(ref _data, ref directory, FlexStairGeneralTypeModel.StairPreviewTypeAsInt(type), GetEditorRawPointer(type), this.ApplicationPtr))
+                {
+                    return;
+                }
 
                 //this should have saved the files already
                 logMessage = string.Format("FlexStairStraightModel.ActionSaveAs (saved as): '{0}'", directory);
