@@ -34,7 +34,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 field != null &&
                 (field == hatchModel.General.Type || (field == hatchModel.General.Color && hatchModel.General.Type.Value == HatchSettingsModel.HatchType.Color) || field == hatchModel.Design.Name || field == hatchModel.Hatch.Name))
                     // Type changed, color changed (in correct case), Design Name changed, Hatch Name
-                || field == null)
+                || (hatchModel != null && field == null))
             {
                 // Set before drawing, because generating the image can raise Update again and the
                 // guard above must see it.
