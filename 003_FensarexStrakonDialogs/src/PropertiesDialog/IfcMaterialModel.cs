@@ -189,7 +189,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			if(ifcMaterialModel.ShowDialog() == DialogResult.OK) {
 				// Get Translations from dialog
 				ifcMaterialModel.GetAllTranslations(ifcMaterials, ref defaultMaterial);
-				ifcMaterialModel.SaveAllTranslations(materialsFromFile);
+				if(!materialsFromFile.ReadFailed) {
+					ifcMaterialModel.SaveAllTranslations(materialsFromFile);
+				}
 				return true;
 			}
 			return false;
@@ -274,11 +276,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 				}
 			}
 
+			[XmlIgnore]
+			internal bool ReadFailed { get; private set; }
+
 			public IfcMaterials() {}
 			
 			/// <summary>
-			/// A missing or unreadable file gives an empty list with a default material of id 0,
-			/// and the error is not reported.
+			/// A missing or unreadable file gives an empty list with a default material of id 0.
+			/// An unreadable one is marked ReadFailed, so ShowDialog does not overwrite it.
 			/// </summary>
 			public static IfcMaterials ReadIfcMaterialFile(string fileName) {
 				XmlSerializer serializer = new XmlSerializer(typeof(IfcMaterials));
@@ -292,6 +297,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 						}
 					}catch {
 						// If reading data fails use default data
+						result = new IfcMaterials { ReadFailed = true };
 					}
 				}
 				return result;

@@ -310,6 +310,21 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void IfcMaterialDialogLeavesAnUnreadableTranslationFileAsItIs()
+		{
+			string directory;
+			StrakonInterfaces.Services.Strakon.GetSystemPath(false, "material.sys", "", out directory);
+			string file = Path.Combine(directory, "ifcmaterial.xml");
+			File.WriteAllText(file, "<IfcMaterials><IfcMaterial>");
+			var materialIds = new List<int> { 9 };
+			int defaultMaterial = 5;
+			Answer<Fensarex.StrakonDialogs.PropertiesDialog.IfcMaterialModel>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Dialogs.Instance.ShowIfcMaterialDialog(new List<string> { "Concrete" }, ref materialIds, ref defaultMaterial));
+			Assert.AreEqual("<IfcMaterials><IfcMaterial>", File.ReadAllText(file));
+			File.Delete(file);
+		}
+
+		[Test]
 		public void DataGridDialogHandsBackSelectionOnOk()
 		{
 			var holder = new DataGridViewModelHolder();
