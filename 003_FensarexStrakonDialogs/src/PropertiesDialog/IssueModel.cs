@@ -297,10 +297,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 model.General.Author.Value = issue.Author;
             }
 
-            var dtv = Convert.ToDateTime(issue.Date);
+            DateTime dtv;
+            try
+            {
+                dtv = Convert.ToDateTime(issue.Date);
+            }
+            catch
+            {
+                dtv = DateTime.MinValue;
+            }
+
             // The dialog shows dates as day.month.year. StringToDateTime reads back only this
             // exact form, so both formats must change together.
-            model.General.Date.Value = dtv.ToString("dd.MM.yyyy");
+            model.General.Date.Value = dtv == DateTime.MinValue ? string.Empty : dtv.ToString("dd.MM.yyyy");
 
             model.InitAndSyncAssignedTo(issue.AssignedTo);
             try
@@ -497,15 +506,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     {
                         return;
                     }
-                    try
+                    foreach (var com in comments)
                     {
-                        foreach (var com in comments)
+                        try
                         {
                             this.Items.Add(new BcfCommentView(com));
                         }
-                    }
-                    catch (Exception)
-                    {
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
 

@@ -495,6 +495,15 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { "Crack", "Gap", "" }, titles);
 		}
 
+		[Test]
+		public void IssueDialogOpensForAnIssueStoredWithoutDate()
+		{
+			var issue = new Issue { Index = 0, Title = "Crack", Date = "" };
+			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(Exports.ShowIssuePropertiesDialog(issue, false));
+			Assert.AreEqual("", issue.Date);
+		}
+
 		/// <summary>
 		/// Details shows entry previews and action cells with blank placeholder icons.
 		/// </summary>
