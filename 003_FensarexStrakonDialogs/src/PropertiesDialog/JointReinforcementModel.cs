@@ -283,7 +283,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // The current diameter is not offered for this grade, for example after the user
                 // switched grades, so the first diameter of the grade's list is taken instead.
-                SteelBars.Diameters.Value = GetDiameterOptions(steelGrade1)[0].Label;
+                var firstDiam1 = GetFirstDiameter(steelGrade1);
+                if (firstDiam1 != null)
+                    SteelBars.Diameters.Value = firstDiam1;
             }
 
             // This is set on every update, whether or not the diameter actually moved.
@@ -304,7 +306,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             else
             {
-                CompleteField.Diameters.Value = GetDiameterOptions(steelGrade2)[0].Label;
+                var firstDiam2 = GetFirstDiameter(steelGrade2);
+                if (firstDiam2 != null)
+                    CompleteField.Diameters.Value = firstDiam2;
             }
 
             CompleteField.Diameters.Changed = true;
@@ -322,6 +326,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// This returns the first diameter of the grade, or null when the grade has none.
+        /// </summary>
+        private static string GetFirstDiameter(string steelGrade)
+        {
+            foreach (var diam in RebarAdmin.GetDiameters(steelGrade))
+                return diam;
+            return null;
         }
 
         /// <summary>
