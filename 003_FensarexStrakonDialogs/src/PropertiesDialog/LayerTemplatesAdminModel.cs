@@ -135,9 +135,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 var options = LayerTemplateFile.FileName.Favorites;
                 foreach (var option in options)
                 {
-                    // The match is exact and case-sensitive, so a name that differs only in case
-                    // counts as new and leads to a copy.
-                    found |= LayerTemplateFile.FileName.Value == option.Value;
+                    // The match ignores letter case, so a name that differs only in case
+                    // counts as existing and does not lead to a copy.
+                    found |= string.Equals(LayerTemplateFile.FileName.Value, option.Value, System.StringComparison.OrdinalIgnoreCase);
                 }
                 if (!found)
                 {
