@@ -587,6 +587,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 // The circle is checked last, so it wins if both boxes are ticked. The checks in
                 // UpdateModel keep the two boxes from both being ticked after a user change.
+                itemMarking.MarkLineEndType = 0;
                 if (MarkLine.HasArrow.Value)
                     itemMarking.MarkLineEndType = 1;
                 if (MarkLine.HasCircle.Value)
