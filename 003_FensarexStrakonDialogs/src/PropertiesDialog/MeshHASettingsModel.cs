@@ -188,10 +188,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             }
 
             Representation.RepresentationKind.WithCanBeDisabledManually();
-            // The checked state of the kind comes from ReprDashed, not from the sign of
-            // BentBarReprKind. Either outcome passes a value of 0 or 1, which is never negative,
-            // so this field always starts enabled.
-            Representation.RepresentationKind.Enabled = variesifn(((bool)HAattribs.ReprDashed)? 1 : 0);
+            // The checked state of the kind comes from the sign of BentBarReprKind, so a kind
+            // that varies across the selection starts unchecked.
+            Representation.RepresentationKind.Enabled = variesifn(HAattribs.BentBarReprKind);
         }
 
         public override void UpdateModel(PropertiesUpdateReason updateReason) {
