@@ -113,13 +113,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 					MeasurementText.Height.Value = Math.Abs(attribs.Text.Measurement.Height);
 				}
 			}
-			// These three fields are used without null checks, so InitFields must have created
-			// them. That happens only when Border and Diagonal are both non-null.
+			// InitFields creates the border fields only when Border is non-null and the diagonal
+			// field only when Diagonal is non-null, so each is checked.
 			if (attribs.MeshDisplay != null)
 			{
-				Representation.PenMeshBorder.Value = Math.Abs(attribs.MeshDisplay.Border.Pen);
-				Representation.LtMeshBorder.Value = Math.Abs(attribs.MeshDisplay.Border.Linetype);
-				Representation.PenMeshDiagonal.Value = Math.Abs(attribs.MeshDisplay.Diagonal.Pen);
+				if (Representation.PenMeshBorder != null)
+				{
+					Representation.PenMeshBorder.Value = Math.Abs(attribs.MeshDisplay.Border.Pen);
+					Representation.LtMeshBorder.Value = Math.Abs(attribs.MeshDisplay.Border.Linetype);
+				}
+				if (Representation.PenMeshDiagonal != null)
+				{
+					Representation.PenMeshDiagonal.Value = Math.Abs(attribs.MeshDisplay.Diagonal.Pen);
+				}
 			}
 			if (attribs.Other != null)
 			{
@@ -204,15 +210,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				}
 			}
 			// Unlike the other groups, this block does not check attribs.MeshDisplay for null.
-			if (Representation.PenMeshBorder.Enabled)
+			if (Representation.PenMeshBorder != null && Representation.PenMeshBorder.Enabled)
 			{
 				attribs.MeshDisplay.Border.Pen = Representation.PenMeshBorder.Value;
 			}
-			if (Representation.LtMeshBorder.Enabled)
+			if (Representation.LtMeshBorder != null && Representation.LtMeshBorder.Enabled)
 			{
 				attribs.MeshDisplay.Border.Linetype = Representation.LtMeshBorder.Value;
 			}
-			if (Representation.PenMeshDiagonal.Enabled)
+			if (Representation.PenMeshDiagonal != null && Representation.PenMeshDiagonal.Enabled)
 			{
 				attribs.MeshDisplay.Diagonal.Pen = Representation.PenMeshDiagonal.Value;
 			}
@@ -260,23 +266,23 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				// height fields above.
 				builder.StrakonFontField(out this.ItemNumber.FontIndex, Strings.FontItemNumber, MeshSettingsStrings.FontItemNumber_help, false, false);
 			}
-			if (NAattribs.Text.Type != null)
+			if (NAattribs.Text != null && NAattribs.Text.Type != null)
 			{
 				builder.SubCategory(Strings.ReinforcementText, null);
 				builder.StrakonTextPenSet(out this.TypeText, Strings.FontItemText, MeshSettingsStrings.FontItemText_help, Strings.Pen, MeshSettingsStrings.ReinforcementText_Pen_help, Strings.Height, MeshSettingsStrings.ReinforcementText_Height_help, Unit.Millimeter);
 			}
-			if (NAattribs.Text.Measurement != null)
+			if (NAattribs.Text != null && NAattribs.Text.Measurement != null)
 			{
 				builder.SubCategory(Strings.DimensionText, null);
 				builder.StrakonTextPenSet(out this.MeasurementText, Strings.FontDimensionText, MeshSettingsStrings.FontDimensionText_help, Strings.PenDimensionText, MeshSettingsStrings.PenItemText_help, Strings.HeightDimensionText, MeshSettingsStrings.HeightItemText_help, Unit.Millimeter);
 			}
-			if (NAattribs.MeshDisplay.Border != null)
+			if (NAattribs.MeshDisplay != null && NAattribs.MeshDisplay.Border != null)
 			{
 				builder.SubCategory(Strings.Representation, null);
 				builder.StrakonPenField(out this.Representation.PenMeshBorder, Strings.PenMeshRepresentation, MeshSettingsStrings.PenMeshRepresentation_help);
 				builder.StrakonLineTypeField(out this.Representation.LtMeshBorder, Strings.LineTypeMeshRepresentation, MeshSettingsStrings.LineTypeMeshRepresentation_help);
 			}
-			if (NAattribs.MeshDisplay.Diagonal != null)
+			if (NAattribs.MeshDisplay != null && NAattribs.MeshDisplay.Diagonal != null)
 			{
 				builder.StrakonPenField(out this.Representation.PenMeshDiagonal, Strings.PenMeshDiagonal, MeshSettingsStrings.PenMeshDiagonal_help);
 			}
@@ -352,12 +358,18 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			if (attribs.MeshDisplay != null)
 			{
-				this.Representation.PenMeshBorder.WithCanBeDisabledManually(true);
-				this.Representation.PenMeshBorder.WithEnabled(this.variesifn(attribs.MeshDisplay.Border.Pen));
-				this.Representation.LtMeshBorder.WithCanBeDisabledManually(true);
-				this.Representation.LtMeshBorder.WithEnabled(this.variesifn(attribs.MeshDisplay.Border.Linetype));
-				this.Representation.PenMeshDiagonal.WithCanBeDisabledManually(true);
-				this.Representation.PenMeshDiagonal.WithEnabled(this.variesifn(attribs.MeshDisplay.Diagonal.Pen));
+				if (this.Representation.PenMeshBorder != null)
+				{
+					this.Representation.PenMeshBorder.WithCanBeDisabledManually(true);
+					this.Representation.PenMeshBorder.WithEnabled(this.variesifn(attribs.MeshDisplay.Border.Pen));
+					this.Representation.LtMeshBorder.WithCanBeDisabledManually(true);
+					this.Representation.LtMeshBorder.WithEnabled(this.variesifn(attribs.MeshDisplay.Border.Linetype));
+				}
+				if (this.Representation.PenMeshDiagonal != null)
+				{
+					this.Representation.PenMeshDiagonal.WithCanBeDisabledManually(true);
+					this.Representation.PenMeshDiagonal.WithEnabled(this.variesifn(attribs.MeshDisplay.Diagonal.Pen));
+				}
 			}
 			if (attribs.Other != null)
 			{

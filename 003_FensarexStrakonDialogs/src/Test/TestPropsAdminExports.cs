@@ -140,6 +140,16 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void MeshSettingsOpenForAttributesWithoutTextGroupOrDiagonal()
+		{
+			var attribs = new StrakonInterfaces.MeshSetting.NAAttributes();
+			attribs.Text = null;
+			attribs.MeshDisplay.Diagonal = null;
+			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(Exports.ShowMeshNASettingsDialog(ref attribs, true));
+		}
+
+		[Test]
 		public void PdfImportTranslationSettingsOfferTheHostsTranslationFiles()
 		{
 			string[] files = null;
