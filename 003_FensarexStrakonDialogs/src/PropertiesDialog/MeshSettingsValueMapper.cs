@@ -37,9 +37,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // One stored integer carries two settings: the magnitude is the units value, and a
             // negative sign means "include dimension unit". For example, Units 3 with the flag set
-            // is stored as -3. This changes the model itself, so after this call Units keeps its
-            // negated value until GetValues runs. Calling PutValues twice in a row flips the sign
-            // back. A Units of 0 cannot carry the flag, because -0 is 0.
+            // is stored as -3. The model value is negated only while the mappings are written and
+            // is restored after base.PutValues. A Units of 0 cannot carry the flag, because -0 is 0.
             if (this._model.MeshRepresentation.TextOfLegs.InclDimensionUnit.Value)
                 this._model.MeshRepresentation.TextOfLegs.Units.Value = this._model.MeshRepresentation.TextOfLegs.Units.Value * (-1);
 
@@ -64,6 +63,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             this._inputUnitsValueMapper.PutValues();
 
             base.PutValues();
+
+            if (this._model.MeshRepresentation.TextOfLegs.InclDimensionUnit.Value)
+                this._model.MeshRepresentation.TextOfLegs.Units.Value = this._model.MeshRepresentation.TextOfLegs.Units.Value * (-1);
         }
 
         /// <summary>
