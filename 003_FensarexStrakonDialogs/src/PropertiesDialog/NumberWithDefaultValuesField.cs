@@ -1,3 +1,4 @@
+using System;
 using Fensarex.DialogsBase.PropertiesDialog;
 using static Fensarex.StrakonInterfaces.Services;
 using Services = Fensarex.StrakonInterfaces.Services;
@@ -22,9 +23,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // An empty or missing entry leaves the favorites untouched.
             if (str != "")
             {
-                // Splitting on single spaces means repeated spaces produce empty words, which
-                // double.Parse rejects.
-                string[] words = str.Split(' ');
+                // Repeated or trailing spaces are skipped, so no empty words are produced.
+                string[] words = str.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                 ListFieldOptions<double> list = new ListFieldOptions<double>();
 
