@@ -157,10 +157,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 bool fileAlreadyExists = false;
                 ListFieldOptions<string> items = AssignmentFile.FileName.Favorites;
 
-                // The name is matched exactly against the current list. A name typed differently
-                // from an existing file counts as new.
+                // The name is matched against the current list, ignoring letter case. A name not
+                // found in the list counts as new.
                 foreach (var item in items) {
-                    fileAlreadyExists |= AssignmentFile.FileName.Value == item.Value;
+                    fileAlreadyExists |= string.Equals(AssignmentFile.FileName.Value, item.Value, StringComparison.OrdinalIgnoreCase);
                 }
 
                 // A new name is created as a copy of standard.pdi and added to the list. If
