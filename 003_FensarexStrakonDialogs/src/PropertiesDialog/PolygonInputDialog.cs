@@ -314,6 +314,7 @@ public void FieldValuesFromData(Polygon2D data)
         {
             for (int i = 0; i < 4; i++)
                 l.Add(new Point2D());
+            data.Vertex = (ListWrapper<Point2D>)l;
         }
 
         PolygonInputDialog Dialog = new PolygonInputDialog(data, typeOfPolygon, unit, displayedUnit, decimalPlaces, applicationPtr);
@@ -322,6 +323,7 @@ public void FieldValuesFromData(Polygon2D data)
         if (returnOk)
         {
             Dialog.FieldValuesToData(ref data);
+            l = data.Vertex.ToList();
         }
 
         //Pokud jsem zadal automatické vyplnění polygonu a polygon předtím nebyl vyplněn, tak with přednastavenými hodnotami
