@@ -359,7 +359,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
       // TextSpacing
       builder.NumberField(out ReinforcementLap.TextSpacing,
-        PrefabSettingsStrings.TextSpacing).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Millimeter).
+        PrefabSettingsStrings.TextSpacing).WithUnit(Unit.Centimeter).WithDisplayedUnit(Unit.Centimeter).
         WithRange(0, 99.9).WithDecimalPlaces(0).WithIndentation(true);
 
       // DimensionUnit
@@ -738,7 +738,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       data.ReinforcementLapHeight = ReinforcementLap.TextPenSet.Height.Value;
 
       // TextSpacing
-      data.TextSpacing = (int)ReinforcementLap.TextSpacing.Value;
+      data.TextSpacing = (int)System.Math.Round(ReinforcementLap.TextSpacing.Value);
 
       // DimensionUnit
       data.ReinforcementLapDimensionUnit = ReinforcementLap.DimensionUnit.Value;
