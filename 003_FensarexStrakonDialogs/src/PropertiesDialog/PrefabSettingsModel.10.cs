@@ -606,7 +606,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                         yield return Mapping(_model.ThreadedCasing.LengthThermoWalls, SdbpodDat(_elementplanChapter, "GHT2"), Number);
                         yield return Mapping(_model.ThreadedCasing.HeightModeThermoWalls, SdbpodDat(_elementplanChapter, "GHTHMODE"), IntNumber);
                         yield return Mapping(_model.ThreadedCasing.HeightThermoWalls, SdbpodDat(_elementplanChapter, "GHTH"), Number);
-                        yield return Mapping(_model.ThreadedCasing.HeightOnDatumLevel, SdbpodDat(_elementplanChapter, "GHTHHK"), Number);
+                        yield return Mapping(_model.ThreadedCasing.HeightOnDatumLevelThermoWalls, SdbpodDat(_elementplanChapter, "GHTHHK"), Number);
                         yield return Mapping(_model.ThreadedCasing.HeightInPercentOnElementThermoWalls, SdbpodDat(_elementplanChapter, "GHTHPROZ"), Number);
                         yield return Mapping(_model.ThreadedCasing.BuiltInPartNameThermoWalls, StrasysVor("CHR__VAL", _pkap + "T_GHname", "aa-1"), null);
                         yield return Mapping(_model.ThreadedCasing.ItemNumberFromThermoWalls, SdbpodDat(_elementplanChapter, "POSNRGT"), null);
