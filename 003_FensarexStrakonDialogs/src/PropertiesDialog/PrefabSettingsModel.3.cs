@@ -230,7 +230,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.OpenFileDialogField(out ElementplanReinforcement.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgram, PrefabSettingsStrings.PathToSchoeckMeasurementProgramHelp, PrefabSettingsStrings.PathToSchoeckMeasurementProgramFilter, "", true).WithIndentation();
                 builder.SubSubCategory(out var latticeGirderAdministrationSettings, PrefabSettingsStrings.DoubleWalls);
                 builder.ListField(out ElementplanReinforcement.ReinforcementDoubleWalls, PrefabSettingsStrings.ReinforcementProduction, null, GetElementplanReinforcement());
-                ElementplanReinforcement.LatticeGirderAdministration = new LatticeGirderAdministrationField(latticeGirderAdministrationSettings, PrefabSettingsStrings.LatticeGirderAdministration, PrefabSettingsStrings.LatticeGirderAdministrationHelp, (int)_mode);
+                ElementplanReinforcement.LatticeGirderAdministration = new LatticeGirderAdministrationField(latticeGirderAdministrationSettings, PrefabSettingsStrings.LatticeGirderAdministration, PrefabSettingsStrings.LatticeGirderAdministrationHelp, 2);
             }
 
             // For walls these follow the DoubleWalls heading, so they hold the double-wall lattice
