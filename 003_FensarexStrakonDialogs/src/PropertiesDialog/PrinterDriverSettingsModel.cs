@@ -211,9 +211,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 return;
             }
             
-            // The list of counts is the same instance that SetFieldValues took from the driver, so
-            // the command dialogs have already changed it in place; this assignment only hands it
-            // back.
+            // The list of counts is a copy that SetFieldValues took from the driver and that the
+            // command dialogs have changed; this assignment hands it to the driver.
             strakonPrinterDriver.ControlCommandsCount = _controlCommandsCount;
             strakonPrinterDriver.MaxPapierWidth = DeviceParameter.PaperWidth.Value;
             strakonPrinterDriver.MaxPapierHeight = DeviceParameter.PaperHeight.Value;
@@ -274,9 +273,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // case-sensitive.
             _readOnly = strakonPrinterDriver.Name.StartsWith("standard");
             
-            // The list is kept by reference, so the command dialogs below update the driver's own
-            // list through it.
-            _controlCommandsCount = strakonPrinterDriver.ControlCommandsCount;
+            // The list is copied, so the command dialogs below update the copy, and it only
+            // reaches the driver in GetFieldValues.
+            _controlCommandsCount = strakonPrinterDriver.ControlCommandsCount == null
+                ? null
+                : new List<int>(strakonPrinterDriver.ControlCommandsCount);
             
             // Driver
             Driver.Name.Value = strakonPrinterDriver.Name;
