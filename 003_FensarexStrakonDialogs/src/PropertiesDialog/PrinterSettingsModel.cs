@@ -417,9 +417,31 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             public StrakonPrinter Clone()
             {
-                // MemberwiseClone copies the references, so the clone shares its Driver and
-                // WindowsDev objects with the original.
-                return (StrakonPrinter)this.MemberwiseClone();
+                // MemberwiseClone copies the references, so the clone shares its Driver object
+                // with the original; WindowsDev gets its own copy.
+                var clone = (StrakonPrinter)this.MemberwiseClone();
+                clone._windowsDev = CopyWindowsDev(_windowsDev);
+                return clone;
+            }
+
+            private static WindowsPrinterDriver CopyWindowsDev(WindowsPrinterDriver source)
+            {
+                return new WindowsPrinterDriver()
+                {
+                    Name = source.Name,
+                    PaperWidth = source.PaperWidth,
+                    PaperHeight = source.PaperHeight,
+                    PaperSizeRaw = source.PaperSizeRaw,
+                    Landscape = source.Landscape,
+                    Color = source.Color,
+                    MarginLeft = source.MarginLeft,
+                    MarginRight = source.MarginRight,
+                    MarginTop = source.MarginTop,
+                    MarginBottom = source.MarginBottom,
+                    Copies = source.Copies,
+                    MaxCopies = source.MaxCopies,
+                    Changed = source.Changed
+                };
             }
 
             private void ResetChanges()
@@ -487,10 +509,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                                     if (!String.IsNullOrWhiteSpace(printFilePathExt))
                                     {
                                         printer.PrintFilePath = Path.GetDirectoryName(printFilePathExt);
-                                        // The + 1 skips the directory separator left after the
-                                        // directory part is cut off.
+                                        // Only the file-name part after the directory is kept.
                                         if (printer.PrintFilePath.Length > 0)
-                                            printFilePathExt = printFilePathExt.Substring(printer.PrintFilePath.Length + 1);
+                                            printFilePathExt = Path.GetFileName(printFilePathExt);
                                         // "C:\out\plan.plt" becomes path "C:\out", name "plan" and
                                         // extension "plt", without the dot.
                                         string filePathExt = Path.GetExtension(printFilePathExt);
@@ -1317,8 +1338,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 }
                 else
                 {
-                    // The clone shares its Driver and WindowsDev objects with the device it was
-                    // copied from.
+                    // The clone shares its Driver object with the device it was copied from.
                     printer = _printers.Find(x => x.Id == _selectedId).Clone();
                     printer.Name = printerNames[0];
                     printer.Id = GetUnusedId();
