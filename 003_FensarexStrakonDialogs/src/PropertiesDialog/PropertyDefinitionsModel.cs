@@ -219,9 +219,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
                 if (!found && _instance != null)
                 {
-                    propertyValues = _instance.GetProperties().GetProperties();
+                    List<Property> instanceValues = _instance.GetProperties().GetProperties();
 
-                    foreach (Property v in propertyValues)
+                    foreach (Property v in instanceValues)
                     {
                         if (_metadataProvider.GetDisplayName(v) == field.Label)
                         {
