@@ -33,6 +33,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private PropertiesDialog _dialog;
         private Unit _displayLengthUnit;
         private DataType _dataType;
+        private PartType _entityPartType;
 
         #endregion
 
@@ -65,6 +66,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             PropertyDefinitionsModelContainer modelContainer = new PropertyDefinitionsModelContainer( );
             modelContainer._displayLengthUnit = displayedLengthUnit;
             modelContainer._dataType = dataType;
+            modelContainer._entityPartType = entityPartType;
             PropertyDefinitionsModel.ViewMode mod = readOnlyMode
                 ? PropertyDefinitionsModel.ViewMode.ReadOnly
                 : PropertyDefinitionsModel.ViewMode.Data;
@@ -295,7 +297,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
 
-            PartType partType = new PartType();
+            PartType partType = _entityPartType;
             PropertyDefinitionsModel model = new PropertyDefinitionsModel( 
                     metadataProvider, part, instance,
                     pool, _displayLengthUnit,
