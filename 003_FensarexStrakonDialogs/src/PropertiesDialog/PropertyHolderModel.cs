@@ -164,11 +164,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			if (unit != null)
 			{
 				PartType empty=new PartType();
-				// Area properties with no property set name take the displayed length unit, except
+				// Length properties with no property set name take the displayed length unit, except
 				// the ProjectX/Y/Z coordinates, which are always shown in metres. Decimal places
 				// follow that unit so a millimetre stays resolvable, e.g. a length shown in metres
 				// needs 3 places.
-				if (property.GetUnitKind() == (int)UnitKind.Area && string.IsNullOrEmpty((property as PropertyFor<double>).GetPropertySetName(_metadataProvider, empty)))
+				if (property.GetUnitKind() == (int)UnitKind.Length && string.IsNullOrEmpty((property as PropertyFor<double>).GetPropertySetName(_metadataProvider, empty)))
 				{
 					field.DisplayedUnit = (new List<string> { "ProjectX", "ProjectY", "ProjectZ" }.Contains(property.GetName()))
 					? Unit.Meter
@@ -200,9 +200,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				.WithReadOnly(!editable);
 			field.Editable = editable;
             DateTime value = property.GetValue();
-            // Here an empty date is recognised by Unit.UnixEpoch, while refreshing and writing
-            // back use DateTime.MinValue as the empty marker.
-            if (value == Unit.UnixEpoch)
+            // An empty date is recognised by DateTime.MinValue, the same empty marker used when
+            // refreshing and writing back.
+            if (value == DateTime.MinValue)
                 field.Value = "";
             else
                 field.Value = value.ToString("dd.MM.yyyy");
