@@ -338,10 +338,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // contains "Properties" also start with "PDF " but are kept.
             foreach (string chapter in this._sysfile.Chapters)
             {
-                // The bare "PDF" chapter is removed as well. Its entries are written again by the
-                // mappings in base.PutValues.
-                if (chapter == "PDF"
-                    || (chapter.StartsWith("PDF ") && !chapter.Contains("Properties")))
+                // The bare "PDF" chapter is kept. Its Pfad and Name entries are only read by the
+                // mappings, and its other entries are written again in base.PutValues.
+                if (chapter.StartsWith("PDF ") && !chapter.Contains("Properties"))
                 {
                     chaptersToDelete.Add(chapter);
                 }
@@ -376,8 +375,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // removed afterwards, so Chapters is not changed while it is being enumerated.
             foreach (string chapter in this._sysfile.Chapters)
             {
-                if (chapter == "HPGL"
-                    || (chapter.StartsWith("HPGL ") && !chapter.Contains("Properties")))
+                if (chapter.StartsWith("HPGL ") && !chapter.Contains("Properties"))
                 {
                     chaptersToDelete1.Add(chapter);
                 }

@@ -333,5 +333,15 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(1, lockNut);
 			Assert.IsFalse(canceled);
 		}
+
+		[Test]
+		public void PublishSettingsOkKeepsThePdfDefaultsOfTheFile()
+		{
+			string file = Path.Combine(Config.StrakonDirectory, "defaults.publish");
+			File.WriteAllText(file, "[PDF]\r\nChecked=1\r\nCount=1\r\nPfad=\"D:\\Plans\"\r\nName=\"plan\"\r\n");
+			Answer<PropertiesDialogForm>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowPublishMainDialog(ref file));
+			Assert.AreEqual("\"D:\\Plans\"", new StrakonUtil.Settings.SysFile(file).GetValue("PDF", "Pfad"));
+		}
 	}
 }
