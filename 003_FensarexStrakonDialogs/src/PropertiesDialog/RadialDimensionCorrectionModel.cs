@@ -321,6 +321,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			radialDimensionData.TextParameter = new DimensionTextParameter();
 			radialDimensionData.Types = new DimensionTypes();
 			GetFieldValues(radialDimensionData);
+			if (_mode != Mode.Correction && _mode != Mode.Show && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
+			{
+				ListField<int> terminatorType = DimensionParameter.TerminatorType;
+				int value = terminatorType.Value;
+				terminatorType.Value = value - 1;
+			}
 			// Hands input to the drawing for the pick and returns it to the dialog when the block
 			// ends.
 			using (new SwitchToStrakonInput())
