@@ -509,9 +509,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (AllAttribute.EA != null)
             {
                 EAAttributes EAAttributes = AllAttribute.EA;
-                if (EAText.Pen.Enabled) EAAttributes.BewText.Pen = EAText.Pen.Value;
-                if (EAText.Font.Enabled) EAAttributes.BewText.FontIndex = EAText.Font.Value;
-                if (EAText.Height.Enabled) EAAttributes.BewText.Height = EAText.Height.Value;
+                if (EAAttributes.BewText != null)
+                {
+                    if (EAText.Pen.Enabled) EAAttributes.BewText.Pen = EAText.Pen.Value;
+                    if (EAText.Font.Enabled) EAAttributes.BewText.FontIndex = EAText.Font.Value;
+                    if (EAText.Height.Enabled) EAAttributes.BewText.Height = EAText.Height.Value;
+                }
 
                 if (EAIllustration.Pen.Enabled) EAAttributes.Darst.Pen = EAIllustration.Pen.Value;
                 if (EAIllustration.Linetyp.Enabled) EAAttributes.Darst.Linetype = EAIllustration.Linetyp.Value;
@@ -534,11 +537,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                             break;
                     }
                 }
-                // Table values are only written back when EA is also present, even though the
-                // table fields are built independently of EA.
-                if (AllAttribute.TAB != null)
+            }
+            // Table values are written back independently of EA, just as the table fields are
+            // built independently of EA. As in setTABAttributeFields, a missing TabText leaves
+            // every table value, the two pens included, as it was.
+            if (AllAttribute.TAB != null)
+            {
+                TabAttributes TabAttributes = AllAttribute.TAB;
+                if (TabAttributes.TabText != null)
                 {
-                    TabAttributes TabAttributes = AllAttribute.TAB;
                     if (EATabelle.PenSeparationLines.Enabled) TabAttributes.NrPenTabTrennL = EATabelle.PenSeparationLines.Value;
                     if (EATabelle.PenSurround.Enabled) TabAttributes.NrPenTabUm = EATabelle.PenSurround.Value;
 

@@ -209,6 +209,16 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void RebarSettingsOkTakesABarRepresentationWithoutText()
+		{
+			// The host hands no text block for a bar representation shown without text.
+			var settings = new StrakonInterfaces.SteelBarSetting.AllSettings { EA = new StrakonInterfaces.SteelBarSetting.EAAttributes { BewText = null, Darst = new StrakonInterfaces.DrawingData.LineAttrib { Pen = 3 } } };
+			Answer<PropertiesDialogForm>(dlg => ((Button)dlg.AcceptButton).PerformClick());
+			Assert.IsTrue(Exports.ShowRebarSettingsModelDialog(ref settings, false));
+			Assert.AreEqual(3, settings.EA.Darst.Pen);
+		}
+
+		[Test]
 		public void QuickBoxShowsAndStops()
 		{
 			Exports.ShowQuickBox("", Config.StrakonDirectory);
