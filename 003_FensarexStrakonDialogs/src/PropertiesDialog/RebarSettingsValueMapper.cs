@@ -31,10 +31,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 var field = _model.BarRepresentation.TextOfLegs.Units;
                 // The sign of the stored Units value carries the InclDimensionUnit flag, so the
                 // value is negated here, before base.PutValues writes EA_SCHMAS_DIM. This changes
-                // the model field in place, and it stays negative after saving until GetValues
-                // takes the absolute value again. Calling PutValues twice without a GetValues in
-                // between flips it back to positive and loses the flag. A Units value of 0 cannot
-                // carry the flag: -0 is 0, so the flag reads back as false.
+                // the model field in place while base.PutValues runs, and the sign is restored
+                // afterwards. A Units value of 0 cannot carry the flag: -0 is 0, so the flag reads
+                // back as false.
                 field.Value = field.Value * -1;
             }
             if (_model.CountView.IndividualSpacingText.InclDimensionUnit.Value)
@@ -71,6 +70,16 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // This must run after the two sign-packing blocks above, otherwise the plain absolute
             // Units values would be written and the InclDimensionUnit flags would be lost.
             base.PutValues();
+            if (_model.BarRepresentation.TextOfLegs.InclDimensionUnit.Value)
+            {
+                var field = _model.BarRepresentation.TextOfLegs.Units;
+                field.Value = field.Value * -1;
+            }
+            if (_model.CountView.IndividualSpacingText.InclDimensionUnit.Value)
+            {
+                var field = _model.CountView.IndividualSpacingText.Units;
+                field.Value = field.Value * -1;
+            }
         }
 
         public override void GetValues()
