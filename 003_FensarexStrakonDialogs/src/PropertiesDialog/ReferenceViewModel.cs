@@ -28,9 +28,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 			// The dialog runs between the two mapper calls: GetValues fills the fields from the
 			// stored settings first, so the dialog opens on the current values.
 			var result = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, viewModel, ReferenceViewStrings.Capture, "ReferenceViewDialog");
-			// PutValues runs whatever the dialog returned, Cancel included. The stored settings
-			// are written back from the field values after every close.
-			mapper.PutValues();
+			// PutValues runs unless the dialog was cancelled. The stored settings are written
+			// back from the field values only then.
+			if (result != DialogResult.Cancel) {
+				mapper.PutValues();
+			}
 			return result;
 		}
 
