@@ -148,10 +148,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     if (value != "")
                     {
                         int intValue = 0;
-                        // Splitting on single spaces turns the trailing space that this method
-                        // writes into an extra empty item. TryParse fails on it and adds a 0, so
-                        // each save makes the list one element longer.
-                        foreach (string item in value.Split(' '))
+                        // Empty items, such as the one after the trailing space that this method
+                        // writes, are skipped so the list keeps its length across saves.
+                        foreach (string item in value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             intValue = 0;
                             // Any token that is not an integer becomes 0 instead of throwing,
