@@ -430,6 +430,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 if (Stairs.ReadStairStdDoubleFormData(ref data, initialPath))
                 {
                     FieldValuesFromData(data);
+                    _allowReturnReplacement = true;
                     return;
                 }
                 else
