@@ -138,8 +138,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 						EmptyStairData=new StairEmptyData()
 							{
-							LowerLandingLevel=_getInitialSecondStoryMidLevelData(),
-							UpperLandingLevel=_getInitialThirdStoryLowerLevelData(),
+							LowerLandingLevel=_getInitialSecondStoryLowerLevelData(),
+							UpperLandingLevel=_getInitialSecondStoryMidLevelData(),
 							},
 
 						StraightStairData=new StairStraightData()
