@@ -399,8 +399,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     },
                     EmptyStairData = new StairEmptyData
                     {
-                        LowerLandingLevel = _getInitialFourthStoryLowerLevelData(),
-                        UpperLandingLevel = _getInitialThirdStoryMidLevelData()
+                        LowerLandingLevel = _getInitialThirdStoryMidLevelData(),
+                        UpperLandingLevel = _getInitialFourthStoryLowerLevelData()
                     },
                     StraightStairData = new StairStraightData
                     {
