@@ -262,9 +262,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     foreach (DynamicSubStorySet subStorySet in SubStorySets)
                         subStorySet.UpdateModel(updateReason);
 
-                    // Remembers the current state, so the next user change of the option counts as
+                    // Marks the option as set up, so the next user change of the option counts as
                     // a real toggle.
-                    _standardLayoutWantedOptionActivatedAndInitialised = StairWellStandardLayoutWanted.Value;
+                    _standardLayoutWantedOptionActivatedAndInitialised = true;
                 }
 
                 void UpdateModel_SubStoryHeightsAndRiserCounts(PropertiesUpdateReason updateReason)
