@@ -96,7 +96,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 Services.Strakon.LogGet("Strakon.Stairs", out pLogId);
                 Services.Strakon.LogDebug(pLogId, "ShowStairWellGeometry");
                 // create & show the geometry
-                retVal = Services.Stairs.ShowStairWellGeometry(ref data, ref resultPath, StairPreviewTypeAsInt(StairPreviewType.StairPreviewType_None), IntPtr.Zero, applicationPtr);
+                retVal = (null != Services.Stairs) && Services.Stairs.ShowStairWellGeometry(ref data, ref resultPath, StairPreviewTypeAsInt(StairPreviewType.StairPreviewType_None), IntPtr.Zero, applicationPtr);
                 if (retVal)
                 {
                     // save stair well to temporary stair file
