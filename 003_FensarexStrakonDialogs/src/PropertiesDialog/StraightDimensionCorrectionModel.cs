@@ -243,6 +243,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             sDimensionData.TextParameter = new DimensionTextParameter();
             sDimensionData.Types = new DimensionTypes();
             GetFieldValues(sDimensionData);
+            if (TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
+                --DimensionParameter.TerminatorType.Value;
             // While the user picks the source dimension in the drawing, input is handed to the
             // drawing.
             using (new SwitchToStrakonInput())
