@@ -236,7 +236,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // Only the leading weight is used; input that does not parse becomes 0. If no pen
             // matches, the value is left as it was.
-            double.TryParse( value as string, out double lineWeight );
+            double.TryParse( (value as string)?.Split( '(' )[0], out double lineWeight );
             if (GetPenOfLineWeight( lineWeight, out int pen ))
                 Value = pen;
         }
@@ -464,9 +464,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
         private int LayerNumberToIndex( int selected )
         {
-            // Starts at 0, so a number not in the list maps to the first entry; if a number
+            // Starts at -1, so a number not in the list maps to no entry; if a number
             // appears more than once, the last match wins.
-            int index = 0;
+            int index = -1;
             foreach( Layer layer in _layers.Items )
             {
                 if( selected == layer.Number )
@@ -477,8 +477,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void SetFromDisplayedValue( object value )
         {
-            int.TryParse( value as string, out var number );
-            // Only the number is parsed; text like "5 (Walls)" does not parse and becomes 0.
+            int.TryParse( (value as string)?.Split( '(' )[0], out var number );
+            // Only the number before "(" is parsed, so "5 (Walls)" becomes 5; other text becomes 0.
             base.SetFromDisplayedValue( number );
         }
 
