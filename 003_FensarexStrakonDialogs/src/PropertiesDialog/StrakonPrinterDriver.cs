@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -411,12 +412,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 foreach (double offset in strakonPrinterDriver.Offsets)
                 {
                     // Three decimals in eight columns, e.g. 12.5 is written as "  12.500,".
-                    writer.Write(string.Format("{0,8:0.000},", offset));
+                    writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,8:0.000},", offset));
                 }
                 writer.Write(Environment.NewLine);
                 foreach (double startupTime in strakonPrinterDriver.StartupTimes)
                 {
-                    writer.Write(string.Format("{0,8:0.000},", startupTime));
+                    writer.Write(string.Format(CultureInfo.InvariantCulture, "{0,8:0.000},", startupTime));
                 }
                 writer.Write(Environment.NewLine);
                 foreach (int count in strakonPrinterDriver.ControlCommandsCount)
@@ -426,11 +427,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 }
                 writer.Write(Environment.NewLine);
                 // Five decimals in ten columns, e.g. 0.025 is written as "   0.02500".
-                writer.WriteLine(string.Format("{0,10:0.00000}", strakonPrinterDriver.StepSize));
+                writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0,10:0.00000}", strakonPrinterDriver.StepSize));
                 writer.WriteLine(string.Format("{0,5}", strakonPrinterDriver.PenCount));
                 // Must stay two numbers with a period as the decimal point. Otherwise the reader's
                 // pattern does not find exactly two matches, and the size reads back as 0.
-                writer.WriteLine(string.Format("{0,10:0.000} {1,10:0.000}", strakonPrinterDriver.MaxPapierWidth, strakonPrinterDriver.MaxPapierHeight));
+                writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0,10:0.000} {1,10:0.000}", strakonPrinterDriver.MaxPapierWidth, strakonPrinterDriver.MaxPapierHeight));
                 if (!withoutControlCommands)
                 {
                     // Each command list must hold at least as many entries as its count at index

@@ -343,5 +343,23 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.IsTrue(Exports.ShowPublishMainDialog(ref file));
 			Assert.AreEqual("\"D:\\Plans\"", new StrakonUtil.Settings.SysFile(file).GetValue("PDF", "Pfad"));
 		}
+
+		[Test]
+		public void PrinterDriverSavedUnderACommaCultureReadsBackItsSizes()
+		{
+			var culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				StrakonPrinterDriver.WritePrinterDriverFile(StrakonPrinterDriver.ReadPrinterDriverFileComplete("hpgl.use"));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+			StrakonPrinterDriver driver = StrakonPrinterDriver.ReadPrinterDriverFileComplete("hpgl.use");
+			Assert.AreEqual(1189.0, driver.MaxPapierWidth);
+			Assert.AreEqual(4, driver.Offsets.Count);
+		}
 	}
 }
