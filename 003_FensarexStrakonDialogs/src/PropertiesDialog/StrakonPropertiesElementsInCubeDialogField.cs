@@ -111,15 +111,21 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             _editingPropertiesElements = true;
-            _owningStairModel.CalcPreview(FlexStairGeneralTypeModel.StairPreviewType.PreviewType_CalcOnly);
-            // Elements, count and qualities are written through ref, bypassing the setters; only a
-            // successful dialog result marks the field changed.
-            if (Services.Stairs.ShowPropertiesElementsInCubeDialog(ref _propertiesElements, ref _countPropertiesElements, ref _faceIdSurfaceQualities,  _nameFlexpart, _passiveElements, ref offset, _unit.Abbreviation, _owningStairModel.ApplicationPtr))
+            try
             {
-                Changed = true;
+                _owningStairModel.CalcPreview(FlexStairGeneralTypeModel.StairPreviewType.PreviewType_CalcOnly);
+                // Elements, count and qualities are written through ref, bypassing the setters;
+                // only a successful dialog result marks the field changed.
+                if (Services.Stairs.ShowPropertiesElementsInCubeDialog(ref _propertiesElements, ref _countPropertiesElements, ref _faceIdSurfaceQualities,  _nameFlexpart, _passiveElements, ref offset, _unit.Abbreviation, _owningStairModel.ApplicationPtr))
+                {
+                    Changed = true;
+                }
             }
-            // The flag stays set if the dialog call throws.
-            _editingPropertiesElements = false;
+            finally
+            {
+                // The flag is cleared even if the preview or the dialog call throws.
+                _editingPropertiesElements = false;
+            }
         }
 
         public override object GetValueToDisplay()
