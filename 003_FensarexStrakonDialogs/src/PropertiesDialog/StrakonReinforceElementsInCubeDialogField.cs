@@ -98,17 +98,23 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
 
             _editingReinforcementElements = true;
-            _owningStairModel.CalcPreview(FlexStairGeneralTypeModel.StairPreviewType.PreviewType_CalcOnly);
-            // The dialog writes the backing fields directly through ref, so the property setters
-            // and their change checks are bypassed; Changed is set here only when the dialog
-            // reports success.
-            if (Services.Stairs.ShowReinforceElementsInCubeDialog(ref _reinforcementElements, ref _countReinforcementElements, _nameFlexpart, _passiveElements, ref offset, _unit.Abbreviation, _owningStairModel.ApplicationPtr))
+            try
             {
-                Changed = true;
+                _owningStairModel.CalcPreview(FlexStairGeneralTypeModel.StairPreviewType.PreviewType_CalcOnly);
+                // The dialog writes the backing fields directly through ref, so the property
+                // setters and their change checks are bypassed; Changed is set here only when the
+                // dialog reports success.
+                if (Services.Stairs.ShowReinforceElementsInCubeDialog(ref _reinforcementElements, ref _countReinforcementElements, _nameFlexpart, _passiveElements, ref offset, _unit.Abbreviation, _owningStairModel.ApplicationPtr))
+                {
+                    Changed = true;
+                }
             }
-            // The editing flag is cleared only on normal return; if the call throws, the getters
-            // keep reporting empty values.
-            _editingReinforcementElements = false;
+            finally
+            {
+                // The editing flag is cleared on every return, including when the preview or
+                // dialog call throws.
+                _editingReinforcementElements = false;
+            }
         }
 
         public override object GetValueToDisplay()
