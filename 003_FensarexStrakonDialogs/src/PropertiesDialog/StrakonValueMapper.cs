@@ -54,11 +54,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         }
 
         /// <summary>
-        /// This indexed form always uses the profile, even when an external file is set.
+        /// This indexed form uses the profile, or the external file when one is set.
         /// </summary>
         protected IValueAccessor<string> StrasysVor(string chapter, string entry, int index,  string defaultVal)
         {
-            return new ProfileValueAccessor(chapter, entry, index, defaultVal);
+            if (_externalSysfile == null)
+                return new ProfileValueAccessor(chapter, entry, index, defaultVal);
+            else
+                return new SysFileValueAccessor(_externalSysfile, chapter, entry, index, defaultVal);
         }
 
         public override void PutValues()
