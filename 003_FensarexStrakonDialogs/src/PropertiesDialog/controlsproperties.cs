@@ -190,7 +190,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// </summary>
         public override void PutMaskData()
         {
-            var maskData = new InputList();
+            var maskData = Strakon.GetMaskInputListData(_fieldNumber);
             maskData.Name = Fields.Name.Value;
             maskData.InvisibleWhen = Fields.InvisibleWhen.Value;
             maskData.Row = Fields.Row.Value;
