@@ -130,6 +130,8 @@ namespace Fensarex.StrakonDialogs
             // stays assigned even if the read fails, while the grids are refreshed only on
             // success.
             TemplateFileName= loadFileDlg.FileName;
+            if (TemplateFileName != loadFileDlg.FileName)
+                return;
             PropertyContainer userFlexDataContainer = _userFlexDataCtrl.PropertyContainer;
             PropertyContainer userInstanceDataContainer = _userInstanceDataCtrl.PropertyContainer;
 
