@@ -68,9 +68,8 @@ namespace Fensarex.StrakonDialogs
         #region Constructor
         private BindingList<Data> _dataList;
         /// <summary>
-        /// Used both as the save buffer and for the last file read. It is never cleared, so a save
-        /// also writes keys set by earlier saves or read by the last import, even after their rows
-        /// are deleted.
+        /// Used both as the save buffer and for the last file read. It is replaced at each save, so
+        /// a save writes only the current rows.
         /// </summary>
         private Settings _nameAndValuePairs;
         private List<String> _names;
@@ -152,6 +151,7 @@ namespace Fensarex.StrakonDialogs
                 _lastXmlFile = fileName;
                 _lastXmlPath = System.IO.Path.GetDirectoryName(fileName);
 
+                _nameAndValuePairs = new Settings();
                 foreach (Data data in _dataList)
                 {
                     _nameAndValuePairs.SetString(data.Name, data.Value);
