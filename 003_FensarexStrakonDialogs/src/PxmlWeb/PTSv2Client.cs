@@ -282,7 +282,7 @@ namespace Fensarex.StrakonDialogs.PxmlWeb
                 {
                     // No further status is requested until the timer has fired once, which is at
                     // least 1234 ms after it was started.
-                    if (allowGetProductionTestStatus)
+                    if (System.Threading.Volatile.Read(ref allowGetProductionTestStatus))
                     {
                         productionTestStatus = GetProductionTestStatus(url, token, ptsId, productionTestId);
 
