@@ -159,11 +159,11 @@ namespace Fensarex.StrakonDialogs
         {
             // The "0.0" format gives one decimal, so 12 becomes "12.0". The dot in the entry name
             // is what marks it as a diameter when the file is read back.
-            string name = string.Format("{0:0.0}", row.NomDS);
+            string name = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.0}", row.NomDS);
             List<string> valueList = new List<string>();
             foreach (string fieldName in _diameterMapping)
             {
-                valueList.Add(row[fieldName].ToString());
+                valueList.Add(Convert.ToString(row[fieldName], System.Globalization.CultureInfo.InvariantCulture));
             }
             chapter.SetValue(name, string.Join(" ", valueList.ToArray()));
         }
