@@ -638,6 +638,10 @@ public class RebarAdminDialog : Dialog
         {
             return;
         }
+        if (_steelGradeGrid.CurrentRowIndex < 0 || _steelGradeGrid.CurrentRowIndex >= _dataSet.SteelGrade.Rows.Count)
+        {
+            return;
+        }
         var tSteelGradeRow = _dataSet.SteelGrade.Rows[_steelGradeGrid.CurrentRowIndex];
         var tSteelGradeTable = _dataSet.SteelGrade;
         // Necessary to avoid multiple entries with same SteelGrade_Id
@@ -1194,6 +1198,7 @@ public class RebarAdminDialog : Dialog
             }
             //make Formula "2" if CDS radio button is checked.
             //else if radio button CDS+3.5X is checked, set Formula "1".
+            FormatFormContents();
             SetHookFormula();
 
             // Converts to file form, writes, then converts back and strips the quotes again, so
@@ -1359,6 +1364,10 @@ public class RebarAdminDialog : Dialog
         int tUnitType = 1;
         string tSteelGrade = " StahlSorte";
 
+        if (_steelGradeGrid.CurrentRowIndex < 0 || _steelGradeGrid.CurrentRowIndex >= _dataSet.SteelGrade.Rows.Count)
+        {
+            return;
+        }
         var tSteelGradeRow = (SteelGradeDataSet.SteelGradeRow)_dataSet.SteelGrade.Rows[_steelGradeGrid.CurrentRowIndex];
         var tSteelGradeCostsList = new List<SteelGradeCosts>();
         foreach (var dRow in tSteelGradeRow.GetDiameterRows())
@@ -1366,7 +1375,6 @@ public class RebarAdminDialog : Dialog
             tSteelGradeCostsList.Add(new SteelGradeCosts(dRow.NomDS, dRow.CostsPerKilo, dRow.CostsPerLaying, dRow.CostsPerBending));
         }
 
-        // Without a current row, the fixed caption set above is used.
         int currentIndex = _steelGradeGrid.CurrentRowIndex;
         if (currentIndex > -1)
         {
