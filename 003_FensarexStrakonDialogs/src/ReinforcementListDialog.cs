@@ -285,8 +285,12 @@ namespace Fensarex.StrakonDialogs
 
                 // The prompt repeats until the input parses as a number, or until it is cancelled
                 // or left empty.
-                if (double.TryParse(input, out _payload))
+                double parsed;
+                if (double.TryParse(input, out parsed))
+                {
+                    _payload = parsed;
                     break;
+                }
 
                 NotifyDialog.ShowMessage(ReinforcementListStrings.InvalidEntry, ReinforcementListStrings.PleaseInsertNumber, NotifyButtonSet.Ok);
             }
