@@ -90,6 +90,8 @@ namespace Fensarex.StrakonDialogs
 			{
 				_roadwayElements = value;
 				Items.Clear();
+				_badRowIndexes.Clear();
+				_okButton.Enabled = true;
 				if (_roadwayElements == null)
 					return;
 
@@ -446,9 +448,9 @@ namespace Fensarex.StrakonDialogs
 			}
 			else
 			{
-				dialog._addStraightLineButton.Enabled = true;
-				dialog._addArcButton.Enabled = true;
-				dialog._addClothoidButton.Enabled = true;
+				dialog._addStraightLineButton.Enabled = dialog.Options.HasFlag(DialogOptions.Input);
+				dialog._addArcButton.Enabled = dialog.Options.HasFlag(DialogOptions.Input);
+				dialog._addClothoidButton.Enabled = dialog.Options.HasFlag(DialogOptions.Input);
 				dialog._saveFileButton.Enabled = dialog.DataSource.Count > 0;
 			}
 
@@ -533,6 +535,15 @@ namespace Fensarex.StrakonDialogs
 
 			Items.RemoveAt(0);
 			_roadwayElements.RemoveAt(0);
+
+			if (Items.Count > 0 && _dataGridView.Rows.Count > 0)
+			{
+				foreach (int col in new[] { _colStation.Index, _colRightValue.Index, _colHighValue.Index })
+				{
+					_dataGridView.Rows[0].Cells[col].ReadOnly = false;
+					_dataGridView.Rows[0].Cells[col].Style.BackColor = Color.Empty;
+				}
+			}
 
 			if (_badRowIndexes.Contains(0))
 				_badRowIndexes.Remove(0);
