@@ -1087,7 +1087,7 @@ namespace Fensarex.StrakonDialogs
                 _localDataSet = ConnectExcel("select distinct [Diameter], [SerialNumber] from [Parts$] "
 					+ "where [Kind] = ? "
 					+ "and [Load] = ? "
-					+ "and [Type] = ? "
+					+ "and [Model] = ? "
 					+ "order by [SerialNumber]",
 					_kind,
 					((loadComboBox.Text.EndsWith("*"))? loadComboBox.Text.Substring(0, loadComboBox.Text.Length -1) : loadComboBox.Text),
@@ -1497,6 +1497,10 @@ namespace Fensarex.StrakonDialogs
 				else if (typeComboBox.Items.Contains(_lastTypeComboItem.ToString().Replace("*", "")))
 				{
 					typeComboBox.SelectedItem = _lastTypeComboItem.ToString().Replace("*", "");
+				}
+				else
+				{
+					typeComboBox.SelectedIndex = 0;
 				}
 			}
 			catch
