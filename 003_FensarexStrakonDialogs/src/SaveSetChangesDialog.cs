@@ -317,6 +317,8 @@ namespace Fensarex.StrakonDialogs
                     }     
                 }
             }
+            if (_setFile == null || _sdbpodDat == null)
+                return;
             if (_mode == Mode.FromSdbpodDat) //In FromSdbpodDat mode, changes are saved to the End-of-Day file (the "SetFile"), otherwise to the sdbpod.dat file.
             {
                 // Only the target file is written. The source file object is read from but never
