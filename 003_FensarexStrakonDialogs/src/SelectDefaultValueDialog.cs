@@ -33,6 +33,24 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.Select();
 
             _okButton.Click += HandleOkButtonClick;
+            _dataGridView.RowsRemoved += HandleRowsRemoved;
+        }
+
+        private void HandleRowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+        {
+            if (_defaultValueIndex >= e.RowIndex + e.RowCount)
+            {
+                _defaultValueIndex -= e.RowCount;
+            }
+            else if (_defaultValueIndex >= e.RowIndex)
+            {
+                _defaultValueIndex = 0;
+                RadioButtonColumn c = _dataGridView.Columns[_defaultRadioButtonColumn] as RadioButtonColumn;
+                if (c != null && _dataGridView.Rows.Count > 1)
+                {
+                    c.InitRadioButtonOn(_dataGridView.Rows[0]);
+                }
+            }
         }
 
         /// <summary>
