@@ -47,9 +47,13 @@ namespace Fensarex.StrakonDialogs
             // designer.
             _dataGridView.AllowUserToAddRows = false;
             _dataGridView.AllowUserToDeleteRows = false;
-            _dataGridView.Columns[0].ReadOnly = true;
-            // Assumes the table has at least one row, because the cursor starts on row 0.
-            _dataGridView.CurrentCell = _dataGridView[_startColumnIndex, 0];
+            // The columns are made from the rows, so a table without rows has none: the first
+            // column is read-only and the cursor starts on row 0 only when there is a row.
+            if (_dataGridView.Rows.Count > 0)
+            {
+                _dataGridView.Columns[0].ReadOnly = true;
+                _dataGridView.CurrentCell = _dataGridView[_startColumnIndex, 0];
+            }
         }
         private void HandleOkButtonClick(object sender, EventArgs e)
         {

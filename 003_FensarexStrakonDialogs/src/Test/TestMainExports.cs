@@ -267,6 +267,19 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void StandardGridViewOpensOnATableWithoutRows()
+		{
+			bool shown = false;
+			Answer<StandardGridViewDialog>(dlg =>
+			{
+				shown = true;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			Assert.IsFalse(Exports.ShowStandardGridViewDialog("Empty", new StrakonInterfaces.DialogConfiguration.Table(), null, 1));
+			Assert.IsTrue(shown);
+		}
+
+		[Test]
 		public void LapLengthEditIsSentToTheHostAndHandedBackOnOk()
 		{
 			Answer<LapLengthCorrectionDialog>(dlg =>
