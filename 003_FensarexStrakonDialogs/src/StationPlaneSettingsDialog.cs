@@ -359,24 +359,24 @@ namespace Fensarex.StrakonDialogs
                 {
                     // While an existing row is invalid, no further row can be added. This is not
                     // done when the invalid row is the new row itself.
-                    if (!_dataGridView.Rows[e.NewIndex].IsNewRow)
+                    if (!_dataGridView.Rows[newIndex].IsNewRow)
                     {
                         _dataGridView.AllowUserToAddRows = false;
                     }
-                    _dataGridView.Rows[e.NewIndex].Cells[LabelCol.Index].ErrorText = ErrorCodeToText(errorInfo.Label);
-                    _dataGridView.Rows[e.NewIndex].Cells[StationCol.Index].ErrorText = ErrorCodeToText(errorInfo.Station);
-                    _dataGridView.Rows[e.NewIndex].Cells[AngleCol.Index].ErrorText = ErrorCodeToText(errorInfo.Angle);
-                    _dataGridView.Rows[e.NewIndex].Cells[DistanceCol.Index].ErrorText = ErrorCodeToText(errorInfo.Distance);
+                    _dataGridView.Rows[newIndex].Cells[LabelCol.Index].ErrorText = ErrorCodeToText(errorInfo.Label);
+                    _dataGridView.Rows[newIndex].Cells[StationCol.Index].ErrorText = ErrorCodeToText(errorInfo.Station);
+                    _dataGridView.Rows[newIndex].Cells[AngleCol.Index].ErrorText = ErrorCodeToText(errorInfo.Angle);
+                    _dataGridView.Rows[newIndex].Cells[DistanceCol.Index].ErrorText = ErrorCodeToText(errorInfo.Distance);
                     _okButton.Enabled = false;
                     _applyButton.Enabled = false;
                 }
                 else
                 {
                     _dataGridView.AllowUserToAddRows = true;
-                    _dataGridView.Rows[e.NewIndex].Cells[LabelCol.Index].ErrorText = string.Empty;
-                    _dataGridView.Rows[e.NewIndex].Cells[StationCol.Index].ErrorText = string.Empty;
-                    _dataGridView.Rows[e.NewIndex].Cells[AngleCol.Index].ErrorText = string.Empty;
-                    _dataGridView.Rows[e.NewIndex].Cells[DistanceCol.Index].ErrorText = string.Empty;
+                    _dataGridView.Rows[newIndex].Cells[LabelCol.Index].ErrorText = string.Empty;
+                    _dataGridView.Rows[newIndex].Cells[StationCol.Index].ErrorText = string.Empty;
+                    _dataGridView.Rows[newIndex].Cells[AngleCol.Index].ErrorText = string.Empty;
+                    _dataGridView.Rows[newIndex].Cells[DistanceCol.Index].ErrorText = string.Empty;
                     _okButton.Enabled = true;
                     _applyButton.Enabled = true;
                 }
@@ -453,8 +453,12 @@ namespace Fensarex.StrakonDialogs
                 }
                     
 
-                // The last row was removed, so the model entry at the same index is dropped.
-                _stationPlaneDialogData.StationPlanes.RemoveAt(e.NewIndex);
+                // The last row was removed, so the model is rebuilt from the remaining views.
+                _stationPlaneDialogData.StationPlanes.Clear();
+                foreach (var viewItem in ViewItems)
+                {
+                    _stationPlaneDialogData.StationPlanes.Add(viewItem.DataSource);
+                }
                 var lastRow = _dataGridView.RowCount - 1;
                 rowValidation(lastRow, false, false, false);
                 return;
@@ -724,8 +728,7 @@ namespace Fensarex.StrakonDialogs
                 this.Station = this.DataSource.Station;
                 this.Angle = this.DataSource.Angle;
                 // The field is written directly, bypassing the setter, so loading never marks the
-                // type as changed. Unknown model values, including IntermediatePlane, load as
-                // CrossPlane.
+                // type as changed. Unknown model values load as CrossPlane.
                 switch (this.DataSource.StationPlaneType)
                 {
                     case (int)StationPlaneType.AxisPlane:
@@ -736,6 +739,9 @@ namespace Fensarex.StrakonDialogs
                         break;
                     case (int)StationPlaneType.SplitPlane:
                         _stationPlaneType = StationPlaneType.SplitPlane;
+                        break;
+                    case (int)StationPlaneType.IntermediatePlane:
+                        _stationPlaneType = StationPlaneType.IntermediatePlane;
                         break;
                     default:
                         _stationPlaneType = StationPlaneType.CrossPlane;
