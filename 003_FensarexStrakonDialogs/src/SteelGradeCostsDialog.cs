@@ -34,7 +34,10 @@ namespace Fensarex.StrakonDialogs
 
       _steelGrade.Text = steelGrade;   
    
-      _SteelGradeCostsList = steelCosts;
+      _SteelGradeCostsList = steelCosts.ConvertAll(delegate(SteelGradeCosts c)
+      {
+        return new SteelGradeCosts(c.Diameter, c.Parameter1, c.Parameter2, c.Parameter3);
+      });
 
 
       if (this.ShowDialog() == System.Windows.Forms.DialogResult.OK)
