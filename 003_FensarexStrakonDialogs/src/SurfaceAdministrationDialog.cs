@@ -47,6 +47,11 @@ namespace Fensarex.StrakonDialogs
         private DataGridViewTextBoxColumn _texture3DColumn;
         private DataGridViewTextBoxColumn _symbolForEdgeColumn;
         private ImageWithCheckBoxColumn _hatchVisibleFacesColumn;
+        /// <summary>
+        /// The surfaces of the grid list in its order before its last change, so that a deleted
+        /// row's surface is still found by the row's index.
+        /// </summary>
+        private List<Fensarex.StrakonInterfaces.DrawingData.Surface> _shownSurfaces;
 
 		public SurfaceAdministrationDialog()
 		{
@@ -89,6 +94,7 @@ namespace Fensarex.StrakonDialogs
             // Subscribed only after FillSurfaceList has filled both lists. Subscribing earlier
             // would append every loaded surface to _surfaceListFull a second time.
             _surfaceList.ListChanged += _surfaceList_ListChanged;
+            _shownSurfaces = _surfaceList.ToList();
 
             UpdateTitleByPathAlias("material.sys", "surface.sys", Strakon.IsStandaloneProject() ? string.Format(" [{0}]", Strings.SelfSufficient.ToUpper()) : string.Empty);
 		}
@@ -100,15 +106,13 @@ namespace Fensarex.StrakonDialogs
 
             if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
-                if (!String.IsNullOrEmpty(_surfaceList.Filter))
-                    _surfaceListFull.Filter = _surfaceList.Filter;
-                // With a text filter active, the same filter is applied to the full list for this
-                // one call so that e.NewIndex, which counts rows of the filtered grid list, points
-                // at the same surface in the full list. The filter is cleared again afterwards.
-                _surfaceListFull.RemoveAt(e.NewIndex);
-                if (!String.IsNullOrEmpty(_surfaceList.Filter))
-                    _surfaceListFull.Filter = string.Empty;
+                // e.NewIndex counts rows of the grid list, which a text or group filter makes a
+                // subset of the full list, so the surface is taken from the grid list as it was
+                // before the delete and removed from the full list as that same object.
+                var deleted = _shownSurfaces[e.NewIndex];
+                _surfaceListFull.RemoveAt(_surfaceListFull.ToList().FindIndex(s => ReferenceEquals(s, deleted)));
             }
+            _shownSurfaces = _surfaceList.ToList();
         }
 
         void _displayGroupsControl_DisplayAllGroupsCheckBoxCheckedChanged(object sender, EventArgs e)
@@ -147,6 +151,7 @@ namespace Fensarex.StrakonDialogs
             }
 
             _surfaceList.ListChanged += _surfaceList_ListChanged;
+            _shownSurfaces = _surfaceList.ToList();
         }
 
         void _displayGroupsControl_DisplayGroupsButtonClick(object sender, EventArgs e)
@@ -176,6 +181,7 @@ namespace Fensarex.StrakonDialogs
             }
 
             _surfaceList.ListChanged += _surfaceList_ListChanged;
+            _shownSurfaces = _surfaceList.ToList();
         }
 
         void _dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -681,8 +687,7 @@ namespace Fensarex.StrakonDialogs
 
 		private void _surfaceList_SortEnd(object sender, EventArgs e)
 		{
-			// Mirrors the grid sort onto the full list so that both lists keep the same order. The
-			// index mapping in _surfaceList_ListChanged depends on that.
+			// Mirrors the grid sort onto the full list so that both lists keep the same order.
 			_surfaceListFull.SortBy(_dataGridView.SortedColumn.DataPropertyName, _dataGridView.SortOrder == System.Windows.Forms.SortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
 		}
 

@@ -290,6 +290,30 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void SurfaceAdministrationDeletesTheSurfaceOfTheRowShownInAGroup()
+		{
+			File.WriteAllText(SurfaceAdministrationDialog.GetSurfaceAdministrationPath(), "[1]\r\nName=Concrete\r\nCatalogs=Walls\r\n[2]\r\nName=Brick\r\nCatalogs=Roofs\r\n");
+			Answer<SurfaceAdministrationDialog>(dlg =>
+			{
+				// Only the group Roofs shown, so Brick is the first row; Delete on it, then OK.
+				var groups = Walk(dlg).OfType<Admin.DisplayGroupsControl>().Single();
+				groups.DataSource.CatalogEntries.Single(c => c.Name == "Roofs").Selected = true;
+				var displayAll = (CheckBox)groups.Controls.Find("_displayAllGroupsCheckBox", true).Single();
+				displayAll.Checked = true;
+				displayAll.Checked = false;
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Rows[0].Selected = true;
+				typeof(DataGridView).GetMethod("ProcessDeleteKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { Keys.Delete });
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.IsTrue(Exports.ShowSurfaceAdministrationDialog());
+			string written = File.ReadAllText(SurfaceAdministrationDialog.GetSurfaceAdministrationPath());
+			StringAssert.Contains("Concrete", written);
+			StringAssert.DoesNotContain("Brick", written);
+		}
+
+		[Test]
 		public void IfcMaterialDialogGivesUntranslatedNamesTheDefaultAndSavesInTheHostFolder()
 		{
 			var materialIds = new List<int> { 9 };
