@@ -437,7 +437,7 @@ namespace Fensarex.StrakonDialogs
                      // Save the standard directory itself as absolute path
                      _dataGridView.Rows[e.RowIndex].Cells[_pathCell.Index].Value = fsd.ResultPath;
                   }
-                  else if (lowerResultPath.Contains(lowerStandardDirectory))
+                  else if (lowerResultPath.StartsWith(lowerStandardDirectory + Path.DirectorySeparatorChar, StringComparison.Ordinal))
                   {
                      // Save result without the standard directory substring (remove leading separator)
                      _dataGridView.Rows[e.RowIndex].Cells[_pathCell.Index].Value = fsd.ResultPath.Remove(0, lowerStandardDirectory.Length + 1);
