@@ -93,6 +93,12 @@ namespace Fensarex.StrakonDialogs
 			if (FileDialogUtils.ShowSaveFileDialog(GetFilter(), ref _fileName))
 			{
 				SetTitle();
+				for (int i = 0; i < _chapters.Count; i++)
+				{
+					var key = _prefix + _chapters[i].Chapter;
+					if (!_file.Chapters.Contains(key))
+						_file.GetOrAddChapter(key);
+				}
 				_file.Write(_fileName);
 				DialogResult = DialogResult.OK;
 			}
@@ -135,7 +141,7 @@ namespace Fensarex.StrakonDialogs
 		private void _dataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
             // The rename goes into _file as soon as the cell validates, not on OK.
-            var oldName = _prefix + _dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+            var oldName = _prefix + Convert.ToString(_dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             var newName = _prefix + e.FormattedValue.ToString();
 
 		    if (oldName == newName)
