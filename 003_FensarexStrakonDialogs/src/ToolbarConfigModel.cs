@@ -221,7 +221,7 @@ namespace Fensarex.StrakonDialogs
                     // No resolver, so DTDs and external entities referenced by the file are not
                     // fetched.
                     doc.XmlResolver = null;
-                    doc.Load("toolbar.tlb");
+                    doc.Load(fileName);
                     // FirstChild is the Toolbar root only because WriteToolbar writes no XML
                     // declaration before it.
                     XmlAttribute attr = doc.FirstChild.Attributes["LargeIcons"];

@@ -227,6 +227,16 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void ToolbarOfAnotherNameLoadsItsOwnIconSize()
+		{
+			string other = Path.Combine(Config.StrakonDirectory, "large.tlb");
+			File.WriteAllText(other, "<Toolbar LargeIcons=\"true\" Columns=\"2\"><ButtonGroup /></Toolbar>");
+			Toolbar toolbar;
+			Assert.IsTrue(Exports.LoadToolbar(other, out toolbar));
+			Assert.IsTrue(toolbar.LargeIcons);
+		}
+
+		[Test]
 		public void UnsetFavouriteToolbarIsRefusedWithAHint()
 		{
 			string current = Path.Combine(Config.StrakonDirectory, "toolbar.tlb"), before = File.ReadAllText(current);
