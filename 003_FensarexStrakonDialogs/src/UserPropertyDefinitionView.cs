@@ -75,10 +75,10 @@ namespace Fensarex.StrakonDialogs
                         _defaultValue = Convert.ToInt32(value);
                         break;
                     case UserPropertyType.DecimalNumber:
-                        // Only string input is parsed, with the invariant culture so "2.5" reads
-                        // the same on every locale; a non-string value becomes null and converts
-                        // to 0.
-                        _defaultValue = Convert.ToDouble(value as String, System.Globalization.CultureInfo.InvariantCulture);
+                        // String input is parsed with the invariant culture so "2.5" reads
+                        // the same on every locale; numeric values are converted directly and
+                        // null converts to 0.
+                        _defaultValue = Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case UserPropertyType.Date:
                         // A null date falls back to the current moment rather than staying empty,
