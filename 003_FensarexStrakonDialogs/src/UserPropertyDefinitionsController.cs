@@ -209,6 +209,10 @@ namespace Fensarex.StrakonDialogs
             {
                 DataGridView.Rows[rowIndex].Cells[_colDefaultValue.Index] = new DataGridViewCheckBoxCell();
             }
+            else if (view.PropType == UserPropertyType.DateTime)
+            {
+                DataGridView.Rows[rowIndex].Cells[_colDefaultValue.Index] = new DataGridViewCalendarCell();
+            }
             else
             {
                 DataGridView.Rows[rowIndex].Cells[_colDefaultValue.Index] = new DataGridViewTextBoxCell();
