@@ -54,9 +54,9 @@ namespace Fensarex.StrakonDialogs
                 // RawKind is set on the current PaperSize, but the next line replaces the whole
                 // PaperSize, so the name lookup decides the result.
                 pDoc.DefaultPageSettings.PaperSize.RawKind = (int)wpp.NumberPaperSize;
-                // getPaperSize returns null when no paper of the system default printer matches
+                // getPaperSize returns null when no paper of the chosen printer matches
                 // the name.
-                pDoc.DefaultPageSettings.PaperSize = getPaperSize(wpp.NamePaperSize);
+                pDoc.DefaultPageSettings.PaperSize = getPaperSize(pDoc.PrinterSettings, wpp.NamePaperSize);
             }
 
             pd.Document = pDoc;
@@ -144,12 +144,12 @@ namespace Fensarex.StrakonDialogs
         }
 
         /// <summary>
-        /// Scales the stored margin value by 10 before it is used as a Margins value for the print
-        /// document.
+        /// Converts the stored margin value from mm to hundredths of an inch before it is used as a
+        /// Margins value for the print document.
         /// </summary>
         private static int convert2Margins(int value)
         {
-            int result = (int)value * 10;
+            int result = System.Convert.ToInt32(System.Convert.ToDouble(value) / _INCH2MM);
             return result;
 
         }
@@ -176,6 +176,21 @@ namespace Fensarex.StrakonDialogs
             }
 
             return result;
+        }
+
+        /// <summary>Sucht das Papierformat unter den Formaten des angegebenen Druckers</summary>
+        private static PaperSize getPaperSize(PrinterSettings ps, string Name)
+        {
+            Name = Name.ToUpper();
+            foreach (PaperSize pa in ps.PaperSizes)
+            {
+                if (pa.PaperName.ToUpper() == Name)
+                {
+                    return pa;
+                }
+            }
+
+            return null;
         }
     }
 }
