@@ -113,7 +113,10 @@ namespace Fensarex.StrakonDialogs
 
         private void _saveAsButton_Click(object sender, EventArgs e)
         {
-            FileDialogUtils.ShowSaveFileDialog(GetFilter(), ref _fileName);
+            if (!FileDialogUtils.ShowSaveFileDialog(GetFilter(), ref _fileName))
+            {
+                return;
+            }
 
             // A name without extension gets ".txt", e.g. "points" becomes "points.txt";
             // "points.csv" is kept.
@@ -252,8 +255,8 @@ namespace Fensarex.StrakonDialogs
                     // message; a blank line also stops it here.
                     if (splitedStrings.Length >= 2 && Regex.IsMatch("|" + splitedStrings[0] + "|", pattern) && Regex.IsMatch("|" + splitedStrings[1] + "|", pattern))
                     {
-                        hasValue = double.TryParse(splitedStrings[0], out x);
-                        hasValue &= double.TryParse(splitedStrings[1], out y);
+                        hasValue = double.TryParse(splitedStrings[0], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x);
+                        hasValue &= double.TryParse(splitedStrings[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y);
                     }
                     else
                     {
@@ -271,7 +274,7 @@ namespace Fensarex.StrakonDialogs
                     // numeric. Fields beyond four are ignored.
                     if (splitedStrings.Length == 3 && Regex.IsMatch("|" + splitedStrings[2] + "|", pattern))
                     {
-                        hasValue &= double.TryParse(splitedStrings[2], out z);
+                        hasValue &= double.TryParse(splitedStrings[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out z);
                     }
                     else if (splitedStrings.Length == 3 && !Regex.IsMatch("|" + splitedStrings[2] + "|", pattern))
                     {
@@ -280,7 +283,7 @@ namespace Fensarex.StrakonDialogs
                     }
                     else if (splitedStrings.Length == 4 && Regex.IsMatch("|" + splitedStrings[2] + "|", pattern))
                     {
-                        hasValue &= double.TryParse(splitedStrings[2], out z);
+                        hasValue &= double.TryParse(splitedStrings[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out z);
                         name = splitedStrings[3];
                     }
 
@@ -322,11 +325,11 @@ namespace Fensarex.StrakonDialogs
                 {
                     // X, Y and Z come back rounded to five decimals, e.g. 12.3456789 is written as
                     // "12.34568" and 3.0 as "3".
-                    point = string.Format("{0};{1};{2};{3}", coord.X, coord.Y, coord.Z, coord.Name);
+                    point = string.Format("{0};{1};{2};{3}", coord.XAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture), coord.YAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture), coord.ZAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture), coord.Name);
                 }
                 else
                 {
-                    point = string.Format("{0};{1};{2}", coord.X, coord.Y, coord.Z);
+                    point = string.Format("{0};{1};{2}", coord.XAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture), coord.YAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture), coord.ZAsDouble.ToString("0.#####", System.Globalization.CultureInfo.InvariantCulture));
                 }
 
                 stringList.Add(point);

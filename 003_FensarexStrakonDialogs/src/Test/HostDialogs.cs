@@ -44,9 +44,9 @@ namespace Fensarex.StrakonDialogs.Test
 
 		/// <summary>
 		/// Answers the next file dialog (Mono's DialogForm) as a user confirms it: with the given file typed
-		/// in, or with the file it offers when none is given.
+		/// in, or with the file it offers when none is given; or cancels it.
 		/// </summary>
-		public static void AnswerFileDialog(string file = null)
+		public static void AnswerFileDialog(string file = null, bool cancel = false)
 		{
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
@@ -57,7 +57,7 @@ namespace Fensarex.StrakonDialogs.Test
 				timer.Stop();
 				if (file != null)
 					Walk(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-				((Button)dialog.AcceptButton).PerformClick();
+				((Button)(cancel ? dialog.CancelButton : dialog.AcceptButton)).PerformClick();
 			};
 			timer.Start();
 		}

@@ -267,6 +267,25 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
+		public void WorldCoordinatesSaveAsCancelledLeavesTheCurrentFileAlone()
+		{
+			string file = Path.Combine(StrakonUtil.Config.StrakonDirectory, "points.txt");
+			File.WriteAllText(file, "1;2;3\r\n");
+			StrakonInterfaces.Services.Profile.SetStringWithQuotes("WKS_PFAD", StrakonUtil.Config.StrakonDirectory);
+			StrakonInterfaces.Services.Profile.SetStringWithQuotes("WKS_NAME", "points");
+			HostDialogs.Answer<WorldCoordinatesDialog>(dlg =>
+			{
+				// Save As, and its file dialog cancelled.
+				HostDialogs.AnswerFileDialog(cancel: true);
+				((Button)dlg.Controls.Find("_saveAsButton", true).Single()).PerformClick();
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			double[] x = null, y = null, z = null;
+			Exports.ShowWorldCoordinatesDialog(ref x, ref y, ref z);
+			Assert.AreEqual("1;2;3\r\n", File.ReadAllText(file));
+		}
+
+		[Test]
 		public void StandardGridViewOpensOnATableWithoutRows()
 		{
 			bool shown = false;
