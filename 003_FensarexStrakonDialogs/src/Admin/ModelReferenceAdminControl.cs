@@ -47,7 +47,7 @@ namespace Fensarex.StrakonDialogs.Admin
             if (disposing)
             {
                 _cubeView.Dispose();
-                _editor.Dispose();
+                if (_editor != null) _editor.Dispose();
             }
             base.Dispose(disposing);
         }
