@@ -197,9 +197,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             EqualWidths.Value = _data.WinderGeometry.EqualWidths;
             StairWidth1.Value = _data.WinderGeometry.StairWidth1;
             StairWidth2.Value = _data.WinderGeometry.StairWidth2;
-            // The second width is only editable when widths differ; UpdateModel copies width 1
-            // into width 2 otherwise.
-            StairWidth2.Enabled = !(_data.WinderGeometry.EqualWidths);
+            // The second width is only editable when widths differ and no width is blocked
+            // externally; UpdateModel copies width 1 into width 2 when they are equal.
+            StairWidth2.Enabled = !(_data.WinderGeometry.EqualWidths || ExternallyBlocked.StairWidthBlocked || ExternallyBlocked.StairWidthFootHeadBlocked);
             FieldValuesFromData_FirstLastTread(_data.WinderGeometry);
             Thickness.Value = _data.StandardGeometry.Thickness;
             AmountRisersInput.Value = _data.StandardGeometry.AmountRisersInput;
