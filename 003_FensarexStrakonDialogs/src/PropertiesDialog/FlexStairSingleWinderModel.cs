@@ -395,9 +395,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 string preSaveResultPath = resultPath;
                 FlexStairGeneralTypeModel.StairPreviewType pt
                     = FlexStairGeneralTypeModel.StairPreviewType.StairPreviewType_None;
-                Stairs.ShowStairSingleWinderGeometry(ref _data, ref resultPath,
+                if (!Stairs.ShowStairSingleWinderGeometry(ref _data, ref resultPath,
                                     FlexStairGeneralTypeModel.StairPreviewTypeAsInt(pt),
-                                    GetEditorRawPointer(pt), ApplicationPtr, ref lastTreadData, ref firstLastTreadLocation);
+                                    GetEditorRawPointer(pt), ApplicationPtr, ref lastTreadData, ref firstLastTreadLocation))
+                {
+                    return;
+                }
                 SetTreadValuesAndRecalculate(pt, ref resultPath, ref lastTreadData, firstLastTreadLocation);
                 string debugMsg = string.Format("FlexStairSingleWinderModel.ActionSaveAs (saved as): '{0}'",
                                                 resultPath);
