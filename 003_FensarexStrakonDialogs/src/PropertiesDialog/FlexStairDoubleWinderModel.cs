@@ -433,7 +433,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 var pt = StairPreviewType.StairPreviewType_None;
                 // The geometry call may change filenameForSaveDialog by reference. That is why the
                 // chosen path is kept in oldSavedFile beforehand.
-                Stairs.ShowStairDoubleWinderGeometry(ref _data, ref filenameForSaveDialog, StairPreviewTypeAsInt(pt), GetEditorRawPointer(pt), ApplicationPtr, ref lastTreadData, ref firstLastTreadLocation);
+                if (!Stairs.ShowStairDoubleWinderGeometry(ref _data, ref filenameForSaveDialog, StairPreviewTypeAsInt(pt), GetEditorRawPointer(pt), ApplicationPtr, ref lastTreadData, ref firstLastTreadLocation))
+                {
+                    return;
+                }
                 SetTreadValuesAndRecalculate(pt, ref filenameForSaveDialog, ref lastTreadData, firstLastTreadLocation);
 
                 string logMessage = $"{nameof(FlexStairDoubleWinderModel)}.ActionSaveAs (saved as): '{filenameForSaveDialog}'";
