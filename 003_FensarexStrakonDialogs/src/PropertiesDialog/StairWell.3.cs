@@ -132,11 +132,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // actually wrote.
                 string currentPreviewFilename = selectedFileName;
                 // Generate files
-                Stairs.ShowStairWellGeometry(ref data,
+                if (!Stairs.ShowStairWellGeometry(ref data,
                                              ref currentPreviewFilename,
                                              StairPreviewTypeAsInt(StairPreviewType.StairPreviewType_None),
                                              GetEditorRawPointer(StairPreviewType.StairPreviewType_None),
-                                             ApplicationPtr);
+                                             ApplicationPtr))
+                {
+                    return;
+                }
 
                 string message = string.Format("FlexStairWellModel.ActionSaveAs (saved as): '{0}'", currentPreviewFilename);
                     
