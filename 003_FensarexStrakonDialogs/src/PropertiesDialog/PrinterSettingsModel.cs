@@ -650,8 +650,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // decimals.
                     if (printer.Driver.Number == 21)
                     {
-                        sysFile.SetValue(chapter, "PapierBreite", Math.Round(printer.WindowsDev.PaperWidth, 4).ToString());
-                        sysFile.SetValue(chapter, "PapierHoehe", Math.Round(printer.WindowsDev.PaperHeight, 4).ToString());
+                        sysFile.SetValue(chapter, "PapierBreite", NumberConverter.ToString(Math.Round(printer.WindowsDev.PaperWidth, 4)));
+                        sysFile.SetValue(chapter, "PapierHoehe", NumberConverter.ToString(Math.Round(printer.WindowsDev.PaperHeight, 4)));
                         sysFile.SetValue(chapter, "dmPaperSize", printer.WindowsDev.PaperSizeRaw.ToString());
                         sysFile.SetValue(chapter, "dmOrientation", BoolTo21.ToString(printer.WindowsDev.Landscape));
                         sysFile.SetValue(chapter, "dmColor", BoolTo21.ToString(printer.WindowsDev.Color));
