@@ -318,7 +318,10 @@ namespace Fensarex.StrakonDialogs
                 }
 
                 string newSelectedColor;
-                ShowAutoCadColorNumberSelectionDialog(_bindingList[e.RowIndex].AutoCadColorNumber, out newSelectedColor);
+                if (!ShowAutoCadColorNumberSelectionDialog(_bindingList[e.RowIndex].AutoCadColorNumber, out newSelectedColor))
+                {
+                    return;
+                }
 
                 // The chosen colour goes to every selected row, not only the clicked one.
                 foreach (DataGridViewRow selectedRow in _dataGridView.SelectedRows)
@@ -452,7 +455,7 @@ namespace Fensarex.StrakonDialogs
             return autoCadColorNumberText;
         }
 
-        public static void ShowAutoCadColorNumberSelectionDialog(string oldSelectedColor, out string newSelectedColor)
+        public static bool ShowAutoCadColorNumberSelectionDialog(string oldSelectedColor, out string newSelectedColor)
         {
             List<string> autoCadColorList = new List<string>();
 
@@ -479,7 +482,9 @@ namespace Fensarex.StrakonDialogs
             if (Exports.ShowStringSelectDialog(DwgExportTranslationFilePenStrings.AutoCadColorNumberSelection, "AutoCadColorNumberSelection", autoCadColorList.ToArray(), 4, ref sel))
             {
                 newSelectedColor = autoCadColorList[sel[0]];
+                return true;
             }
+            return false;
         }
 
         public static bool ShowDialog(string dteFilePath)
