@@ -31,7 +31,7 @@ namespace Fensarex.StrakonDialogs
 
             // Only column 0 is handled, and its value is cast to bool, so that column must hold
             // bools.
-            if (e.ColumnIndex == 0 && dataGridView != null)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0 && dataGridView != null)
             {
                 bool currentValue = (bool)((DataGridView)dataGridView)[e.ColumnIndex, e.RowIndex].Value;
 
