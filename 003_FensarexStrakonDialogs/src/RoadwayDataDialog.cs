@@ -222,11 +222,12 @@ namespace Fensarex.StrakonDialogs
 				for (int i = 0; i < _roadwayElements.Count; i++)
 					action(i);
 			}
-			// OK, the add buttons and save stay disabled while any row is marked bad.
+			// OK, the add buttons and save stay disabled while any row is marked bad, and the add
+			// buttons also without the Input option.
 			_okButton.Enabled = _badRowIndexes.Count == 0;
-			_addStraightLineButton.Enabled = _badRowIndexes.Count == 0;
-			_addArcButton.Enabled = _badRowIndexes.Count == 0;
-			_addClothoidButton.Enabled = _badRowIndexes.Count == 0;
+			_addStraightLineButton.Enabled = _badRowIndexes.Count == 0 && Options.HasFlag(DialogOptions.Input);
+			_addArcButton.Enabled = _badRowIndexes.Count == 0 && Options.HasFlag(DialogOptions.Input);
+			_addClothoidButton.Enabled = _badRowIndexes.Count == 0 && Options.HasFlag(DialogOptions.Input);
 			_saveFileButton.Enabled = _badRowIndexes.Count == 0;
 		}
 
@@ -630,9 +631,9 @@ namespace Fensarex.StrakonDialogs
 					}
 					else
 					{
-						_addStraightLineButton.Enabled = true;
-						_addArcButton.Enabled = true;
-						_addClothoidButton.Enabled = true;
+						_addStraightLineButton.Enabled = Options.HasFlag(DialogOptions.Input);
+						_addArcButton.Enabled = Options.HasFlag(DialogOptions.Input);
+						_addClothoidButton.Enabled = Options.HasFlag(DialogOptions.Input);
 						_saveFileButton.Enabled = true;
 					}
 					SetNewlyAddedRowAsCurrent();
