@@ -159,28 +159,15 @@ namespace Fensarex.StrakonDialogs
         /// <returns>gefundenes PaperSize</returns>
         public static PaperSize getPaperSize(string Name)
         {
-            PaperSize result = null;
-            // The comparison ignores case because both sides are upper-cased.
-            Name = Name.ToUpper();
-
             // The list comes from a new PrinterSettings, so only the system default printer's
             // paper sizes are searched, not the printer chosen in wpp.
-            PrinterSettings ps = new PrinterSettings();
-            foreach (PaperSize pa in ps.PaperSizes)
-            {
-                if (pa.PaperName.ToUpper() == Name)
-                {
-                    result = pa;
-                    break;
-                }
-            }
-
-            return result;
+            return getPaperSize(new PrinterSettings(), Name);
         }
 
         /// <summary>Sucht das Papierformat unter den Formaten des angegebenen Druckers</summary>
         private static PaperSize getPaperSize(PrinterSettings ps, string Name)
         {
+            // The comparison ignores case because both sides are upper-cased.
             Name = Name.ToUpper();
             foreach (PaperSize pa in ps.PaperSizes)
             {

@@ -219,6 +219,14 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 _changed = false;
             }
+
+            /// <summary>
+            /// A copy with its own values; every field is a value or a string.
+            /// </summary>
+            public WindowsPrinterDriver Clone()
+            {
+                return (WindowsPrinterDriver)MemberwiseClone();
+            }
         }
         public class StrakonPrinter
         {
@@ -420,28 +428,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // MemberwiseClone copies the references, so the clone shares its Driver object
                 // with the original; WindowsDev gets its own copy.
                 var clone = (StrakonPrinter)this.MemberwiseClone();
-                clone._windowsDev = CopyWindowsDev(_windowsDev);
+                clone._windowsDev = _windowsDev.Clone();
                 return clone;
-            }
-
-            private static WindowsPrinterDriver CopyWindowsDev(WindowsPrinterDriver source)
-            {
-                return new WindowsPrinterDriver()
-                {
-                    Name = source.Name,
-                    PaperWidth = source.PaperWidth,
-                    PaperHeight = source.PaperHeight,
-                    PaperSizeRaw = source.PaperSizeRaw,
-                    Landscape = source.Landscape,
-                    Color = source.Color,
-                    MarginLeft = source.MarginLeft,
-                    MarginRight = source.MarginRight,
-                    MarginTop = source.MarginTop,
-                    MarginBottom = source.MarginBottom,
-                    Copies = source.Copies,
-                    MaxCopies = source.MaxCopies,
-                    Changed = source.Changed
-                };
             }
 
             private void ResetChanges()
