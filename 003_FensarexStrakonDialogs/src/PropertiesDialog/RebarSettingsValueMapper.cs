@@ -26,24 +26,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         public override void PutValues()
         {
-            if (_model.BarRepresentation.TextOfLegs.InclDimensionUnit.Value)
-            {
-                var field = _model.BarRepresentation.TextOfLegs.Units;
-                // The sign of the stored Units value carries the InclDimensionUnit flag, so the
-                // value is negated here, before base.PutValues writes EA_SCHMAS_DIM. This changes
-                // the model field in place while base.PutValues runs, and the sign is restored
-                // afterwards. A Units value of 0 cannot carry the flag: -0 is 0, so the flag reads
-                // back as false.
-                field.Value = field.Value * -1;
-            }
-            if (_model.CountView.IndividualSpacingText.InclDimensionUnit.Value)
-            {
-                var field = _model.CountView.IndividualSpacingText.Units;
-                // The same sign packing applies to NA_ABSMAS_DIM, with the same in-place change
-                // and the same loss of the flag at zero. For example, Units 3 with the flag set is
-                // stored as -3, and GetValues turns it back into 3 with the flag true.
-                field.Value = field.Value * -1;
-            }
+            NegateUnitsWithDimensionUnit();
             // EA_TAB_DIFL holds one of two settings, and its sign says which. A value of zero or
             // more is MaxChangeInLength, with grouping on. A negative value is NumberOfBars, with
             // grouping off. For example, MaxChangeInLength 2.5 is stored as 2.5, and NumberOfBars
@@ -67,17 +50,34 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // The input-unit settings are saved through their own mapper before the main mappings.
             // They are kept out of GetMappings.
             _inputUnitsValueMapper.PutValues();
-            // This must run after the two sign-packing blocks above, otherwise the plain absolute
+            // This must run after the sign packing above, otherwise the plain absolute
             // Units values would be written and the InclDimensionUnit flags would be lost.
             base.PutValues();
+            NegateUnitsWithDimensionUnit();
+        }
+
+        /// <summary>
+        /// Negates the Units values whose InclDimensionUnit flag is set: before base.PutValues to
+        /// pack the flags into the stored signs, and after it to restore the model's values.
+        /// </summary>
+        private void NegateUnitsWithDimensionUnit()
+        {
             if (_model.BarRepresentation.TextOfLegs.InclDimensionUnit.Value)
             {
                 var field = _model.BarRepresentation.TextOfLegs.Units;
+                // The sign of the stored Units value carries the InclDimensionUnit flag, so the
+                // value is negated here, before base.PutValues writes EA_SCHMAS_DIM. This changes
+                // the model field in place while base.PutValues runs, and the sign is restored
+                // afterwards. A Units value of 0 cannot carry the flag: -0 is 0, so the flag reads
+                // back as false.
                 field.Value = field.Value * -1;
             }
             if (_model.CountView.IndividualSpacingText.InclDimensionUnit.Value)
             {
                 var field = _model.CountView.IndividualSpacingText.Units;
+                // The same sign packing applies to NA_ABSMAS_DIM, with the same in-place change
+                // and the same loss of the flag at zero. For example, Units 3 with the flag set is
+                // stored as -3, and GetValues turns it back into 3 with the flag true.
                 field.Value = field.Value * -1;
             }
         }
