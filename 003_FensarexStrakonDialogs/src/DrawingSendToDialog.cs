@@ -83,7 +83,7 @@ namespace Fensarex.StrakonDialogs
 				Close();
 				return false;
 			}
-			if (!TryReadSendToFile(_lastXmlFile, out _myListXml))
+			if (!DrawingSendToXmlList.TryReadDrawingSendToFile(_lastXmlFile, out _myListXml))
 			{
 				Strakon.SoftUnlock(_lastXmlFile);
 				DialogResult = DialogResult.Cancel;
@@ -403,27 +403,6 @@ namespace Fensarex.StrakonDialogs
 			return true;
 		}
 
-		private static bool TryReadSendToFile(string fileName, out DrawingSendToXmlList sendTos)
-		{
-			sendTos = new DrawingSendToXmlList();
-			if (!File.Exists(fileName))
-			{
-				return true;
-			}
-			try
-			{
-				using (TextReader reader = new StreamReader(fileName))
-				{
-					sendTos = (DrawingSendToXmlList)new XmlSerializer(typeof(DrawingSendToXmlList)).Deserialize(reader);
-				}
-				return true;
-			}
-			catch
-			{
-				return false;
-			}
-		}
-
 		private void DrawingSendToDialog_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// The lock is also released when the form is closed by any route other than the Show
@@ -657,25 +636,36 @@ namespace Fensarex.StrakonDialogs
 
 		public static DrawingSendToXmlList ReadDrawingSendToFile(string fileName)
 		{
-			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DrawingSendToXmlList));
-			DrawingSendToXmlList rSendToList = new DrawingSendToXmlList();
 			// A missing file or any read or parse error gives an empty list instead of an
 			// exception.
+			DrawingSendToXmlList rSendToList;
+			TryReadDrawingSendToFile(fileName, out rSendToList);
+			return rSendToList;
+		}
+
+		/// <summary>
+		/// Reads the file into sendTos; a missing file gives an empty list. False, with an empty
+		/// list, when the file cannot be read or parsed.
+		/// </summary>
+		public static bool TryReadDrawingSendToFile(string fileName, out DrawingSendToXmlList sendTos)
+		{
+			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(DrawingSendToXmlList));
+			sendTos = new DrawingSendToXmlList();
 			if (System.IO.File.Exists(fileName))
 			{
 				try
 				{
 					using (System.IO.TextReader reader = new System.IO.StreamReader(fileName))
 					{
-						rSendToList = (DrawingSendToXmlList)serializer.Deserialize(reader);
+						sendTos = (DrawingSendToXmlList)serializer.Deserialize(reader);
 					}
 				}
 				catch
 				{
-					; // no permission, read-only, locked, hidden, deleted, convertion error etc.
+					return false; // no permission, read-only, locked, hidden, deleted, convertion error etc.
 				}
 			}
-			return rSendToList;
+			return true;
 		}
 
 		public static void ExtendDrawingSendToFile(DrawingSendToXmlList oldList, DrawingSendToXmlList newList)
