@@ -1362,7 +1362,6 @@ public class RebarAdminDialog : Dialog
     private void _costs_Click(object sender, EventArgs e)
     {
         int tUnitType = 1;
-        string tSteelGrade = " StahlSorte";
 
         if (_steelGradeGrid.CurrentRowIndex < 0 || _steelGradeGrid.CurrentRowIndex >= _dataSet.SteelGrade.Rows.Count)
         {
@@ -1375,11 +1374,7 @@ public class RebarAdminDialog : Dialog
             tSteelGradeCostsList.Add(new SteelGradeCosts(dRow.NomDS, dRow.CostsPerKilo, dRow.CostsPerLaying, dRow.CostsPerBending));
         }
 
-        int currentIndex = _steelGradeGrid.CurrentRowIndex;
-        if (currentIndex > -1)
-        {
-            tSteelGrade = _steelGradeGrid[currentIndex, 0].ToString();
-        }
+        string tSteelGrade = _steelGradeGrid[_steelGradeGrid.CurrentRowIndex, 0].ToString();
 
         var tDialog = new SteelGradeCostsDialog();
         if (tDialog.ShowSteelGradeCostsDialog(ref tUnitType, tSteelGrade, ref tSteelGradeCostsList))
