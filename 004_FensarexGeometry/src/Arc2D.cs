@@ -115,9 +115,9 @@ namespace Fensarex.Geometry {
     /// Checks whether this Arc2D is degenerate.
     /// </summary>
     public bool IsDegenerate {
-      // A sweep of 2Pi also normalizes to 0, so a full-circle arc counts as degenerate here and
-      // has length 0.
-      get { return Fensarex.Geometry.Angle.Equals(_sweepAngle, 0); }
+      // The sweep is compared without normalizing, so a sweep of 2Pi stays a full circle and is
+      // not degenerate.
+      get { return Fensarex.Geometry.Eps.Equals(_sweepAngle, 0, Fensarex.Geometry.Eps.Metric); }
     }
 
     /// <summary>
@@ -255,6 +255,10 @@ namespace Fensarex.Geometry {
         Vector2D radius = new Vector2D (center, p);
         double angle = radius.GetAngle();
         return new Arc2D(_circle.Transform(t), angle, 0); 
+      } else if (Fensarex.Geometry.Angle.Equals(_sweepAngle, 0)) {
+        // A full circle has equal end points, so its first half is transformed and doubled.
+        Arc2D half = new Arc2D(_circle, _sourceAngle, _sweepAngle/2).Transform(t);
+        return new Arc2D(half.Circle, half.SourceAngle, half.SweepAngle > 0 ? 2*Math.PI : -2*Math.PI);
       } else {
         // Transform 3 points
         double middleAngle = _sourceAngle + _sweepAngle/2;

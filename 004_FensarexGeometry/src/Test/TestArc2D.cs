@@ -398,6 +398,14 @@ namespace Fensarex.Geometry.Test
             Assert.IsFalse(_arc090.IsDegenerate);
         }
 
+        [Test]
+        public void FullCircleKeepsItsLengthWhenTransformed()
+        {
+            Arc2D full = new Arc2D(_circle, 0, 2 * Math.PI);
+            Assert.AreEqual(6 * Math.PI, full.GetLength(), 1e-7);
+            Assert.AreEqual(6 * Math.PI, full.Transform(Transformation2D.Translation(1, 2)).GetLength(), 1e-7);
+        }
+
         /// <summary>
         /// Tests the functionality of the GetInverse method
         /// </summary>
