@@ -234,9 +234,11 @@ namespace Fensarex.Geometry {
 			if (IsEmpty) {
 				return this;
 			}
-			// Only the two corners are transformed, so under a rotation the result need not hold
+			// All four corners are transformed, so under a rotation the result holds
 			// the whole rotated box.
-			return new BoundingBox2D(Min.Transform(t), Max.Transform(t));
+			return new BoundingBox2D(new Point2D[] {
+				GetVertex(0).Transform(t), GetVertex(1).Transform(t),
+				GetVertex(2).Transform(t), GetVertex(3).Transform(t) });
 		}
     #endregion
 
