@@ -282,8 +282,9 @@ namespace Fensarex.Geometry {
 			// Adding the transformed corners one at a time sorts min and max again, which matters
 			// when the transformation mirrors an axis.
 			BoundingBox3D result = new BoundingBox3D();
-			result.Add(Min.Transform(t));
-			result.Add(Max.Transform(t));
+			for (int i = 0; i < 8; i++) {
+				result.Add(GetVertex(i).Transform(t));
+			}
 			return result;
 		}
     #endregion
