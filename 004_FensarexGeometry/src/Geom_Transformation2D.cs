@@ -75,11 +75,15 @@ namespace Fensarex.Geometry
 		}
 		private bool Equals(Transformation2D t)
 		{
-			// Equality is judged by the image of the single point (1, 2) alone, compared by
-			// Point2D.Equals. Two transformations that map this point alike count as equal,
-			// whatever their types.
+			// Equality is judged by the images of the three non-collinear points (1, 2), (2, 2)
+			// and (1, 3), compared by Point2D.Equals. These fix an affine map, so two
+			// transformations that map them alike count as equal, whatever their types.
 			Point2D p = new Point2D(1.0, 2.0);
-			return Transform(p).Equals(t.Transform(p));
+			Point2D q = new Point2D(2.0, 2.0);
+			Point2D r = new Point2D(1.0, 3.0);
+			return Transform(p).Equals(t.Transform(p)) &&
+				   Transform(q).Equals(t.Transform(q)) &&
+				   Transform(r).Equals(t.Transform(r));
 		}
 		public override bool Equals(object o)
 		{
