@@ -590,20 +590,20 @@ namespace Fensarex.Geometry
 		internal override Transformation3D Compose(Matrix3D t)
 		{
 			return Transformation3D.Matrix(
-				_m11 * t._m11 + _m12 * t._m21 + _m13 * t._m31,
-			    _m11 * t._m12 + _m12 * t._m22 + _m13 * t._m32,
-			    _m11 * t._m13 + _m12 * t._m23 + _m13 * t._m33,
-			    _m11 * t._m14 + _m12 * t._m24 + _m13 * t._m34,
+				t._m11 * _m11 + t._m12 * _m21 + t._m13 * _m31,
+			    t._m11 * _m12 + t._m12 * _m22 + t._m13 * _m32,
+			    t._m11 * _m13 + t._m12 * _m23 + t._m13 * _m33,
+			    t._m14,
 
-			    _m21 * t._m11 + _m22 * t._m21 + _m23 * t._m31,
-			    _m21 * t._m12 + _m22 * t._m22 + _m23 * t._m32,
-			    _m21 * t._m13 + _m22 * t._m23 + _m23 * t._m33,
-			    _m21 * t._m14 + _m22 * t._m24 + _m23 * t._m34,
+			    t._m21 * _m11 + t._m22 * _m21 + t._m23 * _m31,
+			    t._m21 * _m12 + t._m22 * _m22 + t._m23 * _m32,
+			    t._m21 * _m13 + t._m22 * _m23 + t._m23 * _m33,
+			    t._m24,
 
-			    _m31 * t._m11 + _m32 * t._m21 + _m33 * t._m31,
-			    _m31 * t._m12 + _m32 * t._m22 + _m33 * t._m32,
-			    _m31 * t._m13 + _m32 * t._m23 + _m33 * t._m33,
-			    _m31 * t._m14 + _m32 * t._m24 + _m33 * t._m34);
+			    t._m31 * _m11 + t._m32 * _m21 + t._m33 * _m31,
+			    t._m31 * _m12 + t._m32 * _m22 + t._m33 * _m32,
+			    t._m31 * _m13 + t._m32 * _m23 + t._m33 * _m33,
+			    t._m34);
 		}
 
 		internal override Transformation3D Compose(Translation3D t)
@@ -612,9 +612,9 @@ namespace Fensarex.Geometry
 			double vectory = t._vector.Y;
 			double vectorz = t._vector.Z;
 			return Transformation3D.Matrix(
-				_m11, _m12, _m13, _m11 * vectorx + _m12 * vectory + _m13 * vectorz,
-				_m21, _m22, _m23, _m21 * vectorx + _m22 * vectory + _m23 * vectorz,
-				_m31, _m32, _m33, _m31 * vectorx + _m32 * vectory + _m33 * vectorz);
+				_m11, _m12, _m13, vectorx,
+				_m21, _m22, _m23, vectory,
+				_m31, _m32, _m33, vectorz);
 		}
 
 		internal override Transformation3D Compose(Scaling3D t)
@@ -847,9 +847,9 @@ namespace Fensarex.Geometry
 			// infinite.
 			double invdet = 1.0 / (adj11 * _m11 + adj21 * _m12 + adj31 * _m13);
 			return Transformation3D.Matrix(
-				invdet * adj11, invdet * adj12, invdet * adj13, invdet * (adj12 * _m24 + adj13 * _m34 - adj11 * _m14),
-				invdet * adj21, invdet * adj22, invdet * adj23, invdet * (adj22 * _m24 + adj23 * _m34 - adj21 * _m14),
-				invdet * adj31, invdet * adj32, invdet * adj33, invdet * (adj32 * _m24 + adj33 * _m34 - adj31 * _m14));
+				invdet * adj11, invdet * adj12, invdet * adj13, -invdet * (adj11 * _m14 + adj12 * _m24 + adj13 * _m34),
+				invdet * adj21, invdet * adj22, invdet * adj23, -invdet * (adj21 * _m14 + adj22 * _m24 + adj23 * _m34),
+				invdet * adj31, invdet * adj32, invdet * adj33, -invdet * (adj31 * _m14 + adj32 * _m24 + adj33 * _m34));
 		}
 
 		public override double this[int i, int j]
