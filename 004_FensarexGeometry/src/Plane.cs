@@ -21,7 +21,7 @@ namespace Fensarex.Geometry
         public Plane(double a, double b, double c, double d)
 	    {
             _normal = new Direction3D(a, b, c);
-            _distance = d;
+            _distance = d / Math.Sqrt(a * a + b * b + c * c);
 	    }
 
         public Plane(Point3D p, Direction3D normal)
