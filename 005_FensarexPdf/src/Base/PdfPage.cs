@@ -111,11 +111,11 @@ namespace Fensarex.Pdf.Base
 
                 case PageFormats.A3_PORTRAIT:
                     width = 841.890;
-                    height = 1199.551;
+                    height = 1190.551;
                     break;
 
                 case PageFormats.A3_LANDSCAPE:
-                    width = 1199.551;
+                    width = 1190.551;
                     height = 841.890;
                     break;
 
@@ -248,13 +248,13 @@ namespace Fensarex.Pdf.Base
                 return;
             }
 
-            if (width == 841.890 && height == 1199.551)
+            if (width == 841.890 && height == 1190.551)
             {
                 pageFormat = PageFormats.A3_PORTRAIT;
                 return;
             }
 
-            if (width == 1199.551 && height == 841.890)
+            if (width == 1190.551 && height == 841.890)
             {
                 pageFormat = PageFormats.A3_LANDSCAPE;
                 return;
