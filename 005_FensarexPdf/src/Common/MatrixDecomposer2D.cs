@@ -24,7 +24,7 @@ namespace Fensarex.Pdf.Common
             digits = digits > 15 ? 15 : digits;
             Matrix m1 = GetMatrix1(matrix);
             double phi = GetRotationAngleMatrix1(m1, digits);
-            m1.Rotate(-(float) phi);
+            m1.Rotate(-(float) phi, MatrixOrder.Append);
             GetScaleFactorsMatrix1(m1, out xF, out yF, digits);
             xF = xF == 0 ? 1 : xF;
             yF = yF == 0 ? 1 : yF;
