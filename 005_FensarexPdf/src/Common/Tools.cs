@@ -279,9 +279,9 @@ namespace Fensarex.Pdf.Common
             if (matchesRegexEdgeChars.Count == 0)
             {
                 characterIndex = 1;
-                // Strips the outer '(' and ')'; the input must be at least 2 characters long, or
-                // the array allocation throws.
-                int characterStrLength = str.Length - 2;
+                // Strips the leading '(' and the trailing ')' or ")number"; the input must be at
+                // least 2 characters long, or the array allocation throws.
+                int characterStrLength = str.Length - 1 - (matchRegex1EdgeChars.Success ? matchRegex1EdgeChars.Value.Length : 1);
                 char[] charStr = new char[characterStrLength];
                 str.CopyTo(characterIndex, charStr, 0, characterStrLength);
                 StringBuilder stringBuilder = new StringBuilder();
@@ -487,9 +487,9 @@ namespace Fensarex.Pdf.Common
                     }
                     var str = HexString2Ascii(input2);
                     // The number parsed here is the text gathered after the previous '>'. It is
-                    // parsed with the current culture and throws if that text is not numeric, for
-                    // example if it holds only spaces.
-                    symbolGroups.Add(new Tuple<string, double>(str, Double.Parse(dimension)));
+                    // parsed with the invariant culture; empty or blank text gives 0, and other
+                    // text that is not numeric throws.
+                    symbolGroups.Add(new Tuple<string, double>(str, string.IsNullOrWhiteSpace(dimension) ? 0 : Double.Parse(dimension, CultureInfo.InvariantCulture)));
                     hexString = string.Empty; dimension = string.Empty;
                 }
                 else if (flag == 1)
