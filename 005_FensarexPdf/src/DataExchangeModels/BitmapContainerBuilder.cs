@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace Fensarex.Pdf.DataExchangeModels
 {
     /// <summary>
-    /// Holds one container object that every call reuses. Each AddParameters call overwrites the
-    /// previous image.
+    /// Holds the current container object. Each AddParameters call starts a new container, so
+    /// earlier images are kept.
     /// </summary>
     public class BitmapContainerBuilder : ModelBuilder
     {
@@ -12,6 +12,7 @@ namespace Fensarex.Pdf.DataExchangeModels
 
         public override void AddParameters(params object[] args)
         {
+            _bmpContainer = new BitmapContainer();
             _bmpContainer.Bitmap = (System.Drawing.Bitmap) args[0];
             _bmpContainer.Location = (System.Drawing.PointF) args[1];
             _bmpContainer.ObjectSize = (System.Drawing.SizeF) args[2];
