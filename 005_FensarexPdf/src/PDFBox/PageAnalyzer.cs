@@ -145,6 +145,8 @@ namespace Fensarex.Pdf.PDFBox
                         var tempTE = enumerator.Current;
                         Panel tempPanel = new Panel();
                         Graphics panelGraphics = Graphics.FromHwnd(tempPanel.Handle);
+                        panelGraphics.Dispose();
+                        tempPanel.Dispose();
                         // Cloned so the advances below do not alter the element's stored Tm.
                         var tempMatrix = enumerator.Current.Tm.Clone();
                         
@@ -909,8 +911,8 @@ namespace Fensarex.Pdf.PDFBox
                 {
                      CurrentLayerName = algnmt.getName();
                     var layerName = ((((specificProps as org.apache.pdfbox.cos.COSDictionary).getItem("OCGs") 
-                        as org.apache.pdfbox.cos.COSArray).getObject(0) as org.apache.pdfbox.cos.COSDictionary).getItem("Name") 
-                        as org.apache.pdfbox.cos.COSString).getString();
+                        as org.apache.pdfbox.cos.COSArray)?.getObject(0) as org.apache.pdfbox.cos.COSDictionary)?.getItem("Name") 
+                        as org.apache.pdfbox.cos.COSString)?.getString();
                 }
 
             }
@@ -1070,7 +1072,16 @@ namespace Fensarex.Pdf.PDFBox
                 }
                 _xForms.Add(_xObjectForm);
 
+                var outerFonts = _fontsMap;
+                _fontsMap = new Dictionary<string, org.apache.pdfbox.pdmodel.font.PDFont>();
                 GetFontsFromResources(_xObjectForm.getResources());
+                foreach (var outerFont in outerFonts)
+                {
+                    if (!_fontsMap.ContainsKey(outerFont.Key))
+                    {
+                        _fontsMap.Add(outerFont.Key, outerFont.Value);
+                    }
+                }
                 GetExtendedGSFromResources(_xObjectForm.getResources());
                 // The form's content is parsed separately but goes through the same ProcOperator
                 // dispatch, so all operator handling is shared with page content.
@@ -1100,7 +1111,8 @@ namespace Fensarex.Pdf.PDFBox
                 // Taken off the active set once finished, so the same form can be drawn again
                 // later on the page.
                 _xForms.Remove(_xObjectForm);
-                _xObjectForm = null;
+                _xObjectForm = _xForms.Count > 0 ? _xForms[_xForms.Count - 1] : null;
+                _fontsMap = outerFonts;
                 _tmpTokens = tmpCutDown;
             }
         }
@@ -1140,7 +1152,8 @@ namespace Fensarex.Pdf.PDFBox
 
         private void PO_FillPathUsingNonzeroWindingNumberRule()
         {
-            // The path is discarded without being forwarded.
+            // The path is forwarded, then discarded.
+            ProcAndForwardPathData();
             _pdfPath.Reset();
         }
 
@@ -1387,9 +1400,9 @@ namespace Fensarex.Pdf.PDFBox
             float txt_x = ConvertToCOSFloat(_tmpTokens[0]);
             float txt_y = ConvertToCOSFloat(_tmpTokens[1]);
 
-            // TD only updates the last group's location; before any group exists, the index passed
-            // is -1.
-            _pdfText.UpdateGroupLocation(new PointF(txt_x, txt_y), _pdfText.GroupsCount - 1);
+            // TD sets the leading to the negated y offset, then moves the text position like Td.
+            CurrentGS.TextLeading = -txt_y;
+            PO_MoveTextPosition();
         }
 
         private void PO_ShowText()
@@ -1439,9 +1452,9 @@ namespace Fensarex.Pdf.PDFBox
                 if (_currentPDFont.getCOSObject().containsKey(COSName.TO_UNICODE))
                 {
                     var bytes = raw.getBytes();
-                    // An even byte count is taken as two-byte codes, an odd one as single bytes.
-                    // Four bytes give two codes; three bytes give three codes.
-                    bool twoBytesCodes = (bytes.Length % 2 == 0) ? true : false;
+                    // Composite (Type0) fonts with an even byte count are read as two-byte codes;
+                    // all other strings are read one byte per code.
+                    bool twoBytesCodes = (_currentPDFont.getCOSObject().getDictionaryObject(COSName.getPDFName("Subtype")) == COSName.getPDFName("Type0") && bytes.Length % 2 == 0) ? true : false;
                     StringBuilder strbldr = new StringBuilder();
                     List<float> widths = new List<float>();
 
@@ -1573,8 +1586,8 @@ namespace Fensarex.Pdf.PDFBox
                 if (x is COSName)
                 {
                     var cosName = (x as COSName).getName();
-                    // The first font seen under a resource name wins. A form font sharing a name
-                    // with a page font keeps the page font in the map.
+                    // The first font seen under a resource name wins. A form's fonts are read into
+                    // a fresh map, so they take precedence over page fonts of the same name.
                     if (!_fontsMap.ContainsKey(cosName))
                     {
                         var pdfFont = rsx.getFont(x as COSName);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonInterfaces.DrawingData;
 using Fensarex.StrakonInterfaces.PDF;
@@ -109,6 +110,54 @@ namespace Fensarex.Pdf.Test
             Exports.GetPdfDocumentInfo(_file, out pageInfos, out properties);
             Assert.AreEqual("Test drawing", properties.Title);
             CollectionAssert.AreEquivalent(new[] { "Walls", "Text" }, pageInfos.Pages.Single().Layers.Select(l => l._value));
+        }
+
+        /// <summary>
+        /// Writes a one-page PDF with the given content stream (font F1 is Helvetica, MC0 an OCMD
+        /// whose OCGs entry is one dictionary) and imports it; returns the groups and the texts.
+        /// </summary>
+        static Tuple<Point2DGroupList, TextElementList> ImportContent(string content)
+        {
+            string[] objs = {
+                "<</Type/Catalog/Pages 2 0 R>>", "<</Type/Pages/Kids[3 0 R]/Count 1>>",
+                "<</Type/Page/Parent 2 0 R/MediaBox[0 0 600 800]/Resources<</Font<</F1<</Type/Font/Subtype/Type1/BaseFont/Helvetica>>>>"
+                    + "/Properties<</MC0<</Type/OCMD/OCGs<</Type/OCG/Name(L)>>>>>>>>/Contents 4 0 R>>",
+                "<</Length " + content.Length + ">>stream\n" + content + "\nendstream" };
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var xref = new StringBuilder("xref\n0 5\n0000000000 65535 f \n");
+            for (int i = 0; i < objs.Length; i++)
+            {
+                xref.Append(pdf.Length.ToString("D10") + " 00000 n \n");
+                pdf.Append(i + 1 + " 0 obj\n" + objs[i] + "\nendobj\n");
+            }
+            string file = Path.Combine(Path.GetTempPath(), "fensarex-pdf-" + Guid.NewGuid() + ".pdf");
+            File.WriteAllText(file, pdf.ToString() + xref + "trailer\n<</Size 5/Root 1 0 R>>\nstartxref\n" + pdf.Length + "\n%%EOF");
+            try
+            {
+                string[] names, captions;
+                int count, error;
+                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
+                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
+                var descriptors = new PdfObjectDescriptorList();
+                var groups = new Point2DGroupList();
+                var arcs = new Arc2DList();
+                var texts = new TextElementList();
+                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+                return Tuple.Create(groups, texts);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Test]
+        public void Import_KeepsFilledPathsAndTDLinesInsideAnOcmd()
+        {
+            var result = ImportContent("/OC /MC0 BDC 10 10 m 50 10 l 50 50 l f EMC BT /F1 12 Tf 100 700 Td (A) Tj 0 -20 TD (B) Tj ET");
+            Assert.AreEqual(3, result.Item1.Groups.Single().Vertices.Count, "filled path");
+            var texts = result.Item2.Texts.ToList();
+            Assert.AreEqual(20 * 2.54 / 72, texts[0].Position.Y - texts[1].Position.Y, 1e-3);
         }
 
         [Test]
