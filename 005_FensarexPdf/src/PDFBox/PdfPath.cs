@@ -149,8 +149,7 @@ internal class PdfPath
 	}
 
 	/// <summary>
-	/// Counts from each element's PointsCount, so this can differ from GetTotalPoints when an
-	/// element was built but never added to the list.
+	/// Counts from each element's PointsCount.
 	/// </summary>
 	public int GetTotalPointsCount()
 	{
@@ -251,9 +250,11 @@ internal class PdfPath
 		}
 		else
 		{
-			// This polyline is built but not added to the element list, though its two points
-			// still enter the total points list.
+			// This polyline is added to the element list, and its two points enter the total
+			// points list.
 			PdfPePolyLine pdfPePolyLine2 = new PdfPePolyLine(this, _currentPoint, new PointF(v0, v1));
+			_pathElements.Add(pdfPePolyLine2);
+			_elementIndex++;
 			_currentPoint = pdfPePolyLine2.Points[1];
 		}
 	}

@@ -161,6 +161,13 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void Import_KeepsALineDrawnAfterACurve()
+        {
+            var groups = ImportContent("10 10 m 50 10 l 60 10 70 20 70 30 c 70 60 l S").Item1.Groups;
+            Assert.IsTrue(groups.Any(g => Math.Abs(g.Vertices.Last().Y - 60 * 2.54 / 72) < 1e-3));
+        }
+
+        [Test]
         public void MissingFile_IsReportedAndGivesNoLayers()
         {
             string missing = Path.Combine(Path.GetTempPath(), "fensarex-missing-" + Guid.NewGuid() + ".pdf");
