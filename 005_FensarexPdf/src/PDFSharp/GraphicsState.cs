@@ -142,6 +142,8 @@ namespace Fensarex.Pdf.PDFSharp
                 _restored = _restored,
                 _strokeColor = Color.FromArgb(_strokeColor.ToArgb()),
                 _textLineIndex = _textLineIndex,
+                _currentFontKey = _currentFontKey,
+                _lineWidth = _lineWidth,
                 _transMatrix = _transMatrix.Clone()
             };
         }
