@@ -564,6 +564,8 @@ namespace Fensarex.Pdf.PDFSharp
 
             foreach (PdfOperator op in Operators)
             {
+                if (op is OperatorMoveTo && Analyzer.ModelBuilder != null)
+                    Analyzer.ModelBuilder.CreateObjects();
                 op.PerformAction();
             }
 
