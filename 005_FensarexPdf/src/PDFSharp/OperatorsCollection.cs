@@ -802,8 +802,8 @@ namespace Fensarex.Pdf.PDFSharp
 
 
 
-                    // This position is used untransformed, unlike the other show-text operators.
-                    _position = Analyzer.TextPW.CurrentPosition;
+                    // This position is transformed like in the other show-text operators.
+                    _position = Analyzer.TransformTextPosition(new PointF(Analyzer.TextPW.CurrentPosition.X, Analyzer.TextPW.CurrentPosition.Y));
                     _rotationAngle = Common.MatrixDecomposer2D.GetRotationAngle(Analyzer.TextPW.TextMatrix);
                     ProcParameterString(Analyzer.ParametersStack[0] as string);
 
@@ -819,7 +819,7 @@ namespace Fensarex.Pdf.PDFSharp
 
         private void ProcParameterString(String str)
         {
-            // The font key must exist in the font name and encoding maps here; a missing key
+            // The font key must exist in the font name map here; a missing key
             // throws.
             var fontName = Analyzer.FontNames["/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey].SubstituteFontFamily.Name;
             var fontStyle = Analyzer.FontNames["/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey].FontStyle;
@@ -827,7 +827,9 @@ namespace Fensarex.Pdf.PDFSharp
             _toUnicodeMap = Analyzer.ToUnicodeMaps.ContainsKey("/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey) ?
                 Analyzer.ToUnicodeMaps["/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey] :
                 null;
-            _fontEncoding = Analyzer.FontEncodings["/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey];
+            _fontEncoding = Analyzer.FontEncodings.ContainsKey("/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey) ?
+                Analyzer.FontEncodings["/" + Analyzer.GraphicsStatesStack.CurrentGraphicsState.CurrentFontKey] :
+                Encodings.NotDefined;
 
 
             // Only the outer brackets of a literal string are stripped; no decoding is done.
