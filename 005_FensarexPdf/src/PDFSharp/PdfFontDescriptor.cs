@@ -55,8 +55,15 @@ namespace Fensarex.Pdf.PDFSharp
         {
             string toMatchFontFamilyNameString = string.Empty;
             // Helvetica is the fallback when no installed family matches; the style stays Regular
-            // unless at least three name parts are present.
-            _substituteFontFamily = new FontFamily("Helvetica");
+            // unless a style word follows the family name.
+            try
+            {
+                _substituteFontFamily = new FontFamily("Helvetica");
+            }
+            catch (ArgumentException)
+            {
+                _substituteFontFamily = FontFamily.GenericSansSerif;
+            }
             // Splitting on '+' and ',' turns "ABCDEF+Arial,Bold" into three parts, so the second
             // part names the family and the rest are style words.
             string[] strs = _pdfFontName.Split(new[] { '+', ',' });
@@ -68,7 +75,17 @@ namespace Fensarex.Pdf.PDFSharp
             {
                 if (strs.Length == 2)
                 {
-                    toMatchFontFamilyNameString = strs[1].ToUpper();
+                    if (_pdfFontName.IndexOf('+') >= 0)
+                    {
+                        toMatchFontFamilyNameString = strs[1].ToUpper();
+                    }
+                    else
+                    {
+                        toMatchFontFamilyNameString = strs[0].ToUpper();
+                        FontStyle fontStyle;
+                        if (Enum.TryParse<FontStyle>(strs[1], out fontStyle))
+                            _fontStyle = fontStyle;
+                    }
                 }
                 else
                 {
