@@ -85,6 +85,7 @@ namespace Fensarex.Pdf.PDFSharp
             _textLeading = 0.0d;
             _charSpacing = 0.0d;
             _textMatrix = new Matrix();
+            _flag1 = 0;
         }
 
         /// <summary>
