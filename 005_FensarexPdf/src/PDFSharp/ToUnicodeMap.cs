@@ -163,9 +163,8 @@ namespace Fensarex.Pdf.PDFSharp
                 // Keys are uppercase hex without leading zeros, e.g. 0x0041 becomes "41", matching
                 // the form ConvertSymbol builds.
                 string key = string.Format("{0:X}", startCode + num);
-                // Dictionary.Add throws on a duplicate key, so overlapping ranges or a repeated
-                // code stop FillMap with an exception.
-                this.entries.Add(key, value);
+                // A code that is already mapped takes the later value.
+                this.entries[key] = value;
             }
         }
 /// <summary>
@@ -185,17 +184,14 @@ namespace Fensarex.Pdf.PDFSharp
                 int num = 0;
                 string text = string.Empty;
                 string text2 = string.Empty;
-                // Within each destination token, characters are taken in groups of four, the first
-                // two are skipped, and the last two are converted with Tools.HexString2Ascii;
-                // "00410042" keeps "41" and "42".
+                // Within each destination token, characters are taken in groups of four, and each
+                // group is converted as one UTF-16 code unit; "00410042" gives "A" and "B".
                 for (int i = 0; i < value.Length; i++)
                 {
                     switch (num)
                     {
                     case 0:
                     case 1:
-                        num++;
-                        break;
                     case 2:
                         text += value[i].ToString();
                         num++;
@@ -203,7 +199,7 @@ namespace Fensarex.Pdf.PDFSharp
                     case 3:
                         text += value[i].ToString();
                         num = 0;
-                        string str = Tools.HexString2Ascii(text);
+                        string str = ((char)int.Parse(text, NumberStyles.AllowHexSpecifier)).ToString();
                         text2 += str;
                         text = string.Empty;
                         break;
@@ -225,7 +221,7 @@ namespace Fensarex.Pdf.PDFSharp
             for (int i = 0; i < num4; i++)
             {
                 string key = string.Format("{0:X}", num2 + i);
-                this.entries.Add(key, list[i]);
+                this.entries[key] = list[i];
             }
         }
 /// <summary>
@@ -269,14 +265,25 @@ namespace Fensarex.Pdf.PDFSharp
             {
                 return;
             }
-            int utf16Code = int.Parse(text, System.Globalization.NumberStyles.AllowHexSpecifier);
-            // Convert.ToChar throws for values above 0xFFFF, so destinations outside the BMP fail
-            // instead of being mapped.
-            string value = new string(new char[]{
-			Convert.ToChar(utf16Code)});
+            string dstHex = matches[1].Value.TrimStart(new char[]{'<'}).TrimEnd(new char[]{'>'});
+            string value = string.Empty;
+            // A destination of several UTF-16 units is read four hex digits at a time.
+            if (dstHex.Length > 4 && dstHex.Length % 4 == 0)
+            {
+                for (int i = 0; i < dstHex.Length; i += 4)
+                {
+                    value += Convert.ToChar(int.Parse(dstHex.Substring(i, 4), NumberStyles.AllowHexSpecifier));
+                }
+            }
+            else
+            {
+                int utf16Code = int.Parse(text, System.Globalization.NumberStyles.AllowHexSpecifier);
+                value = new string(new char[]{
+                Convert.ToChar(utf16Code)});
+            }
             // ToUpper keeps the key in the same case as the keys produced by the range parsing and
             // by ConvertSymbol.
-            this.entries.Add(text2.ToUpper(), value);
+            this.entries[text2.ToUpper()] = value;
         }
 
         /// <summary>
