@@ -507,6 +507,8 @@ namespace Fensarex.Pdf
                 return position;
             };
             inner.GetResults(toResults, preLineAdjusment, 0.75f);
+            originalGraphics.Dispose();
+            p.Dispose();
             
             PutContentElementsRangeToCurrentPage<TextElement>(texts, layerNumber.ToString(), scaleFactor);
             ReOpenDocumentIfNeed(false);
