@@ -543,7 +543,7 @@ namespace Fensarex.Pdf
                 richTextBox.Scale(new System.Drawing.SizeF(1f / _userUnit, 1f / _userUnit));
             }
             // Empty RTF exports nothing and skips the reopen check.
-            if (richTextBox.TextLength == 0) { return; }
+            if (richTextBox.TextLength == 0) { g.Dispose(); richTextBox.Dispose(); return; }
 
             // Counts the display lines, including wrapped ones, by checking each character's line
             // index; a line is counted only when it moves one past the current count.
@@ -689,6 +689,8 @@ namespace Fensarex.Pdf
                     lstElem.Clear();
                 }
             }
+            g.Dispose();
+            richTextBox.Dispose();
             ReOpenDocumentIfNeed();
         }
 
