@@ -587,26 +587,26 @@ namespace Fensarex.Pdf
             }
             else if (_pageRotateAngle == 90)
             {
-                // Rotated pages swap width and height and do not divide by _userUnit, unlike the
-                // page size set for 0 degrees above.
-                _dx = pageHeight * PdfController.K;
-                _dy = pageWidth * PdfController.K;
+                // Rotated pages swap width and height and divide by _userUnit, like the page size
+                // set for 0 degrees above.
+                _dx = pageHeight / _userUnit * PdfController.K;
+                _dy = pageWidth / _userUnit * PdfController.K;
                 _translateMaxrix.Reset();
                 _translateMaxrix.Translate((float)_dx, (float)0);
                 _translateMaxrix.Rotate((float)pageRotateAngle);
             }
             else if (_pageRotateAngle == -90 || _pageRotateAngle == 270)
             {
-                _dx = pageHeight * PdfController.K;
-                _dy = pageWidth * PdfController.K;
+                _dx = pageHeight / _userUnit * PdfController.K;
+                _dy = pageWidth / _userUnit * PdfController.K;
                 _translateMaxrix.Reset();
                 _translateMaxrix.Translate((float)0, (float)_dy);
                 _translateMaxrix.Rotate((float)pageRotateAngle);
             }
             else if (_pageRotateAngle == 180)
             {
-                _dx = pageWidth * PdfController.K;
-                _dy = pageHeight * PdfController.K;
+                _dx = pageWidth / _userUnit * PdfController.K;
+                _dy = pageHeight / _userUnit * PdfController.K;
                 _translateMaxrix.Reset();
                 _translateMaxrix.Translate((float)_dx, (float)_dy);
                 _translateMaxrix.Rotate((float)pageRotateAngle);
@@ -705,6 +705,8 @@ namespace Fensarex.Pdf
 
             // -------------- Processing --------------
             rtfAnalyzer.GetResults(resultsCallback, shiftLineCallback, 0.75f);
+            g.Dispose();
+            tempPanel.Dispose();
 
             PutContentElementsRangeToCurrentPage(texts, layerNumber.ToString(), scaleFactor);
             // Checks whether the element count has reached the limit and, if it has, saves and
@@ -832,7 +834,7 @@ namespace Fensarex.Pdf
 
         /// <summary>
         /// Does nothing below the content limit unless reopenViolent is set. The file is saved,
-        /// then reloaded, and page 0 is reopened. Layer names are copied before the document is
+        /// then reloaded, and the last page is reopened. Layer names are copied before the document is
         /// replaced, so they can be registered again on the reloaded page.
         /// </summary>
         protected override void ReOpenDocumentIfNeed( bool reopenViolent = false)
@@ -859,7 +861,7 @@ namespace Fensarex.Pdf
                 PdfDoc = PdfDocumentActivator.ActivatePdfDocument(DocumentType.ForWriting);
                 // When no pages were saved, this loads whatever file already exists at that path.
                 PdfDoc.LoadFromFile(FullFileName);
-                (PdfDoc as DocumentPDFSharp).ReOpenPage(0);
+                (PdfDoc as DocumentPDFSharp).ReOpenPage(PdfDoc.GetPagesCount() - 1);
                 PageHandler.Builder.ReloadLayers(layerNames);
 
                 counter = 0;
@@ -892,7 +894,7 @@ namespace Fensarex.Pdf
 
         /// <summary>
         /// Turns the bitmap so it matches the page rotation. The Y flip makes up for PDF's upward y
-        /// axis. Only ±90 swaps width and height, and any other angle, 0 included, is rotated 180
+        /// axis. Only ±90 and 270 swap width and height, and any other angle, 0 included, is rotated 180
         /// degrees and flipped in X. The source bitmap is changed in place.
         /// </summary>
         protected override System.Drawing.Bitmap PrepareBitmap4Container(System.Drawing.Bitmap bmp)
@@ -900,7 +902,7 @@ namespace Fensarex.Pdf
             System.Drawing.RotateFlipType rotateFlip = System.Drawing.RotateFlipType.RotateNoneFlipNone;
             int width = bmp.Width;
             int height = bmp.Height;
-            if (_pageRotateAngle == 90 || _pageRotateAngle == -90)
+            if (_pageRotateAngle == 90 || _pageRotateAngle == -90 || _pageRotateAngle == 270)
             {
                 rotateFlip = _pageRotateAngle == 90 ? System.Drawing.RotateFlipType.Rotate90FlipX : System.Drawing.RotateFlipType.Rotate270FlipX;
                 width = bmp.Height;
