@@ -168,6 +168,13 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void PdfAMetadata_GivesTheDateWithAnHourAndMinuteOffset()
+        {
+            string date = new Xmp.XmpHandler().ActivateCreateDate(new DateTime(2024, 5, 6, 10, 0, 0)).Value;
+            StringAssert.IsMatch(@"^2024-05-06T10:00:00[+-]\d\d:\d\d$", date);
+        }
+
+        [Test]
         public void MissingFile_IsReportedAndGivesNoLayers()
         {
             string missing = Path.Combine(Path.GetTempPath(), "fensarex-missing-" + Guid.NewGuid() + ".pdf");

@@ -19,6 +19,8 @@ namespace Fensarex.Pdf.Xmp
     {
         private XsdTypes.Xmp.XmpmetaType _xmpmeta = new XsdTypes.Xmp.XmpmetaType();
 
+        private static XmlSerializer _xmlSerializer;
+
         public XsdTypes.Xmp.XmpmetaType XmpMeta
         {
             get { return _xmpmeta; }
@@ -141,9 +143,11 @@ namespace Fensarex.Pdf.Xmp
             ns.Add("xapMM", "http://ns.adobe.com/xap/1.0/mm/");
             ns.Add("pdfaid", "http://www.aiim.org/pdfa/ns/id/");
 
-            // Built with overrides, so a new serializer and its dynamic assembly are produced on
-            // every call.
-            XmlSerializer xmlSerializer = new XmlSerializer(typeof(XmpmetaType), xOver);
+            // Built with overrides, so the serializer and its dynamic assembly are produced once
+            // and reused.
+            if (_xmlSerializer == null)
+                _xmlSerializer = new XmlSerializer(typeof(XmpmetaType), xOver);
+            XmlSerializer xmlSerializer = _xmlSerializer;
             StringBuilder sb = new StringBuilder();
             StringWriter sw = new StringWriter(sb, CultureInfo.InvariantCulture);
             xmlSerializer.Serialize(sw, _xmpmeta, ns);
@@ -254,15 +258,14 @@ namespace Fensarex.Pdf.Xmp
 
         /// <summary>
         /// Builds a local time in sortable form followed by its UTC offset. For example, 2 hours
-        /// ahead gives "...T10:00:00+02:00:00". The offset includes seconds because
-        /// TimeSpan.ToString prints them.
+        /// ahead gives "...T10:00:00+02:00". The offset has hours and minutes only.
         /// </summary>
         public Xmp_CreateDateType ActivateCreateDate(DateTime value)
         {
             var xmpCreateDateType = new Xmp_CreateDateType();
             var part1 = value.ToString("s");
             var offset = TimeZone.CurrentTimeZone.GetUtcOffset(value);
-            var part2 = (offset < TimeSpan.Zero ? "-" : "+") + offset.Duration().ToString();
+            var part2 = (offset < TimeSpan.Zero ? "-" : "+") + string.Format(CultureInfo.InvariantCulture, "{0:00}:{1:00}", offset.Duration().Hours, offset.Duration().Minutes);
             xmpCreateDateType.Value = part1 + part2;
 
             return xmpCreateDateType;
