@@ -175,6 +175,16 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void PdfAMetadata_GivesTheDescriptionAsALanguageAlternative()
+        {
+            var xmp = new Xmp.XmpHandler();
+            var description = xmp.ActivateRdfDescription("1", "B", "id");
+            description.Elements.Add(xmp.ActivateDescription("Walls"));
+            xmp.XmpMeta.Rdf.Descriptions.Add(description);
+            StringAssert.IsMatch(@"<dc:description>\s*<\w+:Alt>", xmp.XmlString);
+        }
+
+        [Test]
         public void MissingFile_IsReportedAndGivesNoLayers()
         {
             string missing = Path.Combine(Path.GetTempPath(), "fensarex-missing-" + Guid.NewGuid() + ".pdf");

@@ -36,13 +36,13 @@ namespace Fensarex.Pdf.Xmp.XsdTypes.Dc
 	}
 
 	/// <summary>
-	/// The description is mapped as a "Seq" here, not as an "Alt".
+	/// The description is mapped as an "Alt" here, not as a "Seq".
 	/// </summary>
 	public class Dc_DescriptionType
 	{
 		List<Rdf.Rdf_SeqType> _elements;
 
-		[XmlElement(ElementName = "Seq")]
+		[XmlElement(ElementName = "Alt")]
 		public List<Rdf.Rdf_SeqType> Elements
 		{
 			get { return _elements; }
