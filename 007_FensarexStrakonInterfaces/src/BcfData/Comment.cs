@@ -15,6 +15,7 @@ namespace Fensarex.StrakonInterfaces.BcfData
     [Serializable()]
     public class Comment : IEquatable<Comment>, IHasSharedPtr, ICloneable
     {
+        [NonSerialized]
         protected IntPtr _sharedPtr;
 
 
