@@ -148,7 +148,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
          return this;
       }
 
-      public static AmbienceColor Null;
+      public static AmbienceColor Null = new AmbienceColorNull();
 
       #endregion
 
