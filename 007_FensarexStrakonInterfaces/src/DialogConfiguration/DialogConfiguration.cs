@@ -115,11 +115,11 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
         }
         
         	/// <summary>
-        	/// The base parameterless constructor runs first and applies the general defaults. This
+        	/// The base constructor is given no handle, so it allocates nothing. This
         	/// body then takes a fresh native StairEmptyData handle and applies both sets of
         	/// defaults to it.
         	/// </summary>
-        	public StairEmptyData()
+        	public StairEmptyData() : base(IntPtr.Zero)
 		{_sharedPtr = DialogConfiguration_makeStairEmptyData();
 		// The defaults are looked up by name on the runtime type, so renaming
 		// DefaultStairGeneralTypeData or DefaultStairEmptyData silently skips them. The general
@@ -138,7 +138,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 		/// Takes ownership of psharedptr. The finalizer destroys it, so the caller must not destroy
 		/// it as well, and no two wrappers may be built on the same handle.
 		/// </summary>
-		public StairEmptyData(IntPtr psharedptr)
+		public StairEmptyData(IntPtr psharedptr) : base(psharedptr)
 		{
 			_sharedPtr = psharedptr;
 		}
