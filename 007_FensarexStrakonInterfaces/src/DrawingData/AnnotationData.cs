@@ -67,6 +67,8 @@ namespace Fensarex.StrakonInterfaces.DrawingData
     #region Methods
     public bool Equals(AnnotationData other)
     {
+      if(other is null)
+        return false;
       // Fields are compared in order, and the first mismatch returns false. Each property read
       // goes to native code and creates a new wrapper, so equality is decided by each type's
       // Equals and not by reference.
