@@ -41,6 +41,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         {
             // Every check is a fresh native call, so ten getters run per side; Angle, Distance,
             // Width and Height compare as exact doubles, so 0.1 + 0.2 and 0.3 count as different.
+            if (ReferenceEquals(other, null)) { return false; }
             if (!this.Type.Equals(other.Type)) { return false; }
             if (!this.Pen.Equals(other.Pen)) { return false; }
             if (!this.LineType.Equals(other.LineType)) { return false; }
