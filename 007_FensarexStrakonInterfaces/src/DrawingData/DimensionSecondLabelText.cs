@@ -23,6 +23,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode)]
 		static private extern System.IntPtr DrawingData_makeEmptySharedPtrDimensionSecondLabelText();
 		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		static private extern bool DrawingData_isEmptySharedPtrDimensionSecondLabelText(System.IntPtr ptr);
 		[DllImport("dkse-x64.dll", CharSet = CharSet.Unicode)]
 		static private extern void DrawingData_destroyDimensionSecondLabelText(System.IntPtr ptr);
