@@ -28,6 +28,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]
 		static extern IntPtr DrawingData_makeEmptySharedPtrEdge();
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		static extern bool DrawingData_isEmptySharedPtrEdge(IntPtr ptr);
 		[DllImport("dkse-x64.dll", CharSet=CharSet.Unicode)]
 		static extern void DrawingData_destroyEdge(IntPtr ptr);
