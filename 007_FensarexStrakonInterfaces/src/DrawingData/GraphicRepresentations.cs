@@ -25,6 +25,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         static extern IntPtr DrawingData_makeEmptySharedPtrGraphicRepresentations();
 
         [DllImport("dkse-x64.dll")]
+        [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean DrawingData_isEmptySharedPtrGraphicRepresentations(IntPtr ptr);
 
         [DllImport("dkse-x64.dll")]
