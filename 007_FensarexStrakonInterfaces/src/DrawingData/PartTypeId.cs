@@ -25,6 +25,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         static extern IntPtr DrawingData_makeEmptySharedPtrPartTypeId();
 
         [DllImport("dkse-x64.dll")]
+        [return: MarshalAs(UnmanagedType.I1)]
         static extern Boolean DrawingData_isEmptySharedPtrPartTypeId(IntPtr ptr);
 
         [DllImport("dkse-x64.dll")]
