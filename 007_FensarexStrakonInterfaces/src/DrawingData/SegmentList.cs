@@ -36,6 +36,7 @@ public class
 	private static extern IntPtr DrawingData_makeEmptySharedPtrSegmentList();
 
     [DllImport("dkse-x64.dll", CharSet = CharSet.Unicode)]
+	[return: MarshalAs(UnmanagedType.I1)]
 	private static extern bool DrawingData_isEmptySharedPtrSegmentList(System.IntPtr ptr);
 
     [DllImport("dkse-x64.dll", CharSet = CharSet.Unicode)]
