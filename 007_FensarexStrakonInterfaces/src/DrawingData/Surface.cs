@@ -222,7 +222,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         /// <summary>
         /// This list is filled by the Catalogs setter; it is not stored in the native object.
         /// </summary>
-        public List<StringStruct> Groups { get; set; }
+        public List<StringStruct> Groups { get; set; } = new List<StringStruct>();
 
         /// <summary>
         /// Compares the native-backed fields only; Catalogs, Groups and TextureName are not

@@ -1,5 +1,6 @@
 using NUnit.Framework;
 using System.Collections.Generic;
+using System.Linq;
 using Fensarex.StrakonInterfaces.DrawingData;
 
 namespace Fensarex.StrakonInterfaces.Test
@@ -40,6 +41,14 @@ namespace Fensarex.StrakonInterfaces.Test
             Assert.AreEqual(3, layers.Items.Count);
             Assert.IsTrue(copy.Equals(layers));
             Assert.AreEqual(2, clone.Items.Count);
+        }
+
+        [Test]
+        public void CatalogsTypedForANewSurfaceBecomeItsGroups()
+        {
+            var surface = new Surface { Catalogs = " a,,b , a" };
+            Assert.AreEqual("a,b", surface.Catalogs);
+            CollectionAssert.AreEqual(new[] { "a", "b" }, surface.Groups.Select(g => g.Text));
         }
     }
 }
