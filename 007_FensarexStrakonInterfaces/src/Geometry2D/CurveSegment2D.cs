@@ -36,7 +36,9 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
 		public bool Equals(CurveSegment2D other)
 		{
 			// Any two segments compare equal because there are no fields to compare; derived types
-			// supply their own Equals.
+			// supply their own Equals. Null never equals a segment.
+			if (ReferenceEquals(other, null))
+				return false;
 			return true;
 		}
 
