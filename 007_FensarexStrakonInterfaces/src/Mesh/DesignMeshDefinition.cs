@@ -76,6 +76,9 @@ public class DesignMeshDefinition : System.IEquatable<DesignMeshDefinition>, IHa
  /// BarShape wrapper.
  /// </summary>
  public bool Equals(DesignMeshDefinition other) {
+    if(other == null) {
+        return false;
+    }
     if(!DiameterMainDir.Equals(other.DiameterMainDir)) {
         return false;
     }
