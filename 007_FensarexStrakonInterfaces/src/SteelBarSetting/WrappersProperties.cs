@@ -16,7 +16,7 @@ namespace Fensarex.StrakonInterfaces.SteelBarSetting
         public AllSettings() {
             // Allocates a new native object that this wrapper owns from here on.
             _sharedPtr = AllSettings.SteelBarSetting_makeAllSettings();
-            MethodInfo M = this.GetType().GetMethod("DefaultAllSettings");
+            MethodInfo M = typeof(AllSettings).GetMethod("DefaultAllSettings", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (M != null) M.Invoke(this, null);
         }
     
@@ -190,7 +190,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
         public Item() {
             // Allocates a native object that this wrapper owns.
             _sharedPtr = Item.MeshSetting_makeItem();
-            MethodInfo M = this.GetType().GetMethod("DefaultItem");
+            MethodInfo M = typeof(Item).GetMethod("DefaultItem", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (M != null) M.Invoke(this, null);
         }
     
@@ -314,7 +314,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
         public PosmarkText() {
             // Allocates a native object that this wrapper owns.
             _sharedPtr = PosmarkText.MeshSetting_makePosmarkText();
-            MethodInfo M = this.GetType().GetMethod("DefaultPosmarkText");
+            MethodInfo M = typeof(PosmarkText).GetMethod("DefaultPosmarkText", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (M != null) M.Invoke(this, null);
         }
     
@@ -436,7 +436,7 @@ namespace Fensarex.StrakonInterfaces.MeshSetting
         public AdditionalText() {
             // Allocates a native object that this wrapper owns.
             _sharedPtr = AdditionalText.MeshSetting_makeAdditionalText();
-            MethodInfo M = this.GetType().GetMethod("DefaultAdditionalText");
+            MethodInfo M = typeof(AdditionalText).GetMethod("DefaultAdditionalText", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (M != null) M.Invoke(this, null);
         }
     
