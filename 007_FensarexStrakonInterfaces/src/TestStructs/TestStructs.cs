@@ -241,7 +241,7 @@ public class Derived : Base, IEquatable<Derived>, IHasSharedPtr, ICloneable
     return TestStructs_makeEmptySharedPtrDerived();
   }
 
-  public Derived()
+  public Derived() : base(IntPtr.Zero)
   {
     _sharedPtr = TestStructs_makeDerived();
     // Same root-first order as Base, with DefaultDerived last. A derived default wins over
@@ -254,7 +254,7 @@ public class Derived : Base, IEquatable<Derived>, IHasSharedPtr, ICloneable
     if (dmi3 != null) dmi3.Invoke (this, null);
   }
 
-  public Derived(IntPtr psharedptr)
+  public Derived(IntPtr psharedptr) : base(psharedptr)
   {
     // This wrapper takes over the pointer, and ~Derived destroys it with the Derived entry point.
     _sharedPtr = psharedptr;
