@@ -95,7 +95,7 @@ namespace Fensarex.Grape
                 NextLine();
                 // Split(null) splits on any whitespace, so the values can be separated by spaces
                 // or tabs.
-                string[] ords = _currentLine.Split(null);
+                string[] ords = _currentLine.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 double x = StringTool.ParseDouble(ords[0]);
                 double y = StringTool.ParseDouble(ords[1]);
                 double z = StringTool.ParseDouble(ords[2]);
@@ -110,7 +110,7 @@ namespace Fensarex.Grape
         private void ParseOwner(string args)
         {
             _currentComposite = new CompositeEntity(_editor);
-            int owner = int.Parse(args);
+            int owner = int.Parse(args.Split((char[])null, 2)[0]);
             _currentComposite.Tag = owner;
 
             // Owner 0 is drawn pale and can't be selected, as the OwnerZeroMeansNotSelectable test

@@ -82,6 +82,16 @@ namespace Fensarex.Grape
             Assert.IsTrue(entities[1].IsSelectable);
         }
 
+        [Test]
+        public void ReadOwnerWithNameAndSpacedValues()
+        {
+            // As in the sample script: a name after the owner number, values padded with spaces.
+            _reader.Parse(_editor, "owner 1 MS-Excel/DEVIATION\npoly 2\n   1.0  2.0\t 3.0\n4.0   5.0 6.0\n");
+            ICompositeEntity owner = (ICompositeEntity)_editor.Model.GetEntities()[0];
+            Assert.AreEqual(1, (int)owner.Tag);
+            CheckPolyline(owner, 0, _points1);
+        }
+
         private void CheckPolyline(ICompositeEntity model, int index, Point3D[] expectedPoints)
         {
             // AreEqual compares the arrays element by element, so point order matters.
