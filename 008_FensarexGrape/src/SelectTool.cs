@@ -70,7 +70,8 @@ namespace Fensarex.Grape
 			BoundingBox2D box = new BoundingBox2D(DragStart.Point, evt.Point);
 			foreach(IShape shape in evt.View.Drawing.FindShapes(box))
 			{
-				entities.Add(shape.Entity);
+				if (shape.Entity.IsSelectable)
+					entities.Add(shape.Entity);
 			}
             // A box replaces the whole selection rather than adding to it. An empty box clears it.
             Selection.Entities = (IEntity[])entities.ToArray(typeof(IEntity));

@@ -259,6 +259,19 @@ namespace Fensarex.Grape.Test{
 		}
 
 		[Test]
+		public void BoxSelectionSkipsEntitiesNotSelectable()
+		{
+			Command("Line");
+			View.LeftMouseUp(10,10);
+			View.LeftMouseUp(10,20);
+			Editor.Model.GetEntities()[0].IsSelectable = false;
+			Command("Select");
+			View.LeftMouseDown(0,0);
+			View.LeftMouseUp(40,40);
+			View.CheckGraphics("line 10 10 10 20\n");
+		}
+
+		[Test]
 		public void SelectsAdditiveIfCtrlKeyPressed()
 		{
 			Command("Line");
