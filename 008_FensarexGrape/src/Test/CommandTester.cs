@@ -340,8 +340,8 @@ namespace Fensarex.Grape.Test{
 			View.LeftMouseUp(0,25);
 			View.CheckGraphics("line 0 0 0 75\n"+
 			                   "line 0 25 0 100 (selected)\n");
-			// At y=45 the nearest vertex, at 25, is 20 away, which is beyond the pick radius.
-			// Nothing is selected and the earlier selection is cleared.
+			// At y=45 the click lies on both lines. The nearest vertex, at 25, belongs to the
+			// second line, so it wins; being selected already, it is toggled off.
 			View.LeftMouseUp(0,45);
 			View.CheckGraphics("line 0 0 0 75\n"+
 			                   "line 0 25 0 100\n");
@@ -349,7 +349,8 @@ namespace Fensarex.Grape.Test{
 			View.LeftMouseUp(0,75);
 			View.CheckGraphics("line 0 0 0 75 (selected)\n"+
 			                   "line 0 25 0 100\n");
-			// At y=55 the nearest vertex, at 75, is again 20 away, so nothing is picked.
+			// At y=55 the click lies on both lines. The nearest vertex, at 75, belongs to the
+			// first line, so it wins and is toggled off.
 			View.LeftMouseUp(0,55);
 			View.CheckGraphics("line 0 0 0 75\n"+
 			                   "line 0 25 0 100\n");
