@@ -107,6 +107,9 @@ namespace Fensarex.Imagery
             // Read before Add, so it equals the position the bitmap takes.
             int index = result.Images.Count;
 
+            if (index == 0)
+              result.ImageSize = bitmap.Size;
+
             result.Images.Add(bitmap);
 
             indexDict[id] = index;
