@@ -61,8 +61,8 @@ namespace TR1
             // encoding of the original.
             string[] linien = File.ReadAllLines(file, Encoding.GetEncoding(437));
             // Only files whose first three characters parse as 18 are changed; a non-numeric
-            // prefix or a first line shorter than three characters throws.
-            if (Convert.ToInt32(linien[0].Substring(0, 3)) != 18) return false;
+            // prefix or a first line shorter than three characters is skipped.
+            if (linien.Length == 0 || linien[0].Length < 3 || !int.TryParse(linien[0].Substring(0, 3), out int kopf) || kopf != 18) return false;
 
             // ersten Schluessel ignorieren
             for (int i1 = 10; i1 < linien.Count(); i1++)

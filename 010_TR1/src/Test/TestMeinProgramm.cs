@@ -45,5 +45,17 @@ namespace TR1.Test
             Assert.IsFalse(File.Exists(Path.Combine(dir, "c.drv")));
             Directory.Delete(dir, true);
         }
+
+        [Test]
+        public void SkipsUseFileWithShortOrTextHeader()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "TR1Test" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(Path.Combine(dir, "a.use"), new[] { "18" });
+            File.WriteAllLines(Path.Combine(dir, "b.use"), new[] { "abc Treiber" });
+            MethodInfo main = typeof(MeinProgramm).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
+            Assert.AreEqual(0, main.Invoke(null, new object[] { new string[] { dir } }));
+            Directory.Delete(dir, true);
+        }
     }
 }
