@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Fensarex.Util
 {
@@ -83,7 +84,7 @@ namespace Fensarex.Util
             value = 0;
             if (input.IndexOfAny(new char[] { ',' }) != -1)
                 return Strings.EnterOnlyDigitsAndOneDecimalPoint; // short cut for the very special case ","
-            if (!Double.TryParse(input, out value))
+            if (!Double.TryParse(input, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                 return Strings.EnterOnlyDigitsAndOneDecimalPoint;
             return null;
         }
