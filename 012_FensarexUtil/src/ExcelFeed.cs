@@ -2247,12 +2247,9 @@ namespace Fensarex.Util
                 int stringIndex = InsertSharedStringItem(newCellText, GetSharedStringTablePart());
                 CellValue cellValue = new CellValue(stringIndex.ToString());
                 targetCell.CellValue = cellValue;
-                // An existing non-null type such as String is kept, even though the value now
-                // holds a shared-string index.
-                if (isTargetCellTypeNull)
-                {
-                    targetCell.DataType = CellValues.SharedString;
-                }
+                // The type is always set to SharedString, since the value now holds a
+                // shared-string index.
+                targetCell.DataType = CellValues.SharedString;
             }
             else
             {
@@ -2425,7 +2422,8 @@ namespace Fensarex.Util
             //set inline string - xlsx or mix xlsx/xls only supports inlinestrings...
             if (source.InlineString != null)
             {
-                target.InlineString = source.InlineString;
+                target.InlineString = (InlineString)source.InlineString.CloneNode(true);
+                target.DataType = CellValues.InlineString;
             }
 
             //set option style- index

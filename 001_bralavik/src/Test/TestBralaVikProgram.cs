@@ -46,6 +46,30 @@ namespace bralavik.Test
         }
 
         [Test]
+        public void TestFeedWritesTextIntoStringAndInlineTemplateCells()
+        {
+            string template = Path.Combine(_dir, "template.xlsx");
+            WriteWorkbook(template, "Template", new[] { new[] { "<Row>" }, new[] { "$name", "x" }, new[] { "</Row>" } });
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(template, true))
+            {
+                // The row's cells typed as a plain string and as an inline string.
+                Cell[] cells = doc.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Row>().ElementAt(1).Elements<Cell>().ToArray();
+                cells[0].DataType = CellValues.String;
+                cells[0].CellValue = new CellValue("$name");
+                cells[1].DataType = CellValues.InlineString;
+                cells[1].CellValue = null;
+                cells[1].InlineString = new InlineString(new Text("x"));
+            }
+            string data = Path.Combine(_dir, "data.xml");
+            File.WriteAllText(data, "<Data worksheetname=\"Out\"><Row name=\"a\"/><Row name=\"b\"/></Data>");
+            string result = Path.Combine(_dir, "result.xlsx");
+
+            Assert.AreEqual(0, BralaVikProgram.Main(new[] { "--feed", result, data, template }));
+
+            CollectionAssert.AreEqual(new[] { "a|x", "b|x" }, ReadWorkbook(result)["Out"]);
+        }
+
+        [Test]
         public void TestMerge()
         {
             string first = Path.Combine(_dir, "first.xlsx");
