@@ -203,8 +203,8 @@ namespace Fensarex.Util
                 foreach (Cell WCell in WSPart.Worksheet.Descendants<Cell>())
                 {
                     // Each shared-string cell is rebuilt as an inline string holding only the
-                    // item's plain Text. Rich-text runs, which have no direct Text child, are not
-                    // covered.
+                    // item's plain text. Rich-text runs, which have no direct Text child, are
+                    // joined into plain text and lose their formatting.
                     if (WCell.DataType == "s")
                     {
                         int index = int.Parse(WCell.CellValue.Text);
@@ -213,7 +213,7 @@ namespace Fensarex.Util
                         SharedStringItem SSItem = SSTPart.SharedStringTable.Elements<SharedStringItem>().ElementAt(index);
                         WCell.RemoveAllChildren();
                         WCell.DataType = CellValues.InlineString;
-                        WCell.Append(new InlineString(new Text(SSItem.Text.Text)));
+                        WCell.Append(new InlineString(new Text(SSItem.Text != null ? SSItem.Text.Text : string.Concat(SSItem.Elements<Run>().Select(r => r.Text?.Text)))));
                     }
                 }
                 WSPart.Worksheet.Save();
