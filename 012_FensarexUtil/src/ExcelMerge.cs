@@ -82,9 +82,8 @@ namespace Fensarex.Util
                                 // including the ones merged from earlier files.
                                 mergedWorkbookSheet.Name = UniqueWorksheetName(mergedWorkbookSheets, sheet.Name.Value);
                                 mergedWorkbookSheet.Id = mergedWorkbookPart.GetIdOfPart(mergedWorksheetPart);
-                                // SheetId is the sheet count plus one. It stays unique only while
-                                // no sheet has been removed and the ids in use run 1..n.
-                                mergedWorkbookSheet.SheetId = (uint)(mergedWorkbookSheets.ChildElements.Count + 1);
+                                // SheetId is one more than the highest id already in use.
+                                mergedWorkbookSheet.SheetId = mergedWorkbookSheets.Elements<Sheet>().Select(s => s.SheetId.Value).DefaultIfEmpty(0u).Max() + 1;
                                 mergedWorkbookSheets.Append(mergedWorkbookSheet);
 
                                 // Check each worksheet merged for resources to copy
@@ -196,9 +195,9 @@ namespace Fensarex.Util
         {
             foreach (var usedSheet in usedWorkbookSheets)
             {
-                // The comparison is ordinal and case-sensitive, so "Data" and "data" are both
-                // allowed here.
-                if (((Sheet)usedSheet).Name.Value.Equals(sheetName))
+                // The comparison is ordinal and case-insensitive, so "Data" and "data" count
+                // as the same name.
+                if (((Sheet)usedSheet).Name.Value.Equals(sheetName, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }

@@ -88,6 +88,30 @@ namespace bralavik.Test
         }
 
         [Test]
+        public void TestMergeKeepsSheetIdsAndNamesUnique()
+        {
+            string first = Path.Combine(_dir, "first.xlsx");
+            string second = Path.Combine(_dir, "second.xlsx");
+            WriteWorkbook(first, "Data", new[] { new[] { "one" } });
+            WriteWorkbook(second, "data", new[] { new[] { "two" } });
+            // The first sheet has id 2, as it does once a sheet before it has been deleted.
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(first, true))
+                doc.WorkbookPart.Workbook.Sheets.Elements<Sheet>().First().SheetId = 2;
+            string list = Path.Combine(_dir, "list.txt");
+            File.WriteAllLines(list, new[] { first, second });
+            string result = Path.Combine(_dir, "merged.xlsx");
+
+            Assert.AreEqual(0, BralaVikProgram.Main(new[] { "-m", result, list }));
+
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(result, false))
+            {
+                Sheet[] sheets = doc.WorkbookPart.Workbook.Sheets.Elements<Sheet>().ToArray();
+                Assert.AreEqual(2, sheets.Select(s => s.SheetId.Value).Distinct().Count());
+                Assert.AreEqual(2, sheets.Select(s => s.Name.Value.ToUpperInvariant()).Distinct().Count());
+            }
+        }
+
+        [Test]
         public void TestMergeWithoutListFile()
         {
             string result = Path.Combine(_dir, "merged.xlsx");
