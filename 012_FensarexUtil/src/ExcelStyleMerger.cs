@@ -280,7 +280,7 @@ namespace Fensarex.Util
                 }
                 else
                 {
-                    // Custom number format ids start at 165 here, and ids below 165 are treated as
+                    // Custom number format ids start at 165 here, and ids below 164 are treated as
                     // built-in. The new id is one past the highest id seen, but never below 165.
                     // For example, existing ids 166 and 170 give 171, and no custom formats give
                     // 165. This branch runs only when the scan above found no match, so every base
@@ -728,9 +728,9 @@ namespace Fensarex.Util
 
         public static bool NumberingFormatsAreEqual(uint numberingFormatId1, Stylesheet stylesheet1, uint numberingFormatId2, Stylesheet stylesheet2)
         {
-            // Ids below 165 compare by id alone. A built-in id never matches a custom one, even if
+            // Ids below 164 compare by id alone. A built-in id never matches a custom one, even if
             // the format codes render the same.
-            if (numberingFormatId1 < 165 || numberingFormatId2 < 165)
+            if (numberingFormatId1 < 164 || numberingFormatId2 < 164)
             {
                 return numberingFormatId1 == numberingFormatId2;
             }
