@@ -45,11 +45,11 @@ namespace Fensarex.Util
 
         /// <summary>
         /// May be used to limit the set of characters which may be entered in a text box. This implementation allows
-        /// only digits.
+        /// digits, control keys and a minus sign if negative values are allowed.
         /// </summary>
         public override bool KeyPressAllowed(char key, string input, int selectionStart, int selectionLength)
         {
-            return key >= '0' && key <= '9';
+            return char.IsControl(key) || (key >= '0' && key <= '9') || (key == '-' && _min < 0);
         }
 
         /// <summary>
@@ -117,8 +117,10 @@ namespace Fensarex.Util
                 return false;
             if (val < _min)
                 input = _min.ToString();
-            else
+            else if (val > _max)
                 input = _max.ToString();
+            else
+                return false;
             return true;
         }
 
