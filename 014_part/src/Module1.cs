@@ -1026,13 +1026,12 @@ internal partial class Module1
 
     /// <summary>
     /// Ties go to _Left, and _Right is returned only when it holds the strictly larger value. This
-    /// is the opposite tie order from MaxPointer, so the two are not interchangeable when equal
-    /// values are distinguished by address.
+    /// is the same tie order as MaxPointer.
     /// </summary>
     internal static unsafe ulong* MaxUlongPointer(ulong* _Left, ulong* _Right)
     {
         ulong* c;
-        if ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left))
+        if ((ulong)(*(long*)_Left) >= (ulong)(*(long*)_Right))
         {
             c = _Left;
         }
