@@ -27,6 +27,7 @@ namespace Fensarex.DialogsBase.Controls
 			_treeView.CanCheckAsChild = CanCheckAsChild;
 			_treeView.AfterExpand += HandleAfterExpandCollapse;
 			_treeView.AfterCollapse += HandleAfterExpandCollapse;
+			Disposed += (s, e) => FreeTreeViewModel ();
 		}
 
 		public ToolStrip Tools
@@ -166,8 +167,10 @@ namespace Fensarex.DialogsBase.Controls
 			if (_treeViewModel == null) {
 				return;
 			}
-			_treeViewModel.OnDestroy ();
-			_treeViewModel.Dispose();
+			Gui.TreeView model = _treeViewModel;
+			_treeViewModel = null;
+			model.OnDestroy ();
+			model.Dispose();
 		}
 
 		void ITreeViewControl.Invalidate ()
