@@ -105,17 +105,19 @@ namespace Fensarex.DialogsBase.Controls
 
                 // The textbox must notify its parent, if its MinimumHeight
                 // becomes higher than its actual height (now or later)
-                if (v.Height > Size.Height)
-                {
-                    // The parent box must lay out again when the new minimum is taller than the
-                    // current height.
-                    BoxedConfig.Parent.UpdateMinimumSize();
-                }
+                bool notifyParent = v.Height > Size.Height;
                                 
                 _minimumHeight = v.Height;
                 _minimumWidth = v.Width;
 
                 UpdateMinimumSize();
+
+                if (notifyParent)
+                {
+                    // The parent box must lay out again when the new minimum is taller than the
+                    // current height.
+                    BoxedConfig.Parent.UpdateMinimumSize();
+                }
             }
         }
 
