@@ -642,7 +642,7 @@ namespace Fensarex.DialogsBase.Controls
 						this.MinimumSize = new Size(this.MinimumSize.Width, minSpace);
 						UpdateMinimumSize();
 				}
-				int remainingSpace = this.Height - minSpace;
+				int remainingSpace = this.Height - minSpace - BorderPre - BorderPost - (this.Controls.Count-1)*BorderInfix;
 
 				int childNo = 0;
 				int[] heights = new int[this.Controls.Count];
@@ -813,7 +813,6 @@ namespace Fensarex.DialogsBase.Controls
 					locPoint.X=pos;	
 
 					PositionizeControl(tmp, locPoint, itemSize);
-					tmp.Location = locPoint;
 					pos+=itemSize.Width + BorderInfix;
 				}
 			} else {
@@ -836,7 +835,7 @@ namespace Fensarex.DialogsBase.Controls
 						UpdateMinimumSize();
 					}
 				}
-				int remainingSpace = this.Width - minSpace;
+				int remainingSpace = this.Width - minSpace - BorderPre - BorderPost - (this.Controls.Count-1)*BorderInfix;
 
 				int childNo = 0;
 				int[] widths = new int[this.Controls.Count];
