@@ -32,7 +32,7 @@ namespace Fensarex.DialogsBase.Controls
 			_negativeIndexPanel.Size = new System.Drawing.Size(this.Width - SystemInformation.VerticalScrollBarWidth - 3, this.Height - 3);
 			_negativeIndexPanel.Location = new System.Drawing.Point(1, 1);
 			_negativeIndexPanel.Margin = new Padding(0);
-			_negativeIndexPanel.Visible = false;
+			_negativeIndexPanel.Visible = base.SelectedIndex == -1;
 			this.Controls.Add(_negativeIndexPanel);
 			this.ResumeLayout();
 			_useTextForNegativeIndex = true;
