@@ -155,12 +155,13 @@ namespace Fensarex.DialogsBase.Controls
 					if (!string.IsNullOrEmpty(txt))
 					{
 						// All added entries are removed and inserted again in sorted order.
-						// _firstNativeIndex drops by one per removal, so it stays in step with the
-						// list.
+						// When additions come first, _firstNativeIndex drops by one per removal, so it
+						// stays in step with the list.
 						foreach (string entry in _entries)
 						{
 							this.ComboBox.Items.Remove(entry);
-							--_firstNativeIndex;
+							if (AdditionsFirst && _firstNativeIndex > 0)
+								--_firstNativeIndex;
 						}
 						//insert item into new sorted array list
 						_entries.Add(txt);
