@@ -221,6 +221,8 @@ namespace Fensarex.DialogsBase.Controls
 
 
 			analyzer.GetResults(func, del, 1.0f);
+			graphics.Dispose();
+			control.Dispose();
 
 			List<Point> newPoints = new List<Point>();
 			foreach (var point in points)
