@@ -291,7 +291,10 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				columns = ComposedFilter.Columns;
 			}
-			_dataSourceCore.Update(columns, GetFilterText());
+			if (_dataSourceCore != null)
+			{
+				_dataSourceCore.Update(columns, GetFilterText());
+			}
 
 			if(DataGridViewUpdated != null)
 			{
