@@ -188,6 +188,9 @@ namespace Fensarex.DialogsBase.Controls
 					}
 				}
 
+				if (_optionsMenu == null)
+					return;
+
 				_optionsMenu.Width = this.Size.Width;
 
 				var parentDataGridView = OwningColumn.DataGridView;
