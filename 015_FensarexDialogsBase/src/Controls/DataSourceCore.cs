@@ -89,12 +89,12 @@ namespace Fensarex.DialogsBase.Controls
 			_dataGridView = dataGridView;
 		}
 		/// <summary>
-		/// Turns wildcard text into a regular expression: a dot is escaped, runs of "*" collapse to
+		/// Turns wildcard text into a regular expression: regex metacharacters such as a dot are escaped, runs of "*" collapse to
 		/// one, "*" becomes ".*" and "?" becomes ".". For example "a*.txt" becomes "a.*\.txt".
 		/// </summary>
 		protected string TextToRE(string filterText)
 		{
-			filterText = filterText.Replace(".", "\\.");
+			filterText = Regex.Replace(filterText, @"[\\^$.|+()\[\]{}]", @"\$0");
 			while (filterText.Contains("**"))
 				filterText = filterText.Replace("**", "*");
 			if (filterText.Contains('*') || filterText.Contains('?'))
@@ -197,8 +197,8 @@ namespace Fensarex.DialogsBase.Controls
 					patt = patt.ToUpper();
 					foreach (int col in columns)
 					{
-						// A cell whose Value is null makes ToString throw.
-						string value = row.Cells[col].Value.ToString().ToUpper();
+						// A cell whose Value is null is matched as empty text.
+						string value = (row.Cells[col].Value ?? string.Empty).ToString().ToUpper();
 						Regex rex = new Regex("^" + patt);
 						if (rex.IsMatch(value))
 						{

@@ -107,6 +107,19 @@ namespace Fensarex.DialogsBase.Test
 		}
 
 		[Test]
+		public void GridFilterTakesTextWithABracketAndRowsWithAnEmptyCell()
+		{
+			var grid = new Controls.DataGridView { AllowUserToAddRows = false };
+			grid.Columns.Add("Name", "Name");
+			grid.Rows.Add("IPE (200)");
+			grid.Rows.Add((object)null);
+			grid.Rows.Add("HEA 100");
+			var rows = grid.Rows.Cast<DataGridViewRow>().ToList();
+			new Controls.RowsCore(grid, rows).Update(new System.Collections.Generic.List<int> { 0 }, "ipe (2");
+			CollectionAssert.AreEqual(new[] { "IPE (200)" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+		}
+
+		[Test]
 		public void NotifyDialogReturnsClickedButton()
 		{
 			var timer = new System.Windows.Forms.Timer { Interval = 200 };
