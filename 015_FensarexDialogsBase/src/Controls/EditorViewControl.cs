@@ -101,6 +101,14 @@ namespace Fensarex.DialogsBase.Controls
 			FreeView();
 			_view = null;
 		}
+		protected override void Dispose(bool disposing)
+		{
+			base.Dispose(disposing);
+			if (!disposing || _view == null)
+				return;
+			FreeView();
+			_view = null;
+		}
 		#endregion
 		#region some view methods
 		public void ZoomAll()
