@@ -42,7 +42,8 @@ namespace Fensarex.DialogsBase.Controls
 		}
 		public void UpdateMinimumSize()
 		{
-			_config.Parent.UpdateMinimumSize();
+			if (_config.Parent != null)
+				_config.Parent.UpdateMinimumSize();
 		}
 		public void Positionize()
 		{
