@@ -85,7 +85,9 @@ namespace Fensarex.DialogsBase.Controls
             if (!FixedSize)
             {
                 // Reading Handle creates the window handle if it does not exist yet.
-                SizeF sizeF = Graphics.FromHwnd(Handle).MeasureString(Text, Font);
+                SizeF sizeF;
+                using (Graphics graphics = Graphics.FromHwnd(Handle))
+                    sizeF = graphics.MeasureString(Text, Font);
                 var size = sizeF.ToSize();
                 // ToSize truncates, so 52.7x15.6 becomes 52x15 and then 56x16. The size also
                 // becomes the minimum, so layout cannot shrink the label below its text.
