@@ -114,7 +114,15 @@ namespace Fensarex.DialogsBase.Controls
                     }
                 }
                 else
+                {
+                    if (tbmc)
+                    {
+                        TextBox.MouseClick -= TextBox_MouseClick;
+                        TextBox.Tag = null;
+                        tbmc = false;
+                    }
                     SetButtonConfigs(actionDescriptorsField.ActionDescriptors);
+                }
             }
         }
 
@@ -132,7 +140,7 @@ namespace Fensarex.DialogsBase.Controls
 
         protected override void OnParentChanged(EventArgs e)
         {
-            if (_editable)
+            if (_editable && this.Parent != null)
             {
                 // Assumes the grandparent is a SmartPropertyGrid PropertyGrid; the text box type
                 // can be overridden through PropInPlaceTextBoxType, which must accept a single
@@ -932,7 +940,7 @@ namespace Fensarex.DialogsBase.Controls
                     else
                     {
                         buttonsActualWidth += bc.Bounds.Width;
-                        buttonsActualHeight += bc.Bounds.Height;
+                        buttonsActualHeight = Math.Max(buttonsActualHeight, bc.Bounds.Height);
                     }
                 }
             }
@@ -942,7 +950,7 @@ namespace Fensarex.DialogsBase.Controls
 
             // Combined hit and paint area of the arrow and all buttons. It starts at the arrow
             // when there is one, otherwise at the first button; it is empty when neither exists.
-            var totalRectWidth = _comboBoxButtonBounds.Width + _buttonsBounds.Width;
+            var totalRectWidth = _buttonsBounds.Width;
             var totalRectHeight = buttonsActualHeight;
             var totalRectLocation = _comboBoxButtonBounds != Rectangle.Empty ? _comboBoxButtonBounds.Location : _buttonsBounds.Location;
             _buttonsRect = new Rectangle(totalRectLocation.X, totalRectLocation.Y, totalRectWidth, totalRectHeight);
@@ -990,6 +998,9 @@ namespace Fensarex.DialogsBase.Controls
         private void SetButtonConfigs(IList<ActionDescriptor> actionDescriptors)
         {
             _buttonConfigs.Clear();
+
+            if (actionDescriptors == null)
+                return;
 
             foreach (var actionDescriptor in actionDescriptors)
             {
