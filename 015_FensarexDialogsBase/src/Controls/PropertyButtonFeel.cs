@@ -108,7 +108,7 @@ namespace Fensarex.DialogsBase.Controls
 
 			// The rectangle from the latest paint is kept so OnMouseUp can hit-test the value's
 			// icon.
-			_valueIconRect = mOwnerPropertyEnum.Property.Value.DrawIcon(e.Graphics, e.ClipRectangle, VisualHint.SmartPropertyGrid.PropertyValue.DrawValueIn.Value);
+			_valueIconRect = mOwnerPropertyEnum.Property.Value.DrawIcon(e.Graphics, ClientRectangle, VisualHint.SmartPropertyGrid.PropertyValue.DrawValueIn.Value);
 		}
 
 		protected override void OnMouseUp(MouseEventArgs e)
