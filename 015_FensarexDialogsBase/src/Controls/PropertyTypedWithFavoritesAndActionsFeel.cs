@@ -49,13 +49,17 @@ namespace Fensarex.DialogsBase.Controls
 			NotifyInPlaceControlCreated(propEnum);
 			ipc.OwnerPropertyEnumerator = propEnum;
 			ipc.Font = propEnum.Property.Value.Font;
-            // Edit rights apply only when the tag carries them; otherwise the editor keeps its
-            // previous Editable value.
+            // Edit rights apply only when the tag carries them; otherwise the editor is editable, as
+            // it was created.
             if( propEnum.Property.Tag is IFieldWithOptionalUserRigths )
             {
                 // ReSharper disable PossibleNullReferenceException
                 ipc.Editable = (propEnum.Property.Tag as IFieldWithOptionalUserRigths).Editable;
                 // ReSharper restore PossibleNullReferenceException
+            }
+            else
+            {
+                ipc.Editable = true;
             }
 
             MoveControl(valueRect, propEnum);
