@@ -358,8 +358,8 @@ namespace Fensarex.DialogsBase.Controls
             if (this._richTextBox.SelectionFont == null)
             {
                 // A mixed selection has no single font, so it first gets Arial at the selected
-                // listed size.
-                this._richTextBox.SelectionFont = new Font("Arial", float.Parse(this._fontSizeComboBox.SelectedItem.ToString()));
+                // listed size, or at the control's font size when no listed size is selected.
+                this._richTextBox.SelectionFont = new Font("Arial", this._fontSizeComboBox.SelectedItem != null ? float.Parse(this._fontSizeComboBox.SelectedItem.ToString()) : this._richTextBox.Font.Size);
             }
             
             // The font dialog gets the size rounded away from zero to whole points, so 10.5 opens
