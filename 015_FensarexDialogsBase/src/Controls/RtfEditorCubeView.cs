@@ -145,8 +145,9 @@ namespace Fensarex.DialogsBase.Controls
 
             // Each query gets its own copy of the box, so reading the selection never moves the
             // caret or selection of the visible box.
-            FontFamily font = RtfEditorUtilities.GetFontFamilyFromSelectedRtf(
-                GetTemporaryRichTextBox());
+            FontFamily font;
+            using (RichTextBox temporaryRichTextBox = GetTemporaryRichTextBox())
+                font = RtfEditorUtilities.GetFontFamilyFromSelectedRtf(temporaryRichTextBox);
 
             // With no readable font for the selection, the first list entry is shown. A name that
             // is not in the list gives -1, and the range check below leaves the current entry
@@ -162,8 +163,9 @@ namespace Fensarex.DialogsBase.Controls
             // Divided by 5 to turn box points back into host units, for example 12.5 pt shown as
             // 2.5. A size of zero or less is treated as having no single size and leaves the field
             // blank.
-            float fontSize = RtfEditorUtilities.GetFontSizeFromSelectedRtf(
-                GetTemporaryRichTextBox()) / 5.0f;
+            float fontSize;
+            using (RichTextBox temporaryRichTextBox = GetTemporaryRichTextBox())
+                fontSize = RtfEditorUtilities.GetFontSizeFromSelectedRtf(temporaryRichTextBox) / 5.0f;
 
             if (fontSize <= 0)
             {
@@ -174,8 +176,9 @@ namespace Fensarex.DialogsBase.Controls
                 _fontSizeComboBox.Text = fontSize.ToString(CultureInfo.InvariantCulture);
             }
 
-            FontStyle fontStyle = RtfEditorUtilities.GetFontStyleFromSelectedRtf(
-                GetTemporaryRichTextBox());
+            FontStyle fontStyle;
+            using (RichTextBox temporaryRichTextBox = GetTemporaryRichTextBox())
+                fontStyle = RtfEditorUtilities.GetFontStyleFromSelectedRtf(temporaryRichTextBox);
 
             _fontStrikeoutButton.Checked = fontStyle.HasFlag(FontStyle.Strikeout);
             _fontUnderlineButton.Checked = fontStyle.HasFlag(FontStyle.Underline);
@@ -207,7 +210,8 @@ namespace Fensarex.DialogsBase.Controls
             // exist yet.
             if (!_rememberSuperSub)
             {
-                newSubSup = RtfEditorUtilities.GetSuperSubFromSelection(GetTemporaryRichTextBox());
+                using (RichTextBox temporaryRichTextBox = GetTemporaryRichTextBox())
+                    newSubSup = RtfEditorUtilities.GetSuperSubFromSelection(temporaryRichTextBox);
             }
             else
             {
@@ -540,11 +544,11 @@ namespace Fensarex.DialogsBase.Controls
         private void setSuperSup()
         {
             // With a selection, the text is replaced with the selected text wrapped in sub, super
-            // or nosupersub control words. This is assigned through SelectedText, so the words are
-            // inserted as written and not read as formatting.
+            // or nosupersub control words. This is assigned through SelectedRtf, so the words are
+            // read as formatting.
             if (_richTextBox.SelectionLength > 0)
             {
-                string txt = _richTextBox.SelectedText;
+                string txt = _richTextBox.SelectedText.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}").Replace("\n", @"\par ");
                 if (subsup == Supersub.Super)
                 {
                     txt = @"\super " + txt + @"\nosupersub ";
@@ -557,7 +561,7 @@ namespace Fensarex.DialogsBase.Controls
                 {
                     txt = @"\nosupersub " + txt;
                 }
-                _richTextBox.SelectedText = txt;
+                _richTextBox.SelectedRtf = ToRtfUnicodeEscapedString(txt);
             }
             else
             {
@@ -579,10 +583,11 @@ namespace Fensarex.DialogsBase.Controls
             // Size changes made by UpdateToolStrip are not applied to the text.
             if (_updateToolStrip) return;
 
-            // Read with the invariant culture, to match how UpdateToolStrip writes the value. The
+            // The list holds the host's sizes, written with a point, and sizes formatted with the
+            // current culture, which may use a decimal comma: a comma is read as the point. The
             // host gets the size in its own units and the box gets five times that, so 3 becomes
             // 15 pt.
-            double newFontSize = double.Parse(_fontSizeComboBox.Text, CultureInfo.InvariantCulture);
+            double newFontSize = double.Parse(_fontSizeComboBox.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
             _toolInterface.SetFontSize(newFontSize);
             SetFontSizeForSelectedRtf((float)newFontSize * 5.0f);
             _richTextBox.Focus();
