@@ -98,9 +98,18 @@ namespace Fensarex.DialogsBase.Controls
         /// </summary>
         private void ResizeImage()
         {
+            if (_graphics != null)
+            {
+                _graphics.Dispose();
+            }
+            Image oldImage = Image;
             Image img = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             _graphics = Graphics.FromImage(img);
             Image = img;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
 
             yBottom = Height - 1;
             y3 = yBottom - 10;
