@@ -29,7 +29,9 @@ namespace Fensarex.DialogsBase.Controls
 			Image returnImage = null;
 			using (FileStream fileStream = File.OpenRead(imageFilePath))
 			{
-				Image image = Image.FromStream(fileStream);
+				MemoryStream memoryStream = new MemoryStream();
+				fileStream.CopyTo(memoryStream);
+				Image image = Image.FromStream(memoryStream);
 				fileStream.Close();
 				if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 				{
@@ -99,7 +101,7 @@ namespace Fensarex.DialogsBase.Controls
 			return (bitmap);
 		}
 
-		private static Image GetImageByLocationPng(ref string location, Size proposedSize, bool createEmptyIfNotExist = true)
+		private static Image GetImageByLocationPng(ref string location, Size proposedSize, bool createEmptyIfNotExist = true, bool retryIfEmpty = true)
 		{
 			string realSizePath = String.Empty;
 			Image returnImage = null;
@@ -114,14 +116,14 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				using (FileStream fileStream = File.OpenRead(realSizePath))
 				{
-					// An empty output file is deleted and generation is retried with
+					// An empty output file is deleted and generation is retried once with
 					// createEmptyIfNotExist forced to true, so a failed retry gives a blank bitmap
-					// rather than null.
+					// rather than null, and so does a second empty file.
 					if (fileStream.Length == 0)
 					{
 						fileStream.Close();
 						File.Delete(realSizePath);
-						return (GetImageByLocationPng(ref location, proposedSize, true));
+						return (retryIfEmpty ? GetImageByLocationPng(ref location, proposedSize, true, false) : new Bitmap(proposedSize.Width, proposedSize.Height));
 					}
 					Image image = Image.FromStream(fileStream);
 					fileStream.Close();
