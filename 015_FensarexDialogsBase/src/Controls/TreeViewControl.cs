@@ -555,7 +555,6 @@ namespace Fensarex.DialogsBase.Controls
         public void Dispose()
         {
             base.Dispose();
-            FreeTreeViewModel();
             _toolStrip.Dispose();
         }
 
@@ -574,6 +573,7 @@ namespace Fensarex.DialogsBase.Controls
                 return;
             _treeViewModel.OnDestroy();
             _treeViewModel.Dispose();
+            _treeViewModel = null;
         }
 
         public event EventHandler TreeRefreshed;
@@ -669,6 +669,10 @@ namespace Fensarex.DialogsBase.Controls
         /// </summary>
         public List<int> GetTopNodeIndex()
         {
+            if (_treeView.TopNode == null)
+            {
+                return new List<int>();
+            }
             return nodeToTreeIndex(_treeView.TopNode);
         }
 
@@ -704,6 +708,7 @@ namespace Fensarex.DialogsBase.Controls
                     _treeView.AllowDrop = true;
                     // start dragging
                     DoDragDrop(args.Item, DragDropEffects.Move);
+                    _treeView.AllowDrop = false;
                 }
             }
         }
@@ -880,6 +885,10 @@ namespace Fensarex.DialogsBase.Controls
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                FreeTreeViewModel();
+            }
         }
 
         private void InitializeComponent()
