@@ -195,6 +195,7 @@ namespace Fensarex.DialogsBase.Controls
         {
             base.OnControlRemoved(e);
             RemoveControlEventHandlers(e.Control);
+            _selectedControls.Remove(e.Control);
         }
 
         /// <summary>
