@@ -163,7 +163,7 @@ namespace Fensarex.DialogsBase
         private static string[,] GetCellsFromGrid(DataGrid grid)
         {
             int rowCount = NumberOfRowsInDataGrid(grid);
-            int colCount = NumberOfColsInDataGrid(grid);
+            int colCount = rowCount > 0 ? NumberOfColsInDataGrid(grid) : 0;
             string[,] cells = new string[rowCount, colCount];
 
             for (int i = 0; i < rowCount; i++)
