@@ -92,7 +92,7 @@ namespace Fensarex.DialogsBase
 
             if (_hdc != IntPtr.Zero)
             {
-                ReleaseDC(IntPtr.Zero, _hdc);
+                ReleaseDC(_hWnd, _hdc);
                 _hdc = IntPtr.Zero;
             }
         }
