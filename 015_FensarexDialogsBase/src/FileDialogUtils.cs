@@ -136,7 +136,18 @@ namespace Fensarex.DialogsBase
             !filterItem.Extensions.Contains(extension.ToUpper()) &&
             filterItem.Extensions[0] != string.Empty)
           {
-            dlg.FileName += "." + filterItem.Extensions[0];
+            var newFileName = dlg.FileName + "." + filterItem.Extensions[0];
+
+            if (dlg.OverwritePrompt && File.Exists(newFileName) &&
+              System.Windows.Forms.MessageBox.Show(newFileName + " already exists.\nDo you want to replace it?",
+                dlg.Title, System.Windows.Forms.MessageBoxButtons.YesNo,
+                System.Windows.Forms.MessageBoxIcon.Warning) != System.Windows.Forms.DialogResult.Yes)
+            {
+              e.Cancel = true;
+              return;
+            }
+
+            dlg.FileName = newFileName;
           }
         }
       }
