@@ -44,6 +44,7 @@ namespace Fensarex.DialogsBase
             public bool IsTableSelect { get { return _iBox is TableSelect; } }
 		}
 		List<UntilReference> _frames;
+		List<Type> _generating = new List<Type>();
         #region private IContainer components;
 		private TableSelect _tableSelect;
 		private IContainer components;
@@ -180,6 +181,10 @@ namespace Fensarex.DialogsBase
 						c.Items.Add(info.Name);
 					}
 				}
+				if (value != null)
+				{
+					c.SelectedItem = value.ToString();
+				}
 				CurrentControlContainer.Add(c);
 				ret = true;
 			}
@@ -249,6 +254,13 @@ namespace Fensarex.DialogsBase
 		public bool GenerateItems(Type type, object config)
 		{
 			bool ret = true;
+			// A type already being generated further up is skipped, so a field of the class's own
+			// type, such as a parent or next link, does not recurse without end.
+			if (_generating.Contains(type))
+			{
+				return ret;
+			}
+			_generating.Add(type);
 			// Non-public instance fields are included. Base-class private fields are not, because
 			// FlattenHierarchy affects only static members. GetFields does not guarantee an order,
 			// yet the Until closing depends on the order fields are visited.
@@ -257,6 +269,7 @@ namespace Fensarex.DialogsBase
 				// &= keeps generating the remaining fields after one of them fails.
 				ret &= GenerateItem(fieldInfo.FieldType, fieldInfo, config != null ? fieldInfo.GetValue(config) : null , fieldInfo.Name);
 			}
+			_generating.Remove(type);
 			return ret;
 		}
 
