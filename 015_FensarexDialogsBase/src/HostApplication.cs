@@ -78,6 +78,7 @@ namespace Fensarex.DialogsBase
                 System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(1, 1);
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                 g.FillRectangle(System.Drawing.Brushes.Transparent, 0, 0, 1, 1);
+                g.Dispose();
                 return bitmap;
             }
         }
