@@ -102,9 +102,10 @@ namespace Fensarex.DialogsBase
             Image img = Images.GetIcon(_img);
             // The button is inset by the border widths so the cell border stays visible.
             Rectangle border = BorderWidths(advancedBorderStyle);
-            // Half of the spare width is used as both the X and the Y offset. For example, a 24
-            // pixel cell with a 12 pixel icon gives an offset of 6.
-            int yPos = (cellBounds.Width - img.Width) / 2;
+            // Half of the spare width is the X offset and half of the spare height is the Y offset.
+            // For example, a 24 pixel cell with a 12 pixel icon gives an offset of 6.
+            int xPos = (cellBounds.Width - img.Width) / 2;
+            int yPos = (cellBounds.Height - img.Height) / 2;
             buttonRect.X += border.X;
             buttonRect.Y += border.Y;
             buttonRect.Height -= border.Height;
@@ -114,14 +115,14 @@ namespace Fensarex.DialogsBase
             {
                 // ButtonState carries the hot, pressed or normal look set by the mouse handlers.
                 ButtonRenderer.DrawButton(graphics, buttonRect, ButtonState);
-                graphics.DrawImage(img, cellBounds.X + yPos, cellBounds.Y + yPos, img.Width, img.Height);
+                graphics.DrawImage(img, cellBounds.X + xPos, cellBounds.Y + yPos, img.Width, img.Height);
             }
             else
             {
                 Color BackgroundColor = Color.Transparent;
                 // A disabled cell always draws the disabled look, whatever ButtonState holds.
                 ButtonRenderer.DrawButton(graphics, buttonRect, PushButtonState.Disabled);
-                ControlPaint.DrawImageDisabled(graphics, img, cellBounds.X + yPos, cellBounds.Y + yPos, BackgroundColor);
+                ControlPaint.DrawImageDisabled(graphics, img, cellBounds.X + xPos, cellBounds.Y + yPos, BackgroundColor);
             }
         }
 
