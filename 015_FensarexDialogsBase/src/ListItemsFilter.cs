@@ -181,7 +181,7 @@ namespace Fensarex.DialogsBase
 
             private bool F_Default(TT value)
             {
-                return _propertyDescriptor.GetValue(value).Equals(Condition);
+                return object.Equals(_propertyDescriptor.GetValue(value), Condition);
             }
 
             #endregion Delegates

@@ -138,5 +138,19 @@ namespace Fensarex.DialogsBase.Test
 			timer.Dispose();
 			Assert.AreEqual(2, result);
 		}
+
+		public class Entry
+		{
+			public string Name { get; set; }
+			public bool? Done { get; set; }
+		}
+
+		[Test]
+		public void FilterOnANullableColumnSkipsTheEntriesWithoutValue()
+		{
+			var list = new SortableBindingList<Entry> { new Entry { Name = "a", Done = true }, new Entry { Name = "b" } };
+			list.Filter = "Done = True";
+			CollectionAssert.AreEqual(new[] { "a" }, list.Select(x => x.Name));
+		}
 	}
 }
