@@ -89,7 +89,6 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 			var dialog = CreateDialog(style, bindingModel.Model, dialogTitle, dialogId, preview, stopPreview, additionalHandlers);
 			// Later ModelChanged events swap the grid's model while the dialog is open.
 			bindingModel.ModelChanged += dialog.HandleModelChanged;
-			dialog.Initialize(bindingModel.Model, dialogTitle, dialogId, additionalHandlers);
 			return dialog.ShowDialog();
 		}
 
