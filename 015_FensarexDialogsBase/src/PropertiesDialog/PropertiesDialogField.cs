@@ -69,7 +69,8 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 				// backslash is removed when the root has no trailing one.
 				if (!string.IsNullOrEmpty(_root) &&
 					_root.Length < selectedFile.Length &&
-					_root.ToLower() == selectedFile.Substring(0, _root.Length).ToLower())
+					_root.ToLower() == selectedFile.Substring(0, _root.Length).ToLower() &&
+					(_root.EndsWith("\\") || selectedFile[_root.Length] == '\\'))
 				{
 					Value = selectedFile.Substring(_root.Length);
 					Value = Value.StartsWith("\\") ? Value.Remove(0, 1) : Value;
