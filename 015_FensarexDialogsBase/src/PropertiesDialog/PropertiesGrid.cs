@@ -174,7 +174,8 @@ namespace Fensarex.DialogsBase.PropertiesDialog
       if (CategoryTree != null)
       {
         FillCategoryTree();
-        CategoryTree.SelectedNode = CategoryTree.Nodes[0];
+        if (CategoryTree.Nodes.Count > 0)
+          CategoryTree.SelectedNode = CategoryTree.Nodes[0];
       }
       // Handlers must be registered before FillPropertyGrid, because every field row is created by
       // its handler.
@@ -703,7 +704,9 @@ namespace Fensarex.DialogsBase.PropertiesDialog
               treeChanged = true;
             PropertyEnumerator pE = GetProperty(cat);
             pE.Property.ParentGrid.ShowProperty(pE, cat.Visible);
-            UpdateNodeInTree(GetTreeNode(cat), cat);
+            TreeNode catNode = GetTreeNode(cat);
+            if (catNode != null)
+              UpdateNodeInTree(catNode, cat);
             changed = true;
           }
         if (changed)

@@ -152,5 +152,22 @@ namespace Fensarex.DialogsBase.Test
 			list.Filter = "Done = True";
 			CollectionAssert.AreEqual(new[] { "a" }, list.Select(x => x.Name));
 		}
+
+		[Test]
+		public void PropertiesDialogWithTreeLoadsAModelWithoutCategories()
+		{
+			var dialog = PropertiesDialog.PropertiesDialog.CreateDialog(PropertiesDialogStyle.WithTree, new PropertiesModel(), "Test", "TestDialogsTree", null, null, null);
+			try
+			{
+				dialog.Show();
+				Application.DoEvents();
+				Assert.IsTrue(dialog.Visible);
+			}
+			finally
+			{
+				dialog.Close();
+				dialog.Dispose();
+			}
+		}
 	}
 }
