@@ -113,7 +113,7 @@ namespace Fensarex.DialogsBase
             {
                 T item = this[i];
 
-                if (property.GetValue(item).Equals(key))
+                if (object.Equals(property.GetValue(item), key))
                 {
                     return i;
                 }
@@ -198,17 +198,28 @@ namespace Fensarex.DialogsBase
         /// An item added while a filter is active is also appended to the saved full set, so
         /// RemoveFilter keeps it. The added item is not checked against the filter.
         /// </summary>
-        protected override void OnListChanged(ListChangedEventArgs e)
+        protected override void InsertItem(int index, T item)
         {
-            if (e.ListChangedType == ListChangedType.ItemAdded)
+            if ((UnfilteredList != null) && (UnfilteredList.Count > 0))
             {
-                if ((UnfilteredList != null) && (UnfilteredList.Count > 0))
+                UnfilteredList.Add(item);
+            }
+
+            base.InsertItem(index, item);
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            if ((UnfilteredList != null) && (UnfilteredList.Count > 0))
+            {
+                int unfilteredIndex = UnfilteredList.IndexOf(Items[index]);
+                if (unfilteredIndex != NO_ITEM_INDEX)
                 {
-                    UnfilteredList.Add(Items[e.NewIndex]);
+                    UnfilteredList[unfilteredIndex] = item;
                 }
             }
 
-            base.OnListChanged(e);
+            base.SetItem(index, item);
         }
 
         /// <summary>

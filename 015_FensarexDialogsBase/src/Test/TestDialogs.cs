@@ -169,5 +169,18 @@ namespace Fensarex.DialogsBase.Test
 				dialog.Dispose();
 			}
 		}
+
+		[Test]
+		public void RemovingAFilterKeepsTheEntriesAddedAndReplacedWhileItWasOn()
+		{
+			var list = new SortableBindingList<Entry> { new Entry { Name = "a" }, new Entry { Name = "b" } };
+			list.Filter = "Name = a";
+			list.RaiseListChangedEvents = false;
+			list.Add(new Entry { Name = "c" });
+			list.RaiseListChangedEvents = true;
+			list[0] = new Entry { Name = "d" };
+			list.RemoveFilter();
+			CollectionAssert.AreEqual(new[] { "d", "b", "c" }, list.Select(x => x.Name));
+		}
 	}
 }
