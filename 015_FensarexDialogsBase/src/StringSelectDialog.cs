@@ -552,7 +552,7 @@ namespace Fensarex.DialogsBase
                 colCount = (colCount < cellCount) ? cellCount : colCount;
             }
 
-            UpdateColumns(colCount, layout, widthInPercent, textTable.ColumnHeaders.ToList());
+            UpdateColumns(colCount, layout, widthInPercent, textTable.ColumnHeaders == null ? null : textTable.ColumnHeaders.ToList());
 
             if (textTable.ColumnHeaders != null)
             {
@@ -569,6 +569,7 @@ namespace Fensarex.DialogsBase
                         counter++;
                     }
 
+                    _dataGridView.ColumnHeaderMouseClick -= _dataGridView_ColumnHeaderMouseClick;
                     _dataGridView.ColumnHeaderMouseClick += _dataGridView_ColumnHeaderMouseClick;
                 }
             }
@@ -909,7 +910,7 @@ namespace Fensarex.DialogsBase
             {
                 foreach (DataGridViewCell cell in _dataGridView.SelectedCells)
                 {
-                    selectedIndices.Add(cell.RowIndex, cell.OwningRow.Tag);
+                    selectedIndices[cell.RowIndex] = cell.OwningRow.Tag;
                 }
             }
             Array result = Array.CreateInstance(type, selectedIndices.Count);
@@ -942,7 +943,7 @@ namespace Fensarex.DialogsBase
             {
                 foreach (DataGridViewCell cell in _dataGridView.SelectedCells)
                 {
-                    selectedIndices.Add(cell.RowIndex, cell.OwningRow.Tag);
+                    selectedIndices[cell.RowIndex] = cell.OwningRow.Tag;
                 }
             }
             Array result = new T[selectedIndices.Count];
@@ -1389,7 +1390,7 @@ namespace Fensarex.DialogsBase
             // While multi-select exists only for deleting, OK accepts exactly one selected row.
             if (TempMultiSelectAllowed && !NoButtons && _okButton != null)
             {                
-               _okButton.Enabled = !_dataGridView.MultiSelect || _dataGridView.SelectedRows.Count == 1;
+               _okButton.Enabled = !_dataGridView.MultiSelect || GetRowsOfSelectedCells().Count == 1;
             }
         }
 

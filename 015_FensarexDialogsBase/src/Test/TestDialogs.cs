@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Fensarex.DialogsBase.PropertiesDialog;
+using Fensarex.StrakonInterfaces.DialogConfiguration;
 using Fensarex.Util;
 using NUnit.Framework;
 using VisualHint.SmartPropertyGrid;
@@ -181,6 +183,23 @@ namespace Fensarex.DialogsBase.Test
 			list[0] = new Entry { Name = "d" };
 			list.RemoveFilter();
 			CollectionAssert.AreEqual(new[] { "d", "b", "c" }, list.Select(x => x.Name));
+		}
+
+		[Test]
+		public void StringSelectDialogGivesTheValueOfARowOnceForTwoOfItsCells()
+		{
+			var table = new Table();
+			table.Rows = new List<Row> {
+				new Row { Cells = new List<Cell> { new Cell { Value = "a" }, new Cell { Value = "1" } } },
+				new Row { Cells = new List<Cell> { new Cell { Value = "b" }, new Cell { Value = "2" } } } };
+			using (var dialog = new StringSelectDialog("Pick", "TestDialogsCells", StringSelectionFlags.MultiSelect))
+			{
+				dialog.SetTextsAndValues(new[] { 10, 20 }, table, StringSelectDialog.ColumnsLayout.FillConstantWidth, null, null);
+				dialog.DataGridView.ClearSelection();
+				dialog.DataGridView.Rows[1].Cells[0].Selected = true;
+				dialog.DataGridView.Rows[1].Cells[1].Selected = true;
+				CollectionAssert.AreEqual(new[] { 20 }, dialog.GetSelectedValues());
+			}
 		}
 	}
 }
