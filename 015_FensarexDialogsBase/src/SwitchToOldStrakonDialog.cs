@@ -43,18 +43,17 @@ namespace Fensarex.DialogsBase
         public void Dispose()
         {
             if (Services.Strakon2 != null)
-            {
                 Services.Strakon2.ActivateStrakonWindow(false);
-                if (_callingForm != null)
+            if (_callingForm != null)
+            {
+                // The form is reactivated only if it is still hidden. If something else
+                // already showed it, it is left alone.
+                if (!_callingForm.Visible)
                 {
-                    // The form is reactivated only if it is still hidden. If something else
-                    // already showed it, it is left alone.
-                    if (!_callingForm.Visible)
-                    {
-                        _callingForm.Visible = true;
-                        // activate again
+                    _callingForm.Visible = true;
+                    // activate again
+                    if (Services.Strakon2 != null)
                         Services.Strakon2.DoStrakonActivation(1, _callingForm.Handle);
-                    }
                 }
             }
         }
