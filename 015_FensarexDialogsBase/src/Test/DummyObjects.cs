@@ -254,6 +254,10 @@ namespace Fensarex.DialogsBase.Test
 				{
 					_nextPenNumber = 1;
 				}
+				if (_numToPen.ContainsKey(_nextPenNumber))
+				{
+					_penToNum.Remove(_numToPen[_nextPenNumber]);
+				}
 				_penToNum[curPen] = _nextPenNumber;
 				_numToPen[_nextPenNumber] = curPen;
 				_nextPenNumber++;
