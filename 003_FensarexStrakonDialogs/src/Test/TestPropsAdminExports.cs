@@ -455,6 +455,9 @@ namespace Fensarex.StrakonDialogs.Test
 				try
 				{
 					grid.CurrentCell = grid.Rows[0].Cells["Name"];
+					// Deleting asks first, as it does by default; the question is answered Yes.
+					dlg.AdminModelSettings.RequestBeforeDeleting.SetFromDisplayedValue(true);
+					Answer<Fensarex.DialogsBase.NotifyDialog>(n => ((System.Windows.Forms.Button)n.AcceptButton).PerformClick());
 					((System.Windows.Forms.Button)dlg.Controls.Find("deleteButton", true).First()).PerformClick();
 				}
 				finally { dlg.DialogResult = DialogResult.OK; }
