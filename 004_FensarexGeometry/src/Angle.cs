@@ -32,6 +32,10 @@ namespace Fensarex.Geometry {
     /// @return whether angle refers to a direction that is within the range (with approximation handling)
     static public bool IsInRange(double angle, double startAngle, double sweepAngle) {
       double a, b;
+      // A full turn covers every angle; normalizing its end would shrink it to the start alone.
+      if (Math.Abs(sweepAngle) > 2*Math.PI - Eps.Metric) {
+        return true;
+      }
       // A zero sweep goes to the else branch, which gives the same empty range as a positive one.
       if ( sweepAngle > 0)  {
         a = startAngle;

@@ -404,6 +404,7 @@ namespace Fensarex.Geometry.Test
             Arc2D full = new Arc2D(_circle, 0, 2 * Math.PI);
             Assert.AreEqual(6 * Math.PI, full.GetLength(), 1e-7);
             Assert.AreEqual(6 * Math.PI, full.Transform(Transformation2D.Translation(1, 2)).GetLength(), 1e-7);
+            Assert.IsTrue(full.Contains(_circle.GetPoint(1)));
         }
 
         /// <summary>
