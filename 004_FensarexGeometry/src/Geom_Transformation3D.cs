@@ -97,10 +97,16 @@ namespace Fensarex.Geometry
 		}
 		private bool Equals(Transformation3D t)
 		{
-			// Equality is judged by the image of the single point (1, 2, 3) alone, compared by
-			// Point3D.Equals.
+			// Equality is judged by the images of the four non-coplanar points (1, 2, 3), (2, 2, 3),
+			// (1, 3, 3) and (1, 2, 4), compared by Point3D.Equals. These fix an affine map.
 			Point3D p = new Point3D(1.0, 2.0, 3.0);
-			return this.Transform(p).Equals(t.Transform(p));
+			Point3D q = new Point3D(2.0, 2.0, 3.0);
+			Point3D r = new Point3D(1.0, 3.0, 3.0);
+			Point3D s = new Point3D(1.0, 2.0, 4.0);
+			return this.Transform(p).Equals(t.Transform(p)) &&
+				   this.Transform(q).Equals(t.Transform(q)) &&
+				   this.Transform(r).Equals(t.Transform(r)) &&
+				   this.Transform(s).Equals(t.Transform(s));
 		}
 		public override bool Equals(object o)
 		{
