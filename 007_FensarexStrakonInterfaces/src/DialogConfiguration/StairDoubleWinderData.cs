@@ -184,7 +184,7 @@ public new StairDoubleWinderData MakeClone()
         }
 
 
-        public StairDoubleWinderData()
+        public StairDoubleWinderData() : base(IntPtr.Zero)
         {
             // The native object has to exist before the defaults run, because every property
             // setter writes through _sharedPtr.
@@ -203,7 +203,7 @@ public new StairDoubleWinderData MakeClone()
         /// The wrapper takes the given handle as its own and the finalizer destroys it. A handle
         /// passed here must not be destroyed elsewhere or wrapped a second time.
         /// </summary>
-        public StairDoubleWinderData(IntPtr psharedptr)
+        public StairDoubleWinderData(IntPtr psharedptr) : base(psharedptr)
         {
             _sharedPtr = psharedptr;
         }

@@ -305,7 +305,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         /// before the single-winder defaults, so the single-winder defaults overwrite any shared
         /// property that both set.
         /// </summary>
-        public StairSingleWinderData()
+        public StairSingleWinderData() : base(System.IntPtr.Zero)
         {
             _sharedPtr = DialogConfiguration_makeStairSingleWinderData();
 
@@ -324,7 +324,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         /// Takes over an existing native handle without copying it. The finalizer destroys this
         /// handle, so the caller must not destroy it or hand it to a second owning wrapper.
         /// </summary>
-        public StairSingleWinderData(System.IntPtr psharedptr)
+        public StairSingleWinderData(System.IntPtr psharedptr) : base(psharedptr)
         {
             _sharedPtr = psharedptr;
         }

@@ -290,7 +290,7 @@ return new DialogConfiguration.StairStraightData(DialogConfiguration_makeCloneSt
         }
 
         //only use to create a new DialogConfiguration::StairStraightData that is to be owned by this class;
-        public StairStraightData() {
+        public StairStraightData() : base(System.IntPtr.Zero) {
             // The native object must exist before the Default methods run, because every property
             // setter writes through _sharedPtr.
             this._sharedPtr = DialogConfiguration_makeStairStraightData();
@@ -305,7 +305,7 @@ return new DialogConfiguration.StairStraightData(DialogConfiguration_makeCloneSt
         }
 
         //use to create a ref to unmanaged code class;
-        public StairStraightData(System.IntPtr psharedptr){
+        public StairStraightData(System.IntPtr psharedptr) : base(psharedptr) {
             this._sharedPtr = psharedptr;
         }
 
