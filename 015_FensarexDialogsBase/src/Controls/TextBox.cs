@@ -79,12 +79,13 @@ namespace Fensarex.DialogsBase.Controls
                 // A minimum height above the current height notifies the parent, so
                 // BoxedConfig.Parent must be set by then. Example: 30 against 20 gives an addendum
                 // of 5.
-                if (value.Height > Size.Height)
+                int height = Size.Height;
+                base.MinimumSize = value;
+                if (value.Height > height)
                 {
-                    _heightAddendum = (value.Height - Size.Height) >> 1;
+                    _heightAddendum = (value.Height - height) >> 1;
                     BoxedConfig.Parent.UpdateMinimumSize();
                 }
-                base.MinimumSize = value;
             }
         }
 
