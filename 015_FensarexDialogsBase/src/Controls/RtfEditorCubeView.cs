@@ -274,7 +274,7 @@ namespace Fensarex.DialogsBase.Controls
                 {
                     // An empty box is left alone, so the first keystroke is not rewritten.
                     if (String.IsNullOrEmpty(_richTextBox.Text)) return;
-                    var tempRichTextbox = GetTemporaryRichTextBox();
+                    using var tempRichTextbox = GetTemporaryRichTextBox();
                     // The selection is taken from the copy before its RTF is replaced, which
                     // resets the selection, so the caret can be restored on the visible box at the
                     // end.
