@@ -307,7 +307,7 @@ namespace Fensarex.DialogsBase.Controls
                 val.DrawValue(e.Graphics, valueRect, color, mOwnerPropertyEnum, Text, false, PropertyValue.DrawValueIn.CellEditor);
 
             // draw property icon to the left
-            _valueIconRect = mOwnerPropertyEnum.Property.Value.DrawIcon(e.Graphics, e.ClipRectangle, PropertyValue.DrawValueIn.Cell);
+            _valueIconRect = mOwnerPropertyEnum.Property.Value.DrawIcon(e.Graphics, ClientRectangle, PropertyValue.DrawValueIn.Cell);
 
             base.OnPaint(e);
         }
