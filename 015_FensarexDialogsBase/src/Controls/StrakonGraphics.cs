@@ -125,7 +125,9 @@ namespace Fensarex.DialogsBase.Controls
 						File.Delete(realSizePath);
 						return (retryIfEmpty ? GetImageByLocationPng(ref location, proposedSize, true, false) : new Bitmap(proposedSize.Width, proposedSize.Height));
 					}
-					Image image = Image.FromStream(fileStream);
+					MemoryStream memoryStream = new MemoryStream();
+					fileStream.CopyTo(memoryStream);
+					Image image = Image.FromStream(memoryStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
@@ -229,7 +231,9 @@ namespace Fensarex.DialogsBase.Controls
 				location = realSizePath;
 				using (FileStream fileStream = File.OpenRead(modifiedCustomName))
 				{
-					Image image = Image.FromStream(fileStream);
+					MemoryStream memoryStream = new MemoryStream();
+					fileStream.CopyTo(memoryStream);
+					Image image = Image.FromStream(memoryStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
@@ -288,7 +292,9 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				using (FileStream fileStream = File.OpenRead(filename))
 				{
-					Image image = Image.FromStream(fileStream);
+					MemoryStream memoryStream = new MemoryStream();
+					fileStream.CopyTo(memoryStream);
+					Image image = Image.FromStream(memoryStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
