@@ -143,10 +143,6 @@ namespace Fensarex.Pdf.PDFBox
                     else
                     { 
                         var tempTE = enumerator.Current;
-                        Panel tempPanel = new Panel();
-                        Graphics panelGraphics = Graphics.FromHwnd(tempPanel.Handle);
-                        panelGraphics.Dispose();
-                        tempPanel.Dispose();
                         // Cloned so the advances below do not alter the element's stored Tm.
                         var tempMatrix = enumerator.Current.Tm.Clone();
                         
