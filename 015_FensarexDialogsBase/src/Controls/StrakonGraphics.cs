@@ -29,9 +29,7 @@ namespace Fensarex.DialogsBase.Controls
 			Image returnImage = null;
 			using (FileStream fileStream = File.OpenRead(imageFilePath))
 			{
-				MemoryStream memoryStream = new MemoryStream();
-				fileStream.CopyTo(memoryStream);
-				Image image = Image.FromStream(memoryStream);
+				Image image = ImageFromStream(fileStream);
 				fileStream.Close();
 				if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 				{
@@ -101,6 +99,17 @@ namespace Fensarex.DialogsBase.Controls
 			return (bitmap);
 		}
 
+		/// <summary>
+		/// GDI+ reads an image's stream for as long as the image lives, so the file is copied into
+		/// memory first and the image stays usable after the file is closed.
+		/// </summary>
+		private static Image ImageFromStream(FileStream fileStream)
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			fileStream.CopyTo(memoryStream);
+			return Image.FromStream(memoryStream);
+		}
+
 		private static Image GetImageByLocationPng(ref string location, Size proposedSize, bool createEmptyIfNotExist = true, bool retryIfEmpty = true)
 		{
 			string realSizePath = String.Empty;
@@ -125,9 +134,7 @@ namespace Fensarex.DialogsBase.Controls
 						File.Delete(realSizePath);
 						return (retryIfEmpty ? GetImageByLocationPng(ref location, proposedSize, true, false) : new Bitmap(proposedSize.Width, proposedSize.Height));
 					}
-					MemoryStream memoryStream = new MemoryStream();
-					fileStream.CopyTo(memoryStream);
-					Image image = Image.FromStream(memoryStream);
+					Image image = ImageFromStream(fileStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
@@ -231,9 +238,7 @@ namespace Fensarex.DialogsBase.Controls
 				location = realSizePath;
 				using (FileStream fileStream = File.OpenRead(modifiedCustomName))
 				{
-					MemoryStream memoryStream = new MemoryStream();
-					fileStream.CopyTo(memoryStream);
-					Image image = Image.FromStream(memoryStream);
+					Image image = ImageFromStream(fileStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
@@ -292,9 +297,7 @@ namespace Fensarex.DialogsBase.Controls
 			{
 				using (FileStream fileStream = File.OpenRead(filename))
 				{
-					MemoryStream memoryStream = new MemoryStream();
-					fileStream.CopyTo(memoryStream);
-					Image image = Image.FromStream(memoryStream);
+					Image image = ImageFromStream(fileStream);
 					fileStream.Close();
 					if (image.Width <= proposedSize.Width && image.Height <= proposedSize.Height)
 					{
