@@ -1,4 +1,4 @@
-/* Stand-in for the Windows ODBC driver "Microsoft Excel Driver" that the built-in parts dialog (003 SahPartsDialog)
+/* Stand-in for the Windows ODBC driver "Microsoft Excel Driver" that the built-in parts dialog (Fensarex.StrakonDialogs SahPartsDialog)
  * connects to with "Driver={Microsoft Excel Driver (...)};DriverId=790;Dbq=<workbook>;DefaultDir=<folder>".
  * It exports SQLDriverConnect only: the workbook named by Dbq (keys in any case, '\' read as '/') is opened through
  * Debian's SQLite ODBC driver as "Database=<workbook>", so the workbook here is a SQLite database whose tables are

@@ -1,4 +1,4 @@
--- Stand-in for the built-in parts workbook sah/parts-<language>.xls that the built-in parts dialog (003 SahPartsDialog)
+-- Stand-in for the built-in parts workbook sah/parts-<language>.xls that the built-in parts dialog (Fensarex.StrakonDialogs SahPartsDialog)
 -- reads through the Excel ODBC driver: here a SQLite database (built into out/sah/parts.xls, copied into the host
 -- folder's data folder), its sheet Parts$ a table with the columns the dialog's queries name. Empty cells are NULL,
 -- as the Excel driver reads them. Part numbers: main parts below 5000, additional parts (nail plate, inner cap,

@@ -1,5 +1,5 @@
-// Part of the host stand-ins: how the host program stand-in (HostProgram) and the stair module stand-in (015
-// HostStairs, which compiles this file too) read and write the data classes of 007 and the host editor as JSON.
+// Part of the host stand-ins: how the host program stand-in (HostProgram) and the stair module stand-in (Fensarex.DialogsBase
+// HostStairs, which compiles this file too) read and write the data classes of Fensarex.StrakonInterfaces and the host editor as JSON.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,7 @@
  * This is its generic object store; gen_entries.py writes the exported entry points, which call the helpers below.
  * A handle (the IntPtr the managed wrappers hold) is a shared pointer: a small cell pointing at a reference-counted
  * property bag. A field reads back what was set, else 0, empty, or a new empty child object. Strings and arrays
- * travel in ArrayFromC as 007's Core.ArrayFromC and ArrayFromCSpecialization expect: size counts elements
+ * travel in ArrayFromC as Fensarex.StrakonInterfaces' Core.ArrayFromC and ArrayFromCSpecialization expect: size counts elements
  * (UTF-16 units for strings), a getter allocates through the struct's callback, a setter copies what it gets. */
 #include <pthread.h>
 #include <stdint.h>

@@ -1,12 +1,12 @@
 /* Stand-in for the two device-context calls of the Windows user32.dll that the editor view control
- * (015 Controls/EditorViewControl) makes before it hands a window to the host's renderer. The renderer and the
+ * (Fensarex.DialogsBase Controls/EditorViewControl) makes before it hands a window to the host's renderer. The renderer and the
  * Windows device context are not rebuilt: GetDC answers the window handle itself as the device context, and
  * ReleaseDC reports it released. Built into out/user32.dll, the name Mono looks for beside the assemblies.
- * The focus calls of 015's FocusRestorer keep the window last given the focus (none at first), and kernel32's
+ * The focus calls of Fensarex.DialogsBase's FocusRestorer keep the window last given the focus (none at first), and kernel32's
  * GetLastError, which it reads when SetFocus answers no previous window, reports no error; the same file is built
- * into out/kernel32.dll for that. The low-level mouse hook of 003's MouseInterceptor (the floating preview) has no
+ * into out/kernel32.dll for that. The low-level mouse hook of Fensarex.StrakonDialogs' MouseInterceptor (the floating preview) has no
  * X11 counterpart: it is set and removed without ever being called, and kernel32's GetModuleHandle answers none
- * (003's Fensarex.StrakonDialogs.dll.config maps kernel32.dll here: Mono's own configuration sends it to the runtime). */
+ * (Fensarex.StrakonDialogs' Fensarex.StrakonDialogs.dll.config maps kernel32.dll here: Mono's own configuration sends it to the runtime). */
 #include <stdint.h>
 
 intptr_t GetDC(intptr_t hWnd) { return hWnd; }
