@@ -496,21 +496,21 @@ namespace Fensarex.Pdf.PDFBox
             double angleTopPoint = (startAngle + sweepAngle / 2) * Math.PI / 180;
             double totalSweep = sweepAngle * Math.PI / 180;
 
-            double x_start = (double)radius * Math.Cos(angleStart);
-            double y_start = (double)radius * Math.Sin(angleStart);
-            double x_end = (double)radius * Math.Cos(angleEnd);
-            double y_end = (double)radius * Math.Sin(angleEnd);
+            double x_start = radius * Math.Cos(angleStart);
+            double y_start = radius * Math.Sin(angleStart);
+            double x_end = radius * Math.Cos(angleEnd);
+            double y_end = radius * Math.Sin(angleEnd);
 
             PointF P0 = new PointF((float)x_start + center.X, (float)y_start + center.Y);
             PointF P3 = new PointF((float)x_end + center.X, (float)y_end + center.Y);
 
-            double top_point_X = (double)radius * Math.Cos(angleTopPoint);
-            double top_point_Y = (double)radius * Math.Sin(angleTopPoint);
+            double top_point_X = radius * Math.Cos(angleTopPoint);
+            double top_point_Y = radius * Math.Sin(angleTopPoint);
             // Dividing by cos(half sweep) pushes the mid-arc point out to where the start and end
             // tangents meet. For a 90° segment on radius 10 that point lies at distance 10/cos45°
             // ≈ 14.14 from the centre.
-            double d2 = (double)top_point_X / Math.Cos(totalSweep / 2);
-            double d3 = (double)top_point_Y / Math.Cos(totalSweep / 2);
+            double d2 = top_point_X / Math.Cos(totalSweep / 2);
+            double d3 = top_point_Y / Math.Cos(totalSweep / 2);
             double dX = d2 - x_start;
             double dY = d3 - y_start;
 

@@ -980,7 +980,7 @@ namespace Fensarex.Pdf.PDFBox
             if (_tmpTokens[0] is COSArray)
             {
                 float[] temp = (_tmpTokens[0] as COSArray).toFloatArray();
-                CurrentGS.DashPattern = (float[])temp;
+                CurrentGS.DashPattern = temp;
 
                 Fensarex.Pdf.DataExchangeModels.StraPdfMappingPool.GetInstance().AddLineMappingEntry(temp);
             }

@@ -83,7 +83,7 @@ public class PageBuilder
 	{
 		// Line breaks are dropped and each tab becomes three spaces before the text is written.
 		text = text.Replace("\n", string.Empty).Replace("\r", string.Empty).Replace("\t", "   ");
-		double num = (double)rotationDeg * Math.PI / 180.0;
+		double num = rotationDeg * Math.PI / 180.0;
 		_contentStream.beginText();
 		_contentStream.setNonStrokingColor(textColor.R, textColor.G, textColor.B);
 		_contentStream.setFont(pdFont, fontSize);
@@ -153,7 +153,7 @@ public class PageBuilder
 	public void AddSubTextToPage(string text, PDFont pdFont, float fontSize, Color textColor, PointF position, PointF rotationCenter, float rotationDeg)
 	{
 		text = text.Replace("\n", string.Empty).Replace("\r", string.Empty).Replace("\t", "   ");
-		double num = (double)rotationDeg * Math.PI / 180.0;
+		double num = rotationDeg * Math.PI / 180.0;
 		_contentStream.beginText();
 		_contentStream.setNonStrokingColor(textColor.R, textColor.G, textColor.B);
 		_contentStream.setFont(pdFont, fontSize);
@@ -379,13 +379,13 @@ public class PageBuilder
 		PDImageXObject pDImageXObject = LosslessFactory.createFromImage(Doc, image);
 		// For PDF/A-1b output the image's soft mask entry is removed from its dictionary before
 		// drawing.
-		if (DocumentBuilder.GetInstance().StrakonPdfProperties.PdfA1b && ((PDXObject)pDImageXObject).getCOSObject() != null && ((COSDictionary)((PDXObject)pDImageXObject).getCOSObject()).containsKey(COSName.SMASK))
+		if (DocumentBuilder.GetInstance().StrakonPdfProperties.PdfA1b && pDImageXObject.getCOSObject() != null && pDImageXObject.getCOSObject().containsKey(COSName.SMASK))
 		{
-			COSBase dictionaryObject = ((COSDictionary)((PDXObject)pDImageXObject).getCOSObject()).getDictionaryObject(COSName.SMASK);
-			COSName keyForValue = ((COSDictionary)((PDXObject)pDImageXObject).getCOSObject()).getKeyForValue(dictionaryObject);
-			((COSDictionary)((PDXObject)pDImageXObject).getCOSObject()).removeItem(keyForValue);
+			COSBase dictionaryObject = pDImageXObject.getCOSObject().getDictionaryObject(COSName.SMASK);
+			COSName keyForValue = pDImageXObject.getCOSObject().getKeyForValue(dictionaryObject);
+			pDImageXObject.getCOSObject().removeItem(keyForValue);
 		}
-		_contentStream.drawXObject((PDXObject)pDImageXObject, p.X, p.Y, width, height);
+		_contentStream.drawXObject(pDImageXObject, p.X, p.Y, width, height);
 	}
 
 	public void AddU3dToPage()
@@ -404,7 +404,7 @@ public class PageBuilder
 	{
 		if (_contentStream != null)
 		{
-			_contentStream.beginMarkedContent(COSName.OC, (PDPropertyList)ocGr);
+			_contentStream.beginMarkedContent(COSName.OC, ocGr);
 		}
 	}
 
