@@ -105,13 +105,11 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					string value = new string(c, 1);
 					int num2 = c;
 					// Formatting as hex and parsing back yields the same integer as the char code.
 					int num3 = int.Parse(num2.ToString("X"), System.Globalization.NumberStyles.HexNumber);
 					byte[] buffer = new byte[2] { (byte)num3, 240 };
-					string @string = System.Text.Encoding.Unicode.GetString(buffer);
-					stringBuilder.Append(@string);
+					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
 			}
@@ -126,9 +124,7 @@ public class PageBuilder
 			PDFont pdFont2 = PDType1Font.HELVETICA;
 			foreach (char c2 in text)
 			{
-				_ = c2;
-				string value2 = "?";
-				stringBuilder2.Append(value2);
+				stringBuilder2.Append("?");
 			}
 			_contentStream.setFont(pdFont2, fontSize);
 			_contentStream.showText(stringBuilder2.ToString());
@@ -141,12 +137,9 @@ public class PageBuilder
 	/// </summary>
 	public void AddTextToPage__Experiment(string text, PDFont pdFont, float fontSize, Color textColor, PointF position, PointF rotationCenter, float rotationDeg)
 	{
-		string[] array = text.Split('\t');
-		PointF position2 = position;
-		string[] array2 = array;
-		foreach (string text2 in array2)
+		foreach (string text2 in text.Split('\t'))
 		{
-			AddSubTextToPage(text2, pdFont, fontSize, textColor, position2, rotationCenter, rotationDeg);
+			AddSubTextToPage(text2, pdFont, fontSize, textColor, position, rotationCenter, rotationDeg);
 		}
 	}
 
@@ -166,12 +159,10 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					string value = new string(c, 1);
 					int num2 = c;
 					int num3 = int.Parse(num2.ToString("X"), System.Globalization.NumberStyles.HexNumber);
 					byte[] buffer = new byte[2] { (byte)num3, 240 };
-					string @string = System.Text.Encoding.Unicode.GetString(buffer);
-					stringBuilder.Append(@string);
+					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
 			}
@@ -186,9 +177,7 @@ public class PageBuilder
 			PDFont pdFont2 = PDType1Font.HELVETICA;
 			foreach (char c2 in text)
 			{
-				_ = c2;
-				string value2 = "?";
-				stringBuilder2.Append(value2);
+				stringBuilder2.Append("?");
 			}
 			_contentStream.setFont(pdFont2, fontSize);
 			_contentStream.showText(stringBuilder2.ToString());

@@ -185,15 +185,12 @@ internal class PdfPath
 		{
 			return;
 		}
-		PdfPathElementTypes elementType = _pathElements[_elementIndex].ElementType;
-		PointF item;
-		switch (elementType)
+		switch (_pathElements[_elementIndex].ElementType)
 		{
 		default:
 			return;
 		case PdfPathElementTypes.PolyLine:
-			item = _pathElements[_elementIndex].Points[0];
-			(_pathElements[_elementIndex] as PdfPePolyLine).AddPoint(item);
+			(_pathElements[_elementIndex] as PdfPePolyLine).AddPoint(_pathElements[_elementIndex].Points[0]);
 			return;
 		case PdfPathElementTypes.Rectangle:
 		case PdfPathElementTypes.NotDefined:
@@ -201,9 +198,7 @@ internal class PdfPath
 		case PdfPathElementTypes.CubicBezierCurve:
 			break;
 		}
-		float v = _pathElements[_elementIndex].Points[0].X;
-		float v2 = _pathElements[_elementIndex].Points[0].Y;
-		AppendStraightLine(v, v2);
+		AppendStraightLine(_pathElements[_elementIndex].Points[0].X, _pathElements[_elementIndex].Points[0].Y);
 	}
 
 	public void ClosePath()
