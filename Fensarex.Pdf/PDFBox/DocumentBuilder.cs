@@ -683,13 +683,13 @@ namespace Fensarex.Pdf.PDFBox
 
             if (_ocProps.hasGroup(name))
             {
-                PDOptionalContentGroup oCGroup1 = new PDOptionalContentGroup(name);
-                _ocProps.addGroup(oCGroup1);
+                PDOptionalContentGroup group = new PDOptionalContentGroup(name);
+                _ocProps.addGroup(group);
             }
             else
             {
-                PDOptionalContentGroup oCGroup22 = new PDOptionalContentGroup(name);
-                _ocProps.addGroup(oCGroup22);
+                PDOptionalContentGroup group = new PDOptionalContentGroup(name);
+                _ocProps.addGroup(group);
             }
         }
 

@@ -83,18 +83,18 @@ public class PageBuilder
 	{
 		// Line breaks are dropped and each tab becomes three spaces before the text is written.
 		text = text.Replace("\n", string.Empty).Replace("\r", string.Empty).Replace("\t", "   ");
-		double num = rotationDeg * Math.PI / 180.0;
+		double rotationRad = rotationDeg * Math.PI / 180.0;
 		_contentStream.beginText();
 		_contentStream.setNonStrokingColor(textColor.R, textColor.G, textColor.B);
 		_contentStream.setFont(pdFont, fontSize);
 		_contentStream.newLineAtOffset(position.X, position.Y);
 		if (showAsItalic)
 		{
-			_contentStream.setTextMatrix(Matrix.getRotateInstance(num, rotationCenter.X, rotationCenter.Y));
+			_contentStream.setTextMatrix(Matrix.getRotateInstance(rotationRad, rotationCenter.X, rotationCenter.Y));
 		}
 		else
 		{
-			_contentStream.setTextMatrix(Matrix.getRotateInstance(num, rotationCenter.X, rotationCenter.Y));
+			_contentStream.setTextMatrix(Matrix.getRotateInstance(rotationRad, rotationCenter.X, rotationCenter.Y));
 		}
 		try
 		{
@@ -105,10 +105,10 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					int num2 = c;
+					int charCode = c;
 					// Formatting as hex and parsing back yields the same integer as the char code.
-					int num3 = int.Parse(num2.ToString("X"), System.Globalization.NumberStyles.HexNumber);
-					byte[] buffer = new byte[2] { (byte)num3, 240 };
+					int code = int.Parse(charCode.ToString("X"), System.Globalization.NumberStyles.HexNumber);
+					byte[] buffer = new byte[2] { (byte)code, 240 };
 					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
@@ -120,14 +120,14 @@ public class PageBuilder
 		}
 		catch (Exception)
 		{
-			StringBuilder stringBuilder2 = new StringBuilder();
-			PDFont pdFont2 = PDType1Font.HELVETICA;
-			foreach (char c2 in text)
+			StringBuilder questionMarks = new StringBuilder();
+			PDFont fallbackFont = PDType1Font.HELVETICA;
+			foreach (char c in text)
 			{
-				stringBuilder2.Append("?");
+				questionMarks.Append("?");
 			}
-			_contentStream.setFont(pdFont2, fontSize);
-			_contentStream.showText(stringBuilder2.ToString());
+			_contentStream.setFont(fallbackFont, fontSize);
+			_contentStream.showText(questionMarks.ToString());
 		}
 		_contentStream.endText();
 	}
@@ -137,21 +137,21 @@ public class PageBuilder
 	/// </summary>
 	public void AddTextToPage__Experiment(string text, PDFont pdFont, float fontSize, Color textColor, PointF position, PointF rotationCenter, float rotationDeg)
 	{
-		foreach (string text2 in text.Split('\t'))
+		foreach (string piece in text.Split('\t'))
 		{
-			AddSubTextToPage(text2, pdFont, fontSize, textColor, position, rotationCenter, rotationDeg);
+			AddSubTextToPage(piece, pdFont, fontSize, textColor, position, rotationCenter, rotationDeg);
 		}
 	}
 
 	public void AddSubTextToPage(string text, PDFont pdFont, float fontSize, Color textColor, PointF position, PointF rotationCenter, float rotationDeg)
 	{
 		text = text.Replace("\n", string.Empty).Replace("\r", string.Empty).Replace("\t", "   ");
-		double num = rotationDeg * Math.PI / 180.0;
+		double rotationRad = rotationDeg * Math.PI / 180.0;
 		_contentStream.beginText();
 		_contentStream.setNonStrokingColor(textColor.R, textColor.G, textColor.B);
 		_contentStream.setFont(pdFont, fontSize);
 		_contentStream.newLineAtOffset(position.X, position.Y);
-		_contentStream.setTextMatrix(Matrix.getRotateInstance(num, rotationCenter.X, rotationCenter.Y));
+		_contentStream.setTextMatrix(Matrix.getRotateInstance(rotationRad, rotationCenter.X, rotationCenter.Y));
 		try
 		{
 			if (pdFont.getName().StartsWith("Wingding") || pdFont.getName().StartsWith("Webdings") || pdFont.getName().StartsWith("Technic") || pdFont.getName().StartsWith("SansSerif") || pdFont.getName().StartsWith("Symbol"))
@@ -159,9 +159,9 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					int num2 = c;
-					int num3 = int.Parse(num2.ToString("X"), System.Globalization.NumberStyles.HexNumber);
-					byte[] buffer = new byte[2] { (byte)num3, 240 };
+					int charCode = c;
+					int code = int.Parse(charCode.ToString("X"), System.Globalization.NumberStyles.HexNumber);
+					byte[] buffer = new byte[2] { (byte)code, 240 };
 					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
@@ -173,14 +173,14 @@ public class PageBuilder
 		}
 		catch (Exception)
 		{
-			StringBuilder stringBuilder2 = new StringBuilder();
-			PDFont pdFont2 = PDType1Font.HELVETICA;
-			foreach (char c2 in text)
+			StringBuilder questionMarks = new StringBuilder();
+			PDFont fallbackFont = PDType1Font.HELVETICA;
+			foreach (char c in text)
 			{
-				stringBuilder2.Append("?");
+				questionMarks.Append("?");
 			}
-			_contentStream.setFont(pdFont2, fontSize);
-			_contentStream.showText(stringBuilder2.ToString());
+			_contentStream.setFont(fallbackFont, fontSize);
+			_contentStream.showText(questionMarks.ToString());
 		}
 		_contentStream.endText();
 	}

@@ -42,16 +42,16 @@ internal class PdfPath
 
 		public override PdfPathElementTypes ElementType => PdfPathElementTypes.Rectangle;
 
-		public PdfPeRectangle(PdfPath path, float v0, float v1, float v2, float v3)
+		public PdfPeRectangle(PdfPath path, float x, float y, float width, float height)
 			: base(path)
 		{
-			Location = new PointF(v0, v1);
-			Size = new SizeF(v2, v3);
+			Location = new PointF(x, y);
+			Size = new SizeF(width, height);
 			_points = new List<PointF>();
 			_points.Add(Location);
-			_points.Add(new PointF(v0 + v2, v1));
-			_points.Add(new PointF(v0 + v2, v1 + v3));
-			_points.Add(new PointF(v0, v1 + v3));
+			_points.Add(new PointF(x + width, y));
+			_points.Add(new PointF(x + width, y + height));
+			_points.Add(new PointF(x, y + height));
 			PointsCount = 4;
 			// Each element appends its own points to the owning path's running list as it is
 			// built, so GetTotalPoints follows construction order.
@@ -153,12 +153,12 @@ internal class PdfPath
 	/// </summary>
 	public int GetTotalPointsCount()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (PdfPath.PdfPathElement pathElement in _pathElements)
 		{
-			num += pathElement.PointsCount;
+			count += pathElement.PointsCount;
 		}
-		return num;
+		return count;
 	}
 
 	public PointF[] GetTotalPoints()
@@ -208,15 +208,15 @@ internal class PdfPath
 	/// <summary>
 	/// Only moves the current point; no element is created until a line or curve follows.
 	/// </summary>
-	public void BeginSubPath(float v0, float v1)
+	public void BeginSubPath(float x, float y)
 	{
-		_currentPoint = new PointF(v0, v1);
+		_currentPoint = new PointF(x, y);
 		_subPathStartIndex = -1;
 	}
 
-	public void AppendRectangle(float v0, float v1, float v2, float v3)
+	public void AppendRectangle(float x, float y, float width, float height)
 	{
-		PdfPeRectangle pPElement = new PdfPeRectangle(this, v0, v1, v2, v3);
+		PdfPeRectangle pPElement = new PdfPeRectangle(this, x, y, width, height);
 		_pathElements.Add(pPElement);
 		_elementIndex++;
 		_currentPoint = pPElement.Location;
@@ -227,11 +227,11 @@ internal class PdfPath
 	/// A line extends the last element only when that element is a polyline; otherwise a new
 	/// polyline is started from the current point.
 	/// </summary>
-	public void AppendStraightLine(float v0, float v1)
+	public void AppendStraightLine(float x, float y)
 	{
 		if (_subPathStartIndex == -1)
 		{
-			PdfPePolyLine pdfPePolyLine = new PdfPePolyLine(this, _currentPoint, new PointF(v0, v1));
+			PdfPePolyLine pdfPePolyLine = new PdfPePolyLine(this, _currentPoint, new PointF(x, y));
 			_pathElements.Add(pdfPePolyLine);
 			_elementIndex++;
 			_subPathStartIndex = _elementIndex;
@@ -239,7 +239,7 @@ internal class PdfPath
 		}
 		else if (_subPathStartIndex >= 0 && _pathElements[_elementIndex] is PdfPePolyLine)
 		{
-			PointF p = new PointF(v0, v1);
+			PointF p = new PointF(x, y);
 			(_pathElements[_elementIndex] as PdfPePolyLine).AddPoint(p);
 			_currentPoint = p;
 		}
@@ -247,25 +247,25 @@ internal class PdfPath
 		{
 			// This polyline is added to the element list, and its two points enter the total
 			// points list.
-			PdfPePolyLine pdfPePolyLine2 = new PdfPePolyLine(this, _currentPoint, new PointF(v0, v1));
+			PdfPePolyLine pdfPePolyLine2 = new PdfPePolyLine(this, _currentPoint, new PointF(x, y));
 			_pathElements.Add(pdfPePolyLine2);
 			_elementIndex++;
 			_currentPoint = pdfPePolyLine2.Points[1];
 		}
 	}
 
-	public void AppendCubicBezierCurveC(float v0, float v1, float v2, float v3, float v4, float v5)
+	public void AppendCubicBezierCurveC(float x1, float y1, float x2, float y2, float x3, float y3)
 	{
 		if (_subPathStartIndex == -1)
 		{
-			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(v0, v1), new PointF(v2, v3), new PointF(v4, v5));
+			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(x1, y1), new PointF(x2, y2), new PointF(x3, y3));
 			_pathElements.Add(pdfPeCubicBezierCurve);
 			_elementIndex++;
 			_subPathStartIndex = -1;
 			_currentPoint = pdfPeCubicBezierCurve.Point1;
 			return;
 		}
-		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(v0, v1), new PointF(v2, v3), new PointF(v4, v5));
+		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(x1, y1), new PointF(x2, y2), new PointF(x3, y3));
 		_pathElements.Add(pdfPeCubicBezierCurve2);
 		_elementIndex++;
 		_currentPoint = pdfPeCubicBezierCurve2.Point1;
@@ -274,18 +274,18 @@ internal class PdfPath
 	/// <summary>
 	/// The first control point equals the current point, as with the PDF "v" operator.
 	/// </summary>
-	public void AppendCubicBezierCurveV(float v2, float v3, float v4, float v5)
+	public void AppendCubicBezierCurveV(float x2, float y2, float x3, float y3)
 	{
 		if (_subPathStartIndex == -1)
 		{
-			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, _currentPoint, new PointF(v2, v3), new PointF(v4, v5));
+			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, _currentPoint, new PointF(x2, y2), new PointF(x3, y3));
 			_pathElements.Add(pdfPeCubicBezierCurve);
 			_elementIndex++;
 			_subPathStartIndex = -1;
 			_currentPoint = pdfPeCubicBezierCurve.Point1;
 			return;
 		}
-		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, _currentPoint, new PointF(v2, v3), new PointF(v4, v5));
+		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, _currentPoint, new PointF(x2, y2), new PointF(x3, y3));
 		_pathElements.Add(pdfPeCubicBezierCurve2);
 		_elementIndex++;
 		_currentPoint = pdfPeCubicBezierCurve2.Point1;
@@ -294,18 +294,18 @@ internal class PdfPath
 	/// <summary>
 	/// The second control point equals the end point, as with the PDF "y" operator.
 	/// </summary>
-	public void AppendCubicBezierCurveY(float v0, float v1, float v4, float v5)
+	public void AppendCubicBezierCurveY(float x1, float y1, float x3, float y3)
 	{
 		if (_subPathStartIndex == -1)
 		{
-			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(v0, v1), new PointF(v4, v5), new PointF(v4, v5));
+			PdfPeCubicBezierCurve pdfPeCubicBezierCurve = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(x1, y1), new PointF(x3, y3), new PointF(x3, y3));
 			_pathElements.Add(pdfPeCubicBezierCurve);
 			_elementIndex++;
 			_subPathStartIndex = -1;
 			_currentPoint = pdfPeCubicBezierCurve.Point1;
 			return;
 		}
-		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(v0, v1), new PointF(v4, v5), new PointF(v4, v5));
+		PdfPeCubicBezierCurve pdfPeCubicBezierCurve2 = new PdfPeCubicBezierCurve(this, _currentPoint, new PointF(x1, y1), new PointF(x3, y3), new PointF(x3, y3));
 		_pathElements.Add(pdfPeCubicBezierCurve2);
 		_elementIndex++;
 		_currentPoint = pdfPeCubicBezierCurve2.Point1;
