@@ -28,16 +28,16 @@ namespace Fensarex.Geometry
 		/// Front and back views are quarter turns about X of opposite sign.
 		/// </summary>
 		public static readonly Transformation3D FrontView = Transformation3D.Rotation(
-			Direction3D.X, -System.Math.PI / 2);
+			Direction3D.X, -Angle.RightAngle);
 		public static readonly Transformation3D BackView = Transformation3D.Rotation(
-			Direction3D.X, +System.Math.PI / 2);
+			Direction3D.X, +Angle.RightAngle);
 		/// <summary>
 		/// Right and left views are quarter turns about Y of opposite sign.
 		/// </summary>
 		public static readonly Transformation3D RightView = Transformation3D.Rotation(
-			Direction3D.Y, -System.Math.PI / 2);
+			Direction3D.Y, -Angle.RightAngle);
 		public static readonly Transformation3D LeftView = Transformation3D.Rotation(
-			Direction3D.Y, +System.Math.PI / 2);
+			Direction3D.Y, +Angle.RightAngle);
 
 		protected Transformation3D()
 		{
