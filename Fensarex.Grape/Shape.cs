@@ -216,8 +216,7 @@ namespace Fensarex.Grape
 
         public override ICurve2D[] GetSnapCurves()
         {
-            Segment2D[] segments = GetSegments();
-            return segments;
+            return GetSegments();
         }
 
         public override IShape Clone()
