@@ -614,8 +614,7 @@ namespace Fensarex.Pdf
                     // Only selections no longer than the run are emitted.
                     if (richTextBox.SelectedText.Length <= line.Item2)
                     {
-                        var txtElem = (Fensarex.Pdf.DataExchangeModels.TextElement)null;
-                        txtElem = new Fensarex.Pdf.DataExchangeModels.TextElement();
+                        var txtElem = new Fensarex.Pdf.DataExchangeModels.TextElement();
                         txtElem.RotationAngle = _pageRotateAngle + (float)angle;
                         txtElem.Text = richTextBox.SelectedText;
 
