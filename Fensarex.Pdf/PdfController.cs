@@ -557,7 +557,7 @@ namespace Fensarex.Pdf
             }
 
             var lstElem = new List<Fensarex.Pdf.DataExchangeModels.TextElement>();
-            var refPointBool = System.Drawing.PointF.Empty;
+            var rotationPivot = System.Drawing.PointF.Empty;
             for (int curLine = 0; curLine < numLines; curLine++)
             {
                 Tuple<int, int>[] lines = SplitRtfLine(richTextBox, curLine);
@@ -656,11 +656,11 @@ namespace Fensarex.Pdf
                         // The first emitted run's transformed position becomes the pivot. Every
                         // later run, on every line, rotates about it, so the whole block turns as
                         // one piece.
-                        if (refPointBool.IsEmpty)
-                        { refPointBool = new System.Drawing.PointF(arrptf[0].X, arrptf[0].Y); }
+                        if (rotationPivot.IsEmpty)
+                        { rotationPivot = new System.Drawing.PointF(arrptf[0].X, arrptf[0].Y); }
 
                         var moMx = new System.Drawing.Drawing2D.Matrix();
-                        moMx.RotateAt((float)angle, refPointBool);
+                        moMx.RotateAt((float)angle, rotationPivot);
                         moMx.TransformPoints(arrptf);
 
                         //Заполняем параметры объекта и экспортируем
