@@ -314,13 +314,11 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				// The cast is an identity conversion, because the native getter already returns
-				// int.
-				return (int)DialogConfiguration_getReturnFlagIntegerBox(_sharedPtr);
+				return DialogConfiguration_getReturnFlagIntegerBox(_sharedPtr);
 			}
 			set
 			{
-				DialogConfiguration_setReturnFlagIntegerBox(_sharedPtr, (int)value);
+				DialogConfiguration_setReturnFlagIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>
@@ -410,13 +408,13 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				return (int)DialogConfiguration_getInputBorderIntegerBox(_sharedPtr);
+				return DialogConfiguration_getInputBorderIntegerBox(_sharedPtr);
 			}
 			set
 			{
 				// Expected to hold one of the DKwINPUTBORDER values. The value is passed through
 				// without a check on this side.
-				DialogConfiguration_setInputBorderIntegerBox(_sharedPtr, (int)value);
+				DialogConfiguration_setInputBorderIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>
@@ -508,12 +506,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				return (int)DialogConfiguration_getIncrementArrowIntegerBox(_sharedPtr);
+				return DialogConfiguration_getIncrementArrowIntegerBox(_sharedPtr);
 			}
 			set
 			{
 				// Holds a KCNo or DKcYes value. Any other int is passed through unchanged.
-				DialogConfiguration_setIncrementArrowIntegerBox(_sharedPtr, (int)value);
+				DialogConfiguration_setIncrementArrowIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>
@@ -523,11 +521,11 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				return (double)DialogConfiguration_getIncrementIntegerBox(_sharedPtr);
+				return DialogConfiguration_getIncrementIntegerBox(_sharedPtr);
 			}
 			set
 			{
-				DialogConfiguration_setIncrementIntegerBox(_sharedPtr, (double)value);
+				DialogConfiguration_setIncrementIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>
@@ -537,12 +535,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				return (int)DialogConfiguration_getSelectionIntegerBox(_sharedPtr);
+				return DialogConfiguration_getSelectionIntegerBox(_sharedPtr);
 			}
 			set
 			{
 				// Holds one of the selection codes listed above. No range check is made here.
-				DialogConfiguration_setSelectionIntegerBox(_sharedPtr, (int)value);
+				DialogConfiguration_setSelectionIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>
@@ -552,11 +550,11 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
 		{
 			get 
 			{
-				return (bool)DialogConfiguration_getRepresentationIntegerBox(_sharedPtr);
+				return DialogConfiguration_getRepresentationIntegerBox(_sharedPtr);
 			}
 			set
 			{
-				DialogConfiguration_setRepresentationIntegerBox(_sharedPtr, (bool)value);
+				DialogConfiguration_setRepresentationIntegerBox(_sharedPtr, value);
 			}
 		}
 		/// <summary>

@@ -153,7 +153,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       
       // The datum ends up as the finished floor level minus the screed thickness. For example,
       // okFFB 3.00 with a screed of 0.08 gives 2.92.
-      this.LowerLevel.DatumFinishedFloor = ((double)okFFB - (double)this.LowerLevel.ScreedThickness);
+      this.LowerLevel.DatumFinishedFloor = (okFFB - this.LowerLevel.ScreedThickness);
       
       // The stair selection gets the finished floor level itself, not the screed-reduced datum.
       this.StairSelection.SetLowerLevelHeights(okFFB);
@@ -176,7 +176,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       if(localVarFIXMECSCompnull) {
         return false;
       }
-      if(((bool)(((bool)(this.LowerLevel != null)) && ((bool)(other.LowerLevel != null)))) && ((bool)Convert.ToBoolean(!this.LowerLevel.Equals(other.LowerLevel)))) {
+      if(((this.LowerLevel != null) && (other.LowerLevel != null)) && (!this.LowerLevel.Equals(other.LowerLevel))) {
         return false;
       }
       bool localVarFIXMECSCompnull66 = (this.StairOrigin == null);
@@ -184,12 +184,12 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       if(localVarFIXMECSCompnull66) {
         return false;
       }
-      if(((bool)(((bool)(this.StairOrigin != null)) && ((bool)(other.StairOrigin != null)))) && ((bool)Convert.ToBoolean(!this.StairOrigin.Equals(other.StairOrigin)))) {
+      if(((this.StairOrigin != null) && (other.StairOrigin != null)) && (!this.StairOrigin.Equals(other.StairOrigin))) {
         return false;
       }
       // This is an exact double comparison with no tolerance, though NaN counts as equal to NaN
       // here.
-      if(((bool)Convert.ToBoolean(!this.DirectionFirstLeg.Equals(other.DirectionFirstLeg)))) {
+      if(!this.DirectionFirstLeg.Equals(other.DirectionFirstLeg)) {
         return false;
       }
       bool localVarFIXMECSCompnull86 = (this.StairSelection == null);
@@ -197,7 +197,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       if(localVarFIXMECSCompnull86) {
         return false;
       }
-      if(((bool)(((bool)(this.StairSelection != null)) && ((bool)(other.StairSelection != null)))) && ((bool)Convert.ToBoolean(!this.StairSelection.Equals(other.StairSelection)))) {
+      if(((this.StairSelection != null) && (other.StairSelection != null)) && (!this.StairSelection.Equals(other.StairSelection))) {
         return false;
       }
       bool localVarFIXMECSCompnull98 = (this.LandingPolygon == null);
@@ -205,23 +205,23 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       if(localVarFIXMECSCompnull98) {
         return false;
       }
-      if(((bool)(((bool)(this.LandingPolygon != null)) && ((bool)(other.LandingPolygon != null)))) && ((bool)Convert.ToBoolean(!this.LandingPolygon.Equals(other.LandingPolygon)))) {
+      if(((this.LandingPolygon != null) && (other.LandingPolygon != null)) && (!this.LandingPolygon.Equals(other.LandingPolygon))) {
         return false;
       }
       // Ordinal, case-sensitive string comparison.
-      if(((bool)Convert.ToBoolean(!this.LandingPolygonName.Equals(other.LandingPolygonName)))) {
+      if(!this.LandingPolygonName.Equals(other.LandingPolygonName)) {
         return false;
       }
-      if(((bool)Convert.ToBoolean(!this.LandingSlabMaterialId.Equals(other.LandingSlabMaterialId)))) {
+      if(!this.LandingSlabMaterialId.Equals(other.LandingSlabMaterialId)) {
         return false;
       }
-      if(((bool)Convert.ToBoolean(!this.LandingScreedMaterialId.Equals(other.LandingScreedMaterialId)))) {
+      if(!this.LandingScreedMaterialId.Equals(other.LandingScreedMaterialId)) {
         return false;
       }
-      if(((bool)Convert.ToBoolean(!this.LandingPartTypeId.Equals(other.LandingPartTypeId)))) {
+      if(!this.LandingPartTypeId.Equals(other.LandingPartTypeId)) {
         return false;
       }
-      if(((bool)Convert.ToBoolean(!this.LandingScreedPartTypeId.Equals(other.LandingScreedPartTypeId)))) {
+      if(!this.LandingScreedPartTypeId.Equals(other.LandingScreedPartTypeId)) {
         return false;
       }
       return true;

@@ -175,7 +175,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			get 
 			{ 
 				// Starts as an empty buffer that the native getter fills with the path data.
-				Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC((int) 0);
+				Fensarex.StrakonInterfaces.Core.ArrayFromC retVal = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 				DrawingData_getPathTemplate(ref retVal, this._sharedPtr);
 				// Turns the returned buffer into a managed string; the lambda rereads the Path
 				// property.
@@ -185,7 +185,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			{ 
 				// The path is marshalled into a temporary buffer that is disposed once the native
 				// setter returns.
-				Fensarex.StrakonInterfaces.Core.ArrayFromC temp2Emb = new Fensarex.StrakonInterfaces.Core.ArrayFromC((int) 0);
+				Fensarex.StrakonInterfaces.Core.ArrayFromC temp2Emb = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 				ArrayFromCSpecialization.ReadFrom(ref temp2Emb, value);
 				DrawingData_setPathTemplate(this._sharedPtr, temp2Emb);
 				temp2Emb.Dispose();

@@ -148,13 +148,13 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
 		{
 			// Every read makes a native call on _sharedPtr, so it must still be valid.
 			get { return Geometry2D_getXPoint2D(_sharedPtr); }
-			set { Geometry2D_setXPoint2D(_sharedPtr, (double)value); }
+			set { Geometry2D_setXPoint2D(_sharedPtr, value); }
 		}
 
 		public double Y
 		{
 			get { return Geometry2D_getYPoint2D(_sharedPtr); }
-			set { Geometry2D_setYPoint2D(_sharedPtr, (double)value); }
+			set { Geometry2D_setYPoint2D(_sharedPtr, value); }
 		}
 
 	}

@@ -86,7 +86,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			// The engine may rewrite it, which is why its contents are read back after the call.
 			Fensarex.StrakonInterfaces.Core.ArrayFromC arbberArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref arbberArrayFromC, arbber);
-			Strakon2_showChangeWorkingDirectoryDialog(drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr, ref arbberArrayFromC, ref abb);
+			Strakon2_showChangeWorkingDirectoryDialog(drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr, ref arbberArrayFromC, ref abb);
 			// Three outcomes follow the call. If the engine filled the temporary pointer, it is
 			// wrapped in a new managed object and returned through the ref. If it stayed empty, it
 			// is destroyed so the handle does not leak, and the caller still gets null. If the
@@ -111,7 +111,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 		public virtual void ShowAdsImportDialog(ref Fensarex.StrakonInterfaces.DrawingData.Data drawingData)
 		{
 			IntPtr drawingDataTemporarySharedPtr = drawingData == null ? Fensarex.StrakonInterfaces.DrawingData.Data.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_showAdsImportDialog(drawingData == null ? drawingDataTemporarySharedPtr : (System.IntPtr)drawingData.SharedPtr);
+			Strakon2_showAdsImportDialog(drawingData == null ? drawingDataTemporarySharedPtr : drawingData.SharedPtr);
 			if (drawingData == null && !Fensarex.StrakonInterfaces.DrawingData.Data.IsEmptySharedPtr(drawingDataTemporarySharedPtr))
 			{
 				drawingData = new Fensarex.StrakonInterfaces.DrawingData.Data(drawingDataTemporarySharedPtr);
@@ -125,7 +125,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 		public virtual void ShowExpoDlg(ref Fensarex.StrakonInterfaces.DrawingData.Data drawingData, bool newPlan)
 		{
 			IntPtr drawingDataTemporarySharedPtr = drawingData == null ? Fensarex.StrakonInterfaces.DrawingData.Data.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_showExpoDlg(drawingData == null ? drawingDataTemporarySharedPtr : (System.IntPtr)drawingData.SharedPtr, newPlan);
+			Strakon2_showExpoDlg(drawingData == null ? drawingDataTemporarySharedPtr : drawingData.SharedPtr, newPlan);
 			if (drawingData == null && !Fensarex.StrakonInterfaces.DrawingData.Data.IsEmptySharedPtr(drawingDataTemporarySharedPtr))
 			{
 				drawingData = new Fensarex.StrakonInterfaces.DrawingData.Data(drawingDataTemporarySharedPtr);
@@ -176,7 +176,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 		public virtual void GetDrawingData(ref Fensarex.StrakonInterfaces.DrawingData.Data drawingData)
 		{
 			IntPtr drawingDataTemporarySharedPtr = drawingData == null ? Fensarex.StrakonInterfaces.DrawingData.Data.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_getDrawingData(drawingData == null ? drawingDataTemporarySharedPtr : (System.IntPtr)drawingData.SharedPtr);
+			Strakon2_getDrawingData(drawingData == null ? drawingDataTemporarySharedPtr : drawingData.SharedPtr);
 			if (drawingData == null && !Fensarex.StrakonInterfaces.DrawingData.Data.IsEmptySharedPtr(drawingDataTemporarySharedPtr))
 			{
 				drawingData = new Fensarex.StrakonInterfaces.DrawingData.Data(drawingDataTemporarySharedPtr);
@@ -194,7 +194,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 		public virtual void GetDrawingGrafic(ref Fensarex.StrakonInterfaces.DrawingData.Grafic drawingGrafic)
 		{
 			IntPtr drawingGraficTemporarySharedPtr = drawingGrafic == null ? Fensarex.StrakonInterfaces.DrawingData.Grafic.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_getDrawingGrafic(drawingGrafic == null ? drawingGraficTemporarySharedPtr : (System.IntPtr)drawingGrafic.SharedPtr);
+			Strakon2_getDrawingGrafic(drawingGrafic == null ? drawingGraficTemporarySharedPtr : drawingGrafic.SharedPtr);
 			if (drawingGrafic == null && !Fensarex.StrakonInterfaces.DrawingData.Grafic.IsEmptySharedPtr(drawingGraficTemporarySharedPtr))
 			{
 				drawingGrafic = new Fensarex.StrakonInterfaces.DrawingData.Grafic(drawingGraficTemporarySharedPtr);
@@ -212,7 +212,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
 			// The path buffer is passed by ref and read back after the call, so the engine's
 			// changes to it reach the caller.
-			Strakon2_doWieLoesc(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doWieLoesc(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// Read back before the drawing-list handling, so the string result does not depend on
 			// which branch follows.
 			path = ArrayFromCSpecialization.DataAsString(pathArrayFromC, true);
@@ -231,7 +231,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doWieKopie(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doWieKopie(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The path is input only here. Its buffer is disposed right after the native call
 			// returns and is not read again. Disposing it before the call would hand the engine
 			// released memory.
@@ -251,7 +251,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doPlanEnts(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doPlanEnts(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// Same rule as in DoWieKopie: the input-only path buffer is released once the call has
 			// returned.
 			pathArrayFromC.Dispose();
@@ -270,7 +270,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doPlanUebe(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doPlanUebe(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -288,7 +288,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doPlanUebeManuell(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doPlanUebeManuell(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -308,7 +308,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
 			// Both flags go by ref, so the engine can change multiselect and einl, and the caller
 			// sees the new values.
-			Strakon2_doGrVorsch(ref pathArrayFromC, ref multiselect, ref einl, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doGrVorsch(ref pathArrayFromC, ref multiselect, ref einl, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -326,7 +326,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_modifyDrawingData(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_modifyDrawingData(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -344,7 +344,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doReadSession(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doReadSession(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -362,7 +362,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			Fensarex.StrakonInterfaces.Core.ArrayFromC pathArrayFromC = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
 			ArrayFromCSpecialization.ReadFrom(ref pathArrayFromC, path);
 			IntPtr drawingListTemporarySharedPtr = drawingList == null ? Fensarex.StrakonInterfaces.DrawingData.DrawingList.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_doWriteSession(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : (System.IntPtr)drawingList.SharedPtr);
+			Strakon2_doWriteSession(ref pathArrayFromC, drawingList == null ? drawingListTemporarySharedPtr : drawingList.SharedPtr);
 			// The input-only path buffer is released once the call has returned.
 			pathArrayFromC.Dispose();
 			if (drawingList == null && !Fensarex.StrakonInterfaces.DrawingData.DrawingList.IsEmptySharedPtr(drawingListTemporarySharedPtr))
@@ -393,7 +393,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			// after the call, and the data handle follows the same null/temporary-pointer rule as
 			// the other methods.
 			IntPtr favoriteDataTemporarySharedPtr = favoriteData == null ? Fensarex.StrakonInterfaces.DialogConfiguration.FavoriteData.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_getFavoriteData(ref favoriteArrayFromC, favoriteData == null ? favoriteDataTemporarySharedPtr : (System.IntPtr)favoriteData.SharedPtr);
+			Strakon2_getFavoriteData(ref favoriteArrayFromC, favoriteData == null ? favoriteDataTemporarySharedPtr : favoriteData.SharedPtr);
 			favoriteArrayFromC.Dispose();
 			if (favoriteData == null && !Fensarex.StrakonInterfaces.DialogConfiguration.FavoriteData.IsEmptySharedPtr(favoriteDataTemporarySharedPtr))
 			{
@@ -412,7 +412,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 			// Even when setting data, a null FavoriteData gets a temporary empty pointer. If the
 			// engine puts content into it, the caller gets back a wrapped object instead of null.
 			IntPtr favoriteDataTemporarySharedPtr = favoriteData == null ? Fensarex.StrakonInterfaces.DialogConfiguration.FavoriteData.CreateNonOwnedEmptySharedPtr() : System.IntPtr.Zero;
-			Strakon2_setFavoriteData(ref favoriteArrayFromC, favoriteData == null ? favoriteDataTemporarySharedPtr : (System.IntPtr)favoriteData.SharedPtr);
+			Strakon2_setFavoriteData(ref favoriteArrayFromC, favoriteData == null ? favoriteDataTemporarySharedPtr : favoriteData.SharedPtr);
 			favoriteArrayFromC.Dispose();
 			if (favoriteData == null && !Fensarex.StrakonInterfaces.DialogConfiguration.FavoriteData.IsEmptySharedPtr(favoriteDataTemporarySharedPtr))
 			{
