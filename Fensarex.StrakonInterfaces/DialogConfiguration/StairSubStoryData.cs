@@ -171,17 +171,17 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       }
       // If exactly one side is null, the objects are unequal. If both are null, the comparison
       // moves on to the next member.
-      bool localVarFIXMECSCompnull = (this.LowerLevel == null);
-      localVarFIXMECSCompnull = (localVarFIXMECSCompnull != (other.LowerLevel == null));
-      if(localVarFIXMECSCompnull) {
+      bool onlyOneLowerLevelIsNull = (this.LowerLevel == null);
+      onlyOneLowerLevelIsNull = (onlyOneLowerLevelIsNull != (other.LowerLevel == null));
+      if(onlyOneLowerLevelIsNull) {
         return false;
       }
       if(((this.LowerLevel != null) && (other.LowerLevel != null)) && (!this.LowerLevel.Equals(other.LowerLevel))) {
         return false;
       }
-      bool localVarFIXMECSCompnull66 = (this.StairOrigin == null);
-      localVarFIXMECSCompnull66 = (localVarFIXMECSCompnull66 != (other.StairOrigin == null));
-      if(localVarFIXMECSCompnull66) {
+      bool onlyOneStairOriginIsNull = (this.StairOrigin == null);
+      onlyOneStairOriginIsNull = (onlyOneStairOriginIsNull != (other.StairOrigin == null));
+      if(onlyOneStairOriginIsNull) {
         return false;
       }
       if(((this.StairOrigin != null) && (other.StairOrigin != null)) && (!this.StairOrigin.Equals(other.StairOrigin))) {
@@ -192,17 +192,17 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
       if(!this.DirectionFirstLeg.Equals(other.DirectionFirstLeg)) {
         return false;
       }
-      bool localVarFIXMECSCompnull86 = (this.StairSelection == null);
-      localVarFIXMECSCompnull86 = (localVarFIXMECSCompnull86 != (other.StairSelection == null));
-      if(localVarFIXMECSCompnull86) {
+      bool onlyOneStairSelectionIsNull = (this.StairSelection == null);
+      onlyOneStairSelectionIsNull = (onlyOneStairSelectionIsNull != (other.StairSelection == null));
+      if(onlyOneStairSelectionIsNull) {
         return false;
       }
       if(((this.StairSelection != null) && (other.StairSelection != null)) && (!this.StairSelection.Equals(other.StairSelection))) {
         return false;
       }
-      bool localVarFIXMECSCompnull98 = (this.LandingPolygon == null);
-      localVarFIXMECSCompnull98 = (localVarFIXMECSCompnull98 != (other.LandingPolygon == null));
-      if(localVarFIXMECSCompnull98) {
+      bool onlyOneLandingPolygonIsNull = (this.LandingPolygon == null);
+      onlyOneLandingPolygonIsNull = (onlyOneLandingPolygonIsNull != (other.LandingPolygon == null));
+      if(onlyOneLandingPolygonIsNull) {
         return false;
       }
       if(((this.LandingPolygon != null) && (other.LandingPolygon != null)) && (!this.LandingPolygon.Equals(other.LandingPolygon))) {
