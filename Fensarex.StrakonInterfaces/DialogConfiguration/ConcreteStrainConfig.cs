@@ -145,23 +145,17 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             {
                 if (_xfValue <= 2)
                 {
-                    string text = "XF";
-                    int num = _xfValue;
-                    a = text + num;
+                    a = "XF" + _xfValue;
                 }
                 else
                 {
                     if (_xfValue <= 4)
                     {
-                        string text2 = "XF";
-                        int num = _xfValue - 1;
-                        a = text2 + num;
+                        a = "XF" + (_xfValue - 1);
                     }
                     else
                     {
-                        string text3 = "XF";
-                        int num = _xfValue - 2;
-                        a = text3 + num;
+                        a = "XF" + (_xfValue - 2);
                     }
                 }
             }
@@ -171,19 +165,13 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             }
             if (_xaValue > 0)
             {
-                string text4 = a;
                 // A leading comma is added only when an earlier class was already written, so the
                 // list never starts with a comma.
-                string text5 = ((a != "") ? ",XA" : "XA");
-                int num = _xaValue;
-                a = text4 + text5 + num;
+                a = a + ((a != "") ? ",XA" : "XA") + _xaValue;
             }
             if (_xmValue > 0)
             {
-                string text6 = a;
-                string text7 = ((a != "") ? ",XM" : "XM");
-                int num = _xmValue;
-                a = text6 + text7 + num;
+                a = a + ((a != "") ? ",XM" : "XM") + _xmValue;
             }
             // Non-short-circuit & is harmless here since both operands are plain comparisons
             // without side effects.

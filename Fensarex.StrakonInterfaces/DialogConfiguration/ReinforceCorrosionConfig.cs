@@ -125,9 +125,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             string text;
             if (XCValue > 0)
             {
-                string text2 = "XC";
-                int num = XCValue;
-                text = text2 + num;
+                text = "XC" + XCValue;
             }
             else
             {
@@ -135,19 +133,13 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             }
             if (XDValue > 0)
             {
-                string text3 = text;
                 // The comma is only added after an earlier class, so the list never starts with
                 // one.
-                string text4 = ((text != "") ? ",XD" : "XD");
-                int num = XDValue;
-                text = text3 + text4 + num;
+                text = text + ((text != "") ? ",XD" : "XD") + XDValue;
             }
             if (XSValue > 0)
             {
-                string text5 = text;
-                string text6 = ((text != "") ? ",XS" : "XS");
-                int num = XSValue;
-                text = text5 + text6 + num;
+                text = text + ((text != "") ? ",XS" : "XS") + XSValue;
             }
             // With allowX0 false and nothing selected the result is an empty string, and no
             // trailing separator is ever added here.
