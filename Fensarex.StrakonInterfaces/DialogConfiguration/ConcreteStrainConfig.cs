@@ -138,83 +138,83 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         /// </summary>
         public string ToString(bool allowX0)
         {
-            string a;
+            string classes;
             // Stored freeze-thaw values skip codes: 1 and 2 map to XF1 and XF2, 3 and 4 map to XF2
             // and XF3, 5 and above subtract two, so 6 gives XF4.
             if (_xfValue > 0)
             {
                 if (_xfValue <= 2)
                 {
-                    a = "XF" + _xfValue;
+                    classes = "XF" + _xfValue;
                 }
                 else
                 {
                     if (_xfValue <= 4)
                     {
-                        a = "XF" + (_xfValue - 1);
+                        classes = "XF" + (_xfValue - 1);
                     }
                     else
                     {
-                        a = "XF" + (_xfValue - 2);
+                        classes = "XF" + (_xfValue - 2);
                     }
                 }
             }
             else
             {
-                a = "";
+                classes = "";
             }
             if (_xaValue > 0)
             {
                 // A leading comma is added only when an earlier class was already written, so the
                 // list never starts with a comma.
-                a = a + ((a != "") ? ",XA" : "XA") + _xaValue;
+                classes = classes + ((classes != "") ? ",XA" : "XA") + _xaValue;
             }
             if (_xmValue > 0)
             {
-                a = a + ((a != "") ? ",XM" : "XM") + _xmValue;
+                classes = classes + ((classes != "") ? ",XM" : "XM") + _xmValue;
             }
             // Non-short-circuit & is harmless here since both operands are plain comparisons
             // without side effects.
-            if (a == "" & allowX0)
+            if (classes == "" & allowX0)
             {
-                a = "X0";
+                classes = "X0";
             }
             // The separator before the moisture code is written whenever X0 was allowed or some
             // class was written; with allowX0 false and nothing set the result starts directly
             // with the moisture code.
-            if (allowX0 || a != "")
+            if (allowX0 || classes != "")
             {
-                a += ",";
+                classes += ",";
             }
-            int num2 = _wValue;
+            int moistureClass = _wValue;
             // Moisture 0 gives WO, 1 WF, 2 WA, 3 WS; any other value appends nothing, leaving a
             // trailing comma when one was written.
-            if (num2 != 0)
+            if (moistureClass != 0)
             {
-                if (num2 != 1)
+                if (moistureClass != 1)
                 {
-                    if (num2 != 2)
+                    if (moistureClass != 2)
                     {
-                        if (num2 == 3)
+                        if (moistureClass == 3)
                         {
-                            a += "WS";
+                            classes += "WS";
                         }
                     }
                     else
                     {
-                        a += "WA";
+                        classes += "WA";
                     }
                 }
                 else
                 {
-                    a += "WF";
+                    classes += "WF";
                 }
             }
             else
             {
-                a += "WO";
+                classes += "WO";
             }
-            return a;
+            return classes;
         }
         public override string ToString()
         {
