@@ -238,8 +238,8 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
     /// into _backWindow and _toolBar.
     /// </summary>
     public void InitAmbience(bool systemColor) {
-      _drawingAreaCursor = 1;
-      _toolBarCursor = 2;
+      _drawingAreaCursor = (int)CursorStyle.Cross;
+      _toolBarCursor = (int)CursorStyle.CrossSmall;
       _defaultSet = new EnviromentSet();
       _backWindow = new EnviromentSet();
       _button = new EnviromentSet();
@@ -331,8 +331,8 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
       _pens = (ListWrapper<AmbiencePen>)lPens;
       // These cursor values are the final ones. The toolbar cursor ends up as 3, and the 2
       // assigned at the top of the method is overwritten here.
-      _drawingAreaCursor = 1;
-      _toolBarCursor = 3;
+      _drawingAreaCursor = (int)CursorStyle.Cross;
+      _toolBarCursor = (int)CursorStyle.Pointer;
       // Assigning through the property, rather than to _isSystemColor, applies the matching colour
       // set as well as recording the flag.
       SystemColor = systemColor;
