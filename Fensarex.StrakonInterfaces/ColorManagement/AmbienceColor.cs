@@ -250,8 +250,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
       {
          get
          {
-            Int32 tmp_result = ColorManagement_getIntRepresentationAmbienceColor(_sharedPtr);
-            return tmp_result;
+            return ColorManagement_getIntRepresentationAmbienceColor(_sharedPtr);
          }
          set
          {

@@ -215,8 +215,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
       {
          get
          {
-            Double tmp_result = ColorManagement_getSizeAmbienceFont(_sharedPtr);
-            return tmp_result;
+            return ColorManagement_getSizeAmbienceFont(_sharedPtr);
          }
          set
          {

@@ -218,8 +218,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
       {
          get
          {
-            Double tmp_result = ColorManagement_getThicknessAmbiencePen(_sharedPtr);
-            return tmp_result;
+            return ColorManagement_getThicknessAmbiencePen(_sharedPtr);
          }
          set
          {

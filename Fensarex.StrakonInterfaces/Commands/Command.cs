@@ -201,8 +201,7 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
         get {
             ArrayFromC interOp_Id = new ArrayFromC(0);
             Commands_getIdCommand(ref interOp_Id, _sharedPtr);
-            string retVal = ArrayFromCSpecialization.DataAsString(interOp_Id, () => Id);
-            return retVal;
+            return ArrayFromCSpecialization.DataAsString(interOp_Id, () => Id);
         }
         // The input buffer is disposed right after the native call, so the native setter must copy
         // the data rather than keep the buffer.
@@ -219,8 +218,7 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
         get {
             ArrayFromC interOp_Name = new ArrayFromC(0);
             Commands_getNameCommand(ref interOp_Name, _sharedPtr);
-            string retVal = ArrayFromCSpecialization.DataAsString(interOp_Name, () => Name);
-            return retVal;
+            return ArrayFromCSpecialization.DataAsString(interOp_Name, () => Name);
         }
         set {
             var interOpValue = new ArrayFromC(0);
@@ -235,8 +233,7 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
         get {
             ArrayFromC interOp_Group = new ArrayFromC(0);
             Commands_getGroupCommand(ref interOp_Group, _sharedPtr);
-            string retVal = ArrayFromCSpecialization.DataAsString(interOp_Group, () => Group);
-            return retVal;
+            return ArrayFromCSpecialization.DataAsString(interOp_Group, () => Group);
         }
         set {
             var interOpValue = new ArrayFromC(0);

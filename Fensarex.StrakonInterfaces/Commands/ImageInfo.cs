@@ -142,8 +142,7 @@ protected IntPtr _sharedPtr = IntPtr.Zero;
         get {
             ArrayFromC interOp_ShortName = new ArrayFromC(0);
             Commands_getShortNameImageInfo(ref interOp_ShortName, _sharedPtr);
-            string retVal = ArrayFromCSpecialization.DataAsString(interOp_ShortName, () => ShortName);
-            return retVal;
+            return ArrayFromCSpecialization.DataAsString(interOp_ShortName, () => ShortName);
         }
         // The buffer is disposed only after the native setter returns, so the native side must
         // copy the text during the call.

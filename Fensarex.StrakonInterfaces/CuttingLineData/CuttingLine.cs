@@ -351,8 +351,7 @@ namespace Fensarex.StrakonInterfaces.CuttingLineData
                 CuttingLineData_getDescriptionCuttingLine(ref retVal, _sharedPtr);
                 // The delegate handed over re-reads this property through the native library when
                 // invoked.
-                System.String res = ArrayFromCSpecialization.DataAsString(retVal, () => Description);
-                return res;
+                return ArrayFromCSpecialization.DataAsString(retVal, () => Description);
             }
             set {
                 // The string is copied into an ArrayFromC for the native call.

@@ -441,8 +441,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
             {
                 // There is no caching; every get reads the current native value. A wrapper built
                 // from another handle to the same native object sees the changes made through it.
-                double temp = DialogConfiguration_getThicknessHalfFinishedPartPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getThicknessHalfFinishedPartPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -457,8 +456,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getThicknessFinishedSlabPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getThicknessFinishedSlabPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -471,8 +469,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getTopEdgeFinishedSlabPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getTopEdgeFinishedSlabPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -485,8 +482,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getStuccoThicknessTopPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getStuccoThicknessTopPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -499,8 +495,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getStuccoThicknessBottomPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getStuccoThicknessBottomPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -513,8 +508,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getJointParallelToBearingDirectionPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getJointParallelToBearingDirectionPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -527,8 +521,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getJointParallelToCrossingDirectionPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getJointParallelToCrossingDirectionPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -545,8 +538,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getConcreteGradePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getConcreteGradePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -559,8 +551,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getPartTypeAdministrationPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getPartTypeAdministrationPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -573,8 +564,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getTopSidePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getTopSidePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -587,8 +577,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getSlabPenPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getSlabPenPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -601,8 +590,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getSlabLineTypePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getSlabLineTypePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -615,8 +603,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getItemNumberFontPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getItemNumberFontPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -629,8 +616,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getItemNumberPenPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getItemNumberPenPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -643,8 +629,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getItemNumberHeightPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getItemNumberHeightPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -661,8 +646,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getAngleItemTextAutomaticPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getAngleItemTextAutomaticPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -675,8 +659,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getAngleItemTextPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getAngleItemTextPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -693,8 +676,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getRepresentationDimensionUnitPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getRepresentationDimensionUnitPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -707,8 +689,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getRepresentationShowDimensionUnitPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getRepresentationShowDimensionUnitPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -721,8 +702,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getArrowLengthBearingDirectionPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getArrowLengthBearingDirectionPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -735,8 +715,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getSlabDescriptionsPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getSlabDescriptionsPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -749,8 +728,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getTextSizePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getTextSizePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -769,8 +747,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 DialogConfiguration_getHeaderTextPrefabCorrectionData(ref cppretval, _sharedPtr);
                 // The delegate passed here reads the property again. Whatever DataAsString does
                 // with it triggers another native read of the same text.
-                string temp = ArrayFromCSpecialization.DataAsString(cppretval, () => HeaderText);
-                return temp;
+                return ArrayFromCSpecialization.DataAsString(cppretval, () => HeaderText);
             }
 
             set
@@ -790,8 +767,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getRebarSteelGradePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getRebarSteelGradePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -804,8 +780,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getBearingDirPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getBearingDirPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -818,8 +793,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getCrossingDirPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getCrossingDirPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -832,8 +806,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getBearingDirTopPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getBearingDirTopPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -846,8 +819,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getCrossingDirTopPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getCrossingDirTopPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -860,8 +832,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getConcreteCoverPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getConcreteCoverPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -878,8 +849,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getPlaceReinforcementLapPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getPlaceReinforcementLapPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -892,8 +862,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getReinforcementLapPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -906,8 +875,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getBendingShapePrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getBendingShapePrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -920,8 +888,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getLabelReinforcementLapPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getLabelReinforcementLapPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -934,8 +901,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getReinforcementLapFontPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapFontPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -948,8 +914,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getReinforcementLapPenPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapPenPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -962,8 +927,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getReinforcementLapHeightPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapHeightPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -976,8 +940,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getTextSpacingPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getTextSpacingPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -994,8 +957,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getReinforcementLapDimensionUnitPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapDimensionUnitPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1008,8 +970,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getReinforcementLapShowDimensionUnitPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getReinforcementLapShowDimensionUnitPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1026,8 +987,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getDecimalPlacesPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getDecimalPlacesPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1043,8 +1003,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getDecimalSeparatorPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getDecimalSeparatorPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1061,8 +1020,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getEnableAdditionalTextPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getEnableAdditionalTextPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1075,8 +1033,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                int temp = DialogConfiguration_getAdditionalTextPenPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getAdditionalTextPenPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1089,8 +1046,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                double temp = DialogConfiguration_getAdditionalTextHeightPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getAdditionalTextHeightPrefabCorrectionData(_sharedPtr);
             }
 
             set
@@ -1109,8 +1065,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 DialogConfiguration_getAdditionalTextPrefabCorrectionData(ref cppretval, _sharedPtr);
                 // The delegate passed here reads AdditionalText again, so using it issues another
                 // native read.
-                string temp = ArrayFromCSpecialization.DataAsString(cppretval, () => AdditionalText);
-                return temp;
+                return ArrayFromCSpecialization.DataAsString(cppretval, () => AdditionalText);
             }
 
             set
@@ -1129,8 +1084,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         {
             get
             {
-                bool temp = DialogConfiguration_getShowLatticeGirderInPlanViewPrefabCorrectionData(_sharedPtr);
-                return temp;
+                return DialogConfiguration_getShowLatticeGirderInPlanViewPrefabCorrectionData(_sharedPtr);
             }
 
             set

@@ -248,8 +248,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
               }
               else
               {
-                 SchoeckComBARData tmp = new SchoeckComBARData(DialogConfiguration_makeCloneSchoeckComBARData(this._sharedPtr));
-                 return tmp;
+                 return new SchoeckComBARData(DialogConfiguration_makeCloneSchoeckComBARData(this._sharedPtr));
               }
           }
 
@@ -276,8 +275,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
           /// </summary>
           public static System.IntPtr CreateNonOwnedEmptySharedPtr()
           {
-                System.IntPtr nptr = DialogConfiguration_makeEmptySharedPtrSchoeckComBARData();
-                return nptr;
+                return DialogConfiguration_makeEmptySharedPtrSchoeckComBARData();
           }
 
           /// <summary>
@@ -313,8 +311,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
          {
             if(this._sharedPtr != IntPtr.Zero)
             {
-                    System.IntPtr nptr = DialogConfiguration_makeCopySchoeckComBARData(this._sharedPtr);
-                    return nptr;
+                    return DialogConfiguration_makeCopySchoeckComBARData(this._sharedPtr);
             }
             else
             {

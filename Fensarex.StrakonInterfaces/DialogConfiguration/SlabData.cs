@@ -97,8 +97,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
               }
               else
               {
-                 SlabData tmp = new SlabData(DialogConfiguration_makeCloneSlabData(this._sharedPtr));
-                 return tmp;
+                 return new SlabData(DialogConfiguration_makeCloneSlabData(this._sharedPtr));
               }
           }
 
@@ -121,8 +120,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
           /// </summary>
           public static System.IntPtr CreateNonOwnedEmptySharedPtr()
           {
-                System.IntPtr nptr = DialogConfiguration_makeEmptySharedPtrSlabData();
-                return nptr;
+                return DialogConfiguration_makeEmptySharedPtrSlabData();
           }
 
           /// <summary>
@@ -156,8 +154,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
          {
             if(this._sharedPtr != IntPtr.Zero)
             {
-                    System.IntPtr nptr = DialogConfiguration_makeCopySlabData(this._sharedPtr);
-                    return nptr;
+                    return DialogConfiguration_makeCopySlabData(this._sharedPtr);
             }
             else
             {

@@ -183,8 +183,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setStraightStepsFromFootStairDoubleWindingRulesData(IntPtr ptr, int StraightStepsFromFoot);
     public int StraightStepsFromFoot {
         get {
-            var result = DialogConfiguration_getStraightStepsFromFootStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getStraightStepsFromFootStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setStraightStepsFromFootStairDoubleWindingRulesData(_sharedPtr, value);
@@ -196,8 +195,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setWinderSteps1StairDoubleWindingRulesData(IntPtr ptr, int WinderSteps1);
     public int WinderSteps1 {
         get {
-            var result = DialogConfiguration_getWinderSteps1StairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getWinderSteps1StairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setWinderSteps1StairDoubleWindingRulesData(_sharedPtr, value);
@@ -209,8 +207,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setStraightStepsFromWindStairDoubleWindingRulesData(IntPtr ptr, int StraightStepsFromWind);
     public int StraightStepsFromWind {
         get {
-            var result = DialogConfiguration_getStraightStepsFromWindStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getStraightStepsFromWindStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setStraightStepsFromWindStairDoubleWindingRulesData(_sharedPtr, value);
@@ -222,8 +219,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setWinderSteps2StairDoubleWindingRulesData(IntPtr ptr, int WinderSteps2);
     public int WinderSteps2 {
         get {
-            var result = DialogConfiguration_getWinderSteps2StairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getWinderSteps2StairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setWinderSteps2StairDoubleWindingRulesData(_sharedPtr, value);
@@ -235,8 +231,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setMinimumTreadLengthRawStairDoubleWindingRulesData(IntPtr ptr, double MinimumTreadLengthRaw);
     public double MinimumTreadLengthRaw {
         get {
-            var result = DialogConfiguration_getMinimumTreadLengthRawStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getMinimumTreadLengthRawStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setMinimumTreadLengthRawStairDoubleWindingRulesData(_sharedPtr, value);
@@ -248,8 +243,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setMinimumTreadLengthFinishedStairDoubleWindingRulesData(IntPtr ptr, double MinimumTreadLengthFinished);
     public double MinimumTreadLengthFinished {
         get {
-            var result = DialogConfiguration_getMinimumTreadLengthFinishedStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getMinimumTreadLengthFinishedStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setMinimumTreadLengthFinishedStairDoubleWindingRulesData(_sharedPtr, value);
@@ -281,8 +275,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setSymmetryWantedStairDoubleWindingRulesData(IntPtr ptr, int SymmetryWanted);
     public int SymmetryWanted {
         get {
-            var result = DialogConfiguration_getSymmetryWantedStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getSymmetryWantedStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setSymmetryWantedStairDoubleWindingRulesData(_sharedPtr, value);
@@ -294,8 +287,7 @@ public class StairDoubleWindingRulesData : IEquatable<StairDoubleWindingRulesDat
     private static extern void DialogConfiguration_setAppliesToFinishedEdgesStairDoubleWindingRulesData(IntPtr ptr, bool AppliesToFinishedEdges);
     public bool AppliesToFinishedEdges {
         get {
-            var result = DialogConfiguration_getAppliesToFinishedEdgesStairDoubleWindingRulesData(_sharedPtr);
-            return result;
+            return DialogConfiguration_getAppliesToFinishedEdgesStairDoubleWindingRulesData(_sharedPtr);
         }
         set {
             DialogConfiguration_setAppliesToFinishedEdgesStairDoubleWindingRulesData(_sharedPtr, value);

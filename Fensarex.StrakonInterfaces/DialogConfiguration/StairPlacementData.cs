@@ -274,8 +274,7 @@ public void DefaultStairPlacementData ()
         } }
 
         public double RotationAngle { get {
-            var retVal = DialogConfiguration_getRotationAngleStairPlacementData(_sharedPtr);
-            return retVal;
+            return DialogConfiguration_getRotationAngleStairPlacementData(_sharedPtr);
         } set {
             DialogConfiguration_setRotationAngleStairPlacementData(_sharedPtr, value);
         } }
@@ -308,8 +307,7 @@ public void DefaultStairPlacementData ()
         /// double.MinValue is the default set by DefaultStairPlacementData.
         /// </summary>
         public double DistanceFromCorner { get {
-            var retVal = DialogConfiguration_getDistanceFromCornerStairPlacementData(_sharedPtr);
-            return retVal;
+            return DialogConfiguration_getDistanceFromCornerStairPlacementData(_sharedPtr);
         } set {
             DialogConfiguration_setDistanceFromCornerStairPlacementData(_sharedPtr, value);
         } }

@@ -235,8 +235,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 return null;
             }
             IntPtr p = DialogConfiguration_makeCloneStairSingleWinderData(_sharedPtr);
-            StairSingleWinderData c = new StairSingleWinderData(p);
-            return c;
+            return new StairSingleWinderData(p);
         }
 
 
@@ -414,8 +413,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairLandingLevelData UpperLandingLevelVar = new StairLandingLevelData(intptr);
-                    return UpperLandingLevelVar;
+                    return new StairLandingLevelData(intptr);
                 }
             }
             // Null is passed to the native side as a zero handle, which clears that part.
@@ -460,8 +458,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairLandingLevelData LowerLandingLevelVar = new StairLandingLevelData(intptr);
-                    return LowerLandingLevelVar;
+                    return new StairLandingLevelData(intptr);
                 }
             }
             set
@@ -503,8 +500,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairMaterialData MaterialDataVar = new StairMaterialData(intptr);
-                    return MaterialDataVar;
+                    return new StairMaterialData(intptr);
                 }
             }
             set
@@ -546,8 +542,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairFinishingData FinishingVar = new StairFinishingData(intptr);
-                    return FinishingVar;
+                    return new StairFinishingData(intptr);
                 }
             }
             set
@@ -589,8 +584,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairStandardGeometryData StandardGeometryVar = new StairStandardGeometryData(intptr);
-                    return StandardGeometryVar;
+                    return new StairStandardGeometryData(intptr);
                 }
             }
             set
@@ -632,8 +626,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairSingleWinderGeometryData WinderGeometryVar = new StairSingleWinderGeometryData(intptr);
-                    return WinderGeometryVar;
+                    return new StairSingleWinderGeometryData(intptr);
                 }
             }
             set
@@ -675,8 +668,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairSingleWindingRulesData WindingRulesVar = new StairSingleWindingRulesData(intptr);
-                    return WindingRulesVar;
+                    return new StairSingleWindingRulesData(intptr);
                 }
             }
             set
@@ -718,8 +710,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairFootData FootVar = new StairFootData(intptr);
-                    return FootVar;
+                    return new StairFootData(intptr);
                 }
             }
             set
@@ -761,8 +752,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairHeadData HeadVar = new StairHeadData(intptr);
-                    return HeadVar;
+                    return new StairHeadData(intptr);
                 }
             }
             set
@@ -804,8 +794,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairBuiltInPartData BuiltInPartsVar = new StairBuiltInPartData(intptr);
-                    return BuiltInPartsVar;
+                    return new StairBuiltInPartData(intptr);
                 }
             }
             set
@@ -847,8 +836,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairReinforcementData ReinforcementVar = new StairReinforcementData(intptr);
-                    return ReinforcementVar;
+                    return new StairReinforcementData(intptr);
                 }
             }
             set
@@ -890,8 +878,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    GeneralCubeModel AdditionalElementsVar = new GeneralCubeModel(intptr);
-                    return AdditionalElementsVar;
+                    return new GeneralCubeModel(intptr);
                 }
             }
             set
@@ -933,8 +920,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
                 }
                 else
                 {
-                    StairPropertiesAssignmentData AdditionalPropertiesElementsVar = new StairPropertiesAssignmentData(intptr);
-                    return AdditionalPropertiesElementsVar;
+                    return new StairPropertiesAssignmentData(intptr);
                 }
             }
             set

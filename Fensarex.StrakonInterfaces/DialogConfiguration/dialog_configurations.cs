@@ -343,8 +343,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 				if (ptr == IntPtr.Zero) {
 					return null;
 				}
-				StairPlacementData instance = new StairPlacementData(ptr);
-				return instance;
+				return new StairPlacementData(ptr);
 			}
 			set {
 				// Passing a zero handle clears the stored placement data on the native side.
@@ -376,8 +375,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration {
 				if (ptr == IntPtr.Zero) {
 					return null;
 				}
-				StairPlacementData instance = new StairPlacementData(ptr);
-				return instance;
+				return new StairPlacementData(ptr);
 			}
 			set {
 				// A null value is sent as a zero handle, the same rule as for the starting tread.

@@ -325,8 +325,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         ArrayFromC retVal_array_ = new ArrayFromC(0);
         DrawingData_getItemNumberAnnotationInfo(ref retVal_array_, _sharedPtr);
         // The expression names the property; its use is up to DataAsString.
-        string retVal_ = ArrayFromCSpecialization.DataAsString(retVal_array_, () => ItemNumber);
-        return retVal_;
+        return ArrayFromCSpecialization.DataAsString(retVal_array_, () => ItemNumber);
       }
       set
       {

@@ -238,8 +238,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
     public int Quantity
     {
       get{
-        var retVal = DrawingData_getQuantityData(_sharedPtr);
-        return retVal;
+        return DrawingData_getQuantityData(_sharedPtr);
       }
       set{
         DrawingData_setQuantityData(_sharedPtr,value);
@@ -481,8 +480,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
         var retVal = DrawingData_getPpcData(_sharedPtr);
         // A zero pointer from native code means no Ppc is set, and it maps to null.
         if (retVal == IntPtr.Zero) return null;
-        var defValue0 = new DataPPC( retVal);
-        return defValue0;
+        return new DataPPC( retVal);
       }
       set{
         // Assigning null stores a zero pointer. The getter reads that back as null.
@@ -498,8 +496,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
         // A new IndexList wrapper is created on each read, and a zero pointer maps to null.
         var retVal = DrawingData_getIndexListData(_sharedPtr);
         if (retVal == IntPtr.Zero) return null;
-        var defValue0 = new IndexList( retVal);
-        return defValue0;
+        return new IndexList( retVal);
       }
       set{
         // Assigning null clears the native IndexList by passing IntPtr.Zero.
@@ -514,8 +511,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
       get{
         var retVal = DrawingData_getRebarIndexListData(_sharedPtr);
         if (retVal == IntPtr.Zero) return null;
-        var defValue0 = new IndexList( retVal);
-        return defValue0;
+        return new IndexList( retVal);
       }
       set{
         // Assigning null clears the native RebarIndexList by passing IntPtr.Zero.
@@ -545,8 +541,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
       public int AsbNumber1
       {
         get{
-          var retVal = DrawingData_getAsbNumber1Data(_sharedPtr);
-          return retVal;
+          return DrawingData_getAsbNumber1Data(_sharedPtr);
         }
         set{
           DrawingData_setAsbNumber1Data(_sharedPtr,value);
@@ -602,8 +597,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
       public double Version
       {
         get{
-          var retVal = DrawingData_getVersionData(_sharedPtr);
-          return retVal;
+          return DrawingData_getVersionData(_sharedPtr);
         }
         set{
           DrawingData_setVersionData(_sharedPtr,value);
@@ -618,8 +612,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
       public int Mode
       {
         get{
-          var retVal = DrawingData_getModeData(_sharedPtr);
-          return retVal;
+          return DrawingData_getModeData(_sharedPtr);
         }
         set{
           DrawingData_setModeData(_sharedPtr,value);
@@ -648,8 +641,7 @@ public class Data : Fensarex.StrakonInterfaces.Core.Object ,  IEquatable<Data> ,
       public bool IsShopDrawing
       {
         get{
-          var retVal = DrawingData_getIsShopDrawingData(_sharedPtr);
-          return retVal;
+          return DrawingData_getIsShopDrawingData(_sharedPtr);
         }
         set{
           DrawingData_setIsShopDrawingData(_sharedPtr,value);

@@ -338,8 +338,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			{ 
 			   // Quantity comes back as a plain int, so no buffer is needed, unlike the string
 			   // fields.
-			   int retVal = DrawingData_getQuantityDataPPC(_sharedPtr);
-				return retVal;
+				return DrawingData_getQuantityDataPPC(_sharedPtr);
             }
 			set
 			{

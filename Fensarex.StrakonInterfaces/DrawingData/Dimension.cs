@@ -224,8 +224,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 				// and the lambda lets it read the text again through this property.
 				ArrayFromC retVal = new ArrayFromC(0);
 				DrawingData_getSecondDimensionTextDimension(ref retVal, _sharedPtr);
-				var return_str = ArrayFromCSpecialization.DataAsString(retVal, () => this.SecondDimensionText);
-				return return_str;
+				return ArrayFromCSpecialization.DataAsString(retVal, () => this.SecondDimensionText);
 			}
 			set
 			{

@@ -139,8 +139,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 				// The buffer starts empty and the native getter fills it with the text.
 				ArrayFromC retVal = new ArrayFromC(0);
 				DrawingData_getLabelTextDimensionSecondLabelText(ref retVal, _sharedPtr);
-				var return_str = ArrayFromCSpecialization.DataAsString(retVal, () => this.LabelText);
-				return return_str;
+				return ArrayFromCSpecialization.DataAsString(retVal, () => this.LabelText);
 			}
 			set
 			{

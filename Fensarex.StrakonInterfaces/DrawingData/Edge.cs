@@ -143,8 +143,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 				ArrayFromC array = new ArrayFromC(0);
 				DrawingData_getNameEdge(ref array, _sharedPtr);
 				// The lambda re-reads this property. Its use is decided inside DataAsString.
-				string retValU = ArrayFromCSpecialization.DataAsString(array, () => Name);
-				return retValU;
+				return ArrayFromCSpecialization.DataAsString(array, () => Name);
 			}
 			set
 			{
@@ -163,8 +162,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			{
 				ArrayFromC array = new ArrayFromC(0);
 				DrawingData_getDescriptionEdge(ref array, _sharedPtr);
-				string retValU = ArrayFromCSpecialization.DataAsString(array, () => Description);
-				return retValU;
+				return ArrayFromCSpecialization.DataAsString(array, () => Description);
 			}
 			set
 			{
@@ -192,8 +190,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			{
 				ArrayFromC array = new ArrayFromC(0);
 				DrawingData_getSymbolForEdgeEdge(ref array, _sharedPtr);
-				string retValU = ArrayFromCSpecialization.DataAsString(array, () => SymbolForEdge);
-				return retValU;
+				return ArrayFromCSpecialization.DataAsString(array, () => SymbolForEdge);
 			}
 			set
 			{

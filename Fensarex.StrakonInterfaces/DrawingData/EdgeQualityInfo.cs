@@ -207,8 +207,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         public int EdgeQualityId
         {
             get {
-                int retVal = DrawingData_getEdgeQualityIdEdgeQualityInfo(_sharedPtr 	);
-                return retVal 	;
+                return DrawingData_getEdgeQualityIdEdgeQualityInfo(_sharedPtr 	);
             }
             set {
                  DrawingData_setEdgeQualityIdEdgeQualityInfo(_sharedPtr, value); 
@@ -219,8 +218,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         public double Angle
         {
             get {
-                double retVal = DrawingData_getAngleEdgeQualityInfo(_sharedPtr 	);
-                return retVal 	;
+                return DrawingData_getAngleEdgeQualityInfo(_sharedPtr 	);
             }
             set {
                  // No normalisation happens here: 370 is stored as 370, not 10.
@@ -232,8 +230,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         public int StrakonBipNumber
         {
             get {
-                int retVal = DrawingData_getStrakonBipNumberEdgeQualityInfo(_sharedPtr 	);
-                return retVal 	;
+                return DrawingData_getStrakonBipNumberEdgeQualityInfo(_sharedPtr 	);
             }
             set {
                  DrawingData_setStrakonBipNumberEdgeQualityInfo(_sharedPtr, value); 

@@ -185,8 +185,7 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         public int Numein
         {
             get {
-                int retVal = DrawingData_getNumeinSurfaceEdgeSymbol(_sharedPtr 	);
-                return retVal 	;
+                return DrawingData_getNumeinSurfaceEdgeSymbol(_sharedPtr 	);
             }
             set {
                  // Passed straight through with no range check on this side.

@@ -134,8 +134,7 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
       /// </summary>
       /// <returns>shared pointer pointer</returns>
       public static IntPtr CreateNonOwnedEmptySharedPtr() {
-        IntPtr ptr = Geometry2D_makeEmptySharedPtrPoint2DGroup();
-        return ptr;
+        return Geometry2D_makeEmptySharedPtrPoint2DGroup();
       }
       /// <summary>
       /// Initializes a new instance of the <see cref="Point2DGroup"/> class.
@@ -213,8 +212,7 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
       public int GroupType
       {
          get {
-           int retVal = Geometry2D_getGroupTypePoint2DGroup(_sharedPtr);
-            return retVal;}
+            return Geometry2D_getGroupTypePoint2DGroup(_sharedPtr);}
          set {
             Geometry2D_setGroupTypePoint2DGroup(_sharedPtr, value);
          }

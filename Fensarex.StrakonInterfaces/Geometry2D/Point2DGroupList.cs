@@ -106,8 +106,7 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
       /// </summary>
       /// <returns>shared pointer pointer</returns>
       public static IntPtr CreateNonOwnedEmptySharedPtr() {
-        IntPtr ptr = Geometry2D_makeEmptySharedPtrPoint2DGroupList();
-        return ptr;
+        return Geometry2D_makeEmptySharedPtrPoint2DGroupList();
       }
       /// <summary>
       /// Initializes a new instance of the <see cref="Point2DGroupList"/> class.

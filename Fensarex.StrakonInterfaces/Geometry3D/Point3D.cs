@@ -104,8 +104,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
       /// </summary>
       /// <returns>shared pointer pointer</returns>
       public static IntPtr CreateNonOwnedEmptySharedPtr() {
-        IntPtr ptr = Geometry3D_makeEmptySharedPtrPoint3D();
-        return ptr;
+        return Geometry3D_makeEmptySharedPtrPoint3D();
       }
       /// <summary>
       /// Initializes a new instance of the <see cref="Point3D"/> class.
@@ -180,8 +179,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
          get {
            // Every read of a coordinate is a native call, so a caller that reads it often should
            // cache the value in a local.
-           double retVal = Geometry3D_getXPoint3D(_sharedPtr);
-            return retVal;}
+            return Geometry3D_getXPoint3D(_sharedPtr);}
          set {
             Geometry3D_setXPoint3D(_sharedPtr, value);
          }
@@ -190,8 +188,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
       public double Y
       {
          get {
-           double retVal = Geometry3D_getYPoint3D(_sharedPtr);
-            return retVal;}
+            return Geometry3D_getYPoint3D(_sharedPtr);}
          set {
             Geometry3D_setYPoint3D(_sharedPtr, value);
          }
@@ -200,8 +197,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
       public double Z
       {
          get {
-           double retVal = Geometry3D_getZPoint3D(_sharedPtr);
-            return retVal;}
+            return Geometry3D_getZPoint3D(_sharedPtr);}
          set {
             Geometry3D_setZPoint3D(_sharedPtr, value);
          }

@@ -259,8 +259,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
         /// </summary>
         public virtual bool ActivateCurrentScheme()
         {
-            bool ret = Ambience_activateCurrentScheme();
-            return ret;
+            return Ambience_activateCurrentScheme();
         }
 
         /// <summary>

@@ -320,8 +320,7 @@ namespace Fensarex.StrakonInterfaces.Implementation
 
         public virtual int GetDrawingBackground()
         {
-            var returnValue_ = Strakon_getDrawingBackground();
-            return returnValue_;
+            return Strakon_getDrawingBackground();
         }
 
         /// <summary>

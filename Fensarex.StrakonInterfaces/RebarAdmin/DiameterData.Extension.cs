@@ -229,8 +229,7 @@ namespace Fensarex.StrakonInterfaces.RebarAdmin
       /// </summary>
       public static IntPtr CreateNonOwnedEmptySharedPtr()
       {
-         IntPtr sharedPtr = RebarAdmin_makeEmptySharedPtrDiameterData();
-         return sharedPtr;
+         return RebarAdmin_makeEmptySharedPtrDiameterData();
       }
 
       /// <summary>

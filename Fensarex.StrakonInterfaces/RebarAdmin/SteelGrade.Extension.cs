@@ -136,8 +136,7 @@ namespace Fensarex.StrakonInterfaces.RebarAdmin
 
       public static IntPtr CreateNonOwnedEmptySharedPtr()
       {
-         IntPtr sharedPtr = RebarAdmin_makeEmptySharedPtrSteelGrade();
-         return sharedPtr;
+         return RebarAdmin_makeEmptySharedPtrSteelGrade();
       }
 
       /// <summary>

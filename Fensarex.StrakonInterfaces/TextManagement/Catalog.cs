@@ -298,8 +298,7 @@ namespace Fensarex
                     // A catalog whose handle has already been destroyed clones to null.
                     if (_sharedPtr == IntPtr.Zero)
                         return null;
-                    Catalog retVal = new Catalog(TextManagement_makeCloneCatalog(_sharedPtr));
-                    return retVal;
+                    return new Catalog(TextManagement_makeCloneCatalog(_sharedPtr));
                 }
 
 				/* MemberwiseClone is forbidden */

@@ -341,8 +341,7 @@ namespace Fensarex
                         return null;
                     // Asks the native side for a clone and wraps the handle it returns. The new
                     // wrapper owns that handle.
-                    Catalogs retVal = new Catalogs(TextManagement_makeCloneCatalogs(_sharedPtr));
-			return retVal;
+			return new Catalogs(TextManagement_makeCloneCatalogs(_sharedPtr));
 		}
 
 		/* MemberwiseClone is forbidden */
