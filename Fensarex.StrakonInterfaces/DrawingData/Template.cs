@@ -185,10 +185,10 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			{ 
 				// The path is marshalled into a temporary buffer that is disposed once the native
 				// setter returns.
-				Fensarex.StrakonInterfaces.Core.ArrayFromC temp2Emb = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
-				ArrayFromCSpecialization.ReadFrom(ref temp2Emb, value);
-				DrawingData_setPathTemplate(this._sharedPtr, temp2Emb);
-				temp2Emb.Dispose();
+				Fensarex.StrakonInterfaces.Core.ArrayFromC pathBuffer = new Fensarex.StrakonInterfaces.Core.ArrayFromC(0);
+				ArrayFromCSpecialization.ReadFrom(ref pathBuffer, value);
+				DrawingData_setPathTemplate(this._sharedPtr, pathBuffer);
+				pathBuffer.Dispose();
 			}
 		}
 		public double Scale 
