@@ -209,8 +209,7 @@ namespace Fensarex.DialogsBase.Controls
 		/// </summary>
 		private TreeNode pickNode (int x, int y) {
 			System.Drawing.Point point = _treeView.PointToClient(new System.Drawing.Point(x, y));
-			TreeNode node = _treeView.GetNodeAt(point);
-			return node;
+			return _treeView.GetNodeAt(point);
 		}
 
 		/// <summary>

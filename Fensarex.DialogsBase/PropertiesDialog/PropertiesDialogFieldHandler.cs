@@ -83,8 +83,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
           return "***";
         bool bPassword;
         // The password flag is not used; the plain display string is returned.
-        string result = Value.GetDisplayStringWithoutLook(out bPassword);
-        return result;
+        return Value.GetDisplayStringWithoutLook(out bPassword);
 
       }
     }
@@ -165,9 +164,8 @@ namespace Fensarex.DialogsBase.PropertiesDialog
     {
       IListField dlgField = field as IListField;
 
-      DisplayedValuesNeededEventArgs e2 = e;
       // The list is rebuilt from the field each time the grid asks for it.
-      e2.DisplayedValues = dlgField.GetValuesToDisplay().ToArray();
+      e.DisplayedValues = dlgField.GetValuesToDisplay().ToArray();
     }
   }
 

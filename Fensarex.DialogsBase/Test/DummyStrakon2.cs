@@ -225,8 +225,7 @@ namespace Fensarex.DialogsBase.Test
             string value = GetValue("I*2__VAL", entryName, defaultValue.ToString());
             try
             {
-                int val = Int32.Parse(value);
-                return val;
+                return Int32.Parse(value);
             }
             catch
             {
@@ -242,8 +241,7 @@ namespace Fensarex.DialogsBase.Test
             string value = GetValue("R*4__VAL", entryName, defaultValue.ToString());
             try
             {
-                double val = Double.Parse(value);
-                return val;
+                return Double.Parse(value);
             }
             catch
             {
