@@ -128,7 +128,7 @@ namespace Fensarex.DialogsBase.Controls
 		public IEnumerator<IBoxedControl> GetEnumerator ()
 		{
 			foreach(IBoxedControl ibc in _boxedControls) {
-				yield return (IBoxedControl)ibc;
+				yield return ibc;
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace Fensarex.DialogsBase.Controls
 			// The non-generic enumerator walks Controls and casts each entry, so a plain control
 			// added straight to Controls throws here.
 			foreach(IBoxedControl ibc in this.Controls) {
-				yield return (IBoxedControl)ibc;
+				yield return ibc;
 			}
 		}
 		#endregion

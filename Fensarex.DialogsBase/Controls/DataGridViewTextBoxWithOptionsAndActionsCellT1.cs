@@ -83,7 +83,7 @@ namespace Fensarex.DialogsBase.Controls
 
 		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
 		{
-			string strValue = value==null ? string.Empty : (string)value.ToString();
+			string strValue = value==null ? string.Empty : value.ToString();
 			// Null and empty values are swapped for the template's FormattedEmptyValue before base
 			// formatting runs.
 			if (string.IsNullOrEmpty(strValue))

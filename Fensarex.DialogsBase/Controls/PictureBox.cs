@@ -632,7 +632,7 @@ namespace Fensarex.DialogsBase.Controls
 			using( Brush b = new SolidBrush( StrakonInterfaces.ColorManagement.Ambience.
 				Standard.BackWindow.Normal.Text.ToColor() ))
 			{
-				e.Graphics.DrawString( _label, Font, b, x, (float)y );
+				e.Graphics.DrawString( _label, Font, b, x, y );
 			}
 		}
 

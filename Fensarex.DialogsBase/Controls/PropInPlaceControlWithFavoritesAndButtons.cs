@@ -189,7 +189,7 @@ namespace Fensarex.DialogsBase.Controls
                 // reverse.
                 if (biField.DisplayedValueOption == 2)
                 {
-                    ((IFieldWithOptionalDisplayedValue)biField).DisplayedValueOption = 1;
+                    biField.DisplayedValueOption = 1;
 
                     this.Text = (string)((PropertiesField)OwnerPropertyEnumerator.Property.Tag).GetValueToDisplay();
                     OwnerPropertyEnumerator.Property.Value.SetValue(this.Text); 
@@ -213,7 +213,7 @@ namespace Fensarex.DialogsBase.Controls
             {
                 if (biField.DisplayedValueOption == 1)
                 {
-                    ((IFieldWithOptionalDisplayedValue)biField).DisplayedValueOption = 2;
+                    biField.DisplayedValueOption = 2;
 
                     this.Text = (string)((PropertiesField)OwnerPropertyEnumerator.Property.Tag).GetValueToDisplay();
                     OwnerPropertyEnumerator.Property.Value.SetValue(this.Text);
