@@ -726,31 +726,30 @@ namespace Fensarex.DialogsBase.Controls
 		}
 
 		/// <summary>
-		/// The names are swapped here: totalWidth adds up the heights and totalHeight keeps the
-		/// widest width; the Size built at the end puts each in its right place. Minimums already
+		/// totalHeight adds up the heights and totalWidth keeps the widest width. Minimums already
 		/// set on the box are kept when larger, but only when there are children.
 		/// </summary>
 		public override Size GetMinimumSize() {
 			// overall height = controls + spacings given by infix and pre/post.
-			int totalHeight=0;
+			int totalWidth=0;
 			
-			int totalWidth = BorderPre+BorderPost;
+			int totalHeight = BorderPre+BorderPost;
 			// increment?
 			if(this.Controls.Count > 0) {		
 				foreach(IBoxedControl child in _boxedControls) {
-					totalWidth += GetMinimumHeight(child);
+					totalHeight += GetMinimumHeight(child);
 					int tmpMinWidth =GetMinimumWidth(child);
-					if(totalHeight < tmpMinWidth) totalHeight=tmpMinWidth;
+					if(totalWidth < tmpMinWidth) totalWidth=tmpMinWidth;
 				}
-				totalWidth+=(this.Controls.Count-1)*BorderInfix;
+				totalHeight+=(this.Controls.Count-1)*BorderInfix;
 
-				if(totalHeight < this.MinimumSize.Width) 
-					totalHeight = this.MinimumSize.Width;
+				if(totalWidth < this.MinimumSize.Width) 
+					totalWidth = this.MinimumSize.Width;
 
-				if(totalWidth < this.MinimumSize.Height) 
-					totalWidth = this.MinimumSize.Height;
+				if(totalHeight < this.MinimumSize.Height) 
+					totalHeight = this.MinimumSize.Height;
 			}
-			return new Size(totalHeight,totalWidth);
+			return new Size(totalWidth,totalHeight);
 		}
 
 		public override Gap AddFixGap (int size)
@@ -922,31 +921,30 @@ namespace Fensarex.DialogsBase.Controls
 		}
 		#endregion
 		/// <summary>
-		/// As in VBox the names are swapped: totalHeight adds up the widths and totalWidth keeps
-		/// the tallest height.
+		/// totalWidth adds up the widths and totalHeight keeps the tallest height.
 		/// </summary>
 		public override Size GetMinimumSize() {
-			// overall height = controls + spacings given by infix and pre/post.
-			int totalWidth=0;
+			// overall width = controls + spacings given by infix and pre/post.
+			int totalHeight=0;
 			
-			int totalHeight = BorderPre+BorderPost;
+			int totalWidth = BorderPre+BorderPost;
 			// increment?
 			if(this.Controls.Count > 0) {
 				
 				foreach(IBoxedControl child in _boxedControls) {
-					totalHeight += GetMinimumWidth(child);
+					totalWidth += GetMinimumWidth(child);
 					int tmpHeight = GetMinimumHeight(child);
-					if(totalWidth<tmpHeight) totalWidth=tmpHeight;
+					if(totalHeight<tmpHeight) totalHeight=tmpHeight;
 				}
-				totalHeight+=(_boxedControls.Count-1)*BorderInfix;
+				totalWidth+=(_boxedControls.Count-1)*BorderInfix;
 
-				if(totalHeight < this.MinimumSize.Width) 
-					totalHeight = this.MinimumSize.Width;
+				if(totalWidth < this.MinimumSize.Width) 
+					totalWidth = this.MinimumSize.Width;
 
-				if(totalWidth < this.MinimumSize.Height) 
-					totalWidth = this.MinimumSize.Height;
+				if(totalHeight < this.MinimumSize.Height) 
+					totalHeight = this.MinimumSize.Height;
 			}
-			return new Size(totalHeight,totalWidth);
+			return new Size(totalWidth,totalHeight);
 		}
 
 		public override Gap AddFixGap (int size)
