@@ -1090,22 +1090,22 @@ namespace Fensarex.DialogsBase.Controls
 
 			for (int i = 0; i < colCount; i++)
 			{
-				int tmp = dataGridView.Columns.Add(new DataGridViewTextBoxColumn());
+				int columnIndex = dataGridView.Columns.Add(new DataGridViewTextBoxColumn());
 
 				if (widthInPercent != null && widthInPercent.Length == colCount)
 				{
 					if (fixedSize)
 					{
-						dataGridView.Columns[tmp].MinimumWidth = (int)widthInPercent[i];
+						dataGridView.Columns[columnIndex].MinimumWidth = (int)widthInPercent[i];
 					}
 					else
 					{
 						// A percentage is taken of the grid's current width, e.g. 25 on a 400 px
 						// grid gives 100 px.
-						dataGridView.Columns[tmp].Width = (int)((widthInPercent[i] * .01) * dataGridView.Width);
+						dataGridView.Columns[columnIndex].Width = (int)((widthInPercent[i] * .01) * dataGridView.Width);
 					}
 				}
-				dataGridView.Columns[tmp].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+				dataGridView.Columns[columnIndex].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			}
 
 

@@ -170,9 +170,9 @@ namespace Fensarex.DialogsBase.Controls
 
 				}
 			}
-			catch (Exception xxx)
+			catch (Exception ex)
 			{
-				throw xxx;
+				throw ex;
 			}
 		}
 	}

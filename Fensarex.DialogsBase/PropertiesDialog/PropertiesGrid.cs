@@ -858,10 +858,10 @@ namespace Fensarex.DialogsBase.PropertiesDialog
 
       if (activeCategory == null)
       {
-        var temp = _model.Categories;
-        if (temp.Any())
+        var categories = _model.Categories;
+        if (categories.Any())
         {
-          activeCategory = temp.First();
+          activeCategory = categories.First();
           _lastActiveCategory = activeCategory.GetLabelPath();
         }
         else
