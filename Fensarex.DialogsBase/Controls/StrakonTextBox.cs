@@ -50,25 +50,23 @@ namespace Fensarex.DialogsBase.Controls
             // 0x100 is WM_KEYDOWN. Both Ctrl and Alt must be held, and no other modifier may be.
             if ((m.Msg == 0x100) && (Control.ModifierKeys == (Keys.Alt | Keys.Control)))
             {
-                // Virtual-key codes for letters equal their uppercase ASCII codes, so this is
-                // Ctrl+Alt+O.
-                if (m.WParam.ToInt32() == 0x4f)
+                if (m.WParam.ToInt32() == (int)Keys.O)
                 {
                     this.InsertText(Fensarex.StrakonUtil.StrakonSubstitutionCharacters.SuperScript);
                 }
-                else if (m.WParam.ToInt32() == 0x55)
+                else if (m.WParam.ToInt32() == (int)Keys.U)
                 {
                     this.InsertText(Fensarex.StrakonUtil.StrakonSubstitutionCharacters.SubScript);
                 }
-                else if (m.WParam.ToInt32() == 0x44)
+                else if (m.WParam.ToInt32() == (int)Keys.D)
                 {
                     this.InsertText(Fensarex.StrakonUtil.StrakonSubstitutionCharacters.Diameter);
                 }
-                else if (m.WParam.ToInt32() == 0x4e)
+                else if (m.WParam.ToInt32() == (int)Keys.N)
                 {
                     this.InsertText(Fensarex.StrakonUtil.StrakonSubstitutionCharacters.PlainText);
                 }
-                else if (m.WParam.ToInt32() == 0x42)
+                else if (m.WParam.ToInt32() == (int)Keys.B)
                 {
                     this.InsertText(Fensarex.StrakonUtil.StrakonSubstitutionCharacters.LineBreak);
                 }
