@@ -1957,19 +1957,19 @@ namespace Fensarex.DialogsBase.Test
                 path = @"C:\CAD.Programme\Version.2012\daten\fensarex\Examples";
             }
 
-            string dummy1Text = string.Empty;
-            string dummy2Text = string.Empty;
+            string firstGroupName = string.Empty;
+            string secondGroupName = string.Empty;
             switch (type)
             {
                 // Type 16 gets plan group names. Every other type gets the two standard catalogue
                 // names.
                 case 16:  // Plankatalog
-                    dummy1Text = "plan-1";
-                    dummy2Text = "plan-2";
+                    firstGroupName = "plan-1";
+                    secondGroupName = "plan-2";
                     break;
                 default:
-                    dummy1Text = "STANDARD";
-                    dummy2Text = "STANDARD_1";
+                    firstGroupName = "STANDARD";
+                    secondGroupName = "STANDARD_1";
                     break;
             }
 
@@ -1986,15 +1986,15 @@ namespace Fensarex.DialogsBase.Test
                 // Other even indices get only the second (2, 4, 8). The rest get both (1, 5, 7).
                 if (i % 3 == 0)
                 {
-                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = dummy1Text } });
+                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = firstGroupName } });
                 }
                 else if (i % 2 == 0)
                 {
-                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = dummy2Text } });
+                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = secondGroupName } });
                 }
                 else
                 {
-                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = dummy1Text }, new StringStruct { Text = dummy2Text } });
+                    item.Groups = new List<StringStruct>(new[] { new StringStruct { Text = firstGroupName }, new StringStruct { Text = secondGroupName } });
                 }
 
                 // Types 3 and 4 keep these three fields. Types 6, 7, 8 and 15 get two more in the
