@@ -28,7 +28,7 @@ namespace Fensarex.DialogsBase.Controls
         private Dictionary<Keys, string> _replacingMap;
         protected PropInPlaceTextbox mEdit;
         protected PropertyEnumerator mOwnerPropertyEnum;
-        private bool tbmc = false;
+        private bool _textBoxClickAttached = false;
         private bool _dontTransferFocus;
         private bool _pushed;
         private bool _mouseOver;
@@ -107,19 +107,19 @@ namespace Fensarex.DialogsBase.Controls
                     // The click handler unsubscribes itself after one click, so this flag records
                     // whether it is still attached; without it, each rebind would add another
                     // subscription and the action would run several times per click.
-                    if (!tbmc)
+                    if (!_textBoxClickAttached)
                     {
                         TextBox.MouseClick += TextBox_MouseClick;
-                        tbmc = true;
+                        _textBoxClickAttached = true;
                     }
                 }
                 else
                 {
-                    if (tbmc)
+                    if (_textBoxClickAttached)
                     {
                         TextBox.MouseClick -= TextBox_MouseClick;
                         TextBox.Tag = null;
-                        tbmc = false;
+                        _textBoxClickAttached = false;
                     }
                     SetButtonConfigs(actionDescriptorsField.ActionDescriptors);
                 }
@@ -135,7 +135,7 @@ namespace Fensarex.DialogsBase.Controls
             if (TextBox.Tag is ActionDescriptor ad && PerformAction != null && ad != null && ad.ActionDelegate != null)
                 PerformAction.Invoke(this, new PerformActionEventArgs(ad.ActionDelegate, ad.Tag));
             TextBox.MouseClick -= TextBox_MouseClick;
-            tbmc = false;
+            _textBoxClickAttached = false;
         }
 
         protected override void OnParentChanged(EventArgs e)
