@@ -120,7 +120,7 @@ namespace Fensarex.DialogsBase.Controls
 		{
 			// Enter is turned into Tab, so it moves to the next cell instead of committing the
 			// row.
-			if (msg.WParam.ToInt32() == 13)
+			if (msg.WParam.ToInt32() == (int)Keys.Enter)
 			{
 				SendKeys.Send("{Tab}");
 				return true;

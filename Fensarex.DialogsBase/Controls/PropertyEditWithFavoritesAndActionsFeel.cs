@@ -89,7 +89,7 @@ namespace Fensarex.DialogsBase.Controls
 		[System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.LinkDemand, Flags = System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
 		protected override void WndProc(ref Message m)
 		{
-			if ((m.Msg == 15))
+			if ((m.Msg == (int)WindowsMessages.WM_PAINT))
 			{
 				// When the value has an image list, the inner TextBox is hidden while this message
 				// is handled and shown again afterwards.

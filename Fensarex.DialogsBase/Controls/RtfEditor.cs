@@ -504,9 +504,9 @@ namespace Fensarex.DialogsBase.Controls
 
         private void _fontSizeComboBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter. The text is parsed with the invariant culture, so a decimal
+            // The text is parsed with the invariant culture, so a decimal
             // point is a dot.
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 string res = new DoubleValidator(1, 200).Validate(this._fontSizeComboBox.Text);
                 if (string.IsNullOrEmpty(res))

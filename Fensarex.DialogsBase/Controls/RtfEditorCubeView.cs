@@ -595,9 +595,9 @@ namespace Fensarex.DialogsBase.Controls
 
         private void _fontSizeComboBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // 13 is Enter. Input is accepted only when the validator returns no error text for the
+            // Input is accepted only when the validator returns no error text for the
             // range 1 to 200. Otherwise the error text is shown and the entry stays as it is.
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                 var err = new DoubleValidator(1, 200).Validate(_fontSizeComboBox.Text);
                 if (string.IsNullOrEmpty(err))
