@@ -65,17 +65,17 @@ namespace TR1
             if (linien.Length == 0 || linien[0].Length < 3 || !int.TryParse(linien[0].Substring(0, 3), out int kopf) || kopf != 18) return false;
 
             // ersten Schluessel ignorieren
-            for (int i1 = 10; i1 < linien.Count(); i1++)
+            for (int i = 10; i < linien.Count(); i++)
             {
                 // Four spellings are rewritten, but mixed case such as "Tr1" stays unchanged.
-                string x = linien[i1].Replace("TR1", "TR0");
+                string x = linien[i].Replace("TR1", "TR0");
                 x = x.Replace("TR 1", "TR0");
                 x = x.Replace("tr1", "TR0");
                 x = x.Replace("tr 1", "TR0");
 
-                if (x != linien[i1])
+                if (x != linien[i])
                 {
-                    linien[i1] = x;
+                    linien[i] = x;
                     geaendert = true;
                 }
             }
