@@ -84,8 +84,8 @@ namespace Fensarex.StrakonText
                 // _language is null and it is skipped.
                 if (_language == "pl")
                 {
-                    string burda = "ø";
-                    repaired = repaired.Replace(burda, "fi");
+                    string diameterSymbol = "ø";
+                    repaired = repaired.Replace(diameterSymbol, "fi");
                 }
                
             }
