@@ -110,7 +110,6 @@ namespace Fensarex.StrakonText
             if (repaired.Contains(REM))
             {
                 var iREM = repaired.IndexOf(REM);
-                var remarks = repaired.Substring(iREM);
                 repaired = repaired.Remove(iREM);
 
 
@@ -118,7 +117,6 @@ namespace Fensarex.StrakonText
             if (repaired.Contains(RARROW))
             {
                 var iREM = repaired.IndexOf(RARROW);
-                var remarks = repaired.Substring(iREM);
                 repaired = repaired.Remove(iREM);
 
             }
