@@ -367,9 +367,9 @@ namespace CaldeBex
                         if (i > 0 && points[i - 1, j] != null) {
                             float AX = points[i, j].RelPointL.Value.X;
                             float BX = points[i - 1, j].RelPointR.Value.X;
-                            // This first check uses a fixed spacing of 200, while the other three
+                            // This first check uses the fixed spacing MIN_PIN_ABST, while the other three
                             // use the reduced reserve mOTX or mOTY.
-                            if (Math.Abs(AX - BX) < 200) {
+                            if (Math.Abs(AX - BX) < MIN_PIN_ABST) {
                                 if (Math.Abs(points[i, j].RelPointL.Value.X - basPoints[i, j].Value.X) >
                                     Math.Abs(points[i - 1, j].RelPointR.Value.X - basPoints[i - 1, j].Value.X)) {
                                     points[i, j].RelPointL = null;
