@@ -255,12 +255,12 @@ namespace CaldeBex
                 for (int j = 0; j < cols; j++) {
                     // Slots may be null when GibAchsialPoints found nothing in any direction.
                     if (points[i, j] != null){
-                        PointF[] points2;
+                        PointF[] kreuzPoints;
                         
-                        points2 = points[i, j].GetPoints();
+                        kreuzPoints = points[i, j].GetPoints();
                         
-                        if (points2 != null)
-                            erg.AddRange(points2);
+                        if (kreuzPoints != null)
+                            erg.AddRange(kreuzPoints);
                     }
                 }
 
