@@ -196,8 +196,7 @@ namespace Fensarex.Util
 
         public static Dictionary<string, object> XmlNodeAttributesToDict(XmlNode dataNode)
         {
-            var columnNameValueMap = new Dictionary<string, object>();
-            return columnNameValueMap;
+            return new Dictionary<string, object>();
         }
 
         public void Close()

@@ -143,9 +143,7 @@ namespace Fensarex.Util
         // Creates a new workbook with just the Sheets
         private static Workbook CreateWorkbookWithSheets()
         {
-            var newWorkbook = new Workbook(new Sheets());
-
-            return newWorkbook;
+            return new Workbook(new Sheets());
         }
 
         public static SharedStringTable CreateSharedStringTable()
