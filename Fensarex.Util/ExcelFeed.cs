@@ -1140,17 +1140,17 @@ namespace Fensarex.Util
             ImagePositioningEMU imagePositioning = new ImagePositioningEMU(imageFileName, maxWidth, maxHeight, offsetX, offsetY);
             long imageWidth = imagePositioning.Width;
             long imageHeight = imagePositioning.Height;
-            long maxWidth2 = imagePositioning.MaxWidth;
-            long maxHeight2 = imagePositioning.MaxHeight;
+            long maxWidthEmu = imagePositioning.MaxWidth;
+            long maxHeightEmu = imagePositioning.MaxHeight;
 
             // Scaling by the larger of the two ratios keeps the aspect ratio, and the image then
             // fits both limits. Example: 2000x1000 into 1000x1000 gives ratios 2 and 1, so the
             // result is 1000x500.
-            if (imageHeight > maxHeight2 || imageWidth > maxWidth2)
+            if (imageHeight > maxHeightEmu || imageWidth > maxWidthEmu)
             {
                 //adapt imageHeight, adapt imageWidth => divide by greater ratio..
-                double ratioWidth = ((double)imageWidth / maxWidth2);
-                double ratioHeight = ((double)imageHeight / maxHeight2);
+                double ratioWidth = ((double)imageWidth / maxWidthEmu);
+                double ratioHeight = ((double)imageHeight / maxHeightEmu);
                 double ratio = Math.Max(ratioWidth, ratioHeight);
                 imageWidth = (long)(imageWidth / ratio);
                 imageHeight = (long)(imageHeight / ratio);
