@@ -2373,11 +2373,11 @@ namespace Fensarex.Util
                     // ReSharper disable once RedundantNameQualifier
                     System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture,
                 out double result2);
-            string newCellText2 = newCellText.Trim().Trim("+-".ToCharArray());
+            string unsignedText = newCellText.Trim().Trim("+-".ToCharArray());
             // A leading zero is rejected unless it stands alone or is directly followed by the
             // decimal point: "0123" is rejected, while "0" and "0.5" are accepted. Signs and outer
             // whitespace are stripped before the check.
-            bool containsBadCharacters = newCellText2.StartsWith("0") && newCellText2.Length > 1 && !newCellText2.IndexOf(".").Equals(1);
+            bool containsBadCharacters = unsignedText.StartsWith("0") && unsignedText.Length > 1 && !unsignedText.IndexOf(".").Equals(1);
             return result && !containsBadCharacters;
         }
 
