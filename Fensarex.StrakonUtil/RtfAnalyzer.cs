@@ -612,8 +612,8 @@ namespace Fensarex.StrakonUtil
 			// Height value of 16 px with ascent 1854 and descent 434 gives about 12.96 px ascent.
 			this.CellAscentPix = (f.GetHeight()) * (CellAscent) / (CellAscent + CellDescent);
 			this.CellDescentPix = (f.GetHeight()) * (CellDescent) / (CellAscent + CellDescent);
-			this.LineSpacingPix = (f.GetHeight()) * (float)LineSpacing / (CellAscent + CellDescent);
-			this.EmHeightPix = (f.GetHeight()) * (float)EmHeight / (CellAscent + CellDescent);
+			this.LineSpacingPix = (f.GetHeight()) * LineSpacing / (CellAscent + CellDescent);
+			this.EmHeightPix = (f.GetHeight()) * EmHeight / (CellAscent + CellDescent);
 			// The baseline is the height scaled by ascent over line spacing, not over ascent plus
 			// descent like the other values.
 			BaseLine = (f.GetHeight()) * (CellAscent) / (LineSpacing);
