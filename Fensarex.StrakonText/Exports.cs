@@ -116,8 +116,8 @@ namespace Fensarex.StrakonText
             }
             if (repaired.Contains(RARROW))
             {
-                var iREM = repaired.IndexOf(RARROW);
-                repaired = repaired.Remove(iREM);
+                var iRARROW = repaired.IndexOf(RARROW);
+                repaired = repaired.Remove(iRARROW);
 
             }
 
