@@ -173,14 +173,14 @@ namespace Fensarex.StrakonText
                     // Any non-digit ends a token and is then appended literally, so "@12 x" looks
                     // up record NNNN-FL-12 and keeps the space. "@" followed directly by a
                     // non-digit yields an empty token number and looks up NNNN-FL-.
-                    var howToProcessData = !IsDigit(c);
-                    if (!howToProcessData)
+                    var endsToken = !IsDigit(c);
+                    if (!endsToken)
                     {
                         tokenLength = tokenLength + 1;
                     }
 
 
-                    if (mustProcessNow || howToProcessData)
+                    if (mustProcessNow || endsToken)
                     {
                         //process token From to To Length             
                         var tokenNumber = rawText.Substring(tokenStarts, tokenLength);
@@ -195,7 +195,7 @@ namespace Fensarex.StrakonText
                         formattedTextBuilder.Append(tkTxt);
 
                         tokenStarts = -1;
-                        if (howToProcessData)
+                        if (endsToken)
                         {
                             formattedTextBuilder.Append(c);
                         }
