@@ -8,19 +8,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
     {
       private void PrepareElementplanReinforcementForDisplay()
       {
-        bool value3;
-        bool value2;
-        bool value;
+        bool designedMesh;
+        bool mesh;
+        bool rebar;
         // One holder is reused for all three reads, and each value is copied out right after its
         // GetValue call, before the next mapping uses the holder.
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew", "1"), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        rebar = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat", "0"), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
+        mesh = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Zma", "0"), BoolTo10).GetValue();
-        value3 = valueHolder.Value;
-        _model.ElementplanReinforcement.Reinforcement.Value = (int)GetReinforcementType(value, value2, value3);
+        designedMesh = valueHolder.Value;
+        _model.ElementplanReinforcement.Reinforcement.Value = (int)GetReinforcementType(rebar, mesh, designedMesh);
       }
 
       /// <summary>
@@ -29,64 +29,64 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       /// </summary>
       private void PrepareElementplanReinforcementThermowall3rdForDisplay()
       {
-        bool value3;
-        bool value2;
-        bool value;
+        bool designedMesh;
+        bool mesh;
+        bool rebar;
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_TW3", "1"), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        rebar = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_TW3", "0"), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
+        mesh = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Zma_TW3", "0"), BoolTo10).GetValue();
-        value3 = valueHolder.Value;
-        _model.ElementplanReinforcement.ReinforcementThermowall3rdLayer.Value = (int)GetReinforcementType(value, value2, value3);
+        designedMesh = valueHolder.Value;
+        _model.ElementplanReinforcement.ReinforcementThermowall3rdLayer.Value = (int)GetReinforcementType(rebar, mesh, designedMesh);
       }
 
       private void PrepareElementplanReinforcementDoubleWallForDisplay()
       {
-        bool value3;
-        bool value2;
-        bool value;
+        bool designedMesh;
+        bool mesh;
+        bool rebar;
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         // The fallbacks here are the general wall flags read by GetCurrentReinforcementSettings,
         // not fixed strings, so an unset double wall flag takes on the general setting.
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_DW", _takeRebar), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        rebar = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_DW", _takeMesh), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
+        mesh = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Zma_DW", _takedesignedMesh), BoolTo10).GetValue();
-        value3 = valueHolder.Value;
-        _model.ElementplanReinforcement.ReinforcementDoubleWalls.Value = (int)GetReinforcementType(value, value2, value3);
+        designedMesh = valueHolder.Value;
+        _model.ElementplanReinforcement.ReinforcementDoubleWalls.Value = (int)GetReinforcementType(rebar, mesh, designedMesh);
       }
 
       private void PrepareElementplanReinforcementSolidWallForDisplay()
       {
-        bool value3;
-        bool value2;
-        bool value;
+        bool designedMesh;
+        bool mesh;
+        bool rebar;
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_SW", _takeRebar), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        rebar = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_SW", _takeMesh), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
+        mesh = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Zma_SW", _takedesignedMesh), BoolTo10).GetValue();
-        value3 = valueHolder.Value;
-        _model.ElementplanReinforcement.ReinforcementSolidWalls.Value = (int)GetReinforcementType(value, value2, value3);
+        designedMesh = valueHolder.Value;
+        _model.ElementplanReinforcement.ReinforcementSolidWalls.Value = (int)GetReinforcementType(rebar, mesh, designedMesh);
       }
 
       private void PrepareElementplanReinforcementThermoWallForDisplay()
       {
-        bool value3;
-        bool value2;
-        bool value;
+        bool designedMesh;
+        bool mesh;
+        bool rebar;
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Bew_TW", _takeRebar), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        rebar = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Mat_TW", _takeMesh), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
+        mesh = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", _pkap + "Auto_Zma_TW", _takedesignedMesh), BoolTo10).GetValue();
-        value3 = valueHolder.Value;
-        _model.ElementplanReinforcement.ReinforcementThermoWalls.Value = (int)GetReinforcementType(value, value2, value3);
+        designedMesh = valueHolder.Value;
+        _model.ElementplanReinforcement.ReinforcementThermoWalls.Value = (int)GetReinforcementType(rebar, mesh, designedMesh);
       }
 
       /// <summary>
@@ -146,26 +146,26 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
       /// </summary>
       private void PrepareBendIronInExtironForDisplay()
       {
-        bool value2;
-        bool value;
+        bool nonStandardBendShape;
+        bool bentBars;
         ValueHolder<bool> valueHolder = new ValueHolder<bool>(true);
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", "Unitechnik_Gebogene_Eisen_nach_Extiron", "0"), BoolTo10).GetValue();
-        value = valueHolder.Value;
+        bentBars = valueHolder.Value;
         Mapping<bool>(valueHolder, StrasysVor("L____VAL", "Unitechnik_NoStd_Biegeform_nach_Extiron", "0"), BoolTo10).GetValue();
-        value2 = valueHolder.Value;
-        if (!value && !value2)
+        nonStandardBendShape = valueHolder.Value;
+        if (!bentBars && !nonStandardBendShape)
         {
           _model.Extiron.BendIronInExtiron.Value = 1;
         }
-        else if (!value && value2)
+        else if (!bentBars && nonStandardBendShape)
         {
           _model.Extiron.BendIronInExtiron.Value = 2;
         }
-        else if (value && !value2)
+        else if (bentBars && !nonStandardBendShape)
         {
           _model.Extiron.BendIronInExtiron.Value = 3;
         }
-        else if (value && value2)
+        else if (bentBars && nonStandardBendShape)
         {
           _model.Extiron.BendIronInExtiron.Value = 3;
         }
