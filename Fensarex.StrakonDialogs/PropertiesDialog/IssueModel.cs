@@ -156,9 +156,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     // Values are sorted before being added, so the suggestions appear
                     // alphabetically whatever key order the file holds.
                     list.Sort();
-                    foreach (string item3 in list)
+                    foreach (string assignee in list)
                     {
-                        General.AssignedTo.Favorites.Add(new ListFieldOption<string>(item3, null, item3));
+                        General.AssignedTo.Favorites.Add(new ListFieldOption<string>(assignee, null, assignee));
                     }
                 }
                 catch (Exception)
@@ -186,23 +186,23 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 return false;
             }
 
-            int num = 0;
+            int retries = 0;
             // Retries while SoftLock returns true, at most three more calls. The write below runs
             // only if a call returned false within those attempts; the third retry ends the loop
-            // with num equal to 3.
+            // with retries equal to 3.
             while (Strakon.SoftLock(_bcfSysPath, IssueModelStrings.DialogName))
             {
-                if (num == 3)
+                if (retries == 3)
                 {
                     break;
                 }
 
-                num++;
+                retries++;
             }
 
-            // num is below 3 only when the loop ended because SoftLock returned false, so only
+            // retries is below 3 only when the loop ended because SoftLock returned false, so only
             // that case reads and rewrites the file.
-            if (num < 3)
+            if (retries < 3)
             {
                 var sysFile = new SysFile();
                 sysFile.Read(_bcfSysPath);
@@ -214,11 +214,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // string.Compare is culture-sensitive, so the order follows the current culture,
                 // matching the list.Sort used when reading.
                 General.AssignedTo.Favorites.Sort(CompareFavorites);
-                var num2 = 0;
+                var position = 0;
                 foreach (var item in General.AssignedTo.Favorites)
                 {
-                    sysFileChapter.SetValue(num2.ToString(), item.Value);
-                    num2++;
+                    sysFileChapter.SetValue(position.ToString(), item.Value);
+                    position++;
                 }
 
                 sysFile.Write(_bcfSysPath);
@@ -229,7 +229,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // The hint is shown only when the lock attempts ran out and a non-blank message
                 // was passed. ShowDialog passes none, so that path stays silent.
-                if (num == 3 && !string.IsNullOrEmpty(message) && !string.IsNullOrWhiteSpace(message))
+                if (retries == 3 && !string.IsNullOrEmpty(message) && !string.IsNullOrWhiteSpace(message))
                 {
                     NotifyDialog.ShowMessage(Strings.MessageBox_Hint, message, NotifyButtonSet.Ok);
                 }
@@ -426,9 +426,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // comments untouched.
             General.Comments.Items.Clear();
             dialog.Items.SortBy("DateTime", ListSortDirection.Ascending);
-            foreach (BcfCommentView item2 in dialog.Items)
+            foreach (BcfCommentView comment in dialog.Items)
             {
-                General.Comments.Items.Add(item2);
+                General.Comments.Items.Add(comment);
             }
 
             General.Comments.LastCommentToView();
