@@ -150,8 +150,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     List<string> list = new List<string>();
                     foreach (string item in sysFileChapter.Entries)
                     {
-                        string item2 = sysFileChapter.GetValue(item);
-                        list.Add(item2);
+                        list.Add(sysFileChapter.GetValue(item));
                     }
                     // Values are sorted before being added, so the suggestions appear
                     // alphabetically whatever key order the file holds.
