@@ -193,13 +193,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// matching field is enabled; it stays read-only in Show mode.
 			if (DimensionParameter.Unit.Changed && updateReason != PropertiesUpdateReason.Initialize)
 			{
-				bool flag = _mode == Mode.Show;
-				bool flag2 = _mode != Mode.Correction;
-				bool flag3 = DimensionUnitDialog.IsDimensionAngloAmerican(DimensionParameter.Unit.Value);
-				DimensionParameter.DecimalPlaces.PrepareEnabling(flag2, _saveEnableDecimalPlaces, !flag3 && !flag);
+				bool disableFields = _mode == Mode.Show;
+				bool enableManually = _mode != Mode.Correction;
+				bool angloAmericanDimension = DimensionUnitDialog.IsDimensionAngloAmerican(DimensionParameter.Unit.Value);
+				DimensionParameter.DecimalPlaces.PrepareEnabling(enableManually, _saveEnableDecimalPlaces, !angloAmericanDimension && !disableFields);
 				if (DimensionParameter.AngloAmericanDecimalPlaces != null)
 				{
-					DimensionParameter.AngloAmericanDecimalPlaces.PrepareEnabling(flag2, _saveEnableDecimalPlaces, flag3 && !flag);
+					DimensionParameter.AngloAmericanDecimalPlaces.PrepareEnabling(enableManually, _saveEnableDecimalPlaces, angloAmericanDimension && !disableFields);
 				}
 			}
 			// Reset restores the saved state itself, so the manual enable flag is not overwritten
@@ -236,10 +236,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			}
 			// True for every mode except Correction and Show, i.e. all modes that edit several
 			// dimensions at once.
-			bool layerSelection = _mode != Mode.Correction && _mode != Mode.Show;
+			bool considerEnabled = _mode != Mode.Correction && _mode != Mode.Show;
 			bool layerListSelection = _mode == Mode.LayerSelection;
-			DimensionParameter.SetFieldValues(data.Parameter, data.Layer, layerSelection, layerListSelection);
-			if (layerSelection)
+			DimensionParameter.SetFieldValues(data.Parameter, data.Layer, considerEnabled, layerListSelection);
+			if (considerEnabled)
 			{
 				TextParameter.DiametersymbolBeforeText.Value = false;
 				// In the selection modes an even terminator type is stored as the next lower odd
@@ -253,7 +253,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 					TextParameter.DiametersymbolBeforeText.Value = true;
 				}
 			}
-			TextParameter.SetFieldValues(data.TextParameter, layerSelection, layerListSelection);
+			TextParameter.SetFieldValues(data.TextParameter, considerEnabled, layerListSelection);
 		}
 
 		private void GetFieldValues(RadialDimensionData data)
@@ -262,19 +262,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			{
 				DimensionTypes.GetFieldValues(data.Types);
 			}
-			bool flag = _mode != Mode.Correction && _mode != Mode.Show;
+			bool considerEnabled = _mode != Mode.Correction && _mode != Mode.Show;
 			bool layerListSelection = _mode == Mode.LayerSelection;
 			// Reverses the split made in SetFieldValues: a ticked, enabled diameter symbol raises
 			// the odd terminator type by one again, e.g. 3 back to 4, before the values are read.
-			if (flag && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
+			if (considerEnabled && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
 			{
 				ListField<int> terminatorType = DimensionParameter.TerminatorType;
 				int value = terminatorType.Value;
 				terminatorType.Value = value + 1;
 			}
-			DimensionParameter.GetFieldValues(data.Parameter, out var layer, flag, layerListSelection);
+			DimensionParameter.GetFieldValues(data.Parameter, out var layer, considerEnabled, layerListSelection);
 			data.Layer = layer;
-			TextParameter.GetFieldValues(data.TextParameter, flag, layerListSelection);
+			TextParameter.GetFieldValues(data.TextParameter, considerEnabled, layerListSelection);
 		}
 
 		internal RadialDimensionData GetDimensionValues()
