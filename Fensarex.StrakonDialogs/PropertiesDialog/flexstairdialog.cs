@@ -47,9 +47,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 builder.RootCategory(caption, StairSettingsStrings.WindingRuleEvoluteHelp);
 
             builder.NumberField(out StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);
             builder.NumberField(out WinderSteps, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);            
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);            
             MinimumTreadLengthFinished = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthFinished, StairSettingsStrings.MinimumTreadLengthFinishedHelp);
             MinimumTreadLengthFinished.WithIndentation(true);
             MinimumTreadLengthRaw = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthRaw, StairSettingsStrings.MinimumTreadLengthRawHelp);
@@ -143,13 +143,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             PropertiesCategory cat = builder.RootCategory(_caption, StairSettingsStrings.WindingRuleEvoluteHelp);
             builder.NumberField(out StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFoot, StairSettingsStrings.StraightStepsFromFootHelp)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);
             builder.NumberField(out WinderSteps1, StairSettingsStrings.WinderSteps, StairSettingsStrings.WinderStepsHelp)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);
             builder.NumberField(out StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWind, StairSettingsStrings.StraightStepsFromWindHelp)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);
             builder.NumberField(out WinderSteps2, StairSettingsStrings.WinderSteps2, StairSettingsStrings.WinderSteps2Help)
-                .WithDecimalPlaces(0).WithIncrement((double)1).WithRange((double)0, double.MaxValue);
+                .WithDecimalPlaces(0).WithIncrement(1).WithRange(0, double.MaxValue);
             MinimumTreadLengthFinished = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthFinished, StairSettingsStrings.MinimumTreadLengthFinishedHelp);
             MinimumTreadLengthFinished.WithIndentation(true);
             MinimumTreadLengthRaw = cat.MeasurementFieldLength(StairSettingsStrings.MinimumTreadLengthRaw, StairSettingsStrings.MinimumTreadLengthRawHelp);
