@@ -302,7 +302,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // Distribution, pattern and lap change apply only when a rest rule needs them. Cancel
             // (no rest sheet) and Calculate (value 0) disable them.
-            bool flag = data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Cancel ? false : (int)data.Cross.EndWidthDimensionRule.Value == 0 ? false : true;
+            bool flag = data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Cancel ? false : data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Calculate ? false : true;
             data.Cross.DistributionFactor.Enabled = flag;
             data.Cross.WidthPatternRule.Enabled = flag;
             data.Cross.LapChangeValue.Enabled = flag;
