@@ -302,26 +302,26 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             // Distribution, pattern and lap change apply only when a rest rule needs them. Cancel
             // (no rest sheet) and Calculate (value 0) disable them.
-            bool flag = data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Cancel ? false : data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Calculate ? false : true;
-            data.Cross.DistributionFactor.Enabled = flag;
-            data.Cross.WidthPatternRule.Enabled = flag;
-            data.Cross.LapChangeValue.Enabled = flag;
+            bool enabled = data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Cancel ? false : data.Cross.EndWidthDimensionRule.Value == KindOfLastSizeRule.Calculate ? false : true;
+            data.Cross.DistributionFactor.Enabled = enabled;
+            data.Cross.WidthPatternRule.Enabled = enabled;
+            data.Cross.LapChangeValue.Enabled = enabled;
             int i = 0;
             foreach (ListField<MeshPieces> v in data.Bearing.StartLengthDimensionRow)
             {
                 // Only the first GroupUntilRow rows are editable. For example, a group of 3
                 // enables rows 1 to 3 (indices 0 to 2) and disables the other seven.
-                flag = i >= data.Bearing.GroupUntilRow.Value ? false : true;
-                data.Bearing.StartLengthDimensionRow[i].Enabled = flag;
+                enabled = i >= data.Bearing.GroupUntilRow.Value ? false : true;
+                data.Bearing.StartLengthDimensionRow[i].Enabled = enabled;
                 i += 1;
             }
 
             // This is true for every rule except Calculate, which is 0. Bearing offers no Cancel
             // option.
-            flag = (uint)data.Bearing.EndLengthDimensionRule.Value > 0u;
-            data.Bearing.DistributionFactor.Enabled = flag;
-            data.Bearing.PatternRule.Enabled = flag;
-            data.Bearing.LapChangeValue.Enabled = flag;
+            enabled = (uint)data.Bearing.EndLengthDimensionRule.Value > 0u;
+            data.Bearing.DistributionFactor.Enabled = enabled;
+            data.Bearing.PatternRule.Enabled = enabled;
+            data.Bearing.LapChangeValue.Enabled = enabled;
         }
 
         /// <summary>

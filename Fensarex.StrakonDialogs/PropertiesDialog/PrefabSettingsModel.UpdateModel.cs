@@ -24,13 +24,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 // When the format itself was edited (and this is not the default update reason),
                 // pass the chosen format so width and height are derived from it; otherwise pass
                 // -9 so the format is looked up from the current width and height instead.
-                var s1 = this.ElementplanLayout.PaperFormat.Changed && updateReason != default(PropertiesUpdateReason) ? this.ElementplanLayout.PaperFormat.Value : -9;
+                var paperFormat = this.ElementplanLayout.PaperFormat.Changed && updateReason != default(PropertiesUpdateReason) ? this.ElementplanLayout.PaperFormat.Value : -9;
 
                 var w = this.ElementplanLayout.PaperSizeWidth.Value;
                 var h = this.ElementplanLayout.PaperSizeHeight.Value;
-                Strakon2.GetDinAFormatOrPaperSize(ref s1, ref w, ref h);
+                Strakon2.GetDinAFormatOrPaperSize(ref paperFormat, ref w, ref h);
 
-                // Same condition as for s1, so only one side is written back: an edited format
+                // Same condition as for paperFormat, so only one side is written back: an edited format
                 // overwrites the paper size, while an edited width or height (or a default-reason
                 // update) only updates the format. Writing both would undo the user's own edit.
                 if (this.ElementplanLayout.PaperFormat.Changed && updateReason != default(PropertiesUpdateReason))
@@ -39,7 +39,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     this.ElementplanLayout.PaperSizeHeight.Value = h;
                 }
                 else
-                    this.ElementplanLayout.PaperFormat.Value = s1;
+                    this.ElementplanLayout.PaperFormat.Value = paperFormat;
             }
             #endregion
 

@@ -263,12 +263,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     stlistausgabe[4] = _model.DetailedDrawingLists.BendingShape.Value ? 2 : 1;
                     
                     value = "";
-                    foreach (int item2 in stlistausgabe)
+                    foreach (int number in stlistausgabe)
                     {
                         // Every number is followed by a space, so the stored string always ends
                         // with a trailing space. For example, the list [2, 0, 14] is written as "2
                         // 0 14 ".
-                        value = value + item2 + " ";
+                        value = value + number + " ";
                     }
 
                     Profile.SetValue("I*2__VAL", "STAHL_DRSARS", value);
