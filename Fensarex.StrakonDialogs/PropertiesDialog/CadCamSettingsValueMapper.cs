@@ -24,7 +24,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         protected override IEnumerable<IValueMapping> GetMappings()
         {
             // A null converter means the version string is stored unchanged, with no quoting.
-            yield return Mapping((IValueAccessor<string>)(object)_model.Data.Version, StrasysVor("R*4__VAL", "Unitechnik_Version", "6.0"), (IStringConverter<string>)null);
+            yield return Mapping(_model.Data.Version, StrasysVor("R*4__VAL", "Unitechnik_Version", "6.0"), (IStringConverter<string>)null);
             // BoolTo10 stores a flag as "1" or "0", so each default here is written the same way.
             yield return Mapping(_model.Data.HpglFiles, StrasysVor("L____VAL", "HPGL_bei_LTR_Abgabe", "0"), BoolTo10);
             yield return Mapping(_model.Data.Pdf, StrasysVor("L____VAL", "PDF_bei_LTR_Abgabe", "1"), BoolTo10);
@@ -36,7 +36,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             yield return Mapping(_model.Data.CheckHostFile, StrasysVor("L____VAL", "Unitechnik_Check_LTR_Datei", "0"), BoolTo10);
             // Text settings are written quoted through QuotedString. The default is a pattern
             // string that is passed through as it stands.
-            yield return Mapping((IValueAccessor<string>)(object)_model.Data.FileName, StrasysVor("CHR__VAL", "Unitechnikabgabedatei_man", "!10[1:5]!3[1:3]"), QuotedString);
+            yield return Mapping(_model.Data.FileName, StrasysVor("CHR__VAL", "Unitechnikabgabedatei_man", "!10[1:5]!3[1:3]"), QuotedString);
             // The six pen keys follow the Pens indices set up in InitFields; each one defaults to
             // pen 1.
             yield return Mapping(_model.linePorperties.Pens[0], StrasysVor("I*2__VAL", "UNITECH_POL_KEINEFASE", "1"), IntNumber);
@@ -47,7 +47,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             yield return Mapping(_model.linePorperties.Pens[5], StrasysVor("I*2__VAL", "UNITECH_POL_SONDERSCHALUNG", "1"), IntNumber);
             yield return Mapping(_model.Data.CheckMounpart, StrasysVor("L____VAL", "UNITECH_POL_SUCHEBT", "1"), BoolTo10);
             yield return Mapping(_model.Data.CheckReforcem, StrasysVor("L____VAL", "UNITECH_POL_SUCHBEW", "1"), BoolTo10);
-            yield return Mapping((IValueAccessor<string>)(object)_model.Data.FlexFileName, StrasysVor("CHR__VAL", "Unitechnik_Flex_Dateiname", "%NAME%"), QuotedString);
+            yield return Mapping(_model.Data.FlexFileName, StrasysVor("CHR__VAL", "Unitechnik_Flex_Dateiname", "%NAME%"), QuotedString);
             // The default 0 is the "ask each time" option in GetFillIn.
             yield return Mapping(_model.Data.FillIn, StrasysVor("I*2__VAL", "Unitechnik_Flexbauteil_Einfuellseite", "0"), IntNumber);
             // The default -1 is the "ask each time" option in GetRotation.
