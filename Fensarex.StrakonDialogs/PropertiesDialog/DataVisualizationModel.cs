@@ -30,8 +30,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
 	        RootActionsGroup1 = new List<BasicRootActionDescriptor>
 	        {
-		        new RootActionDescriptorDirectcall(IconId16X16.OpenFile, (Action) RootAction_OpenFile) {HelpText = Strings.Open},
-		        new RootActionDescriptorDirectcall(IconId16X16.SaveAs, (Action) RootAction_SaveAs) {HelpText = Strings.SaveAs}
+		        new RootActionDescriptorDirectcall(IconId16X16.OpenFile, RootAction_OpenFile) {HelpText = Strings.Open},
+		        new RootActionDescriptorDirectcall(IconId16X16.SaveAs, RootAction_SaveAs) {HelpText = Strings.SaveAs}
 			};
 	        RootActionsGroup2 =
 		        StandardRightGroup(RightGroupType.Search);

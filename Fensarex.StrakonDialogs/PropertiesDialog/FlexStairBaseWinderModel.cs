@@ -117,7 +117,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The smoothing factor is stored as an integer; writing it back truncates any
             // fraction, which matches the whole-number increment of the field.
-            UndersideSmoothingFactor.Value = (double)data.UndersideSmoothingFactor;
+            UndersideSmoothingFactor.Value = data.UndersideSmoothingFactor;
             WalkingLineAccordingToDIN.Value = data.WalkingLineAccordingToDIN;
 
             HandrailSide.Value = data.HandrailSide;

@@ -209,7 +209,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 AmountRisersInput.Value = true;
             }
-            AmountRisers.Value = (double)_data.StandardGeometry.AmountRisers;
+            AmountRisers.Value = _data.StandardGeometry.AmountRisers;
             AmountRisers.Enabled = (_data.StandardGeometry.AmountRisersInput
                                     && !ExternallyBlocked.AmountRisersBlocked);
             Rise.Value = _data.StandardGeometry.Rise;  

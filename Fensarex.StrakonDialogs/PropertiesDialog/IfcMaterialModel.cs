@@ -108,7 +108,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 					continue;
 				}
 				material.FromViewToModel();
-				resultMaterials.Items.Add((material as IfcMaterialView).Data);
+				resultMaterials.Items.Add(material.Data);
 			}
 			
 			IfcMaterials materialsToAdd = new IfcMaterials();

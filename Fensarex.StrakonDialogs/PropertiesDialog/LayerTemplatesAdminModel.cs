@@ -129,7 +129,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             // Only a user edit that leaves a non-blank name is checked, so the defaulting above
             // never triggers a copy.
-            if (updateReason == PropertiesUpdateReason.Change && ((PropertiesObject)LayerTemplateFile.FileName).Changed && !string.IsNullOrWhiteSpace(LayerTemplateFile.FileName.Value))
+            if (updateReason == PropertiesUpdateReason.Change && LayerTemplateFile.FileName.Changed && !string.IsNullOrWhiteSpace(LayerTemplateFile.FileName.Value))
             {
                 bool found = false;
                 var options = LayerTemplateFile.FileName.Favorites;

@@ -80,7 +80,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             string title = string.Format("{0}: {1}", StairWellInputStrings.TitleFlexStairWell, Path.GetFileName(resultPath));
             // Only OK counts as confirmation. Any other result skips geometry creation and returns
             // false after the cleanup below.
-            bool retVal = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, (PropertiesModel)model, title, "FlexStairWellDialog", false) == DialogResult.OK;
+            bool retVal = StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, title, "FlexStairWellDialog", false) == DialogResult.OK;
             if (retVal)
             {
                 // A confirmed dialog still returns false without saving anything when the

@@ -175,7 +175,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             if (_mode == Mode.Correction || _mode == Mode.Show)
             {
                 Info.DimensionType.Value = StraightDimensionCorrectionStrings.LineDimension;
-                Info.DimensionNumber.Value = (double)data.DimensionNumber;
+                Info.DimensionNumber.Value = data.DimensionNumber;
                 Info.Angle.Value = data.Angle;
                 Info.Name.Value = data.TextParameter.Name;                
             }

@@ -170,7 +170,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 		{
 			// The parent category must be a PropertiesObject, because its label is passed to the
 			// PDF settings dialog. Any other parent makes the cast throw.
-			Strakon.ShowPdfSettingsDialog(((PropertiesObject)ParentCategory).Label);
+			Strakon.ShowPdfSettingsDialog(ParentCategory.Label);
 			Changed = true;
 		}
 	}
@@ -356,7 +356,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			Strakon.ShowPartTypeAdministrationDialog(ref prid, out name);
 			// Whatever id the part type dialog leaves in prid is taken, and that is 0 when the
 			// dialog leaves it unchanged.
-			Value = (int)prid;
+			Value = prid;
 		}
 
 	}

@@ -89,8 +89,8 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         internal void FieldValuesFromData(StairSingleWindingRulesData data)
         {
-            StraightStepsFromFoot.Value = (double)data.StraightStepsFromFoot;
-            WinderSteps.Value = (double)data.WinderSteps;
+            StraightStepsFromFoot.Value = data.StraightStepsFromFoot;
+            WinderSteps.Value = data.WinderSteps;
             MinimumTreadLengthFinished.Value = data.MinimumTreadLengthFinished;
             MinimumTreadLengthRaw.Value = data.MinimumTreadLengthRaw;
             AppliesToFinishedEdges.Value = data.AppliesToFinishedEdges;
@@ -184,10 +184,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
         internal void FieldValuesFromData(StairDoubleWindingRulesData data)
         {
-            StraightStepsFromFoot.Value = (double)data.StraightStepsFromFoot;
-            WinderSteps1.Value = (double)data.WinderSteps1;
-            StraightStepsFromWind.Value = (double)data.StraightStepsFromWind;
-            WinderSteps2.Value = (double)data.WinderSteps2;
+            StraightStepsFromFoot.Value = data.StraightStepsFromFoot;
+            WinderSteps1.Value = data.WinderSteps1;
+            StraightStepsFromWind.Value = data.StraightStepsFromWind;
+            WinderSteps2.Value = data.WinderSteps2;
             MinimumTreadLengthFinished.Value = data.MinimumTreadLengthFinished;
             MinimumTreadLengthRaw.Value = data.MinimumTreadLengthRaw;
             AppliesToFinishedEdges.Value = data.AppliesToFinishedEdges;
