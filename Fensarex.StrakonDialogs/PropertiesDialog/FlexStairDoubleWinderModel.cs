@@ -140,7 +140,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 StairPlacementDataList firstLastTreadLocation = new StairPlacementDataList();
                 // This final computation has no preview, so a zero editor pointer is passed. Its
                 // result decides whether the stair counts as saved.
-                showResult = Stairs.ShowStairDoubleWinderGeometry(ref data, ref resultPath, StairPreviewTypeAsInt(StairPreviewType.StairPreviewType_None), (IntPtr)0, applicationPtr, ref lastTreadData, ref firstLastTreadLocation);
+                showResult = Stairs.ShowStairDoubleWinderGeometry(ref data, ref resultPath, StairPreviewTypeAsInt(StairPreviewType.StairPreviewType_None), IntPtr.Zero, applicationPtr, ref lastTreadData, ref firstLastTreadLocation);
                 model.SetTreadValuesAndRecalculate(StairPreviewType.StairPreviewType_None, ref resultPath, ref lastTreadData, firstLastTreadLocation);
                 if (showResult)
                 {
