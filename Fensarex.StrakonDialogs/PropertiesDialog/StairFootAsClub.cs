@@ -3,9 +3,6 @@ using System;
 using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.StrakonDialogs;
 using Fensarex.StrakonInterfaces.DialogConfiguration;
-using sysbase = System;
-
-using badis = Fensarex.DialogsBase.PropertiesDialog;
 
 
 
@@ -64,7 +61,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             get { return Length.ParentCategory; }
         }
 
-        public override void Fill(badis.PropertiesModelBuilder builder)
+        public override void Fill(PropertiesModelBuilder builder)
         {
             builder.RootCategory(StairSettingsStrings.FootAsClub, StairSettingsStrings.FootAsClubHelp).WithHelpImage(Imagery.HelpImageId.Index_31);
 

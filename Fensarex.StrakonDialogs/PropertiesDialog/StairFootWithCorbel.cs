@@ -65,11 +65,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
             // The root category doubles as the dialog node, since Node returns EntranceLength's
             // parent.
-            PropertiesCategory badis = builder.RootCategory(StairSettingsStrings.FootWithCorbel, StairSettingsStrings.FootWithCorbelHelp).WithHelpImage(Imagery.HelpImageId.Index_32);
+            PropertiesCategory rootCategory = builder.RootCategory(StairSettingsStrings.FootWithCorbel, StairSettingsStrings.FootWithCorbelHelp).WithHelpImage(Imagery.HelpImageId.Index_32);
 
             builder.BoolField(out EnterHeight, StairSettingsStrings.FootWithCorbelEnterHeight, StairSettingsStrings.FootWithCorbelEnterHeightHelp);
 
-            Height = badis.MeasurementFieldLength(StairSettingsStrings.FootWithCorbelTotalHeight, StairSettingsStrings.FootWithCorbelTotalHeightHelp);
+            Height = rootCategory.MeasurementFieldLength(StairSettingsStrings.FootWithCorbelTotalHeight, StairSettingsStrings.FootWithCorbelTotalHeightHelp);
             // Total height starts disabled. FieldValuesFromData enables it only when EnterHeight
             // is set in the data.
             Height.WithIndentation(true).WithEnabled(false);
