@@ -777,15 +777,15 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // add a driver from a template.
             strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.Driver, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.PrinterDriver, null, actions, GetPrinterDriverOptions()).WithEditable(false);
             strakonPropertiesModelBuilder.ListField(out Printer.PrintToFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.OutputType, null, GetOutputTypes());
-            ActionDescriptor settingsDialog2 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PageSettingsDialog));
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.WindowsDevice, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Device, null, settingsDialog2, GetWindowsDeviceTypes()).WithEditable(false).WithIndentation(true);
+            ActionDescriptor pageSettingsDialog = new ActionDescriptor(IconId12X12.Document_Gear, new Action(PageSettingsDialog));
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.WindowsDevice, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Device, null, pageSettingsDialog, GetWindowsDeviceTypes()).WithEditable(false).WithIndentation(true);
             var category = strakonPropertiesModelBuilder.SubCategory(global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.File);
             strakonPropertiesModelBuilder.FolderBrowserDialogField(out Printer.PrintFilePath, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Path, null).WithEditable(true);
             strakonPropertiesModelBuilder.TextField(out Printer.PrintFileName, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Filename, null);
             strakonPropertiesModelBuilder.TextField(out Printer.PrintFileExt, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.Extansion, null);
             strakonPropertiesModelBuilder.BoolField(out Printer.UseSpoolFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.UseSpoolFile, null);
-            ActionDescriptor settingsDialog3 = new ActionDescriptor(IconId12X12.Document_Gear, new Action(EditSpoolFile));
-            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.SpoolFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.SpoolFile, null, settingsDialog3, GetSpoolFileOptions()).WithIndentation(true);
+            ActionDescriptor editSpoolFile = new ActionDescriptor(IconId12X12.Document_Gear, new Action(EditSpoolFile));
+            strakonPropertiesModelBuilder.TextWithFavoritesAndActionsField(out Printer.SpoolFile, global::Fensarex.StrakonDialogs.PropertiesDialog.PrinterSettingsStrings.SpoolFile, null, editSpoolFile, GetSpoolFileOptions()).WithIndentation(true);
         }
 
         public static ListFieldOptions<bool> GetOutputTypes()
