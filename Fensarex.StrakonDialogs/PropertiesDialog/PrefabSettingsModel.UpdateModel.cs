@@ -21,19 +21,19 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // stay in step without rewriting them on every update.
             if (this.ElementplanLayout.PaperSizeWidth.Changed || this.ElementplanLayout.PaperSizeHeight.Changed || this.ElementplanLayout.PaperFormat.Changed)
             {
-                // When the format itself was edited (and this is not the default update reason),
+                // When the format itself was edited (and this is not the Initialize update),
                 // pass the chosen format so width and height are derived from it; otherwise pass
                 // -9 so the format is looked up from the current width and height instead.
-                var paperFormat = this.ElementplanLayout.PaperFormat.Changed && updateReason != default(PropertiesUpdateReason) ? this.ElementplanLayout.PaperFormat.Value : -9;
+                var paperFormat = this.ElementplanLayout.PaperFormat.Changed && updateReason != PropertiesUpdateReason.Initialize ? this.ElementplanLayout.PaperFormat.Value : -9;
 
                 var w = this.ElementplanLayout.PaperSizeWidth.Value;
                 var h = this.ElementplanLayout.PaperSizeHeight.Value;
                 Strakon2.GetDinAFormatOrPaperSize(ref paperFormat, ref w, ref h);
 
                 // Same condition as for paperFormat, so only one side is written back: an edited format
-                // overwrites the paper size, while an edited width or height (or a default-reason
+                // overwrites the paper size, while an edited width or height (or an Initialize
                 // update) only updates the format. Writing both would undo the user's own edit.
-                if (this.ElementplanLayout.PaperFormat.Changed && updateReason != default(PropertiesUpdateReason))
+                if (this.ElementplanLayout.PaperFormat.Changed && updateReason != PropertiesUpdateReason.Initialize)
                 {
                     this.ElementplanLayout.PaperSizeWidth.Value = w;
                     this.ElementplanLayout.PaperSizeHeight.Value = h;
