@@ -247,9 +247,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				// ticked.
 				if (DimensionParameter.TerminatorType.Value % 2 == 0)
 				{
-					ListField<int> terminatorType = DimensionParameter.TerminatorType;
-					int value = terminatorType.Value;
-					terminatorType.Value = value - 1;
+					DimensionParameter.TerminatorType.Value--;
 					TextParameter.DiametersymbolBeforeText.Value = true;
 				}
 			}
@@ -268,9 +266,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// the odd terminator type by one again, e.g. 3 back to 4, before the values are read.
 			if (considerEnabled && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
 			{
-				ListField<int> terminatorType = DimensionParameter.TerminatorType;
-				int value = terminatorType.Value;
-				terminatorType.Value = value + 1;
+				DimensionParameter.TerminatorType.Value++;
 			}
 			DimensionParameter.GetFieldValues(data.Parameter, out var layer, considerEnabled, layerListSelection);
 			data.Layer = layer;
@@ -288,9 +284,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			// back so the preview does not keep bumping the value shown in the dialog.
 			if (_mode != Mode.Correction && _mode != Mode.Show && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
 			{
-				ListField<int> terminatorType = DimensionParameter.TerminatorType;
-				int value = terminatorType.Value;
-				terminatorType.Value = value - 1;
+				DimensionParameter.TerminatorType.Value--;
 			}
 			return radialDimensionData;
 		}
@@ -323,9 +317,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			GetFieldValues(radialDimensionData);
 			if (_mode != Mode.Correction && _mode != Mode.Show && TextParameter.DiametersymbolBeforeText.Value && TextParameter.DiametersymbolBeforeText.Enabled)
 			{
-				ListField<int> terminatorType = DimensionParameter.TerminatorType;
-				int value = terminatorType.Value;
-				terminatorType.Value = value - 1;
+				DimensionParameter.TerminatorType.Value--;
 			}
 			// Hands input to the drawing for the pick and returns it to the dialog when the block
 			// ends.
