@@ -436,11 +436,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 			nAAttributes.MeshDisplay.Diagonal.Linetype = 1;
 			nAAttributes.Other = new StrakonInterfaces.MeshSetting.Other();
 			nAAttributes.Other.LayingRepresent = 1;
-			bool flag = true;
+			bool withCheckBoxes = true;
 			MeshNASettingsModel meshNASettingsModel = new MeshNASettingsModel();
 			StrakonPropertiesModelBuilder builder = new StrakonPropertiesModelBuilder(meshNASettingsModel);
 			meshNASettingsModel.InitFields(builder, nAAttributes);
-			if (flag)
+			if (withCheckBoxes)
 			{
 				meshNASettingsModel.InitCheckBoxes(nAAttributes);
 			}
