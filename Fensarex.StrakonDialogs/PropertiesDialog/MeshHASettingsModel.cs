@@ -250,12 +250,12 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             attribs.BentBarReprKind = 2;
 
             // Any value other than zero turns on the checkboxes.
-            int nocheckboxes = 1;
+            int withCheckBoxes = 1;
 
             var model = new MeshHASettingsModel();
             StrakonPropertiesModelBuilder builder = new StrakonPropertiesModelBuilder(model);
             model.InitFields(builder, attribs);
-            if (nocheckboxes != 0)
+            if (withCheckBoxes != 0)
                 model.InitCheckBoxes(attribs);
             model.SetAttributes(attribs);
 
