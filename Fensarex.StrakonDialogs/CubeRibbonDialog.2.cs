@@ -1,6 +1,0 @@
-namespace Fensarex.StrakonDialogs
-{
-    public partial class CubeRibbonDialog
-    {
-    }
-}
