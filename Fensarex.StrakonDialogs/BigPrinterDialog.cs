@@ -118,7 +118,7 @@ namespace Fensarex.StrakonDialogs
       PlotterGer.Flush();
       _smallPrinterControl._plotFileName.Text = PlotterGer.GetNamePlotDatei(gpfad, modul);
 
-      int num = PlotterGer.TreiberNummer(gpfad, modul);
+      int driverNumber = PlotterGer.TreiberNummer(gpfad, modul);
       // Buttons
       this.ButtonSet = StandardButtonSets.OKCancel;
 
@@ -146,7 +146,7 @@ namespace Fensarex.StrakonDialogs
 
       // The copies field starts enabled for every driver number except 24. Each device change sets
       // it again from the driver file.
-      _bigPrinterOptionControl._quantity.Enabled = num != 24;
+      _bigPrinterOptionControl._quantity.Enabled = driverNumber != 24;
 
       // isteu 1 rules out batch plotting for this call.
       FillPlanAuswahl(isteu == 1);

@@ -427,17 +427,17 @@ namespace Fensarex.StrakonDialogs
 		/// </summary>
 		private string PenDialog(object obj, ref int wahlin, ref string stiftin, ref int farbein)
 		{
-			int num = wahlin;
-			double num2 = 0.0;
-			int num3 = farbein;
-			int flag = 0;
-			Services.Strakon.ShowPenDialogWeightColor(ref num, ref num2, ref num3, ref flag);
-			if (flag == 0)
+			int penNumber = wahlin;
+			double penWeight = 0.0;
+			int color = farbein;
+			int aborted = 0;
+			Services.Strakon.ShowPenDialogWeightColor(ref penNumber, ref penWeight, ref color, ref aborted);
+			if (aborted == 0)
 			{
-				stiftin = num2.ToString();
-				farbein = num3;
-				wahlin = num;
-				return num2.ToString();
+				stiftin = penWeight.ToString();
+				farbein = color;
+				wahlin = penNumber;
+				return penWeight.ToString();
 			}
 			stiftin = "";
 			farbein = 0;
@@ -467,16 +467,16 @@ namespace Fensarex.StrakonDialogs
 		/// </summary>
 		private void NeuEnde(DlgReturnEvent eventNo)
 		{
-			bool flag = false;
+			bool invalid = false;
 			if (this._textBoxName.Text.Length == 0)
 			{
-				flag = true;
+				invalid = true;
 			}
-			if (!flag)
+			if (!invalid)
 			{
-				flag = IsDrawingNameInvalid(this._textBoxName.Text);
+				invalid = IsDrawingNameInvalid(this._textBoxName.Text);
 			}
-			if (flag)
+			if (invalid)
 			{
 				this._textBoxName.Focus();
 				return;

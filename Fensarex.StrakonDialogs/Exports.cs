@@ -2765,9 +2765,9 @@ namespace Fensarex.StrakonDialogs
             var mfhsLength = mfhs.Length;
             Image[] imageList = null;
 
-            var list1 = new List<string>();
-            var list2 = new List<string>();
-            var list3 = new List<int>();
+            var texts = new List<string>();
+            var tooltipTexts = new List<string>();
+            var tags = new List<int>();
             var list4 = new List<int>();
 
             var thumbnailWidth = 160;
@@ -2775,13 +2775,13 @@ namespace Fensarex.StrakonDialogs
             imageList = GraphicTools.MetafileHandlersToImages(mfhs, imgNames, StrakonSelectImage.ResourceManager.GetObject, thumbnailWidth, thumbnailHeight);
             for (int i = 0; i < mfhsLength; ++i)
             {
-                list1.Add(descriptions[i]);
-                list2.Add(descriptions[i]);
-                list3.Add(eventIds[i]);
+                texts.Add(descriptions[i]);
+                tooltipTexts.Add(descriptions[i]);
+                tags.Add(eventIds[i]);
             }
 
             var selectImageDialog = new Fensarex.StrakonDialogs.TableSelect.SelectImageDialog() { Name = "SelectImageDialog", Text = caption };
-            selectImageDialog.InitializeDialogParams(caption, columnCount, thumbnailWidth, thumbnailHeight, imageList.ToArray(), list1.ToArray(), list2.ToArray(), list3.ToArray());
+            selectImageDialog.InitializeDialogParams(caption, columnCount, thumbnailWidth, thumbnailHeight, imageList.ToArray(), texts.ToArray(), tooltipTexts.ToArray(), tags.ToArray());
 
             var resultOk = TableSelectDialog.ShowTableSelectDialog(selectImageDialog, ref preselectedId);
 

@@ -310,7 +310,7 @@ namespace Fensarex.StrakonDialogs
             // Created layers are rebuilt from scratch. Only the drawing's own layers block a
             // number.
             _newLayers.Clear();
-            int num = _defaultStrakonLayerNum;
+            int layerNumber = _defaultStrakonLayerNum;
             foreach (ImportTranslationFileLayerView row in _bindingList)
             {
                 string existingLayerName = string.Empty;
@@ -327,17 +327,17 @@ namespace Fensarex.StrakonDialogs
                     }
                     // When no free number is left below MAX_LAYER_COUNT, the row keeps its old
                     // number and gets no entry in _newLayers.
-                    while (num < MAX_LAYER_COUNT)
+                    while (layerNumber < MAX_LAYER_COUNT)
                     {
-                        if (!LayerNumberInLayerList(num, out existingLayerName))
+                        if (!LayerNumberInLayerList(layerNumber, out existingLayerName))
                         {
-                            translatedLayerNumbers.Add(row.StrakonLayerNumberAsInt, num);
-                            row.StrakonLayerNumber = num.ToString();
-                            _newLayers.Add(new Layer() { Number = num, Text = row.StrakonLayerName});
-                            ++num;
+                            translatedLayerNumbers.Add(row.StrakonLayerNumberAsInt, layerNumber);
+                            row.StrakonLayerNumber = layerNumber.ToString();
+                            _newLayers.Add(new Layer() { Number = layerNumber, Text = row.StrakonLayerName});
+                            ++layerNumber;
                             break;
                         }
-                        ++num;
+                        ++layerNumber;
                     }
                 }
             }

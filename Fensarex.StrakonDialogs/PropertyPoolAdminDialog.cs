@@ -166,8 +166,8 @@ namespace Fensarex.StrakonDialogs
 				// Rebuilds the pool from UnfilteredList when it is set, otherwise from the bound
 				// list itself; entries missing from the list that is read are dropped from the
 				// result.
-				var temp2 = dlg._bindingList.UnfilteredList ?? (IEnumerable<PropertiesPoolEntry>)dlg._bindingList;
-				foreach (var ent in temp2)
+				var entries = dlg._bindingList.UnfilteredList ?? (IEnumerable<PropertiesPoolEntry>)dlg._bindingList;
+				foreach (var ent in entries)
 					poolEntries.Add(ent.ProEntry);
 				return true;
 			}

@@ -82,14 +82,14 @@ namespace Fensarex.StrakonDialogs
             var reinforcementUnitDecimalPlaceSettingValue = 0;
             var reinforcementUnit = StrakonUnit.GetReinforcementUnit(0, out reinforcementUnitDecimalPlaceSettingValue);
 
-            double tmp;
+            double length;
             for (var i = 0; i < _dataGridView.Rows.Count; i++)
             {
                 // Lengths arrive in centimetres and are replaced by formatted text in the
                 // reinforcement unit. An unparsable value becomes 0.
-                double.TryParse(_dataGridView[_lengthColumnIndex, i].Value as string, out tmp);
+                double.TryParse(_dataGridView[_lengthColumnIndex, i].Value as string, out length);
                 _dataGridView[_lengthColumnIndex, i].Value = GetDimensionValue(reinforcementUnit,
-                    reinforcementUnitDecimalPlaceSettingValue, tmp);
+                    reinforcementUnitDecimalPlaceSettingValue, length);
             }
 
             foreach (DataGridViewColumn column in _dataGridView.Columns)

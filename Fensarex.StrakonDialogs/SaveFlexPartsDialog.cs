@@ -257,16 +257,16 @@ namespace Fensarex.StrakonDialogs
 
 		public static bool ShowSaveFlexPartsDialog(SaveModelRefsData data)
 		{
-			bool flag;
+			bool accepted;
 			if ((new SaveFlexPartsDialog(data)).ShowDialog() == DialogResult.OK)
 			{
-				flag = true;
+				accepted = true;
 			}
 			else
 			{
-				flag = false;
+				accepted = false;
 			}
-			return flag;
+			return accepted;
 		}
 
 		public void SetEditor()

@@ -1168,14 +1168,14 @@ namespace Fensarex.StrakonDialogs.Admin
         protected override void LoadAdminModelSettings(Settings settings)
         {
             // Display2dPreview und Display3dPreview (Ansicht-Button) standardmäßig aktiviert, falls ReadOnly == true (Bug#42742)
-            bool r = settings.GetBool("RequestBeforeDeleting", true);
+            bool requestBeforeDeleting = settings.GetBool("RequestBeforeDeleting", true);
             // Both previews default to the ReadOnly value. They are on by default only in
             // read-only mode, and an explicitly stored value always wins.
-            bool p = settings.GetBool("Display2dPreview", ReadOnly);
-            (AdminModelSettings as DrawingAdminModelSettings).Display2dPreview.SetFromDisplayedValue(p);
-            bool q = settings.GetBool("Display3dPreview", ReadOnly);
-            (AdminModelSettings as DrawingAdminModelSettings).Display3dPreview.SetFromDisplayedValue(q);
-            (AdminModelSettings as DrawingAdminModelSettings).RequestBeforeDeleting.SetFromDisplayedValue(r);
+            bool display2dPreview = settings.GetBool("Display2dPreview", ReadOnly);
+            (AdminModelSettings as DrawingAdminModelSettings).Display2dPreview.SetFromDisplayedValue(display2dPreview);
+            bool display3dPreview = settings.GetBool("Display3dPreview", ReadOnly);
+            (AdminModelSettings as DrawingAdminModelSettings).Display3dPreview.SetFromDisplayedValue(display3dPreview);
+            (AdminModelSettings as DrawingAdminModelSettings).RequestBeforeDeleting.SetFromDisplayedValue(requestBeforeDeleting);
         }
 
         protected override void SaveAdminModelSettings(ref Settings settings)
@@ -1186,12 +1186,12 @@ namespace Fensarex.StrakonDialogs.Admin
             {
                 return;
             }
-            bool r = (bool)(AdminModelSettings as DrawingAdminModelSettings).RequestBeforeDeleting.GetValueToDisplay();
-            bool p = (bool)(AdminModelSettings as DrawingAdminModelSettings).Display2dPreview.GetValueToDisplay();
-            bool q = (bool)(AdminModelSettings as DrawingAdminModelSettings).Display3dPreview.GetValueToDisplay();
-            settings.SetBool("Display2dPreview", p);
-            settings.SetBool("Display3dPreview", q);
-            settings.SetBool("RequestBeforeDeleting", r);
+            bool requestBeforeDeleting = (bool)(AdminModelSettings as DrawingAdminModelSettings).RequestBeforeDeleting.GetValueToDisplay();
+            bool display2dPreview = (bool)(AdminModelSettings as DrawingAdminModelSettings).Display2dPreview.GetValueToDisplay();
+            bool display3dPreview = (bool)(AdminModelSettings as DrawingAdminModelSettings).Display3dPreview.GetValueToDisplay();
+            settings.SetBool("Display2dPreview", display2dPreview);
+            settings.SetBool("Display3dPreview", display3dPreview);
+            settings.SetBool("RequestBeforeDeleting", requestBeforeDeleting);
         }
 
         protected override void SwitchButtons()

@@ -312,8 +312,8 @@ namespace Fensarex.StrakonDialogs.Admin
             // one is ignored.
             if (!_isFirstStart)
 			{
-				string text = settings.GetString("SourceType", _srcTypeByFirstStart.ToString());
-				SourceTypes srcType = ParseSourceType(text);
+				string sourceType = settings.GetString("SourceType", _srcTypeByFirstStart.ToString());
+				SourceTypes srcType = ParseSourceType(sourceType);
 				
 				// Insert mode cannot work on an external source with reference, so a saved value
 				// of that kind falls back to the active project.
@@ -336,8 +336,8 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				return;
 			}
-			bool flag = (bool)(this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
-			settings.SetBool("Display3dPreview", flag);
+			bool display3dPreview = (bool)(this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
+			settings.SetBool("Display3dPreview", display3dPreview);
 			string value = (DataSource as FlexBodyAdminModel).SourceType.ToString();
 			settings.SetString("SourceType", value);
 			_isFirstStart = false;

@@ -138,22 +138,22 @@ namespace Fensarex.StrakonDialogs.Admin
 			// Parts used in the project are never deleted: for example, of indexes {1,4,7} with 4
 			// in use, only 1 and 7 are deleted.
 			int[] builtInIndexes = GetIndexes(true);
-			int[] array = indexes.Where((int v) => !builtInIndexes.Contains(v)).ToArray();
-			int[] array2 = indexes.Where((int v) => builtInIndexes.Contains(v)).ToArray();
+			int[] unusedIndexes = indexes.Where((int v) => !builtInIndexes.Contains(v)).ToArray();
+			int[] usedIndexes = indexes.Where((int v) => builtInIndexes.Contains(v)).ToArray();
 			NotifyDialog notifyDialog = null;
-			if (array2.Length != 0)
+			if (usedIndexes.Length != 0)
 			{
 				List<string> list = new List<string>();
 				list.Add(AdminModelStrings.FollowingFlexPartsNotDeleted);
-				foreach (int num in array2)
+				foreach (int index in usedIndexes)
 				{
-					list.Add((Items[num] as FlexBodyViewModel).Name);
+					list.Add((Items[index] as FlexBodyViewModel).Name);
 				}
 				// Names are collected before the delete, while the indexes still point at the
 				// original items; the notice is shown after the delete.
 				notifyDialog = new NotifyDialog(Strings.Message, list.ToArray());
 			}
-			base.DeleteElements(array);
+			base.DeleteElements(unusedIndexes);
 			if (notifyDialog != null)
 			{
 				notifyDialog.ShowDialog();
@@ -168,16 +168,16 @@ namespace Fensarex.StrakonDialogs.Admin
 		{
 	        CheckBuiltInPartsInProject();
             List<int> list = new List<int>();
-			int num = 0;
+			int index = 0;
 			foreach (FlexBodyViewModel item in Items)
 			{
 				// Index i is taken when the part's in-use state equals builtIn, so false returns
 				// the unused parts.
 				if (_flexPartsInProject.Any((string element) => string.Equals(element, item.Name + ".smd", StringComparison.OrdinalIgnoreCase)) == builtIn)
 				{
-					list.Add(num);
+					list.Add(index);
 				}
-				num++;
+				index++;
 			}
 			return list.ToArray();
 		}
@@ -268,16 +268,16 @@ namespace Fensarex.StrakonDialogs.Admin
 	        string name = (Items[_currentIndex] as ElementViewModel).Name;
 			// A ".smd" file is tried first, then ".psmd"; the second path is used without checking
 			// that it exists.
-			string text = Workspace + "\\" + name + ".smd";
-			if (!File.Exists(text))
+			string path = Workspace + "\\" + name + ".smd";
+			if (!File.Exists(path))
 			{
-				text = Workspace + "\\" + name + ".psmd";
+				path = Workspace + "\\" + name + ".psmd";
 			}
-			Strakon.ShowCubeEditPart(text);
+			Strakon.ShowCubeEditPart(path);
 			// Refresh the preview and the row after the external editor returns, because the part
 			// file may have changed.
 			OnUpdatePreview();
-			UpdateItemDataSource(text, _currentIndex);
+			UpdateItemDataSource(path, _currentIndex);
 		}
 
 		private void ModifyData(int[] indexes)
@@ -286,14 +286,14 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				return;
 			}
-			string[] array = new string[indexes.Length];
+			string[] paths = new string[indexes.Length];
 			for (int i = 0; i < indexes.Length; i++)
 			{
 				string name = (Items[indexes[i]] as ElementViewModel).Name;
-				array[i] = Workspace + "\\" + name + ".smd";
-				if (!File.Exists(array[i]))
+				paths[i] = Workspace + "\\" + name + ".smd";
+				if (!File.Exists(paths[i]))
 				{
-					array[i] = Workspace + "\\" + name + ".psmd";
+					paths[i] = Workspace + "\\" + name + ".psmd";
 				}
 			}
 			string indexString = string.Empty;
@@ -304,10 +304,10 @@ namespace Fensarex.StrakonDialogs.Admin
 				indexString = Strakon.GetSystemSynonym("element3d");
 			}
 			
-			Strakon.ShowFlexPartsDataDialog(0, array, indexString);
+			Strakon.ShowFlexPartsDataDialog(0, paths, indexString);
 			for (int j = 0; j < indexes.Length; j++)
 			{
-				UpdateItemDataSource(array[j], indexes[j]);
+				UpdateItemDataSource(paths[j], indexes[j]);
 			}
 		}
 
@@ -355,14 +355,14 @@ namespace Fensarex.StrakonDialogs.Admin
 				DataSource.Date = Date;
 				// Splitting an empty catalog string gives one group with empty text, not an empty
 				// list.
-				string[] array = Catalogs.Split(",".ToCharArray());
+				string[] catalogs = Catalogs.Split(",".ToCharArray());
 				List<StringStruct> list = new List<StringStruct>();
-				string[] array2 = array;
-				foreach (string text in array2)
+				string[] array2 = catalogs;
+				foreach (string catalog in array2)
 				{
 					list.Add(new StringStruct
 					{
-						Text = text
+						Text = catalog
 					});
 				}
 				DataSource.Groups = list;

@@ -238,8 +238,8 @@ namespace Fensarex.StrakonDialogs.Admin
 				for (int n = 0; n < cnt; n++)
 				{
 					// Assumes grid rows and model items share the same order.
-					bool flag = (DataSource.Items[n] as IssueView).DataSource.Index == i.Index;
-					_dataGridView.Rows[n].Selected = flag;
+					bool matches = (DataSource.Items[n] as IssueView).DataSource.Index == i.Index;
+					_dataGridView.Rows[n].Selected = matches;
 					if (_dataGridView.Rows[n].Selected)
 					{
 

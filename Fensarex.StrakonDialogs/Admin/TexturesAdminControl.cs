@@ -317,10 +317,10 @@ namespace Fensarex.StrakonDialogs.Admin
 
         protected override void ExecuteForDataGridViewOnControlLoad()
         {
-            // The row whose entry Id equals the int in Tag is selected. If none matches, num ends
+            // The row whose entry Id equals the int in Tag is selected. If none matches, rowIndex ends
             // at Count and nothing is selected. If Tag is not an int, the first row is selected
             // when one exists.
-            int num = 0;
+            int rowIndex = 0;
             if (base._dataSource.Tag is int)
             {
                 if (base._dataSource.Items.Count > 0)
@@ -331,14 +331,14 @@ namespace Fensarex.StrakonDialogs.Admin
                         {
                             break;
                         }
-                        num++;
+                        rowIndex++;
                     }
                 }
             }
-            if (num < base._dataSource.Items.Count)
+            if (rowIndex < base._dataSource.Items.Count)
             {
-                base._dataSource.CurrentIndex = num;
-                base._dataGridView.CurrentCell = base._dataGridView.Rows[num].Cells[0];
+                base._dataSource.CurrentIndex = rowIndex;
+                base._dataGridView.CurrentCell = base._dataGridView.Rows[rowIndex].Cells[0];
                 base._dataGridView.CurrentCell.Selected = true;
                 base._dataGridView.InvalidateCell(base._dataGridView.CurrentCell);
             }
@@ -377,8 +377,8 @@ namespace Fensarex.StrakonDialogs.Admin
         {
             base.LoadAdminModelSettings(settings);
             // The 3D preview defaults to shown when no value was saved.
-            bool flag = settings.GetBool("Display3dPreview", true);
-            (this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.SetFromDisplayedValue(flag);
+            bool display3dPreview = settings.GetBool("Display3dPreview", true);
+            (this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.SetFromDisplayedValue(display3dPreview);
         }
 
         protected override void SaveAdminModelSettings(ref Settings settings)
@@ -386,8 +386,8 @@ namespace Fensarex.StrakonDialogs.Admin
             base.SaveAdminModelSettings(ref settings);
             if (this.AdminModelSettings != null)
             {
-                bool flag = (bool) (this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
-                settings.SetBool("Display3dPreview", flag);
+                bool display3dPreview = (bool) (this.AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
+                settings.SetBool("Display3dPreview", display3dPreview);
             }
         }
 

@@ -136,8 +136,8 @@ namespace Fensarex.StrakonDialogs.Controls
         public void SetPlotGlobalState(bool stapel)
         {
             int index;
-            object[] obj = null;
-            object[] obj2 = null;
+            object[] layerModeItems = null;
+            object[] segmentModeItems = null;
 
             index = this._layerMode.SelectedIndex;
 
@@ -162,7 +162,7 @@ namespace Fensarex.StrakonDialogs.Controls
                     index = SysfplotIni.GetPlanDIAplotten(_geraetePfad, _modul);
                 }
 
-                obj = new Object[] { BigPrinterOptionControlStrings.LayerFromDrawing, BigPrinterOptionControlStrings.AllLayer };
+                layerModeItems = new Object[] { BigPrinterOptionControlStrings.LayerFromDrawing, BigPrinterOptionControlStrings.AllLayer };
                 _layerSelection = (BigPrinterOptionControl.Choice)index;
             }
             else
@@ -173,13 +173,13 @@ namespace Fensarex.StrakonDialogs.Controls
                 index = _indexLayerMode;
                 _layerSelection = (BigPrinterOptionControl.Choice)_indexLayerMode;
 
-                obj = new Object[] { BigPrinterOptionControlStrings.LayerFromDrawing, BigPrinterOptionControlStrings.AllLayer, BigPrinterOptionControlStrings.LayerSelection };
+                layerModeItems = new Object[] { BigPrinterOptionControlStrings.LayerFromDrawing, BigPrinterOptionControlStrings.AllLayer, BigPrinterOptionControlStrings.LayerSelection };
             }
 
             this._chooseLayer.Enabled = !stapel;
 
             this._layerMode.Items.Clear();
-            this._layerMode.Items.AddRange(obj);
+            this._layerMode.Items.AddRange(layerModeItems);
             this._layerMode.SelectedIndex = index;
 
             index = this._segmentsMode.SelectedIndex;
@@ -200,7 +200,7 @@ namespace Fensarex.StrakonDialogs.Controls
                     index = SysfplotIni.GetPlanSEGplotten(_geraetePfad, _modul);
                 }
 
-                obj2 = new Object[] { BigPrinterOptionControlStrings.SegmentsFromDrawing, BigPrinterOptionControlStrings.AllSegments };
+                segmentModeItems = new Object[] { BigPrinterOptionControlStrings.SegmentsFromDrawing, BigPrinterOptionControlStrings.AllSegments };
                 _segmentsSelection = (BigPrinterOptionControl.Choice)index;
             }
             else
@@ -210,13 +210,13 @@ namespace Fensarex.StrakonDialogs.Controls
                 index = _indexSegmentMode;
                 _segmentsSelection = (BigPrinterOptionControl.Choice)_indexSegmentMode;
 
-                obj2 = new Object[] { BigPrinterOptionControlStrings.SegmentsFromDrawing, BigPrinterOptionControlStrings.AllSegments, BigPrinterOptionControlStrings.SegmentSelection };
+                segmentModeItems = new Object[] { BigPrinterOptionControlStrings.SegmentsFromDrawing, BigPrinterOptionControlStrings.AllSegments, BigPrinterOptionControlStrings.SegmentSelection };
             }
 
             this._chooseSegments.Enabled = !stapel;
 
             this._segmentsMode.Items.Clear();
-            this._segmentsMode.Items.AddRange(obj2);
+            this._segmentsMode.Items.AddRange(segmentModeItems);
             this._segmentsMode.SelectedIndex = index;
         }
 

@@ -1120,51 +1120,51 @@ namespace Fensarex.StrakonDialogs.Controls
          {
             return false;
          }
-         int index = listConstructionDiameters.IndexOf(mainDiameterInside);
-         if (index == -1)
+         int mainInsideIndex = listConstructionDiameters.IndexOf(mainDiameterInside);
+         if (mainInsideIndex == -1)
          {
-            index = addDiameterValues(listConstructionDiameters, listBarWeights, mainDiameterInside);
+            mainInsideIndex = addDiameterValues(listConstructionDiameters, listBarWeights, mainDiameterInside);
          }
-         int index2 = listConstructionDiameters.IndexOf(mainDiameterFrame);
-         if (index2 == -1)
+         int mainFrameIndex = listConstructionDiameters.IndexOf(mainDiameterFrame);
+         if (mainFrameIndex == -1)
          {
-            index2 = addDiameterValues(listConstructionDiameters, listBarWeights, mainDiameterFrame);
+            mainFrameIndex = addDiameterValues(listConstructionDiameters, listBarWeights, mainDiameterFrame);
          }
-         int index3 = listConstructionDiameters.IndexOf(auxDiameterInside);
-         if (index3 == -1)
+         int auxInsideIndex = listConstructionDiameters.IndexOf(auxDiameterInside);
+         if (auxInsideIndex == -1)
          {
-            index3 = addDiameterValues(listConstructionDiameters, listBarWeights, auxDiameterInside);
+            auxInsideIndex = addDiameterValues(listConstructionDiameters, listBarWeights, auxDiameterInside);
          }
-         int index4 = listConstructionDiameters.IndexOf(auxDiameterFrame);
-         if (index4 == -1)
+         int auxFrameIndex = listConstructionDiameters.IndexOf(auxDiameterFrame);
+         if (auxFrameIndex == -1)
          {
-            index4 = addDiameterValues(listConstructionDiameters, listBarWeights, auxDiameterFrame);
+            auxFrameIndex = addDiameterValues(listConstructionDiameters, listBarWeights, auxDiameterFrame);
          }
-         if (index < 0 || index2 < 0 || index3 < 0 || index4 < 0)
+         if (mainInsideIndex < 0 || mainFrameIndex < 0 || auxInsideIndex < 0 || auxFrameIndex < 0)
          {
             return false;
          }
-         double result = 0.0;
-         double result2 = 0.0;
-         double result3 = 0.0;
-         double result4 = 0.0;
+         double mainInsideWeight = 0.0;
+         double mainFrameWeight = 0.0;
+         double auxInsideWeight = 0.0;
+         double auxFrameWeight = 0.0;
          // A diameter at list index 0 adds no weight.
-         if (index > 0)
+         if (mainInsideIndex > 0)
          {
             // Bars times kind times length / 100 times weight per unit length.
-            result = (double)i * (double)mainKindOfDiameterInside * dim1 / 100.0 * listBarWeights[index];
+            mainInsideWeight = (double)i * (double)mainKindOfDiameterInside * dim1 / 100.0 * listBarWeights[mainInsideIndex];
          }
-         if (index2 > 0)
+         if (mainFrameIndex > 0)
          {
-            result2 = (double)anzlinie * (double)mainKindOfDiameterFrame * dim1 / 100.0 * listBarWeights[index2];
+            mainFrameWeight = (double)anzlinie * (double)mainKindOfDiameterFrame * dim1 / 100.0 * listBarWeights[mainFrameIndex];
          }
-         if (index3 > 0)
+         if (auxInsideIndex > 0)
          {
-            result3 = (double)j * (double)auxKindOfDiameterInside * dim2 / 100.0 * listBarWeights[index3];
+            auxInsideWeight = (double)j * (double)auxKindOfDiameterInside * dim2 / 100.0 * listBarWeights[auxInsideIndex];
          }
-         if (index4 > 0)
+         if (auxFrameIndex > 0)
          {
-            result4 = (double)anzspalte * (double)auxKindOfDiameterFrame * dim2 / 100.0 * listBarWeights[index4];
+            auxFrameWeight = (double)anzspalte * (double)auxKindOfDiameterFrame * dim2 / 100.0 * listBarWeights[auxFrameIndex];
          }
          // With short bars set, the interior main bars are split into full-length and short bars.
          if (laenkr > 0.0)
@@ -1191,23 +1191,23 @@ namespace Fensarex.StrakonDialogs.Controls
                   fullBars = (barCount + 1) / 2;
                   shortBars = barCount - fullBars;
                }
-               if (index > 0)
+               if (mainInsideIndex > 0)
                {
-                  result = (double)shortBars * (double)mainKindOfDiameterInside * laenkr / 100.0 * listBarWeights[index] + (double)fullBars * (double)mainKindOfDiameterInside * dim1 / 100.0 * listBarWeights[index];
+                  mainInsideWeight = (double)shortBars * (double)mainKindOfDiameterInside * laenkr / 100.0 * listBarWeights[mainInsideIndex] + (double)fullBars * (double)mainKindOfDiameterInside * dim1 / 100.0 * listBarWeights[mainInsideIndex];
                }
             }
             // Kind 3 counts each bar once at full length plus once at short length. This replaces
             // the results computed above.
             if (mainKindOfDiameterFrame == 3)
             {
-               result2 = (double)anzlinie * laenkr / 100.0 * listBarWeights[index2] + (double)anzlinie * dim1 / 100.0 * listBarWeights[index2];
+               mainFrameWeight = (double)anzlinie * laenkr / 100.0 * listBarWeights[mainFrameIndex] + (double)anzlinie * dim1 / 100.0 * listBarWeights[mainFrameIndex];
             }
             if (mainKindOfDiameterInside == 3)
             {
-               result = (double)i * laenkr / 100.0 * listBarWeights[index] + (double)i * dim1 / 100.0 * listBarWeights[index];
+               mainInsideWeight = (double)i * laenkr / 100.0 * listBarWeights[mainInsideIndex] + (double)i * dim1 / 100.0 * listBarWeights[mainInsideIndex];
             }
          }
-         double totalWeight = result + result2 + result3 + result4;
+         double totalWeight = mainInsideWeight + mainFrameWeight + auxInsideWeight + auxFrameWeight;
          double weightPerArea = 0.0;
          // Area as dim1 * dim2 / 10000. Defaults: 575 * 230 / 10000 = 13.225.
          double area = dim1 * dim2 / 10000.0;

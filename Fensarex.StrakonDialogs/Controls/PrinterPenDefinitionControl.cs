@@ -329,15 +329,15 @@ namespace Fensarex.StrakonDialogs.Controls
         private bool SavePrinterDriverColor(string fileName)
         {
             int nplo=MAXPENNUMBER;
-            List<int> list = new();
-            List<int> list2 = new();
+            List<int> printerColors = new();
+            List<int> penColors = new();
             foreach(var penDefinition in _penDefinitionDataList)
             {
-                list.Add(penDefinition.PrinterColor);
-                list2.Add(penDefinition.PenColor);
+                printerColors.Add(penDefinition.PrinterColor);
+                penColors.Add(penDefinition.PenColor);
             }
-            int[] pncol = list.ToArray();
-            int[] pnviv = list2.ToArray();
+            int[] pncol = printerColors.ToArray();
+            int[] pnviv = penColors.ToArray();
             // Mirrors the number mapping in the load switch and the enum values.
             int _mode = 0;
             switch (_printerColorMode)

@@ -55,14 +55,14 @@ namespace Fensarex.StrakonDialogs.Controls
 
     public override int Compare(object x, object y)
     {
-      string str1 = (x as MeshDataPresentationWrapper).Name;
-      string str2 = (y as MeshDataPresentationWrapper).Name;
-      string str3 = (x as MeshDataPresentationWrapper).SteelGrade;
-      string str4 = (y as MeshDataPresentationWrapper).SteelGrade;
+      string nameX = (x as MeshDataPresentationWrapper).Name;
+      string nameY = (y as MeshDataPresentationWrapper).Name;
+      string gradeX = (x as MeshDataPresentationWrapper).SteelGrade;
+      string gradeY = (y as MeshDataPresentationWrapper).SteelGrade;
 
       // Both keys take the same direction, so descending reverses grade and name alike.
-      int compare1 = StringTool.StringCompareLogical(str1, str2) * _sortDirectionKey;
-      int compare2 = StringTool.StringCompareLogical(str3, str4) * _sortDirectionKey;
+      int compare1 = StringTool.StringCompareLogical(nameX, nameY) * _sortDirectionKey;
+      int compare2 = StringTool.StringCompareLogical(gradeX, gradeY) * _sortDirectionKey;
 
       // Steel grade decides first, and the name only breaks ties between equal grades. The result
       // is always -1, 0 or 1, whatever magnitude the string comparison returns.
