@@ -2768,7 +2768,6 @@ namespace Fensarex.StrakonDialogs
             var texts = new List<string>();
             var tooltipTexts = new List<string>();
             var tags = new List<int>();
-            var list4 = new List<int>();
 
             var thumbnailWidth = 160;
             var thumbnailHeight = 100;

@@ -149,8 +149,7 @@ namespace Fensarex.StrakonDialogs
         /// </summary>
         private static int convert2Margins(int value)
         {
-            int result = System.Convert.ToInt32(System.Convert.ToDouble(value) / _INCH2MM);
-            return result;
+            return System.Convert.ToInt32(System.Convert.ToDouble(value) / _INCH2MM);
 
         }
 

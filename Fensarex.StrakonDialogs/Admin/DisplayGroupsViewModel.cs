@@ -173,8 +173,7 @@ namespace Fensarex.StrakonDialogs.Admin
         public CatalogEntry GetCatalogByName(string catalogName)
         {
             // Exact, case-sensitive match. With duplicates the first entry is returned.
-            var cat = (from ce in _catalogEntries where ce.Name == catalogName select ce).FirstOrDefault();
-            return cat;
+            return (from ce in _catalogEntries where ce.Name == catalogName select ce).FirstOrDefault();
         }
 
         /// <summary>

@@ -476,8 +476,7 @@ namespace Fensarex.StrakonDialogs.Admin
         {
             if (Items != null && Items.Count > index)
             {
-                string imageKey = _workspace + "\\" + (Items[index] as DrawingViewModel).Name;
-                return imageKey;
+                return _workspace + "\\" + (Items[index] as DrawingViewModel).Name;
             }
             return null;
         }
@@ -956,8 +955,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			}
 			Dictionary<int, string> exceptionQuestionTexts = null;
 
-			ExcelExporter.GridData gridDataResult = new ExcelExporter.GridData(tableName, headerNames, gridData, exceptionQuestionTexts);
-			return gridDataResult;
+			return new ExcelExporter.GridData(tableName, headerNames, gridData, exceptionQuestionTexts);
 		}
 
 		/// <summary>

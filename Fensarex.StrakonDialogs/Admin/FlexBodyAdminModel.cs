@@ -357,8 +357,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				// list.
 				string[] catalogs = Catalogs.Split(",".ToCharArray());
 				List<StringStruct> list = new List<StringStruct>();
-				string[] array2 = catalogs;
-				foreach (string catalog in array2)
+				foreach (string catalog in catalogs)
 				{
 					list.Add(new StringStruct
 					{
