@@ -1141,7 +1141,7 @@ namespace Fensarex.StrakonDialogs
             if (testNegativeData)
             {
                 double data;
-                if (!double.TryParse((string)e.FormattedValue.ToString(), out data))
+                if (!double.TryParse(e.FormattedValue.ToString(), out data))
                 {
                     dgView.CancelEdit();
                     return;

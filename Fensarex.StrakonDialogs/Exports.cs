@@ -1301,8 +1301,8 @@ namespace Fensarex.StrakonDialogs
         public static bool ShowStringSelectDialog(string title, string dlgid, ref Table textTable, double[] widthInPercent,
             StringSelectionFlags flagsValue, ref int[] selectedValues, ref int[] deletedValues, FirstRowStates firstRowState)
         {
-            int[] indexList = new int[(int)textTable.Rows.Count];
-            for (int i = 0; i < (int)textTable.Rows.Count; i++)
+            int[] indexList = new int[textTable.Rows.Count];
+            for (int i = 0; i < textTable.Rows.Count; i++)
             {
                 indexList[i] = i;
             }
@@ -1326,7 +1326,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     var rows = new List<Row>();
                     rows.Add(editedFirstRow);
-                    for (int i = 1; i < (int)textTable.Rows.Count; i++)
+                    for (int i = 1; i < textTable.Rows.Count; i++)
                     {
                         rows.Add(textTable.Rows[i]);
                     }
