@@ -45,7 +45,7 @@ namespace Fensarex.StrakonDialogs
             {
                 // The notify dialog returns 999 for Cancel here; in that case the unsaved changes
                 // are kept and nothing is opened.
-                if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageSaveChangesFirst, DialogsBase.NotifyButtonSet.OkCancel) == 999)
+                if (DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, PropertySetsExportFilterStrings.MessageSaveChangesFirst, DialogsBase.NotifyButtonSet.OkCancel) == DialogsBase.NotifyDialogResult.Cancel)
                     return;
             }
             DialogsBase.StringSelectDialog dialog = new DialogsBase.StringSelectDialog(PropertySetsExportFilterStrings.OpenExportFilter, "ShowAllExportFilters", _model.ExportFilterNames, DialogsBase.StringSelectionFlags.Null);
@@ -198,7 +198,7 @@ namespace Fensarex.StrakonDialogs
                 return;
             }
             // 999 again means Cancel, which keeps the filter.
-            if ((int)DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, string.Format(PropertySetsExportFilterStrings.MessageDeleteExportFilter, this._model.ActualFilterName), DialogsBase.NotifyButtonSet.OkCancel) == 999)
+            if (DialogsBase.NotifyDialog.ShowMessage(Strings.MessageBox_Hint, string.Format(PropertySetsExportFilterStrings.MessageDeleteExportFilter, this._model.ActualFilterName), DialogsBase.NotifyButtonSet.OkCancel) == DialogsBase.NotifyDialogResult.Cancel)
                 return;
 
             _model.DeleteActualExportFilter();

@@ -179,7 +179,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.DataSource = _bindingList;
             // The last bar has no following lap, so its lap cell is greyed and its text hidden.
             _dataGridView.SetReadOnlyCellStyle(Fensarex.DialogsBase.Controls.DataGridView.ReadOnlyCellType.Empty, _dataGridView.Rows[_dataGridView.Rows.Count - 1].Cells[_lapLengthColumnIndex]);
-            _dataGridView.CurrentCell = _dataGridView[1, 0];
+            _dataGridView.CurrentCell = _dataGridView[_barLengthColumnIndex, 0];
             // This is attached only after binding, so filling the grid does not notify the host.
             _dataGridView.CellValueChanged += _dataGridView_CellValueChanged;
             _okButton.Click += _okButton_Click;

@@ -336,7 +336,7 @@ namespace Fensarex.StrakonDialogs
                 }
                 // A result of 999 ends the action without changes. The rows selected so far stay
                 // selected.
-                if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == 999)
+                if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == NotifyDialogResult.Cancel)
                 {
                     return;
                 }
@@ -571,7 +571,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     _dataGridView.Rows[sender.RowIndex].Selected = true;
                 }
-                if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == 999)
+                if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == NotifyDialogResult.Cancel)
                 {
                     return;
                 }
@@ -754,7 +754,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     _dataGridView.Rows[sender.RowIndex].Selected = true;
                 }
-                if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == 999)
+                if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == NotifyDialogResult.Cancel)
                 {
                     return;
                 }
@@ -903,7 +903,7 @@ namespace Fensarex.StrakonDialogs
                 {
                     _dataGridView.Rows[e.RowIndex].Selected = true;
                     _dataGridView.Refresh();
-                    if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == 999)
+                    if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == NotifyDialogResult.Cancel)
                     {
                         return;
                     }

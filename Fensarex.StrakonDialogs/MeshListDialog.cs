@@ -72,10 +72,10 @@ namespace Fensarex.StrakonDialogs
                 double value;
                 // Columns 6 and 5 are length and width. A cell that does not parse becomes 0
                 // before conversion.
-                double.TryParse(_dataGridView[6, j].Value as string, out value);
-                _dataGridView[6, j].Value = ReinforcementListDialog.GetDimensionValue(lengthUnit, i, value);
-                double.TryParse(_dataGridView[5, j].Value as string, out value);
-                _dataGridView[5, j].Value = ReinforcementListDialog.GetDimensionValue(lengthUnit, i, value);
+                double.TryParse(_dataGridView[_lengthColumnIndex, j].Value as string, out value);
+                _dataGridView[_lengthColumnIndex, j].Value = ReinforcementListDialog.GetDimensionValue(lengthUnit, i, value);
+                double.TryParse(_dataGridView[_widthColumnIndex, j].Value as string, out value);
+                _dataGridView[_widthColumnIndex, j].Value = ReinforcementListDialog.GetDimensionValue(lengthUnit, i, value);
             }
             // Set different properties of the DataGridView
             foreach (DataGridViewColumn column in _dataGridView.Columns)

@@ -372,7 +372,7 @@ namespace Fensarex.StrakonDialogs
 					{
 						this._dataGridView.Rows[e.RowIndex].Selected = true;
 					}
-					if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MultiLineDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.Ok) == 999)
+					if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MultiLineDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.Ok) == NotifyDialogResult.Cancel)
 					{
 						return;
 					}
@@ -422,7 +422,7 @@ namespace Fensarex.StrakonDialogs
 					{
 						this._dataGridView.Rows[e.RowIndex].Selected = true;
 					}
-					if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MultiLineDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.Ok) == 999)
+					if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MultiLineDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.Ok) == NotifyDialogResult.Cancel)
 					{
 						return;
 					}

@@ -122,7 +122,7 @@ namespace Fensarex.StrakonDialogs
 				// Index 3 is _projectColumn. The lookup above assumes grid row indexes still match
 				// list positions, which holds here because this runs at load, before any user
 				// sorting.
-				row.Cells[3].ReadOnly = true;
+				row.Cells[_projectColumn].ReadOnly = true;
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace Fensarex.StrakonDialogs
 			}
 			// Checkbox edits normally commit only when the cell is left. Ending the edit on
 			// mouse-up applies the Project flag at once.
-			if (e.ColumnIndex == 3 && this._dataGridView[e.ColumnIndex, e.RowIndex].IsInEditMode)
+			if (e.ColumnIndex == _projectColumn && this._dataGridView[e.ColumnIndex, e.RowIndex].IsInEditMode)
 			{
 				this._dataGridView.EndEdit();
 				if (this._dataGridView.CurrentCell != null)

@@ -836,7 +836,7 @@ namespace Fensarex.StrakonDialogs
             {
                 if (!sender.Selected)
                     _dataGridView.Rows[sender.RowIndex].Selected = true;
-                if ((int)NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == 999)
+                if (NotifyDialog.ShowMessage(Strings.MessageBox_Hint, MaterialDataStrings.NotifyTextForMultiSelect, NotifyButtonSet.OkCancel) == NotifyDialogResult.Cancel)
                     return;
             }
             else

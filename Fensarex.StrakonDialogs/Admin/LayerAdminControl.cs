@@ -209,7 +209,7 @@ namespace Fensarex.StrakonDialogs.Admin
 					{
 						string mainStr = AdminControlStrings.LayerTextEmptyCancelLayer;
 						NotifyDialogResult dlgResult = NotifyDialog.ShowMessage(AdminModelStrings.Message, mainStr, NotifyButtonSet.OkCancel);
-						if ((int)dlgResult == 999)
+						if (dlgResult == NotifyDialogResult.Cancel)
 						{
 							//letzte Zeile wird gelöscht
 							e.Cancel = true;

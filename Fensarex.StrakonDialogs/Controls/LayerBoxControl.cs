@@ -133,13 +133,13 @@ namespace Fensarex.StrakonDialogs.Controls
 
 		private void InitDataGridView()
 		{
-			this._dataGridView.Columns[0].DataPropertyName = "Number";
-			this._dataGridView.Columns[1].DataPropertyName = "InputLayer";
-			this._dataGridView.Columns[2].DataPropertyName = "Visible";
-			(this._dataGridView.Columns[2] as ImageBooleanColumn).ImageCheckOn = Fensarex.Imagery.Images.GetIcon(Fensarex.Imagery.IconId12X12.checkLayerVisibilityColumn_Ids111_Vs610);
-			this._dataGridView.Columns[3].DataPropertyName = "Active";
-			(this._dataGridView.Columns[3] as ImageBooleanColumn).ImageCheckOn = Fensarex.Imagery.Images.GetIcon(Fensarex.Imagery.IconId12X12.checkLayerActiveColumn_Ids112_Vs610);
-			this._dataGridView.Columns[4].DataPropertyName = "Text";
+			this._dataGridView.Columns[numberColumn].DataPropertyName = "Number";
+			this._dataGridView.Columns[inputLayerColumn].DataPropertyName = "InputLayer";
+			this._dataGridView.Columns[visibilityColumn].DataPropertyName = "Visible";
+			(this._dataGridView.Columns[visibilityColumn] as ImageBooleanColumn).ImageCheckOn = Fensarex.Imagery.Images.GetIcon(Fensarex.Imagery.IconId12X12.checkLayerVisibilityColumn_Ids111_Vs610);
+			this._dataGridView.Columns[activeColumn].DataPropertyName = "Active";
+			(this._dataGridView.Columns[activeColumn] as ImageBooleanColumn).ImageCheckOn = Fensarex.Imagery.Images.GetIcon(Fensarex.Imagery.IconId12X12.checkLayerActiveColumn_Ids112_Vs610);
+			this._dataGridView.Columns[layerNameColumn].DataPropertyName = "Text";
 		}
 
 		private void InitializeComboBox()
@@ -226,7 +226,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				return;
 			}
 			bool flag = false;
-			if (e.ColumnIndex == 1 && e.RowIndex != this._layerList.IndexInputLayer && this._layerViewList != null)
+			if (e.ColumnIndex == inputLayerColumn && e.RowIndex != this._layerList.IndexInputLayer && this._layerViewList != null)
 			{
 				bool visible = false;
 				// Only a row that is both visible and active pushes the new input layer to the
@@ -235,7 +235,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				{
 					visible = true;
 				}
-				(this._dataGridView.Columns[1] as RadioButtonColumn).OnCellClick(sender, e);
+				(this._dataGridView.Columns[inputLayerColumn] as RadioButtonColumn).OnCellClick(sender, e);
 				if (visible)
 				{
 					return;
@@ -247,9 +247,9 @@ namespace Fensarex.StrakonDialogs.Controls
 				Strakon.UpdateLayerList(ref layerList, true);
 				this._layerState = LayerGroupChangedBy.User;
 			}
-			else if (e.ColumnIndex != 2 || this._layerViewList == null)
+			else if (e.ColumnIndex != visibilityColumn || this._layerViewList == null)
 			{
-				if (e.ColumnIndex == 3 && this._layerViewList != null)
+				if (e.ColumnIndex == activeColumn && this._layerViewList != null)
 				{
 					// If MultiselectPrep returns false, the click is dropped without any change.
 					if (!this._dataGridView.MultiselectPrep(e.RowIndex))
@@ -416,7 +416,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				}
 				else
 				{
-					RadioButtonColumn radioButtonColumn = this._dataGridView.Columns[1] as RadioButtonColumn;
+					RadioButtonColumn radioButtonColumn = this._dataGridView.Columns[inputLayerColumn] as RadioButtonColumn;
 					if (radioButtonColumn == null)
 					{
 						break;

@@ -1222,7 +1222,7 @@ namespace Fensarex.StrakonDialogs.Controls
          int spacingCount = (int)Math.Round(innerLength / teil1, 1);
          double mainDiameterCm = (double)mainDiameterInside / 10.0;
          // Kind 3 still counts as 2 bars per spacing for the cross-section, through Math.Min.
-         double mainBarArea = mainDiameterCm * mainDiameterCm * 3.1415926535897931 * 0.25 * (double)Math.Min(2, mainKindOfDiameterInside);
+         double mainBarArea = mainDiameterCm * mainDiameterCm * Math.PI * 0.25 * (double)Math.Min(2, mainKindOfDiameterInside);
          if (spacingCount != 0)
          {
             // The cross-section uses the spacing actually realised, inner length / spacing count.
@@ -1234,7 +1234,7 @@ namespace Fensarex.StrakonDialogs.Controls
          double auxDiameterCm = (double)auxDiameterInside / 10.0;
          // The aux cross-section uses the full kind without a cap. Defaults: 570 / 38 = 15, and
          // for a 6 mm bar 0.2827 * 100 / 15 = 1.885.
-         double auxBarArea = auxDiameterCm * auxDiameterCm * 3.1415926535897931 * 0.25 * (double)auxKindOfDiameterInside;
+         double auxBarArea = auxDiameterCm * auxDiameterCm * Math.PI * 0.25 * (double)auxKindOfDiameterInside;
          if (spacingCount != 0)
          {
             asY = auxBarArea * 100.0 / Math.Round(innerLength / (double)spacingCount, 1);

@@ -1094,7 +1094,7 @@ namespace Fensarex.StrakonDialogs.Controls
 				{
 					string s = string.Format(PropertiesDefinitionStrings.VariableWithSameNameAndOtherTypeExists, pName);
 
-					if ((int) NotifyDialog.ShowMessage(Strings.Message, s, NotifyButtonSet.Yes_No) == 999)
+					if (NotifyDialog.ShowMessage(Strings.Message, s, NotifyButtonSet.Yes_No) == NotifyDialogResult.Cancel)
 					{
 						e.Cancel = true;
 						return;
