@@ -98,19 +98,19 @@ namespace Fensarex.StrakonDialogs
 			dataGridViewColumn.Resizable = DataGridViewTriState.False;
 			dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 			// Header text width plus 5 px, at least 40; e.g. a 52.4 px header gives 57.
-			int num = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
-			dataGridViewColumn.Width = ((num > 40) ? num : 40);
+			int headerWidth = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
+			dataGridViewColumn.Width = ((headerWidth > 40) ? headerWidth : 40);
 			dataGridViewColumn = _dataGrid.Columns[1];
 			dataGridViewColumn.Resizable = DataGridViewTriState.False;
 			dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-			num = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
-			dataGridViewColumn.Width = ((num > 40) ? num : 40);
+			headerWidth = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
+			dataGridViewColumn.Width = ((headerWidth > 40) ? headerWidth : 40);
 			dataGridViewColumn = _dataGrid.Columns[2];
 			dataGridViewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			dataGridViewColumn.Resizable = DataGridViewTriState.False;
 			dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-			num = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
-			dataGridViewColumn.Width = ((num > 30) ? num : 30);
+			headerWidth = (int)graphics.MeasureString(dataGridViewColumn.HeaderText, base.Font).Width + 5;
+			dataGridViewColumn.Width = ((headerWidth > 30) ? headerWidth : 30);
 			dataGridViewColumn = _dataGrid.Columns[3];
 			dataGridViewColumn.MinimumWidth = 150;
 			dataGridViewColumn.Resizable = DataGridViewTriState.True;
@@ -290,16 +290,16 @@ namespace Fensarex.StrakonDialogs
 			list = new List<DCVFont>();
 			SysFile sysFile = new SysFile();
 			sysFile.Read(Config.StrakonDirectory + "\\DCFont.sys");
-			int num = 1;
+			int fontNumber = 1;
 			SysFileChapter chapter;
-			while ((chapter = sysFile.GetChapter("Font_" + num)) != null)
+			while ((chapter = sysFile.GetChapter("Font_" + fontNumber)) != null)
 			{
 				string value = chapter.GetValue("Font-Disp");
 				if (value != null)
 				{
 					DCVFont dCVFont = new DCVFont();
 					dCVFont.DisplayProcessor = value[0];
-					dCVFont.FontNum = num;
+					dCVFont.FontNum = fontNumber;
 					dCVFont.DisplayName = chapter.GetValue("Display-Name");
 					dCVFont.DisplayAbb = chapter.GetValue("Display-Abb");
 					dCVFont.FontName = chapter.GetValue("Font-File");
@@ -321,7 +321,7 @@ namespace Fensarex.StrakonDialogs
 					dCVFont.Installed = IsFontInstalled(dCVFont);
 					list.Add(dCVFont);
 				}
-				num++;
+				fontNumber++;
 			}
 			return list;
 		}
@@ -517,9 +517,9 @@ namespace Fensarex.StrakonDialogs
 			// The OK button and the too-many label are managed only when a limit is set.
 			if (_maxEntries > 0)
 			{
-				bool flag = _dataGrid.SelectedRows.Count > _maxEntries;
-				_okButton.Enabled = (!flag && _dataGrid.CurrentRow != null);
-				_tooManyEntriesLabel.Visible = flag;
+				bool tooMany = _dataGrid.SelectedRows.Count > _maxEntries;
+				_okButton.Enabled = (!tooMany && _dataGrid.CurrentRow != null);
+				_tooManyEntriesLabel.Visible = tooMany;
 			}
 		}
 
@@ -529,8 +529,8 @@ namespace Fensarex.StrakonDialogs
 			// unchanged.
 			if (_maxEntries > 0)
 			{
-				bool flag = _dataGrid.SelectedRows.Count > _maxEntries;
-				_okButton.Enabled = (!flag && _dataGrid.CurrentRow != null);
+				bool tooMany = _dataGrid.SelectedRows.Count > _maxEntries;
+				_okButton.Enabled = (!tooMany && _dataGrid.CurrentRow != null);
 			}
 		}
 

@@ -225,18 +225,18 @@ namespace Fensarex.StrakonDialogs.Controls
 			{
 				return;
 			}
-			bool flag = false;
+			bool changed = false;
 			if (e.ColumnIndex == inputLayerColumn && e.RowIndex != this._layerList.IndexInputLayer && this._layerViewList != null)
 			{
-				bool visible = false;
+				bool hiddenOrInactive = false;
 				// Only a row that is both visible and active pushes the new input layer to the
 				// drawing; for other rows the radio column handles the click and nothing is sent.
 				if (!this._layerViewList[e.RowIndex].Visible || !this._layerViewList[e.RowIndex].Active)
 				{
-					visible = true;
+					hiddenOrInactive = true;
 				}
 				(this._dataGridView.Columns[inputLayerColumn] as RadioButtonColumn).OnCellClick(sender, e);
-				if (visible)
+				if (hiddenOrInactive)
 				{
 					return;
 				}
@@ -267,7 +267,7 @@ namespace Fensarex.StrakonDialogs.Controls
 							{
 								this._layerViewList[selectedRow.Index].Visible = true;
 							}
-							flag = true;
+							changed = true;
 						}
 					}
 					else
@@ -279,7 +279,7 @@ namespace Fensarex.StrakonDialogs.Controls
 							if (!this._layerViewList[dataGridViewRow.Index].InputLayer)
 							{
 								this._layerViewList[dataGridViewRow.Index].Active = false;
-								flag = true;
+								changed = true;
 							}
 							else
 							{
@@ -301,7 +301,7 @@ namespace Fensarex.StrakonDialogs.Controls
 					{
 						this._layerViewList[selectedRow1.Index].Visible = true;
 					}
-					flag = true;
+					changed = true;
 				}
 				else
 				{
@@ -317,7 +317,7 @@ namespace Fensarex.StrakonDialogs.Controls
 								LayerView item = this._layerViewList[dataGridViewRow1.Index];
 								item.Active = false;
 							}
-							flag = true;
+							changed = true;
 						}
 						else
 						{
@@ -326,7 +326,7 @@ namespace Fensarex.StrakonDialogs.Controls
 					}
 				}
 			}
-			if (flag)
+			if (changed)
 			{
 				this._layerState = LayerGroupChangedBy.LayerListChanged;
 				// Any manual change means no saved group applies any more; the handler's -1 branch
@@ -407,12 +407,12 @@ namespace Fensarex.StrakonDialogs.Controls
 				return;
 			}
 			this._layerList.IndexInputLayer = indexNewInputLayer;
-			int num = 0;
-			foreach (LayerView _layerViewList in this._layerViewList)
+			int rowIndex = 0;
+			foreach (LayerView layerView in this._layerViewList)
 			{
-				if (_layerViewList.Number != this._layerList.Items[this._layerList.IndexInputLayer].Number)
+				if (layerView.Number != this._layerList.Items[this._layerList.IndexInputLayer].Number)
 				{
-					num++;
+					rowIndex++;
 				}
 				else
 				{
@@ -421,7 +421,7 @@ namespace Fensarex.StrakonDialogs.Controls
 					{
 						break;
 					}
-					radioButtonColumn.InitRadioButtonOn(this._dataGridView.Rows[num]);
+					radioButtonColumn.InitRadioButtonOn(this._dataGridView.Rows[rowIndex]);
 					break;
 				}
 			}
@@ -440,15 +440,15 @@ namespace Fensarex.StrakonDialogs.Controls
 		/// </summary>
 		private void SetInputLayerNumber(int number)
 		{
-			int num = 0;
+			int index = 0;
 			foreach (Layer item in this._layerList.Items)
 			{
 				if (number == item.Number)
 				{
-					this._layerList.IndexInputLayer = num;
+					this._layerList.IndexInputLayer = index;
 					this._inputLayerNumber = number;
 				}
-				num++;
+				index++;
 			}
 		}
 
