@@ -287,7 +287,6 @@ namespace Fensarex.StrakonDialogs
 		public static List<DCVFont> GetFontsDescription()
 		{
 			List<DCVFont> list = new List<DCVFont>();
-			list = new List<DCVFont>();
 			SysFile sysFile = new SysFile();
 			sysFile.Read(Config.StrakonDirectory + "\\DCFont.sys");
 			int fontNumber = 1;
