@@ -130,9 +130,7 @@ namespace Fensarex.StrakonDialogs.Admin
                 throw new Exception("AdminModel isn't initialized");
             }
 
-            var result = _adminDialog.ShowDialog();
-
-            return result;
+            return _adminDialog.ShowDialog();
         }
 
         /// <summary>
