@@ -178,9 +178,9 @@ namespace Fensarex.StrakonDialogs.Admin
 			{
 				// Maps the temp path onto the destination by text replacement, e.g.
 				// "C:\Temp\parts\a.dat" becomes "<destination>\a.dat".
-				var f2 = f.Replace(folder, destinationFolder);
-				File.Copy(f, f2, true);
-				_downloadResult.Add(Path.GetFileName(f2));
+				var destinationFile = f.Replace(folder, destinationFolder);
+				File.Copy(f, destinationFile, true);
+				_downloadResult.Add(Path.GetFileName(destinationFile));
 			}
 			DeleteFolder(folder);
 		}
