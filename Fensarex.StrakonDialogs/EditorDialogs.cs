@@ -717,8 +717,8 @@ namespace Fensarex.StrakonDialogs
         {
             var activeDlg = SaveActiveEditorWindowHandle();
 
-            bool tmp = false;
-            NotifyDialogResult retVal = NotifyDialog.ShowMessage(caption, message.ToArray(), (NotifyButtonSet)buttons, "CubeNotifyDialog", false, "", ref tmp);
+            bool infoChecked = false;
+            NotifyDialogResult retVal = NotifyDialog.ShowMessage(caption, message.ToArray(), (NotifyButtonSet)buttons, "CubeNotifyDialog", false, "", ref infoChecked);
             if (activeDlg != null)
                 activeDlg.Activate();
             // The cast assumes NotifyDialogResult values match the int results the editor expects.

@@ -2713,20 +2713,20 @@ namespace Fensarex.StrakonDialogs
         public static void ToolbarUserLoad(int tlbFavouritesNumber)
         {
             var key = "Tlb_File_" + tlbFavouritesNumber;
-            var strTmp = String.Empty;
+            var toolbarPath = String.Empty;
             var strSettingsFilePath = Config.StrakonDirectory + @"\" + "uniman.dat";
             
-            strTmp = Services.Profile.GetString(key, " ");
+            toolbarPath = Services.Profile.GetString(key, " ");
 
-            if (strTmp != String.Empty)
+            if (toolbarPath != String.Empty)
             {
                 try
                 {
                     // Surrounding quotes from the profile value are removed before the path is
                     // used.
-                    strTmp = strTmp.Trim('"');
+                    toolbarPath = toolbarPath.Trim('"');
                     var toolbar = new Toolbar();
-                    toolbar = ToolbarConfigModel.ReadToolbar(strTmp);
+                    toolbar = ToolbarConfigModel.ReadToolbar(toolbarPath);
 
                     ToolbarConfigModel.WriteToolbar(toolbar, System.IO.Path.Combine(Config.StrakonDirectory, "toolbar.tlb"));
 
@@ -2735,7 +2735,7 @@ namespace Fensarex.StrakonDialogs
                     {
                         settings.Read(strSettingsFilePath);
                     }
-                    settings.SetValue("*.tlb", "current_file", System.IO.Path.GetFullPath(strTmp));
+                    settings.SetValue("*.tlb", "current_file", System.IO.Path.GetFullPath(toolbarPath));
                     settings.Write(strSettingsFilePath);
 
                     Services.Strakon.ShowToolbar(ref toolbar);

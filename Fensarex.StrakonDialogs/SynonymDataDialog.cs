@@ -329,9 +329,9 @@ namespace Fensarex.StrakonDialogs
 
          List<string> syn = new List<string>(pathArr);
          List<string> p = new List<string>(pathReturn);
-         List<bool> b1 = CheckListFill(pathArr, synonym);
+         List<bool> isCurrent = CheckListFill(pathArr, synonym);
 
-         _pathDataList = SynonymData.MakeList(syn, p, b1);
+         _pathDataList = SynonymData.MakeList(syn, p, isCurrent);
 
          Text = title;
          if (ShowDialog() == DialogResult.OK)

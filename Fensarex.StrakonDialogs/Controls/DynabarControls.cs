@@ -1162,11 +1162,11 @@ namespace Fensarex.StrakonDialogs.Controls
 					_toolStripSplitButton.DropDown.Tag == null;
 				if (!upd)
 				{
-					var list1 = _toolStripSplitButton.DropDown.Tag as List<Dynabar.SplitButtonItem>;
-					var list2 = _dynabarSplitButton.items();
-					int i = 0, n = list1.Count;
+					var shownItems = _toolStripSplitButton.DropDown.Tag as List<Dynabar.SplitButtonItem>;
+					var currentItems = _dynabarSplitButton.items();
+					int i = 0, n = shownItems.Count;
 					for (; i < n; ++i)
-						if (list1[i].Text() != list2[i].Text())
+						if (shownItems[i].Text() != currentItems[i].Text())
 							return true;
 				}
 				return upd;
