@@ -71,7 +71,7 @@ namespace Fensarex.StrakonDialogs
                 // The dialog is created only on the thread that owns the main window. Messages
                 // from any other thread wait in the buffer until a call on that thread opens the
                 // window.
-                if ((uint)strakonWin32ThreadId != currentWin32ThreadId)
+                if (strakonWin32ThreadId != currentWin32ThreadId)
                 {
                     // cannot open this dialog from another thread
                     preSavedLogContent += logMsg;

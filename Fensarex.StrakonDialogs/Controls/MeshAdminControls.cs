@@ -1220,7 +1220,7 @@ namespace Fensarex.StrakonDialogs.Controls
          weightM = Math.Round(totalWeight, digits);
          double innerLength = dim2 - ovleft - ovright;
          int spacingCount = (int)Math.Round(innerLength / teil1, 1);
-         double mainDiameterCm = (double)mainDiameterInside / 10.0;
+         double mainDiameterCm = mainDiameterInside / 10.0;
          // Kind 3 still counts as 2 bars per spacing for the cross-section, through Math.Min.
          double mainBarArea = mainDiameterCm * mainDiameterCm * Math.PI * 0.25 * (double)Math.Min(2, mainKindOfDiameterInside);
          if (spacingCount != 0)
@@ -1231,7 +1231,7 @@ namespace Fensarex.StrakonDialogs.Controls
          }
          innerLength = dim1 - ovtop - ovbottom;
          spacingCount = (int)Math.Round(innerLength / teil2, 1);
-         double auxDiameterCm = (double)auxDiameterInside / 10.0;
+         double auxDiameterCm = auxDiameterInside / 10.0;
          // The aux cross-section uses the full kind without a cap. Defaults: 570 / 38 = 15, and
          // for a 6 mm bar 0.2827 * 100 / 15 = 1.885.
          double auxBarArea = auxDiameterCm * auxDiameterCm * Math.PI * 0.25 * (double)auxKindOfDiameterInside;
