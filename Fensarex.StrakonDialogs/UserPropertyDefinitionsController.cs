@@ -427,9 +427,9 @@ namespace Fensarex.StrakonDialogs
                 int[] additionalIndexes = new int[0];
                 const StringSelectionFlags selectionFlags = StringSelectionFlags.Null;
                 FirstRowStates factoryComboBox = FirstRowStates.ReadyToEdit;
-                string[] array = items.ToArray();
+                string[] unitNames = items.ToArray();
                 if (Exports.ShowStringSelectValueIDialog(PropertiesDefinitionStrings.OutputDimension, "UnitNameSelectDialog", list.ToArray(),
-                           array, (int)selectionFlags,
+                           unitNames, (int)selectionFlags,
                            ref selected, ref additionalIndexes, ref factoryComboBox))
                 {
                     // An empty selection falls back to the first unit.
@@ -446,11 +446,11 @@ namespace Fensarex.StrakonDialogs
                         // A new name equal to the free-input caption gets "(1)" appended. The loop
                         // then adds increasing counters until the name is unique; for example, if
                         // "x" already exists, it tries "x(1)", then "x(2)".
-                        string newName = (array[0] == Strings.FreeInput) ? array[0] + "(1)" : array[0];
+                        string newName = (unitNames[0] == Strings.FreeInput) ? unitNames[0] + "(1)" : unitNames[0];
                         int i = 1;
                         while((_colUnitName as DataGridViewComboBoxColumn).Items.Contains(newName))
                         {
-                            newName = string.Format("{0}({1})", array[0], i++);
+                            newName = string.Format("{0}({1})", unitNames[0], i++);
                         }
                         // The new name takes the free-input entry's old position, and free input
                         // is appended again afterwards. This keeps free input last in both the
