@@ -112,9 +112,9 @@ namespace Fensarex.StrakonDialogs
             }
         }
 
-        private void Append2(string text)
+        private void AppendOnUiThread(string text)
         {
-            Action<string> action = new Action<string>(Append2);
+            Action<string> action = new Action<string>(AppendOnUiThread);
             if (_richTextBox.InvokeRequired)
             {
                 _richTextBox.Invoke(action, new object[] { text });

@@ -219,7 +219,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			if (rslt != DialogResult.OK || selected == null || selected.Length == 0)
 				return;
 
-			var dlgr = ExecuteDownload(selected.ToArray());
+			var downloadTask = ExecuteDownload(selected.ToArray());
 		}
 	}
 }
