@@ -82,10 +82,9 @@ namespace Fensarex.StrakonDialogs
 			this._dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this._dataGridView.CurrentCellChanged += new EventHandler(this._dataGridView_CurrentCellChanged);
 			this._dataGridView.CellMouseUp += new DataGridViewCellMouseEventHandler(this._dataGridView_CellMouseUp);
-			DataGridViewColumn[] dataGridViewColumnArray = dataGridViewColumn;
-			for (int i = 0; i < dataGridViewColumnArray.Length; i++)
+			for (int i = 0; i < dataGridViewColumn.Length; i++)
 			{
-				this._dataGridView.Columns.Add(dataGridViewColumnArray[i]);
+				this._dataGridView.Columns.Add(dataGridViewColumn[i]);
 			}
 		}
 
