@@ -451,7 +451,7 @@ namespace Fensarex.StrakonDialogs
 
             bool accept = Strakon.ShowAdminSelectDialog(ref tempFileType, insertInt, ref newPath);
 
-            Fensarex.Editor.FileType type2 = (Fensarex.Editor.FileType)tempFileType;
+            Fensarex.Editor.FileType chosenFileType = (Fensarex.Editor.FileType)tempFileType;
             if (accept)
             {
                 // alias and type are reset on every accept, so file types with no case below
@@ -465,7 +465,7 @@ namespace Fensarex.StrakonDialogs
                     Fensarex.Editor.Editor _editor = editor != null ? editor : (activeDlg != null ? activeDlg.GetEditor() : null);
 
                     // Switch is not required, but keeps this method more controllable in future if more different files will be included in inserting process.
-                    switch (type2)
+                    switch (chosenFileType)
                     {
                         case Fensarex.Editor.FileType.FlexPart:
                         case Fensarex.Editor.FileType.ParametricBip:
@@ -478,7 +478,7 @@ namespace Fensarex.StrakonDialogs
                         case Fensarex.Editor.FileType.CableLayingStartBip:
                         case Fensarex.Editor.FileType.CableLayingEndBip:
                         case Fensarex.Editor.FileType.CableLayingTransitionBip:
-                            accept = Fensarex.Editor.Dialogs.copyFlexPartToProject(type2, ref newPath, _editor);
+                            accept = Fensarex.Editor.Dialogs.copyFlexPartToProject(chosenFileType, ref newPath, _editor);
                             break;
                         default:
                             break;
@@ -487,7 +487,7 @@ namespace Fensarex.StrakonDialogs
                     // Maps the chosen file type to the type keyword the editor expects. Only Font,
                     // HatchBip, SweepProfile and SpecialMeshesDialogExtern also get a system
                     // alias.
-                    switch (type2)
+                    switch (chosenFileType)
                     {
                         case Fensarex.Editor.FileType.BeamBip:
                         case Fensarex.Editor.FileType.FlexPart:

@@ -2985,8 +2985,8 @@ namespace Fensarex.StrakonDialogs
             folderBrowserDialog.InputPath = path;
             folderBrowserDialog.Title = title;
 
-            var window1 = OwnerHwndTranslator.GetHwnd();
-            var hWnd = window1 != null ? window1.Handle : IntPtr.Zero;
+            var ownerWindow = OwnerHwndTranslator.GetHwnd();
+            var hWnd = ownerWindow != null ? ownerWindow.Handle : IntPtr.Zero;
 
             if (hWnd != IntPtr.Zero)
             {

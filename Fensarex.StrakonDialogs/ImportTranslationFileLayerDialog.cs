@@ -128,11 +128,11 @@ namespace Fensarex.StrakonDialogs
 
                 // Created layers are offered next to the existing ones, sorted by number, so
                 // several rows can share a layer made here.
-                List<Layer> l1 = new List<Layer>();
-                l1.AddRange(_layerList.Items);
-                l1.AddRange(_newLayers);
-                l1.Sort(CompareLayers);
-                args.Items = l1;
+                List<Layer> offeredLayers = new List<Layer>();
+                offeredLayers.AddRange(_layerList.Items);
+                offeredLayers.AddRange(_newLayers);
+                offeredLayers.Sort(CompareLayers);
+                args.Items = offeredLayers;
                 if (Exports.ShowLayerSelectionDialog(Strings.LayerTitle, args, ref selected))
                 {
                     // Only a number that exists in the offered list is applied. Writing the number

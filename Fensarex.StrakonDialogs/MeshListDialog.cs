@@ -85,10 +85,10 @@ namespace Fensarex.StrakonDialogs
                 column.SortMode = DataGridViewColumnSortMode.Programmatic;
             }
             // Starts at 2 so mesh type and steel grade, like the name column, stay left-aligned.
-            for (int i2 = 2; i2 < _dataGridView.Columns.Count; i2++)
+            for (int columnIndex = 2; columnIndex < _dataGridView.Columns.Count; columnIndex++)
             {
-                if (i2 == _nameColumnIndex) continue;
-                _dataGridView.Columns[i2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                if (columnIndex == _nameColumnIndex) continue;
+                _dataGridView.Columns[columnIndex].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             }
             _dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             _dataGridView.AllowUserToAddRows = false;

@@ -211,9 +211,9 @@ namespace Fensarex.StrakonDialogs
 			if (this._data.ResetToOldName(saveModelRefsDataItems))
 			{
 				// Only the selected rows are refreshed, and only when the reset reports success.
-				foreach (DataGridViewRow selectedRow1 in this._dataGridView.SelectedRows)
+				foreach (DataGridViewRow selectedRow in this._dataGridView.SelectedRows)
 				{
-					this._flexPartDataViewList[selectedRow1.Index].FromModelToView();
+					this._flexPartDataViewList[selectedRow.Index].FromModelToView();
 				}
 			}
 			OwnerHwndTranslator.SetHwnd(null);

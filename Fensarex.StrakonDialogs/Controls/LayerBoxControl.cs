@@ -297,9 +297,9 @@ namespace Fensarex.StrakonDialogs.Controls
 				}
 				if (!this._layerViewList[e.RowIndex].Visible)
 				{
-					foreach (DataGridViewRow selectedRow1 in this._dataGridView.SelectedRows)
+					foreach (DataGridViewRow selectedRow in this._dataGridView.SelectedRows)
 					{
-						this._layerViewList[selectedRow1.Index].Visible = true;
+						this._layerViewList[selectedRow.Index].Visible = true;
 					}
 					changed = true;
 				}
