@@ -120,11 +120,11 @@ namespace Fensarex.StrakonDialogs.TableSelect
             // changes the tag for that shape even though the icon stays the same. Captions are
             // empty, so only the icons tell the shapes apart.
             SetConfigItems(6, false,
-                            new IconConfigItem(SlabReinforcementBendingShapeImages.Straight, string.Empty, string.Empty, (object)1),
-                            new IconConfigItem(SlabReinforcementBendingShapeImages.Stirrup, string.Empty, string.Empty, (object)2),
-                            new IconConfigItem(SlabReinforcementBendingShapeImages.BentOpen, string.Empty, string.Empty, (object)3),
-                            new IconConfigItem(SlabReinforcementBendingShapeImages.Inclined, string.Empty, string.Empty, (object)4),
-                            new IconConfigItem(SlabReinforcementBendingShapeImages.Hook, string.Empty, string.Empty, (object)5)
+                            new IconConfigItem(SlabReinforcementBendingShapeImages.Straight, string.Empty, string.Empty, 1),
+                            new IconConfigItem(SlabReinforcementBendingShapeImages.Stirrup, string.Empty, string.Empty, 2),
+                            new IconConfigItem(SlabReinforcementBendingShapeImages.BentOpen, string.Empty, string.Empty, 3),
+                            new IconConfigItem(SlabReinforcementBendingShapeImages.Inclined, string.Empty, string.Empty, 4),
+                            new IconConfigItem(SlabReinforcementBendingShapeImages.Hook, string.Empty, string.Empty, 5)
                            );
         }
 
@@ -646,11 +646,11 @@ namespace Fensarex.StrakonDialogs.TableSelect
             // Each tag equals the number in its resource name, 0 to 4, so the tag and the caption
             // always describe the same count.
             SetConfigItems(1, false,
-new IconConfigItem(DecimalPlacesAngleImages._0, string.Empty, DecimalPlacesAngleStrings._0, (object)0),
-                            new IconConfigItem(DecimalPlacesAngleImages._1, string.Empty, DecimalPlacesAngleStrings._1, (object)1),
-                            new IconConfigItem(DecimalPlacesAngleImages._2, string.Empty, DecimalPlacesAngleStrings._2, (object)2),
-                            new IconConfigItem(DecimalPlacesAngleImages._3, string.Empty, DecimalPlacesAngleStrings._3, (object)3),
-                            new IconConfigItem(DecimalPlacesAngleImages._4, string.Empty, DecimalPlacesAngleStrings._4, (object)4)
+new IconConfigItem(DecimalPlacesAngleImages._0, string.Empty, DecimalPlacesAngleStrings._0, 0),
+                            new IconConfigItem(DecimalPlacesAngleImages._1, string.Empty, DecimalPlacesAngleStrings._1, 1),
+                            new IconConfigItem(DecimalPlacesAngleImages._2, string.Empty, DecimalPlacesAngleStrings._2, 2),
+                            new IconConfigItem(DecimalPlacesAngleImages._3, string.Empty, DecimalPlacesAngleStrings._3, 3),
+                            new IconConfigItem(DecimalPlacesAngleImages._4, string.Empty, DecimalPlacesAngleStrings._4, 4)
            );
 
         }
@@ -694,11 +694,11 @@ new IconConfigItem(DecimalPlacesAngleImages._0, string.Empty, DecimalPlacesAngle
             // GetDecimalPlacesRoundTo must map each tag to the same string used here, so change
             // both together.
             SetConfigItems(1, false,
-                new IconConfigItem(DecimalPlacesImages._2, string.Empty, DecimalPlacesStrings._2,  (object)2),
-                            new IconConfigItem(DecimalPlacesImages._50, string.Empty, DecimalPlacesStrings._50,  (object)5),
-                            new IconConfigItem(DecimalPlacesImages._25, string.Empty, DecimalPlacesStrings._25,  (object)6),
-                            new IconConfigItem(DecimalPlacesImages._3, string.Empty, DecimalPlacesStrings._3,  (object)3),
-                            new IconConfigItem(DecimalPlacesImages._4, string.Empty,DecimalPlacesStrings._4,  (object)4)
+                new IconConfigItem(DecimalPlacesImages._2, string.Empty, DecimalPlacesStrings._2,  2),
+                            new IconConfigItem(DecimalPlacesImages._50, string.Empty, DecimalPlacesStrings._50,  5),
+                            new IconConfigItem(DecimalPlacesImages._25, string.Empty, DecimalPlacesStrings._25,  6),
+                            new IconConfigItem(DecimalPlacesImages._3, string.Empty, DecimalPlacesStrings._3,  3),
+                            new IconConfigItem(DecimalPlacesImages._4, string.Empty,DecimalPlacesStrings._4,  4)
            );
 
         }

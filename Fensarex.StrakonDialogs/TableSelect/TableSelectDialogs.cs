@@ -14,15 +14,15 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(3, false,
-                new IconConfigItem(TextReferencePointsImages.lo, string.Empty, TextReferencePointsStrings.lo, (object)3),
-                new IconConfigItem(TextReferencePointsImages.mo, string.Empty, TextReferencePointsStrings.mo, (object)6),
-                new IconConfigItem(TextReferencePointsImages.ro, string.Empty, TextReferencePointsStrings.ro, (object)9),
-                new IconConfigItem(TextReferencePointsImages.lm, string.Empty, TextReferencePointsStrings.lm, (object)2),
-                new IconConfigItem(TextReferencePointsImages.mm, string.Empty, TextReferencePointsStrings.mm, (object)5),
-                new IconConfigItem(TextReferencePointsImages.rm, string.Empty, TextReferencePointsStrings.rm, (object)8),
-                new IconConfigItem(TextReferencePointsImages.lu, string.Empty, TextReferencePointsStrings.lu, (object)1),
-                new IconConfigItem(TextReferencePointsImages.mu, string.Empty, TextReferencePointsStrings.mu, (object)4),
-                new IconConfigItem(TextReferencePointsImages.ru, string.Empty, TextReferencePointsStrings.ru, (object)7));
+                new IconConfigItem(TextReferencePointsImages.lo, string.Empty, TextReferencePointsStrings.lo, 3),
+                new IconConfigItem(TextReferencePointsImages.mo, string.Empty, TextReferencePointsStrings.mo, 6),
+                new IconConfigItem(TextReferencePointsImages.ro, string.Empty, TextReferencePointsStrings.ro, 9),
+                new IconConfigItem(TextReferencePointsImages.lm, string.Empty, TextReferencePointsStrings.lm, 2),
+                new IconConfigItem(TextReferencePointsImages.mm, string.Empty, TextReferencePointsStrings.mm, 5),
+                new IconConfigItem(TextReferencePointsImages.rm, string.Empty, TextReferencePointsStrings.rm, 8),
+                new IconConfigItem(TextReferencePointsImages.lu, string.Empty, TextReferencePointsStrings.lu, 1),
+                new IconConfigItem(TextReferencePointsImages.mu, string.Empty, TextReferencePointsStrings.mu, 4),
+                new IconConfigItem(TextReferencePointsImages.ru, string.Empty, TextReferencePointsStrings.ru, 7));
         }
 
         /// <summary>
@@ -85,9 +85,9 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(3, false,
-                new IconConfigItem(DimensionTerminatorStylesImages.Dash, string.Empty, DimensionTerminatorStylesStrings.Dash, (object)1),
-                new IconConfigItem(DimensionTerminatorStylesImages.Arrow, string.Empty, DimensionTerminatorStylesStrings.Arrow, (object)3),
-                new IconConfigItem(DimensionTerminatorStylesImages.Circle, string.Empty, DimensionTerminatorStylesStrings.Circle, (object)5));
+                new IconConfigItem(DimensionTerminatorStylesImages.Dash, string.Empty, DimensionTerminatorStylesStrings.Dash, 1),
+                new IconConfigItem(DimensionTerminatorStylesImages.Arrow, string.Empty, DimensionTerminatorStylesStrings.Arrow, 3),
+                new IconConfigItem(DimensionTerminatorStylesImages.Circle, string.Empty, DimensionTerminatorStylesStrings.Circle, 5));
         }
 
         private void InitializeComponent()
@@ -109,13 +109,13 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(4, false,
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitM), string.Empty, DimensionUnitStrings.m, (object)1),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitCm), string.Empty, DimensionUnitStrings.cm, (object)2),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitMm), string.Empty, DimensionUnitStrings.mm, (object)3),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitFtIn), string.Empty, DimensionUnitStrings.ftIn, (object)4),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitInch), string.Empty, DimensionUnitStrings.inch, (object)5),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitFoot), string.Empty, DimensionUnitStrings.foot, (object)6),
-                new IconConfigItem(Images.GetIcon(IconId32X32.UnitYard), string.Empty, DimensionUnitStrings.yard, (object)7));
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitM), string.Empty, DimensionUnitStrings.m, 1),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitCm), string.Empty, DimensionUnitStrings.cm, 2),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitMm), string.Empty, DimensionUnitStrings.mm, 3),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitFtIn), string.Empty, DimensionUnitStrings.ftIn, 4),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitInch), string.Empty, DimensionUnitStrings.inch, 5),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitFoot), string.Empty, DimensionUnitStrings.foot, 6),
+                new IconConfigItem(Images.GetIcon(IconId32X32.UnitYard), string.Empty, DimensionUnitStrings.yard, 7));
         }
 
         /// <summary>
@@ -175,18 +175,18 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(4, false,
-                new IconConfigItem(HatchingStylesImages.Diagonal, string.Empty, HatchingStylesStrings.Diagonal, (object)1),
-                new IconConfigItem(HatchingStylesImages.DiagonalBack, string.Empty, HatchingStylesStrings.DiagonalBack, (object)2),
-                new IconConfigItem(HatchingStylesImages.DiagonalCross, string.Empty, HatchingStylesStrings.DiagonalCross, (object)3),
-                new IconConfigItem(HatchingStylesImages.Horizontal, string.Empty, HatchingStylesStrings.Horizontal, (object)4),
-                new IconConfigItem(HatchingStylesImages.Vertical, string.Empty, HatchingStylesStrings.Vertical, (object)5),
-                new IconConfigItem(HatchingStylesImages.Grid, string.Empty, HatchingStylesStrings.Grid, (object)6),
-                new IconConfigItem(HatchingStylesImages.Concrete, string.Empty, HatchingStylesStrings.Concrete, (object)7),
-                new IconConfigItem(HatchingStylesImages.ReinforcedConcrete, string.Empty, HatchingStylesStrings.ReinforcedConcrete, (object)8),
-                new IconConfigItem(HatchingStylesImages.Masonry, string.Empty, HatchingStylesStrings.Masonry, (object)9),
-                new IconConfigItem(HatchingStylesImages.Insulation, string.Empty, HatchingStylesStrings.Insulation, (object)10),
-                new IconConfigItem(HatchingStylesImages.Soil, string.Empty, HatchingStylesStrings.Soil, (object)11),
-                new IconConfigItem(HatchingStylesImages.Wood, string.Empty, HatchingStylesStrings.Wood, (object)12));
+                new IconConfigItem(HatchingStylesImages.Diagonal, string.Empty, HatchingStylesStrings.Diagonal, 1),
+                new IconConfigItem(HatchingStylesImages.DiagonalBack, string.Empty, HatchingStylesStrings.DiagonalBack, 2),
+                new IconConfigItem(HatchingStylesImages.DiagonalCross, string.Empty, HatchingStylesStrings.DiagonalCross, 3),
+                new IconConfigItem(HatchingStylesImages.Horizontal, string.Empty, HatchingStylesStrings.Horizontal, 4),
+                new IconConfigItem(HatchingStylesImages.Vertical, string.Empty, HatchingStylesStrings.Vertical, 5),
+                new IconConfigItem(HatchingStylesImages.Grid, string.Empty, HatchingStylesStrings.Grid, 6),
+                new IconConfigItem(HatchingStylesImages.Concrete, string.Empty, HatchingStylesStrings.Concrete, 7),
+                new IconConfigItem(HatchingStylesImages.ReinforcedConcrete, string.Empty, HatchingStylesStrings.ReinforcedConcrete, 8),
+                new IconConfigItem(HatchingStylesImages.Masonry, string.Empty, HatchingStylesStrings.Masonry, 9),
+                new IconConfigItem(HatchingStylesImages.Insulation, string.Empty, HatchingStylesStrings.Insulation, 10),
+                new IconConfigItem(HatchingStylesImages.Soil, string.Empty, HatchingStylesStrings.Soil, 11),
+                new IconConfigItem(HatchingStylesImages.Wood, string.Empty, HatchingStylesStrings.Wood, 12));
         }
 
         /// <summary>
@@ -452,10 +452,10 @@ namespace Fensarex.StrakonDialogs.TableSelect
         public DimensionAdditionalTextPositionDialog(bool withRadial)
         {
             InitializeComponent();
-            IconConfigItem below = new IconConfigItem(DimensionAdditionalTextPositionImages.below, string.Empty, DimensionAdditionalTextPositionStrings.below, (object)1);
-            IconConfigItem behind = new IconConfigItem(DimensionAdditionalTextPositionImages.behind, string.Empty, DimensionAdditionalTextPositionStrings.behind, (object)2);
+            IconConfigItem below = new IconConfigItem(DimensionAdditionalTextPositionImages.below, string.Empty, DimensionAdditionalTextPositionStrings.below, 1);
+            IconConfigItem behind = new IconConfigItem(DimensionAdditionalTextPositionImages.behind, string.Empty, DimensionAdditionalTextPositionStrings.behind, 2);
             if (withRadial)
-                SetConfigItems(3, false, below, behind, new IconConfigItem(DimensionAdditionalTextPositionImages.radial, string.Empty, DimensionAdditionalTextPositionStrings.radial, (object)3));
+                SetConfigItems(3, false, below, behind, new IconConfigItem(DimensionAdditionalTextPositionImages.radial, string.Empty, DimensionAdditionalTextPositionStrings.radial, 3));
             else
                 SetConfigItems(2, false, below, behind);
         }
@@ -500,10 +500,10 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(4, false,
-                new IconConfigItem(RebarMarkTypesImages.Circle, string.Empty, RebarMarkTypesStrings.Circle, (object)1),
-                new IconConfigItem(RebarMarkTypesImages.Rectangle, string.Empty, RebarMarkTypesStrings.Rectangle, (object)2),
-                new IconConfigItem(RebarMarkTypesImages.Ellipse, string.Empty, RebarMarkTypesStrings.Ellipse, (object)3),
-                new IconConfigItem(RebarMarkTypesImages.NoFrame, string.Empty, RebarMarkTypesStrings.NoFrame, (object)4));
+                new IconConfigItem(RebarMarkTypesImages.Circle, string.Empty, RebarMarkTypesStrings.Circle, 1),
+                new IconConfigItem(RebarMarkTypesImages.Rectangle, string.Empty, RebarMarkTypesStrings.Rectangle, 2),
+                new IconConfigItem(RebarMarkTypesImages.Ellipse, string.Empty, RebarMarkTypesStrings.Ellipse, 3),
+                new IconConfigItem(RebarMarkTypesImages.NoFrame, string.Empty, RebarMarkTypesStrings.NoFrame, 4));
         }
 
         private void InitializeComponent()
@@ -525,11 +525,11 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(5, false,
-                new IconConfigItem(RebarShapedImages.Straight, string.Empty, RebarShapedStrings.Straight, (object)1),
-                new IconConfigItem(RebarShapedImages.Angled, string.Empty, RebarShapedStrings.Angled, (object)2),
-                new IconConfigItem(RebarShapedImages.UShape, string.Empty, RebarShapedStrings.UShape, (object)3),
-                new IconConfigItem(RebarShapedImages.Stirrup, string.Empty, RebarShapedStrings.Stirrup, (object)4),
-                new IconConfigItem(RebarShapedImages.Hook, string.Empty, RebarShapedStrings.Hook, (object)5));
+                new IconConfigItem(RebarShapedImages.Straight, string.Empty, RebarShapedStrings.Straight, 1),
+                new IconConfigItem(RebarShapedImages.Angled, string.Empty, RebarShapedStrings.Angled, 2),
+                new IconConfigItem(RebarShapedImages.UShape, string.Empty, RebarShapedStrings.UShape, 3),
+                new IconConfigItem(RebarShapedImages.Stirrup, string.Empty, RebarShapedStrings.Stirrup, 4),
+                new IconConfigItem(RebarShapedImages.Hook, string.Empty, RebarShapedStrings.Hook, 5));
         }
 
         private void InitializeComponent()
@@ -551,11 +551,11 @@ namespace Fensarex.StrakonDialogs.TableSelect
         {
             InitializeComponent();
             SetConfigItems(5, false,
-                new IconConfigItem(RebarSymbolImages.Line, string.Empty, RebarSymbolStrings.Line, (object)1),
-                new IconConfigItem(RebarSymbolImages.LineWithHooks, string.Empty, RebarSymbolStrings.LineWithHooks, (object)2),
-                new IconConfigItem(RebarSymbolImages.LineWithTicks, string.Empty, RebarSymbolStrings.LineWithTicks, (object)3),
-                new IconConfigItem(RebarSymbolImages.Dot, string.Empty, RebarSymbolStrings.Dot, (object)4),
-                new IconConfigItem(RebarSymbolImages.Cross, string.Empty, RebarSymbolStrings.Cross, (object)5));
+                new IconConfigItem(RebarSymbolImages.Line, string.Empty, RebarSymbolStrings.Line, 1),
+                new IconConfigItem(RebarSymbolImages.LineWithHooks, string.Empty, RebarSymbolStrings.LineWithHooks, 2),
+                new IconConfigItem(RebarSymbolImages.LineWithTicks, string.Empty, RebarSymbolStrings.LineWithTicks, 3),
+                new IconConfigItem(RebarSymbolImages.Dot, string.Empty, RebarSymbolStrings.Dot, 4),
+                new IconConfigItem(RebarSymbolImages.Cross, string.Empty, RebarSymbolStrings.Cross, 5));
         }
 
         private void InitializeComponent()
