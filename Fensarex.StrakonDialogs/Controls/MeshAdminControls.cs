@@ -136,11 +136,11 @@ namespace Fensarex.StrakonDialogs.Controls
         ICoreObjectWrapper firstRow =GetFrirstFromSelectedItems(true);
         if (firstRow == null)
         {
-          RefreshPropertyGrid((Fensarex.StrakonInterfaces.Core.Object)null);
+          RefreshPropertyGrid(null);
         }
         else
         {
-          RefreshPropertyGrid((Fensarex.StrakonInterfaces.Core.Object)firstRow.DataSource);
+          RefreshPropertyGrid(firstRow.DataSource);
         }
         // Must stay the last step. If it is set earlier, the reload above can pop up special-mesh
         // error messages.
@@ -555,7 +555,7 @@ namespace Fensarex.StrakonDialogs.Controls
                   CopyMeshData(meshData, _viewModel.MeshAdminData.GetMesh(meshDataObject.Identifier.Name, MeshAdminData.GetMeshTypeToSign(meshDataObject.Identifier.MeshType)));
                   
                   this.UpdateItemInDataGridView();
-                  RefreshPropertyGrid((Fensarex.StrakonInterfaces.Core.Object)meshData);
+                  RefreshPropertyGrid(meshData);
                }
                ShowDesignMeshConstructionPicture();
                break;
@@ -643,9 +643,9 @@ namespace Fensarex.StrakonDialogs.Controls
         if (!firstRow.Equals(_objWPrev))
         {
           if (firstRow == null)
-            RefreshPropertyGrid((Fensarex.StrakonInterfaces.Core.Object)null);
+            RefreshPropertyGrid(null);
           else
-            RefreshPropertyGrid((Fensarex.StrakonInterfaces.Core.Object)firstRow.DataSource);
+            RefreshPropertyGrid(firstRow.DataSource);
         }
         
         // Designed meshes are recognised by the type sign "Z", independent of the tab.
