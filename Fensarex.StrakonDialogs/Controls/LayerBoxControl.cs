@@ -38,7 +38,7 @@ namespace Fensarex.StrakonDialogs.Controls
 
 		private SortableBindingList<LayerView> _layerViewList = null;
 
-		private readonly Image nullImage = (System.Drawing.Image)new System.Drawing.Bitmap(1, 1);
+		private readonly Image nullImage = new System.Drawing.Bitmap(1, 1);
 
 		private LayerGroupChangedBy _layerState = LayerGroupChangedBy.User;
 

@@ -304,7 +304,7 @@ namespace Fensarex.StrakonDialogs.Controls
         public bool OpenDriverFile()
         {
             string fileName = Path.Combine(_driverPath, _editingFile + ".use");
-            if(FileDialogUtils.ShowOpenFileDialog((string)null, ref fileName, GetFilter(), 1))
+            if(FileDialogUtils.ShowOpenFileDialog(null, ref fileName, GetFilter(), 1))
             {
                 if (PrinterDriver.SupportsColor(fileName))
                 {
