@@ -89,7 +89,7 @@ namespace Fensarex.DialogsBase.Controls
 
 		public IBoxedControl this [int index] {
 			get {
-				return (IBoxedControl)_boxedControls[index];
+				return _boxedControls[index];
 			}
 			set {
 				throw new Exception("The method or operation is not implemented.");
