@@ -167,7 +167,7 @@ namespace Fensarex.DialogsBase
 		/// <param name="question">The question to display.</param>
 		/// <param name="initValue">The initial text for the question.</param>
 		public RequestDialog(string title, string question, string initValue, string dlgId): 
-            this(title, question, initValue, (Validator)null, dlgId)
+            this(title, question, initValue, null, dlgId)
 		{}
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace Fensarex.DialogsBase.Controls
 
                 CheckBoxRenderer.DrawCheckBox(g, new Point(2, 2), state);
                 g.Save();
-                _stateImages.Images.Add((Image)img);
+                _stateImages.Images.Add(img);
             }
             // Matches DefaultValue(true); the auto-property would otherwise start false.
             CheckBoxesTriState = true;

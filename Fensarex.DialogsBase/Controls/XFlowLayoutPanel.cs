@@ -137,12 +137,12 @@ namespace Fensarex.DialogsBase.Controls
             }
             else
             {
-                PropertyInfo property = (ctrl as object).GetType().GetProperty(propertyName);
+                PropertyInfo property = ctrl.GetType().GetProperty(propertyName);
                 if (property != null)
                 {
                     try
                     {
-                        property.SetValue((ctrl as object), value, index);
+                        property.SetValue(ctrl, value, index);
                     }
                     catch (System.ArgumentException)
                     {

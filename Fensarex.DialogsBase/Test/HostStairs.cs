@@ -85,8 +85,8 @@ namespace Fensarex.DialogsBase.Test
 			if (subStoryIndexOneBased < 1 || subStoryIndexOneBased > flights.Count)
 				return false;
 			StairTypeSelectionData stair = flights[subStoryIndexOneBased - 1].StairSelection;
-			object data = stair.StairSelection == "singleWinderStair" ? (object)stair.SingleWinderStairData
-				: stair.StairSelection == "doubleWinderStair" ? (object)stair.DoubleWinderStairData : stair.StraightStairData;
+			object data = stair.StairSelection == "singleWinderStair" ? stair.SingleWinderStairData
+				: stair.StairSelection == "doubleWinderStair" ? stair.DoubleWinderStairData : stair.StraightStairData;
 			resultStairPath = Path.ChangeExtension(stairWellPath, null) + "_" + storyIndexOneBased + "_" + subStoryIndexOneBased + ".smd";
 			return WriteModel(ref resultStairPath, "str", stair.StairSelection, data);
 		}
