@@ -110,7 +110,7 @@ namespace Fensarex.Grape
         private void ParseOwner(string args)
         {
             _currentComposite = new CompositeEntity(_editor);
-            int owner = int.Parse(args.Split((char[])null, 2)[0]);
+            int owner = int.Parse(args.Split(null, 2)[0]);
             _currentComposite.Tag = owner;
 
             // Owner 0 is drawn pale and can't be selected, as the OwnerZeroMeansNotSelectable test
