@@ -530,7 +530,7 @@ namespace Fensarex.Pdf
             int effHeight = (int)Math.Round(height * scale);
 
             int diffWidthSum = effWidth - (int)Math.Round(width * scale);
-            int diffWidthHlf = (int)(diffWidthSum / 2);
+            int diffWidthHlf = diffWidthSum / 2;
             richTextBox.Width = effWidth;
             richTextBox.Height = effHeight;
             richTextBox.Clear();

@@ -482,17 +482,17 @@ namespace Fensarex.Pdf.PDFBox
             }
             // Absent ExtGState entries set the field to 0 rather than leaving the inherited value.
             gs.AlphaConstant = extendedGS.getNonStrokingAlphaConstant() != null ? 
-                ((java.lang.Number)(extendedGS.getNonStrokingAlphaConstant())).floatValue(): 0;
+                extendedGS.getNonStrokingAlphaConstant().floatValue(): 0;
 
             gs.AlphaSource = extendedGS.getAlphaSourceFlag();
-            gs.Flatness = extendedGS.getFlatnessTolerance() != null ? ((java.lang.Number)extendedGS.getFlatnessTolerance()).floatValue() : 0;
+            gs.Flatness = extendedGS.getFlatnessTolerance() != null ? extendedGS.getFlatnessTolerance().floatValue() : 0;
             // A negative style means the entry is absent, and it is stored as 0.
             gs.LineCap = extendedGS.getLineCapStyle() >= 0 ? extendedGS.getLineCapStyle() : 0;
             gs.LineJoin = extendedGS.getLineJoinStyle() >= 0 ? extendedGS.getLineJoinStyle() : 0;
-            gs.LineWidth = extendedGS.getLineWidth() != null? ((java.lang.Number)extendedGS.getLineWidth()).floatValue() : 0;
-            gs.MiterLimit = extendedGS.getMiterLimit() != null ? ((java.lang.Number)extendedGS.getMiterLimit()).floatValue() : 0;
-            gs.OverPrintMode = extendedGS.getOverprintMode() != null ? ((java.lang.Number)extendedGS.getOverprintMode()).floatValue() : 0;
-            gs.Smoothness = extendedGS.getSmoothnessTolerance() != null ? ((java.lang.Number)extendedGS.getSmoothnessTolerance()).floatValue() : 0;
+            gs.LineWidth = extendedGS.getLineWidth() != null? extendedGS.getLineWidth().floatValue() : 0;
+            gs.MiterLimit = extendedGS.getMiterLimit() != null ? extendedGS.getMiterLimit().floatValue() : 0;
+            gs.OverPrintMode = extendedGS.getOverprintMode() != null ? extendedGS.getOverprintMode().floatValue() : 0;
+            gs.Smoothness = extendedGS.getSmoothnessTolerance() != null ? extendedGS.getSmoothnessTolerance().floatValue() : 0;
             gs.StrokeAdjustment = extendedGS.getAutomaticStrokeAdjustment();
         }
 
@@ -1352,7 +1352,7 @@ namespace Fensarex.Pdf.PDFBox
             float txt_x = 0;
 
             // T* moves down by the leading; with no leading set, the move is 0.
-            float txt_y = 0f - ((float?)CurrentGS.TextLeading ?? 0f);
+            float txt_y = 0f - (CurrentGS.TextLeading ?? 0f);
 
             // Text matrices are created lazily by the first positioning or show operator of a text
             // object.
