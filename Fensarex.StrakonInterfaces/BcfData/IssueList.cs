@@ -91,7 +91,7 @@ namespace Fensarex.StrakonInterfaces.BcfData
 			// native construction, letting a derived or partial type set defaults.
 			MethodInfo postinit = this.GetType().GetMethod("DefaultIssueList");
 			if(postinit!=null)
-				postinit.Invoke((object)this, null);
+				postinit.Invoke(this, null);
 		}
 		
 		/// <summary>

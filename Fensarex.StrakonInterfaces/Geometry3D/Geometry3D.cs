@@ -93,7 +93,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
        // can declare a public parameterless DefaultLine3D to set initial values on the new native
        // line. It runs after _sharedPtr is set, so it can already use the properties.
        System.Reflection.MethodInfo method = this.GetType ().GetMethod ( "DefaultLine3D" );
-       if (method != null) method.Invoke ( (object)this, (object[])null );
+       if (method != null) method.Invoke ( this, null );
      }
 
     /// <summary>
@@ -287,7 +287,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
        // circle exists. It is invoked with no arguments, so a version that takes parameters makes
        // Invoke throw.
        System.Reflection.MethodInfo method = this.GetType ().GetMethod ( "DefaultCircle3D" );
-       if (method != null) method.Invoke ( (object)this, (object[])null );
+       if (method != null) method.Invoke ( this, null );
      }
 
     /// <summary>
@@ -435,7 +435,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
        // A public parameterless DefaultLoop3D on the runtime type is invoked once the native loop
        // exists, so it can fill Vertex.
        System.Reflection.MethodInfo method = this.GetType ().GetMethod ( "DefaultLoop3D" );
-       if (method != null) method.Invoke ( (object)this, (object[])null );
+       if (method != null) method.Invoke ( this, null );
      }
 
     /// <summary>
@@ -586,7 +586,7 @@ namespace Fensarex.StrakonInterfaces.Geometry3D
        // A public parameterless DefaultPolygon3D on the runtime type is invoked once the native
        // polygon exists, so it can fill Loops.
        System.Reflection.MethodInfo method = this.GetType ().GetMethod ( "DefaultPolygon3D" );
-       if (method != null) method.Invoke ( (object)this, (object[])null );
+       if (method != null) method.Invoke ( this, null );
      }
 
     /// <summary>

@@ -109,7 +109,7 @@ namespace Fensarex.StrakonInterfaces.Prefab
 			// native object exists, so defaults can be written through the setters.
 			MethodInfo postinit = this.GetType().GetMethod("DefaultGirderData");
 			if(postinit!=null)
-				postinit.Invoke((object)this, null);
+				postinit.Invoke(this, null);
 		}
 		
 		/// <summary>
