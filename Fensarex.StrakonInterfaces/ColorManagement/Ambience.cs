@@ -1812,7 +1812,7 @@ namespace Fensarex.StrakonInterfaces.ColorManagement
             ArrayFromCSpecialization.ReadFromListStructPtr<AmbiencePen>(ref arrayFromC, value,
                 (AmbiencePen structPtr) => { return structPtr.SharedPtr; }
               );
-            ColorManagement_setPensAmbience(this._sharedPtr, (ArrayFromC)arrayFromC);
+            ColorManagement_setPensAmbience(this._sharedPtr, arrayFromC);
             // The buffer is disposed only after the native call, because the native side reads it
             // during the call. If the call throws, this line is skipped.
             arrayFromC.Dispose();

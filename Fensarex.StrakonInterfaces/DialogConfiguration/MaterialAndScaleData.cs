@@ -103,7 +103,7 @@ namespace Fensarex.StrakonInterfaces.DialogConfiguration
         /// </summary>
         public Object Clone()
         {
-            return (Object)MakeClone();
+            return MakeClone();
         }
 
 

@@ -153,13 +153,13 @@ namespace Fensarex.StrakonInterfaces.Geometry2D
 			// by the returned Point2D and is freed when it is collected.
 			get { IntPtr retVal = Geometry2D_getStartPointLine2D(_sharedPtr); if (retVal == IntPtr.Zero) return null; return new Point2D(retVal); }
 			// Passes only the point's handle; null sends IntPtr.Zero to clear the point.
-			set { if (value == null) Geometry2D_setStartPointLine2D(_sharedPtr, IntPtr.Zero); else Geometry2D_setStartPointLine2D(_sharedPtr, ((Point2D)value).SharedPtr); }
+			set { if (value == null) Geometry2D_setStartPointLine2D(_sharedPtr, IntPtr.Zero); else Geometry2D_setStartPointLine2D(_sharedPtr, value.SharedPtr); }
 		}
 
 		public Point2D EndPoint
 		{
 			get { IntPtr retVal = Geometry2D_getEndPointLine2D(_sharedPtr); if (retVal == IntPtr.Zero) return null; return new Point2D(retVal); }
-			set { if (value == null) Geometry2D_setEndPointLine2D(_sharedPtr, IntPtr.Zero); else Geometry2D_setEndPointLine2D(_sharedPtr, ((Point2D)value).SharedPtr); }
+			set { if (value == null) Geometry2D_setEndPointLine2D(_sharedPtr, IntPtr.Zero); else Geometry2D_setEndPointLine2D(_sharedPtr, value.SharedPtr); }
 		}
 
 	}

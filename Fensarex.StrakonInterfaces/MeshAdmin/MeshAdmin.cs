@@ -558,7 +558,7 @@ public ListWrapper<BarIndex> BarNumbersChain
                 // by their wrappers.
                 ArrayFromC retVal= new ArrayFromC(0);
                 ArrayFromCSpecialization.ReadFromListStructPtr<BarIndex>(ref retVal, value, (BarIndex structPtr)=> { return structPtr.SharedPtr;} );          
-                MeshAdmin_setBarNumbersChainWireSpacingDimensioning(_sharedPtr, (ArrayFromC) retVal);
+                MeshAdmin_setBarNumbersChainWireSpacingDimensioning(_sharedPtr, retVal);
                 retVal.Dispose(); 
             }
         }
