@@ -1733,7 +1733,7 @@ namespace Fensarex.Util
                 // 3. A row index smaller than diff is clamped to 0 instead of wrapping around,
                 // since the arithmetic is unsigned.
                 uint diff = _swapFormulaLineNumber_endRowIndexRemove + 1 - _swapFormulaLineNumber_startRowIndexRemove;
-                var newCellRowIndex = (cellRowIndex >= diff) ? (uint)(cellRowIndex - diff) : (uint)0;
+                var newCellRowIndex = (cellRowIndex >= diff) ? cellRowIndex - diff : (uint)0;
                 // String.Replace swaps every occurrence of the row digits inside the match, so it
                 // relies on the column letters never containing digits. "AB12" with row 12 and
                 // diff 3 becomes "AB9".
@@ -1757,7 +1757,7 @@ namespace Fensarex.Util
                     // Anchors at or below startRowIndexRemove move up by diff and clamp at 0.
                     if (cellRowIndex >= startRowIndexRemove)
                     {
-                        var newCellRowIndex = (cellRowIndex >= diff) ? (uint)(cellRowIndex - diff) : (uint)0;
+                        var newCellRowIndex = (cellRowIndex >= diff) ? cellRowIndex - diff : (uint)0;
                         oneCellAnchor.FromMarker.RowId.Text = newCellRowIndex.ToString();
                     }
                     // i think, we cannot remove images, just them the next row up. Anyway, the Image Link has been removed, so the image is obsolte.
@@ -1770,7 +1770,7 @@ namespace Fensarex.Util
                     uint toCellRowIndexDiff = diff;
                     if (fromCellRowIndex >= startRowIndexRemove)
                     {
-                        uint fromNewCellRowIndex = (fromCellRowIndex >= diff) ? (uint)(fromCellRowIndex - diff) : (uint)0;
+                        uint fromNewCellRowIndex = (fromCellRowIndex >= diff) ? fromCellRowIndex - diff : (uint)0;
                         // The to-marker moves up by exactly the amount the from-marker moved. A
                         // clamped from-marker therefore keeps the image's original height.
                         toCellRowIndexDiff = fromCellRowIndex - fromNewCellRowIndex;//could be zero, one or more, depending on occurencies of two markers
@@ -1778,7 +1778,7 @@ namespace Fensarex.Util
                     }
                     if (toCellRowIndex >= startRowIndexRemove)
                     {
-                        var toNewCellRowIndex = (toCellRowIndex >= toCellRowIndexDiff) ? (uint)(toCellRowIndex - toCellRowIndexDiff) : (uint)0;
+                        var toNewCellRowIndex = (toCellRowIndex >= toCellRowIndexDiff) ? toCellRowIndex - toCellRowIndexDiff : (uint)0;
                         twoCellAnchor.ToMarker.RowId.Text = toNewCellRowIndex.ToString();
                     }
                 }
