@@ -111,7 +111,7 @@ namespace org.apache.pdfbox.cos
                 case DictionaryToken dictionary:
                     return Fill(new COSDictionary(), dictionary, reader);
                 case IndirectReferenceToken reference:
-                    return reader == null ? (COSBase)COSNull.NULL : reader.GetObject(reference.Data);
+                    return reader == null ? COSNull.NULL : reader.GetObject(reference.Data);
                 case ObjectToken obj:
                     return ToCos(obj.Data, reader);
                 default:

@@ -321,7 +321,7 @@ namespace RtfDomParser
                 case Destination.ColorTable:
                     if (s == ";")
                     {
-                        _colors.Add(_colorSet ? Color.FromArgb(_red, _green, _blue) : (Color?)null);
+                        _colors.Add(_colorSet ? Color.FromArgb(_red, _green, _blue) : null);
                         _colorSet = false;
                         _red = _green = _blue = 0;
                     }
