@@ -15,7 +15,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			// is the order the fields appear in the dialog.
 			builder.RootCategory(Strings.GeneralSettings, null);
 			builder.BoolField(out base.RequestBeforeDeleting, AdminModelStrings.RequestBeforeDeleting, AdminModelStrings.HelpRequestBeforeDeleting);
-			((Fensarex.DialogsBase.PropertiesDialog.PropertiesObject)builder.BoolField(out base.RequestBeforeRename, AdminModelStrings.RequestBeforeRename, string.Empty)).Visible = false;
+			builder.BoolField(out base.RequestBeforeRename, AdminModelStrings.RequestBeforeRename, string.Empty).Visible = false;
 			builder.BoolField(out base.Display2dPreview, AdminModelStrings.Display2dPreview, AdminModelStrings.HelpDisplay2dPreview);
 			// The 3D preview flag exists only for drawings; the other admin types use the standard
 			// settings without it.

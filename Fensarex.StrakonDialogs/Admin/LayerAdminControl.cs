@@ -562,7 +562,7 @@ namespace Fensarex.StrakonDialogs.Admin
 		{
 			// Defaults to false when the key is absent.
 			bool requestBeforeDeletingBoolValue = settings.GetBool("RequestBeforeDeleting", false);
-			((PropertiesField)(this.AdminModelSettings as LayerAdminModelSettings).RequestBeforeDeleting).SetFromDisplayedValue(requestBeforeDeletingBoolValue);
+			(this.AdminModelSettings as LayerAdminModelSettings).RequestBeforeDeleting.SetFromDisplayedValue(requestBeforeDeletingBoolValue);
 		}
 
 		protected void SaveAdminModelSettings(ref Fensarex.Util.Settings settings)
@@ -572,7 +572,7 @@ namespace Fensarex.StrakonDialogs.Admin
 				return;
 			}
 
-			bool requestBeforeDeletingBoolValue = (bool)((PropertiesField)(this.AdminModelSettings as LayerAdminModelSettings).RequestBeforeDeleting).GetValueToDisplay();
+			bool requestBeforeDeletingBoolValue = (bool)(this.AdminModelSettings as LayerAdminModelSettings).RequestBeforeDeleting.GetValueToDisplay();
 			settings.SetBool("RequestBeforeDeleting", requestBeforeDeletingBoolValue);
 			(this.AdminModelSettings as LayerAdminModelSettings).Mapper.PutValues();
 		}

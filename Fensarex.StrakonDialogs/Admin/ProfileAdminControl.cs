@@ -271,8 +271,7 @@ namespace Fensarex.StrakonDialogs.Admin
             base.ChangePreview(ea);
             if (!_testApplication)
             {
-                Change3dPreview((((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview) as
-                    BoolField).Value);
+                Change3dPreview((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.Value);
             }
         }
 
@@ -333,8 +332,7 @@ namespace Fensarex.StrakonDialogs.Admin
             base.LoadAdminModelSettings(settings);
             // preview
             bool display3dPreview = settings.GetBool("Display3dPreview", true);
-            ((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview as
-                PropertiesField).SetFromDisplayedValue(display3dPreview);
+            (AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.SetFromDisplayedValue(display3dPreview);
         }
 
         protected override void SaveAdminModelSettings(ref Settings settings)
@@ -344,8 +342,7 @@ namespace Fensarex.StrakonDialogs.Admin
             // already been saved.
             if (AdminModelSettings == null)
                 return;
-            bool display3dPreview = (bool)((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview as
-                PropertiesField).GetValueToDisplay();
+            bool display3dPreview = (bool)(AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
             settings.SetBool("Display3dPreview", display3dPreview);
         }
 

@@ -118,8 +118,7 @@ namespace Fensarex.StrakonDialogs.Admin
             base.ChangePreview(ea);
             if (!_testApplication)
             {
-                Change3dPreview((((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview) as
-                    BoolField).Value);
+                Change3dPreview((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.Value);
             }
         }
 
@@ -157,8 +156,7 @@ namespace Fensarex.StrakonDialogs.Admin
             base.LoadAdminModelSettings(settings);
             // preview
             bool display3dPreview = settings.GetBool("Display3dPreview", true);
-            ((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview as
-                PropertiesField).SetFromDisplayedValue(display3dPreview);
+            (AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.SetFromDisplayedValue(display3dPreview);
         }
 
         protected override void SaveAdminModelSettings(ref Settings settings)
@@ -167,8 +165,7 @@ namespace Fensarex.StrakonDialogs.Admin
             // The base settings are saved even when the preview settings do not exist.
             if (AdminModelSettings == null)
                 return;
-            bool display3dPreview = (bool)((AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview as
-                PropertiesField).GetValueToDisplay();
+            bool display3dPreview = (bool)(AdminModelSettings as AdminModelSettingsWith3dPreview).Display3dPreview.GetValueToDisplay();
             settings.SetBool("Display3dPreview", display3dPreview);
         }
 

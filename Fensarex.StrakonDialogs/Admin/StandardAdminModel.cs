@@ -529,8 +529,8 @@ namespace Fensarex.StrakonDialogs.Admin
         {
             builder.RootCategory(Strings.GeneralSettings, null);
             builder.BoolField(out RequestBeforeDeleting, AdminModelStrings.RequestBeforeDeleting, AdminModelStrings.HelpRequestBeforeDeleting);
-            ((PropertiesObject)builder.BoolField(out DisplayAllCatalogs, AdminModelStrings.DisplayAll, string.Empty)).Visible = false;
-            ((PropertiesObject)builder.BoolField(out RequestBeforeRename, AdminModelStrings.RequestBeforeRename, string.Empty)).Visible = false;
+            builder.BoolField(out DisplayAllCatalogs, AdminModelStrings.DisplayAll, string.Empty).Visible = false;
+            builder.BoolField(out RequestBeforeRename, AdminModelStrings.RequestBeforeRename, string.Empty).Visible = false;
         }
     }
 
