@@ -242,7 +242,7 @@ namespace Fensarex.StrakonDialogs.Admin
 			}
 			FlexBodyAdminControl.ControlActionKeyExtensions controlActionKeyExtensions = FlexBodyAdminControl.ControlActionKeyExtensions.NotDefined;
 			// Undefined extension numbers are mapped to NotDefined and ignored.
-			if (Enum.IsDefined(typeof(FlexBodyAdminControl.ControlActionKeyExtensions), (int)e.KeyExtension))
+			if (Enum.IsDefined(typeof(FlexBodyAdminControl.ControlActionKeyExtensions), e.KeyExtension))
 			{
 				controlActionKeyExtensions = (FlexBodyAdminControl.ControlActionKeyExtensions)e.KeyExtension;
 			}

@@ -502,7 +502,7 @@ namespace Fensarex.StrakonDialogs.Admin
             var settingsFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\FENSAREX_Systeme_GmbH\\Strakon\\Settings\\FlexBuiltInPartsAdminDialog.xml";
             if (File.Exists(settingsFile))
             {
-                currentSettings = (Settings)Settings.Read(settingsFile);
+                currentSettings = Settings.Read(settingsFile);
             }
 
             // The default is to show the message when the settings file or the key is missing.

@@ -627,7 +627,7 @@ namespace Fensarex.StrakonDialogs.Admin
 		private void LayerAdminControl_ModelInitialized(object sender, EventArgs e)
 		{
 			// Controls[0] is the adminLayerGroups button, which serves as the combo box's button.
-			_layerGroupsComboBoxProxy = new ComboBoxProxy(this._layerGroupsComboBox, (DialogsBase.Controls.Button)(this._optionButtonsPanelR.Controls[0] as IconButtonSmall));
+			_layerGroupsComboBoxProxy = new ComboBoxProxy(this._layerGroupsComboBox, this._optionButtonsPanelR.Controls[0] as IconButtonSmall);
 			switch((_dataSource as LayerAdminModel).ModelMode)
 			{
 				// Tag must be an int for print mode and a string for layer set editing; any other

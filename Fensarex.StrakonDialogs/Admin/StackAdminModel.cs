@@ -70,7 +70,7 @@ namespace Fensarex.StrakonDialogs.Admin
             
             if (this.Items == null)
             {
-                this.Items = new SortableBindingList<StackDataView>() as IBindingList;
+                this.Items = new SortableBindingList<StackDataView>();
             }
             else
             {
@@ -173,7 +173,7 @@ namespace Fensarex.StrakonDialogs.Admin
         private void SearchSelectedIndex(StackData data)
         {
             // Matches by exact, case-sensitive Name. With no match the first row is preselected.
-            var found = (Items as IBindingList as BindingList<StackDataView>).FirstOrDefault(item => item.DataSource.Name.Equals(data.Name));
+            var found = (Items as BindingList<StackDataView>).FirstOrDefault(item => item.DataSource.Name.Equals(data.Name));
             this.CurrentIndex = found == null ? 0: (Items as SortableBindingList<StackDataView>).IndexOf(found);
         }
 

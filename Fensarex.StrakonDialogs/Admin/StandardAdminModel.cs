@@ -115,8 +115,8 @@ namespace Fensarex.StrakonDialogs.Admin
             else
             {
                 _currentIndex = selectedIds[0];
-                ((Form)_adminDialog).DialogResult = DialogResult.OK;
-                ((Form)_adminDialog).Close();
+                _adminDialog.DialogResult = DialogResult.OK;
+                _adminDialog.Close();
                 _adminDialog = null;
             }
         }
