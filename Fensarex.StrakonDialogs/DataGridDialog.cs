@@ -44,7 +44,7 @@ namespace Fensarex.StrakonDialogs
 
 
             _dialog = UniversalDataSelectDialog.ActivateDialog(controller);
-            ((DataGridView)controller.DataGridView).Columns[((DataGridView)controller.DataGridView).Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            controller.DataGridView.Columns[controller.DataGridView.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             _dialog.FormClosing += (object o, FormClosingEventArgs e) =>
             {
                 optionButtonsHolder.InvokeClosingDialogCallback();
@@ -55,17 +55,17 @@ namespace Fensarex.StrakonDialogs
             switch (dataGridViewModelHolder.SelectionMode())
             {
                 case (int)DataGridDialogSelectionModes.FullRow:
-                    ((DataGridView)controller.DataGridView).SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                    controller.DataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                     break;
 
                 case (int)DataGridDialogSelectionModes.Free:
                 default:
-                    ((DataGridView)controller.DataGridView).SelectionMode = DataGridViewSelectionMode.CellSelect;
+                    controller.DataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
                     break;
             }
-            ((DataGridView)controller.DataGridView).MultiSelect = dataGridViewModelHolder.MultiselectAllowed();
-            ((DataGridView)controller.DataGridView).AllowUserToAddRows = dataGridViewModelHolder.AllowUserToAddRows();
-            ((DataGridView)controller.DataGridView).AllowUserToDeleteRows = dataGridViewModelHolder.AllowUserToDeleteRows();
+            controller.DataGridView.MultiSelect = dataGridViewModelHolder.MultiselectAllowed();
+            controller.DataGridView.AllowUserToAddRows = dataGridViewModelHolder.AllowUserToAddRows();
+            controller.DataGridView.AllowUserToDeleteRows = dataGridViewModelHolder.AllowUserToDeleteRows();
             controller.DataGridView.AllowPaste = dataGridViewModelHolder.AllowPaste();
 
 
@@ -142,8 +142,8 @@ namespace Fensarex.StrakonDialogs
 
 
             _dialog = UniversalDataSelectDialog.ActivateDialog(controller);
-            ((DataGridView)controller.DataGridView).AllowUserToAddRows = false;
-            ((DataGridView)controller.DataGridView).Columns[((DataGridView)controller.DataGridView).Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            controller.DataGridView.AllowUserToAddRows = false;
+            controller.DataGridView.Columns[controller.DataGridView.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             _dialog.FormClosing += (object o, FormClosingEventArgs e) =>
             {
                 optionButtonsHolder.InvokeClosingDialogCallback();
@@ -153,15 +153,15 @@ namespace Fensarex.StrakonDialogs
             switch (dataGridViewModelHolder.SelectionMode())
             {
                 case (int)DataGridDialogSelectionModes.FullRow:
-                    ((DataGridView)controller.DataGridView).SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                    controller.DataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                     break;
 
                 case (int)DataGridDialogSelectionModes.Free:
                 default:
-                    ((DataGridView)controller.DataGridView).SelectionMode = DataGridViewSelectionMode.CellSelect;
+                    controller.DataGridView.SelectionMode = DataGridViewSelectionMode.CellSelect;
                     break;
             }
-            ((DataGridView)controller.DataGridView).MultiSelect = dataGridViewModelHolder.MultiselectAllowed();
+            controller.DataGridView.MultiSelect = dataGridViewModelHolder.MultiselectAllowed();
 
             controller.SetAdditionally(optionButtonsHolder, withFilter);
 

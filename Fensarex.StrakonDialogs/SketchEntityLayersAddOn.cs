@@ -19,10 +19,10 @@ namespace Fensarex.StrakonDialogs
             _controller = controller;
 
 
-            ((DataGridView)_controller.DataGridView).Columns[((DataGridView)controller.DataGridView).Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            ((DataGridView)_controller.DataGridView).CellContentClick += this.DataGridView_CellContentClick;
+            _controller.DataGridView.Columns[controller.DataGridView.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            _controller.DataGridView.CellContentClick += this.DataGridView_CellContentClick;
 
-            (((DataGridView)_controller.DataGridView).DataSource as IBindingList).ListChanged += GridDataSource_ListChanged;
+            (_controller.DataGridView.DataSource as IBindingList).ListChanged += GridDataSource_ListChanged;
         }
 
         private void DataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
