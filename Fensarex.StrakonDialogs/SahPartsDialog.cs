@@ -252,8 +252,8 @@ namespace Fensarex.StrakonDialogs
 			//
 			InitializeComponent();
 
-			_okButton.Click += (System.EventHandler)(HandleOkButtonClick);
-			_cancelButton.Click += (System.EventHandler)(HandleCancelButtonClick);
+			_okButton.Click += HandleOkButtonClick;
+			_cancelButton.Click += HandleCancelButtonClick;
 
 			this.LayoutMainControl(this._mainPanel);
 			_barDiameterInt = barDiameter;
@@ -268,8 +268,8 @@ namespace Fensarex.StrakonDialogs
 			//
 			InitializeComponent();
 
-			_okButton.Click += (System.EventHandler)(HandleOkButtonClick);
-			_cancelButton.Click += (System.EventHandler)(HandleCancelButtonClick);
+			_okButton.Click += HandleOkButtonClick;
+			_cancelButton.Click += HandleCancelButtonClick;
 
 			this.LayoutMainControl(this._mainPanel);
 			_barDiameterInt = barDiameter;
