@@ -104,7 +104,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         {
             ListFieldOptions<int> options = new ListFieldOptions<int>
             {
-                {PrinterDriverSettingsStrings.DeviceType1, (Image) null, 1}, {PrinterDriverSettingsStrings.DeviceType2, (Image) null, 2}
+                {PrinterDriverSettingsStrings.DeviceType1, null, 1}, {PrinterDriverSettingsStrings.DeviceType2, null, 2}
             };
             return options;
         }

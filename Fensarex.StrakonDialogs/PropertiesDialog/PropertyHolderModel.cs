@@ -168,7 +168,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 				// the ProjectX/Y/Z coordinates, which are always shown in metres. Decimal places
 				// follow that unit so a millimetre stays resolvable, e.g. a length shown in metres
 				// needs 3 places.
-				if (property.GetUnitKind() == (int)UnitKind.Length && string.IsNullOrEmpty((property as PropertyFor<double>).GetPropertySetName(_metadataProvider, empty)))
+				if (property.GetUnitKind() == (int)UnitKind.Length && string.IsNullOrEmpty(property.GetPropertySetName(_metadataProvider, empty)))
 				{
 					field.DisplayedUnit = (new List<string> { "ProjectX", "ProjectY", "ProjectZ" }.Contains(property.GetName()))
 					? Unit.Meter

@@ -99,7 +99,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             // if the user cancels.
             string fileName = Path.GetDirectoryName(_sysFileName);
 
-            if (FileDialogUtils.ShowOpenFileDialog((string)null, ref fileName, GetFilter(), 1))
+            if (FileDialogUtils.ShowOpenFileDialog(null, ref fileName, GetFilter(), 1))
             {
                 PublishingValueMapper mapper = new PublishingValueMapper(this, fileName);
                 mapper.GetValues();

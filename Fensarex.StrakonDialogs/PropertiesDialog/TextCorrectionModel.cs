@@ -278,7 +278,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             if (_mode != Mode.Input) {
                 // Layer only exists on SpecificAssignmentData, so in every mode except Input the
                 // caller must pass that subtype or the cast throws.
-                TextParameter.Layer.Value = ((SpecificAssignmentData)data).Layer;
+                TextParameter.Layer.Value = data.Layer;
             }
 
             TextParameter.Overlain .Value = data.Overlain;
@@ -326,7 +326,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             data.TextHeight = (TextParameter.TextPenSet.Height .Value);
 
             if (_mode != Mode.Input) {
-                ((SpecificAssignmentData)data).Layer = TextParameter.Layer.Value;
+                data.Layer = TextParameter.Layer.Value;
                 }
             
             data.Overlain = (TextParameter.Overlain .Value);
