@@ -460,7 +460,7 @@ namespace Fensarex.StrakonDialogs
         {
             var dlg = new NotifyDialog(caption, message, (NotifyButtonSet)buttonSet, withInfoCheckbox, infoText,
                 infoChecked, false);
-            return (int)dlg.ShowNotifyDialogStrakon(ref infoChecked);
+            return dlg.ShowNotifyDialogStrakon(ref infoChecked);
         }
 
         public static int ShowNotifyMyButtons(string caption, string[] messages, string[] buttonTexts,

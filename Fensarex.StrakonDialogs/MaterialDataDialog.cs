@@ -1418,7 +1418,7 @@ namespace Fensarex.StrakonDialogs
                         _materialDataTmpBuffer.Sort(MaterialData.ComparisonName);
                         foreach (MaterialData mData in _materialDataTmpBuffer)
                         {
-                            Material material = (mData.Material as Material).MakeClone();
+                            Material material = mData.Material.MakeClone();
                             // A pasted copy never keeps its own name. CheckDesiredName always adds
                             // a counter, so "C30" becomes "C30 (1)", or "C30 (2)" when "C30 (1)"
                             // already exists.

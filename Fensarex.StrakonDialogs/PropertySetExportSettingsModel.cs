@@ -90,7 +90,7 @@ namespace Fensarex.StrakonDialogs
                 get { return _isIncluded; }
                 set
                 {
-                    _isIncluded = (Boolean)value;
+                    _isIncluded = value;
                     OnPropertyChanged("IsIncluded");
                 }
             }

@@ -127,8 +127,7 @@ namespace Fensarex.StrakonDialogs
             {
                 if (command.Id == id)
                 {
-                    // The cast is redundant, since the loop variable is already a Command.
-                    return command as Command;
+                    return command;
                 }
             }
             return null;
@@ -144,7 +143,7 @@ namespace Fensarex.StrakonDialogs
             {
                 if (command.Number == number)
                 {
-                    return command as Command;
+                    return command;
                 }
             }
             return null;

@@ -53,7 +53,7 @@ namespace Fensarex.StrakonDialogs
                 pDoc.PrinterSettings.PrinterName = wpp.NameDevice;
                 // RawKind is set on the current PaperSize, but the next line replaces the whole
                 // PaperSize, so the name lookup decides the result.
-                pDoc.DefaultPageSettings.PaperSize.RawKind = (int)wpp.NumberPaperSize;
+                pDoc.DefaultPageSettings.PaperSize.RawKind = wpp.NumberPaperSize;
                 // getPaperSize returns null when no paper of the chosen printer matches
                 // the name.
                 pDoc.DefaultPageSettings.PaperSize = getPaperSize(pDoc.PrinterSettings, wpp.NamePaperSize);
