@@ -110,7 +110,7 @@ namespace Fensarex.StrakonDialogs
 			SysFile sysFile = new SysFile();		
 			// While a filter is active, the bound list holds only the visible rows. Saving the
 			// unfiltered list keeps hidden articles from being dropped.
-			ICollection ienum = _articleList.UnfilteredList == null ? (ICollection)_articleList : _articleList.UnfilteredList;
+			ICollection ienum = _articleList.UnfilteredList == null ? _articleList : _articleList.UnfilteredList;
             if (ienum.Count > 0)   
             {
 			    foreach (Article a in ienum)

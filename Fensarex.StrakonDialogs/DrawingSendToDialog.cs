@@ -60,7 +60,7 @@ namespace Fensarex.StrakonDialogs
 		{
 			InitializeComponent();
 			_okButton.Click += HandleOkButtonClick;
-			LayoutMainControl(_mainPanel as Control);
+			LayoutMainControl(_mainPanel);
 			_dataGridView.QuestionStringOnDelete = DrawingSendToStrings.QuestionOnDelete;
 			_dataGridView.QuestionTitleOnDelete = DrawingSendToStrings.QuestionOnDeleteTitle;
 		}

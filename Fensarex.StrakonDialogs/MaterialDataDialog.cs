@@ -1498,8 +1498,8 @@ namespace Fensarex.StrakonDialogs
             names[0] = MaterialDataStrings.NewMaterialGroup;
             values[0] = -1;
 
-            groups.CopyTo((Array)names, 1);
-            indices.CopyTo((Array)values, 1);
+            groups.CopyTo(names, 1);
+            indices.CopyTo(values, 1);
 
             var selectedIndices = new int[0];
             var selectedID=new int[0];

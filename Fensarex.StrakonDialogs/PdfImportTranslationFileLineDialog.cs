@@ -364,7 +364,7 @@ namespace Fensarex.StrakonDialogs
 						}
 					}
 					
-					return (Image)bitmap;
+					return bitmap;
 				}
 			}
 		}

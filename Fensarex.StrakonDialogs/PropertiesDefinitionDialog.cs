@@ -364,7 +364,7 @@ namespace Fensarex.StrakonDialogs
         // default-value list.
         if (type == FieldType.DoubleFormula)
         {
-          ((prop as PropertyFor<T>) as Property).SetExpression(_defaultValue);
+          (prop as PropertyFor<T>).SetExpression(_defaultValue);
         }
         else
         {

@@ -131,7 +131,7 @@ namespace Fensarex.StrakonDialogs
         {
             // The list is used through IBindingList so the grid receives list-change
             // notifications. SetElement supplies per-item change notifications.
-            _bindingList = (IBindingList)new SortableBindingList<SetElement>();
+            _bindingList = new SortableBindingList<SetElement>();
             foreach (string chapterName in chaptersNames)
             {
                 // Names come from _elementsSet.Keys, so the dictionary lookup always finds a

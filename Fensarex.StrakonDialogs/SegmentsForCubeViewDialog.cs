@@ -52,7 +52,7 @@ namespace Fensarex.StrakonDialogs
             _dataGridView.Columns[_levelHeightColumn.Index].DefaultCellStyle.Format = "F2";
             _dataGridView.Columns[_levelHeightColumn.Index].HeaderText = StrakonUnit.GetStandardLengthUnit().AddAbbreviation(_dataGridView.Columns[_levelHeightColumn.Index].HeaderText);
 
-            (_dataGridView.Columns[_cubeViewerColumn.Index] as ImageBooleanColumn).ImageCheckOn = (Image)Images.GetIcon(IconId12X12.layer12x12);
+            (_dataGridView.Columns[_cubeViewerColumn.Index] as ImageBooleanColumn).ImageCheckOn = Images.GetIcon(IconId12X12.layer12x12);
             _dataGridView.Columns[_cubeViewerColumn.Index].DataPropertyName = nameof(CubeViewSegment.DefinesModel);
             _dataGridView.Columns[_cubeViewColumn.Index].DataPropertyName = nameof(CubeViewSegment.ForUseInCubeView);
             // Binding happens in Load, so _segmentDataViewList has to be filled before ShowDialog

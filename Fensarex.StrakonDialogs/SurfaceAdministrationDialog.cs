@@ -557,7 +557,7 @@ namespace Fensarex.StrakonDialogs
 						}
 						strValue = chap.GetValue("HatchLayer");
 						if (int.TryParse(strValue, out intValue))
-							((SpecificAssignmentData)hatchData).Layer = intValue;
+							hatchData.Layer = intValue;
 						
 						#endregion ReadHatchData
 
@@ -588,7 +588,7 @@ namespace Fensarex.StrakonDialogs
 
 			//update entries
 			ICollection<Fensarex.StrakonInterfaces.DrawingData.Surface> surfaces =_surfaceListFull.UnfilteredList == null ? 
-				(ICollection<Fensarex.StrakonInterfaces.DrawingData.Surface>)_surfaceListFull : 
+				_surfaceListFull : 
 				_surfaceListFull.UnfilteredList;
 			
 			if (surfaces.Count > 0)
@@ -645,7 +645,7 @@ namespace Fensarex.StrakonDialogs
 							colorValue = "-1";
 						}
 						stgFile.SetValue(entry.Id.ToString(), "HatchColor", colorValue);
-						stgFile.SetValue(entry.Id.ToString(), "HatchLayer", ((SpecificAssignmentData)entry.HatchDataVisibleFaces).Layer.ToString());
+						stgFile.SetValue(entry.Id.ToString(), "HatchLayer", entry.HatchDataVisibleFaces.Layer.ToString());
 
 						#endregion SetStgValues
 					}
