@@ -276,8 +276,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             TextParameter.TextPenSet.Height .Value = data.TextHeight;
 
             if (_mode != Mode.Input) {
-                // Layer only exists on SpecificAssignmentData, so in every mode except Input the
-                // caller must pass that subtype or the cast throws.
+                // Layer is declared on SpecificAssignmentData, the base class of TextData.
                 TextParameter.Layer.Value = data.Layer;
             }
 
