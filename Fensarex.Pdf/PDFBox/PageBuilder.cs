@@ -105,10 +105,7 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					int charCode = c;
-					// Formatting as hex and parsing back yields the same integer as the char code.
-					int code = int.Parse(charCode.ToString("X"), System.Globalization.NumberStyles.HexNumber);
-					byte[] buffer = new byte[2] { (byte)code, 240 };
+					byte[] buffer = new byte[2] { (byte)c, 240 };
 					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
@@ -159,9 +156,7 @@ public class PageBuilder
 				StringBuilder stringBuilder = new StringBuilder();
 				foreach (char c in text)
 				{
-					int charCode = c;
-					int code = int.Parse(charCode.ToString("X"), System.Globalization.NumberStyles.HexNumber);
-					byte[] buffer = new byte[2] { (byte)code, 240 };
+					byte[] buffer = new byte[2] { (byte)c, 240 };
 					stringBuilder.Append(System.Text.Encoding.Unicode.GetString(buffer));
 				}
 				_contentStream.showText(stringBuilder.ToString());
