@@ -204,12 +204,12 @@ namespace Fensarex.DialogsBase.Controls
 						// The menu's right edge lines up with the left edge of the action button,
 						// and its top is 18 px below the cell top.
 						_optionsMenu.Show(parentDataGridView,
-							cell.X + cell.Width - 18 - _optionsMenu.Width, (cell.Y + 18));
+							cell.X + cell.Width - 18 - _optionsMenu.Width, cell.Y + 18);
 					}
 					else
 					{
 						_optionsMenu.Show(parentDataGridView,
-						cell.X + cell.Width - _optionsMenu.Width, (cell.Y + 18));
+						cell.X + cell.Width - _optionsMenu.Width, cell.Y + 18);
 					}
 				}
 			}

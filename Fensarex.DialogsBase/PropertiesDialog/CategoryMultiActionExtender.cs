@@ -44,7 +44,7 @@ namespace Fensarex.DialogsBase.PropertiesDialog
          {
             // The inner grid's offset converts grid mouse coordinates into the row coordinates
             // used for drawing.
-            _schiftY = ((sender as DotnetDrawManager).Grid.InternalGrid).Location.Y;
+            _schiftY = (sender as DotnetDrawManager).Grid.InternalGrid.Location.Y;
             DrawActionDescriptorControls(e.Graphics, e.ItemRect);
          }
       }
