@@ -41,9 +41,6 @@ namespace Fensarex.StrakonDialogs
         //this bool checks, if the edit of the Combobox has to be rejected
         private bool _editRejected;
 
-        //True if the last color selection dialog was closed with OK
-        private bool _colorSelectionAccepted;
-
         #endregion ClassAttributes
        
         #region Initialize
@@ -140,8 +137,7 @@ namespace Fensarex.StrakonDialogs
                 string color;
                 // Color, line type and strength open a picker only while SetLayerProperties is on.
                 // The picked value goes to every selected row, not just the clicked one.
-                ShowAutoCadColorNumberSelectionDialog(_bindingList[e.RowIndex].Color, out color);
-                if (!_colorSelectionAccepted)
+                if (!ShowAutoCadColorNumberSelectionDialog(_bindingList[e.RowIndex].Color, out color))
                 {
                     return;
                 }
@@ -607,7 +603,7 @@ namespace Fensarex.StrakonDialogs
         /// main dialog </param>
         /// <param name="newSelectedColor"> The new color that was selected in the selection dialog (if not changed then
         /// the pen color before opening up the dialog </param>
-        public void ShowAutoCadColorNumberSelectionDialog(string oldSelectedColor, out string newSelectedColor)
+        public bool ShowAutoCadColorNumberSelectionDialog(string oldSelectedColor, out string newSelectedColor)
         {
             //Prepare all possible colors, sorted by their color numbers from 1 - 255.
             List<string> colorNameList = new List<string>();
@@ -628,13 +624,13 @@ namespace Fensarex.StrakonDialogs
 
             // On cancel the old color is returned unchanged.
             newSelectedColor = oldSelectedColor;
-            _colorSelectionAccepted = false;
 
             if (Exports.ShowStringSelectDialog(DwgExportTranslationFilePenStrings.AutoCadColorNumberSelection, "AutoCadColorNumberSelection", colorNameList.ToArray(), ((int)StringSelectionFlags.Null), ref allIndizes))
             {
                 newSelectedColor = colorNameList[allIndizes[0]];
-                _colorSelectionAccepted = true;
+                return true;
             }
+            return false;
         }
         
         #endregion PublicMethods
