@@ -3,6 +3,7 @@ using Fensarex.StrakonInterfaces;
 using Fensarex.StrakonUtil;
 using Fensarex.Util;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 
@@ -283,7 +284,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             {
                 // The current diameter is not offered for this grade, for example after the user
                 // switched grades, so the first diameter of the grade's list is taken instead.
-                var firstDiam1 = GetFirstDiameter(steelGrade1);
+                var firstDiam1 = RebarAdmin.GetDiameters(steelGrade1).FirstOrDefault();
                 if (firstDiam1 != null)
                     SteelBars.Diameters.Value = firstDiam1;
             }
@@ -306,7 +307,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
             }
             else
             {
-                var firstDiam2 = GetFirstDiameter(steelGrade2);
+                var firstDiam2 = RebarAdmin.GetDiameters(steelGrade2).FirstOrDefault();
                 if (firstDiam2 != null)
                     CompleteField.Diameters.Value = firstDiam2;
             }
@@ -326,16 +327,6 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                     return true;
             }
             return false;
-        }
-
-        /// <summary>
-        /// This returns the first diameter of the grade, or null when the grade has none.
-        /// </summary>
-        private static string GetFirstDiameter(string steelGrade)
-        {
-            foreach (var diam in RebarAdmin.GetDiameters(steelGrade))
-                return diam;
-            return null;
         }
 
         /// <summary>
