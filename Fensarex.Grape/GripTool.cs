@@ -31,7 +31,7 @@ namespace Fensarex.Grape
 			// This line runs through the grip along the view direction, so entities can match
 			// grips at any depth behind the clicked point.
 			Line3D line = new Line3D(_gripSelection.ModelPoint, evt.View.ViewDirection);
-			Vector3D vector = evt.ModelPoint - _gripSelection.ModelPoint;
+			Vector3D vector = new Vector3D(evt.Point.X - _gripSelection.Point.X, evt.Point.Y - _gripSelection.Point.Y, 0);
 			// The offset is measured in drawing space and mapped into model space before it is
 			// applied.
 			vector = vector.Transform(evt.View.DrawingToModel); 
