@@ -116,19 +116,19 @@ namespace Fensarex.StrakonInterfaces.DrawingData
             return DrawingData_makeEmptySharedPtrTexture();
         }
         /// <summary>
-        /// Creates a fresh native record; a public DefaultTexture method on a subclass, if present,
-        /// runs before the fixed defaults below and is overwritten by them for these four fields.
+        /// Creates a fresh native record with the fixed defaults below; a public DefaultTexture
+        /// method on a subclass, if present, runs after them and may set its own.
         /// </summary>
         public Texture()
         {
             _sharedPtr = DrawingData_makeTexture();
-            MethodInfo init = GetType().GetMethod("DefaultTexture");
-            if (init != null)
-                init.Invoke(this, null);
             Id = -1;
             Name = "";
             Description = "";
             Image = "";
+            MethodInfo init = GetType().GetMethod("DefaultTexture");
+            if (init != null)
+                init.Invoke(this, null);
         }
         /// <summary>
         /// Takes ownership of the given handle, which the finalizer destroys, so the caller must

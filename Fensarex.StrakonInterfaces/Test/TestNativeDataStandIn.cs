@@ -50,5 +50,23 @@ namespace Fensarex.StrakonInterfaces.Test
             Assert.AreEqual("a,b", surface.Catalogs);
             CollectionAssert.AreEqual(new[] { "a", "b" }, surface.Groups.Select(g => g.Text));
         }
+
+        public class BrickTexture : Texture
+        {
+            public void DefaultTexture()
+            {
+                Id = 7;
+                Name = "Brick";
+            }
+        }
+
+        [Test]
+        public void TextureDefaultsOfASubclassAreKept()
+        {
+            var texture = new BrickTexture();
+            Assert.AreEqual(7, texture.Id);
+            Assert.AreEqual("Brick", texture.Name);
+            Assert.AreEqual("", texture.Description);
+        }
     }
 }
