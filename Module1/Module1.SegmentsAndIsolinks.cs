@@ -662,9 +662,9 @@ internal partial class Module1
         switch (from)
         {
             case TA2.RasterTyp.m_redValue:
-                return ApPrefabBase.Isolinks.DistributionKind.DK_TELECOM;
-            case TA2.RasterTyp.m_brownValue:
                 return ApPrefabBase.Isolinks.DistributionKind.DK_ELECTRICITY;
+            case TA2.RasterTyp.m_brownValue:
+                return ApPrefabBase.Isolinks.DistributionKind.DK_TELECOM;
             case TA2.RasterTyp.m_blueValue:
                 return ApPrefabBase.Isolinks.DistributionKind.DK_CABLETV;
         }
