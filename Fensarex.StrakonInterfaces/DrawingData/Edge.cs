@@ -60,21 +60,21 @@ namespace Fensarex.StrakonInterfaces.DrawingData
 			// The native object must exist before the reflective initialisers and property setters
 			// run, because each setter dereferences _sharedPtr.
 			_sharedPtr = DrawingData_makeEdge();
-			// Optional DefaultObject and DefaultEdge methods found on the runtime type run first.
-			// The fixed defaults below then overwrite whatever they set for these five properties.
-			MethodInfo methodObjectInit = this.GetType().GetMethod("DefaultObject");
-			if (methodObjectInit != null)
-				methodObjectInit.Invoke(this, null);
-			MethodInfo methodEdgeInit = this.GetType().GetMethod("DefaultEdge");
-			if (methodEdgeInit != null)
-				methodEdgeInit.Invoke(this, null);
-
 			Id = -1;
 			Name = "";
 			Description = "";
 			// Packed as 0x00BBGGRR. Each channel is 0xc0 (192), which gives 0x00C0C0C0.
 			Color = (0xc0 | (0xc0 << 8) | (0xc0 << 16)); // default color = gray
 			SymbolForEdge = "";
+
+			// Optional DefaultObject and DefaultEdge methods found on the runtime type run after
+			// the fixed defaults above, so what they set for these five properties is kept.
+			MethodInfo methodObjectInit = this.GetType().GetMethod("DefaultObject");
+			if (methodObjectInit != null)
+				methodObjectInit.Invoke(this, null);
+			MethodInfo methodEdgeInit = this.GetType().GetMethod("DefaultEdge");
+			if (methodEdgeInit != null)
+				methodEdgeInit.Invoke(this, null);
 		}
 		/// <summary>
 		/// Takes ownership of the given pointer. The finalizer destroys it, so the caller must not

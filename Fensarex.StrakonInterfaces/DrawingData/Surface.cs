@@ -295,17 +295,12 @@ namespace Fensarex.StrakonInterfaces.DrawingData
         protected IntPtr _sharedPtr;
 
         /// <summary>
-        /// Allocates a new native surface. An optional public DefaultSurface method, looked up by
-        /// reflection, may run first. The explicit defaults below then override whatever it set.
+        /// Allocates a new native surface with the explicit defaults below. An optional public
+        /// DefaultSurface method, looked up by reflection, then runs and may set its own.
         /// </summary>
         public Surface()
         {
             _sharedPtr = DrawingData_makeSurface();
-            // make sure the default values are set
-            var cloneMethod = this.GetType().GetMethod("DefaultSurface");
-            if (cloneMethod != null)
-                cloneMethod.Invoke(this, null);
-
             Id = -1;
             Name = "";
             Description = "";
@@ -315,6 +310,11 @@ namespace Fensarex.StrakonInterfaces.DrawingData
             Texture = -1;
             SymbolForEdge = "";
             Priority = 0;
+
+            // make sure the default values are set
+            var cloneMethod = this.GetType().GetMethod("DefaultSurface");
+            if (cloneMethod != null)
+                cloneMethod.Invoke(this, null);
         }		
 
         /// <summary>

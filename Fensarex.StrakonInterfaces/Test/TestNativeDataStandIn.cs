@@ -60,6 +60,16 @@ namespace Fensarex.StrakonInterfaces.Test
             }
         }
 
+        public class GlassSurface : Surface
+        {
+            public void DefaultSurface() { Name = "Glass"; }
+        }
+
+        public class HiddenEdge : Edge
+        {
+            public void DefaultEdge() { Name = "Hidden"; }
+        }
+
         [Test]
         public void TextureDefaultsOfASubclassAreKept()
         {
@@ -67,6 +77,8 @@ namespace Fensarex.StrakonInterfaces.Test
             Assert.AreEqual(7, texture.Id);
             Assert.AreEqual("Brick", texture.Name);
             Assert.AreEqual("", texture.Description);
+            Assert.AreEqual("Glass", new GlassSurface().Name);
+            Assert.AreEqual("Hidden", new HiddenEdge().Name);
         }
     }
 }
