@@ -71,9 +71,10 @@ namespace Fensarex.DialogsBase
                 && !String.IsNullOrEmpty(sortedColumn.DataPropertyName)
                 && grid.DataSource != null && grid.DataSource is IBindingListView)
             {
-                // The data source type must be generic; the property is looked up on its first
-                // type argument. A column with no matching property leaves the sort unchanged.
-                var prop = TypeDescriptor.GetProperties(grid.DataSource.GetType().GetGenericArguments()[0]).Find(sortedColumn.DataPropertyName, false);
+                // The property is looked up among the data source's item properties (those of its
+                // item type, or those that a binding source or data view gives). A column with no
+                // matching property leaves the sort unchanged.
+                var prop = ListBindingHelper.GetListItemProperties(grid.DataSource).Find(sortedColumn.DataPropertyName, false);
                 if (prop == null)
                 {
                     return;

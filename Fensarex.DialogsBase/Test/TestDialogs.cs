@@ -201,5 +201,21 @@ namespace Fensarex.DialogsBase.Test
 				CollectionAssert.AreEqual(new[] { 20 }, dialog.GetSelectedValues());
 			}
 		}
+
+		[Test]
+		public void GridSettingsSortAGridBoundToADataViewByTheStoredColumn()
+		{
+			var table = new System.Data.DataTable();
+			table.Columns.Add("Name");
+			table.Rows.Add("b");
+			table.Rows.Add("a");
+			var grid = new System.Windows.Forms.DataGridView { AutoGenerateColumns = false, DataSource = table.DefaultView };
+			grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "NameColumn", DataPropertyName = "Name" });
+			var settings = new Settings();
+			settings.GetOrCreateChild("Grid").SetString("SortedColumn", "NameColumn");
+			settings.GetOrCreateChild("Grid").SetString("SortOrder", "Ascending");
+			ControlSettings.LoadGridSettings(settings, "Grid", grid);
+			CollectionAssert.AreEqual(new[] { "a", "b" }, table.DefaultView.Cast<System.Data.DataRowView>().Select(r => r["Name"]));
+		}
 	}
 }
