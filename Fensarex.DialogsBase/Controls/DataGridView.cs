@@ -804,8 +804,9 @@ namespace Fensarex.DialogsBase.Controls
 		}
 
 		/// <summary>
-		/// Handlers may change the start cell and the lines, or set Cancel; with no handler, the
-		/// current cell and the clipboard text are used.
+		/// Handlers may change the start cell and the lines, or set Cancel; what they leave, and
+		/// what is used with no handler, is the current cell (else the top-left cell) and the
+		/// clipboard text.
 		/// </summary>
 		public event EventHandler<PreparePasteClipboardEventArgs> PreparePasteClibboard;
 
@@ -820,7 +821,8 @@ namespace Fensarex.DialogsBase.Controls
 
 				// Raise the event
 				if (PreparePasteClibboard != null)
-					PreparePasteClibboard(this, e1 = new PreparePasteClipboardEventArgs());
+					PreparePasteClibboard(this, e1 = new PreparePasteClipboardEventArgs { StartRowIndex = Math.Max(0, CurrentCellAddress.Y),
+						StartColumnIndex = Math.Max(0, CurrentCellAddress.X), Lines = Clipboard.GetText().Split('\n') });
 
 				// pasten canceled?
 				if (e1 != null && e1.Cancel)

@@ -217,5 +217,31 @@ namespace Fensarex.DialogsBase.Test
 			ControlSettings.LoadGridSettings(settings, "Grid", grid);
 			CollectionAssert.AreEqual(new[] { "a", "b" }, table.DefaultView.Cast<System.Data.DataRowView>().Select(r => r["Name"]));
 		}
+
+		private class PasteGrid : Controls.DataGridView
+		{
+			public void Paste() { PasteClipboard(); }
+		}
+
+		[Test]
+		public void PasteWithAHandlerThatSetsOnlyTheStartColumnTakesTheClipboardIntoTheCurrentRow()
+		{
+			using (var form = new Form())
+			{
+				var grid = new PasteGrid { AllowUserToAddRows = false };
+				grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "A", ValueType = typeof(string) });
+				grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "B", ValueType = typeof(string) });
+				grid.Rows.Add("a0", "b0");
+				grid.Rows.Add("a1", "b1");
+				form.Controls.Add(grid);
+				form.Show();
+				grid.CurrentCell = grid[0, 1];
+				grid.PreparePasteClibboard += (s, e) => e.StartColumnIndex = 1;
+				Clipboard.SetText("x");
+				grid.Paste();
+				Assert.AreEqual("x", grid[1, 1].Value);
+				Assert.AreEqual("b0", grid[1, 0].Value);
+			}
+		}
 	}
 }
