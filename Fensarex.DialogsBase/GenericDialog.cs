@@ -45,6 +45,10 @@ namespace Fensarex.DialogsBase
 		}
 		List<UntilReference> _frames;
 		List<Type> _generating = new List<Type>();
+		// The object whose fields are being generated, and what writes the controls back into
+		// them on OK.
+		object _owner;
+		List<Action> _writeBacks = new List<Action>();
         #region private IContainer components;
 		private TableSelect _tableSelect;
 		private IContainer components;
@@ -185,6 +189,7 @@ namespace Fensarex.DialogsBase
 				{
 					c.SelectedItem = value.ToString();
 				}
+				WriteBackOnOk(fieldInfo, () => c.SelectedItem == null ? null : Enum.Parse(type, (string)c.SelectedItem));
 				CurrentControlContainer.Add(c);
 				ret = true;
 			}
@@ -195,6 +200,7 @@ namespace Fensarex.DialogsBase
 				CurrentControlContainer.Add(l);
 				StrakonTextBox stb = new StrakonTextBox();
 				stb.Text = (value != null)? value.ToString() : "";
+				WriteBackOnOk(fieldInfo, () => { int i; return int.TryParse(stb.Text, out i) ? (object)i : null; });
 				CurrentControlContainer.Add(stb);
 				ret = true;
 			}
@@ -205,6 +211,7 @@ namespace Fensarex.DialogsBase
 				CurrentControlContainer.Add(l);
 				StrakonTextBox stb = new StrakonTextBox();
 				stb.Text = (value != null)?value.ToString() : "";
+				WriteBackOnOk(fieldInfo, () => stb.Text);
 				CurrentControlContainer.Add(stb);
 				ret = true;
 			}
@@ -218,6 +225,7 @@ namespace Fensarex.DialogsBase
 				p.AddGap(200);
 				Fensarex.DialogsBase.Controls.CheckBox cb = new Fensarex.DialogsBase.Controls.CheckBox();
 				cb.Checked = value != null && (bool) value;
+				WriteBackOnOk(fieldInfo, () => cb.Checked);
                 cb.BoxedConfig.Alignment = ControlAlignment.MiddleRight;
 
 				p.Add(cb);
@@ -261,6 +269,8 @@ namespace Fensarex.DialogsBase
 				return ret;
 			}
 			_generating.Add(type);
+			object owner = _owner;
+			_owner = config;
 			// Non-public instance fields are included. Base-class private fields are not, because
 			// FlattenHierarchy affects only static members. GetFields does not guarantee an order,
 			// yet the Until closing depends on the order fields are visited.
@@ -269,13 +279,29 @@ namespace Fensarex.DialogsBase
 				// &= keeps generating the remaining fields after one of them fails.
 				ret &= GenerateItem(fieldInfo.FieldType, fieldInfo, config != null ? fieldInfo.GetValue(config) : null , fieldInfo.Name);
 			}
+			_owner = owner;
 			_generating.Remove(type);
 			return ret;
 		}
 
 		/// <summary>
+		/// Writes the control's value into the field of the object being generated when the
+		/// dialog is confirmed; a null value (text that is no number) leaves the field as it is.
+		/// </summary>
+		void WriteBackOnOk(FieldInfo fieldInfo, Func<object> controlValue)
+		{
+			object owner = _owner;
+			if (owner != null)
+			{
+				_writeBacks.Add(() => { object v = controlValue(); if (v != null) fieldInfo.SetValue(owner, v); });
+			}
+		}
+
+		/// <summary>
 		/// config must not be null. When any field type is unsupported, the method returns false
-		/// without showing the dialog. A non-class value becomes one item labelled "Wert".
+		/// without showing the dialog. A non-class value becomes one item labelled "Wert". On OK
+		/// the edited values are written back into config's fields (a non-class value is a copy
+		/// and keeps its value).
 		/// </summary>
 		public static bool Show(object config)
 		{
@@ -297,7 +323,12 @@ namespace Fensarex.DialogsBase
 					return false;
 				}
 			}
-			return (gd.ShowDialog() == DialogResult.OK);
+			if (gd.ShowDialog() != DialogResult.OK)
+			{
+				return false;
+			}
+			gd._writeBacks.ForEach(w => w());
+			return true;
 		}
 
         #region DISPOSE

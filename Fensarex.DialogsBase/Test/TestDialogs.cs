@@ -243,5 +243,34 @@ namespace Fensarex.DialogsBase.Test
 				Assert.AreEqual("b0", grid[1, 0].Value);
 			}
 		}
+
+		public class GenericConfig
+		{
+			public int Count = 3;
+			public bool On;
+		}
+
+		[Test]
+		public void GenericDialogWritesTheEditedFieldsBackOnOk()
+		{
+			var config = new GenericConfig();
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				GenericDialog dialog = Dialog.ActiveDialogs.OfType<GenericDialog>().FirstOrDefault();
+				if (dialog == null)
+					return;
+				timer.Stop();
+				FindControl<Controls.StrakonTextBox>(dialog).Text = "7";
+				FindControl<Controls.CheckBox>(dialog).Checked = true;
+				dialog.GetButtonPanel().Controls.OfType<System.Windows.Forms.Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+			};
+			timer.Start();
+			bool ok = GenericDialog.Show(config);
+			timer.Dispose();
+			Assert.IsTrue(ok);
+			Assert.AreEqual(7, config.Count);
+			Assert.IsTrue(config.On);
+		}
 	}
 }
