@@ -126,7 +126,7 @@ namespace Fensarex.DialogsBase
                 Type propertyType = _propertyDescriptor.PropertyType;
 
                 // int, float and double values are matched as text on their ToString() output, in
-                // the same way as strings.
+                // the same way as strings (ordered as numbers by the ordering operators).
                 if (propertyType == typeof(string))
                 {
                     _filterCoreDelegate = F_String;
@@ -150,9 +150,10 @@ namespace Fensarex.DialogsBase
             }
 
             /// <summary>
-            /// The condition is used as a regular expression anchored only at the start, so it is a
-            /// prefix match: "AB" matches "ABC", and "12" matches 120. The Comparison property is
-            /// not read here. A null property value never matches.
+            /// For = (and != as its opposite) the condition is used as a regular expression anchored
+            /// only at the start, so it is a prefix match: "AB" matches "ABC", and "12" matches 120.
+            /// The other operators order the value against the condition, strings as text and
+            /// numbers as numbers. A null property value never matches.
             /// </summary>
             private bool F_String(TT value)
             {
@@ -176,12 +177,73 @@ namespace Fensarex.DialogsBase
 
                 _regex = new Regex(pattern);
 
-                return _regex.IsMatch(valAsString);
+                switch (Comparison)
+                {
+                    case ComparisonTypes.GreaterThan:
+                    case ComparisonTypes.GreaterThanOrEqualTo:
+                    case ComparisonTypes.LessThan:
+                    case ComparisonTypes.LessThanOrEqualTo:
+
+                        return IsInOrder(valAsObject is string ? String.Compare((string)valAsObject, Condition as string, !CaseSensitive)
+                            : System.Collections.Comparer.Default.Compare(valAsObject, Convert.ChangeType(Condition, valAsObject.GetType())));
+
+                    case ComparisonTypes.NotEqualTo:
+
+                        return !_regex.IsMatch(valAsString);
+
+                    default:
+
+                        return _regex.IsMatch(valAsString);
+                }
             }
 
             private bool F_Default(TT value)
             {
-                return object.Equals(_propertyDescriptor.GetValue(value), Condition);
+                object valAsObject = _propertyDescriptor.GetValue(value);
+
+                switch (Comparison)
+                {
+                    case ComparisonTypes.GreaterThan:
+                    case ComparisonTypes.GreaterThanOrEqualTo:
+                    case ComparisonTypes.LessThan:
+                    case ComparisonTypes.LessThanOrEqualTo:
+
+                        return valAsObject != null && IsInOrder(System.Collections.Comparer.Default.Compare(valAsObject, Condition));
+
+                    case ComparisonTypes.NotEqualTo:
+
+                        return !object.Equals(valAsObject, Condition);
+
+                    default:
+
+                        return object.Equals(valAsObject, Condition);
+                }
+            }
+
+            /// <summary>
+            /// Whether an order of the value against the condition (below 0: smaller, 0: equal)
+            /// meets the ordering operator.
+            /// </summary>
+            private bool IsInOrder(int order)
+            {
+                switch (Comparison)
+                {
+                    case ComparisonTypes.GreaterThan:
+
+                        return order > 0;
+
+                    case ComparisonTypes.GreaterThanOrEqualTo:
+
+                        return order >= 0;
+
+                    case ComparisonTypes.LessThan:
+
+                        return order < 0;
+
+                    default:
+
+                        return order <= 0;
+                }
             }
 
             #endregion Delegates

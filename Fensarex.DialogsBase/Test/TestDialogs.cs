@@ -272,5 +272,25 @@ namespace Fensarex.DialogsBase.Test
 			Assert.AreEqual(7, config.Count);
 			Assert.IsTrue(config.On);
 		}
+
+		public class Numbered
+		{
+			public string Name { get; set; }
+			public int Number { get; set; }
+		}
+
+		[Test]
+		public void FilterKeepsTheEntriesThatMeetANotEqualOrOrderingOperator()
+		{
+			var list = new SortableBindingList<Numbered> { new Numbered { Name = "a", Number = 2 }, new Numbered { Name = "b", Number = 12 }, new Numbered { Name = "c", Number = 120 } };
+			list.Filter = "Name != a";
+			CollectionAssert.AreEqual(new[] { "b", "c" }, list.Select(x => x.Name));
+			list.Filter = "Number > 12";
+			CollectionAssert.AreEqual(new[] { "c" }, list.Select(x => x.Name));
+			list.Filter = "Number <= 12";
+			CollectionAssert.AreEqual(new[] { "a", "b" }, list.Select(x => x.Name));
+			list.Filter = "Name < b";
+			CollectionAssert.AreEqual(new[] { "a" }, list.Select(x => x.Name));
+		}
 	}
 }
