@@ -150,7 +150,6 @@ namespace Fensarex.StrakonDialogs {
 
 		private void _saveAs_Click(object sender, EventArgs e) {
 			SaveAs();
-			_edited = false;
 		}
 
 		private void _takeOver_Click(object sender, EventArgs e) {
@@ -200,6 +199,7 @@ namespace Fensarex.StrakonDialogs {
 					_lastXmlPath = Path.GetDirectoryName(fileName);
 					Save(_lastXmlFile);
 					SetFileInTitle();
+					_edited = false;
 				}
 			}
 		}

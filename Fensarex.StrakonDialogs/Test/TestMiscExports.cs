@@ -185,5 +185,29 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { false, true, false }, distributions.Items.Select(d => d.Dwg).ToArray());
 			Assert.IsTrue(distributions.Items.All(d => d.Kon && d.Pdf && !d.Dxf));
 		}
+
+		[Test]
+		public void AddressDataAsksToSaveAnEditAfterSaveAsIsCancelled()
+		{
+			// Without a stored file of an earlier run the standard address file opens.
+			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FENSAREX_Systeme_GmbH", "Strakon", "Settings", "AddressDataDialog.xml"));
+			string file = Path.Combine(StrakonUtil.Config.StrakonDirectory, "address", "StandardAddress.xml");
+			AddressDatas.SaveAddressFile(file, new AddressDatas { Items = new List<AddressData> { new AddressData { Name = "Miller" } } });
+			bool asked = false;
+			Answer<AddressDataDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<DataGridView>().Single();
+				grid.CurrentCell = grid.Rows[0].Cells[0];
+				grid.CurrentCell.Value = "Stone";
+				AnswerFileDialog(cancel: true);
+				Walk(dlg).OfType<Button>().Single(b => b.Name == "_saveAs").PerformClick();
+				Answer<NotifyDialog>(n => { asked = true; n.DialogResult = DialogResult.OK; });
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			string lastFile = "";
+			Exports.ShowAddressDataDialog(ref lastFile);
+			Assert.IsTrue(asked, "the unsaved edit is offered for saving");
+			Assert.AreEqual("Stone", AddressDatas.ReadAddressFile(file).Items[0].Name);
+		}
 	}
 }
