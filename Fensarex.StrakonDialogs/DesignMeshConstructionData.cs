@@ -240,11 +240,11 @@ namespace Fensarex.StrakonDialogs
             }
             else
             {
-                // In the auxiliary direction both the minimum and the maximum are read from the
-                // MaxBreite entry.
+                // In the auxiliary direction the maximum and the minimum are the widths of the
+                // MaxBreite and MinBreite entries.
                 double.TryParse(materialChapter.GetValue("MaxBreite"), out _maxBarMeasurement);
                 _maxBarMeasurement *= 1000.0;
-                double.TryParse(materialChapter.GetValue("MaxBreite"), out _minBarMeasurement);
+                double.TryParse(materialChapter.GetValue("MinBreite"), out _minBarMeasurement);
                 _minBarMeasurement *= 1000.0;
             }
 

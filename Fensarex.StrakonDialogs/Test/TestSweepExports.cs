@@ -233,5 +233,16 @@ namespace Fensarex.StrakonDialogs.Test
 			}
 			Assert.IsFalse(Exports.QuickBoxIsRunning());
 		}
+
+		[Test]
+		public void DesignMeshAuxiliaryDirectionTakesTheMinimumWidthAsItsShortestBar()
+		{
+			string folder = Path.Combine(Config.StrakonWorkDirDirectory, "meshwidth") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(folder + "zmatdef.sys", "[1]\r\n\u00dc1_6_Min:=2\r\n\u00dc1_6_Max:=30\r\nDurchmesser:=6 8\r\nGewichte:=0.222 0.395\r\nMaxLaenge=6\r\nMinLaenge=1\r\nMaxBreite=2.5\r\nMinBreite=0.5\r\n");
+			var auxiliary = new DesignMeshConstructionData(DesignMeshCreateDialog.BarDirectionName.AuxiliaryDirection, 6, 2500, folder);
+			Assert.AreEqual(500, auxiliary.MinBarMeasurement);
+			Assert.AreEqual(2500, auxiliary.MaxBarMeasurement);
+		}
 	}
 }
