@@ -74,6 +74,7 @@ namespace Fensarex.StrakonDialogs.Admin
         {
             CurrentItemChangedEventArgs ea = new CurrentItemChangedEventArgs();
             ea.NewIndex = this._dataSource.CurrentIndex;
+            this.OnPerformAction(ea);
             this.ChangePreview(ea);
         }
 

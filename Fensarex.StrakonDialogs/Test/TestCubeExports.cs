@@ -113,5 +113,24 @@ namespace Fensarex.StrakonDialogs.Test
 				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry()));
 			Assert.IsInstanceOf<ReinforcementAdminModel>(model);
 		}
+
+		[Test]
+		public void FlexBodyAdministrationKeepsThePreviewAfterAPartIsModified()
+		{
+			bool previewKept = false;
+			Answer<AdminDialog>(dlg =>
+			{
+				var grid = Walk(dlg).OfType<System.Windows.Forms.DataGridView>().First();
+				grid.CurrentCell = grid.Rows[1].Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+				Walk(dlg).OfType<System.Windows.Forms.Button>().Single(b => b.Name == "modifyPart").PerformClick();
+				previewKept = Walk(dlg).OfType<DialogsBase.Controls.PictureBox>().Single(p => p.Name == "_pictureBox").Image != null;
+				dlg.DialogResult = DialogResult.Cancel;
+			});
+			string workspace = string.Empty;
+			int sourceType = 0;
+			Exports.ShowAdminDialog((int)AdministrationTypes.FlexBody, (int)Admin.SelectionMode.FullSelection,
+				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry());
+			Assert.IsTrue(previewKept);
+		}
 	}
 }
