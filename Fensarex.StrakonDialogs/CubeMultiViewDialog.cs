@@ -1347,10 +1347,10 @@ namespace Fensarex.StrakonDialogs
                 switch (onCancelReaction)
                 {
                     case Fensarex.Editor.Editor.OnCancelReaction.Accepted:
-                        confirmClosing = true;
+                        confirmClosing = false;
                         break;
                     case Fensarex.Editor.Editor.OnCancelReaction.Rejected:
-                        confirmClosing = false;
+                        confirmClosing = true;
                         break;
                     // The cancel is treated as an OK. The client reads DialogResult to tell this
                     // apart from a real cancel.

@@ -132,5 +132,23 @@ namespace Fensarex.StrakonDialogs.Test
 				(int)EnumOptFlags.NothingSpecial, ref workspace, ref sourceType, new AdminEntry());
 			Assert.IsTrue(previewKept);
 		}
+
+		[Test]
+		public void MultiViewCubeStaysOpenWhenItsEditorRejectsTheCancel()
+		{
+			// The stand-in editor rejects every cancel; closing by the window icon asks it.
+			var cube = new CubeMultiViewDialog(new Editor.Editor(2), false, false);
+			cube.Show();
+			try
+			{
+				cube.Close();
+				Assert.IsFalse(cube.IsDisposed);
+				Assert.IsTrue(cube.Visible);
+			}
+			finally
+			{
+				cube.ExecuteDialogCommand(CubeMultiViewDialog.CommandIds.OK);
+			}
+		}
 	}
 }
