@@ -1389,9 +1389,9 @@ namespace Fensarex.StrakonDialogs
         }
 
         /// <summary>
-        /// OK and InsertView close without asking. Otherwise the editor's OnCancel decides. A Close
+        /// OK and InsertView close without asking. Otherwise the editor's OnCancel decides. A Rejected
         /// reaction keeps the window open while no terminating command is set, and any other
-        /// reaction lets it close. An Ok reaction also sets DialogResult.OK.
+        /// reaction lets it close. A ReactLikeOK reaction also sets DialogResult.OK.
         /// </summary>
         void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1409,7 +1409,7 @@ namespace Fensarex.StrakonDialogs
             {
                 Editor.Editor.OnCancelReaction cancelReaction = _editor.OnCancel();
 
-                if (cancelReaction == Editor.Editor.OnCancelReaction.Accepted)
+                if (cancelReaction == Editor.Editor.OnCancelReaction.Rejected)
                 {
                     cancel = true;
                 }
@@ -1423,7 +1423,7 @@ namespace Fensarex.StrakonDialogs
                 }
             }
 
-            // Example: a user close (command null) with reaction Close gives e.Cancel true. Any
+            // Example: a user close (command null) with reaction Rejected gives e.Cancel true. Any
             // terminating command gives false.
             e.Cancel = _terminatingCommand == null && cancel;
 

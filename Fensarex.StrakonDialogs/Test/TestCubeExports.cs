@@ -134,21 +134,13 @@ namespace Fensarex.StrakonDialogs.Test
 		}
 
 		[Test]
-		public void MultiViewCubeStaysOpenWhenItsEditorRejectsTheCancel()
+		public void MultiViewCubeClosesWhenItsEditorAcceptsTheCancel()
 		{
-			// The stand-in editor rejects every cancel; closing by the window icon asks it.
+			// The stand-in editor accepts every cancel; closing by the window icon asks it.
 			var cube = new CubeMultiViewDialog(new Editor.Editor(2), false, false);
 			cube.Show();
-			try
-			{
-				cube.Close();
-				Assert.IsFalse(cube.IsDisposed);
-				Assert.IsTrue(cube.Visible);
-			}
-			finally
-			{
-				cube.ExecuteDialogCommand(CubeMultiViewDialog.CommandIds.OK);
-			}
+			cube.Close();
+			Assert.IsTrue(cube.IsDisposed);
 		}
 	}
 }

@@ -242,12 +242,12 @@ namespace Fensarex.Editor
         }
 
         /// <summary>
-        /// Accepted: the editor takes the cancel itself (it ends its running command) and its dialog stays
-        /// open; Rejected: nothing to cancel, the dialog closes. No command runs in this stand-in.
+        /// Accepted: the editor has aborted and its dialog closes; Rejected: the dialog stays open. No
+        /// command runs in this stand-in, so it accepts every cancel.
         /// </summary>
         public OnCancelReaction OnCancel()
         {
-            return OnCancelReaction.Rejected;
+            return OnCancelReaction.Accepted;
         }
 
         public void OnClosed()
