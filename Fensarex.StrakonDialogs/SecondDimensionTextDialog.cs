@@ -62,14 +62,15 @@ namespace Fensarex.StrakonDialogs
         }
 
         /// <summary>
-        /// If the part type list cannot be fetched, the grid stays empty, and OK then returns an
-        /// empty list.
+        /// If the part type list cannot be fetched, the grid stays empty and OK is disabled, so
+        /// the caller's texts stay as they are.
         /// </summary>
         private void SetSecondDimensionTexts(List<SecondDimensionTextEntry> texts)
         {
             SDCGlueStrakon.PartTypeList partTypes;
             if (!Strakon.GetPartTypeList(out partTypes))
             {
+                _okButton.Enabled = false;
                 return;
             }
 

@@ -420,5 +420,42 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual("W9", ((PropertyFor<string>)property).GetValue());
 			Assert.AreEqual(Operator.Contains, op);
 		}
+
+		/// <summary>
+		/// The host stand-in, unable to hand out its part type list.
+		/// </summary>
+		private class NoPartTypesHost : DialogsBase.Test.DummyStrakon, StrakonInterfaces.IStrakon
+		{
+			public new bool GetPartTypeList(out StrakonInterfaces.DrawingData.PartTypeList data)
+			{
+				data = null;
+				return false;
+			}
+		}
+
+		[Test]
+		public void SecondDimensionTextsStayWhenThePartTypesCannotBeRead()
+		{
+			StrakonInterfaces.IStrakon strakon = StrakonInterfaces.Services.Strakon;
+			StrakonInterfaces.Services.Strakon = new NoPartTypesHost();
+			try
+			{
+				var texts = new List<SecondDimensionTextEntry> { new SecondDimensionTextEntry { partTypeId = 3, secondDimensionText = "B/H" } };
+				// OK, else Cancel where OK takes nothing.
+				Answer<SecondDimensionTextDialog>(dlg =>
+				{
+					((Button)dlg.AcceptButton).PerformClick();
+					if (dlg.DialogResult == DialogResult.None)
+						dlg.DialogResult = DialogResult.Cancel;
+				});
+				((EditorDialogs)Dialogs.Instance).ShowSecondDimensionTextDialog(ref texts);
+				Assert.AreEqual(1, texts.Count);
+				Assert.AreEqual("B/H", texts[0].secondDimensionText);
+			}
+			finally
+			{
+				StrakonInterfaces.Services.Strakon = strakon;
+			}
+		}
 	}
 }
