@@ -117,7 +117,7 @@ namespace Fensarex.StrakonDialogs
         public static bool TestShowDialog()
         {
             UserPropertyRegistry reg = new UserPropertyRegistry();
-            PropertySetDefinition ps = null;
+            PropertySetDefinition ps = new PropertySetDefinition(new PropertySetId("Test"), string.Empty);
             var dialog = new PropertySetSpecificationDialog();
             dialog.SetData(reg, ps);
             if (dialog.ShowDialog() == DialogResult.OK)

@@ -457,5 +457,12 @@ namespace Fensarex.StrakonDialogs.Test
 				StrakonInterfaces.Services.Strakon = strakon;
 			}
 		}
+
+		[Test]
+		public void PropertySetDialogTestEntryOpensAndReportsOk()
+		{
+			Answer<PropertySetSpecificationDialog>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(PropertySetSpecificationDialog.TestShowDialog());
+		}
 	}
 }
