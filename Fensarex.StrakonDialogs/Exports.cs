@@ -2601,9 +2601,9 @@ namespace Fensarex.StrakonDialogs
             return DwgTranslationFileSettingsModel.ShowExportDialog();
         }
 
-        public static bool ShowDwgImportTranslationFileSettingsDialog(string dtaFilePath, string actualDtaFileName)
+        public static bool ShowDwgImportTranslationFileSettingsDialog(ref string dtaFilePath, ref string actualDtaFileName)
         {
-            return DwgTranslationFileSettingsModel.ShowImportDialog(dtaFilePath, actualDtaFileName);
+            return DwgTranslationFileSettingsModel.ShowImportDialog(ref dtaFilePath, ref actualDtaFileName);
         }
 
         public static bool ShowDwgImportTranslationFileDialog(string dtaFilePath, string actualDtaFileName, ImportTranslationFileLinesList lineTranslations,

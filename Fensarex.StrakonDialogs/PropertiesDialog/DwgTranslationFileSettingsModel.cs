@@ -191,7 +191,7 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         /// Shows the import dialog for the given translation file.
         /// </summary>
         /// <returns>True if Values are changed(clicked Ok)</returns>
-        public static bool ShowImportDialog(string dtaFilePath, string actualDtaFileName)
+        public static bool ShowImportDialog(ref string dtaFilePath, ref string actualDtaFileName)
         {
             var model = new DwgTranslationFileSettingsModel(TranslationMode.IMPORT);
             // The model constructor reset the directory, so the given file's directory is set

@@ -548,5 +548,26 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(2500, model.Items.Count);
 			Assert.AreEqual("Entry1", ((IElementViewModel)model.Items[0]).Name);
 		}
+
+		[Test]
+		public void DwgImportTranslationSettingsHandBackTheFileChosenOnOk()
+		{
+			string folder = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "dwgtranslation");
+			System.IO.Directory.CreateDirectory(folder);
+			foreach (string file in new[] { "standard.dta", "walls.dta" })
+				System.IO.File.WriteAllText(System.IO.Path.Combine(folder, file), "");
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				var field = (Fensarex.DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)SelectField(dlg, f => f?.Label == DwgTranslationFileSettingsStrings.FileName);
+				field.TextBox.Text = "walls";
+				field.CommitChanges(true);
+				((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+			});
+			string path = System.IO.Path.Combine(folder, "standard.dta");
+			string name = "standard.dta";
+			Assert.IsTrue(Exports.ShowDwgImportTranslationFileSettingsDialog(ref path, ref name));
+			Assert.AreEqual(System.IO.Path.Combine(folder, "walls.dta"), path);
+			Assert.AreEqual("walls", name);
+		}
 	}
 }
