@@ -239,7 +239,7 @@ namespace Fensarex.StrakonDialogs
 			{
 				for (int rowIndex = 0; rowIndex < this._multiLineDataList.Count; rowIndex++)
 				{
-					if (rowIndex == referenceLine)
+					if (rowIndex != referenceLine)
 					{
 						this._dataGridView.SetReadOnlyCellStyle(
 							DataGridView.ReadOnlyCellType.Reset,

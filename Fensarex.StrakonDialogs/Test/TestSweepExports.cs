@@ -244,5 +244,29 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(500, auxiliary.MinBarMeasurement);
 			Assert.AreEqual(2500, auxiliary.MaxBarMeasurement);
 		}
+
+		[Test]
+		public void MultiLineDataTakesAWholeDistanceTypedForALineOtherThanTheReferenceLine()
+		{
+			Answer<MultiLineDataDialog>(dlg =>
+			{
+				// The third line's whole distance, measured from the reference line, typed in as 30 cm.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid.Rows[2].Cells[4];
+				if (grid.BeginEdit(true))
+				{
+					grid.EditingControl.Text = StrakonUnit.ConvertAndRoundLength(30.0).ToString();
+					grid.EndEdit();
+				}
+				dlg.DialogResult = DialogResult.OK;
+			});
+			int count = 3;
+			int reference = 2;
+			int[] linetype = { 1, 1, 2 };
+			int[] pen = { 1, 2, 3 };
+			double[] distance = { 0, 10, 20 };
+			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, distance);
+		}
 	}
 }
