@@ -213,7 +213,7 @@ namespace Fensarex.StrakonDialogs
 				{
 					this._multiLineDataList[row.Index].Distance = 0;
 				}
-				else if (row.Index <= this._multiLineDataList.Count && !row.IsNewRow)
+				else if (row.Index < this._multiLineDataList.Count && !row.IsNewRow)
 				{
 					this._multiLineDataList[row.Index].Distance =
 						this._multiLineDataList[row.Index].WholeDistance - this._multiLineDataList[row.Index - 1].WholeDistance;

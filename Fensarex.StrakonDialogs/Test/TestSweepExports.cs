@@ -268,5 +268,31 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
 			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, distance);
 		}
+
+		[Test]
+		public void MultiLineDataStaysOpenWhenTheUserLeavesTheEmptyNewLine()
+		{
+			Exception error = null;
+			Answer<MultiLineDataDialog>(dlg =>
+			{
+				// Into the empty line at the end, as Enter on the last line goes, and out again to the first line.
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				try
+				{
+					grid.CurrentCell = grid.Rows[3].Cells[4];
+					grid.CurrentCell = grid.Rows[0].Cells[4];
+				}
+				catch (Exception e) { error = e; }
+				dlg.DialogResult = DialogResult.OK;
+			});
+			int count = 3;
+			int reference = 2;
+			int[] linetype = { 1, 1, 2 };
+			int[] pen = { 1, 2, 3 };
+			double[] distance = { 0, 10, 20 };
+			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
+			Assert.IsNull(error);
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 20.0 }, distance);
+		}
 	}
 }
