@@ -353,7 +353,9 @@ namespace Fensarex.StrakonDialogs
 			}
 			if (columnIndex == WholeDistanceColumn)
 			{
-				MoveRow(rowIndex);
+				// The row moves once the grid has ended its move to the next cell (Tab commits the value
+				// during that move), as moving it changes the rows under that move.
+				BeginInvoke(new Action(() => MoveRow(rowIndex)));
 			}
 		}
 

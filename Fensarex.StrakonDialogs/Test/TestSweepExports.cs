@@ -294,5 +294,33 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.IsNull(error);
 			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 20.0 }, distance);
 		}
+
+		[Test]
+		public void MultiLineDataTakesAWholeDistanceConfirmedWithTab()
+		{
+			Exception error = null;
+			Answer<MultiLineDataDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.CurrentCell = grid.Rows[2].Cells[4];
+				grid.BeginEdit(true);
+				grid.EditingControl.Text = StrakonUnit.ConvertAndRoundLength(30.0).ToString();
+				try
+				{
+					typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessTabKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+					Application.DoEvents();
+				}
+				catch (Exception e) { error = e; }
+				dlg.DialogResult = DialogResult.OK;
+			});
+			int count = 3;
+			int reference = 2;
+			int[] linetype = { 1, 1, 2 };
+			int[] pen = { 1, 2, 3 };
+			double[] distance = { 0, 10, 20 };
+			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
+			Assert.IsNull(error);
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, distance);
+		}
 	}
 }
