@@ -245,82 +245,69 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(2500, auxiliary.MaxBarMeasurement);
 		}
 
+		/// <summary>
+		/// Opens the multi line dialog on three lines (the second the reference line, at 0, 10 and 20 cm), lets the
+		/// user act on its grid, confirms it with OK and gives back the distances it hands back.
+		/// </summary>
+		private static double[] ShowMultiLineDataAfter(Action<DataGridView> user)
+		{
+			Exception error = null;
+			Answer<MultiLineDataDialog>(dlg =>
+			{
+				try
+				{
+					user((DataGridView)dlg.Controls.Find("_dataGridView", true).Single());
+				}
+				catch (Exception e) { error = e; }
+				dlg.DialogResult = DialogResult.OK;
+			});
+			int count = 3;
+			int reference = 2;
+			int[] linetype = { 1, 1, 2 };
+			int[] pen = { 1, 2, 3 };
+			double[] distance = { 0, 10, 20 };
+			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
+			Assert.IsNull(error);
+			return distance;
+		}
+
 		[Test]
 		public void MultiLineDataTakesAWholeDistanceTypedForALineOtherThanTheReferenceLine()
 		{
-			Answer<MultiLineDataDialog>(dlg =>
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, ShowMultiLineDataAfter(grid =>
 			{
 				// The third line's whole distance, measured from the reference line, typed in as 30 cm.
-				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
 				grid.CurrentCell = grid.Rows[2].Cells[4];
 				if (grid.BeginEdit(true))
 				{
 					grid.EditingControl.Text = StrakonUnit.ConvertAndRoundLength(30.0).ToString();
 					grid.EndEdit();
 				}
-				dlg.DialogResult = DialogResult.OK;
-			});
-			int count = 3;
-			int reference = 2;
-			int[] linetype = { 1, 1, 2 };
-			int[] pen = { 1, 2, 3 };
-			double[] distance = { 0, 10, 20 };
-			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
-			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, distance);
+			}));
 		}
 
 		[Test]
 		public void MultiLineDataStaysOpenWhenTheUserLeavesTheEmptyNewLine()
 		{
-			Exception error = null;
-			Answer<MultiLineDataDialog>(dlg =>
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 20.0 }, ShowMultiLineDataAfter(grid =>
 			{
 				// Into the empty line at the end, as Enter on the last line goes, and out again to the first line.
-				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
-				try
-				{
-					grid.CurrentCell = grid.Rows[3].Cells[4];
-					grid.CurrentCell = grid.Rows[0].Cells[4];
-				}
-				catch (Exception e) { error = e; }
-				dlg.DialogResult = DialogResult.OK;
-			});
-			int count = 3;
-			int reference = 2;
-			int[] linetype = { 1, 1, 2 };
-			int[] pen = { 1, 2, 3 };
-			double[] distance = { 0, 10, 20 };
-			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
-			Assert.IsNull(error);
-			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 20.0 }, distance);
+				grid.CurrentCell = grid.Rows[3].Cells[4];
+				grid.CurrentCell = grid.Rows[0].Cells[4];
+			}));
 		}
 
 		[Test]
 		public void MultiLineDataTakesAWholeDistanceConfirmedWithTab()
 		{
-			Exception error = null;
-			Answer<MultiLineDataDialog>(dlg =>
+			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, ShowMultiLineDataAfter(grid =>
 			{
-				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
 				grid.CurrentCell = grid.Rows[2].Cells[4];
 				grid.BeginEdit(true);
 				grid.EditingControl.Text = StrakonUnit.ConvertAndRoundLength(30.0).ToString();
-				try
-				{
-					typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessTabKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
-					Application.DoEvents();
-				}
-				catch (Exception e) { error = e; }
-				dlg.DialogResult = DialogResult.OK;
-			});
-			int count = 3;
-			int reference = 2;
-			int[] linetype = { 1, 1, 2 };
-			int[] pen = { 1, 2, 3 };
-			double[] distance = { 0, 10, 20 };
-			Assert.IsTrue(Exports.ShowMultiLineDataDialog(ref count, ref reference, ref linetype, ref pen, ref distance));
-			Assert.IsNull(error);
-			CollectionAssert.AreEqual(new[] { 0.0, 10.0, 30.0 }, distance);
+				typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessTabKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { Keys.Tab });
+				Application.DoEvents();
+			}));
 		}
 	}
 }
