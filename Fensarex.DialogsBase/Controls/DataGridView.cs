@@ -817,15 +817,15 @@ namespace Fensarex.DialogsBase.Controls
 
 			try
 			{
-				PreparePasteClipboardEventArgs e1 = null;
+				PreparePasteClipboardEventArgs e1 = new PreparePasteClipboardEventArgs { StartRowIndex = Math.Max(0, CurrentCellAddress.Y),
+					StartColumnIndex = Math.Max(0, CurrentCellAddress.X), Lines = Clipboard.GetText().Split('\n') };
 
 				// Raise the event
 				if (PreparePasteClibboard != null)
-					PreparePasteClibboard(this, e1 = new PreparePasteClipboardEventArgs { StartRowIndex = Math.Max(0, CurrentCellAddress.Y),
-						StartColumnIndex = Math.Max(0, CurrentCellAddress.X), Lines = Clipboard.GetText().Split('\n') });
+					PreparePasteClibboard(this, e1);
 
 				// pasten canceled?
-				if (e1 != null && e1.Cancel)
+				if (e1.Cancel)
 					return;
 
 				int invalidCells = 0;
@@ -834,13 +834,13 @@ namespace Fensarex.DialogsBase.Controls
 				if (CurrentCell == null)
 					CurrentCell = this[0, 0];
 
-				int iRow = (e1 == null) ? CurrentCell.RowIndex : e1.StartRowIndex;
-				int iCol = (e1 == null) ? CurrentCell.ColumnIndex : e1.StartColumnIndex;
+				int iRow = e1.StartRowIndex;
+				int iCol = e1.StartColumnIndex;
 
 				if (iCol < 0)
 					return;
 				// Wdh fuer jede Zeile
-				foreach (string line in (e1 == null) ? Clipboard.GetText().Split('\n') : e1.Lines)
+				foreach (string line in e1.Lines)
 				{
 					// Clipboard lines end in CR LF; splitting on '\n' leaves '\r' at the end,
 					// which would stick to the last value.
