@@ -164,8 +164,9 @@ namespace Fensarex.Geometry
 		{
             // normalize box to fit
             double factor_x;
-			// A degenerate extent sets no limit: MaxValue always loses in the Math.Min below.
-			if (Eps.IsZero(bboxToFit.Width, EpsLinear))
+			// A degenerate extent of either box sets no limit: MaxValue always loses in the
+			// Math.Min below.
+			if (Eps.IsZero(bboxToFit.Width, EpsLinear) || Eps.IsZero(box.Width, EpsLinear))
 			{
 				// no scaling in x
 				factor_x = double.MaxValue;
@@ -175,7 +176,7 @@ namespace Fensarex.Geometry
 				factor_x = box.Width / bboxToFit.Width;
 			}
 			double factor_y;
-			if (Eps.IsZero(bboxToFit.Height, EpsLinear))
+			if (Eps.IsZero(bboxToFit.Height, EpsLinear) || Eps.IsZero(box.Height, EpsLinear))
 			{
 				// no scaling in y
 				factor_y = double.MaxValue;
@@ -192,8 +193,8 @@ namespace Fensarex.Geometry
 			}
 			// The smaller factor keeps all of bboxToFit inside box and keeps its aspect ratio.
 			// Fitting 10x4 into 20x20 gives factors 2 and 5, so factor 2 yields 20x8. The factor
-			// must be positive, because Scaling2D throws otherwise; a box of zero width with a
-			// non-degenerate bboxToFit yields 0.
+			// must be positive, because Scaling2D throws otherwise; a box of zero width scales
+			// by its height alone, so fitting 10x10 into 0x100 gives factor 10.
 			double factor = Math.Min(factor_x, factor_y);
             Transformation2D normalizingTrans = Transformation2D.Translation(Point2D.Origin - bboxToFit.Center);
             Transformation2D scaling = Transformation2D.Scaling(factor);

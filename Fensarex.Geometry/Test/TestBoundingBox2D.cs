@@ -332,6 +332,18 @@ namespace Fensarex.Geometry.Test
         }
 
         [Test]
+        public void FittingIntoABoxOfZeroWidthScalesByItsHeightAlone()
+        {
+            // The 0 x 100 box at x = 5 leaves only its height to scale the 10 x 10 box by 10,
+            // which then lies centered on (5, 50).
+            BoundingBox2D box = new BoundingBox2D(5, 0, 5, 100);
+            BoundingBox2D toFit = new BoundingBox2D(0, 0, 10, 10);
+
+            Assert.AreEqual(new BoundingBox2D(-45, 0, 55, 100),
+                            toFit.Transform(Transformation2D.Fitting(box, toFit)));
+        }
+
+        [Test]
         public void TestToString()
         {
             // Whole-valued doubles print without a decimal part, in Min-then-Max order.
