@@ -355,13 +355,14 @@ namespace Fensarex.Pdf.PDFBox
 
         public void CreatePage(System.Drawing.SizeF size, int pageRotateAngle, float userUnit)
         {
-            // Closes the marked-content sequence and the content stream of the previous page
-            // before opening a new one. The first page has none to close.
+            // Closes the open layer sequence and the content stream of the previous page before
+            // opening a new one, so the next element opens its layer again on the new page. The
+            // first page has none to close.
             PageBuilder.Doc = _doc;
 
             if (PagesCount > 0)
             {
-                PageBuilder.EndMarkedContentSequence();
+                EndMarkedContentSequence();
                 PageBuilder.EndEdit();
             }
 
@@ -375,7 +376,7 @@ namespace Fensarex.Pdf.PDFBox
         /// </summary>
         public void SaveDocument(string path)
         {
-            PageBuilder.EndMarkedContentSequence();
+            EndMarkedContentSequence();
             PageBuilder.EndEdit();
             _doc.getDocument().setVersion(1.7f);
 

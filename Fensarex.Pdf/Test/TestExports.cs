@@ -72,6 +72,38 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void Export_KeepsTheLineOfTheSecondPageOnTheLayerOpenAtTheEndOfTheFirst()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "fensarex-pdf-" + Guid.NewGuid() + ".pdf");
+            Exports.PdfExportBegin(file);
+            Exports.AddNewPage(42, 29.7, 0);
+            Exports.AddLayerToPage(-1, "Walls");
+            Exports.PdfExportLine(2, 2, 20, 2, 1, 1);
+            Exports.AddNewPage(42, 29.7, 0);
+            Exports.PdfExportLine(2, 5, 20, 5, 1, 1);
+            Assert.AreEqual(0, Exports.PdfExportEnd());
+            PdfMappingBroker.SelectPageIndex = (int count, out int index) => index = 1;
+            try
+            {
+                string[] names, captions;
+                int count, error;
+                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
+                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
+                var descriptors = new PdfObjectDescriptorList();
+                var groups = new Point2DGroupList();
+                var arcs = new Arc2DList();
+                var texts = new TextElementList();
+                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+                Assert.AreEqual(1, groups.Groups.Single().Layer);
+            }
+            finally
+            {
+                PdfMappingBroker.SelectPageIndex = (int count, out int index) => index = 0;
+                File.Delete(file);
+            }
+        }
+
+        [Test]
         public void Import_GivesLinesArcAndTextOnTheirLayers()
         {
             string[] names, captions;
