@@ -566,9 +566,9 @@ namespace Fensarex.Pdf.PDFBox
             {
                 // Splits the arc into segments of at most 45° each, so every segment keeps the
                 // Bezier error small. Rounding to 5 decimals keeps a sweep like 45.0000001 in the
-                // lower band. A sweep of 0 or a negative sweep matches no band and falls back to
-                // one curve.
-                double totalAngle = Math.Round((dataObject as Arc).SweepAngle, 5);
+                // lower band. A negative (clockwise) sweep is banded by its size; a sweep of 0
+                // matches no band and falls back to one curve.
+                double totalAngle = Math.Round(Math.Abs((dataObject as Arc).SweepAngle), 5);
                 int num_bezier_curves = 1;
 
                 if (totalAngle > 0 && totalAngle <= (360f / 8))
@@ -611,8 +611,9 @@ namespace Fensarex.Pdf.PDFBox
                     totalAngle = 360;
                 }
 
-                // Example: a 100° arc gets 3 segments of 33.33333° each.
-                double curveSweep = Math.Round(totalAngle / num_bezier_curves, 5);
+                // Example: a 100° arc gets 3 segments of 33.33333° each, a -100° arc 3 of
+                // -33.33333° each.
+                double curveSweep = Math.Round(Math.Sign((dataObject as Arc).SweepAngle) * totalAngle / num_bezier_curves, 5);
 
                 // The position tells the path builder whether to open, continue or close a path.
                 // One curve is Alone; otherwise the first is First, the middle ones InBetween, and

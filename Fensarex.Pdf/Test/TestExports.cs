@@ -104,6 +104,40 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void Export_DrawsAClockwiseThreeQuarterArcOnItsCircle()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "fensarex-pdf-" + Guid.NewGuid() + ".pdf");
+            Exports.PdfExportBegin(file);
+            Exports.AddNewPage(42, 29.7, 0);
+            Exports.PdfExportArc(20, 15, 5, 3 * Math.PI / 2, 0, 1, 0);
+            Assert.AreEqual(0, Exports.PdfExportEnd());
+            try
+            {
+                string[] names, captions;
+                int count, error;
+                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
+                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
+                var descriptors = new PdfObjectDescriptorList();
+                var groups = new Point2DGroupList();
+                var arcs = new Arc2DList();
+                var texts = new TextElementList();
+                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+                // Every point of every curve, its control points too, lies within a tenth of the
+                // radius of the circle of radius 5 around (20, 15).
+                var points = groups.Groups.SelectMany(g => g.Vertices).ToList();
+                Assert.AreEqual(6 * 4, points.Count);
+                foreach (var p in points)
+                {
+                    Assert.AreEqual(5, Math.Sqrt((p.X - 20) * (p.X - 20) + (p.Y - 15) * (p.Y - 15)), 0.5);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Test]
         public void Import_GivesLinesArcAndTextOnTheirLayers()
         {
             string[] names, captions;
