@@ -949,11 +949,32 @@ namespace Fensarex.Pdf.PDFBox
             float y2 = ConvertToCOSFloat(_tmpTokens[3]);
             float x3 = ConvertToCOSFloat(_tmpTokens[4]);
             float y3 = ConvertToCOSFloat(_tmpTokens[5]);
-            // When curves are configured to be turned into polylines, this operator adds nothing
-            // to the path.
+            // When curves are configured to be turned into polylines, this operator adds the
+            // curve as straight lines through points along it.
             if (!PdfPath.CubicBezierCurveAsPolyLine)
             {
                 _pdfPath.AppendCubicBezierCurveC(x1, y1, x2, y2, x3, y3);
+            }
+            else
+            {
+                AppendCubicBezierCurveAsPolyLine(x1, y1, x2, y2, x3, y3);
+            }
+        }
+
+        /// <summary>
+        /// Appends the curve from the current point as eight straight lines through the points at
+        /// equal steps of its parameter. Halfway along, 10 10 m 60 10 70 20 70 30 c passes (58.75,
+        /// 16.25).
+        /// </summary>
+        private void AppendCubicBezierCurveAsPolyLine(float x1, float y1, float x2, float y2, float x3, float y3)
+        {
+            PointF p0 = _pdfPath.CurrentPoint;
+            for (int i = 1; i <= 8; i++)
+            {
+                float t = i / 8f;
+                float s = 1 - t;
+                _pdfPath.AppendStraightLine(s * s * s * p0.X + 3 * s * s * t * x1 + 3 * s * t * t * x2 + t * t * t * x3,
+                    s * s * s * p0.Y + 3 * s * s * t * y1 + 3 * s * t * t * y2 + t * t * t * y3);
             }
         }
         
@@ -1506,6 +1527,10 @@ namespace Fensarex.Pdf.PDFBox
             {
                 _pdfPath.AppendCubicBezierCurveV(x2, y2, x3, y3);
             }
+            else
+            {
+                AppendCubicBezierCurveAsPolyLine(_pdfPath.CurrentPoint.X, _pdfPath.CurrentPoint.Y, x2, y2, x3, y3);
+            }
         }
 
         private void PO_SetClippingPathUsingNonzeroWindingNumberRule()
@@ -1532,6 +1557,10 @@ namespace Fensarex.Pdf.PDFBox
             if (!PdfPath.CubicBezierCurveAsPolyLine)
             {
                 _pdfPath.AppendCubicBezierCurveY(x1, y1, x3, y3);
+            }
+            else
+            {
+                AppendCubicBezierCurveAsPolyLine(x1, y1, x3, y3, x3, y3);
             }
         }
 

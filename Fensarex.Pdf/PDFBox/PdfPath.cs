@@ -134,6 +134,8 @@ internal class PdfPath
 
 	private PointF _currentPoint = PointF.Empty;
 
+	public PointF CurrentPoint => _currentPoint;
+
 	public PdfPath()
 	{
 		_pathElements = new List<IPdfPathElement>();

@@ -234,6 +234,24 @@ namespace Fensarex.Pdf.Test
         }
 
         [Test]
+        public void Import_KeepsACurveAsALineThroughItsPointsWhenCurvesAreTakenAsPolyLines()
+        {
+            PDFBox.PdfPath.CubicBezierCurveAsPolyLine = true;
+            try
+            {
+                // Halfway along, the curve from (10, 10) to (70, 30) passes (58.75, 16.25).
+                var groups = ImportContent("10 10 m 60 10 70 20 70 30 c S").Item1.Groups;
+                Assert.IsTrue(groups.Any(g => g.GroupType == (int)PdfController.Point2dGroupTypes.PolyLine
+                    && g.Vertices.Any(v => Math.Abs(v.X - 58.75 * 2.54 / 72) < 1e-3 && Math.Abs(v.Y - 16.25 * 2.54 / 72) < 1e-3)
+                    && Math.Abs(g.Vertices.Last().Y - 30 * 2.54 / 72) < 1e-3));
+            }
+            finally
+            {
+                PDFBox.PdfPath.CubicBezierCurveAsPolyLine = false;
+            }
+        }
+
+        [Test]
         public void PdfAMetadata_GivesTheDateWithAnHourAndMinuteOffset()
         {
             string date = new Xmp.XmpHandler().ActivateCreateDate(new DateTime(2024, 5, 6, 10, 0, 0)).Value;
