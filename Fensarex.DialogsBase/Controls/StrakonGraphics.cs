@@ -183,8 +183,8 @@ namespace Fensarex.DialogsBase.Controls
 					int remainWidth, remainHeight;
 					// proposedSize must have non-zero sides, or DivRem throws
 					// DivideByZeroException. Each axis gets a rounded-up ratio of at least 1, and
-					// the smaller one is used. For 1000x500 into 300x300, the factors are 4 and 2,
-					// so the result is 500x250, which can exceed proposedSize on one axis.
+					// the larger one is used so both sides fit. For 1000x500 into 300x300, the
+					// factors are 4 and 2, so the result is 250x125.
 					int wFactor = Math.DivRem(metaFile.Width, proposedSize.Width, out remainWidth);
 					int hFactor = Math.DivRem(metaFile.Height, proposedSize.Height, out remainHeight);
 					
@@ -195,7 +195,7 @@ namespace Fensarex.DialogsBase.Controls
 					//make bigger / less memory
 					wFactor = (remainWidth > 0) ? wFactor + 1 : wFactor;
 					hFactor = (remainHeight > 0) ? hFactor + 1 : hFactor;
-					int factor = (wFactor <= hFactor) ? wFactor : hFactor;
+					int factor = (wFactor >= hFactor) ? wFactor : hFactor;
 					Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
 					// Keeps the thumbnail at least 2 pixels wide and 1 pixel high.
 					int width = Math.Max((metaFile.Width / factor), 2);
@@ -340,7 +340,7 @@ namespace Fensarex.DialogsBase.Controls
 					//make bigger / less memory
 					wFactor = (remainWidth > 0) ? wFactor + 1 : wFactor;
 					hFactor = (remainHeight > 0) ? hFactor + 1 : hFactor;
-					int factor = (wFactor <= hFactor) ? wFactor : hFactor;
+					int factor = (wFactor >= hFactor) ? wFactor : hFactor;
 					Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
 					int width = Math.Max((metaFile.Width / factor), 2);
 					int height = Math.Max((metaFile.Height / factor), 1);
