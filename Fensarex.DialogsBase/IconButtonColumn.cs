@@ -6,17 +6,11 @@ using Fensarex.Imagery;
 namespace Fensarex.DialogsBase
 {
     /// <summary>
-    /// The static fields are copied into each cell when it is constructed. Set Image and Enabled
-    /// before cells are created, because later changes do not reach existing cells.
+    /// Image and Enabled are kept in the cell template, which each new cell is cloned from. Set
+    /// them before cells are created, because later changes do not reach existing cells.
     /// </summary>
     public class IconButtonColumn : DataGridViewColumn
     {
-        /// <summary>
-        /// This is coded as static to reduce memory consumption. Only one icon can be used for a whole column!
-        /// </summary>
-        public static IconId12X12 _listIcon;
-        public static bool _enabled;
-
         /// <summary>
         /// IconButtonCell serves as the cell template for this column.
         /// </summary>
@@ -28,11 +22,11 @@ namespace Fensarex.DialogsBase
         {
             get
             {
-                return _listIcon;
+                return ((IconButtonCell)CellTemplate)._img;
             }
             set
             {
-                _listIcon = value;
+                ((IconButtonCell)CellTemplate)._img = value;
             }
         }
 
@@ -40,11 +34,11 @@ namespace Fensarex.DialogsBase
         {
             get
             {
-                return _enabled;
+                return ((IconButtonCell)CellTemplate).Enabled;
             }
             set
             {
-                _enabled = value;
+                ((IconButtonCell)CellTemplate).Enabled = value;
             }
         }
     }
@@ -53,7 +47,7 @@ namespace Fensarex.DialogsBase
     {
         PushButtonState ButtonState;
 
-        private IconId12X12 _img;
+        internal IconId12X12 _img;
 
         private bool _enabled;
 
@@ -72,9 +66,18 @@ namespace Fensarex.DialogsBase
         public IconButtonCell()
             : base()
         {
-            // Takes the column-wide icon and enabled state at the moment of construction.
-            _img = IconButtonColumn._listIcon;
-            _enabled = IconButtonColumn._enabled;
+        }
+
+        /// <summary>
+        /// A new cell is cloned from the column's template, so it takes the column's icon and
+        /// enabled state.
+        /// </summary>
+        public override object Clone()
+        {
+            IconButtonCell clone = (IconButtonCell)base.Clone();
+            clone._img = _img;
+            clone._enabled = _enabled;
+            return clone;
         }
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {

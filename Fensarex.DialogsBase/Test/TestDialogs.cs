@@ -292,5 +292,19 @@ namespace Fensarex.DialogsBase.Test
 			list.Filter = "Name < b";
 			CollectionAssert.AreEqual(new[] { "a" }, list.Select(x => x.Name));
 		}
+
+		[Test]
+		public void TwoIconButtonColumnsKeepTheirOwnEnabledStateInTheirCells()
+		{
+			var grid = new System.Windows.Forms.DataGridView { AllowUserToAddRows = false };
+			var edit = new IconButtonColumn { Image = Imagery.IconId12X12.Edit, Enabled = true };
+			var hatch = new IconButtonColumn { Image = Imagery.IconId12X12.Hatch, Enabled = false };
+			grid.Columns.Add(edit);
+			grid.Columns.Add(hatch);
+			grid.Rows.Add();
+			Assert.IsTrue(((IconButtonCell)grid[edit.Index, 0]).Enabled);
+			Assert.IsFalse(((IconButtonCell)grid[hatch.Index, 0]).Enabled);
+			Assert.AreEqual(Imagery.IconId12X12.Edit, edit.Image);
+		}
 	}
 }
