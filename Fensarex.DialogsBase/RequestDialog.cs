@@ -215,14 +215,14 @@ namespace Fensarex.DialogsBase
         /// <param name="textbox">The textbox.</param>
         private void SetOkButton(TextBox textbox)
         {
-            // Only the edited box decides here. A box without a validator leaves the OK button
+            // An invalid edited box disables the OK button; a valid one enables it only if every
+            // other validated box is valid too. A box without a validator leaves the OK button
             // unchanged.
             if (textbox.Tag != null && textbox.Tag is Validator)
             {
                 if ((textbox.Tag as Validator).IsValid(textbox.Text))
                 {
-                    if (!_okButton.Enabled)
-                        _okButton.Enabled = true;
+                    InitOkButton();
                 }
                 else
                 {

@@ -306,5 +306,23 @@ namespace Fensarex.DialogsBase.Test
 			Assert.IsFalse(((IconButtonCell)grid[hatch.Index, 0]).Enabled);
 			Assert.AreEqual(Imagery.IconId12X12.Edit, edit.Image);
 		}
+
+		[Test]
+		public void RequestDialogKeepsOkDisabledWhileAnotherValidatedBoxIsInvalid()
+		{
+			using (var dialog = new RequestDialog("Request", new[] { "First", "Second" }, new[] { "x", "" },
+				new Validator[] { new IntegerValidator(), new IntegerValidator() }, "TestRequestDialog"))
+			{
+				dialog.Show();
+				Application.DoEvents();
+				System.Windows.Forms.Button ok = dialog.GetButtonPanel().Controls.OfType<System.Windows.Forms.Button>().First(b => b.DialogResult == DialogResult.OK);
+				Assert.IsFalse(ok.Enabled);
+				System.Windows.Forms.TextBox second = FindControl<System.Windows.Forms.TextBox>(dialog).Parent.Controls.OfType<System.Windows.Forms.TextBox>().Last();
+				second.Text = "12";
+				typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(second, new object[] { new KeyEventArgs(Keys.D2) });
+				Assert.IsFalse(ok.Enabled);
+				dialog.Close();
+			}
+		}
 	}
 }
