@@ -1154,6 +1154,14 @@ namespace Fensarex.DialogsBase
             if (keyData == Keys.Return && FirstRowState == FirstRowStates.Edit)
             {
                 _firstRowEndEdit = FirstRowEndEditCases.KeyEnter;
+                // A one-cell grid whose value is left unchanged commits nothing, so no value change
+                // ends its edit: the handler ends it here, and the grid gets no key to act on.
+                if (!_dataGridView.IsCurrentCellDirty)
+                {
+                    _dataGridView_CellValueChanged(_dataGridView, new DataGridViewCellEventArgs(0, 0));
+                    if (FirstRowState != FirstRowStates.Edit)
+                        return true;
+                }
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

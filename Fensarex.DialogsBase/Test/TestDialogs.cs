@@ -324,5 +324,26 @@ namespace Fensarex.DialogsBase.Test
 				dialog.Close();
 			}
 		}
+
+		[Test]
+		public void StringSelectDialogWithOneCellClosesOnEnterAfterTheEntryRowWasLeftUnchanged()
+		{
+			var table = new Table();
+			table.Rows = new List<Row> { new Row { Cells = new List<Cell> { new Cell { Value = "new" } } } };
+			using (var dialog = new StringSelectDialog("Pick", "TestDialogsOneCell", StringSelectionFlags.Null, FirstRowStates.ReadyToEdit))
+			{
+				dialog.SetTextsAndValues(new[] { 0 }, table, StringSelectDialog.ColumnsLayout.FillConstantWidth, null, null);
+				dialog.Show();
+				Application.DoEvents();
+				typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(dialog.DataGridView, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+				Assert.AreEqual(FirstRowStates.Edit, dialog.FirstRowState);
+				var processCmdKey = typeof(StringSelectDialog).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+				processCmdKey.Invoke(dialog, new object[] { new Message(), Keys.Return });
+				processCmdKey.Invoke(dialog, new object[] { new Message(), Keys.Return });
+				Assert.AreEqual(DialogResult.OK, dialog.DialogResult);
+				Assert.AreEqual(FirstRowStates.UsingAllowed, dialog.FirstRowState);
+			}
+		}
 	}
 }
