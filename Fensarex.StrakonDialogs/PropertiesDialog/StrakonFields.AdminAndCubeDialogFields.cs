@@ -351,11 +351,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
 
 		void PerformActionSelectParttype()
 		{
-			int prid = 0;
+			int prid = Value;
 			string name = null;
 			Strakon.ShowPartTypeAdministrationDialog(ref prid, out name);
-			// Whatever id the part type dialog leaves in prid is taken, and that is 0 when the
-			// dialog leaves it unchanged.
+			// Whatever id the part type dialog leaves in prid is taken, and that is the current
+			// part type when the dialog leaves it unchanged.
 			Value = prid;
 		}
 

@@ -569,5 +569,20 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(System.IO.Path.Combine(folder, "walls.dta"), path);
 			Assert.AreEqual("walls", name);
 		}
+
+		[Test]
+		public void PartTypeFieldKeepsItsPartTypeWhenTheAdministrationIsClosedWithoutAChoice()
+		{
+			var model = new PropertiesModel();
+			var field = new ParttypeDescriptionField(new PropertiesCategory(model, "Part", ""), "Part type", "") { Value = 5 };
+			Answer<PropertiesDialogForm>(dlg =>
+			{
+				// The host's part type administration is closed without a choice.
+				ClickButton(SelectField(dlg, f => f == field));
+				((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+			});
+			Assert.AreEqual(DialogResult.OK, StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, "Part", "TestPartType"));
+			Assert.AreEqual(5, field.Value);
+		}
 	}
 }
