@@ -1427,9 +1427,9 @@ namespace Fensarex.StrakonDialogs.Controls
       private void CopyMeshData(MeshData meshToCopy, MeshData newMesh)
       {
          newMesh.Identifier.SteelGrade = meshToCopy.Identifier.SteelGrade;
-         newMesh.General = meshToCopy.General;
-         newMesh.MainDirection = meshToCopy.MainDirection;
-         newMesh.AuxDirection = meshToCopy.AuxDirection;
+         newMesh.General = meshToCopy.General.MakeClone();
+         newMesh.MainDirection = meshToCopy.MainDirection.MakeClone();
+         newMesh.AuxDirection = meshToCopy.AuxDirection.MakeClone();
       }
       private void CopySupporterData(SupporterData supporterToCopy, SupporterData newSupporter)
       {

@@ -584,5 +584,48 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual(DialogResult.OK, StrakonPropertiesDialog.ShowDialog(PropertiesDialogStyle.Pure, model, "Part", "TestPartType"));
 			Assert.AreEqual(5, field.Value);
 		}
+
+		/// <summary>
+		/// The host stand-in, on which the user picks the data directory already open.
+		/// </summary>
+		private class SameDataDirectoryHost : DialogsBase.Test.DummyStrakon, StrakonInterfaces.IStrakon
+		{
+			public new bool ShowDataDirectoryChangeDialog(ref string dataDirectoryName, bool actualizeSynonym)
+			{
+				return true;
+			}
+		}
+
+		[Test]
+		public void MeshCopiedWithTheCopyButtonIsEditedWithoutChangingTheOriginal()
+		{
+			StrakonInterfaces.IStrakon strakon = StrakonInterfaces.Services.Strakon;
+			StrakonInterfaces.Services.Strakon = new SameDataDirectoryHost();
+			try
+			{
+				MeshAdminData admin = null;
+				Answer<OneRequest>(dlg =>
+				{
+					Walk(dlg).OfType<TextBox>().Single().Text = "Q131copy";
+					((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+				});
+				Answer<MeshAdminDialog>(dlg =>
+				{
+					DataGridView grid = Walk(dlg).OfType<DataGridView>().First(g => g.Name == "_dataGridView" && g.Visible);
+					grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => "Q131".Equals(c.Value));
+					Walk(dlg).OfType<System.Windows.Forms.Button>().First(b => b.Name == "_copyButton" && b.Visible).PerformClick();
+					admin = dlg._meshAdministration;
+					dlg.DialogResult = DialogResult.Cancel;
+				});
+				Exports.ShowMeshAdminDialog(StrakonUtil.Config.StrakonWorkDirDirectory, 0);
+				// The property grid writes an edited length into the copy's general specification.
+				admin.GetMesh("Q131copy", Controls.MeshType.StandardMesh).General.MainDimension = 900.0;
+				Assert.AreEqual(400.0, admin.GetMesh("Q131", Controls.MeshType.StandardMesh).General.MainDimension);
+			}
+			finally
+			{
+				StrakonInterfaces.Services.Strakon = strakon;
+			}
+		}
 	}
 }
