@@ -159,11 +159,11 @@ namespace Fensarex.StrakonDialogs
             if (e.ClickedItem == _contextMenuItemCopy)
             {
                 string selectedText = _richTextBox.SelectedText;
-                // The clipboard is cleared first. SetText can throw when another process holds the
-                // clipboard, and the user is then asked to retry.
-                System.Windows.Forms.Clipboard.Clear();
+                // The clipboard is cleared first. Clear and SetText can throw when another process
+                // holds the clipboard, and the user is then asked to retry.
                 try
                 {
+                    System.Windows.Forms.Clipboard.Clear();
                     System.Windows.Forms.Clipboard.SetText(selectedText);
                 }
                 catch (Exception)
