@@ -338,17 +338,17 @@ namespace Fensarex.DialogsBase.Controls
 			}
 			else if ((e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab) && _behaviorOnEnter == BehaviorKindsOnEnter.EnterAsVisitNextEditable)
 			{
-				if (FocusToNextEditable()) return true;
+				if (CurrentCell != null && FocusToNextEditable()) return true;
 			}
 			else if ((e.KeyCode == Keys.Return) && (_behaviorOnEnter == BehaviorKindsOnEnter.RightArrowAndLastToFirstInRow))
 			{
-				// Unlike ProcessDialogKey there is no CurrentCell null check here, so this branch
-				// assumes a current cell exists.
-				if (CurrentCell.ColumnIndex < ColumnCount - 1)
+				// As in ProcessDialogKey, a grid without a current cell leaves the key to the
+				// standard handling.
+				if (CurrentCell != null && CurrentCell.ColumnIndex < ColumnCount - 1)
 				{
 					return ProcessRightKey(e.KeyData);
 				}
-				else if (CurrentCell.ColumnIndex == ColumnCount - 1)
+				else if (CurrentCell != null && CurrentCell.ColumnIndex == ColumnCount - 1)
 				{
 					int firtsRow = CurrentCell.RowIndex;
 					CurrentCell = this[0, firtsRow];
@@ -358,7 +358,7 @@ namespace Fensarex.DialogsBase.Controls
 			else if ((e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab) &&
 					 (_behaviorOnEnter == BehaviorKindsOnEnter.NextEdiatbleAndLastToFirstInRow))
 			{
-				if (FocusToNextEditableInRow()) return true;
+				if (CurrentCell != null && FocusToNextEditableInRow()) return true;
 			}
 
 

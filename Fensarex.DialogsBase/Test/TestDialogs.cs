@@ -244,6 +244,25 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		private class EnterGrid : Controls.DataGridView
+		{
+			public bool Press(Keys key) { return ProcessDataGridViewKey(new KeyEventArgs(key)); }
+		}
+
+		[Test]
+		public void EnterOnAGridWithoutRowsThatVisitsTheNextEditableCellIsLeftToTheGrid()
+		{
+			using (var form = new Form())
+			{
+				var grid = new EnterGrid { AllowUserToAddRows = false, BehaviorOnEnter = Controls.DataGridView.BehaviorKindsOnEnter.EnterAsVisitNextEditable };
+				grid.Columns.Add("A", "A");
+				form.Controls.Add(grid);
+				form.Show();
+				Assert.IsNull(grid.CurrentCell);
+				Assert.DoesNotThrow(() => grid.Press(Keys.Return));
+			}
+		}
+
 		public class GenericConfig
 		{
 			public int Count = 3;
