@@ -830,8 +830,9 @@ namespace Fensarex.DialogsBase.Controls
 
 				int invalidCells = 0;
 
-				// With no current cell, pasting starts at the top-left cell.
-				if (CurrentCell == null)
+				// With no current cell, pasting starts at the top-left cell; a grid without rows
+				// has none and takes nothing.
+				if (CurrentCell == null && RowCount > 0)
 					CurrentCell = this[0, 0];
 
 				int iRow = e1.StartRowIndex;

@@ -244,6 +244,21 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		[Test]
+		public void PasteIntoAGridWithoutRowsThatAddsNoRowsLeavesItEmpty()
+		{
+			using (var form = new Form())
+			{
+				var grid = new PasteGrid { AllowUserToAddRows = false };
+				grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "A", ValueType = typeof(string) });
+				form.Controls.Add(grid);
+				form.Show();
+				Clipboard.SetText("x");
+				grid.Paste();
+				Assert.AreEqual(0, grid.RowCount);
+			}
+		}
+
 		private class EnterGrid : Controls.DataGridView
 		{
 			public bool Press(Keys key) { return ProcessDataGridViewKey(new KeyEventArgs(key)); }
