@@ -867,12 +867,12 @@ namespace Fensarex.DialogsBase.Controls
 						if (iCol + iC >= ColumnCount)
 							break;
 						DataGridViewCell dgvc = this[iCol + iC, iRow];
-						// Read-only cells and cells whose Value is null are counted as invalid and
-						// left unchanged; a value that cannot be converted throws FormatException,
-						// which ends the paste quietly.
-						if (!dgvc.ReadOnly && dgvc.Value != null)
+						// Read-only cells are counted as invalid and left unchanged; an empty cell
+						// reads as empty text, so it takes any other text. A value that cannot be
+						// converted throws FormatException, which ends the paste quietly.
+						if (!dgvc.ReadOnly)
 						{
-							if (dgvc.Value.ToString() != values[iC])
+							if (Convert.ToString(dgvc.Value) != values[iC])
 								dgvc.Value = Convert.ChangeType(values[iC], dgvc.ValueType);
 						}
 						else

@@ -245,6 +245,27 @@ namespace Fensarex.DialogsBase.Test
 		}
 
 		[Test]
+		public void PasteIntoTheNewRowOfAnEmptyGridAddsARowForEachLineWithItsValues()
+		{
+			using (var form = new Form())
+			{
+				var grid = new PasteGrid();
+				grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "A", ValueType = typeof(string) });
+				grid.Columns.Add(new DataGridViewTextBoxColumn { Name = "B", ValueType = typeof(string) });
+				form.Controls.Add(grid);
+				form.Show();
+				grid.CurrentCell = grid[0, 0];
+				Clipboard.SetText("a0\tb0\r\na1\tb1\r\n");
+				grid.Paste();
+				Assert.AreEqual(3, grid.RowCount);
+				Assert.AreEqual("a0", grid[0, 0].Value);
+				Assert.AreEqual("b0", grid[1, 0].Value);
+				Assert.AreEqual("a1", grid[0, 1].Value);
+				Assert.AreEqual("b1", grid[1, 1].Value);
+			}
+		}
+
+		[Test]
 		public void PasteIntoAGridWithoutRowsThatAddsNoRowsLeavesItEmpty()
 		{
 			using (var form = new Form())
