@@ -647,7 +647,7 @@ namespace Fensarex.DialogsBase.Controls
 
 		/// <summary>
 		/// Scrolls so the first selected row is at the top; if no row is selected the index equals
-		/// Rows.Count, which the grid rejects.
+		/// Rows.Count and the grid is left where it is.
 		/// </summary>
 		public void ScrollToFirstSelectedRow()
 		{
@@ -661,7 +661,7 @@ namespace Fensarex.DialogsBase.Controls
 
 			try
 			{
-				if (RowCount > 0)
+				if (firstselectedrow < RowCount)
 					FirstDisplayedScrollingRowIndex = firstselectedrow;
 			}
 			catch (InvalidOperationException ex)

@@ -299,6 +299,23 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		[Test]
+		public void ScrollToFirstSelectedRowWithNoRowSelectedKeepsTheFirstRowAtTheTop()
+		{
+			using (var form = new Form())
+			{
+				var grid = new Controls.DataGridView { AllowUserToAddRows = false };
+				grid.Columns.Add("A", "A");
+				grid.Rows.Add("a");
+				grid.Rows.Add("b");
+				form.Controls.Add(grid);
+				form.Show();
+				grid.ClearSelection();
+				grid.ScrollToFirstSelectedRow();
+				Assert.AreEqual(0, grid.FirstDisplayedScrollingRowIndex);
+			}
+		}
+
 		public class GenericConfig
 		{
 			public int Count = 3;
