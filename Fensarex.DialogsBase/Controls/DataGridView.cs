@@ -703,9 +703,8 @@ namespace Fensarex.DialogsBase.Controls
 
 		public void SelectRowWithNumberInColumn(int number, int column)
 		{
-			// The check compares the column index with the row count, not the column count; it can
-			// reject valid columns or let through a missing one.
-			if (column < 0 || column + 1 > Rows.Count)
+			// A column the grid does not have selects nothing.
+			if (column < 0 || column + 1 > ColumnCount)
 				return;
 			foreach (DataGridViewRow row in Rows)
 			{
@@ -721,7 +720,7 @@ namespace Fensarex.DialogsBase.Controls
 
 		public void SelectRowsWithNumbersInColumn(int[] selection, int column)
 		{
-			if (column < 0 || column + 1 > Rows.Count)
+			if (column < 0 || column + 1 > ColumnCount)
 				return;
 			foreach (DataGridViewRow row in Rows)
 			{

@@ -316,6 +316,23 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		[Test]
+		public void SelectRowWithNumberInColumnFindsTheNumberInTheLastOfThreeColumnsOfTheOnlyRow()
+		{
+			using (var form = new Form())
+			{
+				var grid = new Controls.DataGridView { AllowUserToAddRows = false };
+				grid.Columns.Add("Index", "Index");
+				grid.Columns.Add("Name", "Name");
+				grid.Columns.Add("Number", "Number");
+				grid.Rows.Add(0, "Walls", 7);
+				form.Controls.Add(grid);
+				form.Show();
+				grid.SelectRowWithNumberInColumn(7, 2);
+				Assert.AreSame(grid[2, 0], grid.CurrentCell);
+			}
+		}
+
 		public class GenericConfig
 		{
 			public int Count = 3;
