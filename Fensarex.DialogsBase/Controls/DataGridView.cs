@@ -708,9 +708,9 @@ namespace Fensarex.DialogsBase.Controls
 				return;
 			foreach (DataGridViewRow row in Rows)
 			{
-				// Expects every cell in the column to hold a boxed int; any other value makes the
-				// cast throw.
-				if ((int)row.Cells[column].Value == number)
+				// Expects every cell in the column to hold a boxed int or, as the new row's does,
+				// nothing, which matches no number; any other value makes the cast throw.
+				if ((int?)row.Cells[column].Value == number)
 				{
 					CurrentCell = row.Cells[column];
 					break;
@@ -727,7 +727,7 @@ namespace Fensarex.DialogsBase.Controls
 				bool s = false;
 				foreach (int i in selection)
 				{
-					if (i == (int)row.Cells[column].Value)
+					if (i == (int?)row.Cells[column].Value)
 					{
 						s = true;
 						break;

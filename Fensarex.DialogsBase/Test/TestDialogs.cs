@@ -333,6 +333,23 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		[Test]
+		public void SelectRowsWithNumbersInColumnOfAGridWithItsNewRowSelectsTheRowsOfThoseNumbers()
+		{
+			using (var form = new Form())
+			{
+				var grid = new Controls.DataGridView { MultiSelect = true, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+				grid.Columns.Add("Number", "Number");
+				grid.Rows.Add((object)3);
+				grid.Rows.Add((object)7);
+				grid.Rows.Add((object)9);
+				form.Controls.Add(grid);
+				form.Show();
+				grid.SelectRowsWithNumbersInColumn(new[] { 3, 9 }, 0);
+				CollectionAssert.AreEqual(new[] { true, false, true, false }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Selected));
+			}
+		}
+
 		public class GenericConfig
 		{
 			public int Count = 3;
