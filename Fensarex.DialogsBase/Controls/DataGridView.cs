@@ -1084,7 +1084,7 @@ namespace Fensarex.DialogsBase.Controls
 			// A negative first width marks every entry as a fixed minimum width in pixels, not a
 			// percentage. The sign is flipped in the caller's array, so passing the same array
 			// again gives percentages.
-			if (widthInPercent != null && widthInPercent.Length == colCount && widthInPercent[0] < 0)
+			if (widthInPercent != null && widthInPercent.Length == colCount && colCount > 0 && widthInPercent[0] < 0)
 			{
 				fixedSize = true;
 				widthInPercent[0] *= -1;

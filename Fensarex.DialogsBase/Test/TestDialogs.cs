@@ -350,6 +350,14 @@ namespace Fensarex.DialogsBase.Test
 			}
 		}
 
+		[Test]
+		public void FillingAGridFromATableWithoutRowsAndAnEmptyWidthListLeavesItWithoutColumns()
+		{
+			var grid = new Controls.DataGridView();
+			Controls.DataGridView.FillDataGridView(grid, new Table { Rows = new List<Row>() }, new double[0]);
+			Assert.AreEqual(0, grid.ColumnCount);
+		}
+
 		public class GenericConfig
 		{
 			public int Count = 3;
