@@ -321,10 +321,10 @@ namespace Fensarex.StrakonDialogs
 			var plotLines = new List <string>();
 			for (int i=0; i<radii.Count; i++)
 			{
-				// Two right-aligned 15-character fields with 8 decimals, using the current
-				// culture's decimal separator. For example, radius 12.5 and load 3 give "
+				// Two right-aligned 15-character fields with 8 decimals and a decimal point, as
+				// Exports.ReadCraneProperties reads them. For example, radius 12.5 and load 3 give "
 				// 12.50000000       3.00000000".
-				aLine = string.Format("{0,15:f8}  {1,15:f8}", radii[i], loads[i]);
+				aLine = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0,15:f8}  {1,15:f8}", radii[i], loads[i]);
 				plotLines.Add(aLine);
 			}
 			// Overwrites an existing file with the same name.

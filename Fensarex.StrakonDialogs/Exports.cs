@@ -2473,9 +2473,9 @@ namespace Fensarex.StrakonDialogs
                 foreach (var token in line.Split(' '))
                 {
                     if (token == "") continue;
-                    // Double.Parse uses the current thread culture here, so the decimal separator
-                    // follows that culture. A non-numeric token throws.
-                    row.Add(Double.Parse(token));
+                    // The file takes a decimal point whatever the thread's culture. A non-numeric
+                    // token throws.
+                    row.Add(Double.Parse(token, CultureInfo.InvariantCulture));
                 }
                 if (row.Count != 2) continue;
                 radiiList.Add(row[0]);

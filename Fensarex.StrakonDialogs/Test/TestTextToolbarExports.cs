@@ -351,5 +351,26 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.AreEqual("Ground floor", data.Description);
 			Assert.IsTrue(fitsScreen);
 		}
+
+		[Test]
+		public void CraneTableWithDecimalPointsKeepsItsRadiiUnderACommaCulture()
+		{
+			string file = Path.Combine(Config.StrakonDirectory, "cranes", "Decimal.kra");
+			File.WriteAllText(file, "12.5 3400.25\r\n");
+			var culture = Thread.CurrentThread.CurrentCulture;
+			double[] radii, loads;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				Exports.ReadCraneProperties("Decimal", out radii, out loads);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+				File.Delete(file);
+			}
+			CollectionAssert.AreEqual(new[] { 12.5 }, radii);
+			CollectionAssert.AreEqual(new[] { 3400.25 }, loads);
+		}
 	}
 }
