@@ -179,7 +179,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
         private ListFieldOptions<Property> GetPropertieNames()
         {
 	        // Keyed by display name: the first property with a given name wins. Properties of the
-	        // holder take precedence over stored ones that no longer exist.
+	        // holder take precedence over stored ones that no longer exist. Each call, and so each
+	        // set, gets its own copies of both, so sets that choose the same property keep their
+	        // own values.
 	        Dictionary<string, Property> propertyNames = new Dictionary<string, Property>();
 			ListFieldOptions<Property> result = new ListFieldOptions<Property>();
 	        foreach (var p in _propertyHolder.GetProperties().GetProperties())
@@ -188,7 +190,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog
                 if (!propertyNames.Keys.Contains(n))
                     propertyNames.Add(n, p);
 	        }
-	        foreach (var p in _nonExistentProperties)
+	        var storedProperties = new PropertyContainer();
+	        _nonExistentProperties.ForEach(storedProperties.ReplaceOrAdd);
+	        foreach (var p in storedProperties.GetProperties())
 	        {
 		        var n = _metadataProvider.GetDisplayName(p);
 		        if (!propertyNames.Keys.Contains(n))

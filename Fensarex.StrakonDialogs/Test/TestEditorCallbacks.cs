@@ -464,5 +464,21 @@ namespace Fensarex.StrakonDialogs.Test
 			Answer<PropertySetSpecificationDialog>(dlg => dlg.DialogResult = DialogResult.OK);
 			Assert.IsTrue(PropertySetSpecificationDialog.TestShowDialog());
 		}
+
+		[Test]
+		public void DataVisualizationRulesOnOneStoredPropertyMissingFromTheHolderKeepTheirValues()
+		{
+			var holder = new PropertyHolder();
+			holder.SetProperty(new PropertyFor<double>("Length", "mm", 2500));
+			var rules = new List<DataVisualization>
+			{
+				new DataVisualization { Prop = new PropertyFor<double>("Width", "mm", 1000), Operator = Operator.OP_GREATER, Clr = System.Drawing.Color.Red },
+				new DataVisualization { Prop = new PropertyFor<double>("Width", "mm", 500), Operator = Operator.OP_LESS, Clr = System.Drawing.Color.Blue },
+			};
+			Answer<PropertiesDialogForm>(dlg => dlg.DialogResult = DialogResult.OK);
+			Assert.IsTrue(Dialogs.Instance.ShowDataVisualizationDialog(new PropertyMetadataProvider(), "Rules", holder, ref rules));
+			CollectionAssert.AreEqual(new[] { 1000.0, 500.0 }, rules.Select(r => ((PropertyFor<double>)r.Prop).GetValue()));
+		}
+
 	}
 }
