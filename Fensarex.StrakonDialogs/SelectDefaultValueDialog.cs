@@ -84,18 +84,18 @@ namespace Fensarex.StrakonDialogs
         {
             // The grid keeps a trailing new row, so a count of 1 means no values, and values is
             // then left unchanged. For example, rows A, B, C with the default on row 2 return C,
-            // A, B.
+            // A, B. A row whose value cell was left empty gives an empty text.
             if (_dataGridView.Rows.Count > 1)
             {
                 values.Clear();
-                values.Add(_dataGridView.Rows[_defaultValueIndex].Cells[_valueTextBoxColumn].Value.ToString());
+                values.Add(Convert.ToString(_dataGridView.Rows[_defaultValueIndex].Cells[_valueTextBoxColumn].Value));
 
                 foreach (DataGridViewRow row in _dataGridView.Rows)
                 {
                     // Skips the default, which was already added, and the uncommitted new row.
                     if (row.Index != _defaultValueIndex && row.Index != _dataGridView.NewRowIndex)
                     {
-                        values.Add(row.Cells[_valueTextBoxColumn].Value.ToString());
+                        values.Add(Convert.ToString(row.Cells[_valueTextBoxColumn].Value));
                     }
                 }
             }

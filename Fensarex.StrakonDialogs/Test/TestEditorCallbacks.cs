@@ -480,5 +480,22 @@ namespace Fensarex.StrakonDialogs.Test
 			CollectionAssert.AreEqual(new[] { 1000.0, 500.0 }, rules.Select(r => ((PropertyFor<double>)r.Prop).GetValue()));
 		}
 
+		[Test]
+		public void FavouritesWithARowPastedIntoTheDefaultColumnAndNoValueConfirmWithOk()
+		{
+			var values = new List<string> { "a" };
+			Answer<SelectDefaultValueDialog>(dlg =>
+			{
+				var grid = (DataGridView)dlg.Controls.Find("_dataGridView", true).Single();
+				grid.Focus();
+				grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+				Clipboard.SetText("b");
+				typeof(Control).GetMethod("OnPreviewKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(grid, new object[] { new PreviewKeyDownEventArgs(Keys.Control | Keys.V) });
+				((Button)dlg.AcceptButton).PerformClick();
+			});
+			SelectDefaultValueDialog.ShowDialog("Favourites", ref values);
+			CollectionAssert.AreEqual(new[] { "a", "" }, values);
+		}
 	}
 }
