@@ -3,6 +3,7 @@ using Fensarex.DialogsBase.PropertiesDialog;
 using Fensarex.Imagery;
 using Fensarex.StrakonUtil;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -13,6 +14,11 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
 
         public static string AssignmentFilePath { get; private set; }
         protected static PdfStrakonMapType PSMapFromFile { get; private set; }
+
+        /// <summary>
+        /// The maps edited for the files chosen before the current one, by path, saved with it on OK.
+        /// </summary>
+        private static readonly Dictionary<string, PdfStrakonMapType> EditedPSMaps = new Dictionary<string, PdfStrakonMapType>(StringComparer.OrdinalIgnoreCase);
 
         protected static PdfStrakonMapType NotSavedPSMap { get; private set; }
 
@@ -59,12 +65,13 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         }
 
         /// <summary>
-        /// Mode and PSMapFromFile are static, so building a model resets them for every open field
-        /// and dialog. Only one of these dialogs should be active at a time.
+        /// Mode, PSMapFromFile and EditedPSMaps are static, so building a model resets them for every
+        /// open field and dialog. Only one of these dialogs should be active at a time.
         /// </summary>
         private PdfImportTranslationFileSettingsModel(ModeFlag mode) {
             Mode = mode;
             PSMapFromFile = null;
+            EditedPSMaps.Clear();
             InitFields();
         }
 
@@ -152,6 +159,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             base.UpdateModel(updateReason);
             // Runs only on a real name change, so the copy and reset below happen once per change.
             if (AssignmentFile.FileName.Changed) {
+                // The edits of the file chosen so far are kept for OK.
+                if (PSMapFromFile != null)
+                    EditedPSMaps[AssignmentFilePath] = PSMapFromFile;
                 AssignmentFilePath = MakePdiFilePath(AssignmentFile.FileName.Value);
 
                 bool fileAlreadyExists = false;
@@ -175,9 +185,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                     }
                 }
 
-                // Drops the cached map so the next editor loads the newly selected file instead of
-                // the previous one.
-                PSMapFromFile = null;
+                // Takes up the edits kept for the newly selected file, else none, so the next editor
+                // loads that file instead of the previous one.
+                EditedPSMaps.TryGetValue(AssignmentFilePath, out var editedPSMap);
+                PSMapFromFile = editedPSMap;
             }
         }
 
@@ -190,8 +201,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
         }
 
         /// <summary>
-        /// Generic entry point. Edits made in the sub-dialogs stay in PSMapFromFile and are written
-        /// to disk only when this dialog ends with OK.
+        /// Generic entry point. Edits made in the sub-dialogs stay in PSMapFromFile, and in
+        /// EditedPSMaps for the files chosen before, and are written to disk only when this dialog
+        /// ends with OK.
         /// </summary>
         public static bool ShowSettingsDialog() {
             var model = new PdfImportTranslationFileSettingsModel(ModeFlag.GenericUse);
@@ -204,6 +216,9 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
             if (showDialogResult == DialogResult.OK) {
                 valueMapper.PutValues();
 
+                foreach (var edited in EditedPSMaps) {
+                    PdfStrakonMapType.ToXml(edited.Key, edited.Value);
+                }
                 // PSMapFromFile stays null unless an editor was opened for a non-standard file. In
                 // that case there is nothing to save.
                 if(PSMapFromFile != null) {

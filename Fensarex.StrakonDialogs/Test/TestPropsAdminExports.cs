@@ -627,5 +627,42 @@ namespace Fensarex.StrakonDialogs.Test
 				StrakonInterfaces.Services.Strakon = strakon;
 			}
 		}
+
+		[Test]
+		public void PdfImportTranslationEditsOfAFileAreSavedOnOkAfterAnotherFileIsChosen()
+		{
+			string folder = System.IO.Path.Combine(StrakonUtil.Config.StrakonDirectory, "mapping");
+			string first = System.IO.Path.Combine(folder, "first.pdi"), second = System.IO.Path.Combine(folder, "second.pdi");
+			var line = new StrakonUtil.LineEntryType { PdfLine = new StrakonUtil.PdfLineType { Pattern = new System.Collections.Generic.List<float> { 2, 1 } } };
+			StrakonUtil.PdfStrakonMapType.ToXml(first, new StrakonUtil.PdfStrakonMapType { LineItems = new StrakonUtil.LineEntriesType { Items = new System.Collections.Generic.List<StrakonUtil.LineEntryType> { line } } });
+			System.IO.File.Copy(System.IO.Path.Combine(folder, "standard.pdi"), second);
+			try
+			{
+				Answer<PropertiesDialogForm>(dlg =>
+				{
+					foreach (string file in new[] { "first", "second", "standard" })
+					{
+						var name = (Fensarex.DialogsBase.Controls.PropInPlaceControlWithFavoritesAndButtons)SelectField(dlg, f => f?.Label == PdfImportTranslationFileSettingsString.FileName);
+						name.TextBox.Text = file;
+						name.CommitChanges(true);
+						// The lines of the first file, none of them assigned yet, are confirmed as the editor shows them.
+						if (file == "first")
+						{
+							Answer<PdfImportTranslationFileLineDialog>(lines => ((System.Windows.Forms.Button)lines.AcceptButton).PerformClick());
+							dlg.Model.GetChildrenOfType<PdfImportTranslationFileSettingsModel.PdfTranslationFileCorrectionField>()
+								.First(f => f.Label == PdfImportTranslationFileSettingsString.Lines).ShowDialog();
+						}
+					}
+					((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+				});
+				Assert.IsTrue(Exports.ShowPdfImportTranslationFileSettingsDialog());
+				Assert.AreEqual(1, StrakonUtil.PdfStrakonMapType.FromXml(first).LineItems.Items.Single().StrakonLine?.Number);
+			}
+			finally
+			{
+				System.IO.File.Delete(first);
+				System.IO.File.Delete(second);
+			}
+		}
 	}
 }
