@@ -468,6 +468,7 @@ namespace Fensarex.StrakonDialogs {
             _buttonOnTop.Marked = false;
             _buttonOnTop.Name = "_buttonOnTop";
             _buttonOnTop.UseVisualStyleBackColor = true;
+            _buttonOnTop.Click += _buttonOnTop_Click;
             // 
             // _infoCheckBox
             // 

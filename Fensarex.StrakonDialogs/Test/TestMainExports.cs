@@ -457,5 +457,20 @@ namespace Fensarex.StrakonDialogs.Test
 			Assert.IsNull(byId);
 			Assert.IsTrue(commands.Commands.Any(c => c.Id == "Debug.Test" && c.Number == 0x7fff));
 		}
+
+		[Test]
+		public void ReportDialogWithMessagesRaisesItsTopButtonWhenClicked()
+		{
+			var dialog = new ReportDialogWithMessages("Report", new[] { "Message" }, "Text", NotifyButtonSet.Ok, false, null, false, true);
+			bool pressed = false;
+			dialog.DialogTopButtonPressed += (s, e) => pressed = true;
+			HostDialogs.Answer<ReportDialogWithMessages>(dlg =>
+			{
+				((System.Windows.Forms.Button)dlg.Controls.Find("_buttonOnTop", true).Single()).PerformClick();
+				((System.Windows.Forms.Button)dlg.AcceptButton).PerformClick();
+			});
+			dialog.ShowDialog();
+			Assert.IsTrue(pressed);
+		}
 	}
 }
