@@ -85,16 +85,7 @@ namespace Fensarex.Pdf.Test
             PdfMappingBroker.SelectPageIndex = (int count, out int index) => index = 1;
             try
             {
-                string[] names, captions;
-                int count, error;
-                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
-                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
-                var descriptors = new PdfObjectDescriptorList();
-                var groups = new Point2DGroupList();
-                var arcs = new Arc2DList();
-                var texts = new TextElementList();
-                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
-                Assert.AreEqual(1, groups.Groups.Single().Layer);
+                Assert.AreEqual(1, ImportFile(file).Item1.Groups.Single().Layer);
             }
             finally
             {
@@ -113,15 +104,7 @@ namespace Fensarex.Pdf.Test
             Assert.AreEqual(0, Exports.PdfExportEnd());
             try
             {
-                string[] names, captions;
-                int count, error;
-                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
-                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
-                var descriptors = new PdfObjectDescriptorList();
-                var groups = new Point2DGroupList();
-                var arcs = new Arc2DList();
-                var texts = new TextElementList();
-                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+                var groups = ImportFile(file).Item1;
                 // Every point of every curve, its control points too, lies within a tenth of the
                 // radius of the circle of radius 5 around (20, 15).
                 var points = groups.Groups.SelectMany(g => g.Vertices).ToList();
@@ -200,21 +183,29 @@ namespace Fensarex.Pdf.Test
             File.WriteAllText(file, pdf.ToString() + xref + "trailer\n<</Size 5/Root 1 0 R>>\nstartxref\n" + pdf.Length + "\n%%EOF");
             try
             {
-                string[] names, captions;
-                int count, error;
-                Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
-                Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
-                var descriptors = new PdfObjectDescriptorList();
-                var groups = new Point2DGroupList();
-                var arcs = new Arc2DList();
-                var texts = new TextElementList();
-                Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
-                return Tuple.Create(groups, texts);
+                return ImportFile(file);
             }
             finally
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// Imports every object of the page that SelectPageIndex picks; returns the groups and the texts.
+        /// </summary>
+        static Tuple<Point2DGroupList, TextElementList> ImportFile(string file)
+        {
+            string[] names, captions;
+            int count, error;
+            Assert.AreEqual(0, Exports.PrepareForImport(1, file, out names, out captions));
+            Exports.PdfOptionalImportBegin(file, names, 1, out count, out error);
+            var descriptors = new PdfObjectDescriptorList();
+            var groups = new Point2DGroupList();
+            var arcs = new Arc2DList();
+            var texts = new TextElementList();
+            Exports.GetExtractedObjects(ref descriptors, ref groups, ref arcs, ref texts, 0, count - 1);
+            return Tuple.Create(groups, texts);
         }
 
         [Test]
