@@ -186,8 +186,10 @@ namespace Fensarex.StrakonDialogs.PropertiesDialog {
                 }
 
                 // Takes up the edits kept for the newly selected file, else none, so the next editor
-                // loads that file instead of the previous one.
-                EditedPSMaps.TryGetValue(AssignmentFilePath, out var editedPSMap);
+                // loads that file instead of the previous one. Taken up, they are kept in
+                // PSMapFromFile alone, so OK writes them once.
+                if (EditedPSMaps.TryGetValue(AssignmentFilePath, out var editedPSMap))
+                    EditedPSMaps.Remove(AssignmentFilePath);
                 PSMapFromFile = editedPSMap;
             }
         }
